@@ -1,0 +1,10 @@
+namespace Battle
+{
+    /// <summary>
+    /// Tag component with no fields.
+    /// </summary>
+    [Battle]
+    public class AttackHANNAHTypeCNormalComponent : Entitas.IComponent
+    {
+    }
+}

@@ -1,0 +1,10 @@
+namespace Battle.Deck                    {
+    /// <summary>
+    /// Max HP as a long; Event(Any) lets UI refresh on change.
+    /// </summary>
+    [Battle, Entitas.CodeGeneration.Attributes.Event(Entitas.CodeGeneration.Attributes.EventTarget.Any)]
+    public class UnitMaxHPComponent : Entitas.IComponent
+    {
+        public CodeStage.AntiCheat.ObscuredTypes.ObscuredLong Value;
+    }
+}

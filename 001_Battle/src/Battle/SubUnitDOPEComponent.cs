@@ -1,0 +1,11 @@
+namespace Battle
+{
+    /// <summary>
+    /// Tag component with no fields.
+    /// </summary>
+    [Battle]
+    public class SubUnitDOPEComponent : Entitas.IComponent
+    {
+        
+    }
+}

@@ -1,0 +1,15 @@
+using CodeStage.AntiCheat.ObscuredTypes;
+using Entitas;
+using Entitas.CodeGeneration.Attributes;
+
+namespace Battle.Test
+{
+	/// <summary>
+	/// Unique flag that applies context-wide.
+	/// </summary>
+	[Battle]
+	[Unique]
+	public class FreezeSkillCooltimeComponent : IComponent
+	{
+	}
+}

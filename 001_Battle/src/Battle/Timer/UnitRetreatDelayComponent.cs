@@ -1,0 +1,14 @@
+using CodeStage.AntiCheat.ObscuredTypes;
+using Entitas;
+
+namespace Battle.Timer
+{
+	/// <summary>
+	/// Obscured delay value.
+	/// </summary>
+	[Battle]
+	public sealed class UnitRetreatDelayComponent : IComponent
+	{
+		public ObscuredFloat Value;
+	}
+}

@@ -1,0 +1,12 @@
+using Entitas;
+
+namespace Battle.Unit.CARAWAY
+{
+	/// <summary>
+	/// Flag component with no fields; only its presence matters.
+	/// </summary>
+	[Battle]
+	public class SkillHitDispel1Component : IComponent
+	{
+	}
+}

@@ -1,0 +1,12 @@
+using Entitas;
+
+namespace Battle.Unit
+{
+    /// <summary>
+    /// Flag component with no data; presence alone carries the meaning.
+    /// </summary>
+    [Battle]
+    public class CreatedFromOutFieldComponent : IComponent
+    {
+    }
+}

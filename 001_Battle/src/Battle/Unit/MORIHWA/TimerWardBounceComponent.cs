@@ -1,0 +1,14 @@
+using CodeStage.AntiCheat.ObscuredTypes;
+using Entitas;
+
+namespace Battle.Unit.MORIHWA
+{
+	/// <summary>
+	/// Obscured timer value.
+	/// </summary>
+	[Battle]
+	public class TimerWardBounceComponent : IComponent
+	{
+		public ObscuredFloat Value;
+	}
+}

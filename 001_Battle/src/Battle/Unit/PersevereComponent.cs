@@ -1,0 +1,13 @@
+using Entitas;
+using UnityEngine;
+
+namespace Battle.Unit
+{
+    /// <summary>
+    /// Flag component with no data; presence alone carries the meaning.
+    /// </summary>
+    [Battle]
+    public class PersevereComponent : IComponent
+    {
+    }
+}

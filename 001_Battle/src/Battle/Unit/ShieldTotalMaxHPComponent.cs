@@ -1,0 +1,15 @@
+using Entitas;
+using Entitas.CodeGeneration.Attributes;
+
+namespace Battle.Unit
+{
+    /// <summary>
+    /// ObscuredLong total kept encrypted; a Self event reports changes.
+    /// </summary>
+    [Battle]
+    [Event(EventTarget.Self)]
+    public class ShieldTotalMaxHPComponent : IComponent
+    {
+        public CodeStage.AntiCheat.ObscuredTypes.ObscuredLong Value;
+    }
+}

@@ -1,0 +1,16 @@
+using Entitas;
+using Entitas.CodeGeneration.Attributes;
+
+
+namespace Battle.Unit.Status
+{
+    /// <summary>
+    /// Removed event tells this entity's listeners when the disarm ends.
+    /// </summary>
+    [Battle]
+    [Event(EventTarget.Self, EventType.Removed)]
+    public class DisarmComponent : IComponent
+    {
+        public CodeStage.AntiCheat.ObscuredTypes.ObscuredFloat Duration;
+    }
+}

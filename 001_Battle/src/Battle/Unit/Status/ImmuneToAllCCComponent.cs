@@ -1,0 +1,13 @@
+using Entitas;
+
+namespace Battle.Unit.Status
+{
+    /// <summary>
+    /// Encrypted duration of the immunity.
+    /// </summary>
+    [Battle]
+    public class ImmuneToAllCCComponent : IComponent
+    {
+        public CodeStage.AntiCheat.ObscuredTypes.ObscuredFloat Duration;
+    }
+}

@@ -1,0 +1,15 @@
+using Entitas;
+using Entitas.CodeGeneration.Attributes;
+
+namespace Battle.Unit.Status
+{
+    /// <summary>
+    /// Removed event tells this entity's listeners when the stun ends.
+    /// </summary>
+    [Battle]
+    [Event(EventTarget.Self, EventType.Removed)]
+    public class StunComponent : IComponent
+    {
+        public CodeStage.AntiCheat.ObscuredTypes.ObscuredFloat Duration;
+    }
+}

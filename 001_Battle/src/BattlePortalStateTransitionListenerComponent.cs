@@ -1,0 +1,13 @@
+using System.Collections.Generic;
+
+using Entitas;
+
+
+[AN.Battle.Listener]
+public class BattlePortalStateTransitionListenerComponent : IComponent
+{
+	/// <summary>
+	/// Listeners are called through this list, and duplicates stay in it.
+	/// </summary>
+	public List<IBattlePortalStateTransitionListener> value;
+}

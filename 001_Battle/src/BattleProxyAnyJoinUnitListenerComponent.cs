@@ -1,0 +1,12 @@
+using System.Collections.Generic;
+
+using Entitas;
+
+[AN.Battle.Listener]
+public class BattleProxyAnyJoinUnitListenerComponent: IComponent
+{
+	/// <summary>
+	/// Holds join-unit listeners; the same listener can appear twice.
+	/// </summary>
+	public List<IBattleProxyAnyJoinUnitListener> value;
+}

@@ -1,0 +1,5 @@
+namespace CALTAVIA.GameLog.LogData.commonKeyData {
+[System.Serializable]
+public class guild_data {
+}
+}

@@ -1,0 +1,6 @@
+namespace CALTAVIA.GameLog.LogData.commonKeyData {
+[System.Serializable]
+public class mail_data
+{
+}
+}

@@ -1,0 +1,11 @@
+using Entitas;
+using UnityEngine;
+using Battle;
+
+public interface IBattleEventUnitSilenceListener
+{
+    /// <summary>
+    /// Called when the unit is silenced.
+    /// </summary>
+    void OnBattleEventUnitSilence(BattleEntity entity);
+}

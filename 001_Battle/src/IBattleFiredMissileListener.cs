@@ -1,0 +1,10 @@
+using Entitas;
+using UnityEngine;
+
+public interface IBattleFiredMissileListener
+{
+    /// <summary>
+    /// Called when a missile is fired.
+    /// </summary>
+    void OnBattleFiredMissile(BattleEntity entity);
+}

@@ -1,0 +1,9 @@
+using Entitas;
+
+/// <summary>
+/// Listener for when the main battle is restarted.
+/// </summary>
+public interface IBtlMgrEventAnyMainBattleRestartedListener
+{
+    void OnBtlMgrEventAnyMainBattleRestarted(BattleManagerEntity entity);
+}

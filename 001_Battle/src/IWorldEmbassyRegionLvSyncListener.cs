@@ -1,0 +1,10 @@
+using Entitas;
+using FF.Res.Embassy;
+
+/// <summary>
+/// Listener for embassy region level sync data.
+/// </summary>
+public interface IWorldEmbassyRegionLvSyncListener
+{
+    void OnWorldEmbassyRegionLvSync(WorldEntity entity, RegionGrowth.LvSync lvSync);
+}

@@ -1,0 +1,10 @@
+using Entitas;
+using FF.Res.Office;
+
+/// <summary>
+/// Listener for office search slot changes.
+/// </summary>
+public interface IWorldOfficeSearchSlotListener
+{
+    void OnWorldOfficeSearchSlot(WorldEntity entity, Search.Slot value);
+}

@@ -1,0 +1,10 @@
+using System.Collections.Generic;
+using Entitas;
+
+/// <summary>
+/// Listener for the party's unit entity id list.
+/// </summary>
+public interface IWorldPartyUnitEidsListener
+{
+    void OnWorldPartyUnitEids(WorldEntity entity, List<int> value);
+}

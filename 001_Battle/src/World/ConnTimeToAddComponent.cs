@@ -1,0 +1,14 @@
+using Entitas;
+using Entitas.CodeGeneration.Attributes;
+
+namespace World {
+
+[World, Unique]
+public class ConnTimeToAddComponent : IComponent {
+
+    /// <summary>
+    /// Single world-wide double value.
+    /// </summary>
+    public double Value;
+}
+}

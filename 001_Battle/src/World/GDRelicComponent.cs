@@ -1,0 +1,15 @@
+using Entitas;
+using Entitas.CodeGeneration.Attributes;
+using GameData.JsonObject;
+
+namespace World {
+
+[World]
+public class GDRelicComponent : IComponent {
+
+    /// <summary>
+    /// Game data for the relic on this entity.
+    /// </summary>
+    public Relic Value;
+}
+}

@@ -1,0 +1,14 @@
+using Entitas;
+using Entitas.CodeGeneration.Attributes;
+
+namespace World {
+
+[World]
+public class LastAddDateComponent : IComponent {
+
+    /// <summary>
+    /// Stored as a double value.
+    /// </summary>
+    public double Value;
+}
+}

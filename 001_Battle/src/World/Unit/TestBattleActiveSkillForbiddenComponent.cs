@@ -1,0 +1,11 @@
+using Entitas.CodeGeneration.Attributes;
+
+namespace World.Unit {
+    /// <summary>
+    /// Tagged Test; a unique flag that blocks active skills in test battles.
+    /// </summary>
+    [Unique]
+    [Context(EContext.World)]
+    [Test]
+    public class TestBattleActiveSkillForbiddenComponent : Entitas.IComponent { }
+}

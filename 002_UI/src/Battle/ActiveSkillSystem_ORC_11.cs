@@ -1,0 +1,54 @@
+using System.Collections.Generic;
+using Entitas;
+using GameEnums;
+using Quantum;
+using UnityEngine;
+using GameData;
+using GameData.JsonObject;
+
+using System.Numerics;
+using CodeStage.AntiCheat.ObscuredTypes;
+
+namespace Battle
+{
+	public class ActiveSkillSystem_ORC_11 : ActiveSkillSystemBase
+	{
+		public ActiveSkillSystem_ORC_11(BattleContext battleContext) : base(battleContext,"ORC_11_SKILL")
+		{
+		}
+
+		protected override void Execute(List<BattleEntity> entities)
+		{
+			base.Execute(entities);
+
+			foreach (var e in entities)
+			{
+				if (e.isBattleDestroyed)
+				{
+					// The owner is not validated. Only the target being in combat gates the
+					// attack.
+					var ownerEntity = _battleContext.GetEntityWithId(e.battleActiveSkillTriggered.OwnerEID);
+					var targetEntity = _battleContext.GetEntityWithId(e.battleTargetInfo.Eid);
+
+					if (_battleContext.LogicService.IsBtlUnitInCombat(targetEntity)) //타겟이 될 수 있는 상태
+					{
+						// 필수 스킬 공유 데이터를 읽어온다.
+						string SKILL_KEY = e.battleActiveSkillTriggered.SkillID;
+						UnitActiveSkill skillData = _gdSkillDic[SKILL_KEY];
+
+						// Damage coefficient in hundredths: 200 becomes 2.0.
+						float attackActionCoeff = (float)skillData.valueA_s / 100.0f;
+
+						ObscuredString attackActionId = skillData.attackActionA_s;
+
+						// Deals damage and also applies the skill-data attack action to the same
+						// target.
+						ProcessSimpleMeleeAttackToOneTargetType(ownerEntity, targetEntity,
+							attackActionCoeff, attackActionId, AttackMode.GENERAL, 0f, 
+							UnitHitEffectType.BTL_ENTITY_POS);
+					}
+				}
+			}
+		}
+	}
+}

@@ -1,0 +1,52 @@
+using System.Collections.Generic;
+using Entitas;
+using GameEnums;
+using Quantum;
+using UnityEngine;
+using GameData;
+using GameData.JsonObject;
+
+using System.Numerics;
+using CodeStage.AntiCheat.ObscuredTypes;
+
+namespace Battle
+{
+	public class ActiveSkillSystem_ORC_12 : ActiveSkillSystemBase
+	{
+		public ActiveSkillSystem_ORC_12(BattleContext battleContext) : base(battleContext, "ORC_12_SKILL")
+		{
+		}
+
+		protected override void Execute(List<BattleEntity> entities)
+		{
+			base.Execute(entities);
+
+			foreach (var e in entities)
+			{
+				if (e.isBattleDestroyed)
+				{
+					// The owner is not validated. Only the target being in combat gates the
+					// attack.
+					var ownerEntity = _battleContext.GetEntityWithId(e.battleActiveSkillTriggered.OwnerEID);
+					var targetEntity = _battleContext.GetEntityWithId(e.battleTargetInfo.Eid);
+
+					if (_battleContext.LogicService.IsBtlUnitInCombat(targetEntity)) //타겟이 될 수 있는 상태
+					{
+						// 필수 스킬 공유 데이터를 읽어온다.
+						string SKILL_KEY = e.battleActiveSkillTriggered.SkillID;
+						UnitActiveSkill skillData = _gdSkillDic[SKILL_KEY];
+
+						ObscuredString attackActionId = skillData.attackActionA_s;
+
+						// The coefficient is 0 but, unlike the no-damage handlers, no no-damage
+						// marker is added. The hit still goes through the normal attack path and
+						// carries the attack action.
+						ProcessSimpleMeleeAttackToOneTargetType(ownerEntity, targetEntity,
+							0, attackActionId, AttackMode.GENERAL, 0f,
+							UnitHitEffectType.BTL_ENTITY_POS);
+					}
+				}
+			}
+		}
+	}
+}

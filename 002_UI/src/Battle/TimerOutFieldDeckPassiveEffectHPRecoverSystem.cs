@@ -1,0 +1,52 @@
+using Entitas;
+using Entitas.Unity;
+
+using CodeStage.AntiCheat.ObscuredTypes;
+
+using Battle.Event;
+using Utilities;
+
+namespace Battle
+{
+    /// <summary>
+    /// Counts down the global interval for the out-of-field HP-recover effect. The matching
+    /// reactive system fires once the value reaches zero or below.
+    /// </summary>
+    public class TimerOutFieldDeckPassiveEffectHPRecoverSystem : IExecuteSystem
+    {
+        private readonly BattleContext _battleContext;
+        private readonly BattleManagerContext _battleManagerContext;
+
+        private IGroup<BattleEntity> _delays;
+
+        public TimerOutFieldDeckPassiveEffectHPRecoverSystem(BattleContext battleContext)
+        {
+            _battleContext = battleContext;
+            _battleManagerContext = Contexts.BattleManager(_battleContext.battleName.Value);
+
+            _delays = _battleContext.GetGroup(BattleMatcher.BattleDeckPassiveEffectOutFieldHPRecoverGlobalInterval);
+        }
+
+        public void Execute()
+        {
+            if (_battleContext.isReadyToDeactivate == true)
+            {
+                return;
+            }
+
+            var deltaTime = _battleManagerContext.btlMgrDeltaTime.Value;
+
+            foreach(var ent in _delays)
+            {
+                // Values already at or below zero are left alone until the reactive system adds
+                // the next interval.
+                if (ent.battleDeckPassiveEffectOutFieldHPRecoverGlobalInterval.Value <= 0)
+                {
+                    continue;
+                }
+
+                ent.ReplaceBattleDeckPassiveEffectOutFieldHPRecoverGlobalInterval(ent.battleDeckPassiveEffectOutFieldHPRecoverGlobalInterval.Value - deltaTime);
+            }
+        }
+    }
+}

@@ -1,0 +1,44 @@
+using GameEnums;
+using CodeStage.AntiCheat.ObscuredTypes;
+using Entitas;
+using Info;
+using UnityEngine;
+
+/// <summary>
+/// Clash victory. The run ends once the current wave equals the spawn data's total wave count.
+/// </summary>
+public class ClashBattleStateVictorySystem : BattleStateVictorySystem
+{
+    public ClashBattleStateVictorySystem(BattleManagerContext battleManagerContext) : base(battleManagerContext)
+    {
+    }
+
+    public override void Execute()
+    {
+        var e = _battleManagerContext.btlMgrStateEntity;
+        if (!e.isBtlMgrStateVictory) return;
+        Process(e);
+    }
+
+    protected override void Process(BattleManagerEntity e)
+    {
+        // Returns early while a transition is pending, so the base step and the transition are
+        // added only once.
+        if (e.hasBtlMgrStateTransition) return;
+        
+        base.Process(e);
+        
+        // Next round
+        var maxWave = _battleManagerContext.btlMgrRoomInfo.BattleSpawn.GetTotalWaveCount();
+        // Only an exact match ends the run. For example, with 5 waves, wave 5 goes to Reset and
+        // waves 1 to 4 go to None.
+        if (_battleManagerContext.btlMgrWave.Wave == maxWave)
+        {
+            e.AddBtlMgrStateTransition(BattleState.Victory, BattleState.Reset, 3);
+        }
+        else
+        {
+            e.AddBtlMgrStateTransition(BattleState.Victory, BattleState.None, 3);
+        }
+    }
+}

@@ -1,0 +1,44 @@
+using CodeStage.AntiCheat.ObscuredTypes;
+using Entitas;
+using FF;
+using FF.Utility.Format;
+using GameData;
+using GameData.JsonObject;
+using GameEnums;
+using FENVOLIA.Backend;
+using sys = System;
+
+public partial class ClashBattleStateVictoryTransitionOnExitSystem
+    : ReactiveSystem<BattleManagerEntity>
+{
+    private readonly BattleManagerContext _battleManagerContext;
+    private readonly BattleContext _battleContext;
+
+    public ClashBattleStateVictoryTransitionOnExitSystem(
+        BattleManagerContext battleManagerContext)
+        : base(battleManagerContext)
+    {
+        _battleManagerContext = battleManagerContext;
+        _battleContext = Contexts
+            .Battle((BattleName)battleManagerContext.battleName.Value);
+    }
+
+    protected override ICollector<BattleManagerEntity> GetTrigger(
+        IContext<BattleManagerEntity> context)
+    {
+        return context.CreateCollector(
+            BattleManagerMatcher.BtlMgrStateTransition
+        );
+    }
+
+    /// <summary>
+    /// Fires on leaving Victory once the delay is zero or below, whatever the target state is.
+    /// </summary>
+    protected override bool Filter(BattleManagerEntity entity)
+    {
+        return
+            entity.hasBtlMgrStateTransition &&
+            (entity.btlMgrStateTransition.TransitFrom == BattleState.Victory) &&
+            (entity.btlMgrStateTransition.TransitDelay <= 0.0f);
+    }
+}

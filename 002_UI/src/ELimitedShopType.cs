@@ -1,0 +1,6 @@
+/// <summary>
+/// With a single member, BEGINNER_PACKAGE is also the zero default.
+/// </summary>
+public enum ELimitedShopType {
+    BEGINNER_PACKAGE
+}

@@ -1,0 +1,22 @@
+using UnityEngine;
+using UnityEngine.UI;
+using UnityEngine.Events;
+using DG.Tweening;
+using FENVOLIA.Backend;
+using EntitasPrefab.ItemCtr.G.Req.ItemSellPreview;
+using EntitasPrefab.ItemCtr.G.Req.ItemSell;
+using GameData.JsonObject;
+using BackEnd;
+using UI.Boutique;
+
+namespace UI.AlchemistHouse
+{
+    /// <summary>
+    /// Serializable so card click handlers can be wired in the inspector.
+    /// </summary>
+    [System.Serializable]
+    public class MonsterCardClickEvent : UnityEvent<MonsterCard>
+    {
+        
+    }
+}

@@ -1,0 +1,25 @@
+using UnityEngine;
+using FF;
+using FF.Data;
+using FF.UI;
+using UI.AssaultDebuffInfoPopupComponent;
+
+namespace UI {
+    public class AssaultDebuffInfoPopup : T2MenuUI
+    {
+        public DebuffIcon DebuffIcon;
+
+        /// <summary>
+        /// The room ID is passed straight to the debuff icon.
+        /// </summary>
+        public void Init(string assaultRoomID)
+        {
+            DebuffIcon.Init(assaultRoomID);
+        }
+
+        public override void OnAndroidBackButton()
+        {
+            Close();
+        }
+    }
+}

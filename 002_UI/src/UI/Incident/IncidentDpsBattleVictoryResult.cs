@@ -1,0 +1,12 @@
+namespace UI.Incident
+{
+    public class IncidentDpsBattleVictoryResult : IncidentBattleVictoryResultBase
+    {
+        protected void Awake()
+        {
+            _battleName = "IncidentGoldBattle";
+            _partyID = "IncidentDps";
+            _incidentDungeonIDPrefixConst = "inci_dps_gold";
+        }
+    }
+}

@@ -1,0 +1,14 @@
+namespace UI.Inventory
+{
+    public enum EInventoryPopupType
+    {
+        /// <summary>
+        /// NONE is 0, meaning no popup when the field is unset.
+        /// </summary>
+        NONE,
+        CURRENCY_POPUP,
+        INVEITEM_POPUP,
+        GEAR_POPUP,
+        RELIC_POPUP
+    }
+}

@@ -1,0 +1,11 @@
+using UnityEngine;
+
+namespace UI
+{
+    /// <summary>
+    /// Marker component with no behaviour; it is identified by its type alone.
+    /// </summary>
+    public class NonUnscaledUIComponent : MonoBehaviour
+    {
+    }
+}

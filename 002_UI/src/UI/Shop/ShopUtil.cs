@@ -1,0 +1,95 @@
+using FF;
+using FF.Res;
+using GameData;
+using FENVOLIA.Backend;
+using System;
+using System.Collections.Generic;
+using UnityEngine;
+
+namespace UI.Shop
+{
+    public static class ShopUtil
+    {
+        /// <summary>
+        /// Product ID handed over once: the getter returns it and clears it, so a second call gets
+        /// null until it is set again.
+        /// </summary>
+        private static string s_mhFakeIAPProductID;
+        public static string GetAndClearFakeIAPProductID()
+        {
+            if (s_mhFakeIAPProductID == null) return null;
+            var rt = s_mhFakeIAPProductID;
+            s_mhFakeIAPProductID = null;
+            return rt;
+        }
+
+        public static void ReqFakeIAP(string prdID, Action<InAppCreatePurchaseV3> cbSuccess, Action<string> cbFailFEC)
+        {
+            L2CBFunc l2Done = (l3FuncRes) =>
+            {
+                InAppCreatePurchaseV3 funcRes = FuncHelper.FuncResFromL3Res<InAppCreatePurchaseV3>(l3FuncRes);
+
+                // On success only cbSuccess runs; on failure a toast is shown and cbFailFEC gets
+                // the error code. Both callbacks have to be non-null.
+                if (funcRes.IsOK)
+                {
+                    UnityEngine.Debug.Log("===1111============:   " + funcRes.fec);
+                    cbSuccess.Invoke(funcRes);
+                }else
+                {
+                    UIOpener.OpenToastMessage("MARKET_FAILED_TO_BUY");
+                    cbFailFEC.Invoke(funcRes.fec);
+                }
+            };
+        }
+
+        public static void ReqTestShopBuyPrd(string prdID, Action cbSuccess)
+        {
+            L2CBFunc l2Done = (l3FuncRes) =>
+            {
+                ShopTestBuyPrdInAppV3 funcRes = FuncHelper.FuncResFromL3Res<ShopTestBuyPrdInAppV3>(l3FuncRes);
+
+                if (funcRes.IsOK)
+                {
+                    // The world changes are applied before the display entities are refreshed and
+                    // the reward popup opens.
+                    Contexts.World.ApplyChanges(funcRes);
+                    foreach(var dis in funcRes.newDisplay)
+                    {
+                        Contexts.World.UpdateShopDisplayEntity(dis);
+                    }
+
+                    UIOpener.OpenCommonValuPopupUI(funcRes.addValuResults);
+
+                    if(funcRes.mailSent == true)
+                    {
+                        UIOpener.OpenToastMessage("[TEST] Mail Sent.");
+                    }
+                }
+                else
+                {
+                    // A failure with any other error code gives no feedback.
+                    if(funcRes.fec == "SHOPPRD_CONTOPEN_INVALID")
+                    {
+                        UIOpener.OpenToastMessage("[TEST] 일정 종료 (서버 체크됨)");
+                    }
+                    
+                }
+            };
+
+            var req = new ShopTestBuyPrdInAppV3Req();
+
+            // The request is sent as JSON and l2Done handles the reply under REQ_IAP_BUY.
+            string payload = JsonUtility.ToJson(req);
+            IMClient.SendReq(Const.REQ_IAP_BUY, payload, l2Done);
+        }
+
+        private static string m_order_id;
+        private static int m_req_count;
+
+
+        private static string timerDriverName;
+        private static string pageID;
+        public static List<int> customList;
+    }
+}

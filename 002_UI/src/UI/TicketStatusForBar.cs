@@ -1,0 +1,12 @@
+using BattleEnums;
+using UnityEngine;
+
+namespace UI
+{
+    /// <summary>
+    /// A MonoBehaviour with no members of its own.
+    /// </summary>
+    public class TicketStatusForBar : MonoBehaviour
+    {
+    }
+}

@@ -1,0 +1,13 @@
+using System;
+using GameData.JsonObject;
+using UnityEngine.Events;
+using UnityEngine.Serialization;
+
+namespace UI.UnitCard
+{
+	/// <summary>
+	/// Serializable so the inspector can wire this event. It carries unit game data.
+	/// </summary>
+	[Serializable]
+	public class SetUnitDataEvent : UnityEvent<Unit> {}
+}

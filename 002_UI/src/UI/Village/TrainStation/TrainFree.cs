@@ -1,0 +1,63 @@
+using FF;
+using FF.GameInst;
+using FF.GameOpera.JsonObject;
+using GameData.JsonObject;
+using UnityEngine.EventSystems;
+
+namespace UI.Village.TrainStation
+{
+  /// <summary>
+  /// Free train: uses the first menu of its type and cost 1 as its ticket.
+  /// </summary>
+  public class TrainFree : TrainBase
+  {
+    private GachaMenu m_kGachaMenu;
+
+    public override void Initialize(
+      GameEnums.ETrainType eTrainType,
+      GachaTrainType kTrainTypeData,
+      TrainStationGachaButton kButtonOne,
+      TrainStationGachaButton kButtonTen)
+    {
+      base.Initialize(eTrainType, kTrainTypeData, kButtonOne, kButtonTen);
+      this.SetDescriptionImageText("SupportTrainDescImageText");
+      // Takes only the first menu; with no menus the field stays null and later updates throw.
+      foreach (GachaMenu menu in this.m_kGachaTrainTypeData.Menus)
+      {
+        this.m_kGachaMenu = menu;
+        break;
+      }
+    }
+
+    public override void UpdateTrainInfo()
+    {
+      this.UpdateHasTicketCountInfo();
+      this.UpdateGachaButtons();
+    }
+
+    public override void UpdateHasTicketCountInfo() => Contexts.World.GetInvenItemCount(this.m_kGachaMenu.RunOne.Cost1Valu.ITM.itemID);
+
+    protected override void UpdateGachaButtons()
+    {
+      this.m_kGetOneButton.UpdateGachaButton(this.m_eTrainType, this.m_kGachaMenu, this.m_kGachaMenu.RunOne);
+      this.m_kGetTenButton.UpdateGachaButton(this.m_eTrainType, this.m_kGachaMenu, this.m_kGachaMenu.RunTen);
+    }
+
+    public override GachaMenu GetGachaMenu() => this.m_kGachaMenu;
+
+    protected override void OnDestroy()
+    {
+      base.OnDestroy();
+      this.m_kGachaMenu = (GachaMenu) null;
+    }
+
+    /// <summary>
+    /// Each time it is shown, the currency board switches to free tickets and gems.
+    /// </summary>
+    private void OnEnable() => EventManager.TriggerEvent<IValuBoardEventHandler>((ExecuteEvents.EventFunction<IValuBoardEventHandler>) ((handler, data) => handler.ShowValu(new System.Collections.Generic.List<GameEnums.EValuBoardCurrencyType>()
+    {
+      GameEnums.EValuBoardCurrencyType.TrainTicket_Free,
+      GameEnums.EValuBoardCurrencyType.Gem
+    })));
+  }
+}

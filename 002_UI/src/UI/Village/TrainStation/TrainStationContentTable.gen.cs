@@ -1,0 +1,106 @@
+using UnityEngine;
+using UnityEngine.UI;
+using UI.Common;
+using DG.Tweening;
+using UnityEngine.Rendering;
+using Cysharp.Threading.Tasks;
+using Extensions;
+using Message;
+using Message.GameCache;
+using Message.Server;
+using AllafenFramework.ResourceManagement;
+using AllafenFramework.Audio;
+using UI.Common.UIAnimationKey;
+using Cute.Extensions;
+using AllafenFramework.UI.Animation;
+using AllafenFramework.Engine;
+using AllafenFramework;
+using UniRx;
+using DG.Tweening.Core;
+using DG.Tweening.Plugins.Options;
+using UnityEngine.EventSystems;
+using UI.GlobalMenu;
+using UI.Custom.TutorialSpotlight;
+using Utilities.UI;
+using FC2.Data;
+using Character = FC2.Data.Character;
+using Local.Data.CSV;
+using Local;
+using Local.View;
+using Local.View.Table;
+using Message.Server.Assist;
+using System.Collections.Concurrent;
+using Utilities;
+
+namespace UI.Village.TrainStation
+{
+  /// <summary>
+  /// Selects a single or ten-pull draw; NONE is the value when no draw button applies.
+  /// </summary>
+  public enum ETrainStationGachaButtonType
+  {
+    NONE,
+    GACHA_ONE_TIME,
+    GACHA_TEN_TIME,
+  }
+
+  /// <summary>
+  /// Outcome of checking whether a draw may start; only POSSILBE_GACHA allows it, every other value
+  /// names why not.
+  /// </summary>
+  public enum ETrainGachaOpenState 
+  {
+    POSSILBE_GACHA, // ガチャをおこなうことができます
+    LACK_OF_CURRUNCY, // 通貨が不足しています
+    EXPIRE_TIME, // 期間外です
+    NO_SELECT_UNIT, // ユニットを指定してください
+    EMPTY_PICKUP_COUNT, // ガチャ対象が存在しません
+    /// <summary>
+    /// Unlike the others, this has no message comment.
+    /// </summary>
+    HAS_NO_SCHEDULE,
+    /// <summary>
+    /// NONE is last, so default(ETrainGachaOpenState) is POSSILBE_GACHA, not NONE.
+    /// </summary>
+    NONE,
+  }
+
+  public enum TrainStationAnimatorState
+  {
+    Opening,
+    ArrivingTrain,
+    TrainStopped,
+    EmptyPlatform,
+  }
+
+  /// <summary>
+  /// TOUCH_HOLD sits between press and release.
+  /// </summary>
+  public enum ETrainGachaCardTouchState
+  {
+    NONE,
+    TOUCH_DOWN,
+    
+    TOUCH_HOLD,
+    
+    TOUCH_UP,
+  }
+
+  public enum ETrainGachaCardAnimState
+  {
+    NONE,
+    TOUCH_DOWN,
+    TOUCH_UP,
+    SKIP,
+    DIRECT,
+    FINISH,
+  }
+
+  public enum ERegionSelectState
+  {
+    NONE,
+    INACTIVE,
+    ACTIVE_UNSELECT,
+    ACTIVE_SELECT,
+  }
+}

@@ -1,0 +1,26 @@
+using FF.EntityView.BattleView;
+using GameEnums;
+using UnityEngine;
+using Views.Effect;
+
+namespace Views.Battle.Units
+{
+    /// <summary>
+    /// View that plays one skill effect on its own body when the skill event fires.
+    /// </summary>
+    public class BattleUnitViewDICE_2 : BattleUnitView
+    {
+        protected override void SetUnitSpineEventHandlers(UnitSpineEventHandler unitSpineEventHandler)
+        {
+            base.SetUnitSpineEventHandlers(unitSpineEventHandler);
+            // Effect is looked up by the same key as the event, and cleared on battle win or after
+            // 5 seconds.
+            unitSpineEventHandler.AddEventHandler(UnitSpineEvent.SE_Dice_SkillAtkEff2, () =>
+            {
+                var skillActionEff2 = GetUnitSkinViewEffectForAction("SE_Dice_SkillAtkEff2");
+                AddBodyEffect(skillActionEff2, skillActionEff2, BodyEffectClearType.ON_BATTLE_WIN
+                    , null, 5f);
+            });
+        }
+    }
+}

@@ -1,0 +1,26 @@
+using UnityEngine;
+using ObviLia.Asset;
+using BestHTTP.SocialNetworking;
+using FormulaBase;
+using TableTool;
+using FF.EntityView.BattleView;
+using Tutorial;
+
+namespace Views.Battle.Units
+{
+    /// <summary>
+    /// View for this unit: one extra-attack event spawning a skin-resolved body effect.
+    /// </summary>
+    public class BattleUnitViewMIMIC : BattleUnitView
+    {
+        protected override void SetUnitSpineEventHandlers(UnitSpineEventHandler unitSpineEventHandler)
+        {
+            // Keep the base call so the common spine events stay handled.
+            base.SetUnitSpineEventHandlers(unitSpineEventHandler);
+            unitSpineEventHandler.AddEventHandler(GameEnums.UnitSpineEvent.MIMIC_ExtraAtk, () => {
+                string effectPath = GetUnitSkinViewEffectForAction("SE_Mimic_SkillAtkEff1");
+                AddBodyEffect(effectPath, effectPath);
+            });
+        }
+    }
+}

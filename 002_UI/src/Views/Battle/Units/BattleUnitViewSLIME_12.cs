@@ -1,0 +1,33 @@
+using FF.Battle.Units;
+using Sirenix.OdinInspector;
+using UnityEngine;
+using FF.Data;
+using FF.EntityView.BattleView;
+using GameEnums;
+using Spine;
+using Spine.Unity;
+using Views.Effect;
+
+namespace Views.Battle.Units
+{
+    /// <summary>
+    /// A single skill event plays the generic skill body effect.
+    /// </summary>
+    public class BattleUnitViewSLIME_12 : BattleUnitView
+    {
+        protected override void SetUnitSpineEventHandlers(UnitSpineEventHandler unitSpineEventHandler)
+        {
+            base.SetUnitSpineEventHandlers(unitSpineEventHandler);
+            
+            // The effect is kept until the battle ends rather than cleared when the animation
+            // finishes.
+            unitSpineEventHandler.AddEventHandler(UnitSpineEvent.Evt_4_1, 
+                delegate
+                {
+                    var effect = GetUnitSkinViewEffectForAction("SKILL_EFF");
+                    AddBodyEffect(effect, effect, BodyEffectClearType.BattleEnd);
+                }
+            );
+        }
+    }
+}

@@ -1,0 +1,11 @@
+namespace Battle.Event
+{
+    /// <summary>
+    /// Glow colour choices for glow events. Default is the implicit value 0.
+    /// </summary>
+    public enum GlowColor
+    {
+        Default,
+        FireRed,
+    }
+}

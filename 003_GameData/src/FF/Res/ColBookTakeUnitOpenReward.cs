@@ -1,0 +1,15 @@
+using FF.UI;
+using FF.Valu;
+using FF.Item;
+using FF.Hero;
+
+namespace FF.Res
+{
+    /// <summary>
+    /// Adds no fields; only the reward results from the base type are returned.
+    /// </summary>
+    [System.Serializable]
+    public class ColBookTakeUnitOpenReward : FuncResWithAddValuRes
+    {
+    }
+}

@@ -1,0 +1,16 @@
+using FF.UI;
+using FF.Valu;
+using FF.Item;
+using FF.Card;
+
+namespace FF.Res
+{
+	[System.Serializable]
+	public class GetCode: FuncResWithAddValuRes
+	{
+        /// <summary>
+        /// Code string returned by the server together with the reward results.
+        /// </summary>
+        public string BackCodeStr;
+	}
+}

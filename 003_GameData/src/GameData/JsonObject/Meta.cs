@@ -1,0 +1,8 @@
+using System;
+
+namespace GameData.JsonObject {
+[Serializable]
+public class Meta {
+    public string hash;
+}
+}

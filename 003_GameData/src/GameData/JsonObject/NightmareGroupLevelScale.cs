@@ -1,0 +1,15 @@
+using UnityEngine;
+using System;
+using Tables;
+
+namespace GameData.JsonObject {
+[Serializable]
+public class NightmareGroupLevelScale : Base {
+    public int groupNo;
+    public int unitLvDelta;
+    public int bossLvDelta;
+    public override object GetTableKey() {
+        return groupNo;
+    }
+}
+}

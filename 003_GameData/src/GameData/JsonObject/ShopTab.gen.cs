@@ -1,0 +1,16 @@
+namespace GameData.JsonObject
+{
+	using System;
+	using CodeStage.AntiCheat.ObscuredTypes;
+	using FF.Types;
+	using FF.Utility;
+	using UnityEngine;
+	
+	
+	[Serializable]
+    public class ShopTab : BaseWithStringID
+    {
+		
+		public System.String nameID;
+	}
+}

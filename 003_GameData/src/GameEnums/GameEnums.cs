@@ -1,0 +1,601 @@
+namespace GameEnums
+{
+    #region static variables
+    // hashtable에 저장되는 String key와 매칭. 변경되면 안됨
+
+    public enum AATargetType
+    {
+        /// <summary>
+        /// Members without explicit numbers take their values from their position. Inserting a
+        /// member shifts every later value, including NULL_VAL.
+        /// </summary>
+        FOLLOW_ATK,
+        SELF,
+        RANGE,
+        NULL_VAL
+    }
+
+    public enum ActiveSkillEffectType
+    {
+        BUFF,
+        DEBUFF,
+        DOT_HEAL,
+        DOT_DMG,
+
+        DOT_DMG_POISON,
+        DOT_DMG_BLEED,
+        DOT_DMG_BURN,
+
+        SHIELD,
+        PROTECTOR,
+
+        DOT_REMOVE_BUFF,
+        DOT_REMOVE_DEBUFF,
+        DOT_REMOVE_POISON,
+        DOT_REMOVE_BLEED,
+        DOT_REMOVE_BURN,
+
+        PASSIVE_EFFECT,
+        DMG_IMMUNE,
+        DMG_RESTORE,
+        DMG_ACC,
+
+        /// <summary>
+        /// NULL_VAL is the last member and marks a missing or unparsed value.
+        /// </summary>
+        NULL_VAL
+    };
+
+    /// <summary>
+    /// The states are listed in progress order, from locked through doing and done to finish.
+    /// </summary>
+    public enum AsmtState
+    {
+        none,
+        locked,
+        doing,
+        done,
+        finish
+    }
+
+    public enum AsmtType
+    {
+        single,
+        achieve,
+        storybook,
+        evtachi,
+        featachi,
+        nbachi,
+        NULL_VAL
+    }
+
+    public enum AttackActionType
+    {
+        SINGLE,
+        SPLASH,
+        PENETRATION,
+        NULL_VAL
+    }
+
+    public enum AttackMode
+    {
+        NORMAL,
+        SKILL_1,
+        SKILL_2
+    }
+
+    public enum AuraType
+    {
+        Aura,
+        BuffGen,
+        Contract
+    }
+
+    public enum BattleDefeatType
+    {
+        Eliminated,
+        TimeOver,
+        GiveUp
+    }
+
+    public enum BattleDrop
+    {
+        DropGold,
+        DropCrystal,
+        DropEssence,
+        /// <summary>
+        /// The first three drops are 0 to 2. Custom drops are set apart at 999.
+        /// </summary>
+        DropCustom = 999,
+    }
+
+    /// <summary>
+    /// The members follow the battle's flow from Boot to Teardown. Restart and Continue come after
+    /// it.
+    /// </summary>
+    public enum BattleState
+    {
+        Boot,
+        Prepare,
+        Ready,
+        Story,
+        Combat,
+        Defeat,
+        Victory,
+        Teardown,
+        Restart,
+        Continue,
+    }
+
+    /// <summary>
+    /// CCType and ImmuneType share most names, but their numbers differ. For example, AIRBORNE is 5
+    /// here and 4 in ImmuneType, so the two enums cannot be cast into each other.
+    /// </summary>
+    public enum CCType
+    {
+        STUN,
+        CURSE,
+        SHACKLE,
+        BANISH,
+        GRABBED,
+        AIRBORNE,
+        DISARM,
+        SLEEP,
+        SHRINK,
+        ENLARGE,
+        CHARM,
+        PUPPET,
+        FEAR,
+        TAUNT,
+        SILENCE,
+        HILL_STUN,
+        PUSH,
+        NULL_VAL
+    }
+
+    public enum ConnType
+    {
+        FB, GG, GC, AP, 
+    }
+
+    public enum DirX
+    {
+        Left,
+        Right
+    }
+    
+    public enum DispelType
+    {
+        DISPEL_ALL, DISPEL_ONE, DISPEL_REPEAT,
+    }
+
+    public enum EAdvancedAdventureRemainTimeState
+    {
+        NONE,
+
+        SHOW_REMAIN_TIME,
+        HIDE_REMAIN_TIME,
+
+        FINISH_REMAIN_TIME
+    }
+
+    public enum EAdventureType
+    {
+        NONE,
+
+		/// <summary>
+		/// Description attributes carry the display text, which is separate from the member name.
+		/// </summary>
+		[System.ComponentModel.Description("Normal")]
+		NORMAL,
+
+		[System.ComponentModel.Description("Special")]
+		ADVANCED,
+
+		[System.ComponentModel.Description("Abyss")]
+		ABYSS,
+    }
+
+    public enum EBattleScreenSideMenuState
+    {
+        FOLD,
+        EXPAND
+    }
+
+    public enum EBattleScreenSideMenuType
+    {
+        NONE,
+        [System.ComponentModel.Description("Pub")]
+        PUB,
+
+        [System.ComponentModel.Description("Inventory")]
+        INVENTORY
+    }
+
+    public enum EMenuMovementState
+    {
+        NONE,
+
+        MOVING,
+        FINISH
+    }
+
+    public enum ETrainType
+    {
+        FREE_TRAIN,
+        NORMAL_TRAIN,
+        REGION_TRAIN,
+        PICKUP_TRAIN,
+
+        NONE
+    };
+
+    /// <summary>
+    /// The Description strings open, lock and ready are the text forms of these states.
+    /// </summary>
+    public enum EUnlockOpenableState
+    {
+        /// <summary>
+        /// 컨텐츠가 오픈된 경우
+        /// </summary>
+		[System.ComponentModel.Description("open")]
+		OPENED,
+
+        /// <summary>
+        /// 아직 컨텐츠가 열리지 않은 경우
+        /// </summary>
+		[System.ComponentModel.Description("lock")]
+		LOCKED,
+
+		/// <summary>
+		/// 컨텐츠가 열리지는 않았으나, 언락 비용을 지불할 수 있는 상태인 경우
+		/// </summary>
+		[System.ComponentModel.Description("ready")]
+		OPEN_READY
+    }
+
+    /// <summary>
+    /// Only GOLD to ESSENCE map to a real CrnType. Every other currency here maps to CrnType.none,
+    /// which is 999.
+    /// </summary>
+    public enum EValuBoardCurrencyType
+    {
+        NONE,
+
+        [CrnType(CrnType.gold)]     GOLD,
+        [CrnType(CrnType.diamond)]  DIAMOND,
+        [CrnType(CrnType.crystal)]  CRYSTAL,
+        [CrnType(CrnType.essence)]  ESSENCE,
+        [CrnType(CrnType.none)]     herocoin,
+        [CrnType(CrnType.none)]     regioncoin,
+        [CrnType(CrnType.none)]     dungeoncoin,
+        [CrnType(CrnType.none)]     leaguecoin,
+        [CrnType(CrnType.none)]     GACHA_PASS_NORMAL,
+        [CrnType(CrnType.none)]     GACHA_PASS_REGION,
+        [CrnType(CrnType.none)]     GACHA_PASS_FREE,
+        [CrnType(CrnType.none)]     TICKET_CLASH,
+        [CrnType(CrnType.none)]     TICKET_ECLIPSE,
+        [CrnType(CrnType.none)]     WORLD_ECHO,
+        [CrnType(CrnType.none)]     GACHA_PASS_PICKUP,
+        [CrnType(CrnType.none)]     UNIT_RESET_TICKET,
+    }
+
+    public enum EffectRangeType
+    {
+        SELF_CENTER,
+        SELF_FORWARD,
+        SELF_BACKWARD,
+        TARGET_CENTER,
+        TARGET_FORWARD,
+        TARGET_BACKWARD,
+        TARGET_ONLY,
+        NULL_VAL
+    }
+
+    public enum EffectTarget
+    {
+        ALLY, ENEMY, ANY,
+        NULL_VAL
+    }
+
+    public enum EmbassySkill
+    {
+        ES1,
+        ES2,
+        ES3,
+        ES4,
+        ES5,
+        ES6,
+    }
+
+    public enum EntryBattleType
+    {
+        Arena
+    }
+
+    public enum Faction
+    {
+        TYPE_A,
+        TYPE_B,
+        TYPE_C,
+        CLASSIC
+    }
+
+    // DB 값과 동기화 해야됨!!
+    public enum FriendConnState
+    {
+        /// <summary>
+        /// Values are grouped by range: 1 to 6 for ended states, 100 to 101 for pending requests,
+        /// and 200 for connected.
+        /// </summary>
+        None = 0,
+
+        CancelBy1 = 1,
+        CancelBy2 = 2,
+        RejectBy1 = 3,
+        RejectBy2 = 4,
+        UnfriendBy1 = 5,
+        UnfriendBy2 = 6,
+
+        ReqBy1 = 100,
+        ReqBy2 = 101,
+        Connected = 200,
+
+        NULL_VAL = 9999
+    }
+
+    public enum GearPart
+    {
+        GA = 0,
+        GB = 1,
+        GC = 2
+    }
+
+    /// <summary>
+    /// Grades go up in steps of 10, from 10 to 110. Transcend grades start at 210, so any grade of
+    /// 210 or higher is a transcend grade.
+    /// </summary>
+    public enum GradeName
+    {
+        Poor = 10,
+        Common = 20,
+        Uncommon = 30,
+        Rare = 40,
+        RarePlus = 50,
+        Epic = 60,
+        EpicPlus = 70,
+        Legendary = 80,
+        LegendaryPlus = 90,
+        Mythic = 100,
+        MythicPlus = 110,
+
+        Transcend0 = 210,
+        Transcend1 = 220,
+        Transcend2 = 230,
+        Transcend3 = 240,
+        Transcend4 = 250,
+        Transcend5 = 260,
+
+        /// <summary>
+        /// NULL_VAL is far above every grade, so comparing a grade to it with a greater-than check
+        /// does not filter out missing values.
+        /// </summary>
+        NULL_VAL = 99999,
+    }
+
+    /// <summary>
+    /// CC_ALL, ALL and the DOT entries cover groups of effects, not single CC types.
+    /// </summary>
+    public enum ImmuneType
+    {
+        STUN,
+        CURSE,
+        SHACKLE,
+        BANISH,
+        AIRBORNE,
+        DISARM,
+        SLEEP,
+        SHRINK,
+        ENLARGE,
+        CHARM,
+        PUPPET,
+        FEAR,
+        TAUNT,
+        SILENCE,
+        PUSH,
+        GRAB,
+        CC_ALL,
+
+        DOT_BLEED,
+        DOT_POISON,
+        DOT_BURN,
+
+        ALL,
+        NULL_VAL
+    }
+
+    /// <summary>
+    /// The numbers are explicit from 0 to 17. NULL_VAL takes the next value, 18.
+    /// </summary>
+    public enum ItemCategory
+    {
+        hidden      = 0,
+        material    = 1,
+        fampiece    = 2,
+        regpiece    = 3,
+        unitpiece   = 4,
+        enchant     = 5,
+        gearpoint   = 6,
+        gachapiece  = 7,
+        gachaticket = 8,
+        stagedrop   = 9,
+        stagedropall= 10,
+        valubox     = 11,
+        selectable  = 12,
+        rewardbundle= 13,
+        subscr      = 14,
+        vippoint    = 15,
+        bmspeworld  = 16,
+        bmpass      = 17,
+        NULL_VAL
+    }
+
+    /// <summary>
+    /// Box types are grouped by hundreds: fixed grades below 100, unit boxes in 100s, monster boxes
+    /// in 200s, named units in 300s and class units in 400s. In each pair, the odd or lower value
+    /// is the single draw and the next value is the ten draw.
+    /// </summary>
+    public enum MarketBoxType
+    {
+        common_fixed    = 0,
+        rare_fixed      = 1,
+        epic_fixed      = 2,
+        legend_fixed    = 3,
+        moncard_fixed   = 11,
+
+        UnitA_1_fixed   = 101,
+        UnitA_10_fixed  = 102,
+        UnitB_1_fixed   = 103,
+        UnitB_10_fixed  = 104,
+        UnitC_1_fixed   = 105,
+        UnitC_10_fixed  = 106,
+
+        MonAll_1_fixed  = 201,
+        MonAll_10_fixed = 202,
+
+        MonRO_1_fixed   = 203,
+        MonRO_10_fixed  = 204,
+        MonUN_1_fixed   = 205,
+        MonUN_10_fixed  = 206,
+        MonBA_1_fixed   = 207,
+        MonBA_10_fixed  = 208,
+        MonPO_1_fixed   = 209,
+        MonPO_10_fixed  = 210,
+        MonDE_1_fixed   = 211,
+        MonDE_10_fixed  = 212,
+        MonGO_1_fixed   = 213,
+        MonGO_10_fixed  = 214,
+
+        MonRotate_1_fixed = 230,
+        MonRotate_10_fixed = 231,
+        
+        Unit_SHIRLEY_fixed_1 = 301,
+        Unit_SHIRLEY_fixed_10 = 302,
+        Unit_ERIKA_fixed_1 = 303,
+        Unit_ERIKA_fixed_10 = 304,
+        Unit_YOUNG_fixed_1 = 305,
+        Unit_YOUNG_fixed_10 = 306,
+        Unit_CLING_fixed_1 = 307,
+        Unit_CLING_fixed_10 = 308,
+        Unit_ORGEL_fixed_1 = 309,
+        Unit_ORGEL_fixed_10 = 310,
+        Unit_HELENA_fixed_1 = 311,
+        Unit_HELENA_fixed_10 = 312,
+        Unit_CARMELITA_fixed_1 = 313,
+        Unit_CARMELITA_fixed_10 = 314,
+        Unit_D9_fixed_1 = 315,
+        Unit_D9_fixed_10 = 316,
+        Unit_SALVADOR_fixed_1 = 317,
+        Unit_SALVADOR_fixed_10 = 318,
+        Unit_HEIDI_fixed_1 = 319,
+        Unit_HEIDI_fixed_10 = 320,
+        Unit_CARTER_fixed_1 = 321,
+        Unit_CARTER_fixed_10 = 322,
+        Unit_LEONIDAS_fixed_1 = 323,
+        Unit_LEONIDAS_fixed_10 = 324,
+        Unit_NKAHO_fixed_1 = 325,
+        Unit_NKAHO_fixed_10 = 326,
+        Unit_SMIRE_fixed_1 = 327,
+        Unit_SMIRE_fixed_10 = 328,
+        Unit_BEATRICE_fixed_1 = 329,
+        Unit_BEATRICE_fixed_10 = 330,
+        Unit_KING_LANG_fixed_1 = 331,
+        Unit_KING_LANG_fixed_10 = 332,
+        Unit_MORIHWA_fixed_1 = 333,
+        Unit_MORIHWA_fixed_10 = 334,
+        Unit_SHI_YAN_fixed_1 = 335,
+        Unit_SHI_YAN_fixed_10 = 336,
+        UnitFam_1_fixed = 350,
+        UnitFam_10_fixed = 351,
+
+        UnitRO_1_fixed_01  = 401,
+        UnitRO_10_fixed_01 = 402,
+        UnitUN_1_fixed_01  = 403,
+        UnitUN_10_fixed_01 = 404,
+        UnitBA_1_fixed_01  = 405,
+        UnitBA_10_fixed_01 = 406,
+        UnitPO_1_fixed_01  = 407,
+        UnitPO_10_fixed_01 = 408,
+        UnitDE_1_fixed_01  = 409,
+        UnitDE_10_fixed_01 = 410,
+        UnitGO_1_fixed_01  = 411,
+        UnitGO_10_fixed_01 = 412,
+        UnitReg_1_fixed    = 430,
+        UnitReg_10_fixed   = 431,
+    }
+
+    public enum MonType
+    {
+        M_BOSS, M_ELITE, M_NORMAL, NONE,
+        NULL_VAL
+    }
+
+    /// <summary>
+    /// Each mode ending in _M sits 13 places after its plain counterpart. For example, Default is 0
+    /// and Default_M is 14, because MainBattle has no _M pair. Inserting a member shifts all of
+    /// these numbers.
+    /// </summary>
+    public enum PartyType
+    {
+        Default,
+        MainBattle,
+        Arena,
+        Defense,
+        Room,
+        Eclipse,
+        Clash,
+        Abyss,
+        Assault,
+        Nightmare,
+        IncidentDps,
+        IncidentSlime,
+        IncidentDef,
+        Idle,
+        Default_M,
+        Arena_M,
+        Defense_M,
+        Room_M,
+        Eclipse_M,
+        Clash_M,
+        Abyss_M,
+        Assault_M,
+        Nightmare_M,
+        IncidentDps_M,
+        IncidentSlime_M,
+        IncidentDef_M,
+        TestBattle,
+    }
+
+    /// <summary>
+    /// Names the source that a passive effect comes from.
+    /// </summary>
+    public enum PassiveEffectParentType
+    {
+        SYNERGY,
+        HASHTAG,
+        GEAR,
+        RELIC,
+        RELIC_SET,
+        NEW_PASSIVE_SKILL,
+        UPPER_PASSIVE_SKILL,
+        OFD_BASIC,
+        EMBASSY_SKILL,
+        EMBASSY_SKILL_BONUS,
+        ABYSS,
+        NIGHTMARE,
+        ASSAULT,
+        CLASH,
+        TEST_BATTLE
+    }
+    #endregion
+}

@@ -1,0 +1,14 @@
+namespace GameEnums
+{
+    /// <summary>
+    /// The states are ordered from locked to finished, so any comparison by integer value depends
+    /// on this order.
+    /// </summary>
+    public enum StoryBookState
+    {
+        LOCKED,
+        UNLOCKABLE,
+        PLAYING,
+        FINISHED
+    }
+}

@@ -1,0 +1,14 @@
+using UnityEngine;
+
+/// <summary>
+/// Carries no logic; it exists only to be attached to banner objects.
+/// </summary>
+public class OptionalValuStr1 : MonoBehaviour {
+	// Use this for initialization
+	void Start () {	
+	}
+	
+	// Update is called once per frame
+	void Update () {	
+	}
+}

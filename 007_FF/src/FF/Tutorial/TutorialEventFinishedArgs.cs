@@ -1,0 +1,9 @@
+using System;
+
+namespace FF.Tutorial
+{
+    public class TutorialEventFinishedArgs : EventArgs
+    {
+        public String TutorialID;
+    }
+}

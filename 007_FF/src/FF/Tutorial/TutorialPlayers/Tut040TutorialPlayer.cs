@@ -1,0 +1,39 @@
+namespace FF.Tutorial.TutorialPlayers
+{
+    using UI.Field;
+    using Types.Evt;
+
+    public class Tut040TutorialPlayer : M1TutorialPlayer
+    {
+        public Tut040TutorialPlayer(string tutorialID, string tutorialChapterPath) : base(tutorialID, tutorialChapterPath)
+        {
+        }
+
+        public override bool IsReady()
+        {
+            if (!_toolkit.GetWorldContext().IsUnlocked("x3_speed_up"))
+            {
+                return false;
+            }
+
+            var battleManagerContext = _toolkit.GetBattleManagerContext("MainBattle");
+            if (battleManagerContext == null)
+            {
+                return false;
+            }
+
+            // Ready only while the battle manager is in the combat state.
+            if (!battleManagerContext.isBtlMgrState || !battleManagerContext.btlMgrStateEntity.isBtlMgrStateCombat)
+            {
+                return false;
+            }
+
+            if (!_toolkit.GetBattleSceneUI().IsWindowOfTypeVisible<FieldBattleUI>())
+            {
+                return false;
+            }
+
+            return true;
+        }
+    }
+}

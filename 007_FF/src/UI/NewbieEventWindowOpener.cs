@@ -1,0 +1,98 @@
+using FF.Res.Shop;
+using UnityEngine;
+
+namespace UI
+{
+    /// <summary>
+    /// Opens the newbie event window once the lobby is idle; disabled on start and woken by any
+    /// shop CRM change, so it does not poll before then.
+    /// </summary>
+    public class NewbieEventWindowOpener : MonoBehaviour, IWorldShopAnyCRMListener
+    {
+        public string ShopCrmID;
+        public FF.Tutorial.TutorialHost TutorialHost;
+        public FF.Guide.GuideHost GuideHost;
+
+        private MainLobby.ProgressMapManager _progressMapManager;
+        public AccountLevelUpDetector AccountLevelUpDetector;
+
+        public void OnWorldShopAnyCRM(WorldEntity entity, CRM value)
+        {
+            // Re-enabling resumes Update, which then waits for every blocker to clear.
+            enabled = true;
+        }
+
+        #region #Action
+
+        private void Update()
+        {
+            // Each check below defers the window one frame rather than dropping it; it opens on
+            // the first frame none apply.
+            if (UIBattle.Instance.IsAnyBaseCoveringUIOpen())
+            {
+                return;
+            }
+
+            if (this._progressMapManager.IsAutoGoToNext ||
+                this._progressMapManager.IsPlayingAnimation)
+            {
+                return;
+            }
+
+            if (this.TutorialHost.IsStartedTutorialPlayerExist)
+            {
+                return;
+            }
+
+            if (this.GuideHost.IsPlayingGuideExists())
+            {
+                return;
+            }
+
+            if (this.AccountLevelUpDetector.IsReadyToLevelUp())
+            {
+                return;
+            }
+
+            this.OpenAboutEventWindow();
+            
+            // Destroying after opening makes the window open at most once per lobby instance.
+            Destroy(gameObject);
+        }
+
+        private void OpenAboutEventWindow()
+        {
+            FF.UIOpener.OpenMenuUI("ui_event", "NewbieEventWindow", go => go.GetComponent<NewbieEventWindow>().Init(this.ShopCrmID));
+        }
+
+        private void Start()
+        {
+            this._progressMapManager = UIBattle.Instance.GetProgressMapManager;
+
+            // Already started CRM means the window is not needed; Destroy takes effect at frame
+            // end, so enabled is still cleared below.
+            if (Contexts.World.IsShopCRMStarted(this.ShopCrmID))
+            {
+                Destroy(gameObject);
+            }
+
+            // Disabling here also fires OnDisable, removing the listener OnEnable added, so it is
+            // registered only while enabled.
+            enabled = false;
+        }
+
+        private void OnEnable()
+        {
+            Contexts.World.worldListenerUIEntity.AddWorldShopAnyCRMListener(this);
+        }
+
+        private void OnDisable()
+        {
+            // isSafeRemove is passed because disable can run more than once, including after
+            // Destroy.
+            Contexts.World.worldListenerUIEntity.RemoveWorldShopAnyCRMListener(this, isSafeRemove: true);
+        }
+
+        #endregion
+    }
+}

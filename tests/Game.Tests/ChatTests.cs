@@ -1,0 +1,21 @@
+using FENVOLIA.Backend.Chat;
+using FENVOLIA.Backend.Chat.TcpFormat.Message;
+using Xunit;
+
+// J31 chat: received messages wait per channel, first in first out.
+public class ChatTests
+{
+    [Fact]
+    public void QueueKeepsOrderPerChannelAndAnswersNullWhenEmpty()
+    {
+        var q = new ChatMessageQueue();
+        q.Add("ko", new ChatMessage { msg = "a" });
+        q.Add("ko", new ChatMessage { msg = "b" });
+        Assert.Null(q.Take("en"));
+        Assert.Equal("a", q.Take("ko").msg);
+        var any = q.Take();
+        Assert.Equal("ko", any.Channel);
+        Assert.Equal("b", any.Message.msg);
+        Assert.Null(q.Take());
+    }
+}

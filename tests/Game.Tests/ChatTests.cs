@@ -9,8 +9,8 @@ public class ChatTests
     public void QueueKeepsOrderPerChannelAndAnswersNullWhenEmpty()
     {
         var q = new ChatMessageQueue();
-        q.Add("ko", new ChatMessage { msg = "a" });
-        q.Add("ko", new ChatMessage { msg = "b" });
+        q.Add("ko", new ChatMessage("a"));
+        q.Add("ko", new ChatMessage("b"));
         Assert.Null(q.Take("en"));
         Assert.Equal("a", q.Take("ko").msg);
         var any = q.Take();

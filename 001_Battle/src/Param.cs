@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Diagnostics.CodeAnalysis;
-using FENVOLIA.WinComp;
 
 /// <summary>
 /// Empty base type whose only member is a parameterless constructor.

@@ -9,7 +9,6 @@ using Meta;
 using System.Linq;
 using CodeStage.AntiCheat.ObscuredTypes;
 using GameData.JsonObject;
-using Assets.Scripts.EventCheck;
 using FF.Types.Valu;
 
 /// <summary>

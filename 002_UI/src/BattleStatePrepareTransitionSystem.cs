@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 
 using Entitas;
-using Logic.Entitas;
 
 using ZalsaVo;
 

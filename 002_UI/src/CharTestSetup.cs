@@ -8,7 +8,6 @@ using Sirenix.OdinInspector;
 using Views;
 using Views.Battle.Units;
 #if UNITY_EDITOR
-using UnityEditor;
 using Sirenix.Utilities.Editor;
 #endif
 

@@ -8,10 +8,8 @@ using Meta;
 using System.Linq;
 using CodeStage.AntiCheat.ObscuredTypes;
 using GameData.JsonObject;
-using Assets.Scripts.EventCheck;
 using FF.Types.Valu;
 using GameEnums;
-using UI.Temple;
 
 /// <summary>
 /// Lists combination odds: for each ascend entry with a random unit filter, a family row and then,

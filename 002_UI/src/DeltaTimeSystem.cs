@@ -1,8 +1,5 @@
 using Entitas;
-using FFMath;
 using CodeStage.AntiCheat.ObscuredTypes;
-using BattleLogic;
-using FF.Serialize;
 using GameData.JsonObject;
 using System;
 using FF;

@@ -7,10 +7,7 @@ using FF.Types.Valu;
 using GameData.JsonObject;
 using UI.Icons;
 using UI.Inventory;
-using UI.Events;
 using Meta;
-using Assets.Scripts.EventCheck;
-using UI.BSCore;
 
 /// <summary>
 /// Lists express reward odds from the first gacha run whose menu is "ITEM_EXPRESS".

@@ -1,7 +1,6 @@
 using UnityEngine;
 using Spine.Unity;
 using Meta;
-using Views.Battle.Game;
 
 /// <summary>
 /// Pool for prefabs whose root has an IEntityView; each view goes back into the pool on its own

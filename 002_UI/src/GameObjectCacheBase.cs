@@ -3,7 +3,6 @@ using System.Collections;
 using System.Collections.Generic;
 using Spine.Unity;
 using Meta;
-using Views.Battle.Game;
 using UI;
 
 

@@ -4,7 +4,6 @@ using FENVOLIA.Backend;
 using UI.ButtonComponents;
 using UnityEngine;
 using UnityEngine.UI;
-using FENVOLIA.Utility;
 
 public partial class GetSoonRewardPopup : UI.T2MenuUI
 {

@@ -1,7 +1,6 @@
 using UnityEngine;
 using Spine.Unity;
 using Meta;
-using Views.Battle.Game;
 using Views.Effect;
 
 

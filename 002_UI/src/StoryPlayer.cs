@@ -15,7 +15,6 @@ using Start;
 using Controllers;
 using UI;
 using Utilities;
-using FENVOLIA.Types;
 
 
 /// <summary>

@@ -1,6 +1,4 @@
 using FFScene;
-using FFUtils;
-using UI.Common;
 using UnityEngine;
 using UnityEngine.Events;
 using UnityEngine.SceneManagement;

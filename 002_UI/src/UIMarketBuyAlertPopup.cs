@@ -1,7 +1,4 @@
 using System;
-using UI.HUD;
-using UI.HUD.SafeArea.Base.Components;
-using UI.Video.VideoPlayer;
 using UI.Village.Market;
 using UnityEngine;
 using UnityEngine.UI;

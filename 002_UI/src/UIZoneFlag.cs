@@ -1,4 +1,3 @@
-using SweetSugar.Scripts.Metric;
 using UnityEngine;
 using UnityEngine.UI;
 

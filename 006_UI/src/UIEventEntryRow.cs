@@ -7,7 +7,6 @@ using InstaJsonRow;
 using Utilities;
 using FENVOLIA.Backend;
 using MarketSuite;
-using UniRx;
 using UnityEngine;
 using UnityEngine.UI;
 using DG.Tweening;

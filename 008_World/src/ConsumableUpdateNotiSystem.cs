@@ -1,7 +1,5 @@
 using System.Collections.Generic;
 using Entitas;
-using Framework;
-using Game;
 
 namespace World
 {

@@ -1,5 +1,4 @@
 using Entitas;
-using Game;
 
 namespace World
 {

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using Entitas;
-using Game;
 
 namespace World
 {

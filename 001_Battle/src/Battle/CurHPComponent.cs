@@ -1,4 +1,3 @@
-using Battle.View;
 using CodeStage.AntiCheat.ObscuredTypes;
 using Entitas;
 using Entitas.CodeGeneration.Attributes;

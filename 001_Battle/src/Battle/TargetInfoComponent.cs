@@ -1,7 +1,5 @@
 using CodeStage.AntiCheat.ObscuredTypes;
 using System.Numerics;
-using Battle.View;
-using FF.EntitasBase.DataModel.BattleUnit;
 using GameData.JsonObject;
 
 namespace Battle

@@ -1,4 +1,3 @@
-using Battle.View;
 using Entitas.CodeGeneration.Attributes;
 
 namespace Battle

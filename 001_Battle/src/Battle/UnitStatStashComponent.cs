@@ -2,7 +2,6 @@ using CodeStage.AntiCheat.ObscuredTypes;
 using Entitas.CodeGeneration.Attributes;
 using System.Collections.Generic;
 using System.Numerics;
-using Battle.View;
 using UnityEngine;
 
 namespace Battle

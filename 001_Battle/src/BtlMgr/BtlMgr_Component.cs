@@ -1,12 +1,10 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using BSTable.Tables;
 using CodeStage.AntiCheat.ObscuredTypes;
 using Entitas;
 using Entitas.CodeGeneration.Attributes;
 using FF;
-using FF.LogContext;
 using FF.Res;
 using GameEnums;
 

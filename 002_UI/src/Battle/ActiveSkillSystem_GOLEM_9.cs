@@ -1,8 +1,6 @@
 using CodeStage.AntiCheat.ObscuredTypes;
 using Entitas;
-using Views.ActiveSkill;
 using Views.Effect;
-using CombatLib;
 
 namespace Battle
 {

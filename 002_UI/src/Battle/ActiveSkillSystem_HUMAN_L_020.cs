@@ -3,11 +3,8 @@ using Views;
 using GameEnums;
 using DG.Tweening;
 using FENVOLIA.Helper;
-using Battle.View;
-using Battle.Helper;
 using GameData.JsonObject;
 using GameData;
-using GameData.Shared;
 using ObscuredTypes = CodeStage.AntiCheat.ObscuredTypes;
 using Views.Effect;
 

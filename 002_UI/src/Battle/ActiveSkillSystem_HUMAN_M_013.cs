@@ -3,8 +3,6 @@ using Views;
 using GameEnums;
 using DG.Tweening;
 using FENVOLIA.Helper;
-using Battle.View;
-using Battle.Helper;
 using GameData.JsonObject;
 using GameData;
 using ObscuredTypes = CodeStage.AntiCheat.ObscuredTypes;

@@ -1,8 +1,6 @@
 using Views;
 using FENVOLIA.Helper;
 using GameEnums;
-using Battle.Helper;
-using Battle.View;
 
 
 namespace Battle

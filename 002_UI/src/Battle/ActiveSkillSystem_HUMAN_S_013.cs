@@ -4,7 +4,6 @@ using GameData.JsonObject;
 using GameEnums;
 using FENVOLIA.Helper;
 using Meta;
-using Quantum;
 using UnityEngine;
 
 namespace Battle

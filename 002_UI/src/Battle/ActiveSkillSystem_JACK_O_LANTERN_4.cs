@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using Entitas;
 using GameData.JsonObject;
 using GameEnums;
-using Quantum;
 using UnityEngine;
 using CodeStage.AntiCheat.ObscuredTypes;
 

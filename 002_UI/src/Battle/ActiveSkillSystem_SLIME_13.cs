@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using Entitas;
 using GameEnums;
-using Quantum;
 using UnityEngine;
 using GameData;
 using GameData.JsonObject;

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using Entitas;
 using GameEnums;
-using Quantum;
 using UnityEngine;
 using GameData;
 using GameData.JsonObject;

@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using Entitas;
 using GameEnums;
-using Quantum;
 using UnityEngine;
 using GameData;
 using GameData.JsonObject;

@@ -1,6 +1,5 @@
 using Entitas;
 using GameEnums;
-using Quantum;
 using UnityEngine;
 using GameData;
 using GameData.JsonObject;

@@ -1,4 +1,3 @@
-using FF.ServiceDependency.BattleContext;
 
 namespace Battle {
     public class Services {

@@ -2,7 +2,6 @@ namespace Battle
 {
     using System.Collections.Generic;
     using Entitas;
-    using GameEvent;
 
 
     /// <summary>

@@ -1,7 +1,6 @@
 namespace Battle
 {
     using Entitas;
-    using GameEvent;
 
 
     /// <summary>

@@ -1,16 +1,9 @@
 using FF;
-using RoomMgr;
 using GameData.JsonObject;
 using UI;
 using FF.Types;
 using GameData;
-using GameData.Framework;
-using FF.Table;
-using UI.Menu;
-using UI.Custom;
-using UI.UI_DG;
 using FF.Res;
-using FF.Action;
 
 
 namespace FF

@@ -5,9 +5,6 @@ using GameData;
 using GameData.JsonObject;
 using System;
 using System.Collections.Generic;
-using RoomMgr.InfiDgn;
-using UI.Menu.insidewindow;
-using UI.StageInfoUI;
 using UnityEngine;
 using UnityEngine.EventSystems;
 using UnityEngine.Events;
@@ -15,11 +12,8 @@ using UI.TextExplain;
 using UI.Market;
 using Controllers;
 using FF.Res;
-using FF.Etc;
 using Sound;
 using UI.Village.Market;
-using FF.Constant;
-using UI.FacilitySpot;
 using Unity;
 
 namespace FF

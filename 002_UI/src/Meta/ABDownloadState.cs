@@ -1,13 +1,9 @@
  using System.Security.Cryptography;
  using FF;
  using FF.Res;
- using FF.Res.Api;
- using FF.Res.Common;
  using FF.Types.Valu;
- using Demigrant;
  using GameData;
  using GameData.JsonObject;
- using GameDataServiceHelper;
  using Spine.Unity;
  using UnityEngine;
  using UnityEngine.Events;

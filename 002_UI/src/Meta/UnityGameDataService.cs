@@ -1,7 +1,6 @@
  using System.Collections;
  using System.Collections.Generic;
  using System.Linq;
- using Demigrant;
  using FF;
  using GameData;
  using GameData.FileBundle;

@@ -1,8 +1,6 @@
 using System.Runtime.CompilerServices;
 using UnityEngine;
-using FF.UniDataUtility;
 using Sound.SO;
-using Sound.Database;
 using GameData.JsonObject;
 using FF;
 

@@ -13,7 +13,6 @@ using Sound;
 using UI.DungeonEffectWindowComponents;
 using UI.IconGrids;
 using UI.ManageParty;
-using Google.Protobuf.Collections;
 using FENVOLIA.Backend;
 using UnityEngine;
 using UnityEngine.EventSystems;

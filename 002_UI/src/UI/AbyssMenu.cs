@@ -15,7 +15,6 @@ using UI.Abyss;
 using UI.AbyssMenuComponent;
 using UI.ButtonComponents;
 using up.rentarix.web_lib.sdk;
-using Google.Protobuf.Collections;
 using FENVOLIA.Backend;
 using UnityEngine;
 using UnityEngine.Events;

@@ -5,7 +5,6 @@ using UnityEngine.UI;
 using FF.Types.Valu;
 using UI.IconGrids;
 using FF.Res;
-using FF.Res.Valu;
 
 namespace UI
 {

@@ -2,7 +2,6 @@ using FENVOLIA.Backend;
 using FF;
 using FF.Res;
 using UI.Activity;
-using UI.Activity.Event_heroes;
 using UI.Market;
 using UnityEngine;
 using SoundManagerPro;

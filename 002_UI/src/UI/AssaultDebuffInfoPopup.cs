@@ -1,7 +1,5 @@
 using UnityEngine;
 using FF;
-using FF.Data;
-using FF.UI;
 using UI.AssaultDebuffInfoPopupComponent;
 
 namespace UI {

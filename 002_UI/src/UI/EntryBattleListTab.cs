@@ -1,4 +1,3 @@
-using BattleEnums;
 
 namespace UI
 {

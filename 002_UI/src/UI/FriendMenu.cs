@@ -1,5 +1,4 @@
 using GameData.JsonObject;
-using ServiceMsg;
 using UnityEngine;
 
 namespace UI

@@ -1,4 +1,3 @@
-using BattleEnums;
 using ButtonComponents;
 using System.Collections.Generic;
 using System.Linq;

@@ -1,7 +1,6 @@
 using UnityEngine;
 using UnityEngine.UI;
 using Meta;
-using Log;
 using UnityEngine.Events;
 
 namespace UI

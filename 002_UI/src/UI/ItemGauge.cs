@@ -1,4 +1,3 @@
-using FF.FFMath;
 using FF.GameInst;
 using FF.Events;
 using UnityEngine;

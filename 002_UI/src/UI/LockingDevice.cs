@@ -1,4 +1,3 @@
-using FF.FFMath;
 using UnityEngine;
 using FF.GameInst;
 using Sirenix.OdinInspector;

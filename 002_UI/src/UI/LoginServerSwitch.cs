@@ -2,7 +2,6 @@ using System;
 using System.Linq;
 using System.Collections.Generic;
 using FF;
-using FF.Globalization;
 using FF.Res;
 using FF.GameOpera.JsonObject;
 using UI.Asset;

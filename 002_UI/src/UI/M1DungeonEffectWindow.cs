@@ -7,10 +7,6 @@ using FF.GameOpera;
 using FF.GameOpera.JsonObject;
 using FF.Events;
 using FF.Common;
-using FF.Common.ChainPatten.Condition;
-using FF.Common.ChainPatten.Action;
-using FF.Common.ChainPatten.Process;
-using FF.Common.ChainPatten.Unit;
 using GameEnums;
 using Sirenix.OdinInspector;
 using Spine.Unity;
@@ -18,7 +14,6 @@ using UnityEngine;
 using UnityEngine.UI;
 using UnityEngine.EventSystems;
 using UI;
-using UI.CharacterPrint;
 using DG.Tweening;
 
 namespace UI {

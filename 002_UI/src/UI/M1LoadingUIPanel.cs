@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using FF.FFMath;
 using UnityEngine;
 using FF.GameInst;
 using Sirenix.OdinInspector;

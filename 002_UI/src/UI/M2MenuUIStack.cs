@@ -3,8 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
 using UnityEngine.EventSystems;
-using UI.Utilities;
-using FF.Particle;
 using FF.GameInst;
 using FF.Events;
 using UI.Tooltip;

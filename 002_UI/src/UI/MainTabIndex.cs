@@ -1,9 +1,4 @@
 using UnityEngine;
-using Cysharp.Threading.Tasks;
-using AllafenFramework.ResourceManagement;
-using AllafenFramework.Audio;
-using GameBase;
-using Utilities.UI;
 
 namespace ui
 {

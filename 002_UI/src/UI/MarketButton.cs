@@ -1,10 +1,8 @@
 using FENVOLIA.Backend;
 using FF;
-using FF.Models;
 using FF.Res;
 using FF.GameInst;
 using FF.Res.Shop;
-using FF.Http;
 using FF.Events;
 using UnityEngine;
 using UnityEngine.EventSystems;

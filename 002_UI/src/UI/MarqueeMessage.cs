@@ -1,13 +1,9 @@
 using System.Collections;
 using System.Collections.Generic;
-using FF.FFMath;
-using FENVOLIA.Res;
-using FF.Res.MarqueeUIModel;
 using DG.Tweening;
 using ActionCmd = System.Linq.Expressions.Expression<System.Action>;
 using UnityEngine;
 using FF;
-using FF.Object;
 using FF.GameInst;
 using Sirenix.OdinInspector;
 using UI;
@@ -17,7 +13,6 @@ using FENVOLIA.Backend;
 using ui;
 using UI.Popup;
 using YieldHelpers = System.Collections.Generic.KeyValuePair<System.Collections.Generic.IEnumerator<FF.Chain.YieldInstruction>, FF.Chain.Status>;
-using UI.ResultContainer;
 
 
 namespace UI {

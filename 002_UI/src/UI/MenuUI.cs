@@ -6,7 +6,6 @@ using System.Collections.Generic;
 using Sirenix.OdinInspector;
 using FF;
 using FF.Events;
-using GameData.JsonObject.Enum;
 using Random = UnityEngine.Random;
 using Entitas;
 using DG.Tweening;

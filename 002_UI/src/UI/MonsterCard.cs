@@ -2,7 +2,6 @@ using System;
 using FF;
 using FF.Types.Valu;
 using UI.CollectBook;
-using UI.Monster;
 using UnityEngine;
 using UnityEngine.Events;
 using UnityEngine.UI;

@@ -1,5 +1,4 @@
 using System;
-using ACTk.Shared.Enums;
 using CodeStage.AntiCheat.ObscuredTypes;
 using FF.Res;
 using SGF;

@@ -3,7 +3,6 @@ using FF;
 using FF.GameLog.LogData;
 using FF.Res;
 using FF.Types.Valu;
-using I2.Loc;
 using UI.WorldMap;
 using UI.EventComponents;
 using UI.Icons;

@@ -1,12 +1,9 @@
-using Backend;
 using Entitas;
 using FF;
 using FF.GameLog.LogData;
 using FF.GameLog.LogData.account;
 using FF.Res;
-using I2.Loc;
 using FENVOLIA.Backend;
-using UI.Common;
 using UnityEngine;
 using UnityEngine.EventSystems;
 using UnityEngine.UI;

@@ -9,7 +9,6 @@ using Backend;
 using Entitas;
 using FF.Res;
 using FF.Types.Valu;
-using I2.Loc;
 using ButtonComponents;
 
 namespace UI

@@ -2,7 +2,6 @@ using System;
 using UI.Asset;
 using FF.GameLog.LogData.Util;
 using FF.Res;
-using FENVOLIA.Backend.Chat.Messages;
 using Sound;
 using UI.ButtonComponents;
 using UI.Icons;
@@ -13,9 +12,7 @@ using UnityEngine.UI;
 using Utilities;
 using FENVOLIA.Backend;
 using GameEnums;
-using ExcelExport;
 using FF.GameOpera.JsonObject;
-using A2U;
 
 namespace UI
 {

@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using System.Linq;
 using FF;
 using FF.GameInst;
-using FF.Globalization;
 using FF.GameOpera.JsonObject;
 using FF.Res;
 using UI.Asset;

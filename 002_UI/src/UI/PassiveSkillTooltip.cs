@@ -1,6 +1,4 @@
 using FF;
-using FF.World.SRPG;
-using UI.ClientMessages;
 using UnityEngine;
 using UnityEngine.UI;
 

@@ -4,7 +4,6 @@ using UnityEngine;
 using UnityEngine.Events;
 using System.Linq;
 using System;
-using CommonBackend;
 using FF.Res;
 using Meta;
 using Meta.AscensionServiceComponents;

@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using System;
 using FF.Types.Valu;
-using UI.IconGrids.GradeBackground.RarityIcon;
 using FF;
 using FENVOLIA.Backend;
 using Sirenix.Utilities;

@@ -1,4 +1,3 @@
-using BattleEnums;
 using UnityEngine;
 
 namespace UI

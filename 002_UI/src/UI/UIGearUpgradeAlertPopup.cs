@@ -1,5 +1,4 @@
 using FF;
-using UI.Dialog;
 using UnityEngine;
 
 namespace UI

@@ -1,6 +1,5 @@
 using System;
 using FF;
-using UI.Battle.InBattleUIMode;
 using UnityEngine;
 
 namespace UI

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using FF.ThingAsset;
 using FF.Types.Valu;
 using UnityEngine;
 using UnityEngine.UI;

@@ -1,6 +1,4 @@
 using UnityEngine;
-using AllafenFramework.ResourceManagement;
-using Cysharp.Threading.Tasks;
 
 namespace Utilities
 {

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using GameDataEditor;
 using GameEnums;
 using GameData.JsonObject;
 

@@ -1,8 +1,4 @@
 using Entitas;
-using GameDataEditor;
-using GameMessage;
-using GameProtocol;
-using GameFile;
 
 
 namespace World.Asmt

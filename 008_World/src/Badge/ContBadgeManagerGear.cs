@@ -1,4 +1,3 @@
-using FF.World.Entitas;
 
 namespace World.Badge
 {

@@ -3,7 +3,6 @@ namespace World.Badge
     using System.Collections.Generic;
     using System;
     using Entitas;
-    using UILore.State;
 
     /// <summary>
     /// Flags the better-relic badges when a new relic is added or the cold relic count changes.

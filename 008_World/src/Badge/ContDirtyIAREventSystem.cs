@@ -1,8 +1,5 @@
 using System.Collections.Generic;
 using Entitas;
-using GameBalanceConfig;
-using GameDataEditor;
-using GameMessage;
 
 
 namespace World.Badge

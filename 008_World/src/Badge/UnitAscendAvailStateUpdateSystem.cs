@@ -1,6 +1,4 @@
 using Entitas;
-using GameDataEditor;
-using GameMessage;
 
 
 namespace World.Badge

@@ -1,6 +1,5 @@
 using CodeStage.AntiCheat.ObscuredTypes;
 using Entitas;
-using FF.Param.UnitDungeon;
 using UnityEngine;
 
 namespace World.StoryBook

@@ -7,7 +7,6 @@ using FF.Types.Valu;
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using FF.Localization;
 
 namespace World.Message
 {

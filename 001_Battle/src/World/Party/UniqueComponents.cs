@@ -1,6 +1,5 @@
 using Entitas;
 using Entitas.CodeGeneration.Attributes;
-using FF.Utils;
 using GameData.JsonObject;
 using System.Collections.Generic;
 

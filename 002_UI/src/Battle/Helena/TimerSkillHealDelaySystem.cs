@@ -1,6 +1,4 @@
 using Entitas;
-using Manager.Simple;
-using FENVOLIA.Contexts;
 
 namespace Battle.Helena
 {

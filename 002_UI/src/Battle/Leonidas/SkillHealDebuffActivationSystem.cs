@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using Entitas;
 using GameEnums;
 using UnityEngine;
-using View;
 using Sound;
 using GameData.JsonObject;
 

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using Entitas;
-using Manager.Simple;
 
 namespace Battle.Systems
 {

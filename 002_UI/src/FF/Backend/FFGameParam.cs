@@ -2,7 +2,6 @@ using System;
 using System.Numerics;
 using FF.GameOpera;
 using FENVOLIA.Backend;
-using FENVOLIA.Common;
 using FENVOLIA.Helper;
 using UnityEngine;
 using UnityEngine.Events;

@@ -1,4 +1,3 @@
-using FF.Event;
 using UnityEngine;
 
 namespace FF.Commands

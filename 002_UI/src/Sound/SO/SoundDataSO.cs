@@ -1,5 +1,4 @@
 using UnityEngine;
-using FF.UniDataUtility;
 
 namespace Sound.SO
 {

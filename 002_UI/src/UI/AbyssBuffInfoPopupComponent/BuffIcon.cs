@@ -1,5 +1,4 @@
 using System.Linq;
-using fastJSON;
 using Sirenix.Utilities;
 using UnityEngine;
 using UnityEngine.UI;

@@ -3,10 +3,7 @@ using UnityEngine.UI;
 using UnityEngine.Events;
 using DG.Tweening;
 using FENVOLIA.Backend;
-using EntitasPrefab.ItemCtr.G.Req.ItemSellPreview;
-using EntitasPrefab.ItemCtr.G.Req.ItemSell;
 using GameData.JsonObject;
-using BackEnd;
 using UI.Boutique;
 
 namespace UI.AlchemistHouse

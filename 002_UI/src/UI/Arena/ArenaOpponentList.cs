@@ -9,7 +9,6 @@ using UI.UnitCard;
 using FENVOLIA.Backend;
 using FENVOLIA.Common.User;
 using UI.EntryBattleTab.Arena;
-using Demigrant;
 using GameData.JsonObject;
 using Loader;
 using Loader.Debug;

@@ -1,4 +1,3 @@
-using Demigrant;
 using UI.EntryBattleTab.Arena;
 using UI.UnitCard;
 using UnityEngine;

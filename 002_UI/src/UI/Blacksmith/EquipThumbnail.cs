@@ -1,5 +1,4 @@
 using GameData.JsonObject;
-using FENVOLIA.Archiving;
 using Meta;
 using UI;
 using UnityEngine;

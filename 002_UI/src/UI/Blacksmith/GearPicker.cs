@@ -2,7 +2,6 @@ using System.Linq;
 using Controllers;
 using GameData.JsonObject;
 using FENVOLIA.Backend;
-using Main;
 using UnityEngine;
 using UnityEngine.Events;
 

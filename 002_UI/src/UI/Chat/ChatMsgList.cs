@@ -3,12 +3,9 @@ using System.Collections.Generic;
 using UI.BaseAnimationToggleComponents;
 using UI.Icons;
 using UI.Asset;
-using UI.Loading;
 using UnityEngine;
 using UnityEngine.EventSystems;
 using UnityEngine.UI;
-using Utils;
-using FF.FLog;
 
 namespace UI.Chat
 {

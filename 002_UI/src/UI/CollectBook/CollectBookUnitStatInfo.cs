@@ -3,7 +3,6 @@ using UnityEngine.UI;
 using UI.Unit;
 using UI.CollectBook;
 using Controllers;
-using Game.UI;
 using Entitas;
 namespace UI.CollectBook
 {

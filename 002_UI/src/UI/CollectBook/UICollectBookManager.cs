@@ -3,9 +3,6 @@ using UnityEngine.UI;
 using UI.Unit;
 using UnityEngine.Events;
 using System;
-using Doozy.Engine.Progress;
-using Doozy.Engine.Utils;
-using Doozy.Engine;
 using GameData.JsonObject;
 using Utilities;
 

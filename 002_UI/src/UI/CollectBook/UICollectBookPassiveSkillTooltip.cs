@@ -2,10 +2,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using UI.Unit;
 using UI.CollectBook;
-using Repository;
 using Controllers;
-using Game.UI;
-using Map;
 using GameData.JsonObject;
 
 namespace UI.CollectBook

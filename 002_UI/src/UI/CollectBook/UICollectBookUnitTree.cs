@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using System.Linq;
 using FF;
-using FF.FullSerializer.Internal;
 using GameData.JsonObject;
 using Meta;
 using UIOpener = FF.UIOpener;
@@ -9,7 +8,6 @@ using UI.UnitCard.Valu;
 using UI.Badge;
 using UnityEngine;
 using UnityEngine.UI;
-using Utils;
 
 namespace UI.CollectBook
 {

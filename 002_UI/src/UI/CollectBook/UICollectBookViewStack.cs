@@ -5,7 +5,6 @@ using UI.Unit;
 using System.Collections;
 using UI.CollectBook;
 using Controllers;
-using Game.UI;
 namespace UI.CollectBook
 {
     /// <summary>

@@ -6,7 +6,6 @@ using UnityEngine.UI;
 using Text = UnityEngine.UI.Text;
 using System.Collections.Generic;
 using UnityEngine.Serialization;
-using UtilityExtension;
 
 namespace UI.ConcertHallComponnet
 {

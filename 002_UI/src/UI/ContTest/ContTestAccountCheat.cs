@@ -4,7 +4,6 @@ using CodeStage.AntiCheat.ObscuredTypes;
 using Entitas;
 using FF;
 using FF.Res;
-using FF.Types.EmbassyNS;
 using FENVOLIA.Backend;
 using UnityEngine;
 using UnityEngine.Events;

@@ -1,9 +1,6 @@
 using FF;
 using FF.Res;
 using GameData.JsonObject;
-using Log;
-using Book;
-using UI.Stage.Book;
 using UnityEngine;
 using UnityEngine.UI;
 

@@ -1,7 +1,6 @@
 using System;
 using FF;
 using FF.Res;
-using FF.UI;
 using GameEnums;
 using FENVOLIA.Backend;
 using UI;

@@ -1,6 +1,5 @@
 using FF.Types;
 using FF.Types.Valu;
-using FF.UI;
 using GameEnums;
 using UnityEngine;
 using UnityEngine.UI;

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using FF.Res;
-using FF.UI;
 using UnityEngine;
 using UnityEngine.UI;
 

@@ -2,7 +2,6 @@ using FF.GameOpera.JsonObject;
 using GameData.JsonObject;
 using System.Collections.Generic;
 using FF;
-using FF.Funcs;
 using FF.Res;
 using FF.World;
 using FENVOLIA.Backend;

@@ -3,7 +3,6 @@ using Entitas;
 using FF;
 using FF.Types.Valu;
 using UI.IconGrids;
-using UI.Script;
 using UnityEngine;
 using UnityEngine.UI;
 using Utilities;

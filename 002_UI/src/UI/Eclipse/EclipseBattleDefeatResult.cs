@@ -1,5 +1,4 @@
 using FF;
-using FF.Views.UI;
 using FENVOLIA.Backend;
 using UI.ButtonComponents;
 using UI.IconSlotGrids;

@@ -1,10 +1,7 @@
 using FF;
 using FF.Types;
-using FF.Types.Extension;
 using Sound;
-using UI.Icons.Extension;
 using UI.IconSlotGrids;
-using UI.Utils;
 using UnityEngine;
 using UnityEngine.UI;
 

@@ -1,13 +1,10 @@
 using CodeStage.AntiCheat.ObscuredTypes;
 using Entitas;
-using Extinguishment;
 using FF;
 using FF.Res;
 using FF.Types.Valu;
 using GameData.JsonObject;
 using GameEnums;
-using UI.Quest;
-using UI.Replay;
 using UnityEngine;
 using UnityEngine.UI;
 using Utilities;

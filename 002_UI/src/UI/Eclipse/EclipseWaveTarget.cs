@@ -1,5 +1,3 @@
-using UI.Units;
-using UI.Utility;
 using UnityEngine;
 using UnityEngine.UI;
 

@@ -1,4 +1,3 @@
-using UI.ValuBtn;
 using UnityEngine;
 using UnityEngine.EventSystems;
 using UnityEngine.UI;

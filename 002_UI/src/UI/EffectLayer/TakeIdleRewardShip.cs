@@ -1,5 +1,4 @@
 using DG.Tweening;
-using UI.ValuBtn;
 using UnityEngine;
 using UnityEngine.EventSystems;
 

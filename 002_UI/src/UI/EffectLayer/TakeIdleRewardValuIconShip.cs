@@ -1,6 +1,5 @@
 using DG.Tweening;
 using UI.Icons;
-using UI.ValuBtn;
 using UnityEngine;
 using UnityEngine.EventSystems;
 

@@ -1,6 +1,5 @@
 using DG.Tweening;
 using System;
-using UI.ValuBtn;
 using UnityEngine;
 using UnityEngine.EventSystems;
 using Views.Config;

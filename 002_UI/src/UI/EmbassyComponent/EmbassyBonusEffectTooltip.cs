@@ -4,7 +4,6 @@ using GameEnums;
 using System;
 using System.Linq;
 using UI.Asset;
-using UI.DetailInfoComponent;
 
 namespace UI.EmbassyComponent
 {

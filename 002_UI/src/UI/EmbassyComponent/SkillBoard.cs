@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using Entitas;
 using FF;
-using FFEntitasGame;
 using GameData;
 using UnityEngine;
 using Utilities;

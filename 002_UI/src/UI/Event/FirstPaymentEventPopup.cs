@@ -2,7 +2,6 @@ using UnityEngine;
 using UnityEngine.EventSystems;
 using System.Collections.Generic;
 using FF;
-using FF.Types.MetaObj;
 using FF.Res;
 using UI.Icons;
 

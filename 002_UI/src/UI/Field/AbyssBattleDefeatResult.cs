@@ -2,7 +2,6 @@ using System.Collections;
 using BtlMgr;
 using BtlMgr.Proxy;
 using FF;
-using MemoryPack;
 using UnityEngine;
 using UnityEngine.EventSystems;
 

@@ -1,5 +1,4 @@
 using System;
-using DataModel;
 using UI.Asset;
 using UI.Badge;
 using UI.IconComponent;

@@ -4,7 +4,6 @@ using System.Text;
 using UI.Icons;
 using UnityEngine;
 using UnityEngine.UI;
-using Utilities.PoolBase;
 
 
 namespace UI.Inventory

@@ -2,7 +2,6 @@ using Random = UnityEngine.Random;
 using UnityEngine;
 using UI.UnitCard;
 using System;
-using GameData.ID;
 using GameData.JsonObject;
 
 namespace UI.ManageParty

@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using GameData.JsonObject;
 using UnityEngine;
-using Demigrant;
 using FF.GameOpera.JsonObject;
 using FF.Types.Valu;
 using GameData.JsonObject.MetaView;

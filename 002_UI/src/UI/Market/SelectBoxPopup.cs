@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.CommonLibrary;
 using CodeStage.AntiCheat.ObscuredTypes;
-using GameData.Constants;
 using Sirenix.OdinInspector;
 
 using FF;

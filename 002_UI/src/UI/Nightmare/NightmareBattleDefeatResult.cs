@@ -2,20 +2,10 @@ namespace UI.Nightmare
 {
     using Entitas;
     using FF;
-    using FF.Entitas;
-    using FF.Notification;
-    using FF.Param.Login;
     using FF.Res;
     using GameData.JsonObject;
-    using Meta.Battle.Data;
-    using Meta.Contexts;
-    using Meta.Data.Nightmare;
     using Meta.Services;
-    using Meta.Services.Data;
-    using Meta.Utils;
-    using Res.Audio;
     using UI.ButtonComponents;
-    using UI.LoginPopup;
     using UnityEngine;
 
     /// <summary>

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using FF;
-using FF.Nightmare;
 using GameData.JsonObject;
 using UI.Asset;
 using UI.ButtonComponents;

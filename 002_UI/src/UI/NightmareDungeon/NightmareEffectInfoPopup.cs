@@ -2,7 +2,6 @@ namespace UI.NightmareDungeon
 {
     using FF;
     using GameData.JsonObject;
-    using Meta.Contexts;
     using Meta.Services;
     using UI.ButtonComponents;
     using UnityEngine;

@@ -1,5 +1,4 @@
 using System;
-using Constant;
 using UI.UnitCard;
 using UnityEngine;
 

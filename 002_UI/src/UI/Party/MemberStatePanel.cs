@@ -1,7 +1,5 @@
 using UnityEngine;
 using UnityEngine.UI;
-using AppBase.Cache;
-using TableData;
 using UI.UnitCard;
 using CodeStage.AntiCheat.ObscuredTypes;
 using DG.Tweening;

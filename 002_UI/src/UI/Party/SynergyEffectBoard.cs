@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using System.Linq;
 using GameData.JsonObject;
 using UnityEngine;
-using UnityExtensions;
 
 namespace UI.Party
 {

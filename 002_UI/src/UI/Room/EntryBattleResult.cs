@@ -1,7 +1,6 @@
 using System.Collections;
 using System.Collections.Generic;
 using FF.Events;
-using Src.UI.BaseUI;
 using UI.ButtonComponents;
 using UnityEngine;
 using UnityEngine.EventSystems;

@@ -4,7 +4,6 @@ using UI.Asset;
 using UI.Icons;
 using UI.MainLobby;
 using UI.Unit;
-using UI.Unit.Popup;
 using UnityEngine;
 using UnityEngine.UI;
 using Utilities;

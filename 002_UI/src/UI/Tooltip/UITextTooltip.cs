@@ -1,7 +1,6 @@
 using FF.BalanceConfig;
 using FF.Types.Valu;
 using GameData.JsonObject;
-using JetBrains.Annotations;
 using UnityEngine;
 using UnityEngine.UI;
 

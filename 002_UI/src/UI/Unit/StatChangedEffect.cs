@@ -1,5 +1,4 @@
 using FF.Events;
-using UI.ExtensionMethod;
 using UnityEngine;
 using UnityEngine.EventSystems;
 using UnityEngine.UI;

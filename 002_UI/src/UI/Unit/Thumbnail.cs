@@ -1,6 +1,5 @@
 using FF;
 using UnityEngine;
-using ReadyWarrior;
 using Utilities;
 
 namespace UI.Unit

@@ -1,7 +1,6 @@
 using System;
 using CodeStage.AntiCheat.ObscuredTypes;
 using UnityEngine;
-using UtilityExtension;
 using UnityEngine.Serialization;
 
 namespace UI.UnitCard

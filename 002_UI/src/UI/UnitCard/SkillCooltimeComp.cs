@@ -1,7 +1,6 @@
 using UnityEngine;
 using System;
 using CodeStage.AntiCheat.ObscuredTypes;
-using GameContents;
 
 namespace UI.UnitCard
 {

@@ -1,11 +1,8 @@
 using Battle;
-using Common.Constant;
 using GameData;
 using GameData.JsonObject;
 using Meta;
 using System;
-using Techs.Unity.Text;
-using UI.BattleDeck.Card;
 using UnityEngine;
 using UnityEngine.UI;
 

@@ -1,5 +1,3 @@
-using Data;
-using I2.Loc;
 using UnityEngine;
 using UnityEngine.UI;
 namespace UI.UnitCard

@@ -1,6 +1,4 @@
-using Data;
 using GameData.JsonObject;
-using I2.Loc;
 using UnityEngine;
 using UnityEngine.UI;
 namespace UI.UnitCard

@@ -1,5 +1,4 @@
 using Entitas;
-using FF.UIControlHelper.DynamicInfinityScrollRect;
 using GameData.JsonObject;
 using Meta;
 using UnityEngine;

@@ -1,5 +1,4 @@
 #region 네임스페이스
-using OBeautifulLandscape.Mission.Log;
 using UI.CollectBook;
 using UI.Village;
 using UnityEngine;

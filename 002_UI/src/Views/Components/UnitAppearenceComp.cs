@@ -1,5 +1,4 @@
 using System;
-using Assets.Scripts.Meta;
 using UnityEngine;
 using Views.Battle;
 using Spine.Unity;

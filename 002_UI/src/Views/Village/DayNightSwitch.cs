@@ -1,4 +1,3 @@
-using MathUtil;
 using UnityEngine;
 using Views.Config;
 using Views.Village;

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using FENVOLIA.Backend;
-using FENVOLIA.Util;
 using UnityEngine;
 using UnityEngine.Events;
 

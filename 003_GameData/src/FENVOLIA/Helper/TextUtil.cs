@@ -1,5 +1,4 @@
 using System;
-using FENVOLIA.Util;
 
 namespace FENVOLIA.Helper
 {

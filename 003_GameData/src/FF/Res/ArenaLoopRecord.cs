@@ -1,7 +1,5 @@
 using System.Collections.Generic;
 using System.Text;
-using FF.Item;
-using FF.Hero;
 using FF.Types;
 using FF.Types.Valu;
 

@@ -1,6 +1,3 @@
-using FF.UI;
-using FF.Valu;
-using FF.Item;
 using System.Collections.Generic;
 using UnityEngine;
 using FF.Types.Valu;

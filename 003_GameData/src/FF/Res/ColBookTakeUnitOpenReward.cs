@@ -1,7 +1,3 @@
-using FF.UI;
-using FF.Valu;
-using FF.Item;
-using FF.Hero;
 
 namespace FF.Res
 {

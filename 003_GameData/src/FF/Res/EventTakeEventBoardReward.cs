@@ -1,5 +1,3 @@
-using FF.Item;
-using FF.UI;
 using FF.Types.Valu;
 using GEnums = GameEnums;
 

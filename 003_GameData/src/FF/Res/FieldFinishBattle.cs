@@ -1,7 +1,4 @@
 using System.Collections.Generic;
-using FF.UI;
-using FF.Valu;
-using FF.Item;
 using UnityEngine;
 using FF.Types.Valu;
 

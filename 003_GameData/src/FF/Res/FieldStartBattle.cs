@@ -1,6 +1,3 @@
-using FF.UI;
-using FF.Valu;
-using FF.Item;
 using FF.Types;
 
 namespace FF.Res

@@ -1,7 +1,3 @@
-using FF.UI;
-using FF.Valu;
-using FF.Item;
-using FF.Card;
 
 namespace FF.Res
 {

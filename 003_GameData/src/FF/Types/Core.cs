@@ -2,7 +2,6 @@ using System;
 using System.Linq;
 using System.Text;
 using GameEnums;
-using GameEnums.MultiConnection;
 using UnityEngine;
 
 namespace FF.Types

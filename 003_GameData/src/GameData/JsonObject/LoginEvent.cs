@@ -1,6 +1,5 @@
 using System;
 
-using Tables;
 
 namespace GameData.JsonObject {
 [Serializable]

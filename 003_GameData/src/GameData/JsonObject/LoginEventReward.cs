@@ -1,7 +1,6 @@
 using System;
 using FF.Types.Valu;
 using System.Collections.Generic;
-using Tables;
 
 namespace GameData.JsonObject {
 [Serializable]

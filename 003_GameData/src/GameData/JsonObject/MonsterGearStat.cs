@@ -2,7 +2,6 @@ using UnityEngine;
 using System;
 using CodeStage.AntiCheat.ObscuredTypes;
 using GameEnums;
-using Tables;
 
 namespace GameData.JsonObject {
 [Serializable]

@@ -1,7 +1,6 @@
 using UnityEngine;
 using System;
 using CodeStage.AntiCheat.ObscuredTypes;
-using Tables;
 
 namespace GameData.JsonObject {
 [Serializable]

@@ -1,6 +1,5 @@
 using UnityEngine;
 using System;
-using Tables;
 
 namespace GameData.JsonObject {
 [Serializable]

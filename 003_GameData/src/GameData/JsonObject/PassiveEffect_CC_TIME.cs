@@ -1,7 +1,5 @@
 using System;
-using GameData.JsonDecoder;
 using GameEnums;
-using ResourceCacheManagement;
 using UnityEngine;
 
 

@@ -1,9 +1,6 @@
 using CodeStage.AntiCheat.ObscuredTypes;
 using FF.Res;
 using FF.Types.Valu;
-using FF.UI.Scene;
-using FF.Util;
-using FENVOLIA.Log;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -5,8 +5,6 @@ namespace GameData.JsonObject
     using System;
     using UnityEngine;
     using FF.Types.Valu;
-    using FF.Types.Items;
-    using FF.Types.Buffs;
 
     [Serializable]
     public class ScaledReward : BaseWithStringID

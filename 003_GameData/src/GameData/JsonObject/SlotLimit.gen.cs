@@ -3,7 +3,6 @@ namespace GameData.JsonObject
 	using System;
 	using CodeStage.AntiCheat.ObscuredTypes;
 	using FF.Types;
-	using FF.Utility;
 	using UnityEngine;
 	
 	

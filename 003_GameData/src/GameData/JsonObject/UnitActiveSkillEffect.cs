@@ -1,4 +1,3 @@
-using BaseCore;
 using CodeStage.AntiCheat.ObscuredTypes;
 using System;
 using UnityEngine;

@@ -1,4 +1,3 @@
-using GameUI;
 using System;
 using UnityEngine;
 

@@ -1,4 +1,3 @@
-using Cash;
 using System;
 using System.Globalization;
 using UnityEngine;

@@ -1,5 +1,4 @@
 using Entitas;
-using UI.PopupWindow;
 using UnityEngine;
 using Utilities;
 

@@ -1,4 +1,3 @@
-using FF.Global;
 using FF.GameOpera.JsonObject;
 using System;
 using System.Linq;

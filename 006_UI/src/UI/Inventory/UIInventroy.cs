@@ -1,4 +1,3 @@
-using Coffee.UIEffects;
 using DG.Tweening;
 using FF;
 using FF.Res;

@@ -1,6 +1,5 @@
 using UnityEngine;
 using Utilities;
-using ff_Collection.Collections.Extention;
 using GameData.JsonObject;
 using FF.Types.Valu;
 using System.Collections.Generic;

@@ -1,14 +1,11 @@
 using Entitas;
 using FF;
 using FF.Res;
-using FGaemPackSDK;
 using FENVOLIA.Backend;
 using Meta;
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using UI.Battle;
-using UI.Parts.Button;
 using UnityEngine;
 
 namespace Scripts.UI.Arena

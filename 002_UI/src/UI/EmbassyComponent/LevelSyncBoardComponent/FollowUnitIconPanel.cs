@@ -1,15 +1,9 @@
 using FF;
-using FF.Types.Unit;
 using FENVOLIA.Backend;
 using System;
-using UI.AlarmPopupManager;
 using UI.Asset;
-using UI.Common.ConfirmPopup;
-using UI.Common.PropConfirmPopup;
-using UI.Common.RewardConfirmPopup;
 using UI.EmbassyComponent.LevelSyncBoardComponent.FollowUnitIconPanelComponent;
 using UI.Icons;
-using UI.PopupCatcher;
 using UnityEngine;
 using UnityEngine.Events;
 using ValuObj = FF.Types.Valu.ValuObj;

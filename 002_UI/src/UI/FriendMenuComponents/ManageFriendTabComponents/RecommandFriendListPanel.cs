@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using Utilities.Extensions;
 
 namespace UI.FriendMenuComponents.ManageFriendTabComponents
 {

@@ -1,8 +1,6 @@
-using BackgroundComponents;
 using System;
 using UI.FriendMenuComponents.ManageFriendTabComponents;
 using UnityEngine;
-using Utilities.Extensions;
 
 namespace UI.FriendMenuComponents.ManageFriendTabComponents
 {

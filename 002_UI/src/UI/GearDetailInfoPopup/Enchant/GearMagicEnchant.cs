@@ -10,7 +10,6 @@ using System.Linq;
 using System.Text;
 
 using UI.ButtonComponents;
-using MiniJSON;
 using Entitas;
 
 using GameEnums;

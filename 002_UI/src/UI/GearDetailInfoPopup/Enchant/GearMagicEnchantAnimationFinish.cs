@@ -2,11 +2,9 @@ using UnityEngine;
 using UnityEngine.EventSystems;
 using UnityEngine.Events;
 
-using NSLocalPush;
 
 
 
-using MiniJSON;
 using Entitas;
 
 using GameEnums;
@@ -15,8 +13,6 @@ using FF.Types;
 using FF.Types.Valu;
 using FENVOLIA.Backend;
 using FF.GameLog;
-using FF.GameLog.LogData.currency;
-using FF.GameLog.LogData.equip;
 using Utilities;
 
 using UI.IconGrids;

@@ -3,7 +3,6 @@ using UnityEngine.UI;
 
 using UI.ButtonComponents;
 using UI.IconGrids;
-using MiniJSON;
 
 namespace UI.GearDetailInfoPopup.Enchant
 {

@@ -1,7 +1,6 @@
 using System;
 using System.Linq;
 using FF;
-using UI.ToolTip;
 using UnityEngine;
 using UnityEngine.UI;
 using AttributeType = GameData.JsonObject.AttributeType;

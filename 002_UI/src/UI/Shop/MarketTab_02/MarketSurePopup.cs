@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using FENVOLIA.Backend;
 using FF;
 using FF.Res;
-using FF.Res.JsonObject;
 using FF.GameOpera.JsonObject;
 using FF.Events;
 using UnityEngine;
@@ -10,7 +9,6 @@ using UnityEngine.UI;
 using UnityEngine.EventSystems;
 using GameData;
 using GameData.JsonObject;
-using GameData.Utilities;
 using UI;
 using UI.Market;
 

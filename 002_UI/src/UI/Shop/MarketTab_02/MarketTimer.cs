@@ -1,6 +1,4 @@
 using System.Collections.Generic;
-using Core.Debug;
-using GameData.Utilities;
 using UI.Market;
 using UnityEngine;
 using UnityEngine.UI;

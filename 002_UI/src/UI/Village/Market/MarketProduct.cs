@@ -1,5 +1,4 @@
 using Constants;
-using Cysharp.Threading.Tasks;
 using DG.Tweening;
 using FF;
 using FF.Bluebs;
@@ -22,7 +21,6 @@ using UnityEngine.UI;
 using Utilities;
 using UI.MayiHanduBridges;
 using ButtonComponents;
-using DarkTonic.MasterAudio;
 
 namespace UI.Village.Market
 {

@@ -1,14 +1,11 @@
 using Constants;
-using Cysharp.Threading.Tasks;
 using FF;
 using FF.GameData;
 using FF.Res.Market;
 using GameData.JsonObject;
 using GameEnums;
 using GameEnums.StringJSON;
-using JetBrains.Annotations;
 using Meta;
-using SimpleJSON;
 using System;
 using System.Collections.Generic;
 using UnityEngine;

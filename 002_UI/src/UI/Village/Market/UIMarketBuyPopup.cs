@@ -1,14 +1,11 @@
-using DataContainers;
 using FF;
 using FF.Types;
 using FF.World.Market;
 using FF.Types.Valu;
-using Constants;
 using UI.ButtonComponents;
 using UI.Icons;
 using UnityEngine;
 using UnityEngine.UI;
-using Cysharp.Threading.Tasks;
 using GameData.JsonObject;
 using FF.GameInst;
 

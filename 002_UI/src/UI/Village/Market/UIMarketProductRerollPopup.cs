@@ -7,7 +7,6 @@ using UI.ButtonComponents;
 using UI.Icons;
 using UnityEngine;
 using UnityEngine.UI;
-using Cysharp.Threading.Tasks;
 using System;
 using GameData.JsonObject;
 using FF.GameInst;

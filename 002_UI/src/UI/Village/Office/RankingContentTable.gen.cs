@@ -1,20 +1,6 @@
 using UnityEngine;
 using UnityEngine.UI;
-using UI.Common;
 using DG.Tweening;
-using Cysharp.Threading.Tasks;
-using UniRx;
-using Extensions;
-using Message;
-using Message.GameCache;
-using Message.Server;
-using AllafenFramework;
-using AllafenFramework.Audio;
-using AllafenFramework.Engine;
-using AllafenFramework.ResourceManagement;
-using AllafenFramework.UI.Animation;
-using GameBase;
-using Local.Data.CSV;
 
 namespace UI.Village.Office
 {

@@ -3,8 +3,6 @@ using FF;
 using FF.Res;
 using GameData;
 using GameData.JsonObject;
-using Highlight.AnimeControl;
-using Highlight.FlowControl;
 using UI.Asset;
 using UI.Badge;
 using UnityEngine;

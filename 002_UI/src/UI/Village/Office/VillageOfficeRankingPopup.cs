@@ -7,8 +7,6 @@ using GameData;
 using GameData.JsonObject;
 using UI.ButtonComponents;
 using UI.Asset;
-using UI.Components;
-using UI.Village.Office.Storeroom;
 using UnityEngine;
 using UnityEngine.UI;
 

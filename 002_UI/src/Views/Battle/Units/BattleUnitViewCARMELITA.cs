@@ -1,7 +1,6 @@
 using System;
 using UnityEngine;
 using ObviLia.Asset;
-using BestHTTP.SocialNetworking;
 using FormulaBase;
 using TableTool;
 using FF.EntityView.BattleView;

@@ -1,6 +1,5 @@
 using UnityEngine;
 using ObviLia.Asset;
-using BestHTTP.SocialNetworking;
 using FormulaBase;
 using TableTool;
 using FF.EntityView.BattleView;

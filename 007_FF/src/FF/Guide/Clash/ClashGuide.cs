@@ -1,7 +1,6 @@
 using System;
 using FF.Guide.Clash.Steps;
 using GameEnums;
-using UI.Common;
 using UnityEngine;
 
 

@@ -1,5 +1,4 @@
 using System;
-using FF.UI;
 using FF.Guide.Nightmare.Steps;
 
 namespace FF.Guide.Nightmare

@@ -1,6 +1,5 @@
 namespace FF.Tutorial.TutorialPlayers
 {
-    using Types.Evt;
 
     public class Tut001ATutorialPlayer : M3TutorialPlayer
     {

@@ -1,6 +1,5 @@
 namespace FF.Tutorial.TutorialPlayers
 {
-    using Types.Evt;
     using UI;
 
     /// <summary>

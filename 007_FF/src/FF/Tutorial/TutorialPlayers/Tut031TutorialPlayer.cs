@@ -1,6 +1,5 @@
 namespace FF.Tutorial.TutorialPlayers
 {
-    using Types.Evt;
     using UI;
 
     public class Tut031TutorialPlayer : M1TutorialPlayer

@@ -1,10 +1,6 @@
 using System.Linq;
 using FF.Res;
-using FF.Tutorial.UI;
-using FF.Tutorial.View.TutorialHostEngine.UI;
-using FF.UI;
 using UI;
-using UI.GefaltParty;
 using UnityEngine;
 using UnityEngine.Events;
 using UnityEngine.UI;

@@ -1,5 +1,4 @@
 using UI;
-using UI.Common;
 using UI.WorldMap;
 using UnityEngine;
 using DG.Tweening;

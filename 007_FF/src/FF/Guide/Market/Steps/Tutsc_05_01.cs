@@ -1,5 +1,4 @@
 using UI;
-using UI.Common;
 using DG.Tweening;
 using UnityEngine;
 using UnityEngine.UI;

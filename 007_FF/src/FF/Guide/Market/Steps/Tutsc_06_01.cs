@@ -1,5 +1,4 @@
 using UI;
-using UI.Common;
 using UnityEngine;
 
 namespace FF.Guide.Market.Steps {

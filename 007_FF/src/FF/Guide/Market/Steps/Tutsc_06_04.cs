@@ -1,5 +1,4 @@
 using UI;
-using UI.Common;
 using UnityEngine;
 using UnityEngine.UI;
 using Ease = DG.Tweening.Ease;

@@ -1,7 +1,6 @@
 using UI;
 using UnityEngine;
 using GameEnums;
-using UI.Common;
 using DG.Tweening;
 using UnityEngine.UI;
 

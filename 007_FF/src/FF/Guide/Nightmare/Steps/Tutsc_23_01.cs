@@ -1,4 +1,3 @@
-using FF.UI;
 using UnityEngine;
 using UnityEngine.UI;
 

@@ -1,4 +1,3 @@
-using FF.UI;
 using UnityEngine;
 
 namespace FF.Guide.SoulExtraction.Steps

@@ -1,4 +1,3 @@
-using FF.UI.Unit;
 using UI;
 using UI.Unit;
 using UnityEngine;

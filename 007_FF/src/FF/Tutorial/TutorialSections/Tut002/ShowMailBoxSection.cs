@@ -1,5 +1,3 @@
-using UI.BaseAnimationComponents;
-using UI.Toastboard;
 using UnityEngine;
 using UnityEngine.EventSystems;
 using Object = UnityEngine.Object;

@@ -159,19 +159,6 @@ public sealed partial class WorldContext : Entitas.Context<WorldEntity>, GameDat
         this.ReplaceWorldQuestInsts(gameTime, instsList, instsDic);
     }
 
-    public struct CurrAsmtState
-    {
-        public AsmtState state;
-        public long currCnt;
-        public long maxCnt;
-
-        public CurrAsmtState(AsmtState state, long currCnt, long maxCnt)
-        {
-            this.state = state;
-            this.currCnt = currCnt;
-            this.maxCnt = maxCnt;
-        }
-    }
     /// <summary>
     /// Order of checks matters: missing quest data gives None, a used-up play count gives Done
     /// before any progress is looked at, then progress decides Performed or Ongoing.

@@ -2,16 +2,14 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using CodeStage.AntiCheat.ObscuredTypes;
-using Contexts;
 using GameData.JsonObject;
 using GameEnums;
 using UnityEngine;
 
 namespace Battle
 {
-    public class LogicService
+    public partial class LogicService
     {
-        private global::BattleContext _currentBattleContext;
         
         /// <summary>
         /// Returns the units a passive effect applies to. Ally cases measure range from the

@@ -7,12 +7,6 @@ using CodeStage.AntiCheat.ObscuredTypes;
 
 namespace UI
 {
-	public enum EmbassyLevelEffectState
-	{
-		Idle,
-		Play,
-	}
-
 	/// <summary>
 	/// Popup listing total-level reward tiers. It plays the Play animation on open, and OnFinish
 	/// switches it to Idle.

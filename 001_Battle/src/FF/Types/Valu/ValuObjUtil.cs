@@ -4,7 +4,7 @@ using System;
 using UnityEngine;
 
 namespace FF.Types.Valu {
-  public static class ValuObjUtil {
+  public static partial class ValuObjUtil {
     /// <summary>
     /// Picks the thumbnail bundle by category. An unlisted category throws instead of returning a
     /// default.

@@ -490,7 +490,7 @@ namespace FF.Types.Valu
     /// list also change that object. IMMUTABLE stores a copy. Both add into the first mergeable
     /// entry in place.
     /// </summary>
-    public static class ValuObjUtil
+    public static partial class ValuObjUtil
     {
         public static void AddValuIntoListMergingMUTABLE(this List<ValuObj> valuObjs, ValuObj valuToAdd)
         {

@@ -1,0 +1,162 @@
+// Stand-in for the Unity engine's asset loading: a prefab or scriptable object loaded by name is a blank placeholder
+// made from the project's class of that name (see Resources and AssetBundle).
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+
+namespace UnityEngine
+{
+    /// <summary>
+    /// Makes placeholder assets. A prefab "Path/To/Name" is an inactive-in-scene template GameObject "Name" carrying the
+    /// project's MonoBehaviour class named Name (when one exists); its unset serialized fields of Component or
+    /// GameObject types get blank child objects carrying that component. The host may register its own makers.
+    /// </summary>
+    public static class AssetFactory
+    {
+        /// <summary>Host hook: (asset path, wanted type) → asset, or null to let the default placeholder be made.</summary>
+        public static Func<string, Type, Object> CustomLoader;
+        static readonly Dictionary<string, Object> s_cache = new Dictionary<string, Object>();
+        static Dictionary<string, List<Type>> s_types;
+
+        internal static Type FindType(string name, Type baseType)
+        {
+            if (s_types == null)
+            {
+                var map = new Dictionary<string, List<Type>>();
+                foreach (var asm in AppDomain.CurrentDomain.GetAssemblies())
+                {
+                    Type[] types;
+                    try { types = asm.GetTypes(); } catch (ReflectionTypeLoadException e) { types = e.Types.Where(t => t != null).ToArray(); }
+                    foreach (var t in types)
+                        if (typeof(Object).IsAssignableFrom(t) && !t.IsAbstract && !t.IsGenericTypeDefinition)
+                        { if (!map.TryGetValue(t.Name, out var l)) map[t.Name] = l = new List<Type>(); l.Add(t); }
+                }
+                s_types = map;
+            }
+            if (!s_types.TryGetValue(name, out var list)) return null;
+            return list.FirstOrDefault(t => baseType.IsAssignableFrom(t) && ObjectCloner.IsProjectType(t)) ?? list.FirstOrDefault(baseType.IsAssignableFrom);
+        }
+        internal static void ResetTypeCache() => s_types = null;
+
+        /// <summary>Loads (and caches) the asset at path as type.</summary>
+        public static Object Load(string path, Type type)
+        {
+            if (string.IsNullOrEmpty(path)) return null;
+            type ??= typeof(Object);
+            var key = type.FullName + "|" + path;
+            if (s_cache.TryGetValue(key, out var cached) && !Object.IsNull(cached)) return cached;
+            var asset = CustomLoader?.Invoke(path, type) ?? Make(path, type);
+            if (asset != null) s_cache[key] = asset;
+            return asset;
+        }
+
+        internal static void Unload(Object asset)
+        {
+            foreach (var k in s_cache.Where(kv => ReferenceEquals(kv.Value, asset)).Select(kv => kv.Key).ToList()) s_cache.Remove(k);
+        }
+
+        static string NameOf(string path)
+        {
+            var n = path.Replace('\\', '/');
+            n = n.Substring(n.LastIndexOf('/') + 1);
+            int dot = n.LastIndexOf('.');
+            return dot > 0 ? n.Substring(0, dot) : n;
+        }
+
+        static Object Make(string path, Type type)
+        {
+            var name = NameOf(path);
+            if (type == typeof(GameObject) || type == typeof(Object) || typeof(Component).IsAssignableFrom(type))
+            {
+                var compType = FindType(name, typeof(MonoBehaviour));
+                if (type == typeof(Object) && compType == null)
+                {
+                    var so = FindType(name, typeof(ScriptableObject));
+                    if (so != null) return MakeScriptable(so, name);
+                }
+                var go = MakePrefab(name, compType);
+                if (typeof(Component).IsAssignableFrom(type))
+                {
+                    var c = go.GetComponent(type) ?? (type.IsAbstract ? null : go.AddComponent(type));
+                    return c;
+                }
+                return go;
+            }
+            if (typeof(ScriptableObject).IsAssignableFrom(type))
+            {
+                var t = FindType(name, type) ?? (type.IsAbstract ? null : type);
+                return t == null ? null : MakeScriptable(t, name);
+            }
+            if (type == typeof(TextAsset)) return null;
+            if (type.IsAbstract) return null;
+            try
+            {
+                var o = (Object)Activator.CreateInstance(type, true);
+                o.name = name;
+                return o;
+            }
+            catch (Exception) { return null; }
+        }
+
+        static ScriptableObject MakeScriptable(Type t, string name)
+        {
+            var so = ScriptableObject.CreateInstance(t);
+            so.name = name;
+            return so;
+        }
+
+        /// <summary>A template GameObject (not in any scene: no Awake until instantiated) named name with a component of compType.</summary>
+        public static GameObject MakePrefab(string name, Type compType)
+        {
+            var go = new GameObject(name);
+            go.m_isAsset = true;
+            if (compType != null)
+            {
+                bool ui = NeedsRect(compType);
+                if (ui) go.AddComponent<RectTransform>();
+                var c = go.AddComponent(compType);
+                FillBlanks(c, go, 0);
+            }
+            return go;
+        }
+
+        static bool NeedsRect(Type t)
+        {
+            foreach (RequireComponent r in t.GetCustomAttributes(typeof(RequireComponent), true))
+                if (r.m_Type0 == typeof(RectTransform) || r.m_Type1 == typeof(RectTransform)) return true;
+            for (var b = t; b != null; b = b.BaseType)
+                if (b.Namespace != null && b.Namespace.StartsWith("UnityEngine.UI", StringComparison.Ordinal)) return true;
+            return false;
+        }
+
+        // unset serialized fields of Component/GameObject types (and arrays/lists of them stay empty) get blank children
+        static void FillBlanks(Component c, GameObject owner, int depth)
+        {
+            if (depth > 1) return;
+            foreach (var f in ObjectCloner.FieldsOf(c.GetType()))
+            {
+                if (!ObjectCloner.IsProjectType(f.DeclaringType)) continue;
+                var ft = f.FieldType;
+                if (!(ft == typeof(GameObject) || typeof(Component).IsAssignableFrom(ft))) continue;
+                if (f.GetValue(c) is Object o && !Object.IsNull(o)) continue;
+                if (ft == typeof(Transform) || ft == typeof(RectTransform) || ft == typeof(Component))
+                {
+                    var child0 = new GameObject(f.Name, ft == typeof(RectTransform) || owner.transform is RectTransform ? new[] { typeof(RectTransform) } : null);
+                    child0.transform.SetParent(owner.transform, false);
+                    f.SetValue(c, ft == typeof(GameObject) ? (object)child0 : child0.transform);
+                    continue;
+                }
+                var child = new GameObject(f.Name, owner.transform is RectTransform ? new[] { typeof(RectTransform) } : null);
+                child.transform.SetParent(owner.transform, false);
+                if (ft == typeof(GameObject)) { f.SetValue(c, child); continue; }
+                var concrete = ft.IsAbstract || ft.IsInterface ? null : ft;
+                if (concrete == null) continue;
+                if (NeedsRect(concrete) && !(child.transform is RectTransform)) child.AddComponent<RectTransform>();
+                var comp = child.GetComponent(concrete) ?? child.AddComponent(concrete);
+                f.SetValue(c, comp);
+                if (ObjectCloner.IsProjectType(concrete)) FillBlanks(comp, child, depth + 1);
+            }
+        }
+    }
+}

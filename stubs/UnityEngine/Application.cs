@@ -150,15 +150,12 @@ namespace UnityEngine
         public static bool supportsVibration => false;
         public static int maxTextureSize => 4096;
         public static bool SupportsRenderTextureFormat(RenderTextureFormat format) => true;
-        public static bool SupportsTextureFormat(TextureFormat format) => true;
         public const string unsupportedIdentifier = "n/a";
         public static float batteryLevel => 1f;
     }
 
-    public enum TextureFormat { Alpha8 = 1, ARGB4444 = 2, RGB24 = 3, RGBA32 = 4, ARGB32 = 5, RGB565 = 7, DXT1 = 10, DXT5 = 12, BGRA32 = 14, ETC_RGB4 = 34, ETC2_RGBA8 = 47, ASTC_4x4 = 48 }
     public enum RenderTextureFormat { ARGB32 = 0, Depth = 1, ARGBHalf = 2, Shadowmap = 3, RGB565 = 4, ARGB4444 = 5, ARGB1555 = 6, Default = 7, DefaultHDR = 9, RFloat = 14, RHalf = 15, R8 = 16 }
     public enum FilterMode { Point = 0, Bilinear = 1, Trilinear = 2 }
-    public enum TextureWrapMode { Repeat = 0, Clamp = 1, Mirror = 2, MirrorOnce = 3 }
 
     public enum TouchPhase { Began = 0, Moved = 1, Stationary = 2, Ended = 3, Canceled = 4 }
     public enum TouchType { Direct = 0, Indirect = 1, Stylus = 2 }

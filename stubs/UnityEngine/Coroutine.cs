@@ -141,9 +141,10 @@ namespace UnityEngine
     {
         internal bool m_done;
         internal float m_progress;
+        internal Func<bool> m_poll;   // completes the operation when it returns true (e.g. a finished HTTP call)
         event Action<AsyncOperation> m_completed;
-        public bool isDone => m_done;
-        public float progress => m_done ? 1f : m_progress;
+        public bool isDone { get { if (!m_done && m_poll != null && m_poll()) Complete(); return m_done; } }
+        public float progress => isDone ? 1f : m_progress;
         public int priority { get; set; }
         public bool allowSceneActivation { get; set; } = true;
         public event Action<AsyncOperation> completed

@@ -70,6 +70,8 @@ namespace UnityEngine
         internal static readonly List<Coroutine> s_coroutines = new List<Coroutine>();
         internal static readonly List<Action> s_nextFrame = new List<Action>();
         internal static float s_levelLoadTime;
+        static readonly List<AsyncOperation> s_polled = new List<AsyncOperation>();
+        internal static void Poll(AsyncOperation op) => s_polled.Add(op);
         static double s_lastReal;
 
         class InvokeEntry { public MonoBehaviour target; public string method; public float at; public float repeat; }
@@ -141,6 +143,8 @@ namespace UnityEngine
             // work queued for this frame (scene loads, async operations)
             var queued = s_nextFrame.ToArray(); s_nextFrame.Clear();
             foreach (var a in queued) { try { a(); } catch (Exception e) { Debug.LogException(e); } }
+
+            foreach (var op in s_polled.ToArray()) if (op.isDone) s_polled.Remove(op);
 
             RunStarts();
             // FixedUpdate: as many steps as fit in the frame's game time

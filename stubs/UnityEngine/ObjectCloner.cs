@@ -68,7 +68,6 @@ namespace UnityEngine
             var pairs = new List<(Component, Component)>();
             var root = CopyObjects(src, map, pairs, null);
             root.name = src.name + "(Clone)";
-            root.m_isAsset = true; // keeps the copy asleep until its fields are set
             var ctx = new CopyContext(map);
             foreach (var (s, d) in pairs) CopyFields(s, d, ctx);
             var st = src.transform; var dt = root.transform;
@@ -79,9 +78,7 @@ namespace UnityEngine
             }
             root.m_scene = parent != null ? parent.root.gameObject.m_scene : SceneManagement.SceneManager.ActiveSceneData;
             root.m_isAsset = false;
-            var tree = new List<GameObject>();
-            GameObject.CollectTree(root, tree);
-            foreach (var g in tree) if (g.activeInHierarchy) g.OnBecameActive();
+            root.SetActive(src.m_activeSelf);   // wakes the copy (Awake, OnEnable) now that its fields are set
             return (root, map);
         }
 
@@ -90,8 +87,7 @@ namespace UnityEngine
             var isRect = src.transform is RectTransform;
             var dst = isRect ? new GameObject(src.name, typeof(RectTransform)) : new GameObject(src.name);
             if (parent != null) { dst.m_isAsset = false; parent.m_children.Add(dst.transform); dst.transform.m_parent = parent; }
-            else dst.m_isAsset = true;
-            dst.m_activeSelf = src.m_activeSelf;
+            dst.m_activeSelf = parent != null && src.m_activeSelf; // the copy's root stays inactive until its fields are set
             dst.tag = src.tag; dst.layer = src.layer;
             map[src] = dst;
             map[src.transform] = dst.transform;

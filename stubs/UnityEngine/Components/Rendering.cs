@@ -169,3 +169,9 @@ namespace UnityEngine
         public void Clear() { vertices = new Vector3[0]; uv = new Vector2[0]; triangles = new int[0]; }
     }
 }
+
+namespace UnityEngine.Rendering
+{
+    // Stencil/depth comparison, as a material property value.
+    public enum CompareFunction { Disabled = 0, Never = 1, Less = 2, Equal = 3, LessEqual = 4, Greater = 5, NotEqual = 6, GreaterEqual = 7, Always = 8 }
+}

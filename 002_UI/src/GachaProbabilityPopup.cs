@@ -4,7 +4,6 @@ using CodeStage.AntiCheat.ObscuredTypes;
 using FF;
 using FF.Types.Valu;
 using UnityEngine;
-using UnityEngine.Purchasing.MiniJSON;
 using UnityEngine.UI;
 using Utilities;
 using Debug = UnityEngine.Debug;

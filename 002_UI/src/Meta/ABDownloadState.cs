@@ -12,7 +12,6 @@
  using UnityEngine;
  using UnityEngine.Events;
  using UnityEngine.Networking;
- using UnityEngine.Purchasing.MiniJSON;
  using UnityEngine.Rendering;
  using Renderer = UnityEngine.Renderer;
  

@@ -16,7 +16,6 @@ using UI.Village.Office.Storeroom;
 using UnityEngine;
 using UnityEngine.EventSystems;
 using UnityEngine.UI;
-using UnityEngine.UI.Extensions;
 using Utilities;
 
 namespace UI.Village.Office

@@ -1,4 +1,4 @@
-// Stand-in for the Unity engine (UnityEngine 2D physics: Collider2D, BoxCollider2D, PolygonCollider2D,
+// Stand-in for the Unity engine (UnityEngine 2D physics: Collider2D, BoxCollider2D,
 // Rigidbody2D, Physics2D, RaycastHit2D): colliders give their world bounds; Physics2D.Raycast finds the
 // collider under a point (a zero-length ray, as the code uses it). No simulation.
 namespace UnityEngine
@@ -38,18 +38,6 @@ namespace UnityEngine
         {
             Vector2 h = size * 0.5f;
             return new[] { offset - h, offset + h, offset + new Vector2(h.x, -h.y), offset + new Vector2(-h.x, h.y) };
-        }
-    }
-
-    public class PolygonCollider2D : Collider2D
-    {
-        public Vector2[] points { get; set; } = new Vector2[0];
-        protected override Vector2[] LocalCorners()
-        {
-            if (points.Length == 0) return base.LocalCorners();
-            var c = new Vector2[points.Length];
-            for (int i = 0; i < c.Length; i++) c[i] = points[i] + offset;
-            return c;
         }
     }
 

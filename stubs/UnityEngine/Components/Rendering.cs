@@ -6,6 +6,8 @@ using System.Collections.Generic;
 
 namespace UnityEngine
 {
+    public enum TextureFormat { Alpha8 = 1, RGB24 = 3, RGBA32 = 4, ARGB32 = 5 }
+
     public class Texture : Object
     {
         public virtual int width { get; set; }
@@ -168,10 +170,4 @@ namespace UnityEngine
         public int[] triangles { get; set; } = new int[0];
         public void Clear() { vertices = new Vector3[0]; uv = new Vector2[0]; triangles = new int[0]; }
     }
-}
-
-namespace UnityEngine.Rendering
-{
-    // Stencil/depth comparison, as a material property value.
-    public enum CompareFunction { Disabled = 0, Never = 1, Less = 2, Equal = 3, LessEqual = 4, Greater = 5, NotEqual = 6, GreaterEqual = 7, Always = 8 }
 }

@@ -19,6 +19,8 @@ namespace UnityEngine
         Color[] m_Pixels;
         public TextureFormat format { get; private set; }
 
+        // Blank, for an asset loaded by name.
+        Texture2D() : this(0, 0) { }
         public Texture2D(int width, int height) : this(width, height, TextureFormat.RGBA32, true) { }
         public Texture2D(int width, int height, TextureFormat textureFormat, bool mipChain)
         {
@@ -96,6 +98,7 @@ namespace UnityEngine
 
     public class RenderTexture : Texture
     {
+        RenderTexture() { }
         public RenderTexture(int width, int height, int depth, RenderTextureFormat format)
         {
             this.width = width; this.height = height; this.depth = depth; this.format = format;
@@ -146,6 +149,7 @@ namespace UnityEngine
     {
         readonly Dictionary<int, object> m_Values = new Dictionary<int, object>();
 
+        Material() { }
         public Material(Shader shader) { this.shader = shader; }
         public Material(Material source)
         {

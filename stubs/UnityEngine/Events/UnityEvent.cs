@@ -16,21 +16,24 @@ namespace UnityEngine.Events
     public abstract class UnityEventBase
     {
         // Listeners wired in the editor; none exist here, but their state can still be read and set.
-        readonly List<(Delegate call, UnityEventCallState state)> m_persistent = new();
-        readonly List<Delegate> m_listeners = new();
+        // Not readonly: an Instantiate copy gets these lists copied without the run-time listeners, as in the engine.
+        List<(Delegate call, UnityEventCallState state)> m_persistent = new();
+        List<Delegate> m_listeners = new();
+        List<Delegate> Listeners => m_listeners ??= new List<Delegate>();
+        List<(Delegate call, UnityEventCallState state)> Persistent => m_persistent ??= new();
 
-        protected void AddCall(Delegate call) { if (call != null) m_listeners.Add(call); }
+        protected void AddCall(Delegate call) { if (call != null) Listeners.Add(call); }
         protected void RemoveCall(Delegate call)
         {
-            int i = m_listeners.FindIndex(d => d.Equals(call));
-            if (i >= 0) m_listeners.RemoveAt(i);
+            int i = Listeners.FindIndex(d => d.Equals(call));
+            if (i >= 0) Listeners.RemoveAt(i);
         }
 
-        public void RemoveAllListeners() => m_listeners.Clear();
-        public int GetPersistentEventCount() => m_persistent.Count;
+        public void RemoveAllListeners() => Listeners.Clear();
+        public int GetPersistentEventCount() => Persistent.Count;
         public void SetPersistentListenerState(int index, UnityEventCallState state)
         {
-            if (index >= 0 && index < m_persistent.Count) m_persistent[index] = (m_persistent[index].call, state);
+            if (index >= 0 && index < Persistent.Count) m_persistent[index] = (m_persistent[index].call, state);
         }
 
         // The calls to make now: persistent ones that are on, then the run-time listeners, copied so a
@@ -38,8 +41,8 @@ namespace UnityEngine.Events
         protected List<Delegate> Calls()
         {
             var calls = new List<Delegate>();
-            foreach (var p in m_persistent) if (p.state != UnityEventCallState.Off && p.call != null) calls.Add(p.call);
-            calls.AddRange(m_listeners);
+            foreach (var p in Persistent) if (p.state != UnityEventCallState.Off && p.call != null) calls.Add(p.call);
+            calls.AddRange(Listeners);
             return calls;
         }
     }

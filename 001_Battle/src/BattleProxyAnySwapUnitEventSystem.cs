@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using Entitas;
 
 /// <summary>
 /// Global variant: every entity in the any-swap-unit listener group hears about every entity that

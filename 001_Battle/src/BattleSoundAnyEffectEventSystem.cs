@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using Entitas;
 
 /// <summary>
 /// Every sound-any-effect listener entity is told of each entity gaining a sound effect, with its

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using Entitas;
 
 /// <summary>
 /// Only listeners attached to the changed entity itself are notified; no listener group is

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using Entitas;
 
 /// <summary>
 /// Global variant: every any-effective-area listener entity hears of each entity that gets a test

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using Entitas;
 
 /// <summary>
 /// Global variant: every any-portal-HP listener entity hears of each entity whose portal HP is

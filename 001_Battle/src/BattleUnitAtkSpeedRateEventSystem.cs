@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using Entitas;
 
 /// <summary>
 /// Notifies only listeners stored on the entity whose attack speed rate was added.

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using Entitas;
 
 /// <summary>
 /// The digging state is a flag component, so listeners get only the entity and no payload.

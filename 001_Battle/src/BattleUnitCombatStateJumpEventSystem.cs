@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using Entitas;
 
 /// <summary>
 /// Jump is a flag, so listeners receive just the entity. Entities without a jump listener never

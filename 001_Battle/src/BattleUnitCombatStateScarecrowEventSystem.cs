@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using Entitas;
 
 /// <summary>
 /// Scarecrow is a flag. The notification carries only the entity, and only its own listeners hear

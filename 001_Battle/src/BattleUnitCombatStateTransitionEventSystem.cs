@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using Entitas;
 
 /// <summary>
 /// Passes the component's TransitFrom and TransitTo values to each listener on the entity, in list

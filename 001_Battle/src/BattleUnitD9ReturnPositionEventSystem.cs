@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using Entitas;
 
 /// <summary>
 /// Hands each listener on the entity the D9UnitEid and OwnerUnitEid from its return-position

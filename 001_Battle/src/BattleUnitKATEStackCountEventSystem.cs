@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using Entitas;
 
 /// <summary>
 /// Listeners on the entity receive the stack count Value each time the component is added.

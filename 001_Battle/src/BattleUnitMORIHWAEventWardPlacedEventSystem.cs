@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using Entitas;
 
 /// <summary>
 /// Each listener on the entity receives the WardDuration of the ward-placed component when it is

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using Entitas;
 
 /// <summary>
 /// Per-entity notification of the move speed rate Value; only listeners on the changed entity are

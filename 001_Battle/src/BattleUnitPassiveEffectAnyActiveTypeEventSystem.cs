@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using Entitas;
 
 /// <summary>
 /// Global variant: each passive-effect-any-active-type listener entity gets EffectID, Duration and

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using Entitas;
 
 /// <summary>
 /// Fires on removal, so listeners get only the entity; the component's data is already gone.

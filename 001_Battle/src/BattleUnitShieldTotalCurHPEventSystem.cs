@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using Entitas;
 
 /// <summary>
 /// Listeners on the changed entity receive the shield total current HP Value when the component is

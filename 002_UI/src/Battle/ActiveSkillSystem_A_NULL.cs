@@ -5,6 +5,7 @@ using GameData;
 using GameData.JsonObject;
 using static GameEnums;
 using Views.ActiveSkill;
+using Entitas;
 
 namespace Battle
 {

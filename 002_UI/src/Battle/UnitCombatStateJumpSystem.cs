@@ -1,5 +1,6 @@
 using GameEnums;
 using System.Collections.Generic;
+using Entitas;
 
 namespace Battle
 {

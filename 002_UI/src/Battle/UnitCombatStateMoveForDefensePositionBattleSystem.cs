@@ -1,6 +1,7 @@
 using GameEnums;
 using System.Collections.Generic;
 using System.Linq;
+using Entitas;
 
 namespace Battle
 {

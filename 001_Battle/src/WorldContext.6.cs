@@ -6,7 +6,6 @@ using UnityEngine;
 using FF.Param;
 using FF.Types;
 using FF.Types.Valu;
-using CodeStage.AntiCheat.Storage;
 using Sirenix.Utilities;
 using FF.Types.WorldState;
 using FF.EntitasManex.Inspector.WorldState.Cond;

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using CodeStage.AntiCheat.Storage;
 using Entitas;
 using GameData.JsonObject;
 using World;

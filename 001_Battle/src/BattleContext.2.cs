@@ -5,7 +5,6 @@ using Battle.Deck;
 using Battle.Deck.PassiveEffect;
 using Battle.View;
 using System.Collections.Generic;
-using BetterStreamingAssets;
 using CodeStage.AntiCheat.ObscuredTypes;
 using UnityEngine;
 using Views.Config;

@@ -1,5 +1,4 @@
 using System.Numerics;
-using BetterStreamingAssets;
 using CodeStage.AntiCheat.ObscuredTypes;
 using GameConsts;
 using UnityEngine;

@@ -4,7 +4,6 @@ using Entitas;
 using Entitas.CodeGeneration.Attributes;
 using System.Numerics;
 using Sirenix.OdinInspector;
-using Sirenix.Serialization;
 
 /// <summary>
 /// Fixed index table for the battle-manager context: each constant is the slot a component kind

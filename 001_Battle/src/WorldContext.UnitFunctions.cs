@@ -18,7 +18,6 @@ using UnityEngine;
 
 #if !UNITY_WEBGL
 using Sirenix.OdinInspector;
-using Sirenix.Serialization;
 #endif
 
 public sealed partial class WorldContext

@@ -11,7 +11,6 @@ using FF.Types.WorldState;
 using World.Gacha;
 using Quest = World.Quest;
 using FENVOLIA.Backend.Chat.TcpFormat.Message;
-using Sirenix.Serialization;
 using FF.Param;
 using UI.Badge;
 using FF.Backend;

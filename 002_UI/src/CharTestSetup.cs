@@ -9,7 +9,6 @@ using Views;
 using Views.Battle.Units;
 #if UNITY_EDITOR
 using UnityEditor;
-using Sirenix.Utilities.Editor;
 #endif
 
 public class CharTestSetup : MonoBehaviour

@@ -5,7 +5,6 @@ using UI.Activity;
 using UI.Activity.Event_heroes;
 using UI.Market;
 using UnityEngine;
-using SoundManagerPro;
 
 namespace UI
 {

@@ -19,7 +19,6 @@ using NodeCanvas;
 using NodeCanvas.DialogueTrees;
 using NodeCanvas.StateMachines;
 using Sirenix.OdinInspector;
-using Sirenix.Serialization;
 using Sirenix.Utilities;
 using Steamworks;
 using System;

@@ -1,4 +1,3 @@
-using Sirenix.Serialization;
 
 namespace GameEnums
 {

@@ -1,4 +1,3 @@
-using Sirenix.Serialization;
 using GameEnums;
 
 namespace GameEnums

@@ -1,6 +1,5 @@
 using Constant;
 using FF;
-using SoundManagerPro_InternalNamespace;
 using UnityEngine;
 using UnityEngine.Events;
 using UnityEngine.SceneManagement;

@@ -1,7 +1,6 @@
 using FF;
 using FENVOLIA.Helper;
 using FENVOLIA.Unity;
-using SoundManagerPro_InternalNamespace;
 using UnityEngine;
 using UnityEngine.Events;
 using UnityEngine.UI;

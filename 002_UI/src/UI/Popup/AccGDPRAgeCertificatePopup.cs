@@ -1,5 +1,4 @@
 using FENVOLIA.Unity;
-using SoundManagerPro_InternalNamespace;
 using UnityEngine;
 using UnityEngine.Events;
 

@@ -1,6 +1,5 @@
 using FF;
 using FENVOLIA.Unity;
-using SoundManagerPro_InternalNamespace;
 using UnityEngine;
 using UnityEngine.Events;
 using UnityEngine.UI;

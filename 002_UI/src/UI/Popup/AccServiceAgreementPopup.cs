@@ -4,7 +4,6 @@ using System.Text;
 using ButtonComponents;
 using FF;
 using FF.GameLog.LogData.Util;
-using SoundManagerPro_InternalNamespace;
 using UnityEngine;
 using UnityEngine.Events;
 using UnityEngine.UI;

@@ -1,7 +1,6 @@
 using System;
 using FF;
 using FENVOLIA.Helper;
-using SoundManagerPro_InternalNamespace;
 using UnityEngine;
 using UnityEngine.Events;
 

@@ -8,7 +8,6 @@ using GameData.JsonObject;
 using Meta;
 using Meta.Equipment;
 using Sirenix.OdinInspector;
-using Sirenix.Serialization;
 using UnityEngine;
 using Unit = GameData.JsonObject.Unit;
 

@@ -6,7 +6,6 @@ using DG.Tweening;
 using GameData;
 using GameData.JsonObject;
 using Sirenix.OdinInspector;
-using Sirenix.Serialization;
 using Spine.Unity;
 using UnityEngine;
 using UnityEngine.Events;

@@ -6,7 +6,7 @@ namespace UnityEngine.SignInWithApple
     /// Concrete subclass so Unity can serialize the generic event and show it in the Inspector.
     /// </summary>
     [Serializable]
-    public class SignInWithAppleEvent : UnityEngine.Events.UnityEvent<CallbackArgs>
+    public class SignInWithAppleEvent : UnityEngine.Events.UnityEvent<SignInWithApple.CallbackArgs>
     {
     }
 }

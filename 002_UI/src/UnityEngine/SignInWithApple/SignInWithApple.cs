@@ -1,4 +1,3 @@
-using AOT;
 
 namespace UnityEngine.SignInWithApple
 {

@@ -25,6 +25,7 @@ namespace CodeStage.AntiCheat.ObscuredTypes
 
         public int Length => value.Length;
 
+        public bool EndsWith(string text) => value.EndsWith(text);
         public bool EndsWith(string text, StringComparison comparison) => value.EndsWith(text, comparison);
         public string Substring(int startIndex, int length) => value.Substring(startIndex, length);
 

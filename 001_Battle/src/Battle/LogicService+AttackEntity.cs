@@ -49,7 +49,7 @@ namespace Battle
             atkDmgBonusPct *= GetAttenuation(attackE, targetE);
 
             // Defaults to 1 so the damage is not divided when the attack has no divider.
-            var divider = attackE.hasBattleAttackDamageDivider ? attackE.battleAttackDamageDivider.Value: 1;
+            var divider = attackE.hasBattleAttackDamageDivider ? (int)attackE.battleAttackDamageDivider.Value: 1;
             // Critical resistance only counts against units of the other team; same-team targets
             // get 0.
             var targetCriResPct = attackerInfo.Team != targetE.battleTeam.Value ? GetCridResPct(targetE.id.Value) : 0;

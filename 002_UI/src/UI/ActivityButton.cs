@@ -4,7 +4,6 @@ using FF.Res;
 using UI.Activity;
 using UI.Market;
 using UnityEngine;
-using SoundManagerPro;
 
 namespace UI
 {

@@ -1,5 +1,4 @@
 using FF;
-using SoundManagerPro_InternalNamespace;
 using UnityEngine;
 using UnityEngine.Events;
 using UnityEngine.SceneManagement;

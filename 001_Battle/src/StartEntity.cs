@@ -602,118 +602,302 @@ public sealed partial class StartEntity : Entitas.Entity {
 
     public StartAnyAccConnectListenerComponent startAnyAccConnectListener { get { return (StartAnyAccConnectListenerComponent)GetComponent(StartComponentsLookup.StartAnyAccConnectListener); } }
 
-    public void AddStartAnyAccConnectListener(System.Collections.Generic.List<IStartAnyAccConnectListener> newValue) {
+    public bool hasStartAnyAccConnectListener { get { return HasComponent(StartComponentsLookup.StartAnyAccConnectListener); } }
+
+    public void ReplaceStartAnyAccConnectListener(System.Collections.Generic.List<IStartAnyAccConnectListener> newValue) {
         var index = StartComponentsLookup.StartAnyAccConnectListener;
         var component = (StartAnyAccConnectListenerComponent)CreateComponent(index, typeof(StartAnyAccConnectListenerComponent));
         component.value = newValue;
-        AddComponent(index, component);
+        ReplaceComponent(index, component);
     }
 
     public void RemoveStartAnyAccConnectListener() {
         RemoveComponent(StartComponentsLookup.StartAnyAccConnectListener);
     }
 
+    public void AddStartAnyAccConnectListener(IStartAnyAccConnectListener value) {
+        var listeners = hasStartAnyAccConnectListener
+            ? startAnyAccConnectListener.value
+            : new System.Collections.Generic.List<IStartAnyAccConnectListener>();
+        listeners.Add(value);
+        ReplaceStartAnyAccConnectListener(listeners);
+    }
+
+    public void RemoveStartAnyAccConnectListener(IStartAnyAccConnectListener value, bool removeComponentWhenEmpty = true) {
+        var listeners = startAnyAccConnectListener.value;
+        listeners.Remove(value);
+        if (removeComponentWhenEmpty && listeners.Count == 0) {
+            RemoveStartAnyAccConnectListener();
+        } else {
+            ReplaceStartAnyAccConnectListener(listeners);
+        }
+    }
+
     public StartAnyGameOperaStateListenerComponent startAnyGameOperaStateListener { get { return (StartAnyGameOperaStateListenerComponent)GetComponent(StartComponentsLookup.StartAnyGameOperaStateListener); } }
 
     public StartAnyLaunchStateListenerComponent startAnyLaunchStateListener { get { return (StartAnyLaunchStateListenerComponent)GetComponent(StartComponentsLookup.StartAnyLaunchStateListener); } }
 
-    public void AddStartAnyLaunchStateListener(System.Collections.Generic.List<IStartAnyLaunchStateListener> newValue) {
+    public bool hasStartAnyLaunchStateListener { get { return HasComponent(StartComponentsLookup.StartAnyLaunchStateListener); } }
+
+    public void ReplaceStartAnyLaunchStateListener(System.Collections.Generic.List<IStartAnyLaunchStateListener> newValue) {
         var index = StartComponentsLookup.StartAnyLaunchStateListener;
         var component = (StartAnyLaunchStateListenerComponent)CreateComponent(index, typeof(StartAnyLaunchStateListenerComponent));
         component.value = newValue;
-        AddComponent(index, component);
+        ReplaceComponent(index, component);
     }
 
     public void RemoveStartAnyLaunchStateListener() {
         RemoveComponent(StartComponentsLookup.StartAnyLaunchStateListener);
     }
 
+    public void AddStartAnyLaunchStateListener(IStartAnyLaunchStateListener value) {
+        var listeners = hasStartAnyLaunchStateListener
+            ? startAnyLaunchStateListener.value
+            : new System.Collections.Generic.List<IStartAnyLaunchStateListener>();
+        listeners.Add(value);
+        ReplaceStartAnyLaunchStateListener(listeners);
+    }
+
+    public void RemoveStartAnyLaunchStateListener(IStartAnyLaunchStateListener value, bool removeComponentWhenEmpty = true) {
+        var listeners = startAnyLaunchStateListener.value;
+        listeners.Remove(value);
+        if (removeComponentWhenEmpty && listeners.Count == 0) {
+            RemoveStartAnyLaunchStateListener();
+        } else {
+            ReplaceStartAnyLaunchStateListener(listeners);
+        }
+    }
+
     public StartAnyLoginStateListenerComponent startAnyLoginStateListener { get { return (StartAnyLoginStateListenerComponent)GetComponent(StartComponentsLookup.StartAnyLoginStateListener); } }
 
     public StartAnyNetworkStatusListenerComponent startAnyNetworkStatusListener { get { return (StartAnyNetworkStatusListenerComponent)GetComponent(StartComponentsLookup.StartAnyNetworkStatusListener); } }
 
-    public void AddStartAnyNetworkStatusListener(System.Collections.Generic.List<IStartAnyNetworkStatusListener> newValue) {
+    public bool hasStartAnyNetworkStatusListener { get { return HasComponent(StartComponentsLookup.StartAnyNetworkStatusListener); } }
+
+    public void ReplaceStartAnyNetworkStatusListener(System.Collections.Generic.List<IStartAnyNetworkStatusListener> newValue) {
         var index = StartComponentsLookup.StartAnyNetworkStatusListener;
         var component = (StartAnyNetworkStatusListenerComponent)CreateComponent(index, typeof(StartAnyNetworkStatusListenerComponent));
         component.value = newValue;
-        AddComponent(index, component);
+        ReplaceComponent(index, component);
     }
 
     public void RemoveStartAnyNetworkStatusListener() {
         RemoveComponent(StartComponentsLookup.StartAnyNetworkStatusListener);
     }
 
+    public void AddStartAnyNetworkStatusListener(IStartAnyNetworkStatusListener value) {
+        var listeners = hasStartAnyNetworkStatusListener
+            ? startAnyNetworkStatusListener.value
+            : new System.Collections.Generic.List<IStartAnyNetworkStatusListener>();
+        listeners.Add(value);
+        ReplaceStartAnyNetworkStatusListener(listeners);
+    }
+
+    public void RemoveStartAnyNetworkStatusListener(IStartAnyNetworkStatusListener value, bool removeComponentWhenEmpty = true) {
+        var listeners = startAnyNetworkStatusListener.value;
+        listeners.Remove(value);
+        if (removeComponentWhenEmpty && listeners.Count == 0) {
+            RemoveStartAnyNetworkStatusListener();
+        } else {
+            ReplaceStartAnyNetworkStatusListener(listeners);
+        }
+    }
+
     public StartAnyUnitViewWorldListenerComponent startAnyUnitViewWorldListener { get { return (StartAnyUnitViewWorldListenerComponent)GetComponent(StartComponentsLookup.StartAnyUnitViewWorldListener); } }
 
-    public void AddStartAnyUnitViewWorldListener(System.Collections.Generic.List<IStartAnyUnitViewWorldListener> newValue) {
+    public bool hasStartAnyUnitViewWorldListener { get { return HasComponent(StartComponentsLookup.StartAnyUnitViewWorldListener); } }
+
+    public void ReplaceStartAnyUnitViewWorldListener(System.Collections.Generic.List<IStartAnyUnitViewWorldListener> newValue) {
         var index = StartComponentsLookup.StartAnyUnitViewWorldListener;
         var component = (StartAnyUnitViewWorldListenerComponent)CreateComponent(index, typeof(StartAnyUnitViewWorldListenerComponent));
         component.value = newValue;
-        AddComponent(index, component);
+        ReplaceComponent(index, component);
     }
 
     public void RemoveStartAnyUnitViewWorldListener() {
         RemoveComponent(StartComponentsLookup.StartAnyUnitViewWorldListener);
     }
 
+    public void AddStartAnyUnitViewWorldListener(IStartAnyUnitViewWorldListener value) {
+        var listeners = hasStartAnyUnitViewWorldListener
+            ? startAnyUnitViewWorldListener.value
+            : new System.Collections.Generic.List<IStartAnyUnitViewWorldListener>();
+        listeners.Add(value);
+        ReplaceStartAnyUnitViewWorldListener(listeners);
+    }
+
+    public void RemoveStartAnyUnitViewWorldListener(IStartAnyUnitViewWorldListener value, bool removeComponentWhenEmpty = true) {
+        var listeners = startAnyUnitViewWorldListener.value;
+        listeners.Remove(value);
+        if (removeComponentWhenEmpty && listeners.Count == 0) {
+            RemoveStartAnyUnitViewWorldListener();
+        } else {
+            ReplaceStartAnyUnitViewWorldListener(listeners);
+        }
+    }
+
     public StartContOpenAnyFeatInstKeyListenerComponent startContOpenAnyFeatInstKeyListener { get { return (StartContOpenAnyFeatInstKeyListenerComponent)GetComponent(StartComponentsLookup.StartContOpenAnyFeatInstKeyListener); } }
 
-    public void AddStartContOpenAnyFeatInstKeyListener(System.Collections.Generic.List<IStartContOpenAnyFeatInstKeyListener> newValue) {
+    public bool hasStartContOpenAnyFeatInstKeyListener { get { return HasComponent(StartComponentsLookup.StartContOpenAnyFeatInstKeyListener); } }
+
+    public void ReplaceStartContOpenAnyFeatInstKeyListener(System.Collections.Generic.List<IStartContOpenAnyFeatInstKeyListener> newValue) {
         var index = StartComponentsLookup.StartContOpenAnyFeatInstKeyListener;
         var component = (StartContOpenAnyFeatInstKeyListenerComponent)CreateComponent(index, typeof(StartContOpenAnyFeatInstKeyListenerComponent));
         component.value = newValue;
-        AddComponent(index, component);
+        ReplaceComponent(index, component);
     }
 
     public void RemoveStartContOpenAnyFeatInstKeyListener() {
         RemoveComponent(StartComponentsLookup.StartContOpenAnyFeatInstKeyListener);
     }
 
+    public void AddStartContOpenAnyFeatInstKeyListener(IStartContOpenAnyFeatInstKeyListener value) {
+        var listeners = hasStartContOpenAnyFeatInstKeyListener
+            ? startContOpenAnyFeatInstKeyListener.value
+            : new System.Collections.Generic.List<IStartContOpenAnyFeatInstKeyListener>();
+        listeners.Add(value);
+        ReplaceStartContOpenAnyFeatInstKeyListener(listeners);
+    }
+
+    public void RemoveStartContOpenAnyFeatInstKeyListener(IStartContOpenAnyFeatInstKeyListener value, bool removeComponentWhenEmpty = true) {
+        var listeners = startContOpenAnyFeatInstKeyListener.value;
+        listeners.Remove(value);
+        if (removeComponentWhenEmpty && listeners.Count == 0) {
+            RemoveStartContOpenAnyFeatInstKeyListener();
+        } else {
+            ReplaceStartContOpenAnyFeatInstKeyListener(listeners);
+        }
+    }
+
     public StartContOpenAnyHashObjListenerComponent startContOpenAnyHashObjListener { get { return (StartContOpenAnyHashObjListenerComponent)GetComponent(StartComponentsLookup.StartContOpenAnyHashObjListener); } }
 
-    public void AddStartContOpenAnyHashObjListener(System.Collections.Generic.List<IStartContOpenAnyHashObjListener> newValue) {
+    public bool hasStartContOpenAnyHashObjListener { get { return HasComponent(StartComponentsLookup.StartContOpenAnyHashObjListener); } }
+
+    public void ReplaceStartContOpenAnyHashObjListener(System.Collections.Generic.List<IStartContOpenAnyHashObjListener> newValue) {
         var index = StartComponentsLookup.StartContOpenAnyHashObjListener;
         var component = (StartContOpenAnyHashObjListenerComponent)CreateComponent(index, typeof(StartContOpenAnyHashObjListenerComponent));
         component.value = newValue;
-        AddComponent(index, component);
+        ReplaceComponent(index, component);
     }
 
     public void RemoveStartContOpenAnyHashObjListener() {
         RemoveComponent(StartComponentsLookup.StartContOpenAnyHashObjListener);
     }
 
+    public void AddStartContOpenAnyHashObjListener(IStartContOpenAnyHashObjListener value) {
+        var listeners = hasStartContOpenAnyHashObjListener
+            ? startContOpenAnyHashObjListener.value
+            : new System.Collections.Generic.List<IStartContOpenAnyHashObjListener>();
+        listeners.Add(value);
+        ReplaceStartContOpenAnyHashObjListener(listeners);
+    }
+
+    public void RemoveStartContOpenAnyHashObjListener(IStartContOpenAnyHashObjListener value, bool removeComponentWhenEmpty = true) {
+        var listeners = startContOpenAnyHashObjListener.value;
+        listeners.Remove(value);
+        if (removeComponentWhenEmpty && listeners.Count == 0) {
+            RemoveStartContOpenAnyHashObjListener();
+        } else {
+            ReplaceStartContOpenAnyHashObjListener(listeners);
+        }
+    }
+
     public StartContOpenAnyTimeStateListenerComponent startContOpenAnyTimeStateListener { get { return (StartContOpenAnyTimeStateListenerComponent)GetComponent(StartComponentsLookup.StartContOpenAnyTimeStateListener); } }
 
-    public void AddStartContOpenAnyTimeStateListener(System.Collections.Generic.List<IStartContOpenAnyTimeStateListener> newValue) {
+    public bool hasStartContOpenAnyTimeStateListener { get { return HasComponent(StartComponentsLookup.StartContOpenAnyTimeStateListener); } }
+
+    public void ReplaceStartContOpenAnyTimeStateListener(System.Collections.Generic.List<IStartContOpenAnyTimeStateListener> newValue) {
         var index = StartComponentsLookup.StartContOpenAnyTimeStateListener;
         var component = (StartContOpenAnyTimeStateListenerComponent)CreateComponent(index, typeof(StartContOpenAnyTimeStateListenerComponent));
         component.value = newValue;
-        AddComponent(index, component);
+        ReplaceComponent(index, component);
     }
 
     public void RemoveStartContOpenAnyTimeStateListener() {
         RemoveComponent(StartComponentsLookup.StartContOpenAnyTimeStateListener);
     }
 
-    public void AddStartContOpenHashObjListener(System.Collections.Generic.List<IStartContOpenHashObjListener> newValue) {
+    public void AddStartContOpenAnyTimeStateListener(IStartContOpenAnyTimeStateListener value) {
+        var listeners = hasStartContOpenAnyTimeStateListener
+            ? startContOpenAnyTimeStateListener.value
+            : new System.Collections.Generic.List<IStartContOpenAnyTimeStateListener>();
+        listeners.Add(value);
+        ReplaceStartContOpenAnyTimeStateListener(listeners);
+    }
+
+    public void RemoveStartContOpenAnyTimeStateListener(IStartContOpenAnyTimeStateListener value, bool removeComponentWhenEmpty = true) {
+        var listeners = startContOpenAnyTimeStateListener.value;
+        listeners.Remove(value);
+        if (removeComponentWhenEmpty && listeners.Count == 0) {
+            RemoveStartContOpenAnyTimeStateListener();
+        } else {
+            ReplaceStartContOpenAnyTimeStateListener(listeners);
+        }
+    }
+
+    public StartContOpenHashObjListenerComponent startContOpenHashObjListener { get { return (StartContOpenHashObjListenerComponent)GetComponent(StartComponentsLookup.StartContOpenHashObjListener); } }
+
+    public bool hasStartContOpenHashObjListener { get { return HasComponent(StartComponentsLookup.StartContOpenHashObjListener); } }
+
+    public void ReplaceStartContOpenHashObjListener(System.Collections.Generic.List<IStartContOpenHashObjListener> newValue) {
         var index = StartComponentsLookup.StartContOpenHashObjListener;
         var component = (StartContOpenHashObjListenerComponent)CreateComponent(index, typeof(StartContOpenHashObjListenerComponent));
         component.value = newValue;
-        AddComponent(index, component);
+        ReplaceComponent(index, component);
     }
 
     public void RemoveStartContOpenHashObjListener() {
         RemoveComponent(StartComponentsLookup.StartContOpenHashObjListener);
     }
 
-    public void AddStartContOpenTimeStateListener(System.Collections.Generic.List<IStartContOpenTimeStateListener> newValue) {
+    public void AddStartContOpenHashObjListener(IStartContOpenHashObjListener value) {
+        var listeners = hasStartContOpenHashObjListener
+            ? startContOpenHashObjListener.value
+            : new System.Collections.Generic.List<IStartContOpenHashObjListener>();
+        listeners.Add(value);
+        ReplaceStartContOpenHashObjListener(listeners);
+    }
+
+    public void RemoveStartContOpenHashObjListener(IStartContOpenHashObjListener value, bool removeComponentWhenEmpty = true) {
+        var listeners = startContOpenHashObjListener.value;
+        listeners.Remove(value);
+        if (removeComponentWhenEmpty && listeners.Count == 0) {
+            RemoveStartContOpenHashObjListener();
+        } else {
+            ReplaceStartContOpenHashObjListener(listeners);
+        }
+    }
+
+    public StartContOpenTimeStateListenerComponent startContOpenTimeStateListener { get { return (StartContOpenTimeStateListenerComponent)GetComponent(StartComponentsLookup.StartContOpenTimeStateListener); } }
+
+    public bool hasStartContOpenTimeStateListener { get { return HasComponent(StartComponentsLookup.StartContOpenTimeStateListener); } }
+
+    public void ReplaceStartContOpenTimeStateListener(System.Collections.Generic.List<IStartContOpenTimeStateListener> newValue) {
         var index = StartComponentsLookup.StartContOpenTimeStateListener;
         var component = (StartContOpenTimeStateListenerComponent)CreateComponent(index, typeof(StartContOpenTimeStateListenerComponent));
         component.value = newValue;
-        AddComponent(index, component);
+        ReplaceComponent(index, component);
     }
 
     public void RemoveStartContOpenTimeStateListener() {
         RemoveComponent(StartComponentsLookup.StartContOpenTimeStateListener);
+    }
+
+    public void AddStartContOpenTimeStateListener(IStartContOpenTimeStateListener value) {
+        var listeners = hasStartContOpenTimeStateListener
+            ? startContOpenTimeStateListener.value
+            : new System.Collections.Generic.List<IStartContOpenTimeStateListener>();
+        listeners.Add(value);
+        ReplaceStartContOpenTimeStateListener(listeners);
+    }
+
+    public void RemoveStartContOpenTimeStateListener(IStartContOpenTimeStateListener value, bool removeComponentWhenEmpty = true) {
+        var listeners = startContOpenTimeStateListener.value;
+        listeners.Remove(value);
+        if (removeComponentWhenEmpty && listeners.Count == 0) {
+            RemoveStartContOpenTimeStateListener();
+        } else {
+            ReplaceStartContOpenTimeStateListener(listeners);
+        }
     }
 }

@@ -63,14 +63,6 @@ public sealed partial class BattleEntity : Entity, IBattleNameEntity, IDontDestr
     private static readonly Battle.Event.UnitHILLStunFailedComponent battleEventUnitHILLStunFailedComponent = new Battle.Event.UnitHILLStunFailedComponent();
     private static readonly Battle.Event.UnitMissComponent battleEventUnitMissComponent = new Battle.Event.UnitMissComponent();
     private static readonly Battle.Event.UnitPersevereRemoveComponent battleEventUnitPersevereRemoveComponent = new Battle.Event.UnitPersevereRemoveComponent();
-    private static readonly Battle.Event.UnitProtectorHitComponent battleEventUnitProtectorHitComponent = new Battle.Event.UnitProtectorHitComponent();
-    private static readonly Battle.Event.UnitProtectorRemoveComponent battleEventUnitProtectorRemoveComponent = new Battle.Event.UnitProtectorRemoveComponent();
-    private static readonly Battle.Event.UnitPuppetComponent battleEventUnitPuppetComponent = new Battle.Event.UnitPuppetComponent();
-    private static readonly Battle.Event.UnitShackleComponent battleEventUnitShackleComponent = new Battle.Event.UnitShackleComponent();
-    private static readonly Battle.Event.UnitShrinkComponent battleEventUnitShrinkComponent = new Battle.Event.UnitShrinkComponent();
-    private static readonly Battle.Event.UnitSilenceComponent battleEventUnitSilenceComponent = new Battle.Event.UnitSilenceComponent();
-    private static readonly Battle.Event.UnitSleepComponent battleEventUnitSleepComponent = new Battle.Event.UnitSleepComponent();
-    private static readonly Battle.Event.UnitStunComponent battleEventUnitStunComponent = new Battle.Event.UnitStunComponent();
     private static readonly Battle.Event.UnitTauntComponent battleEventUnitTauntComponent = new Battle.Event.UnitTauntComponent();
     private static readonly Battle.FiredMissileComponent battleFiredMissileComponent = new Battle.FiredMissileComponent();
     private static readonly Battle.GlobalSkill.PlayingEffectComponent battleGlobalSkillPlayingEffectComponent = new Battle.GlobalSkill.PlayingEffectComponent();
@@ -98,52 +90,6 @@ public sealed partial class BattleEntity : Entity, IBattleNameEntity, IDontDestr
     private static readonly Battle.Proxy.TrueDamageComponent battleProxyTrueDamageComponent = new Battle.Proxy.TrueDamageComponent();
     private static readonly Battle.RangeUnitComponent battleRangeUnitComponent = new Battle.RangeUnitComponent();
     private static readonly Battle.ResetCmdComponent battleResetCmdComponent = new Battle.ResetCmdComponent();
-    private static readonly Battle.SplashExcludeTargetComponent battleSplashExcludeTargetComponent = new Battle.SplashExcludeTargetComponent();
-    private static readonly Battle.SubUnitDOPEComponent battleSubUnitDOPEComponent = new Battle.SubUnitDOPEComponent();
-    /// <summary>
-    /// The Battle.Test types are created at type initialisation just like the others. They exist on
-    /// every build that includes this class, whether or not any test setting uses them.
-    /// </summary>
-    private static readonly Battle.Test.ConfigSuppressBattleViewDamageNumComponent battleTestConfigSuppressBattleViewDamageNumComponent = new Battle.Test.ConfigSuppressBattleViewDamageNumComponent();
-    private static readonly Battle.Test.FreezeDodgeComponent battleTestFreezeDodgeComponent = new Battle.Test.FreezeDodgeComponent();
-    private static readonly Battle.Test.FreezeSkillCooltimeComponent battleTestFreezeSkillCooltimeComponent = new Battle.Test.FreezeSkillCooltimeComponent();
-    private static readonly Battle.Test.UnitFreezeMoveComponent battleTestUnitFreezeMoveComponent = new Battle.Test.UnitFreezeMoveComponent();
-    private static readonly Battle.Test.UnitFreezeNormalAttackComponent battleTestUnitFreezeNormalAttackComponent = new Battle.Test.UnitFreezeNormalAttackComponent();
-    private static readonly Battle.Test.UnitFreezeSkillAttackComponent battleTestUnitFreezeSkillAttackComponent = new Battle.Test.UnitFreezeSkillAttackComponent();
-    private static readonly Battle.Test.UnitFreezeSkillCooltimeComponent battleTestUnitFreezeSkillCooltimeComponent = new Battle.Test.UnitFreezeSkillCooltimeComponent();
-    private static readonly Battle.Unit.AggroLockedComponent battleUnitAggroLockedComponent = new Battle.Unit.AggroLockedComponent();
-    private static readonly Battle.Unit.AtkCooltimeResetOnComponent battleUnitAtkCooltimeResetOnComponent = new Battle.Unit.AtkCooltimeResetOnComponent();
-    /// <summary>
-    /// Field names are formed by joining the namespace segments and the type name in order.
-    /// Upper-case segments are kept exactly as they appear. So
-    /// Battle.Unit.CARAWAY.SkillHitDispel1Component becomes
-    /// battleUnitCARAWAYSkillHitDispel1Component. Two types whose joined names collide would give
-    /// duplicate field names and would not compile.
-    /// </summary>
-    private static readonly Battle.Unit.CARAWAY.SkillHitDispel1Component battleUnitCARAWAYSkillHitDispel1Component = new Battle.Unit.CARAWAY.SkillHitDispel1Component();
-    private static readonly Battle.Unit.CARAWAY.SkillInvincibleComponent battleUnitCARAWAYSkillInvincibleComponent = new Battle.Unit.CARAWAY.SkillInvincibleComponent();
-    /// <summary>
-    /// UnitCombatState and UnitState are separate namespaces with separate shared instances. For
-    /// example, battleUnitCombatStateAttackComponent and battleUnitStateCombatComponent are
-    /// unrelated objects, despite their similar names.
-    /// </summary>
-    private static readonly Battle.UnitCombatState.AttackComponent battleUnitCombatStateAttackComponent = new Battle.UnitCombatState.AttackComponent();
-    private static readonly Battle.UnitCombatState.D9.DiggingComponent battleUnitCombatStateD9DiggingComponent = new Battle.UnitCombatState.D9.DiggingComponent();
-    private static readonly Battle.UnitCombatState.DisabledComponent battleUnitCombatStateDisabledComponent = new Battle.UnitCombatState.DisabledComponent();
-    private static readonly Battle.UnitCombatState.JumpComponent battleUnitCombatStateJumpComponent = new Battle.UnitCombatState.JumpComponent();
-    private static readonly Battle.UnitCombatState.MoveComponent battleUnitCombatStateMoveComponent = new Battle.UnitCombatState.MoveComponent();
-    private static readonly Battle.UnitCombatState.ScarecrowComponent battleUnitCombatStateScarecrowComponent = new Battle.UnitCombatState.ScarecrowComponent();
-    private static readonly Battle.UnitCombatState.SlotPointMoveComponent battleUnitCombatStateSlotPointMoveComponent = new Battle.UnitCombatState.SlotPointMoveComponent();
-    /// <summary>
-    /// Battle.UnitComponent sits directly under Battle, while the entries around it sit under
-    /// Battle.Unit. The two are different types. Removing or renaming one does not affect the
-    /// shared instances of the others.
-    /// </summary>
-    private static readonly Battle.UnitComponent battleUnitComponent = new Battle.UnitComponent();
-    private static readonly Battle.Unit.CreatedFromOutFieldComponent battleUnitCreatedFromOutFieldComponent = new Battle.Unit.CreatedFromOutFieldComponent();
-    private static readonly Battle.Unit.D9.AttackProcessedComponent battleUnitD9AttackProcessedComponent = new Battle.Unit.D9.AttackProcessedComponent();
-    private static readonly Battle.Unit.D9.DiggedInComponent battleUnitD9DiggedInComponent = new Battle.Unit.D9.DiggedInComponent();
-    private static readonly Battle.Unit.D9.DiggedOutComponent battleUnitD9DiggedOutComponent = new Battle.Unit.D9.DiggedOutComponent();
     private static readonly Battle.Unit.D9.DiggingInComponent battleUnitD9DiggingInComponent = new Battle.Unit.D9.DiggingInComponent();
     private static readonly Battle.Unit.D9.DiggingOutComponent battleUnitD9DiggingOutComponent = new Battle.Unit.D9.DiggingOutComponent();
     private static readonly Battle.Unit.D9.OnSkillComponent battleUnitD9OnSkillComponent = new Battle.Unit.D9.OnSkillComponent();
@@ -155,17 +101,6 @@ public sealed partial class BattleEntity : Entity, IBattleNameEntity, IDontDestr
     private static readonly Battle.Unit.IgnoreSpearheadUnitPick battleUnitIgnoreSpearheadUnitPickComponent = new Battle.Unit.IgnoreSpearheadUnitPick();
     private static readonly Battle.Unit.IncidentDpsBossComponent battleUnitIncidentDpsBossComponent = new Battle.Unit.IncidentDpsBossComponent();
     private static readonly Battle.Unit.IncidentSlimeComponent battleUnitIncidentSlimeComponent = new Battle.Unit.IncidentSlimeComponent();
-    private static readonly Battle.Unit.JumpedComponent battleUnitJumpedComponent = new Battle.Unit.JumpedComponent();
-    private static readonly Battle.Unit.LandedComponent battleUnitLandedComponent = new Battle.Unit.LandedComponent();
-    /// <summary>
-    /// This is another type without the "Component" suffix. The same applies to the
-    /// NormalAttackForbidden type further down, whose field still ends in "Component".
-    /// </summary>
-    private static readonly Battle.Unit.MoveForbidden battleUnitMoveForbiddenComponent = new Battle.Unit.MoveForbidden();
-    private static readonly Battle.Unit.NKAHO.PlantAttackedComponent battleUnitNKAHOPlantAttackedComponent = new Battle.Unit.NKAHO.PlantAttackedComponent();
-    private static readonly Battle.Unit.NonPausableComponent battleUnitNonPausableComponent = new Battle.Unit.NonPausableComponent();
-    private static readonly Battle.Unit.NormalAttackForbidden battleUnitNormalAttackForbiddenComponent = new Battle.Unit.NormalAttackForbidden();
-    private static readonly Battle.Unit.OJ.UsingSkillToEnemyComponent battleUnitOJUsingSkillToEnemyComponent = new Battle.Unit.OJ.UsingSkillToEnemyComponent();
     private static readonly Battle.Unit.PassiveEffect.GlobalApplyTypeComponent battleUnitPassiveEffectGlobalApplyTypeComponent = new Battle.Unit.PassiveEffect.GlobalApplyTypeComponent();
     private static readonly Battle.Unit.PersevereComponent battleUnitPersevereComponent = new Battle.Unit.PersevereComponent();
     /// <summary>

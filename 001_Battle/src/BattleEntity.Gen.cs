@@ -126,8 +126,6 @@ public sealed partial class BattleEntity {
 
     public BattleActiveSkillAnyDotRemoveBurnListenerComponent battleActiveSkillAnyDotRemoveBurnListener { get { return (BattleActiveSkillAnyDotRemoveBurnListenerComponent)GetComponent(BattleComponentsLookup.BattleActiveSkillAnyDotRemoveBurnListener); } }
 
-    static readonly DontDestroyOnResetComponent dontDestroyOnResetComponent = new DontDestroyOnResetComponent();
-
     public bool isDontDestroyOnReset {
         get { return HasComponent(BattleComponentsLookup.DontDestroyOnReset); }
         set {
@@ -230,8 +228,6 @@ public sealed partial class BattleEntity {
             ReplacePositionListener(listeners);
         }
     }
-
-    static readonly ReadyToDeactivateComponent readyToDeactivateComponent = new ReadyToDeactivateComponent();
 
     public bool isReadyToDeactivate {
         get { return HasComponent(BattleComponentsLookup.ReadyToDeactivate); }

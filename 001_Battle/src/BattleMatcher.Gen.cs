@@ -5,8 +5,6 @@
 //------------------------------------------------------------------------------
 public sealed partial class BattleMatcher {
 
-    static Entitas.IMatcher<BattleEntity> _matcherBattleGlobalSkillInst;
-
     public static Entitas.IMatcher<BattleEntity> BattleGlobalSkillInst {
         get {
             if (_matcherBattleGlobalSkillInst == null) {
@@ -18,8 +16,6 @@ public sealed partial class BattleMatcher {
             return _matcherBattleGlobalSkillInst;
         }
     }
-
-    static Entitas.IMatcher<BattleEntity> _matcherBattleGlobalSkillPlayingEffect;
 
     public static Entitas.IMatcher<BattleEntity> BattleGlobalSkillPlayingEffect {
         get {
@@ -33,8 +29,6 @@ public sealed partial class BattleMatcher {
         }
     }
 
-    static Entitas.IMatcher<BattleEntity> _matcherBattleGlobalSkillTimer;
-
     public static Entitas.IMatcher<BattleEntity> BattleGlobalSkillTimer {
         get {
             if (_matcherBattleGlobalSkillTimer == null) {
@@ -46,8 +40,6 @@ public sealed partial class BattleMatcher {
             return _matcherBattleGlobalSkillTimer;
         }
     }
-
-    static Entitas.IMatcher<BattleEntity> _matcherBattleHelenaAttack;
 
     public static Entitas.IMatcher<BattleEntity> BattleHelenaAttack {
         get {
@@ -61,8 +53,6 @@ public sealed partial class BattleMatcher {
         }
     }
 
-    static Entitas.IMatcher<BattleEntity> _matcherBattleListenerUI;
-
     public static Entitas.IMatcher<BattleEntity> BattleListenerUI {
         get {
             if (_matcherBattleListenerUI == null) {
@@ -74,8 +64,6 @@ public sealed partial class BattleMatcher {
             return _matcherBattleListenerUI;
         }
     }
-
-    static Entitas.IMatcher<BattleEntity> _matcherBattleLoggerData;
 
     public static Entitas.IMatcher<BattleEntity> BattleLoggerData {
         get {
@@ -89,8 +77,6 @@ public sealed partial class BattleMatcher {
         }
     }
 
-    static Entitas.IMatcher<BattleEntity> _matcherBattleLogicService;
-
     public static Entitas.IMatcher<BattleEntity> BattleLogicService {
         get {
             if (_matcherBattleLogicService == null) {
@@ -102,8 +88,6 @@ public sealed partial class BattleMatcher {
             return _matcherBattleLogicService;
         }
     }
-
-    static Entitas.IMatcher<BattleEntity> _matcherBattleMeleeAttack;
 
     public static Entitas.IMatcher<BattleEntity> BattleMeleeAttack {
         get {
@@ -117,8 +101,6 @@ public sealed partial class BattleMatcher {
         }
     }
 
-    static Entitas.IMatcher<BattleEntity> _matcherBattleMissileResult;
-
     public static Entitas.IMatcher<BattleEntity> BattleMissileResult {
         get {
             if (_matcherBattleMissileResult == null) {
@@ -130,8 +112,6 @@ public sealed partial class BattleMatcher {
             return _matcherBattleMissileResult;
         }
     }
-
-    static Entitas.IMatcher<BattleEntity> _matcherBattleObjectLookupService;
 
     public static Entitas.IMatcher<BattleEntity> BattleObjectLookupService {
         get {
@@ -145,8 +125,6 @@ public sealed partial class BattleMatcher {
         }
     }
 
-    static Entitas.IMatcher<BattleEntity> _matcherBattleOwnerUnitEID;
-
     public static Entitas.IMatcher<BattleEntity> BattleOwnerUnitEID {
         get {
             if (_matcherBattleOwnerUnitEID == null) {
@@ -158,8 +136,6 @@ public sealed partial class BattleMatcher {
             return _matcherBattleOwnerUnitEID;
         }
     }
-
-    static Entitas.IMatcher<BattleEntity> _matcherBattleParentUnitDOPEEid;
 
     public static Entitas.IMatcher<BattleEntity> BattleParentUnitDOPEEid {
         get {
@@ -173,8 +149,6 @@ public sealed partial class BattleMatcher {
         }
     }
 
-    static Entitas.IMatcher<BattleEntity> _matcherBattlePeneAttackAttachedUnitEid;
-
     public static Entitas.IMatcher<BattleEntity> BattlePeneAttackAttachedUnitEid {
         get {
             if (_matcherBattlePeneAttackAttachedUnitEid == null) {
@@ -186,8 +160,6 @@ public sealed partial class BattleMatcher {
             return _matcherBattlePeneAttackAttachedUnitEid;
         }
     }
-
-    static Entitas.IMatcher<BattleEntity> _matcherBattlePenetrationAttack;
 
     public static Entitas.IMatcher<BattleEntity> BattlePenetrationAttack {
         get {
@@ -201,8 +173,6 @@ public sealed partial class BattleMatcher {
         }
     }
 
-    static Entitas.IMatcher<BattleEntity> _matcherBattlePersevereTriggeredWorldUnitEids;
-
     public static Entitas.IMatcher<BattleEntity> BattlePersevereTriggeredWorldUnitEids {
         get {
             if (_matcherBattlePersevereTriggeredWorldUnitEids == null) {
@@ -214,8 +184,6 @@ public sealed partial class BattleMatcher {
             return _matcherBattlePersevereTriggeredWorldUnitEids;
         }
     }
-
-    static Entitas.IMatcher<BattleEntity> _matcherBattlePortal;
 
     public static Entitas.IMatcher<BattleEntity> BattlePortal {
         get {
@@ -229,8 +197,6 @@ public sealed partial class BattleMatcher {
         }
     }
 
-    static Entitas.IMatcher<BattleEntity> _matcherBattlePortalStateTransition;
-
     public static Entitas.IMatcher<BattleEntity> BattlePortalStateTransition {
         get {
             if (_matcherBattlePortalStateTransition == null) {
@@ -242,8 +208,6 @@ public sealed partial class BattleMatcher {
             return _matcherBattlePortalStateTransition;
         }
     }
-
-    static Entitas.IMatcher<BattleEntity> _matcherBattleProtectorInst;
 
     public static Entitas.IMatcher<BattleEntity> BattleProtectorInst {
         get {
@@ -257,8 +221,6 @@ public sealed partial class BattleMatcher {
         }
     }
 
-    static Entitas.IMatcher<BattleEntity> _matcherBattleProxyAddHealBonusPct;
-
     public static Entitas.IMatcher<BattleEntity> BattleProxyAddHealBonusPct {
         get {
             if (_matcherBattleProxyAddHealBonusPct == null) {
@@ -270,8 +232,6 @@ public sealed partial class BattleMatcher {
             return _matcherBattleProxyAddHealBonusPct;
         }
     }
-
-    static Entitas.IMatcher<BattleEntity> _matcherBattleProxyCC;
 
     public static Entitas.IMatcher<BattleEntity> BattleProxyCC {
         get {
@@ -285,8 +245,6 @@ public sealed partial class BattleMatcher {
         }
     }
 
-    static Entitas.IMatcher<BattleEntity> _matcherBattleProxyDamage;
-
     public static Entitas.IMatcher<BattleEntity> BattleProxyDamage {
         get {
             if (_matcherBattleProxyDamage == null) {
@@ -298,8 +256,6 @@ public sealed partial class BattleMatcher {
             return _matcherBattleProxyDamage;
         }
     }
-
-    static Entitas.IMatcher<BattleEntity> _matcherBattleProxyDispel;
 
     public static Entitas.IMatcher<BattleEntity> BattleProxyDispel {
         get {
@@ -313,8 +269,6 @@ public sealed partial class BattleMatcher {
         }
     }
 
-    static Entitas.IMatcher<BattleEntity> _matcherBattleProxyDrop;
-
     public static Entitas.IMatcher<BattleEntity> BattleProxyDrop {
         get {
             if (_matcherBattleProxyDrop == null) {
@@ -326,8 +280,6 @@ public sealed partial class BattleMatcher {
             return _matcherBattleProxyDrop;
         }
     }
-
-    static Entitas.IMatcher<BattleEntity> _matcherBattleLoggerAnyDataListener;
 
     public static Entitas.IMatcher<BattleEntity> BattleLoggerAnyDataListener {
         get {
@@ -341,8 +293,6 @@ public sealed partial class BattleMatcher {
         }
     }
 
-    static Entitas.IMatcher<BattleEntity> _matcherBattleName;
-
     public static Entitas.IMatcher<BattleEntity> BattleName {
         get {
             if (_matcherBattleName == null) {
@@ -355,8 +305,6 @@ public sealed partial class BattleMatcher {
         }
     }
 
-    static Entitas.IMatcher<BattleEntity> _matcherBattleProxyAnyJoinUnitListener;
-
     public static Entitas.IMatcher<BattleEntity> BattleProxyAnyJoinUnitListener {
         get {
             if (_matcherBattleProxyAnyJoinUnitListener == null) {
@@ -368,8 +316,6 @@ public sealed partial class BattleMatcher {
             return _matcherBattleProxyAnyJoinUnitListener;
         }
     }
-
-    static Entitas.IMatcher<BattleEntity> _matcherBattleProxyAnySwapUnitListener;
 
     public static Entitas.IMatcher<BattleEntity> BattleProxyAnySwapUnitListener {
         get {

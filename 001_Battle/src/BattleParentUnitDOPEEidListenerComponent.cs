@@ -1,7 +1,7 @@
 using Entitas;
 
 
-[AN.Battle.Listener]
+[Battle]
 public class BattleParentUnitDOPEEidListenerComponent: IComponent
 {
 	/// <summary>

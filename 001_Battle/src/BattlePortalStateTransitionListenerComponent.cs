@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using Entitas;
 
 
-[AN.Battle.Listener]
+[Battle]
 public class BattlePortalStateTransitionListenerComponent : IComponent
 {
 	/// <summary>

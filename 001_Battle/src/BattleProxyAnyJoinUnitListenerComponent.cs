@@ -2,7 +2,7 @@ using System.Collections.Generic;
 
 using Entitas;
 
-[AN.Battle.Listener]
+[Battle]
 public class BattleProxyAnyJoinUnitListenerComponent: IComponent
 {
 	/// <summary>

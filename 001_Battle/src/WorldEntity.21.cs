@@ -1,12 +1,4 @@
 public sealed partial class WorldEntity {
-    public WorldUIStatHPRestoreListenerComponent worldUIStatHPRestoreListener {
-        get { return (WorldUIStatHPRestoreListenerComponent)GetComponent(WorldComponentsLookup.WorldUIStatHPRestoreListener); }
-    }
-
-    public bool hasWorldUIStatHPRestoreListener {
-        get { return HasComponent(WorldComponentsLookup.WorldUIStatHPRestoreListener); }
-    }
-
     /// <summary>
     /// Takes ownership of the given list as is. Later single adds and removes edit this same list,
     /// so the caller should not keep editing it.

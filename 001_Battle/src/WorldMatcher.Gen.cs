@@ -5,8 +5,6 @@
 //------------------------------------------------------------------------------
 public sealed partial class WorldMatcher {
 
-    static Entitas.IMatcher<WorldEntity> _matcherWorldShopShopPrdID;
-
     public static Entitas.IMatcher<WorldEntity> WorldShopShopPrdID {
         get {
             if (_matcherWorldShopShopPrdID == null) {
@@ -18,8 +16,6 @@ public sealed partial class WorldMatcher {
             return _matcherWorldShopShopPrdID;
         }
     }
-
-    static Entitas.IMatcher<WorldEntity> _matcherWorldShopSubscr;
 
     public static Entitas.IMatcher<WorldEntity> WorldShopSubscr {
         get {
@@ -33,8 +29,6 @@ public sealed partial class WorldMatcher {
         }
     }
 
-    static Entitas.IMatcher<WorldEntity> _matcherWorldShopSubscrID;
-
     public static Entitas.IMatcher<WorldEntity> WorldShopSubscrID {
         get {
             if (_matcherWorldShopSubscrID == null) {
@@ -46,8 +40,6 @@ public sealed partial class WorldMatcher {
             return _matcherWorldShopSubscrID;
         }
     }
-
-    static Entitas.IMatcher<WorldEntity> _matcherWorldSocialPlayerInfo;
 
     public static Entitas.IMatcher<WorldEntity> WorldSocialPlayerInfo {
         get {
@@ -61,8 +53,6 @@ public sealed partial class WorldMatcher {
         }
     }
 
-    static Entitas.IMatcher<WorldEntity> _matcherWorldSocialPlGaUID;
-
     public static Entitas.IMatcher<WorldEntity> WorldSocialPlGaUID {
         get {
             if (_matcherWorldSocialPlGaUID == null) {
@@ -74,8 +64,6 @@ public sealed partial class WorldMatcher {
             return _matcherWorldSocialPlGaUID;
         }
     }
-
-    static Entitas.IMatcher<WorldEntity> _matcherWorldStoryBookID;
 
     public static Entitas.IMatcher<WorldEntity> WorldStoryBookID {
         get {
@@ -89,8 +77,6 @@ public sealed partial class WorldMatcher {
         }
     }
 
-    static Entitas.IMatcher<WorldEntity> _matcherWorldStoryBookState;
-
     public static Entitas.IMatcher<WorldEntity> WorldStoryBookState {
         get {
             if (_matcherWorldStoryBookState == null) {
@@ -102,8 +88,6 @@ public sealed partial class WorldMatcher {
             return _matcherWorldStoryBookState;
         }
     }
-
-    static Entitas.IMatcher<WorldEntity> _matcherWorldTestPowerLimitOff;
 
     public static Entitas.IMatcher<WorldEntity> WorldTestPowerLimitOff {
         get {
@@ -117,8 +101,6 @@ public sealed partial class WorldMatcher {
         }
     }
 
-    static Entitas.IMatcher<WorldEntity> _matcherWorldUIStatADAmp;
-
     public static Entitas.IMatcher<WorldEntity> WorldUIStatADAmp {
         get {
             if (_matcherWorldUIStatADAmp == null) {
@@ -130,8 +112,6 @@ public sealed partial class WorldMatcher {
             return _matcherWorldUIStatADAmp;
         }
     }
-
-    static Entitas.IMatcher<WorldEntity> _matcherWorldUIStatAD;
 
     public static Entitas.IMatcher<WorldEntity> WorldUIStatAD {
         get {
@@ -145,8 +125,6 @@ public sealed partial class WorldMatcher {
         }
     }
 
-    static Entitas.IMatcher<WorldEntity> _matcherWorldUIStatADDef;
-
     public static Entitas.IMatcher<WorldEntity> WorldUIStatADDef {
         get {
             if (_matcherWorldUIStatADDef == null) {
@@ -158,8 +136,6 @@ public sealed partial class WorldMatcher {
             return _matcherWorldUIStatADDef;
         }
     }
-
-    static Entitas.IMatcher<WorldEntity> _matcherWorldUIStatADDmgReduce;
 
     public static Entitas.IMatcher<WorldEntity> WorldUIStatADDmgReduce {
         get {
@@ -173,8 +149,6 @@ public sealed partial class WorldMatcher {
         }
     }
 
-    static Entitas.IMatcher<WorldEntity> _matcherWorldUIStatADDod;
-
     public static Entitas.IMatcher<WorldEntity> WorldUIStatADDod {
         get {
             if (_matcherWorldUIStatADDod == null) {
@@ -186,8 +160,6 @@ public sealed partial class WorldMatcher {
             return _matcherWorldUIStatADDod;
         }
     }
-
-    static Entitas.IMatcher<WorldEntity> _matcherWorldUIStatADHit;
 
     public static Entitas.IMatcher<WorldEntity> WorldUIStatADHit {
         get {
@@ -201,8 +173,6 @@ public sealed partial class WorldMatcher {
         }
     }
 
-    static Entitas.IMatcher<WorldEntity> _matcherWorldUIStatADIgnoreDef;
-
     public static Entitas.IMatcher<WorldEntity> WorldUIStatADIgnoreDef {
         get {
             if (_matcherWorldUIStatADIgnoreDef == null) {
@@ -214,8 +184,6 @@ public sealed partial class WorldMatcher {
             return _matcherWorldUIStatADIgnoreDef;
         }
     }
-
-    static Entitas.IMatcher<WorldEntity> _matcherWorldUIStatADPene;
 
     public static Entitas.IMatcher<WorldEntity> WorldUIStatADPene {
         get {
@@ -229,8 +197,6 @@ public sealed partial class WorldMatcher {
         }
     }
 
-    static Entitas.IMatcher<WorldEntity> _matcherWorldUIStatADRes;
-
     public static Entitas.IMatcher<WorldEntity> WorldUIStatADRes {
         get {
             if (_matcherWorldUIStatADRes == null) {
@@ -242,8 +208,6 @@ public sealed partial class WorldMatcher {
             return _matcherWorldUIStatADRes;
         }
     }
-
-    static Entitas.IMatcher<WorldEntity> _matcherWorldUIStatAPAmp;
 
     public static Entitas.IMatcher<WorldEntity> WorldUIStatAPAmp {
         get {
@@ -257,8 +221,6 @@ public sealed partial class WorldMatcher {
         }
     }
 
-    static Entitas.IMatcher<WorldEntity> _matcherWorldUIStatAP;
-
     public static Entitas.IMatcher<WorldEntity> WorldUIStatAP {
         get {
             if (_matcherWorldUIStatAP == null) {
@@ -270,8 +232,6 @@ public sealed partial class WorldMatcher {
             return _matcherWorldUIStatAP;
         }
     }
-
-    static Entitas.IMatcher<WorldEntity> _matcherWorldUIStatAPDef;
 
     public static Entitas.IMatcher<WorldEntity> WorldUIStatAPDef {
         get {
@@ -285,8 +245,6 @@ public sealed partial class WorldMatcher {
         }
     }
 
-    static Entitas.IMatcher<WorldEntity> _matcherWorldUIStatAPDmgReduce;
-
     public static Entitas.IMatcher<WorldEntity> WorldUIStatAPDmgReduce {
         get {
             if (_matcherWorldUIStatAPDmgReduce == null) {
@@ -298,8 +256,6 @@ public sealed partial class WorldMatcher {
             return _matcherWorldUIStatAPDmgReduce;
         }
     }
-
-    static Entitas.IMatcher<WorldEntity> _matcherWorldUIStatAPDod;
 
     public static Entitas.IMatcher<WorldEntity> WorldUIStatAPDod {
         get {
@@ -313,8 +269,6 @@ public sealed partial class WorldMatcher {
         }
     }
 
-    static Entitas.IMatcher<WorldEntity> _matcherWorldUIStatAPHit;
-
     public static Entitas.IMatcher<WorldEntity> WorldUIStatAPHit {
         get {
             if (_matcherWorldUIStatAPHit == null) {
@@ -326,8 +280,6 @@ public sealed partial class WorldMatcher {
             return _matcherWorldUIStatAPHit;
         }
     }
-
-    static Entitas.IMatcher<WorldEntity> _matcherWorldUIStatAPIgnoreDef;
 
     public static Entitas.IMatcher<WorldEntity> WorldUIStatAPIgnoreDef {
         get {
@@ -341,8 +293,6 @@ public sealed partial class WorldMatcher {
         }
     }
 
-    static Entitas.IMatcher<WorldEntity> _matcherWorldUIStatAPPene;
-
     public static Entitas.IMatcher<WorldEntity> WorldUIStatAPPene {
         get {
             if (_matcherWorldUIStatAPPene == null) {
@@ -354,8 +304,6 @@ public sealed partial class WorldMatcher {
             return _matcherWorldUIStatAPPene;
         }
     }
-
-    static Entitas.IMatcher<WorldEntity> _matcherWorldUIStatAPRes;
 
     public static Entitas.IMatcher<WorldEntity> WorldUIStatAPRes {
         get {
@@ -369,8 +317,6 @@ public sealed partial class WorldMatcher {
         }
     }
 
-    static Entitas.IMatcher<WorldEntity> _matcherWorldUIStatAtkDelay;
-
     public static Entitas.IMatcher<WorldEntity> WorldUIStatAtkDelay {
         get {
             if (_matcherWorldUIStatAtkDelay == null) {
@@ -382,8 +328,6 @@ public sealed partial class WorldMatcher {
             return _matcherWorldUIStatAtkDelay;
         }
     }
-
-    static Entitas.IMatcher<WorldEntity> _matcherWorldUIStatAtkRange;
 
     public static Entitas.IMatcher<WorldEntity> WorldUIStatAtkRange {
         get {
@@ -397,8 +341,6 @@ public sealed partial class WorldMatcher {
         }
     }
 
-    static Entitas.IMatcher<WorldEntity> _matcherWorldUIStatCooltime;
-
     public static Entitas.IMatcher<WorldEntity> WorldUIStatCooltime {
         get {
             if (_matcherWorldUIStatCooltime == null) {
@@ -410,8 +352,6 @@ public sealed partial class WorldMatcher {
             return _matcherWorldUIStatCooltime;
         }
     }
-
-    static Entitas.IMatcher<WorldEntity> _matcherWorldUIStatCriDmg_P;
 
     public static Entitas.IMatcher<WorldEntity> WorldUIStatCriDmg_P {
         get {
@@ -425,8 +365,6 @@ public sealed partial class WorldMatcher {
         }
     }
 
-    static Entitas.IMatcher<WorldEntity> _matcherWorldUIStatCriDmg;
-
     public static Entitas.IMatcher<WorldEntity> WorldUIStatCriDmg {
         get {
             if (_matcherWorldUIStatCriDmg == null) {
@@ -438,8 +376,6 @@ public sealed partial class WorldMatcher {
             return _matcherWorldUIStatCriDmg;
         }
     }
-
-    static Entitas.IMatcher<WorldEntity> _matcherWorldSocialAnyPlayerInfoListener;
 
     public static Entitas.IMatcher<WorldEntity> WorldSocialAnyPlayerInfoListener {
         get {

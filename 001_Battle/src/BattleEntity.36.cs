@@ -21,7 +21,7 @@ using Battle.Polygon;
 using Battle.EditorOnly;
 using Battle.Unit.PassiveEffect;
 
-public sealed partial class BattleEntity : Entitas.Entity, Battle.IBattleNameEntity, Battle.IDontDestroyOnResetEntity, Battle.IIdEntity, Battle.IReadyToDeactivateEntity, Battle.ITimerEntity {
+public sealed partial class BattleEntity : Entitas.Entity, IBattleNameEntity, IDontDestroyOnResetEntity, IIdEntity, IReadyToDeactivateEntity, ITimerEntity {
 /// <summary>
 /// Replace adds the component when the entity lacks it and swaps it when present, so callers need
 /// no hasBattleUnitPassiveEffectImmuneTo check first. Both fields are written because

@@ -174,7 +174,7 @@ namespace UI.Village
 		/// </summary>
 		public void HandleVillageButton( GameEnums.VillageBuildings buildingType )
 		{
-			var playerCtx = FF.Contexts.World;
+			var playerCtx = Contexts.World;
 
 			if (playerCtx.IsVillageBuildingOpen( buildingType.ToString() ))
 			{

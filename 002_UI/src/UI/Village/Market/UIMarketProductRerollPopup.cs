@@ -45,7 +45,7 @@ namespace UI.Village.Market
 			// The cost is read once, at open time. Affordability is decided here and is not
 			// checked again on click.
 			ValuObj kPriceValuObj = GetCostValu();
-			bool bHasConsumable = FF.Contexts.World.HasConsumable(kPriceValuObj);
+			bool bHasConsumable = Contexts.World.HasConsumable(kPriceValuObj);
 			s_kUIBattle = UIBattle.Instance;
 			m_funcOnClickRerollButton = funcOnClickRerollButton;
 			m_bHasConsumable = bHasConsumable;
@@ -60,7 +60,7 @@ namespace UI.Village.Market
 		private ValuObj GetCostValu()
 		{
             GameData.JsonObject.MarketSet kMarketSet = Contexts.GameData.Get<GameData.JsonObject.MarketSet>(m_strMarketSetID);
-			FF.GameOpera.JsonObject.ContOpenInst kContOpenInst = FF.Contexts.World.GetMarketSetCOInstNow(m_strMarketSetID);
+			FF.GameOpera.JsonObject.ContOpenInst kContOpenInst = Contexts.World.GetMarketSetCOInstNow(m_strMarketSetID);
 
 			// 조건 : 똑같은 상점의 OPEN CONT 생성 건수
 			int nCount = Contexts.World.GetContOpenPlayCount(kContOpenInst.openID);
@@ -108,7 +108,7 @@ namespace UI.Village.Market
 
 				// When the player is short, the shortage popup appears only for a diamond cost
 				// with the cash shop unlocked. Otherwise the click does nothing.
-				if(FF.Contexts.World.IsUnlocked("cashshop_open") && kCost.Category == Category.CRN && kCost.CRN.Type == CrnType.Diamond)
+				if(Contexts.World.IsUnlocked("cashshop_open") && kCost.Category == Category.CRN && kCost.CRN.Type == CrnType.Diamond)
 				{
 					UIOpener.OpenMessageBox("POPUP_LACK_DIA_TITLE", "POPUP_LACK_DIA_DESC", MsgPopup.ButtonFlag.OK, ()=>
 					{

@@ -15,4 +15,9 @@ public enum EExpectaionType {
     NIGHTMARE,
     /// <summary> 월식</summary>
     ECLIPSE,
+    RACClashOff,
+    ETN_WORLD,
+    Abyss = ABYSS,
+    Assault = ASSAULT,
+    Nightmmare = NIGHTMARE,
 }

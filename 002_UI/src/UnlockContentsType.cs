@@ -115,5 +115,17 @@ public enum UnlockContentsType
     /// The last member has no trailing comma, so add one before appending.
     /// </summary>
     [Description("SM_nightmare_open")]
-    SHOP_NIGHTMARE_COIN_MARKET               // 상점 무한한계
+    SHOP_NIGHTMARE_COIN_MARKET,               // 상점 무한한계
+    EVENT = 38,
+    BEGINNERS_QUEST = 39,
+    SIDE_MENU = 40,
+    DAILY_Missions = 41,
+    DAILY_Challenge = 42,
+    DAILY_World = 43,
+    ECHO = 44,
+    TreasureTower = 45,
+    Raid = 46,
+    Assault = 47,
+    Clash = 48,
+    None = NONE,
 }

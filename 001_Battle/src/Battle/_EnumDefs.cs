@@ -9,7 +9,11 @@ namespace Battle
         SubUnit,         // 서브 유닛 AB
         Projectile,      // 투사체 AB
         Background,      // 배경 AB
-        Other            // 기타 에셋 AB
+        Other,            // 기타 에셋 AB
+        Effect,
+        Sound,
+        EFFECT_RES = Effect,
+        UnitProjectile = Projectile,
     }
 
     /// <summary>
@@ -21,6 +25,10 @@ namespace Battle
         TargetHit,
         Staying,
         Returning,
-        Finished
+        Finished,
+        LINKED,
+        PREPARE = Created,
+        FIRE = MovingToTarget,
+        RETURN = Returning,
     }
 }

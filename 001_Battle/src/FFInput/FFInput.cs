@@ -245,6 +245,9 @@ namespace FFInput.UIEvent
             /// 레벨업 후 다른 추가 팝업창을 이어서 출력됨
             /// </summary>
             closedAfterLevelUp,
+            Entered = open,
+            EndedHeroLvUp = closedAfterLevelUp,
+            EndedNormal = closed,
         }
 
         public EventT EventType;

@@ -5,6 +5,8 @@ namespace Start {
     public enum Launch3SceneState {
         Init,
         End,
+        Finished = End,
+        Prepare = Init,
     }
 
     /// <summary>
@@ -16,11 +18,14 @@ namespace Start {
         Start, 
         Downloading, 
         DownloadFailed, 
-        Done
+        Done,
+        ABSuccess = Done,
+        Prepare = Init,
     }
     
     public enum QueryStatusState {
-        Init, CallingAPI, CallingAPIDone
+        Init, CallingAPI, CallingAPIDone,
+        Prepare = Init,
     }
     public enum QueryServerListState {
         Init, CallingAPI, CallingAPIDone
@@ -28,7 +33,9 @@ namespace Start {
 
     public enum TitleAnimState {
         Init,
-        End
+        End,
+        AnimEnded = End,
+        Prepare = Init,
     }
 
     /// <summary>
@@ -40,7 +47,8 @@ namespace Start {
         PendGDPRAge,
         ServiceAgreement,
         PendServiceAgreement,
-        Complete
+        Complete,
+        Prepare = Init,
     }
     
     /// <summary>
@@ -61,7 +69,9 @@ namespace Start {
         QueryFailed,
         AccountUnavail,
         AccountAvail,
-        NoAccount
+        NoAccount,
+        RequestIdle = Init,
+        Prepare = Init,
     }
 
     /// <summary>
@@ -74,7 +84,13 @@ namespace Start {
         PendingServerSwitch,
         AccountReady,
         PlayerCreatingForSvr,
-        PlayerReady
+        PlayerReady,
+        JoinWaiting,
+        NotRequireAccInfo,
+        WAIT_PLAYER_RESTORE,
+        WAIT_ACCOUNT_ACCESS = AccountAccessing,
+        WAIT_ACCOUNT_CREATE = AccountCreating,
+        WAIT_PLAYER_CREATE = PlayerCreatingForSvr,
     }
 
     /// <summary>
@@ -85,7 +101,9 @@ namespace Start {
         Downloading,
         DownloadDone,
         DownloadFailed,
-        SetupDone
+        SetupDone,
+        SameVersion,
+        Succeed = DownloadDone,
     }
     
     /// <summary>
@@ -95,11 +113,17 @@ namespace Start {
         INIT, LOGGING_IN, 
         LOGIN_FAILED_INVALID_ACCOUNT, 
         LOGIN_FAILED_CLIENT_UPREQ,
-        LOGGED_IN
+        LOGGED_IN,
+        UpgradeRequired = LOGIN_FAILED_CLIENT_UPREQ,
+        InvalidAccount = LOGIN_FAILED_INVALID_ACCOUNT,
+        Finished = LOGGED_IN,
     }
     public enum ServerState {
         NotReady, 
-        OK
+        OK,
+        Local,
+        READY = OK,
+        NotConnect = NotReady,
     }
     /// <summary>
     /// Top-level launch sequence; most states are Pend steps that wait for the matching sub-state
@@ -122,7 +146,28 @@ namespace Start {
         Started, 
         WorldReady,
         EnterPlay,
-        Play
+        Play,
+        StartingWaiting,
+        PlayCastle,
+        ASSBDLoaded,
+        ChangeLaunchScene2,
+        Loaded,
+        StartSnapshot,
+        ABenchmarkDetectingWaiting,
+        ChangeBattleScene,
+        PendBattleResource,
+        PendLaunch2Resource,
+        LaunchFinish,
+        BattleSceneReady,
+        ImgLoaded,
+        MainMenuViewReady,
+        JOIN,
+        PlayScene,
+        LoadConfig,
+        PrepareWorld = WorldReady,
+        GDDownloadDownloading = PendGameData,
+        PlayGame = Play,
+        CheckingServerList = PendServerListReady,
     }
 
     /// <summary>

@@ -17,5 +17,7 @@ namespace ui
         MAIN,
         WORLD,
         LEAGUE,
+        Quests,
+        Manage = MANAGE,
     }
 }

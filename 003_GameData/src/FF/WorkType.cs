@@ -7,7 +7,11 @@ namespace FF {
 	{
 		Fluent    =    0,
 		Hot       =    1,
-		Maintain  =    2
+		Maintain  =    2,
+		Recommended = Fluent,
+		NotRecommended = Maintain,
+		OK = Fluent,
+		MA = Maintain,
 
 	}
 }

@@ -12,7 +12,10 @@ namespace GameEnums
         FOLLOW_ATK,
         SELF,
         RANGE,
-        NULL_VAL
+        NULL_VAL,
+        SingleTarget,
+        FollowAttack = FOLLOW_ATK,
+        AreaTarget = RANGE,
     }
 
     public enum ActiveSkillEffectType
@@ -43,7 +46,18 @@ namespace GameEnums
         /// <summary>
         /// NULL_VAL is the last member and marks a missing or unparsed value.
         /// </summary>
-        NULL_VAL
+        NULL_VAL,
+        StatValue,
+        Destroy,
+        Kill,
+        Fatal,
+        Dot = DOT_DMG,
+        DoT = DOT_DMG,
+        Burn = DOT_DMG_BURN,
+        Poison = DOT_DMG_POISON,
+        DOT_RESIST_HEMORRHAGE = DOT_REMOVE_BLEED,
+        DOT_RESIST_BURN = DOT_REMOVE_BURN,
+        DOT_RESIST_POISON = DOT_REMOVE_POISON,
     };
 
     /// <summary>
@@ -55,7 +69,26 @@ namespace GameEnums
         locked,
         doing,
         done,
-        finish
+        finish,
+        Performed,
+        Nxt,
+        Pending,
+        Waiting,
+        Ongoing = doing,
+        Clear = done,
+        None = none,
+        Done = done,
+        Complete = done,
+        Lock = locked,
+        Doing = doing,
+        Obtainable = done,
+        CLEAR = done,
+        Locked = locked,
+        Obtained = finish,
+        NONE = none,
+        COMPLETED = done,
+        ONGOING = doing,
+        Finished = finish,
     }
 
     public enum AsmtType
@@ -66,7 +99,23 @@ namespace GameEnums
         evtachi,
         featachi,
         nbachi,
-        NULL_VAL
+        NULL_VAL,
+        Daily,
+        E,
+        B,
+        GREAT_ACHIEVEMENT,
+        Limit,
+        SPAchievement,
+        Mission = single,
+        FeatTotal = featachi,
+        STORY = storybook,
+        Feat = featachi,
+        Story = storybook,
+        NEWBIE = nbachi,
+        ACHIEVEMENT = achieve,
+        Achievement = achieve,
+        NoviceAchievement = nbachi,
+        StoryBook = storybook,
     }
 
     public enum AttackActionType
@@ -74,28 +123,62 @@ namespace GameEnums
         SINGLE,
         SPLASH,
         PENETRATION,
-        NULL_VAL
+        NULL_VAL,
+        Single = SINGLE,
+        Splash = SPLASH,
+        Penetration = PENETRATION,
     }
 
     public enum AttackMode
     {
         NORMAL,
         SKILL_1,
-        SKILL_2
+        SKILL_2,
+        Order,
+        Hard,
+        OneTimeAtk,
+        AtkOnly,
+        AtkStun,
+        Origin,
+        All,
+        Physical,
+        MELEE,
+        DAMAGE,
+        KATE,
+        REMOTE,
+        CREATE_CURVE_ATTACK_ENTITY,
+        PROJ,
+        GENERAL = NORMAL,
+        Normal = NORMAL,
+        NORMAL_ATTACK = NORMAL,
+        ATTACK = NORMAL,
+        SKILL = SKILL_1,
+        Skill = SKILL_1,
     }
 
     public enum AuraType
     {
         Aura,
         BuffGen,
-        Contract
+        Contract,
+        PASSIVE_EFFECT_TYPE,
+        PARTNER_TYPE,
+        NONE,
+        AURA_TYPE = Aura,
     }
 
     public enum BattleDefeatType
     {
         Eliminated,
         TimeOver,
-        GiveUp
+        GiveUp,
+        OTHER_EVENT,
+        aceHP,
+        timeout = TimeOver,
+        Giveup = GiveUp,
+        GIVE_UP = GiveUp,
+        GIVEUP = GiveUp,
+        TIME_OVER = TimeOver,
     }
 
     public enum BattleDrop
@@ -107,6 +190,10 @@ namespace GameEnums
         /// The first three drops are 0 to 2. Custom drops are set apart at 999.
         /// </summary>
         DropCustom = 999,
+        Gold = DropGold,
+        Custom = DropCustom,
+        Crystal = DropCrystal,
+        Essence = DropEssence,
     }
 
     /// <summary>
@@ -125,6 +212,48 @@ namespace GameEnums
         Teardown,
         Restart,
         Continue,
+        None,
+        Result,
+        End,
+        Lobby,
+        WaveCleared,
+        DropReward,
+        NonBattle,
+        PrepareForUserInteraction,
+        Loading,
+        Finished,
+        BattleEnd,
+        REWARD,
+        OnAdminReLoadScene,
+        PVP_TEST_PLAYBACK,
+        FinishingBattle,
+        RestartPrepare,
+        BATTLE_METHODS_INITIALIZED,
+        BATTLE_ROUND_CLEAN_UP,
+        EXTERMINATION,
+        DEFEAT_RESULT_START,
+        Reset = Restart,
+        Battle = Combat,
+        Initial = Boot,
+        Finalize = Teardown,
+        VICTORY = Victory,
+        COMBAT = Combat,
+        Failed = Defeat,
+        Starting = Boot,
+        DEFEAT = Defeat,
+        Fighting = Combat,
+        Cleared = Victory,
+        READY = Ready,
+        Winning = Victory,
+        Default = None,
+        CONTINUE = Continue,
+        Play = Combat,
+        Readying = Ready,
+        INIT = Boot,
+        RESULT = Result,
+        INITIAL = Boot,
+        BATTLE_ING = Combat,
+        Playing = Combat,
     }
 
     /// <summary>
@@ -150,23 +279,74 @@ namespace GameEnums
         SILENCE,
         HILL_STUN,
         PUSH,
-        NULL_VAL
+        NULL_VAL,
+        Spell,
+        Cage,
+        Vegeta_Stun,
+        Vegeta_Port,
+        Vegeta_Root,
+        Vegeta_Silence,
+        Vegeta_Wind,
+        Vegeta_Taunt,
+        Vegeta_Charm,
+        Vegeta_Puppet,
+        Vegeta_Poison,
+        Vegeta_Burn,
+        Vegeta_Chill,
+        Vegeta_Flash,
+        Vegeta_Shrink,
+        Vegeta_Enlargen,
+        Vegeta_Shackle,
+        Vegeta_Sleep,
+        HEAVY,
+        IGNORE_DEFENCE,
+        INVINCIBLE,
+        STOP_ATTACK,
+        STOP_SKILL,
+        IMMOBILE,
+        DISEASE,
+        REVERSAL,
+        REVERSAL_EXCEPT_ONE,
+        SLEEP_EXCEPT_ONE,
+        UNTOUCHABLE,
+        Stun = STUN,
+        Root = SHACKLE,
+        Airbound = AIRBORNE,
+        Disarm = DISARM,
+        Sleep = SLEEP,
+        Charm = CHARM,
+        Puppertmaster = PUPPET,
+        Fear = FEAR,
+        Taunt = TAUNT,
+        Silence = SILENCE,
+        PullIn = GRABBED,
+        Knockback = PUSH,
+        NORMAL_STUN = STUN,
     }
 
     public enum ConnType
     {
         FB, GG, GC, AP, 
+        Google = GG,
+        Facebook = FB,
+        Apple = AP,
     }
 
     public enum DirX
     {
         Left,
-        Right
+        Right,
+        LEFT,
+        RIGHT,
+        NONE,
     }
     
     public enum DispelType
     {
         DISPEL_ALL, DISPEL_ONE, DISPEL_REPEAT,
+        Dispel,
+        Cleanse,
+        DEBUFF,
     }
 
     public enum EAdvancedAdventureRemainTimeState
@@ -194,12 +374,17 @@ namespace GameEnums
 
 		[System.ComponentModel.Description("Abyss")]
 		ABYSS,
+		Regular = NORMAL,
+		Hard = ADVANCED,
+		Abyss = ABYSS,
     }
 
     public enum EBattleScreenSideMenuState
     {
         FOLD,
-        EXPAND
+        EXPAND,
+        Expand = EXPAND,
+        Fold = FOLD,
     }
 
     public enum EBattleScreenSideMenuType
@@ -209,7 +394,8 @@ namespace GameEnums
         PUB,
 
         [System.ComponentModel.Description("Inventory")]
-        INVENTORY
+        INVENTORY,
+        MISSION,
     }
 
     public enum EMenuMovementState
@@ -217,7 +403,10 @@ namespace GameEnums
         NONE,
 
         MOVING,
-        FINISH
+        FINISH,
+        None = NONE,
+        Finished = FINISH,
+        Move = MOVING,
     }
 
     public enum ETrainType
@@ -227,7 +416,35 @@ namespace GameEnums
         REGION_TRAIN,
         PICKUP_TRAIN,
 
-        NONE
+        NONE,
+        MAX,
+        EXPRESS,
+        Support,
+        BASIC_SEASONAL,
+        WARPOINT,
+        SEAT,
+        honor,
+        PRODUCE,
+        GOOD,
+        BELIEVER,
+        CUTE,
+        Event,
+        Unit,
+        ProductArtifact,
+        Empty = NONE,
+        REGION = REGION_TRAIN,
+        PICKUP = PICKUP_TRAIN,
+        BASIC = NORMAL_TRAIN,
+        None = NONE,
+        Common = NORMAL_TRAIN,
+        Regional = REGION_TRAIN,
+        normal = NORMAL_TRAIN,
+        express = EXPRESS,
+        support = Support,
+        ETrainType_Normal = NORMAL_TRAIN,
+        ETrainType_Free = FREE_TRAIN,
+        ETrainType_Pickup = PICKUP_TRAIN,
+        Express = EXPRESS,
     };
 
     /// <summary>
@@ -251,7 +468,10 @@ namespace GameEnums
 		/// 컨텐츠가 열리지는 않았으나, 언락 비용을 지불할 수 있는 상태인 경우
 		/// </summary>
 		[System.ComponentModel.Description("ready")]
-		OPEN_READY
+		OPEN_READY,
+		Invalid,
+		Openable = OPEN_READY,
+		NotOpen = LOCKED,
     }
 
     /// <summary>
@@ -278,6 +498,27 @@ namespace GameEnums
         [CrnType(CrnType.none)]     WORLD_ECHO,
         [CrnType(CrnType.none)]     GACHA_PASS_PICKUP,
         [CrnType(CrnType.none)]     UNIT_RESET_TICKET,
+        INFINITY,
+        STA,
+        Spar,
+        UNIT_ALLOWANCE,
+        ColdResource,
+        Valubit,
+        HairCoin,
+        CASH,
+        TrainTicket_Premium,
+        Ruby,
+        Gold = GOLD,
+        Gem = DIAMOND,
+        Diamond = DIAMOND,
+        Crystal = CRYSTAL,
+        Coin = GOLD,
+        None = NONE,
+        DungeonCoin = dungeoncoin,
+        DIA = DIAMOND,
+        TrainTicket_Free = GACHA_PASS_FREE,
+        TrainTicket_Pickup = GACHA_PASS_PICKUP,
+        GachaFree = GACHA_PASS_FREE,
     }
 
     public enum EffectRangeType
@@ -289,13 +530,31 @@ namespace GameEnums
         TARGET_FORWARD,
         TARGET_BACKWARD,
         TARGET_ONLY,
-        NULL_VAL
+        NULL_VAL,
+        Size1Circle,
+        MaxATKTarget,
+        MaxATTarget,
+        SelfX1,
+        SelfX2,
+        RandomTarget,
+        SingleTarget = TARGET_ONLY,
     }
 
     public enum EffectTarget
     {
         ALLY, ENEMY, ANY,
-        NULL_VAL
+        NULL_VAL,
+        Enemy,
+        OPPONENT,
+        SelfTeam,
+        SameTeam,
+        OnlyDestination,
+        SELF,
+        Self,
+        OppTeam,
+        TEAM,
+        Ally,
+        EnemyAll,
     }
 
     public enum EmbassySkill
@@ -306,6 +565,12 @@ namespace GameEnums
         ES4,
         ES5,
         ES6,
+        attack = ES1,
+        defence = ES2,
+        persuasion = ES3,
+        friendship = ES4,
+        moral = ES5,
+        luxury = ES6,
     }
 
     public enum EntryBattleType
@@ -318,7 +583,20 @@ namespace GameEnums
         TYPE_A,
         TYPE_B,
         TYPE_C,
-        CLASSIC
+        CLASSIC,
+        Unknown,
+        Player,
+        All,
+        None,
+        IMPERIAL,
+        REBEL,
+        NEUTRAL,
+        NONE,
+        Enemy,
+        NULL_VAL,
+        Relics,
+        Dark,
+        Tyrants,
     }
 
     // DB 값과 동기화 해야됨!!
@@ -341,14 +619,35 @@ namespace GameEnums
         ReqBy2 = 101,
         Connected = 200,
 
-        NULL_VAL = 9999
+        NULL_VAL = 9999,
+        Recommended = 10000,
+        Requested = 10001,
+        ReqSendExp = 10002,
+        ReqRecvExp = 10003,
+        FCS_REQUEST = 10004,
+        FCS_RESPONSE = 10005,
+        Disconnected = 10006,
+        Requesting = 10007,
+        FCS_FRIEND = Connected,
     }
 
     public enum GearPart
     {
         GA = 0,
         GB = 1,
-        GC = 2
+        GC = 2,
+        WEAPON = GA,
+        GP_A = GA,
+        GP_B = GB,
+        GP_C = GC,
+        ARMOR = GB,
+        ACCESSORY = GC,
+        Weapon = GA,
+        A = GA,
+        Armor = GB,
+        Accessory = GC,
+        B = GB,
+        C = GC,
     }
 
     /// <summary>
@@ -381,6 +680,34 @@ namespace GameEnums
         /// does not filter out missing values.
         /// </summary>
         NULL_VAL = 99999,
+        None = 100000,
+        VALUE2 = 100001,
+        VALUE3 = 100002,
+        VALUE4 = 100003,
+        VALUE5 = 100004,
+        VALUE6 = 100005,
+        VALUE7 = 100006,
+        VALUE8 = 100007,
+        VALUE9 = 100008,
+        VALUE10 = 100009,
+        VALUE11 = 100010,
+        BLACK = 100011,
+        GRADE_D3 = 100012,
+        EclipseBase = 100013,
+        UR_PLUS = 100014,
+        Hero = 100015,
+        Heroic = 100016,
+        Ideo = 100017,
+        IdeoLegend = 100018,
+        B_NORMAL = 100019,
+        God = 100020,
+        Legend = Legendary,
+        Error = NULL_VAL,
+        LEGEND = Legendary,
+        Invalid = NULL_VAL,
+        MYTH = Mythic,
+        GradeName_80 = Legendary,
+        InvalidEnumValue = NULL_VAL,
     }
 
     /// <summary>
@@ -411,7 +738,44 @@ namespace GameEnums
         DOT_BURN,
 
         ALL,
-        NULL_VAL
+        NULL_VAL,
+        Dot,
+        FREEZE,
+        STONE,
+        BIND,
+        DIVERT,
+        CHAOS,
+        STAY,
+        HME_TRIGGER,
+        EXPLODE,
+        CHANGE_SIZE,
+        HME_FALL,
+        Vegeta_Stun,
+        Vegeta_Port,
+        Vegeta_Root,
+        Vegeta_Silence,
+        Vegeta_Wind,
+        Vegeta_Taunt,
+        Vegeta_Charm,
+        Vegeta_Puppet,
+        Vegeta_Poison,
+        Vegeta_Burn,
+        Vegeta_Chill,
+        Vegeta_Flash,
+        Vegeta_Shrink,
+        Vegeta_Enlargen,
+        Vegeta_Shackle,
+        Vegeta_Sleep,
+        Destroy,
+        Kill,
+        Fatal,
+        None = NULL_VAL,
+        NONE = NULL_VAL,
+        CC = CC_ALL,
+        KNOCKBACK = PUSH,
+        BURNED = DOT_BURN,
+        POISON = DOT_POISON,
+        BLEED = DOT_BLEED,
     }
 
     /// <summary>
@@ -437,7 +801,95 @@ namespace GameEnums
         vippoint    = 15,
         bmspeworld  = 16,
         bmpass      = 17,
-        NULL_VAL
+        NULL_VAL,
+        Soul = 19,
+        MONSTER = 20,
+        CardMonster = 21,
+        PotionHp = 22,
+        SkillMTRL = 23,
+        GiftBox = 24,
+        ModifyPiece = 25,
+        ChooseGiftItem = 26,
+        SDChip = 27,
+        SDOre = 28,
+        TeamPickGold = 29,
+        TeamPickPurple = 30,
+        TeamPickHero = 31,
+        UpgradeStone = 32,
+        CharAwakenTicket = 33,
+        BossTicket = 34,
+        ADVEV = 35,
+        RandomReward = 36,
+        SEA_DROP = 37,
+        RawMaterial = 38,
+        GearEnh = 39,
+        FoodMaterial = 40,
+        FoodPart = 41,
+        FoodBam = 42,
+        FoodBan = 43,
+        FoodPro = 44,
+        FoodCha = 45,
+        FoodSoup = 46,
+        Freebie = 47,
+        SweepMedal = 48,
+        HeartPiece = 49,
+        GearTuning = 50,
+        MC = 51,
+        UNIT = 52,
+        TIME_REWARD = 53,
+        SHOP_TIME_REWARD_ITEM = 54,
+        GEAR_POT = 55,
+        REINFORCEMENT_BOOST_DROP = 56,
+        SoulInitiationTicket = 57,
+        Currency = 58,
+        RandBoxCurr = 59,
+        PiecesCrn = 60,
+        Misc = 61,
+        GACHA_LTD_EQP = 62,
+        GACHA_LTD_ACSR = 63,
+        EQUIPMENT_CHIP = 64,
+        EnhanceMTRL = 65,
+        TestDisplay = 66,
+        ChooseGiftGear = 67,
+        INVENTORY = 68,
+        Potion = 69,
+        ConsumableEffect = 70,
+        ReopenCoupon = 71,
+        Growth = 72,
+        Summon = 73,
+        FixedChest = 74,
+        RandomChest = 75,
+        CardPack = 76,
+        HardCurrency = 77,
+        ValuBox = valubox,
+        GachaPiece = gachapiece,
+        StageDropAll = stagedropall,
+        StageDrop = stagedrop,
+        NONE = NULL_VAL,
+        VipPoint = vippoint,
+        GEAR_POINT = gearpoint,
+        UnitPiece = unitpiece,
+        GachaTicket = gachaticket,
+        VALU_BOX = valubox,
+        SELECTABLE = selectable,
+        Material = material,
+        TicketAnyStage = stagedropall,
+        TicketStage = stagedrop,
+        FPIECE = fampiece,
+        RPIECE = regpiece,
+        MultipleSelectReward = selectable,
+        PIE_UNIT = unitpiece,
+        PIE_GACHA = gachapiece,
+        TIC_GACHA = gachaticket,
+        STG_DROP = stagedrop,
+        MonsterCard = CardMonster,
+        UNIT_STONE = unitpiece,
+        GACHA_STONE = gachapiece,
+        GACHA_TICKET = gachaticket,
+        STAGE_DROP = stagedrop,
+        SelRandBox = selectable,
+        SUBSCR = subscr,
+        SelectChest = selectable,
     }
 
     /// <summary>
@@ -532,12 +984,108 @@ namespace GameEnums
         UnitGO_10_fixed_01 = 412,
         UnitReg_1_fixed    = 430,
         UnitReg_10_fixed   = 431,
+        Basic = 432,
+        Basic10 = 433,
+        Epic = 434,
+        Epic10 = 435,
+        Advance = 436,
+        Advance10 = 437,
+        Royal = 438,
+        Royal10 = 439,
+        Underdog = 440,
+        Underdog10 = 441,
+        Baasar = 442,
+        Baasar10 = 443,
+        Fortnaga = 444,
+        Fortnaga10 = 445,
+        Dermodo = 446,
+        Dermodo10 = 447,
+        Dragon = 448,
+        Dragon10 = 449,
+        Gold = 450,
+        Gold10 = 451,
+        Arp1 = 452,
+        Arp10 = 453,
+        Guy1 = 454,
+        Guy10 = 455,
+        LimitRoyal = 456,
+        LimitRoyal10 = 457,
+        LimitUnderdog = 458,
+        LimitUnderdog10 = 459,
+        LimitBaasar = 460,
+        LimitBaasar10 = 461,
+        LimitFortnaga = 462,
+        LimitFortnaga10 = 463,
+        LimitDermodo = 464,
+        LimitDermodo10 = 465,
+        LimitDragon = 466,
+        LimitDragon10 = 467,
+        BlessingBenefit300 = 468,
+        BlessingBenefit500 = 469,
+        BlessingBenefit800 = 470,
+        BlessingBenefit1200 = 471,
+        BlessingBenefit = 472,
+        ABTest_Joker = 473,
+        ABTest_Shark = 474,
+        ABTest_2Times = 475,
+        ABTest_3Times = 476,
+        HalfItem = 477,
+        HalfHero = 478,
+        Product_000_RoyalCapsuleGacha_001_modeling = 479,
+        Product_000_RoyalCapsuleGacha_002_modeling = 480,
+        Product_000_RoyalCapsuleGacha_003_modeling = 481,
+        Product_000_RoyalCapsuleGacha_004_modeling = 482,
+        Product_000_RoyalCapsuleGacha_005_modeling = 483,
+        Product_000_RoyalCapsuleGacha_006_modeling = 484,
+        Shirley1 = Unit_SHIRLEY_fixed_1,
+        Shirley10 = Unit_SHIRLEY_fixed_10,
+        Erica1 = Unit_ERIKA_fixed_1,
+        Erica10 = Unit_ERIKA_fixed_10,
+        Young1 = Unit_YOUNG_fixed_1,
+        Young10 = Unit_YOUNG_fixed_10,
+        Cling1 = Unit_CLING_fixed_1,
+        Cling10 = Unit_CLING_fixed_10,
+        Helena1 = Unit_HELENA_fixed_1,
+        Helena10 = Unit_HELENA_fixed_10,
+        Carmel1 = Unit_CARMELITA_fixed_1,
+        Carmel10 = Unit_CARMELITA_fixed_10,
+        Salvador1 = Unit_SALVADOR_fixed_1,
+        Salvador10 = Unit_SALVADOR_fixed_10,
+        Heidi1 = Unit_HEIDI_fixed_1,
+        Heidi10 = Unit_HEIDI_fixed_10,
+        Lilcarter1 = Unit_CARTER_fixed_1,
+        Lilcarter10 = Unit_CARTER_fixed_10,
+        Leonidas1 = Unit_LEONIDAS_fixed_1,
+        Leonidas10 = Unit_LEONIDAS_fixed_10,
+        Nkaho1 = Unit_NKAHO_fixed_1,
+        Nkaho10 = Unit_NKAHO_fixed_10,
+        Smire1 = Unit_SMIRE_fixed_1,
+        Smire10 = Unit_SMIRE_fixed_10,
+        Beatrice1 = Unit_BEATRICE_fixed_1,
+        Beatrice10 = Unit_BEATRICE_fixed_10,
+        Kinglang1 = Unit_KING_LANG_fixed_1,
+        Kinglang10 = Unit_KING_LANG_fixed_10,
+        Morihwa1 = Unit_MORIHWA_fixed_1,
+        Morihwa10 = Unit_MORIHWA_fixed_10,
+        Shiyan1 = Unit_SHI_YAN_fixed_1,
+        Shiyan10 = Unit_SHI_YAN_fixed_10,
     }
 
     public enum MonType
     {
         M_BOSS, M_ELITE, M_NORMAL, NONE,
-        NULL_VAL
+        NULL_VAL,
+        Monster1,
+        MonsterNest1,
+        Boss2,
+        GRADE5,
+        GRADE3,
+        GRADE4,
+        BOSS = M_BOSS,
+        None = NONE,
+        Boss = M_BOSS,
+        ELITE = M_ELITE,
+        NORMAL = M_NORMAL,
     }
 
     /// <summary>
@@ -574,6 +1122,59 @@ namespace GameEnums
         IncidentSlime_M,
         IncidentDef_M,
         TestBattle,
+        TDAssaultClash,
+        Attack,
+        Hero,
+        NONE,
+        PVPOpponent,
+        ARENA_ASSAULT,
+        Skirmish,
+        Wonderland,
+        MinaTop,
+        Guild,
+        Lab,
+        Garage,
+        Enemy,
+        StageDefense,
+        PartyEdit,
+        Main = MainBattle,
+        DefaultParty = Default,
+        USER_PARTY = Default,
+        ArenaDefense = Defense,
+        GoldInciPlayer = IncidentDps,
+        arena = Arena,
+        ABYSS = Abyss,
+        DungeonGold = IncidentDps,
+        DungeonCrystal = IncidentSlime,
+        BATTLE = MainBattle,
+        NM = Nightmare,
+        CrystalInciPlayer = IncidentSlime,
+        EssenceInciPlayer = IncidentDef,
+        MAIN = MainBattle,
+        IDLE = Idle,
+        ARENA = Arena,
+        ECLIPSE = Eclipse,
+        CLASH = Clash,
+        ASSAULT = Assault,
+        INCIDENT_GOLD = IncidentDps,
+        INCIDENT_CRYSTAL = IncidentSlime,
+        INCIDENT_ESSENCE = IncidentDef,
+        NIGHTMARE = Nightmare,
+        SANDBOX_BATTLE = TestBattle,
+        AssaultBattle = Assault,
+        ClashBattle = Clash,
+        FF_DEFENSE = Defense,
+        ARENA_OFFENSE = Arena,
+        ARENA_DEFENSE = Defense,
+        Test = TestBattle,
+        IncidentEssence = IncidentDef,
+        IncidentCrystal = IncidentSlime,
+        DungeonEssence = IncidentDef,
+        NORMAL = Default,
+        Player = Default,
+        User = Default,
+        Normal = Default,
+        default_party = Default,
     }
 
     /// <summary>
@@ -595,7 +1196,26 @@ namespace GameEnums
         NIGHTMARE,
         ASSAULT,
         CLASH,
-        TEST_BATTLE
+        TEST_BATTLE,
+        PsvSkillAbnormal,
+        SILVER_COIN,
+        CONTEST,
+        DUNGEON,
+        AbyssRuneSet,
+        AbyssRuneBody,
+        AbyssPerkRuneSet,
+        Testbattle = TEST_BATTLE,
+        PsvSkill = NEW_PASSIVE_SKILL,
+        Synergy = SYNERGY,
+        Hashtag = HASHTAG,
+        Gear = GEAR,
+        Relic = RELIC,
+        RelicSet = RELIC_SET,
+        EmbassySkill = EMBASSY_SKILL,
+        EmbassyBonusSkill = EMBASSY_SKILL_BONUS,
+        Abyss = ABYSS,
+        UnitSkill = NEW_PASSIVE_SKILL,
+        OFD = OFD_BASIC,
     }
     #endregion
 }

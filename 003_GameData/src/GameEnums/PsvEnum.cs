@@ -74,6 +74,14 @@ namespace GameEnums
         /// Keep NULL_VAL last. A new effect type goes above it so that no existing value moves.
         /// </summary>
         NULL_VAL,               // NULL Val
+        TRIGGER_OFD,
+        TRIGGER_SCF,
+        AddRewardValuBuff,
+        NONE = NULL_VAL,
+        Any = NULL_VAL,
+        Reward = REWARD,
+        None = NULL_VAL,
+        GlobalSkill = GLOBAL_SKILL,
     }
 
     /// <summary>
@@ -128,7 +136,41 @@ namespace GameEnums
         M_BOSS,
         M_ELITE,
         M_NORMAL,
-        NULL_VAL
+        NULL_VAL,
+        SupporterUnit,
+        BlockerUnit,
+        ArcherUnit,
+        RegionL2AUnit,
+        RegionL2BUnit,
+        RegionR2AUnit,
+        RegionR2BUnit,
+        RegionL3Unit,
+        RegionL4Unit,
+        RegionR4Unit,
+        Center1Supporter,
+        Center1Blocker,
+        Center1Archer,
+        Center2Supporter,
+        Center2Blocker,
+        Center2Archer,
+        Middle1Supporter,
+        Middle1Blocker,
+        Middle1Archer,
+        Middle2Supporter,
+        Middle2Blocker,
+        Middle2Archer,
+        Center3Supporter,
+        Center3Blocker,
+        Center3Archer,
+        Middle3Supporter,
+        Middle3Blocker,
+        Middle3Archer,
+        Center4Supporter,
+        Center4Blocker,
+        Center4Archer,
+        MonsterNest,
+        Monster = M_NORMAL,
+        MiniBoss = M_ELITE,
     }
 
     /// <summary>
@@ -148,6 +190,10 @@ namespace GameEnums
         ASSAULT,        // 참공 / 정예몬스터 공략
         CLASH,          // 격돌
         NULL_VAL,
+        COLOSSEUM,
+        RoomReward = ROOM,
+        Any = ANY,
+        None = ANY,
     }
 
     /// <summary>
@@ -163,6 +209,13 @@ namespace GameEnums
         MARKET_DISCOUNT,    // 상점 할인
         ASMT_QUEST_BONUS,
         NULL_VAL,
+        UnlockMarketType,
+        NightmareDropAddition,
+        TDAssaultClash,
+        UNDEFINED = NULL_VAL,
+        Asmt = ASMT_QUEST_BONUS,
+        AddRewardValu = ADD_REWARD_VALU,
+        RoomIncident = INCIDENT,
     }
 
     /// <summary>
@@ -192,6 +245,11 @@ namespace GameEnums
         NIGHTMARE_WEEK_MOON_STONE_RARE,
         marketDiscountPct,
         NULL_VAL,
+        EmbassyUnlockMarketType,
+        CommonReward,
+        IncDungeonDpsGoldRwd = inci_dps,
+        IncDungeonSlimeCrystalRwd = inci_slime,
+        IncDungeonDefEssenceRwd = inci_def,
     }
 
     #region Stat
@@ -241,6 +299,22 @@ namespace GameEnums
         TOTAL_DMG_REDUCE,  // 총 피해감소
 
         NULL_VAL,
+        DefDmgPct,
+        ADDEDCOSTREG,
+        ADPenetration = AD_PENE,
+        APPenetration = AP_PENE,
+        CriticalChance = CRIR,
+        ADResistance = AD_RES,
+        APResistance = AP_RES,
+        ADAmplify = AD_AMP,
+        APAmplify = AP_AMP,
+        ADIgnoreDefense = AD_IG_DEF,
+        APIgnoreDefense = AP_IG_DEF,
+        CritRatePct = CRIR,
+        CritDamagePct = CRID,
+        DefPhyPct = AD_DEF,
+        DefSprPct = AP_DEF,
+        TDR = TOTAL_DMG_REDUCE,
     }
 
     /// <summary>
@@ -292,6 +366,7 @@ namespace GameEnums
         RATE,
         ABS,
         NULL_VAL,
+        Add = ABS,
     }
     #endregion
 
@@ -346,7 +421,8 @@ namespace GameEnums
         /// GLOBAL sits after all the faction and role entries and just before NULL_VAL.
         /// </summary>
         GLOBAL,
-        NULL_VAL
+        NULL_VAL,
+        NONE = NULL_VAL,
     }
 
     /// <summary>
@@ -390,6 +466,36 @@ namespace GameEnums
         TARGET_ENEMY_ADDEF_HIGH,
         TARGET_ENEMY_APDEF_HIGH,
         NULL_VAL,
+        ALLY_ALL_BY_RANGE,
+        ALLY_ALL_FRONT_ROW_BY_RANGE,
+        ALLY_ALL_MID_ROW_BY_RANGE,
+        ALLY_ALL_BACK_ROW_BY_RANGE,
+        ALLY_ALL_DPS_POSITION_BY_RANGE,
+        ALLY_ALL_SOLIDER_POSITION_BY_RANGE,
+        ALLY_ALL_SUPPORT_POSITION_BY_RANGE,
+        ALLY_ALL_ATTACKER_BY_RANGE,
+        ALLY_ALL_DEFENDER_BY_RANGE,
+        ALLY_ALL_SUPPORT_BY_RANGE,
+        OTHER_ALLY_ALL_BY_RANGE,
+        OTHER_ALLY_ALL_FRONT_ROW_BY_RANGE,
+        RECENTLY_CAST_ABILITY_UNIT,
+        FRONT_UNIT,
+        BEHIND_UNIT,
+        ENEMY_LAST_ATTACK_UNIT,
+        ALLY_ALL_EXCEPT_RECENTLY_ATTACK_AND_SELF_BY_RANGE,
+        ALLY_CLOSEST_BY_RANGE,
+        ALLY_FARTHEST_BY_RANGE,
+        ENEMY_ALL_BY_RANGE,
+        ENEMY_ALL_ATTACKER_BY_RANGE,
+        ENEMY_ALL_DEFENDER_BY_RANGE,
+        ENEMY_ALL_SUPPORT_BY_RANGE,
+        OTHER_ENEMY_ALL_BY_RANGE,
+        RECENTLY_CAST_ABILITY_UNIT_TARGET,
+        FRONT_UNIT_TARGET,
+        ENEMY_CLOSEST_BY_RANGE,
+        ENEMY_FARTHEST_BY_RANGE,
+        THIS_UNIT = SELF,
+        THIS_UNIT_TARGET = TARGET,
     }
 
     /// <summary>
@@ -411,7 +517,11 @@ namespace GameEnums
         DISPEL_ALL,
         RECOVERY_1,
         RECOVERY_ALL,
-        NULL_VAL
+        NULL_VAL,
+        DispelBuff,
+        DispelDebuff,
+        RecoveryOneEffect = RECOVERY_1,
+        RecoveryAll = RECOVERY_ALL,
     }
 
     /// <summary>
@@ -428,6 +538,13 @@ namespace GameEnums
         RECOVERY_DOT_DMG_BLEED_REPEAT,
         RECOVERY_DOT_DMG_POISON_REPEAT,
         RECOVERY_DOT_DMG_BURN_REPEAT,
+        Recovery,
+        Cure,
+        RECOVERY_DEBUFF,
+        None,
+        RECOVERY_BLEED = RECOVERY_DOT_DMG_BLEED,
+        RECOVERY_BURN = RECOVERY_DOT_DMG_BURN,
+        RECOVERY_POISON = RECOVERY_DOT_DMG_POISON,
     }
 
     /// <summary>
@@ -458,7 +575,8 @@ namespace GameEnums
         CLASH,
         NIGHTMARE,
         ECIPSE,
-        NONE
+        NONE,
+        NULL_VAL = NONE,
     }
 
     /// <summary>
@@ -472,6 +590,12 @@ namespace GameEnums
         NIGHTMARE,
         ECIPSE,
         NONE,
+        FIELDAVOID,
+        DPS,
+        CLASH_OFF,
+        ASSAULT_CLASH = ASSAULTCLASH,
+        NULL = NONE,
+        ROOM_INCIDENT = INCIDENT,
     }
 
     /// <summary>
@@ -493,6 +617,8 @@ namespace GameEnums
         HP_BELOW,
         BTL_DECK_JOIN,
         NULL_VAL,
+        DURATION_DAMAGE_COUNT,
+        DURATION_TIMER,
     }
 
     /// <summary>

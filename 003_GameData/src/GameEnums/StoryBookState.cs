@@ -9,6 +9,15 @@ namespace GameEnums
         LOCKED,
         UNLOCKABLE,
         PLAYING,
-        FINISHED
+        FINISHED,
+        FillBookEnd,
+        CanPlay,
+        Viewable,
+        NotRead,
+        Unlocked,
+        Complete = FINISHED,
+        Lock = LOCKED,
+        Done = FINISHED,
+        Clear = FINISHED,
     }
 }

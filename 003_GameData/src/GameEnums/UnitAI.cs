@@ -8,6 +8,10 @@ namespace GameEnums
         HIT,        // 적군 횟수
         NONE,       // 거리 기반[Check_MyRange ..]
         NULL_VAL,
+        AttackCount,
+        Hit = HIT,
+        TimeElapse = TIME,
+        ATTACK_COUNT = AttackCount,
     }
 
     /// <summary>
@@ -78,6 +82,7 @@ namespace GameEnums
         /// </summary>
         NONE,
         NULL_VAL,
+        BATTLE,
     }
 
     /// <summary>
@@ -116,6 +121,13 @@ namespace GameEnums
         FARTHEST,
         RANDOM,
         NULL_VAL,
+        LAST_CAST_ABILITY_ENEMY,
+        FRONT_UNIT,
+        BACK_UNIT,
+        MIN_POSITION_RANGE_DISTANCE,
+        MAX_POSITION_RANGE_DISTANCE,
+        MIN_TARGET_POSITION_RANGE_DISTANCE,
+        MAX_TARGET_POSITION_RANGE_DISTANCE,
     }
 
     /// <summary>
@@ -172,6 +184,20 @@ namespace GameEnums
         EC_ORUDOMI,
         EC_RHNAHOM,
         NULL_VAL,
+        BATI,
+        ATK_SHORT_MELEE,
+        UTIL_STATIC,
+        KateBloodThirsty,
+        MopSupport,
+        UTIL_INSPECTOR,
+        DEF_NEARLY_WALL,
+        ATK_DOPESALD,
+        Electronic,
+        YUSNAG,
+        SupportingFacility,
+        SubUnitOBEM,
+        Kate = KATE,
+        Caraway = CARAWAY,
     }
 
     /// <summary>
@@ -187,6 +213,11 @@ namespace GameEnums
         ENEMYDEAD,  // 적군 사망 시
         NONE,       // 스킬슬롯을 한 번에 사용할 때
         NULL_VAL,
+        DEAD_RAW,
+        HP_BELOW_PERCENT = HP,
+        TIME_OVER = TIME,
+        DEAD_OPPO = ENEMYDEAD,
+        FILTER_NONE = NONE,
     }
 
     /// <summary>
@@ -199,6 +230,11 @@ namespace GameEnums
         FORCE_PUSH_TOWARD_ATTACKER,
         FORCE_PUSH_TOWARD_TARGET,
         NULL_VAL,
+        Push,
+        MoveUnit,
+        Outward,
+        Knockback,
+        Inward = FORCE_PUSH_TOWARD_ATTACKER,
     }
 
     public enum UnitMoveType
@@ -207,5 +243,6 @@ namespace GameEnums
         ASSASSIN,   // 빠르게 테트리스 같은것 처럼 끼어들어감
         CARMELITA,
         NULL_VAL,
+        Aggresive,
     }
 }

@@ -19,7 +19,17 @@ namespace GameEnums
         /// Digging_D9 belongs to one unit, yet it shares this enum with the general states.
         /// </summary>
         Digging_D9,
-        SlotPointMove
+        SlotPointMove,
+        DEFENSE_POSITION,
+        CombatIdle,
+        MOVE = Move,
+        None = Init,
+        ATTACK = Attack,
+        Moving = Move,
+        DISABLED = Disabled,
+        Combat = Attack,
+        Digging = Digging_D9,
+        JUMP = Jump,
     }
 
     /// <summary>
@@ -56,6 +66,13 @@ namespace GameEnums
         KING_LANG_SkillReturn,
         YUSNA_EnhanceBuffStart,
         YUSNA_EnhanceBuffFinish,
+        Play_Normal,
+        Return,
+        Share_KING_Return,
+        Share_KING_LangPave2,
+        Cut,
+        AttachSkillFinish,
+        YUSNA_ENHANCE_BUFF_FINISH = YUSNA_EnhanceBuffFinish,
     }
 
     /// <summary>

@@ -7,6 +7,34 @@ namespace GameEnums
     {
         User,           // 아군
         Enemy,          // 적군
+        moSys,
+        Small,
+        NONE,
+        Player = User,
+        ENEMY = Enemy,
+        USER = User,
+        PLAYER = User,
+        Blue = User,
+        Ally = User,
+        Left = User,
+        Right = Enemy,
+        T1 = User,
+        ALLY = User,
+        Partner = User,
+        LEFT = User,
+        Hostile = Enemy,
+        Red = Enemy,
+        T2 = Enemy,
+        RIVAL = Enemy,
+        RIGHT = Enemy,
+        TEAM_1 = User,
+        OPPO = Enemy,
+        CPU = Enemy,
+        Monster = Enemy,
+        Type0 = User,
+        Mine = User,
+        Attacker = User,
+        RED = Enemy,
     }
 
     /// <summary>
@@ -25,7 +53,49 @@ namespace GameEnums
         DEL,              // 그린
         OUTLAW,           // 보라
         NONE,
-        NULL_VAL       
+        NULL_VAL,       
+        ALL,
+        Colony1,
+        Colony2,
+        Colony1R,
+        Colony2R,
+        Center1,
+        Center2,
+        Center2R,
+        DEFAULT,
+        Corn,
+        Starlight,
+        FRONT,
+        MID,
+        BACK,
+        CENTER_DPS,
+        LEFT_SOLIDER,
+        RIGHT_SUPPORT,
+        YGGD2000,
+        Valencia,
+        Center,
+        ONCE,
+        Chambers,
+        Slums,
+        Rp_Count,
+        EXLORE,
+        Humanity,
+        Spirit,
+        Devil,
+        Nature,
+        Technic,
+        RpgWorld,
+        None = NONE,
+        All = ALL,
+        none = NONE,
+        GLOBAL = ALL,
+        ALLSTAR = ALL,
+        all = ALL,
+        Invalid = NULL_VAL,
+        Del = DEL,
+        Baz = BAZ,
+        Port = PORT,
+        GoldenDragon = GOLDENDRAGON,
     }
 
     /// <summary>
@@ -36,7 +106,24 @@ namespace GameEnums
         TNK,           // 탱커
         FLEX,          // 플렉스
         SPT,           // 서포터
-        NONE
+        NONE,
+        Ranged,
+        DRAGON,
+        UNDEAD,
+        BEAST,
+        DIVINE,
+        Extra,
+        Attack = FLEX,
+        Defence = TNK,
+        ATK = FLEX,
+        DEF = TNK,
+        SP = SPT,
+        Strenth = TNK,
+        Mind = FLEX,
+        Dex = Ranged,
+        DEFENSE = TNK,
+        OFFENSE = FLEX,
+        SUPPORT = SPT,
     }
 
     /// <summary>
@@ -46,6 +133,9 @@ namespace GameEnums
     {
         RA,
         RB,
-        RC
+        RC,
+        First = RA,
+        Middle = RB,
+        Last = RC,
     }
 }

@@ -18,6 +18,18 @@ namespace Utilities
             HMS_Without_TEXT,
             DH,
             SINGLE,
+            EventPanel,
+            HourDayDigital,
+            MIN_DEC,
+            SHORT,
+            LSTimeFormat_HMS,
+            Minute,
+            MMSSFF,
+            EE,
+            MMSS = MS,
+            hh_mm_ss = HMS_Without_TEXT,
+            D_H_M = DHM_Without_S,
+            DAY_HOUR_MINUTE = DHM_Without_S,
         }
 
         /// <summary>

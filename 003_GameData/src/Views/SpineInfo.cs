@@ -28,7 +28,18 @@ namespace Views
 		}
 		public enum EventT
 		{
-			attack, move
+			attack, move,
+			ActiveSkill,
+			Folder,
+			UnitSoundEvent,
+			Int,
+			ATTACK_EFFECT,
+			TONGUE,
+			EventFixed,
+			ATK = attack,
+			AttackTime = attack,
+			ATTACK = attack,
+			AttackAction = attack,
 		}
 
 		public int Attack1EventFrame;

@@ -42,6 +42,7 @@ namespace Views
 			
 			Custom = 9999,
 			NOT_SET = 999,
+			NON_HAND = 10000,
 		}
 
 		public enum AttackBehaviourT

@@ -21,6 +21,7 @@ namespace Views
 			Anchor,
 			BoneFollow,
 			RandomInBox,
+			BONE_FOLLOW = BoneFollow,
 		}
 
 		[Header("Anchor: 박스 위치로 설정, BoneFollow: 유닛의 특정 본에 붙임")]

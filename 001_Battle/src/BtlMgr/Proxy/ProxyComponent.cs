@@ -44,6 +44,12 @@ namespace BtlMgr.Proxy {
             PartyChange,    // Restart due to party change.
             ZoneSwitch,     // Restart due to Zone switch.
             StoryOrEntryBattle, // Restart due to story or entry battle.
+            Restart,
+            ByUser,
+            Time,
+            ByFF,
+            UserCommandIssue,
+            GMTool,
         }
         public ReasonT Reason;
         /// <summary>

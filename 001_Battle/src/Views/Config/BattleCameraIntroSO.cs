@@ -34,7 +34,10 @@ namespace Views.Config
 			{
 				Set,
 				Wait,
-				ChangeValue
+				ChangeValue,
+				PLAY,
+				SET = Set,
+				WAIT = Wait,
 			}
 
 			public ActionType Action;

@@ -4,6 +4,12 @@ namespace World.Message {
     /// </summary>
     public enum MsgType {
         mailto1,
-        mailnoti
+        mailnoti,
+        GENERAL = mailto1,
+        NOTI = mailnoti,
+        MSG_MAIL = mailto1,
+        LOW = mailto1,
+        MSG_NOTICE = mailnoti,
+        GLOBAL = mailnoti,
     }  
 }

@@ -7,5 +7,23 @@ namespace ButtonComponents.DarkableButtonComponents
     {
         Normal,
         Dark,
+        Disabled = Dark,
+        Enabled = Normal,
+        Disable = Dark,
+        Deactivated = Dark,
+        Lit = Normal,
+        DARK = Dark,
+        NORMAL = Normal,
+        AVAILABLE = Normal,
+        UNAVAILABLE = Dark,
+        Activated = Normal,
+        LIT = Normal,
+        On = Normal,
+        Off = Dark,
+        Active = Normal,
+        DISABLE = Dark,
+        Enable = Normal,
+        Highlight_0 = Normal,
+        Deactive = Dark,
     }
 }

@@ -7,6 +7,11 @@ namespace UI.BaseAnimationToggleComponents
     {
         Deselected,
         Selected,
+        Unselected = Deselected,
+        Off = Deselected,
+        NO_ON = Deselected,
+        On = Selected,
+        Normal = Deselected,
     }
     public enum TogglePanelState
     {

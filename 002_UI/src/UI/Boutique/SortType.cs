@@ -7,6 +7,7 @@ namespace UI.Boutique
     {
         Ascend,
         Descend,
+        Ascending = Ascend,
     }
 
     public enum SortType

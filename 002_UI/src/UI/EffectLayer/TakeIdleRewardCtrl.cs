@@ -16,7 +16,9 @@ namespace UI.EffectLayer
     {
         public enum TargetLoc
         {
-            HeroIcon, ValuGold, Inventory, ValuDiamond
+            HeroIcon, ValuGold, Inventory, ValuDiamond,
+            Crystal,
+            Inven = Inventory,
         }
 
         private static Vector3 GetRectCenterPos(GameObject go)

@@ -7,5 +7,6 @@ namespace UI.EventComponents
         /// </summary>
         LessThanDay = 0,
         MoreThanDay = 1,
+        UnderDay = LessThanDay,
     }
 }

@@ -9,6 +9,11 @@ namespace UI.Inventory
         CURRENCY_POPUP,
         INVEITEM_POPUP,
         GEAR_POPUP,
-        RELIC_POPUP
+        RELIC_POPUP,
+        None = NONE,
+        InvenItem = INVEITEM_POPUP,
+        Gear = GEAR_POPUP,
+        Currency = CURRENCY_POPUP,
+        Relic = RELIC_POPUP,
     }
 }

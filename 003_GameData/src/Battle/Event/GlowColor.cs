@@ -7,5 +7,7 @@ namespace Battle.Event
     {
         Default,
         FireRed,
+        Red = FireRed,
+        COLOR_NONE = Default,
     }
 }

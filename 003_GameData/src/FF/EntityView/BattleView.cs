@@ -10,7 +10,15 @@ namespace FF.EntityView
             AfterTime,
             WhenStunFinished,
             EntityDestroyed,
-            Manual
+            Manual,
+            BattleEnd,
+            CLEAR_WITH_MINUS_DURATION,
+            BATTLE_ENDED = BattleEnd,
+            ON_BATTLE_WIN = BattleEnd,
+            TIME_DURATION = AfterTime,
+            ByBattleEnd = BattleEnd,
+            STUN_END = WhenStunFinished,
+            REFERENCED_ENTITY_DESTROYED = EntityDestroyed,
         }
 
     }

@@ -25,7 +25,14 @@ namespace Views.Effect
     public enum EffectPosBaseType
     {
         Unit,
-        Portal
+        Portal,
+        GroundDisplay,
+        ParentObjectRoot,
+        CENTER,
+        OBJ_POS,
+        NPC = Unit,
+        UnitPos = Unit,
+        BaseUnit = Unit,
     }
 
     /// <summary>
@@ -37,5 +44,8 @@ namespace Views.Effect
         Random,
         ForceLeft,
         ForceRight,
+        Follow = FollowUnit,
+        Left = ForceLeft,
+        Right = ForceRight,
     }
 }

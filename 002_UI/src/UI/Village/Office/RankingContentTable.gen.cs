@@ -34,6 +34,7 @@ namespace UI.Village.Office
     None,
     Main,
     Sub,
+    SubList = Sub,
   }
   
   /// <summary>

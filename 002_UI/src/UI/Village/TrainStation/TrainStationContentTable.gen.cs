@@ -63,6 +63,7 @@ namespace UI.Village.TrainStation
     /// NONE is last, so default(ETrainGachaOpenState) is POSSILBE_GACHA, not NONE.
     /// </summary>
     NONE,
+    SUCCESS = POSSILBE_GACHA,
   }
 
   public enum TrainStationAnimatorState
@@ -94,6 +95,7 @@ namespace UI.Village.TrainStation
     SKIP,
     DIRECT,
     FINISH,
+    Finished = FINISH,
   }
 
   public enum ERegionSelectState
@@ -102,5 +104,6 @@ namespace UI.Village.TrainStation
     INACTIVE,
     ACTIVE_UNSELECT,
     ACTIVE_SELECT,
+    CHANGE_TARGET,
   }
 }

@@ -9,7 +9,34 @@ namespace FF.Types.Valu {
         UNT,        // Unit
         GER,		// Gear
         RLC,        // Relic
-        HXP         // HeroExp
+        HXP,         // HeroExp
+        Etc = 6,
+        SVU = 7,
+        RELEASE = 8,
+        RELICSCORE = 9,
+        CurrencySimple = 10,
+        Vault = 11,
+        GACHA = 12,
+        BAS = 13,
+        PRT = 14,
+        UNIT_GOLD = 15,
+        ITEM = ITM,
+        Item = ITM,
+        UNIT = UNT,
+        Currency = CRN,
+        CURRENCY = CRN,
+        Crn = CRN,
+        RELIC = RLC,
+        GEAR = GER,
+        Unt = UNT,
+        Ger = GER,
+        Itm = ITM,
+        Rlc = RLC,
+        HERO = HXP,
+        Unit = UNT,
+        ITE = ITM,
+        Gear = GER,
+        Cur = CRN,
         
     }
 
@@ -25,7 +52,13 @@ namespace FF.Types.Valu {
         GER,
         RLC,
 
-        NONE
+        NONE,
+        FAIL_INV_NOT_ENOUGH = 5,
+        Units = UNT,
+        Gears = GER,
+        Relics = RLC,
+        Null = NONE,
+        SUCCESS = NONE,
     }
 
 }

@@ -20,7 +20,6 @@ using FF.Network;
 using FF.Param;
 using FF.Res;
 using FF.Types;
-using GameEnums = GameData.GameEnums;
 
 public sealed partial class WorldContext : Entitas.Context<WorldEntity>, GameData.JsonObject.IUnlockState {
 

@@ -22,8 +22,6 @@ using GameData.JsonObject;
 using FF.Types.ContentsUnlock;
 using CodeStage.AntiCheat.ObscuredTypes;
 
-using GameEnums = GameData.JsonObject.GameEnums;
-using CrnType = GameData.JsonObject.GameEnums.CrnType;
 public sealed partial class WorldContext : Entitas.Context<WorldEntity>, IUnlockState {
     /// <summary>
     /// Asks the server to add a consumable valuable. It throws unless the valuable is consumable

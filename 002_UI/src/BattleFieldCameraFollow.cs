@@ -2,7 +2,6 @@ using Entitas;
 using UnityEngine;
 using UnityEngine.EventSystems;
 using Debug = UnityEngine.Debug;
-using GameEnums = FF.GameEnums;
 using DG.Tweening;
 
 /// <summary>

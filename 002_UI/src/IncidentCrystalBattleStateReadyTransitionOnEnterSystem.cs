@@ -16,7 +16,7 @@ using CALTAVIA.MainGame.Battle.Entitas;
 using CALTAVIA.Res.Effect;
 using CALTAVIA.Res.Unit;
 using GoogleSheet;
-using PartyType = CALTAVIA.Res.Config.PartyType;
+using PartyType = GameEnums.PartyType;
 
 using Stat = GameData.JsonObject.Stat;
 using WaveType = GameData.JsonObject.WaveType;

@@ -5,7 +5,6 @@ using Entitas;
 using FF;
 using FF.Events;
 using UI.Icons;
-using GameEnums = GameEnums;
 using GameData.JsonObject;
 using UnityEngine;
 using UnityEngine.EventSystems;

@@ -10,7 +10,6 @@ using UnityEngine;
 
 using FF;
 using FF.Backend;
-using GameEnums = GameEnums;
 
 namespace UI.MainLobby.Mission
 {

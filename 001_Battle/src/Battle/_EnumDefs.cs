@@ -12,8 +12,8 @@ namespace Battle
         Other,            // 기타 에셋 AB
         Effect,
         Sound,
+        UnitProjectile,
         EFFECT_RES = Effect,
-        UnitProjectile = Projectile,
     }
 
     /// <summary>

@@ -7,8 +7,6 @@ namespace GameEnums
     {
         User,           // 아군
         Enemy,          // 적군
-        moSys,
-        Small,
         NONE,
         Player = User,
         ENEMY = Enemy,
@@ -26,7 +24,9 @@ namespace GameEnums
         Red = Enemy,
         T2 = Enemy,
         RIVAL = Enemy,
+        moSys = Enemy,
         RIGHT = Enemy,
+        Small = User,
         TEAM_1 = User,
         OPPO = Enemy,
         CPU = Enemy,

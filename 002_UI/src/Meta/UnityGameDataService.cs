@@ -52,6 +52,7 @@
              gAbData.fileObjs.AddRange(gData.fileObjs);
              
              var gamedata = gAbData;
+             GameData = gamedata;
              gData = null;
              gAbData = null;
              
@@ -74,7 +75,7 @@
                          yield break;
                      }
  
-                     var tGenerator = typeof(GameDataGenerator<,>).MakeGenericType(new [] { typeof(GameDataService), t, typeof(GameDataService.GameDataService_Data) });
+                     var tGenerator = typeof(GameDataGenerator<,>).MakeGenericType(new [] { typeof(GameDataService), t });
                      var obj = System.Activator.CreateInstance(tGenerator, this, fo);
                      
                      var methodInfo = tGenerator.GetMethod("Generate");

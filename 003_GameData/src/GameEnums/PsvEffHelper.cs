@@ -1,6 +1,5 @@
 using System.Linq;
 using System.Collections.Generic;
-using GameDataEditor;
 using GameEnums;
 using GameData.JsonObject;
 

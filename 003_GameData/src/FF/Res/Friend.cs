@@ -1,9 +1,4 @@
 using System;
-using FF.UI;
-using FF.Valu;
-using FF.Item;
-using FF.Hero;
-using FF.Card;
 using FF.Types;
 using UnityEngine;
 using GEnums = GameEnums;
@@ -130,7 +125,7 @@ namespace FF.Res
 	[System.Serializable]
 	public class FriendReceiveFrPoint: FriendActionBase
 	{
-        public System.Collections.Generic.List<FF.Types.Valu.AddValuResult> addValuResults;
+        public System.Collections.Generic.List<AddValuResult> addValuResults;
         
         public Social.FrPoint frPoint;
 

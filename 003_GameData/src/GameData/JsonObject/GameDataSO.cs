@@ -23,6 +23,8 @@ namespace GameData.JsonObject
 
         //META
         public Meta meta = new Meta();
+        // Table files by name, as the game data arrives ({"fileObjs":[{"name":...,"jsonstr":...}]})
+        public List<FileBundle.FileObj> fileObjs = new List<FileBundle.FileObj>();
         private bool _showActiveSkillDescLog;
         private AsmtHelper _asmtHelper;
 

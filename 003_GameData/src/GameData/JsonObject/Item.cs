@@ -244,7 +244,7 @@ public class Item : BaseGenWithStringID<Item> {
     /// Indexes each row twice, once under the enum and once under the raw category string, so
     /// lookups work with either key.
     /// </summary>
-    public override void StaticSetupTableCache(Tables.DataTable<Item> dt) {
+    public override void StaticSetupTableCache(DataTable<Item> dt) {
         foreach( var e in dt.GetRows() ) {
             dt.GetSubList(e.Category).Add(e);
             dt.GetSubList(e.category).Add(e);

@@ -3,7 +3,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using GameEnums;
-using Tables;
 
 namespace GameData.JsonObject {
 [Serializable]

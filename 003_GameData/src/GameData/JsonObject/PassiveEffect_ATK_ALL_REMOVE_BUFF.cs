@@ -41,7 +41,7 @@ namespace GameData.JsonObject
         }
 
 
-        public override void Customize(GameData.IGameData gameData) 
+        public override void Customize(IGameData gameData) 
         {
             base.Customize(gameData);
             

@@ -46,7 +46,7 @@ namespace GameData.JsonObject
         }
 
 
-        public override void Customize(GameData.IGameData gameData) 
+        public override void Customize(IGameData gameData) 
         {
             base.Customize(gameData);
             

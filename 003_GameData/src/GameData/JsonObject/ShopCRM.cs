@@ -2,7 +2,6 @@ namespace GameData.JsonObject
 {
     using System;
     using UnityEngine;
-    using JsonFx.Json;
     using FF.Types;
     using FF.Types.WorldState;
 

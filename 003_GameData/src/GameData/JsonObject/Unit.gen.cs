@@ -5,7 +5,6 @@ namespace GameData.JsonObject
 	using System.Collections.Generic;
 	using CodeStage.AntiCheat.ObscuredTypes;
 	using FF.Types;
-	using FF.Utility;
 	using UnityEngine;
 	
 	

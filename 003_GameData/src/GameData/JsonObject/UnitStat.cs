@@ -1,4 +1,3 @@
-using GameUI;
 using System;
 using System.Collections.Generic;
 using System.Linq;

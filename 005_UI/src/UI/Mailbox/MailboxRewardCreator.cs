@@ -10,8 +10,6 @@ using UnityEngine.Events;
 using Utilities;
 using Valu = FF.Types.Valu;
 using ValuObj = FF.Types.Valu.ValuObj;
-using ValuList = FF.Types.Valu.ValuList;
-using ValuStr = FF.Types.Valu.ValuStr;
 namespace UI.Mailbox
 {
     /// <summary>

@@ -11,8 +11,6 @@ using World.Message;
 
 using Valu = FF.Types.Valu;
 using ValuObj = FF.Types.Valu.ValuObj;
-using ValuList = FF.Types.Valu.ValuList;
-using ValuStr = FF.Types.Valu.ValuStr;
 
 namespace UI.Mailbox
 {

@@ -5,7 +5,6 @@ using Controllers;
 using FF;
 using FF.Param;
 using FF.Res;
-using GameData.Enums;
 using GameData.JsonObject;
 using FENVOLIA.Backend;
 using Meta;

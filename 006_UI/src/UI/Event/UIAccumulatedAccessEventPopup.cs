@@ -5,7 +5,7 @@ using Controllers;
 using FF;
 using FF.Param;
 using FF.Res;
-using GameData.Enums;
+using Assets.Scripts.I.Event;
 using GameData.JsonObject;
 using FENVOLIA.Backend;
 using Meta;

@@ -4,7 +4,6 @@ using System.Linq;
 using Controllers;
 using FF;
 using FF.Res;
-using GameData.Enums;
 using GameData.JsonObject;
 using Meta;
 using UnityEngine;

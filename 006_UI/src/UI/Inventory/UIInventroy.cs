@@ -11,7 +11,6 @@ using System.Linq;
 using UI.GearUpgrade;
 using UI.IconGrids;
 using UI.IconInfos;
-using UI.Spine;
 using UnityEngine;
 using UnityEngine.UI;
 

@@ -8,6 +8,8 @@ using UnityEngine.Events;
 
 namespace FF.GameLog.Server 
 {
+    using Debug = UnityEngine.Debug;
+
     /// <summary>
     /// DEV infra : 로그 서버
     /// </summary>
@@ -82,9 +84,9 @@ namespace FF.GameLog.Server
                 plt = Build.PlayerPlatform,
                 cliVer = new CmdParamCliVer()
                 {
-                    mj = FF.Build.VerMJ,
-                    mn1 = FF.Build.VerMN1,
-                    mn2 = FF.Build.VerMN2,
+                    mj = Build.VerMJ,
+                    mn1 = Build.VerMN1,
+                    mn2 = Build.VerMN2,
                     rev = Build.BuildNo
                 }
             };

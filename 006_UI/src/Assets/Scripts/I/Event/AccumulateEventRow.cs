@@ -7,7 +7,6 @@ using FF.Param;
 using FF.Res;
 using FF.Backend;
 using FF;
-using O = FF.Odic;
 
 namespace Assets.Scripts.I.Event
 {

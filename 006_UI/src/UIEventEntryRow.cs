@@ -1,6 +1,5 @@
 using System;
 using FF.Backend;
-using FF.GameInst;
 using FF.GameOpera.JsonObject;
 using GameData.JsonObject;
 using Utilities;

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using FF.Param;
-using GameData.AsmtHelper;
+using static GameData.AsmtHelper;
 using GameData.JsonObject;
 using FENVOLIA.Backend;
 using Meta;

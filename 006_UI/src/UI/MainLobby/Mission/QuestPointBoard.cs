@@ -4,7 +4,7 @@ using System.Linq;
 using FENVOLIA.Backend;
 using FF;
 using FF.Param;
-using FF.Res.ContOpen;
+using static FF.Res.ContOpen;
 using Controllers;
 using DG.Tweening;
 using GameData;

@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 
-namespace CALTAVIA.GameLog.LogData.quest {
+namespace FF.GameLog.LogData.quest {
 /// <summary>
 /// Log record for a quest point reward. The tab argument is stored as point_idx.
 /// </summary>

@@ -59,7 +59,7 @@ namespace Assets.Scripts.I.Event
 			AccountLevelRangeText.SetText("Event_Stayconnected_Level", _gdConnTimeEventReward.minLevel, _gdConnTimeEventReward.maxLevel);
 
 			// Only the first reward value of the reward entry gets a card.
-			UI.ValuCardGrid.CreateValuCard(_gdConnTimeEventReward.rewValus[0], RewardCardSlot.transform);
+			global::UI.ValuCardGrid.CreateValuCard(_gdConnTimeEventReward.rewValus[0], RewardCardSlot.transform);
 
 			ForceSetState(GetState(_connTimeEventEid, _gdConnTimeEventReward));
 		}

@@ -99,6 +99,20 @@ namespace UI
             }
         }
 
+		/// <summary>
+		/// A newbie achievement claimed here opens "FINISH_ASMT" loading; its reply closes it and
+		/// shows the rewards.
+		/// </summary>
+		public void OnWorldProxyAnyServerResp(WorldEntity entity, string apiCmd, FF.FuncResBase resp)
+		{
+			if (!(resp is FF.Res.AsmtFinishAchieve res))
+				return;
+
+			FF.UIOpener.CloseLoadingUI("FINISH_ASMT");
+			if (res.IsOK)
+				FF.UIOpener.OpenCommonValuPopupUI(res.addValuResults);
+		}
+
 		private void ShowTab()
 		{
 			QuestRemainTimePanel.gameObject.SetActive(false);

@@ -220,6 +220,30 @@ namespace UI.MainLobby.Mission
             WeeklyQuestRowManager.Init("weekly");
         }
 
+        /// <summary>
+        /// A quest, achievement or quest point reward claimed on this screen opens "FINISH_ASMT"
+        /// loading; its reply closes it and shows the rewards. A screen not initialized ignores
+        /// replies.
+        /// </summary>
+        public void OnWorldProxyAnyServerResp(WorldEntity entity, string apiCmd, FuncResBase resp)
+        {
+            if (!_isInitialized)
+                return;
+
+            List<FF.Res.AddValuResult> addValuResults;
+            switch (resp)
+            {
+                case FF.Res.AsmtFinishQuestV2 res: addValuResults = res.addValuResults; break;
+                case FF.Res.AsmtFinishAchieve res: addValuResults = res.addValuResults; break;
+                case FF.Res.AsmtTakeQuestRewardV2 res: addValuResults = res.addValuResults; break;
+                default: return;
+            }
+
+            UIOpener.CloseLoadingUI("FINISH_ASMT");
+            if (resp.IsOK)
+                UIOpener.OpenCommonValuPopupUI(addValuResults);
+        }
+
         public void OnClickBackButton()
         {
             Close();

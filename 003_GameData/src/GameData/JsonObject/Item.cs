@@ -23,7 +23,7 @@ public class Item : BaseGenWithStringID<Item> {
     public string category;    // 아이템 카테고리 ( ItemCategory 값을 사용 )
     [SerializeField]
     private string region;      // 어느 region에 속해있는 아이템인지(optional)
-    private Region _region = Region.NULL_VAL;
+    private GameEnums.Region _region = GameEnums.Region.NULL_VAL;
     public string catText;      // script key
     public int maxCount;       // 한번에 소지 가능한 갯수 ( 0이면 무제한 )
 
@@ -42,7 +42,7 @@ public class Item : BaseGenWithStringID<Item> {
         }
     }
 
-    public Region Region {
+    public GameEnums.Region Region {
         get {
             return _region;
         }
@@ -258,7 +258,7 @@ public class Item : BaseGenWithStringID<Item> {
 
         // Unknown or empty region strings fall back to NULL_VAL rather than throwing.
         if( !Enum.TryParse(region, out _region) )
-            _region = Region.NULL_VAL;
+            _region = GameEnums.Region.NULL_VAL;
 
         switch( Category ) {
         case ItemCategory.enchant:
@@ -286,7 +286,7 @@ public class Item : BaseGenWithStringID<Item> {
         case ItemCategory.rewardbundle: {
             // Region is tried before Specialty, so a name valid in both resolves to the region
             // icon.
-            if( Enum.TryParse(rbdCat, out Region region) ) {
+            if( Enum.TryParse(rbdCat, out GameEnums.Region region) ) {
                 RBDCatIconPath = $"IconComponent/UnitIconComponent/RegionIcons/{region}";
             }
             else if( Enum.TryParse(rbdCat, out Specialty gearType) ) {

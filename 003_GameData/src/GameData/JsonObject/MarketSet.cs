@@ -13,7 +13,7 @@ public class MarketSet : BaseWithStringID {
     public const string SetID_MISC = "MISC"; // 대량 아이템 구매 매대
 
     public string region;
-    public Region Region { get; private set; } = Region.NULL_VAL;
+    public GameEnums.Region Region { get; private set; } = GameEnums.Region.NULL_VAL;
 
     [SerializeField]
     private int refreshCount;
@@ -38,7 +38,7 @@ public class MarketSet : BaseWithStringID {
 
         // An empty region keeps NULL_VAL; a non-empty invalid name throws.
         if( !String.IsNullOrEmpty(region) )
-            Region = (Region)Enum.Parse(typeof(Region), region);
+            Region = (GameEnums.Region)Enum.Parse(typeof(GameEnums.Region), region);
 
         RefreshCosts = new List<ValuObj>();
 

@@ -10,9 +10,9 @@ public class NightmareGroup : BaseWithStringID {
     [SerializeField]
     protected string region;
     [NonSerialized]
-    private Region _region;
+    private GameEnums.Region _region;
     
-    public Region Region {
+    public GameEnums.Region Region {
         get {
             return _region;
         }
@@ -50,8 +50,8 @@ public class NightmareGroup : BaseWithStringID {
     public override void Customize(IGameData gameData) {
         base.Customize(gameData);
 
-        if( !Enum.TryParse(region, out Region _tempRegion) )
-            _tempRegion = Region.NULL_VAL;
+        if( !Enum.TryParse(region, out GameEnums.Region _tempRegion) )
+            _tempRegion = GameEnums.Region.NULL_VAL;
         this._region = _tempRegion;
 
         _rooms = new List<Room>();

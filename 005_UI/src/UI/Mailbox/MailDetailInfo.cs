@@ -289,6 +289,18 @@ namespace UI.Mailbox
 			return _msgType == MsgType.MSG_MAIL ? _msgValu.ExpireT : _coInst.edT;
 		}
 
+		// 수령 버튼: 보상 수령을 요청하고 팝업을 닫는다.
+		public void OnGetRewardButtonClicked()
+		{
+			m_kMailInfoCreateHelper.DetailInfoPopupHelper.OnClickGetRewardButton(_msgGUID, _goHash, _msgType, GetExpireTime(_msgType), OnCloseButtonClicked);
+		}
+
+		// 닫기 버튼
+		public void OnCloseButtonClicked()
+		{
+			CloseModal();
+		}
+
 		public override void OnAndroidBackButton()
 		{
 			OnCloseButtonClicked();

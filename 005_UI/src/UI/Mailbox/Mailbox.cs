@@ -413,9 +413,9 @@ namespace UI.Mailbox
 
         private void HandleRcvMsg(FuncResBase resp)
         {
-            var rcvResp = (MsgRcv) resp;
+            var rcvResp = (FF.Res.MsgRcv) resp;
 
-            UIOpener.CloseLoadingUI(from: "RECEIVE_MAIL_1");
+            UIOpener.CloseLoadingUI("RECEIVE_MAIL_1");
 
             // Error codes other than the two handled cases close the loading overlay and return
             // without refreshing the rows.
@@ -424,14 +424,14 @@ namespace UI.Mailbox
                 if (rcvResp.fec == "MESSAGE_RCV_INVALID_GUID" ||
                     rcvResp.fec == "MESSAGE_RCV_CONTOPEN_INVALID_OPENID")
                 {
-                    UIOpener.OpenMessageBox("CLIERR_POPUP_TITLE", "CLIERR_POPUP_MSG_FATAL");
+                    UIOpener.OpenMessageBox("CLIERR_POPUP_TITLE", "CLIERR_POPUP_MSG_FATAL", MsgPopup.ButtonFlag.OK);
                     UpdateRows(allDeleteToast: false);
                     return;
                 }
                 else if (rcvResp.fec == "MESSAGE_RCV_CONTOPEN_VALIDATE_FAIL")
                 {
                     // 수령 조건 체크 실패
-                    UIOpener.OpenMessageBox("MAILNOTI_ERR_POPUP_TITLE", "MAILNOTI_ERR_POPUP_MSG");
+                    UIOpener.OpenMessageBox("MAILNOTI_ERR_POPUP_TITLE", "MAILNOTI_ERR_POPUP_MSG", MsgPopup.ButtonFlag.OK);
                     UpdateRows(allDeleteToast: false);
                     return;
                 }
@@ -657,7 +657,7 @@ namespace UI.Mailbox
 
                         if (valuObj.Category == Category.GEAR)
                         {
-                            Gear gear = Contexts.GameData.Get<Gear>(valuObj.GER.gearID);
+                            GameData.JsonObject.Gear gear = Contexts.GameData.Get<GameData.JsonObject.Gear>(valuObj.GER.gearID);
                             if (gear == null || gearMaxCount <= 0 ||
                                 Contexts.World.GetColdGearCount(valuObj.GER.gearID) + valuObj.GER.count <= gearMaxCount
                             )
@@ -675,7 +675,7 @@ namespace UI.Mailbox
                         }
 
                         {
-                            Relic relic = Contexts.GameData.Get<Relic>(valuObj.RLC.typeID);
+                            GameData.JsonObject.Relic relic = Contexts.GameData.Get<GameData.JsonObject.Relic>(valuObj.RLC.typeID);
                             if (relic == null || relicMaxCount <= 0 ||
                                 Contexts.World.GetColdRelicCount(valuObj.RLC.typeID) + 1 <= relicMaxCount)
                             {
@@ -738,9 +738,9 @@ namespace UI.Mailbox
 
             if (kNoRewardMsgs.Count > 0)
             {
-                UIOpener.OpenLoadingUI(from: "RECEIVE_MAIL_ALL");
+                UIOpener.OpenLoadingUI("RECEIVE_MAIL_ALL");
 
-                var kParam = new MsgRcvAllMailTo1
+                var kParam = new FF.Param.MsgRcvAllMailTo1
                 {
                     msgGUIDs = kNoRewardMsgs
                 };
@@ -751,7 +751,7 @@ namespace UI.Mailbox
                     kParam,
                     (l3FuncRes) =>
                     {
-                        var rcvAllResp = l3FuncRes.FuncResFromL3Res<MsgRcvAllMailTo1>();
+                        var rcvAllResp = l3FuncRes.FuncResFromL3Res<FF.Res.MsgRcvAllMailTo1>();
                         Contexts.World.ApplyChanges(rcvAllResp);
 
                         // Receive times are stamped only for the mails the server reports as
@@ -765,7 +765,7 @@ namespace UI.Mailbox
                         // The rows are refreshed before the reward popup opens, so the list behind
                         // it already shows the claimed state.
                         UpdateRows();
-                        UIOpener.CloseLoadingUI(@from: "RECEIVE_MAIL_ALL");
+                        UIOpener.CloseLoadingUI("RECEIVE_MAIL_ALL");
                         UIOpener.OpenCommonValuPopupUI(rcvAllResp.addValuResults);
 
                         if (hasOverSlotLimit || hasOverItemLimit || hasOverGearLimit || hasOverRelicLimit)

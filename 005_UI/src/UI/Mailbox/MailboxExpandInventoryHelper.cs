@@ -74,7 +74,7 @@ namespace UI.Mailbox
                     strInventoryTitleTextID = GetInventoryTitleTextID(kMailEntity);
 
                     kPopup.Init(strInventoryKey, strInventoryTitleTextID);
-                    kPopup.ExpandedEvent += (object sendar, EventArgs args) => UIOpener.OpenMessageBox(Contexts.Meta.TextService.Get("EXPAND_INVENTORY_POPUP_EXPENDED"));
+                    kPopup.ExpandedEvent += (object sendar, EventArgs args) => UIOpener.OpenMessageBox(Contexts.Meta.TextService.Get("EXPAND_INVENTORY_POPUP_EXPENDED"), MsgPopup.ButtonFlag.OK);
                 });
         }
 

@@ -13,6 +13,7 @@ using UI.IconGrids;
 using UI.IconInfos;
 using UnityEngine;
 using UnityEngine.UI;
+using Relic = GameData.JsonObject.Relic;
 
 namespace UI.Inventory
 {

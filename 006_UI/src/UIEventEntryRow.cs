@@ -1,26 +1,16 @@
 using System;
 using FF.Backend;
-using FF.GameInst;
 using FF.GameOpera.JsonObject;
 using GameData.JsonObject;
-using InstaJsonRow;
 using Utilities;
 using FENVOLIA.Backend;
-using MarketSuite;
 using UnityEngine;
 using UnityEngine.UI;
 using DG.Tweening;
-using Param3Ints = GameCalcVal.Param3Ints;
-using Param3Rats = GameCalcVal.Param3Rats;
 using UnityEngine.EventSystems;
 using FF.Res;
 using FF;
-using FF.Res.SpecialObj;
-using FF.Res.Pql;
 using FF.Param;
-using FF.Err;
-using FENVOLIA.Backend.Platform;
-using AssetBundleParadigm;
 using Entitas;
 using Utilities;
 

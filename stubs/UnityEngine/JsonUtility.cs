@@ -35,6 +35,9 @@ namespace UnityEngine
             {
                 var p = base.CreateProperty(member, memberSerialization);
                 p.Readable = true; p.Writable = true; p.Ignored = false;
+                var ft = ((FieldInfo)member).FieldType;
+                if (ft == typeof(string) || ft.IsArray || ft.IsGenericType && ft.GetGenericTypeDefinition() == typeof(List<>))
+                    p.ValueProvider = new EmptyForNull(p.ValueProvider, ft);
                 return p;
             }
             protected override JsonObjectContract CreateObjectContract(Type objectType)
@@ -50,6 +53,22 @@ namespace UnityEngine
                 if (typeof(Object).IsAssignableFrom(objectType) && !typeof(MonoBehaviour).IsAssignableFrom(objectType) && !typeof(ScriptableObject).IsAssignableFrom(objectType))
                     return CreateObjectContract(objectType);
                 return base.CreateContract(objectType);
+            }
+        }
+
+        // like Unity, a null string, array or list is written as "" or []
+        sealed class EmptyForNull : IValueProvider
+        {
+            readonly IValueProvider m_inner; readonly Type m_type;
+            public EmptyForNull(IValueProvider inner, Type type) { m_inner = inner; m_type = type; }
+            public void SetValue(object target, object value) => m_inner.SetValue(target, value);
+            public object GetValue(object target)
+            {
+                var v = m_inner.GetValue(target);
+                if (v != null) return v;
+                if (m_type == typeof(string)) return "";
+                if (m_type.IsArray) return Array.CreateInstance(m_type.GetElementType(), 0);
+                return Activator.CreateInstance(m_type);
             }
         }
 

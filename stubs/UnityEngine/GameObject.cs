@@ -245,6 +245,7 @@ namespace UnityEngine
             {
                 var c = (Component)Activator.CreateInstance(type, true);
                 c.m_gameObject = owner;
+                if (c is MonoBehaviour) ObjectCloner.FillSerializedDefaults(c);
                 return c;
             }
             catch (TargetInvocationException e) { throw e.InnerException ?? e; }

@@ -86,6 +86,7 @@ namespace UnityEngine
         {
             var so = (ScriptableObject)Activator.CreateInstance(type, true);
             so.name = "";
+            ObjectCloner.FillSerializedDefaults(so);
             Messages.Call(so, "Awake");
             Messages.Call(so, "OnEnable");
             return so;

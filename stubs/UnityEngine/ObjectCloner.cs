@@ -62,6 +62,34 @@ namespace UnityEngine
             }
         }
 
+        // Like Unity's serializer on a new object: unset serialized strings become "", arrays and lists empty,
+        // and [Serializable] class fields get an instance (to a limited depth).
+        internal static void FillSerializedDefaults(object obj, int depth = 0)
+        {
+            if (obj == null || depth > 7) return;
+            foreach (var f in FieldsOf(obj.GetType()))
+            {
+                if (!IsProjectType(f.DeclaringType)) continue;
+                var ft = f.FieldType;
+                if (typeof(Object).IsAssignableFrom(ft)) continue;
+                try
+                {
+                    var v = f.GetValue(obj);
+                    if (v != null) { if (!ft.IsValueType && !(v is string) && !(v is System.Collections.IEnumerable)) FillSerializedDefaults(v, depth + 1); continue; }
+                    if (ft == typeof(string)) f.SetValue(obj, "");
+                    else if (ft.IsArray) f.SetValue(obj, Array.CreateInstance(ft.GetElementType(), 0));
+                    else if (ft.IsGenericType && ft.GetGenericTypeDefinition() == typeof(List<>)) f.SetValue(obj, Activator.CreateInstance(ft));
+                    else if (ft.IsClass && !ft.IsAbstract && ft.IsDefined(typeof(SerializableAttribute), false) && ft.GetConstructor(Type.EmptyTypes) != null && depth < 7)
+                    {
+                        var inst = Activator.CreateInstance(ft);
+                        f.SetValue(obj, inst);
+                        FillSerializedDefaults(inst, depth + 1);
+                    }
+                }
+                catch (Exception) { /* left unset */ }
+            }
+        }
+
         internal static (GameObject, Dictionary<Object, Object>) CloneTree(GameObject src, Transform parent, bool worldSpace)
         {
             var map = new Dictionary<Object, Object>(ReferenceEqualityComparer.Instance);

@@ -36,6 +36,9 @@ namespace UnityEngine
                 var p = base.CreateProperty(member, memberSerialization);
                 p.Readable = true; p.Writable = true; p.Ignored = false;
                 var ft = ((FieldInfo)member).FieldType;
+                var elem = ft.IsArray ? ft.GetElementType() : ft.IsGenericType && ft.GetGenericTypeDefinition() == typeof(List<>) ? ft.GetGenericArguments()[0] : null;
+                if (typeof(Object).IsAssignableFrom(ft)) p.Converter = ObjectRef.Instance;
+                else if (elem != null && typeof(Object).IsAssignableFrom(elem)) p.ItemConverter = ObjectRef.Instance;
                 if (ft == typeof(string) || ft.IsArray || ft.IsGenericType && ft.GetGenericTypeDefinition() == typeof(List<>))
                     p.ValueProvider = new EmptyForNull(p.ValueProvider, ft);
                 return p;
@@ -47,12 +50,24 @@ namespace UnityEngine
                     c.DefaultCreatorNonPublic = true;
                 return c;
             }
-            protected override JsonContract CreateContract(Type objectType)
+        }
+
+        // an engine object inside the data is written as {"instanceID":N}, as Unity does; read back as null
+        sealed class ObjectRef : JsonConverter
+        {
+            public static readonly ObjectRef Instance = new ObjectRef();
+            public override bool CanConvert(Type objectType) => typeof(Object).IsAssignableFrom(objectType);
+            public override void WriteJson(JsonWriter writer, object value, JsonSerializer serializer)
             {
-                // Unity writes engine objects by reference ids; the stand-in leaves them out
-                if (typeof(Object).IsAssignableFrom(objectType) && !typeof(MonoBehaviour).IsAssignableFrom(objectType) && !typeof(ScriptableObject).IsAssignableFrom(objectType))
-                    return CreateObjectContract(objectType);
-                return base.CreateContract(objectType);
+                writer.WriteStartObject();
+                writer.WritePropertyName("instanceID");
+                writer.WriteValue(value is Object o && !Object.IsNull(o) ? o.GetInstanceID() : 0);
+                writer.WriteEndObject();
+            }
+            public override object ReadJson(JsonReader reader, Type objectType, object existingValue, JsonSerializer serializer)
+            {
+                Newtonsoft.Json.Linq.JToken.Load(reader);
+                return existingValue;
             }
         }
 

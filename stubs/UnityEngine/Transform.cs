@@ -155,10 +155,20 @@ namespace UnityEngine
 
         internal override void TakeOver(Transform old) => base.TakeOver(old);
 
-        public Vector2 anchorMin { get => m_anchorMin; set { m_anchorMin = value; hasChanged = true; } }
-        public Vector2 anchorMax { get => m_anchorMax; set { m_anchorMax = value; hasChanged = true; } }
-        public Vector2 sizeDelta { get => m_sizeDelta; set { m_sizeDelta = value; hasChanged = true; } }
-        public Vector2 pivot { get => m_pivot; set { m_pivot = value; hasChanged = true; } }
+        public Vector2 anchorMin { get => m_anchorMin; set { if (m_anchorMin == value) return; m_anchorMin = value; DimensionsChanged(); } }
+        public Vector2 anchorMax { get => m_anchorMax; set { if (m_anchorMax == value) return; m_anchorMax = value; DimensionsChanged(); } }
+        public Vector2 sizeDelta { get => m_sizeDelta; set { if (m_sizeDelta == value) return; m_sizeDelta = value; DimensionsChanged(); } }
+        public Vector2 pivot { get => m_pivot; set { if (m_pivot == value) return; m_pivot = value; DimensionsChanged(); } }
+
+        // sends OnRectTransformDimensionsChange to the live behaviours of this object
+        void DimensionsChanged()
+        {
+            hasChanged = true;
+            var go = gameObject;
+            if (go == null || !go.activeInHierarchy) return;
+            foreach (var c in go.m_components.ToArray())
+                if (c is MonoBehaviour mb && mb.m_awoken && mb.m_enabled && !Object.IsNull(mb)) Messages.Call(mb, "OnRectTransformDimensionsChange");
+        }
 
         // anchoredPosition is the local position relative to the anchor reference point
         Vector2 AnchorRef

@@ -42,7 +42,8 @@ namespace UnityEngine
         internal static readonly System.Diagnostics.Stopwatch s_clock = System.Diagnostics.Stopwatch.StartNew();
         static float s_timeScale = 1f;
         public static float time { get; internal set; }
-        public static float deltaTime { get; internal set; }
+        static float s_deltaTime;
+        public static float deltaTime { get => inFixedTimeStep ? fixedDeltaTime : s_deltaTime; internal set => s_deltaTime = value; }
         public static float unscaledTime { get; internal set; }
         public static float unscaledDeltaTime { get; internal set; }
         public static float fixedTime { get; internal set; }
@@ -124,7 +125,7 @@ namespace UnityEngine
             Time.unscaledDeltaTime = dt;
             Time.unscaledTime += dt;
             Time.deltaTime = dt * Time.timeScale;
-            Time.time += Time.deltaTime;
+            Time.time += dt * Time.timeScale;
         }
 
         static void RunStarts()

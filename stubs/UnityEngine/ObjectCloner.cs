@@ -200,7 +200,12 @@ namespace UnityEngine
             }
             if (t.Namespace != null && t.Namespace.StartsWith("System", StringComparison.Ordinal)) return v;
             object copy;
-            try { copy = RuntimeHelpers.GetUninitializedObject(t); }
+            try
+            {
+                // a constructor (when there is one without arguments) sets up what the copy does not take: readonly fields
+                copy = t.GetConstructor(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, Type.EmptyTypes, null) != null
+                    ? Activator.CreateInstance(t, true) : RuntimeHelpers.GetUninitializedObject(t);
+            }
             catch (Exception) { return v; }
             ctx.copies[v] = copy;
             CopyFields(v, copy, ctx, depth + 1);

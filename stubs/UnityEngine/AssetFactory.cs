@@ -113,7 +113,8 @@ namespace UnityEngine
             go.m_isAsset = true;
             if (compType != null)
             {
-                bool ui = NeedsRect(compType);
+                // a UI prefab (its class or the components it points at are uGUI) gets a RectTransform
+                bool ui = NeedsRect(compType) || ObjectCloner.FieldsOf(compType).Any(f => f.FieldType == typeof(RectTransform) || typeof(Component).IsAssignableFrom(f.FieldType) && NeedsRect(f.FieldType));
                 if (ui) go.AddComponent<RectTransform>();
                 var c = go.AddComponent(compType);
                 FillBlanks(c, go, 0);

@@ -70,6 +70,7 @@ namespace UnityEngine
             if (type == typeof(GameObject) || type == typeof(Object) || typeof(Component).IsAssignableFrom(type))
             {
                 var compType = FindType(name, typeof(MonoBehaviour));
+                if (typeof(MonoBehaviour).IsAssignableFrom(type) && !type.IsAbstract && (compType == null || !type.IsAssignableFrom(compType))) compType = type;
                 if (type == typeof(Object) && compType == null)
                 {
                     var so = FindType(name, typeof(ScriptableObject));

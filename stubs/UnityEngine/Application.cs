@@ -27,10 +27,14 @@ namespace UnityEngine
         public static event LogCallback logMessageReceivedThreaded;
         public static event Action quitting;
         public static event Action<bool> focusChanged;
+        [ThreadStatic] static bool s_inLogHandler;
         internal static void RaiseLog(string condition, string stackTrace, LogType type)
         {
+            if (s_inLogHandler) return;   // a handler that logs does not call itself again
+            s_inLogHandler = true;
             try { logMessageReceived?.Invoke(condition, stackTrace, type); logMessageReceivedThreaded?.Invoke(condition, stackTrace, type); }
             catch (Exception e) { Console.Error.WriteLine("logMessageReceived handler failed: " + e.Message); }
+            finally { s_inLogHandler = false; }
         }
 
         public static bool isEditor => false;

@@ -96,6 +96,8 @@ namespace UnityEngine
             ObjectCreationHandling = ObjectCreationHandling.Replace,
             FloatFormatHandling = FloatFormatHandling.DefaultValue,
             MaxDepth = 64,
+            DateParseHandling = DateParseHandling.None,   // a date-like string stays the same string
+            Culture = System.Globalization.CultureInfo.InvariantCulture,
             Error = (s, e) => { e.ErrorContext.Handled = e.ErrorContext.Error is JsonSerializationException && e.CurrentObject is Object; },
         };
 

@@ -26,8 +26,12 @@ namespace UnityEngine
                 s_values = new Dictionary<string, JToken>();
                 try
                 {
-                    if (File.Exists(FilePath) && JToken.Parse(File.ReadAllText(FilePath)) is JObject o)
-                        foreach (var kv in o) s_values[kv.Key] = kv.Value;
+                    if (File.Exists(FilePath))
+                    {
+                        using var reader = new JsonTextReader(new StringReader(File.ReadAllText(FilePath))) { DateParseHandling = DateParseHandling.None };
+                        if (JToken.ReadFrom(reader) is JObject o)
+                            foreach (var kv in o) s_values[kv.Key] = kv.Value;
+                    }
                 }
                 catch (Exception e) { Debug.LogWarning("PlayerPrefs: cannot read " + FilePath + ": " + e.Message); }
                 return s_values;

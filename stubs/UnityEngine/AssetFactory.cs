@@ -16,6 +16,10 @@ namespace UnityEngine
     {
         /// <summary>Host hook: (asset path, wanted type) → asset, or null to let the default placeholder be made.</summary>
         public static Func<string, Type, Object> CustomLoader;
+        /// <summary>Names of the assemblies holding the project's own classes (Unity-serialized fields only; placeholder classes).</summary>
+        public static readonly HashSet<string> ProjectAssemblies = new HashSet<string> { "Game" };
+
+        static AssetFactory() { AppDomain.CurrentDomain.AssemblyLoad += (s, e) => s_types = null; }
         static readonly Dictionary<string, Object> s_cache = new Dictionary<string, Object>();
         static Dictionary<string, List<Type>> s_types;
 

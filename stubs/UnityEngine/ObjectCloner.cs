@@ -20,7 +20,7 @@ namespace UnityEngine
         internal static bool IsProjectType(Type t)
         {
             var n = t.Assembly.GetName().Name;
-            return n == "Game" || n.StartsWith("Assembly-CSharp", StringComparison.Ordinal);
+            return AssetFactory.ProjectAssemblies.Contains(n) || n.StartsWith("Assembly-CSharp", StringComparison.Ordinal);
         }
 
         internal static bool IsSerializedField(FieldInfo f)

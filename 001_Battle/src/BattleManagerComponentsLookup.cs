@@ -1,4 +1,3 @@
-using Entitas.BattleManager;
 using System;
 using Entitas;
 using Entitas.CodeGeneration.Attributes;

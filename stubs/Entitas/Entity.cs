@@ -17,7 +17,6 @@ namespace Entitas {
         public int totalComponents { get { return _totalComponents; } }
         public int creationIndex { get { return _creationIndex; } }
         public bool isEnabled { get { return _isEnabled; } }
-        public Stack<IComponent>[] componentPools { get { return _componentPools; } }
         public ContextInfo contextInfo { get { return _contextInfo; } }
         public IAERC aerc { get { return _aerc; } }
         public int retainCount { get { return _aerc.retainCount; } }

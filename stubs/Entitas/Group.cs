@@ -9,7 +9,6 @@ namespace Entitas {
 
     public interface IGroup {
         int count { get; }
-        void RemoveAllEventHandlers();
     }
 
     public interface IGroup<TEntity> : IGroup where TEntity : class, IEntity {
@@ -91,12 +90,6 @@ namespace Entitas {
                 _entitiesCache = null;
                 entity.Release(this);
             }
-        }
-
-        public void RemoveAllEventHandlers() {
-            OnEntityAdded = null;
-            OnEntityRemoved = null;
-            OnEntityUpdated = null;
         }
 
         public bool ContainsEntity(TEntity entity) {

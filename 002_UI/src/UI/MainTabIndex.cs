@@ -12,5 +12,7 @@ namespace ui
         MAIN,
         WORLD,
         LEAGUE,
+        Quests,
+        Manage = MANAGE,
     }
 }

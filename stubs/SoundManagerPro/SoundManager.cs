@@ -1,7 +1,8 @@
 // Stand-in for the SoundManagerPro plugin (SoundManager): keeps the sound-effect clips by name and
 // group, the playlists and the music and effect volumes, and logs each music and effect played.
 // There is no audio output: an effect played is an AudioSource of the Unity stand-in that holds the
-// clip and its settings until it is stopped.
+// clip and its settings until it is stopped, or, when it does not loop, until the clip's length has
+// passed in game time.
 using System.Collections.Generic;
 using UnityEngine;
 
@@ -20,7 +21,14 @@ public static class SoundManager
     private static readonly Dictionary<string, AudioClip> _clips = new Dictionary<string, AudioClip>();
     private static readonly Dictionary<string, string> _groupOfClip = new Dictionary<string, string>();
     private static readonly Dictionary<string, SoundConnection> _connections = new Dictionary<string, SoundConnection>();
-    private static readonly List<KeyValuePair<string, AudioSource>> _playingSFX = new List<KeyValuePair<string, AudioSource>>();
+    private static readonly List<PlayingSFX> _playingSFX = new List<PlayingSFX>();
+
+    private class PlayingSFX
+    {
+        public string cappedID;
+        public AudioSource source;
+        public float endTime;
+    }
 
     public static float GetVolumeSFX() => _volumeSFX;
     public static void SetVolumeSFX(float volume) => _volumeSFX = Mathf.Clamp01(volume);
@@ -113,11 +121,12 @@ public static class SoundManager
             return null;
         }
 
+        ReleaseFinished();
         if (_groupOfClip.TryGetValue(clipName, out var groupName) && _groups[groupName].specificCapAmount > 0)
         {
-            var same = _playingSFX.FindAll(item => item.Key == cappedID);
+            var same = _playingSFX.FindAll(item => item.cappedID == cappedID);
             for (int i = 0; i <= same.Count - _groups[groupName].specificCapAmount; i++)
-                StopSFXObject(same[i].Value);
+                StopSFXObject(same[i].source);
         }
 
         var source = new GameObject("SFX " + clipName).AddComponent<AudioSource>();
@@ -126,7 +135,7 @@ public static class SoundManager
         source.pitch = pitch;
         source.loop = loop;
         source.Play();
-        _playingSFX.Add(new KeyValuePair<string, AudioSource>(cappedID, source));
+        _playingSFX.Add(new PlayingSFX { cappedID = cappedID, source = source, endTime = loop ? float.MaxValue : Time.time + clip.length });
         Debug.Log($"SoundManager: effect {clipName} (volume {volume}, pitch {pitch}, loop {loop})");
         return source;
     }
@@ -136,22 +145,34 @@ public static class SoundManager
         if (!_groups.TryGetValue(groupName, out var group))
             return;
         foreach (var item in _playingSFX.ToArray())
-            if (item.Value.clip != null && group.clips.Contains(item.Value.clip))
-                StopSFXObject(item.Value);
+            if (group.clips.Contains(item.source.clip))
+                StopSFXObject(item.source);
     }
 
     public static void StopSFXClip(string clipName)
     {
         foreach (var item in _playingSFX.ToArray())
-            if (item.Value.clip != null && item.Value.clip.name == clipName)
-                StopSFXObject(item.Value);
+            if (item.source.clip != null && item.source.clip.name == clipName)
+                StopSFXObject(item.source);
     }
 
     public static void StopSFXObject(AudioSource source)
     {
-        if (_playingSFX.RemoveAll(item => item.Value == source) == 0)
+        if (_playingSFX.RemoveAll(item => ReferenceEquals(item.source, source)) == 0)
             return;
-        source.Stop();
-        Object.Destroy(source.gameObject);
+        if (source)
+        {
+            source.Stop();
+            Object.Destroy(source.gameObject);
+        }
+    }
+
+    // Forgets the effects that ended (their clip's length has passed) or whose object was
+    // destroyed, and destroys the objects of the ended ones.
+    private static void ReleaseFinished()
+    {
+        foreach (var item in _playingSFX.ToArray())
+            if (!item.source || Time.time >= item.endTime)
+                StopSFXObject(item.source);
     }
 }

@@ -1,6 +1,6 @@
 // Stand-in for the anti-cheat toolkit (CodeStage.AntiCheat.ObscuredTypes.ObscuredBool): a value wrapper around
 // a plain bool. It keeps the value as it is (no in-memory encoding) and converts to and from bool implicitly,
-// so arithmetic and comparisons work through the bool operators.
+// so logic and comparisons work through the bool operators.
 using System;
 
 namespace CodeStage.AntiCheat.ObscuredTypes

@@ -4,16 +4,9 @@ using UnityEngine;
 using UnityEngine.UI;
 using UnityEngine.Events;
 using CodeStage.AntiCheat.ObscuredTypes;
-using UI.IconComponents;
 
 namespace UI
 {
-	public enum EmbassyLevelEffectState
-	{
-		Idle,
-		Play,
-	}
-
 	/// <summary>
 	/// Popup listing total-level reward tiers. It plays the Play animation on open, and OnFinish
 	/// switches it to Idle.

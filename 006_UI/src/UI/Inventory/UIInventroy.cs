@@ -11,9 +11,9 @@ using System.Linq;
 using UI.GearUpgrade;
 using UI.IconGrids;
 using UI.IconInfos;
-using UI.Spine;
 using UnityEngine;
 using UnityEngine.UI;
+using Relic = GameData.JsonObject.Relic;
 
 namespace UI.Inventory
 {

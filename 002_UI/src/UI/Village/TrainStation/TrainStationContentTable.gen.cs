@@ -40,6 +40,7 @@ namespace UI.Village.TrainStation
     /// NONE is last, so default(ETrainGachaOpenState) is POSSILBE_GACHA, not NONE.
     /// </summary>
     NONE,
+    SUCCESS = POSSILBE_GACHA,
   }
 
   public enum TrainStationAnimatorState
@@ -71,6 +72,7 @@ namespace UI.Village.TrainStation
     SKIP,
     DIRECT,
     FINISH,
+    Finished = FINISH,
   }
 
   public enum ERegionSelectState
@@ -79,5 +81,6 @@ namespace UI.Village.TrainStation
     INACTIVE,
     ACTIVE_UNSELECT,
     ACTIVE_SELECT,
+    CHANGE_TARGET,
   }
 }

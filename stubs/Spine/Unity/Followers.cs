@@ -77,6 +77,8 @@ namespace Spine.Unity
             return CurrentCollider;
         }
 
+        void Awake() => Initialize(true);
+
         void LateUpdate() => GetCurrentColliderUpdated();
 
         BoxCollider2D ColliderFor(BoundingBoxAttachment box)

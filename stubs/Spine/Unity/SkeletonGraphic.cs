@@ -1,6 +1,7 @@
 // Stand-in for the Spine runtime for Unity (Spine.Unity.SkeletonGraphic): a UI skeleton with an AnimationState that
 // advances with the host's frames (unscaled time when unscaledTime is set). Nothing is drawn.
 using System;
+using System.Runtime.CompilerServices;
 using UnityEngine;
 
 namespace Spine.Unity
@@ -14,6 +15,8 @@ namespace Spine.Unity
 
         [NonSerialized] Skeleton skeleton;
         [NonSerialized] AnimationState state;
+        // the skeleton this component built: a copy made by Instantiate shares the original's field until it builds its own
+        readonly StrongBox<Skeleton> built = new StrongBox<Skeleton>();
 
         public Skeleton Skeleton
         {
@@ -27,9 +30,9 @@ namespace Spine.Unity
 
         public void Initialize(bool overwrite)
         {
-            if (skeleton != null && !overwrite) return;
+            if (skeleton != null && skeleton == built.Value && !overwrite) return;
             var data = skeletonDataAsset != null ? skeletonDataAsset.GetSkeletonData(false) : null;
-            skeleton = new Skeleton(data);
+            skeleton = built.Value = new Skeleton(data);
             state = new AnimationState(skeleton.Data);
             if (!string.IsNullOrEmpty(initialSkinName)) skeleton.SetSkin(skeleton.Data.FindSkin(initialSkinName));
         }

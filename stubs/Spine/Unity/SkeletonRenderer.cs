@@ -3,6 +3,7 @@
 // with the host's frames (times timeScale). Nothing is drawn.
 using System;
 using System.Collections.Generic;
+using System.Runtime.CompilerServices;
 using UnityEngine;
 
 namespace Spine.Unity
@@ -20,6 +21,9 @@ namespace Spine.Unity
     {
         public SkeletonDataAsset skeletonDataAsset;
         [NonSerialized] public Skeleton skeleton;
+        // the skeleton this component built: a copy made by Instantiate shares the original's field until it builds its own
+        readonly StrongBox<Skeleton> built = new StrongBox<Skeleton>();
+        internal bool Built => skeleton != null && skeleton == built.Value;
 
         /// <summary>Materials to use in place of others (kept; nothing is drawn).</summary>
         public Dictionary<Material, Material> CustomMaterialOverride { get; } = new Dictionary<Material, Material>();
@@ -32,8 +36,8 @@ namespace Spine.Unity
         /// <summary>Builds the skeleton from the data asset (again when overwrite is set).</summary>
         public virtual void Initialize(bool overwrite, bool quiet = false)
         {
-            if (skeleton != null && !overwrite) return;
-            skeleton = new Skeleton(skeletonDataAsset != null ? skeletonDataAsset.GetSkeletonData(quiet) : null);
+            if (Built && !overwrite) return;
+            skeleton = built.Value = new Skeleton(skeletonDataAsset != null ? skeletonDataAsset.GetSkeletonData(quiet) : null);
         }
 
         public virtual void Awake() => Initialize(false);
@@ -66,8 +70,8 @@ namespace Spine.Unity
 
         public override void Initialize(bool overwrite, bool quiet = false)
         {
-            if (state != null && skeleton != null && !overwrite) return;
-            base.Initialize(overwrite, quiet);
+            if (state != null && Built && !overwrite) return;
+            base.Initialize(overwrite || !Built, quiet);
             state = new AnimationState(skeleton.Data);
             if (!string.IsNullOrEmpty(_animationName)) state.SetAnimation(0, _animationName, loop);
         }
@@ -90,7 +94,7 @@ namespace Spine.Unity
 
         public override void Initialize(bool overwrite, bool quiet = false)
         {
-            bool rebuild = skeleton == null || overwrite;
+            bool rebuild = !Built || overwrite;
             base.Initialize(overwrite, quiet);
             if (rebuild || translator == null) InitializeTranslator();
         }

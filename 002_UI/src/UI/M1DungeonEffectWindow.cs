@@ -1,4 +1,3 @@
-using SpineComponent = UISpineGraphic;
 using System.Collections.Generic;
 using FF;
 using FF.Res;

@@ -1,7 +1,6 @@
 // Components of the battle context under Battle.View (same layout as their World.UIStat twins).
 using Entitas;
 using Entitas.CodeGeneration.Attributes;
-using FF.EntityView.BattleView;
 
 namespace Battle.View
 {
@@ -26,5 +25,5 @@ namespace Battle.View
 
     [Battle]
     [Event(EventTarget.Any)]
-    public sealed class UnitBodyEffectComponent : IComponent { public int OwnerEid; public string EffID; public string EffPrefab; public BodyEffectClearType BodyEffectClearType; public float Duration; }
+    public sealed class UnitBodyEffectComponent : IComponent { public int OwnerEid; public string EffID; public string EffPrefab; public FF.EntityView.BattleView.BodyEffectClearType BodyEffectClearType; public float Duration; }
 }

@@ -41,8 +41,8 @@ public static class ContextsExtensions {
         return ((Entitas.EntityIndex<BattleEntity, int>)context.GetEntityIndex(Contexts.BattleParentUnitDOPEEid)).GetEntities(value);
     }
 
-    public static System.Collections.Generic.HashSet<BattleEntity> GetEntitiesWithBattlePeneAttackAttachedUnitEid(this BattleContext context, ObscuredInt value) {
-        return ((Entitas.EntityIndex<BattleEntity, ObscuredInt>)context.GetEntityIndex(Contexts.BattlePeneAttackAttachedUnitEid)).GetEntities(value);
+    public static System.Collections.Generic.HashSet<BattleEntity> GetEntitiesWithBattlePeneAttackAttachedUnitEid(this BattleContext context, CodeStage.AntiCheat.ObscuredTypes.ObscuredInt value) {
+        return ((Entitas.EntityIndex<BattleEntity, CodeStage.AntiCheat.ObscuredTypes.ObscuredInt>)context.GetEntityIndex(Contexts.BattlePeneAttackAttachedUnitEid)).GetEntities(value);
     }
 
     public static System.Collections.Generic.HashSet<BattleEntity> GetEntitiesWithBattleProtectorInst(this BattleContext context, int value) {
@@ -69,8 +69,8 @@ public static class ContextsExtensions {
         return ((Entitas.EntityIndex<BattleEntity, int>)context.GetEntityIndex(Contexts.BattleUnitPassiveEffectOwnerWorldEid)).GetEntities(value);
     }
 
-    public static System.Collections.Generic.HashSet<BattleEntity> GetEntitiesWithBattleUnitStatusOwnerEid(this BattleContext context, ObscuredInt value) {
-        return ((Entitas.EntityIndex<BattleEntity, ObscuredInt>)context.GetEntityIndex(Contexts.BattleUnitStatusOwnerEid)).GetEntities(value);
+    public static System.Collections.Generic.HashSet<BattleEntity> GetEntitiesWithBattleUnitStatusOwnerEid(this BattleContext context, CodeStage.AntiCheat.ObscuredTypes.ObscuredInt value) {
+        return ((Entitas.EntityIndex<BattleEntity, CodeStage.AntiCheat.ObscuredTypes.ObscuredInt>)context.GetEntityIndex(Contexts.BattleUnitStatusOwnerEid)).GetEntities(value);
     }
 
     public static BattleEntity GetEntityWithBattleUnitWorldEid(this BattleContext context, int value) {

@@ -133,6 +133,15 @@ public sealed partial class BattleEntity {
 
     public BattleActiveSkillAnyDotRemoveBurnListenerComponent battleActiveSkillAnyDotRemoveBurnListener { get { return (BattleActiveSkillAnyDotRemoveBurnListenerComponent)GetComponent(BattleComponentsLookup.BattleActiveSkillAnyDotRemoveBurnListener); } }
 
+    public bool hasBattleActiveSkillAnyDotRemoveBurnListener { get { return HasComponent(BattleComponentsLookup.BattleActiveSkillAnyDotRemoveBurnListener); } }
+
+    public void ReplaceBattleActiveSkillAnyDotRemoveBurnListener(System.Collections.Generic.List<IBattleActiveSkillAnyDotRemoveBurnListener> newValue) {
+        var index = BattleComponentsLookup.BattleActiveSkillAnyDotRemoveBurnListener;
+        var component = (BattleActiveSkillAnyDotRemoveBurnListenerComponent)CreateComponent(index, typeof(BattleActiveSkillAnyDotRemoveBurnListenerComponent));
+        component.value = newValue;
+        ReplaceComponent(index, component);
+    }
+
     public bool isDontDestroyOnReset {
         get { return HasComponent(BattleComponentsLookup.DontDestroyOnReset); }
         set {

@@ -1,5 +1,5 @@
 using Entitas;
-using FF.EntityView.BattleView;
+using static FF.EntityView.BattleView;
 
 /// <summary>
 /// Listener for a unit body effect, with its owner id, effect ID and prefab, clear type and

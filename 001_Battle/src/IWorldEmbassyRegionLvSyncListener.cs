@@ -1,5 +1,5 @@
 using Entitas;
-using FF.Res.Embassy;
+using static FF.Res.Embassy;
 
 /// <summary>
 /// Listener for embassy region level sync data.

@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 using Entitas;
-using FF.Res.RoomMgr;
+using static FF.Res.RoomMgr;
 
 /// <summary>
 /// Listener for infinite dungeon abyss buff changes; it receives the buff list.

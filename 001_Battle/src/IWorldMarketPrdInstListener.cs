@@ -1,5 +1,5 @@
 using Entitas;
-using FF.Res.Market;
+using static FF.Res.Market;
 
 /// <summary>
 /// Listener for a market product instance and its order.

@@ -1,5 +1,5 @@
 using Entitas;
-using FF.Res.Office;
+using static FF.Res.Office;
 
 /// <summary>
 /// Listener for office search slot changes.

@@ -1,5 +1,6 @@
 using Entitas;
 using System.Collections.Generic;
+using Entitas;
 
 /// <summary>
 /// Global variant: every entity in the any-swap-unit listener group hears about every entity that

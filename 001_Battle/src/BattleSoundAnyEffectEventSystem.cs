@@ -1,5 +1,6 @@
 using Entitas;
 using System.Collections.Generic;
+using Entitas;
 
 /// <summary>
 /// Every sound-any-effect listener entity is told of each entity gaining a sound effect, with its

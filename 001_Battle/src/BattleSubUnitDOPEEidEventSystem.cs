@@ -1,5 +1,6 @@
 using Entitas;
 using System.Collections.Generic;
+using Entitas;
 
 /// <summary>
 /// Only listeners attached to the changed entity itself are notified; no listener group is

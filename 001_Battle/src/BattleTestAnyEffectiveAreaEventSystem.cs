@@ -1,5 +1,6 @@
 using Entitas;
 using System.Collections.Generic;
+using Entitas;
 
 /// <summary>
 /// Global variant: every any-effective-area listener entity hears of each entity that gets a test

@@ -1,5 +1,6 @@
 using Entitas;
 using System.Collections.Generic;
+using Entitas;
 
 /// <summary>
 /// Global variant: every any-portal-HP listener entity hears of each entity whose portal HP is

@@ -1,5 +1,6 @@
 using Entitas;
 using System.Collections.Generic;
+using Entitas;
 
 /// <summary>
 /// Jump is a flag, so listeners receive just the entity. Entities without a jump listener never

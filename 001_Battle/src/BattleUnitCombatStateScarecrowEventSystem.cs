@@ -1,5 +1,6 @@
 using Entitas;
 using System.Collections.Generic;
+using Entitas;
 
 /// <summary>
 /// Scarecrow is a flag. The notification carries only the entity, and only its own listeners hear

@@ -1,5 +1,6 @@
 using Entitas;
 using System.Collections.Generic;
+using Entitas;
 
 /// <summary>
 /// Passes the component's TransitFrom and TransitTo values to each listener on the entity, in list

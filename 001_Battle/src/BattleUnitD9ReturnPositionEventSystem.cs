@@ -1,5 +1,6 @@
 using Entitas;
 using System.Collections.Generic;
+using Entitas;
 
 /// <summary>
 /// Hands each listener on the entity the D9UnitEid and OwnerUnitEid from its return-position

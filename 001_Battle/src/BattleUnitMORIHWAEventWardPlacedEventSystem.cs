@@ -1,5 +1,6 @@
 using Entitas;
 using System.Collections.Generic;
+using Entitas;
 
 /// <summary>
 /// Each listener on the entity receives the WardDuration of the ward-placed component when it is

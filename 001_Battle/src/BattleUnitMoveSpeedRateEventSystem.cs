@@ -1,5 +1,6 @@
 using Entitas;
 using System.Collections.Generic;
+using Entitas;
 
 /// <summary>
 /// Per-entity notification of the move speed rate Value; only listeners on the changed entity are

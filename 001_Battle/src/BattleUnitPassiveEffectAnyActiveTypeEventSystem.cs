@@ -1,5 +1,6 @@
 using Entitas;
 using System.Collections.Generic;
+using Entitas;
 
 /// <summary>
 /// Global variant: each passive-effect-any-active-type listener entity gets EffectID, Duration and

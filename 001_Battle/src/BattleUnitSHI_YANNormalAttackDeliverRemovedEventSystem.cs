@@ -1,5 +1,6 @@
 using Entitas;
 using System.Collections.Generic;
+using Entitas;
 
 /// <summary>
 /// Fires on removal, so listeners get only the entity; the component's data is already gone.

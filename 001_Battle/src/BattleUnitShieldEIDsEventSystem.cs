@@ -1,5 +1,6 @@
 using Entitas;
 using System.Collections.Generic;
+using Entitas;
 
 /// <summary>
 /// Notifies only listeners stored on the entity whose shield EIDs component is added, passing its

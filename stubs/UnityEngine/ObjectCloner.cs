@@ -20,7 +20,7 @@ namespace UnityEngine
         internal static bool IsProjectType(Type t)
         {
             var n = t.Assembly.GetName().Name;
-            return n == "Game" || n.StartsWith("Assembly-CSharp", StringComparison.Ordinal);
+            return AssetFactory.ProjectAssemblies.Contains(n) || n.StartsWith("Assembly-CSharp", StringComparison.Ordinal);
         }
 
         internal static bool IsSerializedField(FieldInfo f)
@@ -62,13 +62,40 @@ namespace UnityEngine
             }
         }
 
+        // Like Unity's serializer on a new object: unset serialized strings become "", arrays and lists empty,
+        // and [Serializable] class fields get an instance (to a limited depth).
+        internal static void FillSerializedDefaults(object obj, int depth = 0)
+        {
+            if (obj == null || depth > 7) return;
+            foreach (var f in FieldsOf(obj.GetType()))
+            {
+                if (!IsProjectType(f.DeclaringType)) continue;
+                var ft = f.FieldType;
+                if (typeof(Object).IsAssignableFrom(ft)) continue;
+                try
+                {
+                    var v = f.GetValue(obj);
+                    if (v != null) { if (!ft.IsValueType && !(v is string) && !(v is System.Collections.IEnumerable)) FillSerializedDefaults(v, depth + 1); continue; }
+                    if (ft == typeof(string)) f.SetValue(obj, "");
+                    else if (ft.IsArray) f.SetValue(obj, Array.CreateInstance(ft.GetElementType(), 0));
+                    else if (ft.IsGenericType && ft.GetGenericTypeDefinition() == typeof(List<>)) f.SetValue(obj, Activator.CreateInstance(ft));
+                    else if (ft.IsClass && !ft.IsAbstract && ft.IsDefined(typeof(SerializableAttribute), false) && ft.GetConstructor(Type.EmptyTypes) != null && depth < 7)
+                    {
+                        var inst = Activator.CreateInstance(ft);
+                        f.SetValue(obj, inst);
+                        FillSerializedDefaults(inst, depth + 1);
+                    }
+                }
+                catch (Exception) { /* left unset */ }
+            }
+        }
+
         internal static (GameObject, Dictionary<Object, Object>) CloneTree(GameObject src, Transform parent, bool worldSpace)
         {
             var map = new Dictionary<Object, Object>(ReferenceEqualityComparer.Instance);
             var pairs = new List<(Component, Component)>();
             var root = CopyObjects(src, map, pairs, null);
             root.name = src.name + "(Clone)";
-            root.m_isAsset = true; // keeps the copy asleep until its fields are set
             var ctx = new CopyContext(map);
             foreach (var (s, d) in pairs) CopyFields(s, d, ctx);
             var st = src.transform; var dt = root.transform;
@@ -79,9 +106,7 @@ namespace UnityEngine
             }
             root.m_scene = parent != null ? parent.root.gameObject.m_scene : SceneManagement.SceneManager.ActiveSceneData;
             root.m_isAsset = false;
-            var tree = new List<GameObject>();
-            GameObject.CollectTree(root, tree);
-            foreach (var g in tree) if (g.activeInHierarchy) g.OnBecameActive();
+            root.SetActive(src.m_activeSelf);   // wakes the copy (Awake, OnEnable) now that its fields are set
             return (root, map);
         }
 
@@ -90,8 +115,7 @@ namespace UnityEngine
             var isRect = src.transform is RectTransform;
             var dst = isRect ? new GameObject(src.name, typeof(RectTransform)) : new GameObject(src.name);
             if (parent != null) { dst.m_isAsset = false; parent.m_children.Add(dst.transform); dst.transform.m_parent = parent; }
-            else dst.m_isAsset = true;
-            dst.m_activeSelf = src.m_activeSelf;
+            dst.m_activeSelf = parent != null && src.m_activeSelf; // the copy's root stays inactive until its fields are set
             dst.tag = src.tag; dst.layer = src.layer;
             map[src] = dst;
             map[src.transform] = dst.transform;
@@ -176,7 +200,12 @@ namespace UnityEngine
             }
             if (t.Namespace != null && t.Namespace.StartsWith("System", StringComparison.Ordinal)) return v;
             object copy;
-            try { copy = RuntimeHelpers.GetUninitializedObject(t); }
+            try
+            {
+                // a constructor (when there is one without arguments) sets up what the copy does not take: readonly fields
+                copy = t.GetConstructor(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, Type.EmptyTypes, null) != null
+                    ? Activator.CreateInstance(t, true) : RuntimeHelpers.GetUninitializedObject(t);
+            }
             catch (Exception) { return v; }
             ctx.copies[v] = copy;
             CopyFields(v, copy, ctx, depth + 1);

@@ -21,6 +21,9 @@ using CodeStage.AntiCheat.ObscuredTypes;
 using System.Linq;
 using System.Collections.Generic;
 using World.Achieve;
+using Unit = GameData.JsonObject.Unit;
+using Gear = GameData.JsonObject.Gear;
+using ContOpen = FF.GameOpera.JsonObject.ContOpen;
 
 public sealed partial class WorldEntity : Entitas.Entity, IIdEntity {
 

@@ -336,9 +336,9 @@ namespace GameEnums
     {
         Left,
         Right,
-        LEFT,
-        RIGHT,
         NONE,
+        LEFT = Left,
+        RIGHT = Right,
     }
     
     public enum DispelType
@@ -544,17 +544,17 @@ namespace GameEnums
     {
         ALLY, ENEMY, ANY,
         NULL_VAL,
-        Enemy,
-        OPPONENT,
-        SelfTeam,
-        SameTeam,
         OnlyDestination,
         SELF,
-        Self,
-        OppTeam,
-        TEAM,
-        Ally,
-        EnemyAll,
+        Enemy = ENEMY,
+        OPPONENT = ENEMY,
+        SelfTeam = ALLY,
+        SameTeam = ALLY,
+        Self = SELF,
+        OppTeam = ENEMY,
+        TEAM = ALLY,
+        Ally = ALLY,
+        EnemyAll = ENEMY,
     }
 
     public enum EmbassySkill

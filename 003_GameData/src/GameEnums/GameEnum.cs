@@ -483,7 +483,6 @@ namespace GameEnums
 		Smithy,
 		Mission,
 		Farts,
-		banquetBuilding,
 		Trainning,
 		MAGIC_SMITH,
 		TotemPole,
@@ -499,6 +498,7 @@ namespace GameEnums
 		Undefined = NULL_VAL,
 		TRAVEL_STATION = station,
 		stationBuilding = station,
+		banquetBuilding = Ballroom,
 		PlayerOffice = office,
 		Concert = concert,
 	}

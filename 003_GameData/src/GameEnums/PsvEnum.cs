@@ -137,8 +137,6 @@ namespace GameEnums
         M_ELITE,
         M_NORMAL,
         NULL_VAL,
-        SupporterUnit,
-        BlockerUnit,
         ArcherUnit,
         RegionL2AUnit,
         RegionL2BUnit,
@@ -169,6 +167,8 @@ namespace GameEnums
         Center4Blocker,
         Center4Archer,
         MonsterNest,
+        SupporterUnit = S_SPT,
+        BlockerUnit = S_TNK,
         Monster = M_NORMAL,
         MiniBoss = M_ELITE,
     }

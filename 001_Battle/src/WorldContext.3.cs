@@ -475,7 +475,7 @@ public sealed partial class WorldContext : Entitas.Context<WorldEntity>, GameDat
     /// Reward per clear time for one currency in a zone, raised by percent buffs. Example: base 10
     /// with buffs 20 and 30 gives 10 * (1 + 50/100) = 15. Unknown zones give 0.
     /// </summary>
-    public double GetIdleRewardDropCrnPerClearTime(GameEnums.CrnType crnT, int zone, bool buffed = true) {
+    public double GetIdleRewardDropCrnPerClearTime(CrnType crnT, int zone, bool buffed = true) {
         var zoneConf = Contexts.GameData.Get<FieldZoneV2>(zone);
         if (zoneConf == null) return 0;
         double crn = zoneConf.IdleRewardDrop.GetCrnValue(crnT);

@@ -56,7 +56,7 @@ namespace ui
 
             // This currency is shown as the raw number; every other type goes through the shared
             // formatter.
-            if(CurrencyType == FF.CrnType.CryEss)
+            if(CurrencyType == CrnType.CryEss)
             {
                 _strAmount = _CurrencyAmount.ToString();
             }

@@ -16,6 +16,7 @@ using UI.Inventory;
 using UI.MainLobby.Mission;
 using UnityEngine.UI;
 using UnityEngine.EventSystems;
+using Utilities;
 
 namespace UI.MainBattle
 {

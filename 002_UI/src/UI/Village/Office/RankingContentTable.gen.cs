@@ -20,6 +20,7 @@ namespace UI.Village.Office
     None,
     Main,
     Sub,
+    SubList = Sub,
   }
   
   /// <summary>

@@ -33,6 +33,34 @@ public sealed partial class InputMatcher {
         }
     }
 
+    static Entitas.IMatcher<InputEntity> _matcherFFInputMailboxGetMailReward;
+
+    public static Entitas.IMatcher<InputEntity> FFInputMailboxGetMailReward {
+        get {
+            if (_matcherFFInputMailboxGetMailReward == null) {
+                var matcher = (Entitas.Matcher<InputEntity>)Entitas.Matcher<InputEntity>.AllOf(FFInputComponentsLookup.FFInputMailboxGetMailReward);
+                matcher.componentNames = FFInputComponentsLookup.componentNames;
+                _matcherFFInputMailboxGetMailReward = matcher;
+            }
+
+            return _matcherFFInputMailboxGetMailReward;
+        }
+    }
+
+    static Entitas.IMatcher<InputEntity> _matcherFFInputMailboxGetNoticeReward;
+
+    public static Entitas.IMatcher<InputEntity> FFInputMailboxGetNoticeReward {
+        get {
+            if (_matcherFFInputMailboxGetNoticeReward == null) {
+                var matcher = (Entitas.Matcher<InputEntity>)Entitas.Matcher<InputEntity>.AllOf(FFInputComponentsLookup.FFInputMailboxGetNoticeReward);
+                matcher.componentNames = FFInputComponentsLookup.componentNames;
+                _matcherFFInputMailboxGetNoticeReward = matcher;
+            }
+
+            return _matcherFFInputMailboxGetNoticeReward;
+        }
+    }
+
     static Entitas.IMatcher<InputEntity> _matcherFFInputOpenVillageBuilding;
 
     public static Entitas.IMatcher<InputEntity> FFInputOpenVillageBuilding {

@@ -647,7 +647,7 @@ public sealed partial class WorldEntity : Entitas.Entity, IIdEntity
     /// The event, its ID and today's count are separate components. Setting one never updates the
     /// others, so callers keep them in step.
     /// </summary>
-    public void AddWorldEventMgrConnTimeEvent(CALTAVIA.Res.EventMgr.ConnTimeEvent newValue)
+    public void AddWorldEventMgrConnTimeEvent(FF.Res.EventMgr.ConnTimeEvent newValue)
     {
         var index = 52;
         var component = (World.EventMgr.ConnTimeEventComponent)CreateComponent(index, typeof(World.EventMgr.ConnTimeEventComponent));
@@ -658,7 +658,7 @@ public sealed partial class WorldEntity : Entitas.Entity, IIdEntity
     /// <summary>
     /// Works whether or not the component exists, and stores the given value as it is.
     /// </summary>
-    public void ReplaceWorldEventMgrConnTimeEvent(CALTAVIA.Res.EventMgr.ConnTimeEvent newValue)
+    public void ReplaceWorldEventMgrConnTimeEvent(FF.Res.EventMgr.ConnTimeEvent newValue)
     {
         var index = 52;
         var component = (World.EventMgr.ConnTimeEventComponent)CreateComponent(index, typeof(World.EventMgr.ConnTimeEventComponent));

@@ -88,7 +88,7 @@ namespace UI.Mailbox
             GameInst.EventManager.StartListening<IMailboxEvent>(gameObject);
             GameInst.EventManager.TriggerEvent<IValuBoardMailIconEventHandler>((handler, data) =>
             {
-                handler.SetMailIcon(show: true);
+                handler.SetMailIcon(true);
             });
 
             ReceiveAllMailto1Button.onClick.AddListener(OnReceiveAllMailTo1ButtonPressed);
@@ -801,7 +801,7 @@ namespace UI.Mailbox
             Close();
             // This mirrors the show in OnEnable; the icon is hidden only through the close path,
             // not on disable.
-            GameInst.EventManager.TriggerEvent<IValuBoardMailIconEventHandler>((handler, data) => { handler.SetMailIcon(show: false); });
+            GameInst.EventManager.TriggerEvent<IValuBoardMailIconEventHandler>((handler, data) => { handler.SetMailIcon(false); });
         }
 
         public override void OnAndroidBackButton()

@@ -11,6 +11,7 @@ using Meta;
 using UI.BeginnersQuest;
 using UnityEngine;
 using UnityEngine.UI;
+using Text = UnityEngine.UI.Text;
 using Utilities;
 
 namespace UI.BeginnersQuest

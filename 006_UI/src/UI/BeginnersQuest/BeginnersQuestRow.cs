@@ -5,6 +5,7 @@ using FENVOLIA.Backend;
 using World.Achieve;
 using UnityEngine;
 using UnityEngine.UI;
+using Text = UnityEngine.UI.Text;
 
 namespace UI.BeginnersQuest
 {

@@ -12,6 +12,7 @@ using Meta;
 using UI.ManageParty;
 using UnityEngine;
 using UnityEngine.UI;
+using Text = UnityEngine.UI.Text;
 using Utilities;
 
 namespace UI.Event

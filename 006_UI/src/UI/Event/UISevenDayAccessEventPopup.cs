@@ -8,6 +8,7 @@ using GameData.JsonObject;
 using Meta;
 using UnityEngine;
 using UnityEngine.UI;
+using Text = UnityEngine.UI.Text;
 using Utilities;
 
 namespace UI.Event

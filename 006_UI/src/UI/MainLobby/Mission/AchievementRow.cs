@@ -9,6 +9,7 @@ using GameData.JsonObject;
 using UnityEngine;
 using UnityEngine.EventSystems;
 using UnityEngine.UI;
+using Text = UnityEngine.UI.Text;
 using Utilities;
 
 namespace UI.MainLobby.Mission

@@ -13,6 +13,7 @@ using Utilities;
 using UnityEngine;
 using UnityEngine.EventSystems;
 using UnityEngine.UI;
+using Text = UnityEngine.UI.Text;
 
 namespace UI.MainLobby.Mission {
 	/// <summary>

@@ -1,4 +1,5 @@
 using ButtonComponents;
+using DarkableButtonComponents = global::ButtonComponents.DarkableButtonComponents;
 using UnityEngine;
 using UnityEngine.UI;
 

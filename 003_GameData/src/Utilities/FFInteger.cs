@@ -98,9 +98,14 @@ namespace Utilities
         /// <summary>
         /// value * rate rounded down: 10 at 0.5 gives 5.
         /// </summary>
-        public static long FloatMulti(double value, double rate)
+        public static long FloatMulti(this double value, double rate)
         {
             return FloorToLong(value * rate);
+        }
+
+        public static long FloatMulti(this ObscuredLong value, double rate)
+        {
+            return FloorToLong((long)value * rate);
         }
 
         public static int FloorToInteger(double value)
@@ -108,7 +113,12 @@ namespace Utilities
             return (int)Math.Floor(value);
         }
 
-        public static long FloorToLong(double value)
+        public static long FloorToLong(this double value)
+        {
+            return (long)Math.Floor(value);
+        }
+
+        public static long FloorToLong(this float value)
         {
             return (long)Math.Floor(value);
         }

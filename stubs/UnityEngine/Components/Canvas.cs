@@ -3,6 +3,7 @@
 // rendered: with no camera, screen and world coordinates are the same, as on an overlay canvas).
 namespace UnityEngine
 {
+    [RequireComponent(typeof(RectTransform))]
     public class Canvas : Behaviour
     {
         // Nothing is drawn; bringing canvases up to date means running their layouts.

@@ -2,6 +2,7 @@
 // plain components that keep what is set on them; no mesh is built and nothing is drawn.
 namespace UnityEngine.UI
 {
+    [RequireComponent(typeof(RectTransform))]
     public abstract class Graphic : EventSystems.UIBehaviour
     {
         static Material s_defaultMaterial;

@@ -8,6 +8,7 @@ namespace UnityEngine.UI
 {
     public interface ILayoutController { void SetLayoutHorizontal(); void SetLayoutVertical(); }
 
+    [RequireComponent(typeof(RectTransform))]
     public abstract class LayoutGroup : UIBehaviour, ILayoutController
     {
         public RectOffset padding { get; set; } = new RectOffset();
@@ -135,6 +136,7 @@ namespace UnityEngine.UI
         public float minHeight { get; set; } = -1f;
     }
 
+    [RequireComponent(typeof(RectTransform))]
     public class ContentSizeFitter : UIBehaviour, ILayoutController
     {
         public enum FitMode { Unconstrained = 0, MinSize = 1, PreferredSize = 2 }
@@ -156,6 +158,7 @@ namespace UnityEngine.UI
         public virtual void SetLayoutVertical() => Fit(1);
     }
 
+    [RequireComponent(typeof(RectTransform))]
     public class AspectRatioFitter : UIBehaviour
     {
         public enum AspectMode { None = 0, WidthControlsHeight = 1, HeightControlsWidth = 2, FitInParent = 3, EnvelopeParent = 4 }

@@ -180,14 +180,17 @@ namespace UnityEngine.UI
 
     public static class LayoutRebuilder
     {
-        // Children first, then the rect itself: groups place their children, fitters size their rect.
+        // Children first, then the rect itself: its fitters size it, then its groups place its children.
         public static void ForceRebuildLayoutImmediate(RectTransform layoutRoot)
         {
             if (layoutRoot == null) return;
             for (int i = 0; i < layoutRoot.childCount; i++)
                 if (layoutRoot.GetChild(i) is RectTransform child) ForceRebuildLayoutImmediate(child);
+            var controllers = new List<ILayoutController>();
             foreach (var c in layoutRoot.GetComponents<Component>())
-                if (c is ILayoutController lc && (!(c is Behaviour b) || b.isActiveAndEnabled)) { lc.SetLayoutHorizontal(); lc.SetLayoutVertical(); }
+                if (c is ILayoutController lc && (!(c is Behaviour b) || b.isActiveAndEnabled)) controllers.Add(lc);
+            foreach (var lc in controllers) if (!(lc is LayoutGroup)) { lc.SetLayoutHorizontal(); lc.SetLayoutVertical(); }
+            foreach (var lc in controllers) if (lc is LayoutGroup) { lc.SetLayoutHorizontal(); lc.SetLayoutVertical(); }
         }
     }
 }

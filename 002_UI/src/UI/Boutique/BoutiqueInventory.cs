@@ -11,6 +11,7 @@ using UI.Unit;
 using UI.UnitCard;
 using UnityEngine;
 using UnityEngine.UI;
+using ScrollRect = UnityEngine.UI.ScrollRect;
 using UnityEngine.Events;
 
 namespace UI.Boutique

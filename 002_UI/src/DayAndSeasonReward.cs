@@ -2,7 +2,6 @@ using System.Linq;
 using FF.GameInst;
 using GameData.JsonObject;
 using FF.Types.Valu;
-using GameDatas;
 using FF;
 using FENVOLIA.Backend;
 using FF.Types;

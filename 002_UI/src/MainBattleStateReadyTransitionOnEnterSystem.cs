@@ -8,8 +8,6 @@ using Entitas;
 using FF;
 using FF.Res;
 using GameData.JsonObject;
-using Lib.Controller;
-using Lib.Helper;
 using Meta;
 using UnityEngine;
 using Views.Battle;

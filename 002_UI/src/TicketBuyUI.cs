@@ -3,7 +3,6 @@ using FF.Res;
 using FF.GameInst;
 using FF.Types.Valu;
 using GameData.JsonObject;
-using GameDatas;
 using FENVOLIA.Backend;
 using FF.Types;
 using UI;

@@ -7,7 +7,6 @@ using FF.GameLog;
 using FF.GameLog.LogData.valu;
 using FF.Res;
 using FF.Types.Valu;
-using Instance;
 using FENVOLIA.Backend;
 using System.Collections.Generic;
 using UI;

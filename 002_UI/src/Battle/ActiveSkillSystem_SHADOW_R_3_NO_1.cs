@@ -7,7 +7,6 @@ using Views.SpineInfo;
 
 namespace Battle
 {
-	using UM;
 
     public class ActiveSkillSystem_SHADOW_R_3_NO_1 : ActiveSkillSystemBase
 	{

@@ -3,13 +3,11 @@ using Entitas;
 using GameEnums;
 using System.Collections.Generic;
 using System.Numerics;
-using Extensions;
 using Views.ActiveSkill;
 using Views.SpineInfo;
 
 namespace Battle
 {
-	using UM;
     
     public class ActiveSkillSystem_SHADOW_T_3_NO_1 : ActiveSkillSystemBase
 	{

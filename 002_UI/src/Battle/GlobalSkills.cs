@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using System.Linq;
 using System.Numerics;
-using BattleState;
 using CodeStage.AntiCheat.ObscuredTypes;
 using Entitas;
 using GameData.JsonObject;

@@ -5,8 +5,6 @@ using System.Linq;
 using Battle;
 using Battle.LogicService;
 using UnityEngine;
-using Common;
-using CommonDataStructure;
 using GameData.JsonObject;
 using Meta;
 using Sirenix.Utilities;

@@ -1,9 +1,7 @@
 using System.Collections.Generic;
 using Controllers;
 using Entitas;
-using GameData.CSV;
 using GameEnums;
-using GameModels.ActService;
 using System.Linq;
 using EnumServerCmd = FF.Message.EnumServerCmd;
 

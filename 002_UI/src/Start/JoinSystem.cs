@@ -5,7 +5,6 @@ using FF.GameLog.LogData;
 using FENVOLIA.Backend;
 using FF.Res;
 using Controllers;
-using FF.LobbyCheckPoint;
 #pragma warning disable
 
 

@@ -1,4 +1,3 @@
-using BattleSkillUnitEnhance;
 using Entitas;
 using FF;
 using FF.GameOpera.JsonObject;

@@ -4,7 +4,6 @@ using FF.Types;
 using FF.Types.Valu;
 using GameData.JsonObject;
 using UI.Blacksmith;
-using UI.Monster;
 using UnityEngine;
 using UnityEngine.EventSystems;
 using UnityEngine.Events;

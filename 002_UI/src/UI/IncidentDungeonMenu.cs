@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using FENVOLIA.Backend;
 using FF;
 using FF.Res;
-using FF.Object;
 using FF.GameOpera.JsonObject;
 using FF.Events;
 using FF.Common;
@@ -12,7 +11,6 @@ using UnityEngine;
 using UnityEngine.UI;
 using UnityEngine.EventSystems;
 using Sirenix.OdinInspector;
-using UI.CharacterPrint;
 using GameEnums;
 
 namespace UI {

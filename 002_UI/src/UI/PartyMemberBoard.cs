@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using CodeStage.AntiCheat.ObscuredTypes;
 using FF;
-using FF.World.SRPG;
 using GameData.JsonObject;
 using UI.Icons;
 using UI.Party;

@@ -7,12 +7,10 @@ using GameEnums;
 using GameData.JsonObject;
 using Utilities;
 using FF;
-using UI.DarkMode;
 using ButtonComponents;
 using UI.ButtonComponents;
 using UnityEngine.Events;
 using UI.Icons;
-using FF.FriendApproveQ;
 
 namespace UI {
     /// <summary>

@@ -1,7 +1,6 @@
 using GameData;
 using GameData.JsonObject;
 using GameEnums;
-using FF.World.Entitas;
 using FF.Res.EventMgr;
 
 namespace World.Badge

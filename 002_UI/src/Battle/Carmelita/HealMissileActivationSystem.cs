@@ -1,8 +1,6 @@
 using System.Collections.Generic;
 using System.Linq;
 using Entitas;
-using Manager.Simple;
-using FENVOLIA.Contexts;
 using FENVOLIA.Helper;
 using UnityEngine;
 using Battle.Systems;

@@ -1,6 +1,5 @@
 using FF;
 using GameData.JsonObject;
-using Main;
 using UnityEngine;
 using UnityEngine.UI;
 

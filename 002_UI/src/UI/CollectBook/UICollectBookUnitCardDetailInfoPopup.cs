@@ -12,7 +12,6 @@ using UI.Badge;
 using UI.Unit;
 using UI.UnitCard;
 using UI.UnitCard.Valu;
-using Unity.Text;
 using UnityEngine;
 using UnityEngine.Events;
 using UnityEngine.UI;

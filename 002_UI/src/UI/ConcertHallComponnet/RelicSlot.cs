@@ -5,7 +5,6 @@ using System.Collections.Generic;
 using UI.Badge;
 using UI.ButtonComponents;
 using GameData.JsonObject;
-using GameStrings;
 using UI.Icons;
 using UnityEngine.Serialization;
 

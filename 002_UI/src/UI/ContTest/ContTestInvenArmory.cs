@@ -1,11 +1,9 @@
 using System.Linq;
-using eGameClip;
 using Entitas;
 using FF;
 using FF.Types;
 using GameData;
 using GameData.JsonObject;
-using UI.Gallery;
 using UI.Icons;
 using Utilities;
 using UnityEngine;

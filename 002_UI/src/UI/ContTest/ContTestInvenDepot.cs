@@ -1,12 +1,10 @@
 using System.Linq;
-using eGameClip;
 using Entitas;
 using FF;
 using FF.Types;
 using GameData;
 using GameData.JsonObject;
 using FENVOLIA.Backend;
-using UI.Gallery;
 using UI.Icons;
 using FENVOLIA;
 using Utilities;

@@ -1,8 +1,6 @@
-using eGameClip;
 using FF;
 using GameData;
 using GameData.JsonObject;
-using UI.Gallery;
 using UI.Icons;
 using UnityEngine;
 using UnityEngine.UI;

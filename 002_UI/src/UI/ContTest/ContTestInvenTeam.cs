@@ -1,10 +1,8 @@
 using System.Linq;
-using eGameClip;
 using Entitas;
 using FF;
 using GameData;
 using GameData.JsonObject;
-using UI.Gallery;
 using UI.Icons;
 using UnityEngine;
 using UnityEngine.UI;

@@ -1,8 +1,6 @@
 using CodeStage.AntiCheat.ObscuredTypes;
-using Contents;
 using GameData.JsonObject;
 using GameEnums;
-using UI.CommonUI;
 using UnityEngine;
 using UnityEngine.UI;
 

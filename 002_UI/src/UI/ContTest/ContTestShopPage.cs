@@ -4,7 +4,6 @@ using FF.Res;
 using FF.Res.Shop;
 using GameData.JsonObject;
 using FENVOLIA.Backend;
-using UI.Common.etc;
 using UnityEngine;
 using UnityEngine.UI;
 using Utilities;

@@ -3,7 +3,6 @@ using FF;
 using FF.Res;
 using FF.Res.Shop;
 using GameData.JsonObject;
-using UI.Common.etc;
 using UnityEngine;
 using UnityEngine.UI;
 

@@ -1,6 +1,5 @@
 using Entitas;
 using FF;
-using FF.Funcs;
 using FF.GameOpera.JsonObject;
 using FF.Types.Valu;
 using FF.World;

@@ -1,7 +1,5 @@
 using FF;
-using FF.Funcs;
 using FF.GameOpera.JsonObject;
-using FF.Rule;
 using FF.Types.Valu;
 using FF.World;
 using GameData.JsonObject;

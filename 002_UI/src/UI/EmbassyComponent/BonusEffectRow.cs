@@ -3,7 +3,6 @@ using System.Linq;
 using GameData.JsonObject;
 using UnityEngine;
 using UnityEngine.UI;
-using FF.Global;
 
 namespace UI.EmbassyComponent
 {

@@ -10,7 +10,6 @@ using UnityEngine;
 using UnityEngine.UI;
 
 using GameData.JsonObject;
-using Sheets;
 
 namespace UI.FriendMenuComponents
 {

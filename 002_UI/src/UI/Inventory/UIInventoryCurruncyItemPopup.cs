@@ -11,7 +11,6 @@ using UnityEngine.UI;
 using System.Collections.Generic;
 using FF.Types;
 using System;
-using Utilities.PoolBase;
 using FF.Types.Valu;
 
 namespace UI.Inventory

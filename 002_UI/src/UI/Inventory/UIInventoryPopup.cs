@@ -10,7 +10,6 @@ using UI.Icons;
 using UnityEngine;
 using UnityEngine.UI;
 using Utilities;
-using Utilities.PoolBase;
 
 namespace UI.Inventory
 {

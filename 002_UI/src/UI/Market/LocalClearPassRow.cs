@@ -1,4 +1,3 @@
-using FF.Item;
 using FF.Res;
 using FF.UI;
 using GameData.JsonObject;

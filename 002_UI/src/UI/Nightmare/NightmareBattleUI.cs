@@ -1,5 +1,4 @@
 using FF;
-using Framework;
 using FF.Events;
 using FF.Res;
 using Battle.LogicService;

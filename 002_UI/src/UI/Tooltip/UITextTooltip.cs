@@ -1,4 +1,3 @@
-using FF.BalanceConfig;
 using FF.Types.Valu;
 using GameData.JsonObject;
 using UnityEngine;

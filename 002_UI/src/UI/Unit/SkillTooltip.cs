@@ -1,7 +1,6 @@
 using GameEnums;
 using GameData.JsonObject;
 using FF;
-using ReadyWarrior;
 using System.Linq;
 using UnityEngine;
 using UnityEngine.EventSystems;

@@ -4,7 +4,6 @@ namespace UI.Shop.MarketTab_02
     using System.Collections.Generic;
     using UnityEngine;
     using FF.Types.Valu;
-    using FF.Assets;
     using FF.Types;
     using GameData.JsonObject;
     using GameEnums;

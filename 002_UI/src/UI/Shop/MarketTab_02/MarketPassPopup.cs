@@ -5,7 +5,6 @@ using FF.Res.Shop;
 using FF.Types.Valu;
 using GameData.JsonObject;
 using FENVOLIA.Backend;
-using FENVOLIA.Backend.JSON;
 using System;
 using System.Collections.Generic;
 using UI.Icons;

@@ -1,8 +1,5 @@
-using Constants;
 using DG.Tweening;
 using FF;
-using FF.Bluebs;
-using FF.GameData;
 using FF.GameInst;
 using FF.Res.Market;
 using FF.Types;
@@ -14,12 +11,10 @@ using Meta;
 using System;
 using UI.ButtonComponents;
 using UI.Icons;
-using UI.MapBlocks;
 using UnityEngine;
 using UnityEngine.EventSystems;
 using UnityEngine.UI;
 using Utilities;
-using UI.MayiHanduBridges;
 using ButtonComponents;
 
 namespace UI.Village.Market

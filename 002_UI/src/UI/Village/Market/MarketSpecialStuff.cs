@@ -1,10 +1,7 @@
-using Constants;
 using FF;
-using FF.GameData;
 using FF.Res.Market;
 using GameData.JsonObject;
 using GameEnums;
-using GameEnums.StringJSON;
 using Meta;
 using System;
 using System.Collections.Generic;

@@ -2,7 +2,6 @@ using FF;
 using FF.Types;
 using FF.World.Market;
 using FF.Types.Valu;
-using Constants;
 using UI.ButtonComponents;
 using UI.Icons;
 using UnityEngine;
@@ -11,7 +10,6 @@ using System;
 using GameData.JsonObject;
 using FF.GameInst;
 using GameEnums;
-using UI.MapBlocks;
 
 namespace UI.Village.Market
 {

@@ -11,7 +11,6 @@ using FF.Param;
 using FF.Types.Valu;
 using Events;
 using GameEnums;
-using Server.Config;
 using UI.Village.TrainStation;
 using Utilities;
 using ContOpenInst = FF.GameOpera.JsonObject.ContOpenInst;

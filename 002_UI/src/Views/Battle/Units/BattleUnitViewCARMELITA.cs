@@ -1,10 +1,6 @@
 using System;
 using UnityEngine;
-using ObviLia.Asset;
-using FormulaBase;
-using TableTool;
 using FF.EntityView.BattleView;
-using Tutorial;
 
 namespace Views.Battle.Units
 {

@@ -1,4 +1,3 @@
-using FF.Battle.Units;
 using Sirenix.OdinInspector;
 using UnityEngine;
 using FF.Data;

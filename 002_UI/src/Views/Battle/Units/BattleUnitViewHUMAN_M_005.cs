@@ -3,7 +3,6 @@ using Controllers;
 using DG.Tweening;
 using FF.EntityView.BattleView;
 using FF.EntityView.BattleView.StateMachineBehaviour;
-using Utils;
 using Views.ActiveSkill;
 using Views.Effect;
 using Random = UnityEngine.Random;

@@ -3,7 +3,6 @@ using DG.Tweening;
 using Entitas;
 using FF.EntityView.BattleView;
 using FF.EntityView.BattleView.StateMachineBehaviour;
-using Utils;
 using Views.ActiveSkill;
 using Random = UnityEngine.Random;
 

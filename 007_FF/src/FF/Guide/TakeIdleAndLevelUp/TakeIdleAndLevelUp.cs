@@ -1,5 +1,4 @@
 using FF.UI;
-using ScriptsLib;
 
 namespace FF.Guide.TakeIdleAndLevelUp
 {

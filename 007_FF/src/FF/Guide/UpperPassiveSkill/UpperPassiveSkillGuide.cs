@@ -2,7 +2,6 @@ using System;
 using FF.Guide.UpperPassiveSkill.Steps;
 using FF.UI;
 using FF.UI.Unit;
-using Unit.UnitInfo;
 
 namespace FF.Guide.UpperPassiveSkill
 {

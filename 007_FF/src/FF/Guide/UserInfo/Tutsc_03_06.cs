@@ -1,5 +1,4 @@
 using FF.UI;
-using UI.UserInfo;
 using UnityEngine;
 
 namespace FF.Guide.UserInfo

@@ -1,11 +1,9 @@
 using System;
 using Entitas;
-using FF.PlayShare;
 using GameEnums;
 using UnityEngine;
 using UnityEngine.Events;
 using UI;
-using BradeRex;
 
 namespace FF.Tutorial.TutorialSections
 {

@@ -1,5 +1,4 @@
 using FF.UI;
-using FF.UI.WorldMap;
 using UnityEngine;
 using UnityEngine.UI;
 

@@ -1,5 +1,4 @@
 using FF.UI;
-using FF.UI.Village.Market;
 using UnityEngine;
 using UnityEngine.UI;
 

@@ -2,7 +2,6 @@ using System;
 using System.Linq;
 using FF.Tutorial.TutorialSectionComponent;
 using UI.Unit;
-using UI.UnitComponent;
 using UnityEngine;
 using UnityEngine.EventSystems;
 

@@ -1,5 +1,4 @@
 using FF.Tutorial.TutorialSectionComponent;
-using FENVOLIA.GameData.Meta;
 using System.Collections;
 using System.Collections.Generic;
 using UI;

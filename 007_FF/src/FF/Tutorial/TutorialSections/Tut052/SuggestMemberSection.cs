@@ -1,12 +1,10 @@
 using System;
 using System.Linq;
 using Entitas;
-using FF.PlayShare;
 using GameEnums;
 using UnityEngine;
 using UnityEngine.Events;
 using UnityEngine.UI;
-using BradeRex;
 using Object = UnityEngine.Object;
 
 namespace FF.Tutorial.TutorialSections.Tut052

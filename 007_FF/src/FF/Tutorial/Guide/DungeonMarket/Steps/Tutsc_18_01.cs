@@ -1,6 +1,5 @@
 using FF.UI;
 using FF.UI.TutorialSupport;
-using FF.UI.Village.Market;
 using UnityEngine;
 
 namespace FF.Tutorial.Guide.DungeonMarket.Steps

@@ -11,7 +11,7 @@ using FF.Types;
 using FF.Param;
 using FF.Res;
 using FF.Helper;
-using FF.Res.RoomMgr;
+using static FF.Res.RoomMgr;
 using FF.GameOpera.JsonObject;
 using FENVOLIA.Backend;
 using FENVOLIA.Helper;

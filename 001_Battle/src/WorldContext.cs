@@ -22,7 +22,7 @@ using FF.GameOpera.JsonObject;
 using GameData;
 using FF.Res.ContOpen;
 using FF.Types.Valu;
-using FF.Res.Embassy;
+using static FF.Res.Embassy;
 
 public sealed partial class WorldContext : Entitas.Context<WorldEntity>, GameData.JsonObject.IUnlockState
 {

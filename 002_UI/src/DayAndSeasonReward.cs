@@ -1,5 +1,5 @@
 using System.Linq;
-using FF.GameInst;
+using static FF.GameInst;
 using GameData.JsonObject;
 using FF.Types.Valu;
 using FF;

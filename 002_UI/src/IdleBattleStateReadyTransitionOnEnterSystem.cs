@@ -10,7 +10,7 @@ using UnityEngine;
 using Battle;
 using Battle.LogicService;
 using UnityEngine.Assertions;
-using Utilities;
+using static Utilities;
 
 using Constraint = GameData.JsonObject.SummonerClassConstraint;
 using Stat = GameData.JsonObject.Stat;

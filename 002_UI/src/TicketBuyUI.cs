@@ -1,6 +1,6 @@
 using FF;
 using FF.Res;
-using FF.GameInst;
+using static FF.GameInst;
 using FF.Types.Valu;
 using GameData.JsonObject;
 using FENVOLIA.Backend;

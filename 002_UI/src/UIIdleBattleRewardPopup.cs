@@ -2,7 +2,7 @@ using ButtonComponents;
 using Entitas;
 using FF;
 using FF.Backend;
-using FF.GameInst;
+using static FF.GameInst;
 using FF.GameLog;
 using FF.GameLog.LogData.valu;
 using FF.Res;

@@ -6,7 +6,7 @@ using CodeStage.AntiCheat.ObscuredTypes;
 using Entitas;
 using FF.EntityView.BattleView;
 using GameData.JsonObject;
-using GameEnums;
+using static GameEnums;
 using Utilities;
 
 namespace Battle

@@ -7,7 +7,7 @@ using GameData.JsonObject;
 using FENVOLIA.Helper;
 using DordeVia.Data.Cms;
 using Views.Config;
-using static GameEnums;
+using GameEnums;
 
 
 namespace Battle

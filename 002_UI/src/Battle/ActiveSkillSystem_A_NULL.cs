@@ -3,7 +3,7 @@ using System.Linq;
 using CodeStage.AntiCheat.ObscuredTypes;
 using GameData;
 using GameData.JsonObject;
-using static GameEnums;
+using GameEnums;
 using Views.ActiveSkill;
 using Entitas;
 

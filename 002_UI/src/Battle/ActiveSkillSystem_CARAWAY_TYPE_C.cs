@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using FFEntitasBase._FFCore;
 using GameData;
-using Views.SpineInfo;
+using static Views.SpineInfo;
 
 namespace Battle
 {

@@ -4,7 +4,7 @@ using GameData;
 using GameData.JsonObject;
 using GameEnums;
 using Views.ActiveSkill;
-using Views.SpineInfo;
+using static Views.SpineInfo;
 
 namespace Battle
 {

@@ -2,15 +2,15 @@ using System.Collections.Generic;
 using Debug = FENVOLIA.Debug;
 using Entitas;
 
-using static GameEnums;
-using static GameData.JsonObject;
+using GameEnums;
+using GameData.JsonObject;
 using static GameDefineConstants;
 using static UnityEngine.RectTransform;
 using FENVOLIA.Extensions;
 using DG.Tweening;
 using CodeStage.AntiCheat.ObscuredTypes;
 using UnityEngine;
-using FENVOLIA.Helper.Extensions;
+using static FENVOLIA.Helper.Extensions;
 using Views.Effect;
 
 namespace Battle

@@ -5,7 +5,7 @@ using Sirenix.OdinInspector;
 using Entitas;
 using System.Numerics;
 using Views.ActiveSkill;
-using Views.SpineInfo;
+using static Views.SpineInfo;
 
 namespace Battle
 {

@@ -4,8 +4,8 @@ using System.Collections.Generic;
 using Debug = FENVOLIA.Debug;
 using Entitas;
 
-using static GameEnums;
-using static GameData.JsonObject;
+using GameEnums;
+using GameData.JsonObject;
 using static GameDefineConstants;
 using FENVOLIA.Extensions;
 using CodeStage.AntiCheat.ObscuredTypes;

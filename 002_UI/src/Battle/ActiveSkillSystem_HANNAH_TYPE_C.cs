@@ -2,8 +2,8 @@ using System.Collections.Generic;
 using Debug = FENVOLIA.Debug;
 using Entitas;
 
-using static GameEnums;
-using static GameData.JsonObject;
+using GameEnums;
+using GameData.JsonObject;
 using static GameDefineConstants;
 using FENVOLIA.Extensions;
 using Views;

@@ -2,13 +2,13 @@ using System.Collections.Generic;
 using Debug = FENVOLIA.Debug;
 using Entitas;
 
-using static GameEnums;
-using static GameData.JsonObject;
+using GameEnums;
+using GameData.JsonObject;
 using static GameDefineConstants;
 using FENVOLIA.Extensions;
 using TimeEvent = Views.SpineInfo.EventT;
 using CodeStage.AntiCheat.ObscuredTypes;
-using FENVOLIA.Helper.Extensions;
+using static FENVOLIA.Helper.Extensions;
 using UnityEngine;
 using Views;
 

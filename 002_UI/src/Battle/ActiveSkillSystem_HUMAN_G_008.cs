@@ -3,7 +3,7 @@ using CombatLib;
 using Sirenix.OdinInspector;
 using Entitas;
 using Views.ActiveSkill;
-using Views.SpineInfo;
+using static Views.SpineInfo;
 
 namespace Battle
 {

@@ -3,7 +3,7 @@ using Entitas;
 using GameEnums;
 using System.Collections.Generic;
 using Battle.ActiveSkill;
-using Views.SpineInfo;
+using static Views.SpineInfo;
 
 namespace Battle
 {

@@ -3,7 +3,7 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
 using Battle;
-using Battle.LogicService;
+using static Battle.LogicService;
 using UnityEngine;
 using GameData.JsonObject;
 using Meta;

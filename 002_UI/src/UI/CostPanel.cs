@@ -1,7 +1,7 @@
 using UnityEngine;
 using UnityEngine.UI;
 using Valu = FF.Types.Valu;
-using FF.GameInst;
+using static FF.GameInst;
 using Utilities;
 
 namespace UI

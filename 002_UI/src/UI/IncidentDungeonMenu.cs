@@ -7,7 +7,7 @@ using FF.GameOpera.JsonObject;
 using FF.Events;
 using FF.Common;
 using FF.GameInst;
-using UnityEngine;
+using static UnityEngine;
 using UnityEngine.UI;
 using UnityEngine.EventSystems;
 using Sirenix.OdinInspector;

@@ -1,5 +1,5 @@
 using UnityEngine;
-using FF.GameInst;
+using static FF.GameInst;
 using Sirenix.OdinInspector;
 using UnityEngine.UI;
 using UnityEngine.EventSystems;

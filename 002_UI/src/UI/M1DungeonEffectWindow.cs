@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using FF;
 using FF.Res;
-using FF.Res.Shop;
+using static FF.Res.Shop;
 using FF.GameOpera;
 using FF.GameOpera.JsonObject;
 using FF.Events;

@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 using UnityEngine;
-using FF.GameInst;
+using static FF.GameInst;
 using Sirenix.OdinInspector;
 using UnityEngine.UI;
 using UnityEngine.EventSystems;

@@ -3,7 +3,7 @@ using FENVOLIA.Backend;
 using DG.Tweening;
 using FF;
 using FF.Res;
-using FF.GameInst;
+using static FF.GameInst;
 using FF.Common;
 using FF.Events;
 using GameEnums;

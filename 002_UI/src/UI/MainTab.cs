@@ -1,6 +1,6 @@
 using UnityEngine;
 using Sirenix.OdinInspector;
-using FF.GameInst;
+using static FF.GameInst;
 using FF.Events;
 
 namespace UI {

@@ -1,6 +1,6 @@
 using UnityEngine;
 using GameEnums;
-using FF.GameInst;
+using static FF.GameInst;
 using ui;
 using UI.WorldMap;
 using FF.GameOpera.JsonObject;

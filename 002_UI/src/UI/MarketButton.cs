@@ -1,8 +1,8 @@
 using FENVOLIA.Backend;
 using FF;
 using FF.Res;
-using FF.GameInst;
-using FF.Res.Shop;
+using static FF.GameInst;
+using static FF.Res.Shop;
 using FF.Events;
 using UnityEngine;
 using UnityEngine.EventSystems;

@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using System.Linq;
 using FF;
-using FF.GameInst;
+using static FF.GameInst;
 using FF.GameOpera.JsonObject;
 using FF.Res;
 using UI.Asset;

@@ -2,12 +2,12 @@ using UnityEngine;
 using FF.Events;
 using UnityEngine.EventSystems;
 using FF;
-using Battle.LogicService;
+using static Battle.LogicService;
 using System.Collections;
 using UnityEngine.Networking;
 using System.Collections.Generic;
 using System.Linq;
-using FF.Res.Unit;
+using static FF.Res.Unit;
 using UI.TestBattle;
 
 namespace UI

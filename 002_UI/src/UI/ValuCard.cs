@@ -1,6 +1,6 @@
 using System;
 using FF;
-using FF.GameInst;
+using static FF.GameInst;
 using FF.Res;
 using FF.Types.Valu;
 using GameData.JsonObject;

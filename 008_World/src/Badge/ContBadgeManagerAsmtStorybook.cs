@@ -1,4 +1,4 @@
-using FF.Res.ContOpen;
+using static FF.Res.ContOpen;
 using GameData;
 using GameData.JsonObject;
 using GameEnums;

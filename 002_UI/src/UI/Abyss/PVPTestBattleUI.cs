@@ -2,7 +2,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using DG.Tweening;
 using FF;
-using Battle.LogicService;
+using static Battle.LogicService;
 using FENVOLIA.Backend;
 using UI.Abyss;
 using CodeStage.AntiCheat.ObscuredTypes;

@@ -1,6 +1,6 @@
 using System.Collections;
 using System.Collections.Generic;
-using Battle.LogicService;
+using static Battle.LogicService;
 using CodeStage.AntiCheat.ObscuredTypes;
 using FF;
 using FF.Res;

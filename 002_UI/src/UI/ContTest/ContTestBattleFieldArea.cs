@@ -2,7 +2,7 @@ using System;
 using System.Linq;
 using Entitas;
 using FF;
-using FF.GameInst;
+using static FF.GameInst;
 using FF.Res;
 using GameData.JsonObject;
 using FENVOLIA.Backend;

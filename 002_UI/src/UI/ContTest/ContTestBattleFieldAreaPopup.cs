@@ -1,4 +1,4 @@
-using FF.GameInst;
+using static FF.GameInst;
 using GameData.JsonObject;
 using UnityEngine;
 

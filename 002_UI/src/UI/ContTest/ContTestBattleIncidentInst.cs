@@ -1,6 +1,6 @@
 using System;
 using FF;
-using FF.GameInst;
+using static FF.GameInst;
 using FF.GameOpera.JsonObject;
 using FF.Res;
 using GameData.JsonObject;

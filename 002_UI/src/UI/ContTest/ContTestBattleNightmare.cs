@@ -1,6 +1,6 @@
 using FF;
 using FF.Res;
-using FF.Res.RoomMgr;
+using static FF.Res.RoomMgr;
 using GameEnums;
 using System.Collections.Generic;
 using FENVOLIA.Backend;

@@ -1,5 +1,5 @@
 using FF;
-using FF.Res.Shop;
+using static FF.Res.Shop;
 using GameData.JsonObject;
 using UnityEngine;
 using UnityEngine.UI;

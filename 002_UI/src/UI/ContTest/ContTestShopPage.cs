@@ -1,7 +1,7 @@
 using FF;
 using FF.GameOpera.JsonObject;
 using FF.Res;
-using FF.Res.Shop;
+using static FF.Res.Shop;
 using GameData.JsonObject;
 using FENVOLIA.Backend;
 using UnityEngine;

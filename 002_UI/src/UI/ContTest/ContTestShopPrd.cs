@@ -1,7 +1,7 @@
 using System;
 using FF;
 using FF.Res;
-using FF.Res.Shop;
+using static FF.Res.Shop;
 using GameData.JsonObject;
 using UnityEngine;
 using UnityEngine.UI;

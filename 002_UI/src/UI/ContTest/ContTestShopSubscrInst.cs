@@ -1,6 +1,6 @@
 using FF;
 using FF.Res;
-using FF.Res.Shop;
+using static FF.Res.Shop;
 using GameData.JsonObject;
 using FENVOLIA.Backend;
 using UnityEngine;

@@ -1,6 +1,6 @@
 using FF;
 using FF.GameOpera.JsonObject;
-using FF.Res.Market;
+using static FF.Res.Market;
 using FF.World;
 using GameData.JsonObject;
 using System.Collections.Generic;

@@ -1,6 +1,6 @@
 using System.Collections;
 using System.Linq;
-using Battle.LogicService;
+using static Battle.LogicService;
 using FF;
 using FF.Res;
 using FF.Types.Valu;

@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 using FF;
-using FF.Res.GroupSpawnBase;
+using static FF.Res.GroupSpawnBase;
 using UI.Icons;
 using UI.IconSlots;
 using UnityEngine;

@@ -4,7 +4,7 @@ using UnityEngine.EventSystems;
 using UI.Asset;
 using UI.Icons;
 using FF;
-using FF.Res.GroupSpawnBase;
+using static FF.Res.GroupSpawnBase;
 
 namespace UI.IconSlotGrids
 {

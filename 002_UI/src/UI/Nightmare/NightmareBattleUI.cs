@@ -2,7 +2,7 @@ using FF;
 using FF.Events;
 using FF.Res;
 using Battle.LogicService;
-using CodeStage.AntiCheat.ObscuredTypes;
+using static CodeStage.AntiCheat.ObscuredTypes;
 using Sound;
 using System.Collections;
 using UI;

@@ -1,7 +1,7 @@
 using FF;
 using FF.Events;
 using FF.Res;
-using FF.Res.Shop;
+using static FF.Res.Shop;
 using FF.Types.Valu;
 using GameData.JsonObject;
 using FENVOLIA.Backend;

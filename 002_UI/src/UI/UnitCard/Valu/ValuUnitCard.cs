@@ -6,7 +6,7 @@ using Meta;
 using UI.UnitCard.Valu;
 using UnityEngine;
 using UnityEngine.UI;
-using static GameEnums;
+using GameEnums;
 
 namespace UI.UnitCard.Valu
 {

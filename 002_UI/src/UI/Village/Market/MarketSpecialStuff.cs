@@ -1,7 +1,7 @@
 using FF;
 using FF.Res.Market;
 using GameData.JsonObject;
-using GameEnums;
+using static GameEnums;
 using Meta;
 using System;
 using System.Collections.Generic;

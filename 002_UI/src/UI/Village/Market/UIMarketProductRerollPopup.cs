@@ -9,7 +9,7 @@ using UnityEngine.UI;
 using System;
 using GameData.JsonObject;
 using FF.GameInst;
-using GameEnums;
+using static GameEnums;
 
 namespace UI.Village.Market
 {

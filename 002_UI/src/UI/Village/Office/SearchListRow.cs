@@ -3,7 +3,7 @@ using CodeStage.AntiCheat.ObscuredTypes;
 using FF;
 using FF.Events;
 using FF.Res;
-using FF.Res.Office.Search;
+using static FF.Res.Office.Search;
 using GameData;
 using GameData.JsonObject;
 using FENVOLIA.Helper;

@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using FF;
-using FF.GameInst;
+using static FF.GameInst;
 using FF.GameOpera.JsonObject;
 using FF.Types;
 using FF.Types.Valu;

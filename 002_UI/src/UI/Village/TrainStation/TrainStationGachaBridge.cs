@@ -3,7 +3,7 @@ using System.Collections;
 using System.Collections.Generic;
 using UI.Village.TrainStation;
 using FF;
-using FF.GameInst;
+using static FF.GameInst;
 using FF.GameLog.LogData.gacha;
 using Utilities;
 using FF.Param;

@@ -6,7 +6,7 @@ using GameData.JsonObject;
 using UnityEngine;
 using UnityEngine.EventSystems;
 using UnityEngine.UI;
-using FF.GameInst;
+using static FF.GameInst;
 using FF.Param;
 using FF.Types.Valu;
 using Events;

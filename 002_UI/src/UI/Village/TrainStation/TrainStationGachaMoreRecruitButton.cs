@@ -1,7 +1,7 @@
 using FF.Types.Valu;
 using UnityEngine;
 using UnityEngine.UI;
-using FF.GameInst;
+using static FF.GameInst;
 using GameData.JsonObject;
 
 namespace UI.Village.TrainStation

@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 using FF;
-using FF.GameInst;
+using static FF.GameInst;
 using FF.Types.Valu;
 using GameData.JsonObject;
 using UI.ButtonComponents;

@@ -1,7 +1,7 @@
 using Sirenix.OdinInspector;
 using UnityEngine;
 using FF.EntityView.BattleView;
-using Views.Effect;
+using static Views.Effect;
 
 namespace Views.Battle.Units
 {

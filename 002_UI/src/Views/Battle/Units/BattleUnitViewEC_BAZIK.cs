@@ -3,7 +3,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using FF.Data;
 using FF.EntityView.BattleView;
-using GameEnums;
+using static GameEnums;
 using Spine;
 using Spine.Unity;
 using Views.Effect;

@@ -1,7 +1,7 @@
 using System;
 using Controllers;
 using DG.Tweening;
-using FF.EntityView.BattleView;
+using static FF.EntityView.BattleView;
 using FF.EntityView.BattleView.StateMachineBehaviour;
 using Views.ActiveSkill;
 using Views.Effect;

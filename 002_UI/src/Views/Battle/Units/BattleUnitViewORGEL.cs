@@ -1,7 +1,7 @@
 using System;
 using DG.Tweening;
 using Entitas;
-using FF.EntityView.BattleView;
+using static FF.EntityView.BattleView;
 using FF.EntityView.BattleView.StateMachineBehaviour;
 using Views.ActiveSkill;
 using Random = UnityEngine.Random;

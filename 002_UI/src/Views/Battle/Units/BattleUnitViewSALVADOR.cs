@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using Controllers;
 using DG.Tweening;
-using FF.EntityView.BattleView;
+using static FF.EntityView.BattleView;
 using FF.EntityView.BattleView.StateMachineBehaviour;
 using Views.ActiveSkill;
 using Views.Effect;

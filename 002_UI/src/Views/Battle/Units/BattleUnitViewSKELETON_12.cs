@@ -2,7 +2,7 @@ using Sirenix.OdinInspector;
 using UnityEngine;
 using FF.Data;
 using FF.EntityView.BattleView;
-using GameEnums;
+using static GameEnums;
 using Spine;
 using Spine.Unity;
 using Views.Effect;

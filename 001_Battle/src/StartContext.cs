@@ -423,7 +423,7 @@ public sealed class StartContext : Entitas.Context<StartEntity> {
 		if (cond.lv.StartsWith("faction#"))
 		{
 			// Faction names that do not parse become Faction.Unknown instead of throwing.
-			var faction = Enum.TryParse(cond.lv.Split('#')[1], out Faction conv) ? conv : Faction.Unknown;
+			var faction = Enum.TryParse(cond.lv.Split('#')[1], out Faction conv) ? conv : Faction.NULL_VAL;
 			return string.Format(txtForm, FactionText.ToNameTextID(faction), fmtInt);
 		}
 
@@ -791,7 +791,7 @@ public sealed class StartContext : Entitas.Context<StartEntity> {
 
 	public OPI GetCOArenaLoopInst(string goHash, double gameTime)
 	{
-		var rtvList = Contexts.Start.GetOpenInsts(goHash, ContOpenFeat.Arena, gameTime);
+		var rtvList = Contexts.Start.GetOpenInsts(goHash, ContOpenFeat.ArenaLoop, gameTime);
 		// Instances whose ID starts with "test" are dropped before taking the first.
 		rtvList = rtvList.FindAll(coI => { return !coI.oContOpen.instID.StartsWith("test");});
 		return rtvList[0];
@@ -800,7 +800,7 @@ public sealed class StartContext : Entitas.Context<StartEntity> {
 	public OPI GetGDGachaRegionOpenForNow()
 	{
 		var gameTime = startGameTime.Value;
-		var rtvList = GetOpenInsts(null, ContOpenFeat.GachaRecordRgn, gameTime);
+		var rtvList = GetOpenInsts(null, ContOpenFeat.GDGachaRegionOpen, gameTime);
 		// Null when nothing is scheduled; otherwise the first entry, running ones first.
 		if (rtvList.Count <= 0)
 			return null;
@@ -810,7 +810,7 @@ public sealed class StartContext : Entitas.Context<StartEntity> {
 	public OPI GetGDGachaPickupLimitForNow()
 	{
 		var gameTime = startGameTime.Value;
-		var rtvList = GetOpenInsts(null, ContOpenFeat.GachaPickupLimitRecords, gameTime);
+		var rtvList = GetOpenInsts(null, ContOpenFeat.GDGachaPickupLimit, gameTime);
 		if (rtvList.Count <= 0)
 			return null;
 		return rtvList[0];
@@ -819,7 +819,7 @@ public sealed class StartContext : Entitas.Context<StartEntity> {
 	public OPI GetGDShopPassForNow(int passIndex, double gameTime)
 	{
 		var oShopPass = Contexts.GameData.Get<ShopPass>(passIndex);
-		var lstOpis = GetOpenInsts(null, ContOpenFeat.ShopPass, gameTime);
+		var lstOpis = GetOpenInsts(null, ContOpenFeat.GDShopPass, gameTime);
 		foreach (var oCOI in lstOpis)
 		{
 			// Matches the pass by its string ID against the entry's cm type; the first match in

@@ -210,7 +210,7 @@ public sealed partial class WorldContext : IUnlockState
         {
             // 0-買消耗
             // Composed of both gem and gemF, but code send up by gemF
-            case CrnType.Gem:
+            case CrnType.diamond:
                 {
                     // skipLog is honoured only for the two gem kinds; every other currency is
                     // always logged.
@@ -230,7 +230,7 @@ public sealed partial class WorldContext : IUnlockState
                 }
                 break;
             // 遊戲幣
-            case CrnType.GameMoney:
+            case CrnType.gold:
                 {
                     GameLog.GameLog.Log(new common_gamemoney(delta, crnPreCount, wiChange.logData), false);
                 }

@@ -804,10 +804,10 @@ public partial class WorldContext
             foreach (var run in menu.Runs) {
                 // Only item costs are counted. Other cost categories add nothing, and a menu whose
                 // two costs are both items adds both repeat counts.
-                if (run.Cost1Valu != null && run.Cost1Valu.Category == FF.Types.Valu.Category.Item) {
+                if (run.Cost1Valu != null && run.Cost1Valu.Category == FF.Types.Valu.Category.ITM) {
                     sum += Contexts.World.GetConsumableRepeatCount(run.Cost1Valu);
                 }
-                if (run.Cost2Valu != null && run.Cost2Valu.Category == FF.Types.Valu.Category.Item) {
+                if (run.Cost2Valu != null && run.Cost2Valu.Category == FF.Types.Valu.Category.ITM) {
                     sum += Contexts.World.GetConsumableRepeatCount(run.Cost2Valu);
                 }
             }

@@ -34,9 +34,9 @@ public sealed partial class WorldContext : Entitas.Context<WorldEntity>, GameDat
             if (IsUnlockTrain(train.id)) {
                 foreach (GachaMenu menu in train.Menus) {
                     foreach (GachaRun run in menu.Runs) {
-                        if (run.Cost1Valu != null && run.Cost1Valu.Category == Valu.Category.ITEM)
+                        if (run.Cost1Valu != null && run.Cost1Valu.Category == Valu.Category.ITM)
                             rtn += Contexts.World.GetConsumableRepeatCount(run.Cost1Valu);
-                        if (run.Cost2Valu != null && run.Cost2Valu.Category == Valu.Category.ITEM)
+                        if (run.Cost2Valu != null && run.Cost2Valu.Category == Valu.Category.ITM)
                             rtn += Contexts.World.GetConsumableRepeatCount(run.Cost2Valu);
                     }
                 }

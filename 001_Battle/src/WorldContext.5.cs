@@ -145,7 +145,7 @@ public sealed partial class WorldContext
     public ContOpenInst GetShopPageRefreshInstForNow(string pageID)
     {
         double now = Contexts.Start.startGameTime.Value;
-        var lst = Contexts.Start.GetOpenInstsForCmTypeID(null, ContOpenFeat.Shop_PageRefresh, now, pageID);
+        var lst = Contexts.Start.GetOpenInstsForCmTypeID(null, ContOpenFeat.GDShopPageRefresh, now, pageID);
         // Zero or several matching open instances are both treated as no current refresh, so
         // callers see the page as closed.
         if (lst.Count != 1) return null; // cm 타입과 openID로 처리하기 때문에 없을 수 있다.

@@ -88,7 +88,7 @@ public sealed partial class WorldContext : Entitas.Context<WorldEntity>, IUnlock
     /// </summary>
     public bool CallTestSetItemPre(string itemID, int finalValue) {
         Item item = Contexts.GameData.Get<Item>(itemID);
-        bool isVipPoint = item.Category == GameEnums.ItemCategory.VipPoint;
+        bool isVipPoint = item.Category == GameEnums.ItemCategory.vippoint;
         int current = GetInvenItemCount(itemID);
         if (isVipPoint) {
             current = GetShopVipPoint();
@@ -186,16 +186,16 @@ public sealed partial class WorldContext : Entitas.Context<WorldEntity>, IUnlock
     /// </summary>
     public long PreSpendCurrency(CrnType crnT, long amount) {
         long result = ProcSpendCurrency(crnT, amount);
-        if (crnT == CrnType.GemPaid) {
-            ProcSpendCurrency(CrnType.Gem, amount);
+        if (crnT == CrnType.paiddia) {
+            ProcSpendCurrency(CrnType.diamond, amount);
         }
         // GemPaid is only lowered when it is positive, so a zero or negative paid balance is left
         // as it is.
-        if (crnT == CrnType.Gem) {
-            long paid = GetVaultCurrency(CrnType.GemPaid);
+        if (crnT == CrnType.diamond) {
+            long paid = GetVaultCurrency(CrnType.paiddia);
             if (paid > 0L) {
                 long paidToSpend = Math.Min(paid, amount);
-                ProcSpendCurrency(CrnType.GemPaid, paidToSpend);
+                ProcSpendCurrency(CrnType.paiddia, paidToSpend);
             }
         }
         return result;
@@ -216,8 +216,8 @@ public sealed partial class WorldContext : Entitas.Context<WorldEntity>, IUnlock
     /// </summary>
     public long PreAddCurrency(CrnType crnT, long amount) {
         long result = ProcAddCurrency(crnT, amount);
-        if (crnT == CrnType.GemPaid) {
-            ProcAddCurrency(CrnType.Gem, amount);
+        if (crnT == CrnType.paiddia) {
+            ProcAddCurrency(CrnType.diamond, amount);
         }
         return result;
     }

@@ -61,7 +61,7 @@ public sealed partial class WorldContext
         }
         if (levelUpCostGold > 0)
         {
-            returnAwards.Add(ValuObj.CreateValuCRN(CrnType.gold_1, levelUpCostGold));
+            returnAwards.Add(ValuObj.CreateValuCRN(CrnType.gold, levelUpCostGold));
         }
 
         int levelUpCostHolyBranche = 0;
@@ -128,7 +128,7 @@ public sealed partial class WorldContext
 
     public int GetUnitMaxLevelBonusByEmbassy(int rarity)
     {
-        if (GameEnums.GradeConvert.UnitRarityToName(rarity) < GameEnums.GradeName.LEGEND)
+        if (GameEnums.GradeConvert.UnitRarityToName(rarity) < GameEnums.GradeName.Legendary)
         {
             return 0;
         }
@@ -349,19 +349,19 @@ public sealed partial class WorldContext
             {
                 PassiveEffect peff = hashtag.Effect;
 
-                if (effType != GameEnums.PassiveEffectType.Any)
+                if (effType != GameEnums.PassiveEffectType.NULL_VAL)
                 {
                     if (peff.PassiveEffectType != effType)
                         continue;
                 }
 
-                if (contentType != GameEnums.PsvEffContentType.Any)
+                if (contentType != GameEnums.PsvEffContentType.ANY)
                 {
                     if (peff.ContentType != contentType)
                         continue;
                 }
                 
-                if (effType == GameEnums.PassiveEffectType.Reward)
+                if (effType == GameEnums.PassiveEffectType.REWARD)
                 {
                     var rewardPeff = (PassiveEffect_REWARD)peff;
 
@@ -589,7 +589,7 @@ public sealed partial class WorldContext
     public bool IsAnyVillageBuildingOpenable()
     {
         return ((GameEnums.VillageBuildings[])System.Enum.GetValues(typeof(GameEnums.VillageBuildings)))
-            .Where(e => e != GameEnums.VillageBuildings.Undefined)
+            .Where(e => e != GameEnums.VillageBuildings.NULL_VAL)
             .Any((building) =>
             {
                 string buildingID = building.ToString();
@@ -955,7 +955,7 @@ public sealed partial class WorldContext
                         ITM_counts[valuObj.ITM.itemID] += valuObj.ITM.count;
                     }
                     break;
-                case Category.UNIT:
+                case Category.UNT:
                     {
                         UNIT_countsPlus += (int)valuObj.GetCount();
                     }

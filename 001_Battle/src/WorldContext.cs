@@ -132,7 +132,7 @@ public sealed partial class WorldContext : Entitas.Context<WorldEntity>, GameDat
 
         var instsList = new List<FF.GameOpera.JsonObject.ContOpenInst>();
         var instsDic = new Dictionary<string, FF.GameOpera.JsonObject.ContOpenInst>();
-        var openInsts = Contexts.Start.GetOpenInstsFromData(ContOpenFeat.Asmt_v2, gameTime);
+        var openInsts = Contexts.Start.GetOpenInstsFromData(ContOpenFeat.AsmtV2, gameTime);
         // Instances whose ID starts with "test" are left out of the quest list.
         openInsts = openInsts.FindAll(coI => !coI.oContOpen.instID.StartsWith("test"));
         foreach (var coInst in openInsts)
@@ -258,7 +258,7 @@ public sealed partial class WorldContext : Entitas.Context<WorldEntity>, GameDat
         #region bonus, by passive effect
         var addVals = new List<ValuObj>();
         {
-            var rewBonuses = Contexts.World.CalcRewardBuffs(PsvEffRewardFeature.Asmt);
+            var rewBonuses = Contexts.World.CalcRewardBuffs(PsvEffRewardFeature.ASMT_QUEST_BONUS);
 
             foreach (var tmpPeID in rewBonuses.Keys)
             {
@@ -886,7 +886,7 @@ public sealed partial class WorldContext : Entitas.Context<WorldEntity>, GameDat
         {
             var region_id = tmpE.worldEmbassySkillKey.Region;
             // Region.None matches every region.
-            if (region != Region.None && region_id != region.ToString())
+            if (region != Region.NONE && region_id != region.ToString())
                 continue;
 
             var skill_id = tmpE.worldEmbassySkillKey.Skill;
@@ -900,9 +900,9 @@ public sealed partial class WorldContext : Entitas.Context<WorldEntity>, GameDat
             foreach(var tmpEff in foundEffs)
             {
                 // A None filter value matches every effect type or content type.
-                if(effType == PassiveEffectType.None || tmpEff.PassiveEffectType == effType)
+                if(effType == PassiveEffectType.NULL_VAL || tmpEff.PassiveEffectType == effType)
                 {
-                    if(contentType == PsvEffContentType.None || tmpEff.ContentType== contentType)
+                    if(contentType == PsvEffContentType.ANY || tmpEff.ContentType== contentType)
                     {
                         resList.Add(tmpEff);
                     }

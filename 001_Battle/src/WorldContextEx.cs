@@ -377,7 +377,7 @@ public sealed partial class WorldContext
         // Embassy
         if (Contexts.GameData.Get<RewardBuffSource>("EMBASSY") != null)
         {
-            var list = Contexts.World.GetEmbassyPassiveEffectsActive(Region.Corn, effType, PsvEffContentType.RoomReward);
+            var list = Contexts.World.GetEmbassyPassiveEffectsActive(Region.Corn, effType, PsvEffContentType.ROOM);
             list = FF.World.PsvEffEx.FilterPassiveEffectReward(list, rewFeat);
             result["EMBASSY"] = list;
         } // if
@@ -385,7 +385,7 @@ public sealed partial class WorldContext
         // UnitHashtag
         if (Contexts.GameData.Get<RewardBuffSource>("UNIT_HASHTAG") != null)
         {
-            var list = Contexts.World.GetUnitHashtagPassiveEffectsActive(Region.Corn, effType, PsvEffContentType.RoomReward);
+            var list = Contexts.World.GetUnitHashtagPassiveEffectsActive(Region.Corn, effType, PsvEffContentType.ROOM);
             list = FF.World.PsvEffEx.FilterPassiveEffectReward(list, rewFeat);
             result["UNIT_HASHTAG"] = list;
         } // if
@@ -483,7 +483,7 @@ public sealed partial class WorldContext
     public List<ValuObj> CalcRewardAddedByAddRewardValuBuff(string rewTypePrefix, IEnumerable<string /*valuType*/> valuTypeSuffixs)
     {
         DictRewardBuffsBySource valuBuffBySource =
-           Contexts.World.CalcRewardBuffs(PsvEffRewardFeature.AddRewardValu);
+           Contexts.World.CalcRewardBuffs(PsvEffRewardFeature.ADD_REWARD_VALU);
 
         return GetRewardAddedByBuff(valuBuffBySource, rewTypePrefix, valuTypeSuffixs);
     }
@@ -548,7 +548,7 @@ public sealed partial class WorldContext
     public FF.GameOpera.JsonObject.ContOpenInst GetNightmareInstForNow()
     {
         double currServerTime = Contexts.Start.startGameTime.Value;
-        var list = Contexts.Start.GetOpenInstsFromData(FF.GameOpera.JsonObject.ContOpenFeat.Nightmare, currServerTime);
+        var list = Contexts.Start.GetOpenInstsFromData(FF.GameOpera.JsonObject.ContOpenFeat.GDNightmare, currServerTime);
         if (list.Count < 1)
             return null;
 

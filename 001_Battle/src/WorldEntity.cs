@@ -711,19 +711,19 @@ public sealed partial class WorldEntity : Entitas.Entity, IIdEntity {
 
     public string GetUnitGearGuidForPart(GearPart gp) {
         switch (gp) {
-            case GearPart.GP_A: {
+            case GearPart.GA: {
                 if (!hasWorldUnitGearPartGA) {
                     return null;
                 }
                 return worldUnitGearPartGA.gearGuid;
             }
-            case GearPart.GP_B: {
+            case GearPart.GB: {
                 if (!hasWorldUnitGearPartGB) {
                     return null;
                 }
                 return worldUnitGearPartGB.gearGuid;
             }
-            case GearPart.GP_C: {
+            case GearPart.GC: {
                 if (!hasWorldUnitGearPartGC) {
                     return null;
                 }
@@ -736,19 +736,19 @@ public sealed partial class WorldEntity : Entitas.Entity, IIdEntity {
 
     public bool IsUnitGearBetterAvail(GearPart gp) {
         switch (gp) {
-            case GearPart.GP_A: {
+            case GearPart.GA: {
                 if (!hasWorldUnitGearPartGABetterAvail) {
                     return false;
                 }
                 return worldUnitGearPartGABetterAvail.Value;
             }
-            case GearPart.GP_B: {
+            case GearPart.GB: {
                 if (!hasWorldUnitGearPartGBBetterAvail) {
                     return false;
                 }
                 return worldUnitGearPartGBBetterAvail.Value;
             }
-            case GearPart.GP_C: {
+            case GearPart.GC: {
                 if (!hasWorldUnitGearPartGCBetterAvail) {
                     return false;
                 }
@@ -769,13 +769,13 @@ public sealed partial class WorldEntity : Entitas.Entity, IIdEntity {
 
     public void SetUnitGear(GearPart gp, string gearGuid) {
         switch (gp) {
-            case GearPart.GP_A:
+            case GearPart.GA:
                 ReplaceWorldUnitGearPartGA(gearGuid);
                 break;
-            case GearPart.GP_B:
+            case GearPart.GB:
                 ReplaceWorldUnitGearPartGB(gearGuid);
                 break;
-            case GearPart.GP_C:
+            case GearPart.GC:
                 ReplaceWorldUnitGearPartGC(gearGuid);
                 break;
             default:
@@ -785,17 +785,17 @@ public sealed partial class WorldEntity : Entitas.Entity, IIdEntity {
 
     public void SetUnitGearBetterAvail(GearPart gp, bool betterAvail) {
         switch (gp) {
-            case GearPart.GP_A:
+            case GearPart.GA:
                 if (worldUnitGearPartGABetterAvail.Value != betterAvail) {
                     ReplaceWorldUnitGearPartGABetterAvail(betterAvail);
                 }
                 break;
-            case GearPart.GP_B:
+            case GearPart.GB:
                 if (worldUnitGearPartGBBetterAvail.Value != betterAvail) {
                     ReplaceWorldUnitGearPartGBBetterAvail(betterAvail);
                 }
                 break;
-            case GearPart.GP_C:
+            case GearPart.GC:
                 if (worldUnitGearPartGCBetterAvail.Value != betterAvail) {
                     ReplaceWorldUnitGearPartGCBetterAvail(betterAvail);
                 }

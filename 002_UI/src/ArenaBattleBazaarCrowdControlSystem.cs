@@ -40,7 +40,7 @@ public class ArenaBattleBazaarCrowdControlSystem : IExecuteSystem
         // stays at 0.
         foreach (var spawner in _spawners)
         {
-            if (spawner.battleTeam.Value == TeamType.Left)
+            if (spawner.battleTeam.Value == TeamType.User)
                 playerPosX = spawner.position.Value.X;
             else
                 enemyPosX = spawner.position.Value.X;

@@ -34,7 +34,7 @@ public class ArenaBattleBazaarCrowdMoveStartSystem : ReactiveSystem<BattleEntity
         foreach(var spawner in _spawners.GetEntities(_buffer))
         {
             // Left team moves in +x and right team in -x, so the crowds close in.
-            spawner.AddSpeed(spawner.battleTeam.Value == GameEnums.TeamType.Left ? MOVE_SPEED : -MOVE_SPEED);
+            spawner.AddSpeed(spawner.battleTeam.Value == GameEnums.TeamType.User ? MOVE_SPEED : -MOVE_SPEED);
         }
     }
 }

@@ -23,7 +23,7 @@ public class ArenaBattleEnemyUnitSpawnListGenSystem : ReactiveSystem<BattleEntit
 
     protected override bool Filter(BattleEntity entity)
     {
-        return entity.hasBattleUnitSpawner && entity.hasPosition && entity.hasBattleTeam && entity.battleTeam.Value == TeamType.Right;
+        return entity.hasBattleUnitSpawner && entity.hasPosition && entity.hasBattleTeam && entity.battleTeam.Value == TeamType.Enemy;
     }
 
     protected override void Execute(List<BattleEntity> entities)

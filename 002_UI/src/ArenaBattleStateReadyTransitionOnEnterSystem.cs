@@ -40,7 +40,7 @@ public class ArenaBattleStateReadyTransitionOnEnterSystem : DeckTypeBattleStateR
         base.CreateUnitSpawners(userSpawnCooltime, enemySpawnCooltime, userSpawnSpeedBoost, enemySpawnSpeedBoost);
 
         // Arena adds a unit dropper for the enemy team (T2) on top of the base spawners.
-        Contexts.Meta.EntityService.CreateUnitDropper(_battleContext, GameEnums.TeamType.T2);
+        Contexts.Meta.EntityService.CreateUnitDropper(_battleContext, GameEnums.TeamType.Enemy);
     }
     
     void PrepareBattle()
@@ -72,15 +72,15 @@ public class ArenaBattleStateReadyTransitionOnEnterSystem : DeckTypeBattleStateR
         // Passive effects must be refreshed before UI stats are calculated, since the stats depend
         // on them.
         Contexts.WorldUnitHelperService.UpdatePassiveEffectByUserPartyMemberChange(userPartyEnt);
-        Contexts.WorldUnitHelperService.CalcAndReplaceAllUIStatsInParty(PARTY_ID, GameEnums.TeamType.T1);
+        Contexts.WorldUnitHelperService.CalcAndReplaceAllUIStatsInParty(PARTY_ID, GameEnums.TeamType.User);
 
         Contexts.WorldUnitHelperService.UpdatePassiveEffectByEnemyPartyMemberChange(enemyPartyEnt);
-        Contexts.WorldUnitHelperService.CalcAndReplaceAllUIStatsInParty(PARTY_ID, GameEnums.TeamType.T2);
+        Contexts.WorldUnitHelperService.CalcAndReplaceAllUIStatsInParty(PARTY_ID, GameEnums.TeamType.Enemy);
 
         var partyMemberLists = new Dictionary<GameEnums.TeamType, List<int>>()
         {
-            { GameEnums.TeamType.T1, userPartyEnt.worldPartyUnitEids.Value },
-            { GameEnums.TeamType.T2, enemyPartyEnt.worldPartyUnitEids.Value }
+            { GameEnums.TeamType.User, userPartyEnt.worldPartyUnitEids.Value },
+            { GameEnums.TeamType.Enemy, enemyPartyEnt.worldPartyUnitEids.Value }
         };
 
         // Create deck unit entities and assign the unit information to them.
@@ -215,7 +215,7 @@ public class ArenaBattleStateReadyTransitionOnEnterSystem : DeckTypeBattleStateR
         .ForEach(eid =>
         {
             var psvInstEs = Contexts.World.GetEntitiesWithWorldPassiveEffectInstOwnerEid(eid);
-            var gsPsvInstEs = psvInstEs.Where(instE => instE.worldPassiveEffectData.Type == GameEnums.PassiveEffectType.GlobalSkill &&
+            var gsPsvInstEs = psvInstEs.Where(instE => instE.worldPassiveEffectData.Type == GameEnums.PassiveEffectType.GLOBAL_SKILL &&
                                                        instE.hasWorldPassiveEffectPartyInfo &&
                                                        instE.worldPassiveEffectPartyInfo.PartyID == PARTY_ID &&
                                                        !instE.isWorldDestroyed);
@@ -232,7 +232,7 @@ public class ArenaBattleStateReadyTransitionOnEnterSystem : DeckTypeBattleStateR
         {
             var gsData = Contexts.GameData.Get<GlobalSkill>(globalSkillIds[0]);
             var gsEnt = _battleContext.CreateEntity();
-            gsEnt.AddBattleGlobalSkillInst(gsData, GameEnums.TeamType.T1);
+            gsEnt.AddBattleGlobalSkillInst(gsData, GameEnums.TeamType.User);
             // Entry-type skills get no repeat timer; the others fire every triggerInterval.
             if (!gsEnt.battleGlobalSkillInst.GlobalSkill.IsEntryTypeSkill())
             {
@@ -245,7 +245,7 @@ public class ArenaBattleStateReadyTransitionOnEnterSystem : DeckTypeBattleStateR
         #endregion
 
         // Effect party proc.
-        ProcessGlobalTypePassiveEffect(userPartyEnt, PARTY_ID, GameEnums.TeamType.T1);
+        ProcessGlobalTypePassiveEffect(userPartyEnt, PARTY_ID, GameEnums.TeamType.User);
 
         IncreaseBattleLogLevel();
         CreateMonsterLog();

@@ -85,7 +85,7 @@ public partial class ArenaMain : ArenaManager
         FF.UIOpener.OpenMenuUI("ui_manageparty", "ManageParty", go => 
         {
             var ui = go.GetComponent<ManageParty>();
-            ui.Open( GameEnums.PartyType.arena.ToString() );
+            ui.Open( GameEnums.PartyType.Arena.ToString() );
             ui.ShowButton(ManageParty.ButtonFlag.REVERT | ManageParty.ButtonFlag.SAVE);
 
             // Reloads arena data after the defence team editor closes so the changes show.

@@ -71,7 +71,7 @@ public class ArenaManager : T2MenuUI, IArenaLobbyButton, IWorldProxyAnyServerRes
             string battleName = "ArenaBattle";
             // Fixed seed so arena battle randomness is the same for a given setup.
             Contexts.Meta.RandomService.SetSeed(battleName, 1);
-            Contexts.BattleManager(battleName).ReplaceBtlMgrPartyType(GameEnums.PartyType.arena);
+            Contexts.BattleManager(battleName).ReplaceBtlMgrPartyType(GameEnums.PartyType.Arena);
 
             // Clears lobby enemy parties and builds a single party under an empty key for this
             // battle.

@@ -95,7 +95,7 @@ public class BattleDefeatResultBase_Guide : UI.T2MenuUI
             villageTb = GameObject.Find("UIMainRoot/BattleSceneUI/MainBase/SafeAreaPanel1/Contents/Tabs/VillageTab");
 
         mainBar.GetComponentInChildren<ui.MainTabToggleBar>().SelectVillageToggle();
-        villageTb.GetComponent<VillageUI>().HandleVillageButton(GameEnums.VillageBuildings.TRAVEL_STATION);
+        villageTb.GetComponent<VillageUI>().HandleVillageButton(GameEnums.VillageBuildings.station);
     }
     public void OnClickOpenHelpPanel()
     {

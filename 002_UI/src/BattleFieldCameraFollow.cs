@@ -117,7 +117,7 @@ public class BattleFieldCameraFollow : BattleFieldCameraBase, IBtlMgrAnyStateCom
         var result = 0f;
         switch (teamType)
         {
-            case GameEnums.TeamType.Ally:
+            case GameEnums.TeamType.User:
                 result = _battlefieldPosX;
                 break;
             case GameEnums.TeamType.Enemy:
@@ -139,7 +139,7 @@ public class BattleFieldCameraFollow : BattleFieldCameraBase, IBtlMgrAnyStateCom
 
             switch (teamType)
             {
-                case GameEnums.TeamType.Ally:
+                case GameEnums.TeamType.User:
                     if (result < unit.position.Value.X)
                     {
                         result = unit.battleUnitCameraPosition.Value.X;
@@ -281,9 +281,9 @@ public class BattleFieldCameraFollow : BattleFieldCameraBase, IBtlMgrAnyStateCom
         var posX = 0f;
         // Follows the ally front while any ally is fighting, and otherwise falls back to the enemy
         // front.
-        if (IsUnitExist(GameEnums.TeamType.Ally))
+        if (IsUnitExist(GameEnums.TeamType.User))
         {
-            posX = GetSpearheadPositionX(GameEnums.TeamType.Ally);
+            posX = GetSpearheadPositionX(GameEnums.TeamType.User);
         }
         else
         {

@@ -313,8 +313,8 @@ public class BattleFieldCameraIdle : BattleFieldCameraBase, IBtlMgrAnyStateComba
 			return;
 		}
 
-		var spearheadLeft = _battleContext.LogicService.GetSpearheadUnit(GameEnums.TeamType.Left, true);
-		var spearheadRight = _battleContext.LogicService.GetSpearheadUnit(GameEnums.TeamType.Right, true);
+		var spearheadLeft = _battleContext.LogicService.GetSpearheadUnit(GameEnums.TeamType.User, true);
+		var spearheadRight = _battleContext.LogicService.GetSpearheadUnit(GameEnums.TeamType.Enemy, true);
 		
 		if (spearheadLeft == null && spearheadRight == null)
 		{
@@ -346,8 +346,8 @@ public class BattleFieldCameraIdle : BattleFieldCameraBase, IBtlMgrAnyStateComba
 		float offset = _initialFollowOffset * _orthographicSizeControllWaitingTime / (ORTHOGRAPHIC_SIZE_CONTROLL_WAITING_TIME + ORTHOGRAPHIC_SIZE_CONTROLL_INITIALIZATION_TIME);
 		float followOffset = FOLLOW_OFFSET + offset;
 
-		var spearheadLeft = _battleContext.LogicService.GetSpearheadUnit(GameEnums.TeamType.Left, true);
-		var spearheadRight = _battleContext.LogicService.GetSpearheadUnit(GameEnums.TeamType.Right, true);
+		var spearheadLeft = _battleContext.LogicService.GetSpearheadUnit(GameEnums.TeamType.User, true);
+		var spearheadRight = _battleContext.LogicService.GetSpearheadUnit(GameEnums.TeamType.Enemy, true);
 		if (spearheadLeft != null && spearheadRight != null)
 		{
 			float distance = Math.Abs(spearheadLeft.battleUnitCameraPosition.Value.X - spearheadRight.battleUnitCameraPosition.Value.X);

@@ -347,8 +347,8 @@ public class BattleFieldCameraZoom : BattleFieldCameraBase, IBtlMgrAnyStateComba
         if (_units.count == 0)
             return;
 
-        BattleEntity allySpearheadUnit = _battleContext.LogicService.GetSpearheadUnit(GameEnums.TeamType.ALLY);
-        BattleEntity enemySpearheadUnit = _battleContext.LogicService.GetSpearheadUnit(GameEnums.TeamType.ENEMY);
+        BattleEntity allySpearheadUnit = _battleContext.LogicService.GetSpearheadUnit(GameEnums.TeamType.User);
+        BattleEntity enemySpearheadUnit = _battleContext.LogicService.GetSpearheadUnit(GameEnums.TeamType.Enemy);
 
         if (allySpearheadUnit == null && enemySpearheadUnit == null)
             return;
@@ -377,8 +377,8 @@ public class BattleFieldCameraZoom : BattleFieldCameraBase, IBtlMgrAnyStateComba
         float offset = _initialFollowOffset * (_orthographicSizeControllWaitingTime / (ORTHOGRAPHIC_SIZE_CONTROLL_WAITING_TIME + ORTHOGRAPHIC_SIZE_CONTROLL_INITIALIZATION_TIME));
         float followOffset = FOLLOW_OFFSET + offset;
 
-        BattleEntity allySpearheadUnit = _battleContext.LogicService.GetSpearheadUnit(GameEnums.TeamType.ALLY);
-        BattleEntity enemySpearheadUnit = _battleContext.LogicService.GetSpearheadUnit(GameEnums.TeamType.ENEMY);
+        BattleEntity allySpearheadUnit = _battleContext.LogicService.GetSpearheadUnit(GameEnums.TeamType.User);
+        BattleEntity enemySpearheadUnit = _battleContext.LogicService.GetSpearheadUnit(GameEnums.TeamType.Enemy);
 
         if (allySpearheadUnit != null && enemySpearheadUnit != null)
         {
@@ -823,7 +823,7 @@ public class BattleFieldCameraZoom : BattleFieldCameraBase, IBtlMgrAnyStateComba
 
         var entity = _battleContext.GetEntityWithId(eid);
 
-        if (entity != null && entity.battleTeam.Value == TeamType.ALLY)
+        if (entity != null && entity.battleTeam.Value == TeamType.User)
         {
             SetFocusOn(entity);
         }
@@ -909,7 +909,7 @@ public class BattleFieldCameraZoom : BattleFieldCameraBase, IBtlMgrAnyStateComba
 
     public void OnBtlMgrAnyStateVictory(BattleManagerEntity entity)
     {
-        var deadEnemies = _units.AsEnumerable().Where((unitE) => (unitE.battleTeam.Value == TeamType.ENEMY
+        var deadEnemies = _units.AsEnumerable().Where((unitE) => (unitE.battleTeam.Value == TeamType.Enemy
                                                                 && _battleContext.LogicService.IsBtlObjDead(unitE)
                                                                 && unitE.hasBattleUnitDeadTick));
 
@@ -926,7 +926,7 @@ public class BattleFieldCameraZoom : BattleFieldCameraBase, IBtlMgrAnyStateComba
 
     public void OnBtlMgrAnyStateDefeat(BattleManagerEntity entity)
     {
-        var deadAllies = _units.AsEnumerable().Where((unitE) => (unitE.battleTeam.Value == TeamType.ALLY
+        var deadAllies = _units.AsEnumerable().Where((unitE) => (unitE.battleTeam.Value == TeamType.User
                                                                 &&_battleContext.LogicService.IsBtlObjDead(unitE)
                                                                 && unitE.hasBattleUnitDeadTick));
 

@@ -22,10 +22,10 @@ public class BattleStateCombatSystem : IExecuteSystem {
     protected virtual void Process(BattleManagerEntity e) {
         // The checks run in priority order. No enemies left wins even when no players are left
         // too, and the timeout is only checked while both sides still have units.
-        if (_battleManagerContext.btlMgrUnitEnteredCount.Value[GameEnums.TeamType.ENEMY] == 0) {
+        if (_battleManagerContext.btlMgrUnitEnteredCount.Value[GameEnums.TeamType.Enemy] == 0) {
             TransitToVictoryState(e);
         }
-        else if (_battleManagerContext.btlMgrUnitEnteredCount.Value[GameEnums.TeamType.PLAYER] == 0) {
+        else if (_battleManagerContext.btlMgrUnitEnteredCount.Value[GameEnums.TeamType.User] == 0) {
             // If a story has started, losing every player unit still counts as a victory.
             if (_battleManagerContext.btlMgrStateEntity.hasBtlMgrStoryStarted)
                 TransitToVictoryState(e);
@@ -122,11 +122,11 @@ public class IncidentGoldBattleStateCombatSystem : BattleStateCombatSystem
     /// </summary>
     protected override void Process(BattleManagerEntity e)
     {
-        if (_battleManagerContext.btlMgrUnitEnteredCount.Value[GameEnums.TeamType.PLAYER] == 0)
+        if (_battleManagerContext.btlMgrUnitEnteredCount.Value[GameEnums.TeamType.User] == 0)
         {
             TransitToVictoryState(e);
         }
-        if (_battleManagerContext.btlMgrUnitEnteredCount.Value[GameEnums.TeamType.ENEMY] == 0)
+        if (_battleManagerContext.btlMgrUnitEnteredCount.Value[GameEnums.TeamType.Enemy] == 0)
         {
             TransitToVictoryState(e);
         }
@@ -156,7 +156,7 @@ public class IncidentCrystalBattleStateCombatSystem : BattleStateCombatSystem
             TransitToVictoryState(e);
             return;
         }
-        if (_battleManagerContext.btlMgrUnitEnteredCount.Value[GameEnums.TeamType.PLAYER] == 0)
+        if (_battleManagerContext.btlMgrUnitEnteredCount.Value[GameEnums.TeamType.User] == 0)
         {
             TransitToVictoryState(e);
             return;

@@ -50,7 +50,7 @@ public class BattleStateContinueTransitionOnEnterSystem : ReactiveSystem<BattleM
 
         // The in-field deck entity lists the player's slots by world eid, and negative values mark
         // slots to skip.
-        BattleEntity ownerInFieldUnitsE = _battleContext.LogicService.GetInFieldUnitsEntity(GameEnums.TeamType.Player);
+        BattleEntity ownerInFieldUnitsE = _battleContext.LogicService.GetInFieldUnitsEntity(GameEnums.TeamType.User);
 
         var battleUnitSpawnDatas = new List<UnitSpawnData>();
 
@@ -58,7 +58,7 @@ public class BattleStateContinueTransitionOnEnterSystem : ReactiveSystem<BattleM
         var worldEids = new List<int>(ownerInFieldUnitsE.battleDeckInFieldUnits.WorldEids);
 
         foreach (var unitE in _battleContext.GetGroup(BattleMatcher.BattleUnit).AsEnumerable().Where(
-            unitE => unitE.battleTeam.Value == GameEnums.TeamType.Player &&
+            unitE => unitE.battleTeam.Value == GameEnums.TeamType.User &&
                     unitE.hasBattleUnitWorldEid)
             )
         {
@@ -74,7 +74,7 @@ public class BattleStateContinueTransitionOnEnterSystem : ReactiveSystem<BattleM
 
         var slotsForUnits = SpawnUtil.GetSpawnSlotsForUnits(_battleContext.battleName.Value, worldEids);
         var ownerSpawnE = _battleContext.GetGroup(BattleMatcher.BattleUnitSpawner).AsEnumerable().FirstOrDefault(
-            sE => sE.battleTeam.Value == GameEnums.TeamType.Player
+            sE => sE.battleTeam.Value == GameEnums.TeamType.User
             );
 
         foreach (int worldEid in worldEids)
@@ -112,7 +112,7 @@ public class BattleStateContinueTransitionOnEnterSystem : ReactiveSystem<BattleM
         });
 
         _battleContext.LogicService.GetOutFieldUnitsEntity(
-            GameEnums.TeamType.Player).battleDeckOutFieldUnits.WorldEids.ForEach(eid =>
+            GameEnums.TeamType.User).battleDeckOutFieldUnits.WorldEids.ForEach(eid =>
             {
                 if (eid > 0)
                 {
@@ -136,7 +136,7 @@ public class BattleStateContinueTransitionOnEnterSystem : ReactiveSystem<BattleM
         // 3 for [5, -1, 8, 2], while the enemy count is kept unchanged.
         _battleManagerContext.ReplaceBtlMgrUnitEnteredCount(new Dictionary<GameEnums.TeamType, ObscuredInt>{
                 {
-                    GameEnums.TeamType.Player,
+                    GameEnums.TeamType.User,
                     ownerInFieldUnitsE.battleDeckInFieldUnits.WorldEids.Count(eid => eid >= 0)
                 },
                 {
@@ -147,7 +147,7 @@ public class BattleStateContinueTransitionOnEnterSystem : ReactiveSystem<BattleM
 
         // Dead counts restart at zero for both teams.
         _battleManagerContext.ReplaceBtlMgrUnitDeadCount(new Dictionary<GameEnums.TeamType, ObscuredInt>{
-                { GameEnums.TeamType.Player, 0 },
+                { GameEnums.TeamType.User, 0 },
                 { GameEnums.TeamType.Enemy, 0 },
             });
     }

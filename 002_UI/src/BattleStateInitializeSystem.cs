@@ -21,7 +21,7 @@ public class MainBattleStateInitializeSystem : IInitializeSystem
         _battleManagerContext.btlMgrStateEntity.ReplaceBtlMgrStateTransition(GameEnums.BattleState.Initial, GameEnums.BattleState.Battle, 0);
         // The state entity is kept across a battle reset.
         _battleManagerContext.btlMgrStateEntity.isDontDestroyOnReset = true;
-        _battleManagerContext.ReplaceBtlMgrPartyType(GameEnums.PartyType.MAIN);
+        _battleManagerContext.ReplaceBtlMgrPartyType(GameEnums.PartyType.MainBattle);
     }
 }
 
@@ -42,7 +42,7 @@ public class IdleBattleStateInitializeSystem : IInitializeSystem
         _battleManagerContext.isBtlMgrState = true;
         _battleManagerContext.btlMgrStateEntity.ReplaceBtlMgrStateTransition(GameEnums.BattleState.Initial, GameEnums.BattleState.Battle, 0);
         _battleManagerContext.btlMgrStateEntity.isDontDestroyOnReset = true;
-        _battleManagerContext.ReplaceBtlMgrPartyType(GameEnums.PartyType.IDLE);
+        _battleManagerContext.ReplaceBtlMgrPartyType(GameEnums.PartyType.Idle);
     }
 }
 
@@ -63,7 +63,7 @@ public class ArenaBattleStateInitializeSystem : IInitializeSystem
         _battleManagerContext.isBtlMgrState = true;
         _battleManagerContext.btlMgrStateEntity.ReplaceBtlMgrStateTransition(GameEnums.BattleState.Initial, GameEnums.BattleState.Battle, 0);
         _battleManagerContext.btlMgrStateEntity.isDontDestroyOnReset = true;
-        _battleManagerContext.ReplaceBtlMgrPartyType(GameEnums.PartyType.ARENA);
+        _battleManagerContext.ReplaceBtlMgrPartyType(GameEnums.PartyType.Arena);
     }
 }
 
@@ -103,7 +103,7 @@ public class EclipseBattleStateInitializeSystem : IInitializeSystem
         _battleManagerContext.isBtlMgrState = true;
         _battleManagerContext.btlMgrStateEntity.ReplaceBtlMgrStateTransition(GameEnums.BattleState.Initial, GameEnums.BattleState.Battle, 0);
         _battleManagerContext.btlMgrStateEntity.isDontDestroyOnReset = true;
-        _battleManagerContext.ReplaceBtlMgrPartyType(GameEnums.PartyType.ECLIPSE);
+        _battleManagerContext.ReplaceBtlMgrPartyType(GameEnums.PartyType.Eclipse);
     }
 }
 
@@ -122,7 +122,7 @@ public class ClashBattleStateInitializeSystem : IInitializeSystem
         _battleManagerContext.isBtlMgrState = true;
         _battleManagerContext.btlMgrStateEntity.ReplaceBtlMgrStateTransition(GameEnums.BattleState.Initial, GameEnums.BattleState.Battle, 0);
         _battleManagerContext.btlMgrStateEntity.isDontDestroyOnReset = true;
-        _battleManagerContext.ReplaceBtlMgrPartyType(GameEnums.PartyType.CLASH);
+        _battleManagerContext.ReplaceBtlMgrPartyType(GameEnums.PartyType.Clash);
     }
 }
 
@@ -141,7 +141,7 @@ public class AssaultBattleStateInitializeSystem : IInitializeSystem
         _battleManagerContext.isBtlMgrState = true;
         _battleManagerContext.btlMgrStateEntity.ReplaceBtlMgrStateTransition(GameEnums.BattleState.Initial, GameEnums.BattleState.Battle, 0);
         _battleManagerContext.btlMgrStateEntity.isDontDestroyOnReset = true;
-        _battleManagerContext.ReplaceBtlMgrPartyType(GameEnums.PartyType.ASSAULT);
+        _battleManagerContext.ReplaceBtlMgrPartyType(GameEnums.PartyType.Assault);
     }
 }
 
@@ -160,7 +160,7 @@ public class AbyssBattleStateInitializeSystem : IInitializeSystem
         _battleManagerContext.isBtlMgrState = true;
         _battleManagerContext.btlMgrStateEntity.ReplaceBtlMgrStateTransition(GameEnums.BattleState.Initial, GameEnums.BattleState.Battle, 0);
         _battleManagerContext.btlMgrStateEntity.isDontDestroyOnReset = true;
-        _battleManagerContext.ReplaceBtlMgrPartyType(GameEnums.PartyType.ABYSS);
+        _battleManagerContext.ReplaceBtlMgrPartyType(GameEnums.PartyType.Abyss);
     }
 }
 
@@ -179,7 +179,7 @@ public class IncidentGoldBattleStateInitializeSystem : IInitializeSystem
         _battleManagerContext.isBtlMgrState = true;
         _battleManagerContext.btlMgrStateEntity.ReplaceBtlMgrStateTransition(GameEnums.BattleState.Initial, GameEnums.BattleState.Battle, 0);
         _battleManagerContext.btlMgrStateEntity.isDontDestroyOnReset = true;
-        _battleManagerContext.ReplaceBtlMgrPartyType(GameEnums.PartyType.INCIDENT_GOLD);
+        _battleManagerContext.ReplaceBtlMgrPartyType(GameEnums.PartyType.IncidentDps);
     }
 }
 
@@ -198,7 +198,7 @@ public class IncidentCrystalBattleStateInitializeSystem : IInitializeSystem
         _battleManagerContext.isBtlMgrState = true;
         _battleManagerContext.btlMgrStateEntity.ReplaceBtlMgrStateTransition(GameEnums.BattleState.Initial, GameEnums.BattleState.Battle, 0);
         _battleManagerContext.btlMgrStateEntity.isDontDestroyOnReset = true;
-        _battleManagerContext.ReplaceBtlMgrPartyType(GameEnums.PartyType.INCIDENT_CRYSTAL);
+        _battleManagerContext.ReplaceBtlMgrPartyType(GameEnums.PartyType.IncidentSlime);
     }
 }
 
@@ -217,7 +217,7 @@ public class IncidentEssenceBattleStateInitializeSystem : IInitializeSystem
         _battleManagerContext.isBtlMgrState = true;
         _battleManagerContext.btlMgrStateEntity.ReplaceBtlMgrStateTransition(GameEnums.BattleState.Initial, GameEnums.BattleState.Battle, 0);
         _battleManagerContext.btlMgrStateEntity.isDontDestroyOnReset = true;
-        _battleManagerContext.ReplaceBtlMgrPartyType(GameEnums.PartyType.INCIDENT_ESSENCE);
+        _battleManagerContext.ReplaceBtlMgrPartyType(GameEnums.PartyType.IncidentDef);
     }
 }
 
@@ -236,7 +236,7 @@ public class NightmareBattleStateInitializeSystem : IInitializeSystem
         _battleManagerContext.isBtlMgrState = true;
         _battleManagerContext.btlMgrStateEntity.ReplaceBtlMgrStateTransition(GameEnums.BattleState.Initial, GameEnums.BattleState.Battle, 0);
         _battleManagerContext.btlMgrStateEntity.isDontDestroyOnReset = true;
-        _battleManagerContext.ReplaceBtlMgrPartyType(GameEnums.PartyType.NIGHTMARE);
+        _battleManagerContext.ReplaceBtlMgrPartyType(GameEnums.PartyType.Nightmare);
     }
 }
 
@@ -258,6 +258,6 @@ public class TestBattleStateInitializeSystem : IInitializeSystem
         _battleManagerContext.isBtlMgrState = true;
         _battleManagerContext.btlMgrStateEntity.ReplaceBtlMgrStateTransition(GameEnums.BattleState.Initial, GameEnums.BattleState.Battle, 0);
         _battleManagerContext.btlMgrStateEntity.isDontDestroyOnReset = true;
-        _battleManagerContext.ReplaceBtlMgrPartyType(GameEnums.PartyType.SANDBOX_BATTLE);
+        _battleManagerContext.ReplaceBtlMgrPartyType(GameEnums.PartyType.TestBattle);
     }
 }

@@ -131,7 +131,7 @@ public abstract class BattleStateReadyTransitionOnEnterSystem : ReactiveSystem<B
     protected void ProcessGlobalTypePassiveEffect(WorldEntity partyE, string partyID, GameEnums.TeamType team)
     {
         // 팀 전체에 해당되는 playerUnit, enemyUnit 영구 패시브 스킬들 적용
-        _battleContext.LogicService.InitializeGlobalApplyTypePassiveEffects(partyE, partyID, GameEnums.TeamType.ALLY);
+        _battleContext.LogicService.InitializeGlobalApplyTypePassiveEffects(partyE, partyID, GameEnums.TeamType.User);
         // The persevere set is replaced with an empty set so that triggers from an earlier wave or
         // battle do not carry over.
         _battleContext.ReplaceBattlePersevereTriggeredWorldUnitEids(new HashSet<int>());
@@ -155,8 +155,8 @@ public abstract class BattleStateReadyTransitionOnEnterSystem : ReactiveSystem<B
         // component change is noticed.
         _battleManagerContext.ReplaceBtlMgrUnitDeadCount(new Dictionary<GameEnums.TeamType, ObscuredInt>
         {
-            {GameEnums.TeamType.ALLY, 0},
-            {GameEnums.TeamType.ENEMY, 0},
+            {GameEnums.TeamType.User, 0},
+            {GameEnums.TeamType.Enemy, 0},
         });
     }
 }

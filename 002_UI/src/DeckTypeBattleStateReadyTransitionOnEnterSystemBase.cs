@@ -178,8 +178,8 @@ public abstract class DeckTypeBattleStateReadyTransitionOnEnterSystemBase : Room
 
         Dictionary<GameEnums.TeamType, List<int>> eidsContainer = new()
         {
-            { GameEnums.TeamType.Player, userParty.worldPartyUnitEids.Value },
-            { GameEnums.TeamType.Hostile, enemyPartyEntity.worldPartyUnitEids.Value }
+            { GameEnums.TeamType.User, userParty.worldPartyUnitEids.Value },
+            { GameEnums.TeamType.Enemy, enemyPartyEntity.worldPartyUnitEids.Value }
         };
 
         foreach (var eids in eidsContainer.Values)
@@ -298,7 +298,7 @@ public abstract class DeckTypeBattleStateReadyTransitionOnEnterSystemBase : Room
 
         _battleManagerContext.ReplaceBtlMgrAITeamList(new()
         {
-            GameEnums.TeamType.Hostile
+            GameEnums.TeamType.Enemy
         });
 
         // The AI team list must survive a reset like the deck units.
@@ -349,7 +349,7 @@ public abstract class DeckTypeBattleStateReadyTransitionOnEnterSystemBase : Room
                 
                 battleGlobalSkillEntity.AddBattleGlobalSkillInst(
                     gameDataGlobalSkill,
-                    GameEnums.TeamType.Player
+                    GameEnums.TeamType.User
                 );
 
                 //주의 : 시전 시간제 global skill은 타이머를 사용하지 않음.
@@ -367,7 +367,7 @@ public abstract class DeckTypeBattleStateReadyTransitionOnEnterSystemBase : Room
         ProcessGlobalTypePassiveEffect(
             party_e: userParty,
             instPartyID: PARTY_ID,
-            team_type: GameEnums.TeamType.Player
+            team_type: GameEnums.TeamType.User
         );
 
         IncreaseBattleLogLevel();

@@ -18,8 +18,4 @@ public enum ECollectBookType {
     RELIC_COLLECT_BOOK,
     [GameObjectName("MonsterCollectBook")]
     MONSTER_COLLECT_BOOK,
-    UNIT = UNIT_COLLECT_BOOK,
-    EQUIPMENT = GEAR_COLLECT_BOOK,
-    RELIC = RELIC_COLLECT_BOOK,
-    MONSTER = MONSTER_COLLECT_BOOK,
 }

@@ -17,7 +17,4 @@ public enum EExpectaionType {
     ECLIPSE,
     RACClashOff,
     ETN_WORLD,
-    Abyss = ABYSS,
-    Assault = ASSAULT,
-    Nightmmare = NIGHTMARE,
 }

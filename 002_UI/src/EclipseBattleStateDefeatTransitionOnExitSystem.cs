@@ -37,8 +37,8 @@ public class EclipseBattleStateDefeatTransitionOnExitSystem : ReactiveSystem<Bat
         // Eclipse is the only mode here that clears the defeat flag on exit.
         e.isBtlMgrStateDefeat = false;
 
-        var actorInField =  _battleContext.LogicService.GetInFieldUnitsEntity(TeamType.Left);
-        var actorOutOfField = _battleContext.LogicService.GetOutFieldUnitsEntity(TeamType.Left);
+        var actorInField =  _battleContext.LogicService.GetInFieldUnitsEntity(TeamType.User);
+        var actorOutOfField = _battleContext.LogicService.GetOutFieldUnitsEntity(TeamType.User);
         // Both left-team unit holders must lose their keep flag before ResetBattle, or they would
         // survive the reset.
         actorInField.isDontDestroyOnReset = false;

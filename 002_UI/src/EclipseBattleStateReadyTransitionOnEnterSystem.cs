@@ -98,21 +98,21 @@ RoomTypeBattleStateReadyTransitionOnEnterSystemBase
         ProcessGlobalTypePassiveEffect(
             party_e: userParty,
             instPartyID: PARTY_ID,
-            team_type: GameEnums.TeamType.Player
+            team_type: GameEnums.TeamType.User
         );
 
         ProcessDeckUnit(1, userParty);
 
-        var inFieldEntity = _battleContext.LogicService.GetInFieldUnitsEntity(GameEnums.TeamType.Player);
+        var inFieldEntity = _battleContext.LogicService.GetInFieldUnitsEntity(GameEnums.TeamType.User);
 
         _battleManagerContext.ReplaceBtlMgrUnitEnteredCount(new()
         {
             {
-                GameEnums.TeamType.Player,
+                GameEnums.TeamType.User,
                 inFieldEntity.battleDeckInFieldUnits.WorldEids.Count(eid => eid >= 0 && _battleContext.GetEntityWithBattleDeckUnit(eid).battleDeckUnitHP.Value > 0)
             },
             {
-                GameEnums.TeamType.Hostile,
+                GameEnums.TeamType.Enemy,
                 enemyUnitInfos.Count
             }
         });
@@ -152,7 +152,7 @@ RoomTypeBattleStateReadyTransitionOnEnterSystemBase
 
         Contexts.WorldUnitHelperService.UpdatePassiveEffectByEnemyPartyMemberChange(worldPartyEntity);
         // UI stats are recalculated here once, after all members have joined.
-        Contexts.WorldUnitHelperService.CalcAndReplaceAllUIStatsInParty(PARTY_ID, GameEnums.TeamType.Hostile);
+        Contexts.WorldUnitHelperService.CalcAndReplaceAllUIStatsInParty(PARTY_ID, GameEnums.TeamType.Enemy);
     }
 
     private List<FF.Res.GroupSpawnBase.UnitInfo> GetAutoClearEnemyUnitInfos()

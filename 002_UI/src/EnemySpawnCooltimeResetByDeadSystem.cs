@@ -33,9 +33,9 @@ public class EnemySpawnCooltimeResetByDeadSystem : ReactiveSystem<BattleEntity>
     {
         foreach(var dead in entities)
         {
-            if(_units.AsEnumerable().Any(unitE => { return unitE.battleTeam.Value == TeamType.Right && !_battleContext.LogicService.IsBtlObjDead(unitE); })== false)
+            if(_units.AsEnumerable().Any(unitE => { return unitE.battleTeam.Value == TeamType.Enemy && !_battleContext.LogicService.IsBtlObjDead(unitE); })== false)
             {
-                _battleContext.GetGroup(BattleMatcher.BattleUnitSpawner).AsEnumerable().FirstOrDefault(sE => { return sE.battleTeam.Value == TeamType.Right; }).ReplaceTimer(0f);
+                _battleContext.GetGroup(BattleMatcher.BattleUnitSpawner).AsEnumerable().FirstOrDefault(sE => { return sE.battleTeam.Value == TeamType.Enemy; }).ReplaceTimer(0f);
             }
             // One check covers all deaths in the batch, so the loop stops after the first.
             return;

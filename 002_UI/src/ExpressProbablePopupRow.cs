@@ -70,8 +70,8 @@ public class ExpressProbablePopupRow : MonoBehaviour
             var popup = go.GetComponent<UI.Temple.UpgradeCompleted>();
             // A temporary level 1 world unit is built only so the info popup has stats to show. It
             // is flagged destroyed when the popup closes, so every click creates a new one.
-            var tWorldEntity = Contexts.WorldInstService.CreateWorldInstEnemyUnit(_dUnit.id, 1, GameEnums.PartyType.Main.ToString(), null, null);
-            Contexts.WorldUnitHelperService.CalcAndReplaceAllUIStats(tWorldEntity, GameEnums.PartyType.Main.ToString());
+            var tWorldEntity = Contexts.WorldInstService.CreateWorldInstEnemyUnit(_dUnit.id, 1, GameEnums.PartyType.MainBattle.ToString(), null, null);
+            Contexts.WorldUnitHelperService.CalcAndReplaceAllUIStats(tWorldEntity, GameEnums.PartyType.MainBattle.ToString());
             popup.Init(tWorldEntity.id.Value);
             popup.TitleText.text = Contexts.Meta.TextService.Get("POPUP_CHARACTER_INFO_TITLE");
             popup.CloseEvent += (sender, args) =>

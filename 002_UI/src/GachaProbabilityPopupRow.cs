@@ -101,8 +101,8 @@ public class GachaProbabilityPopupRow : MonoBehaviour
             var popup = go.GetComponent<UI.Temple.UpgradeCompleted>();
             // A new temporary level 1 unit is built on each click. The popup's close event marks
             // it destroyed, so it does not stay in the world.
-            var tWorldEntity = Contexts.WorldInstService.CreateWorldInstEnemyUnit(_dUnit.id, 1, GameEnums.PartyType.Main.ToString(), null, null);
-            Contexts.WorldUnitHelperService.CalcAndReplaceAllUIStats(tWorldEntity, GameEnums.PartyType.Main.ToString());
+            var tWorldEntity = Contexts.WorldInstService.CreateWorldInstEnemyUnit(_dUnit.id, 1, GameEnums.PartyType.MainBattle.ToString(), null, null);
+            Contexts.WorldUnitHelperService.CalcAndReplaceAllUIStats(tWorldEntity, GameEnums.PartyType.MainBattle.ToString());
             popup.Init(tWorldEntity.id.Value);
             popup.TitleText.text = Contexts.Meta.TextService.Get("POPUP_CHARACTER_INFO_TITLE");
             popup.CloseEvent += (sender, args) =>

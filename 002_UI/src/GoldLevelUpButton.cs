@@ -58,7 +58,7 @@ public abstract class GoldLevelUpButton : MonoBehaviour, IWorldAnyVaultValueList
 
     protected long GetCurrentGold()
     {
-        return Contexts.World.GetVaultCurrency(CrnType.Gold);
+        return Contexts.World.GetVaultCurrency(CrnType.gold);
     }
 
     protected void UpdateInteractable(bool isInteractable)

@@ -114,7 +114,7 @@ public class HeroMap : UI.T1MenuUI
             }
             foreach (Unit unit in iter.Value)
             {
-                if(unit.Faction == GameEnums.Faction.NONE)
+                if(unit.Faction == GameEnums.Faction.None)
                 {
                     addSortList.Add(unit);
                     break;

@@ -210,7 +210,7 @@ public class JalsaViaSDKAndroid : JalsaViaSDKBase
     /// <param name="responseMessage"></param>
     public void InitPlatformSDKCallBack(int responseCode, string responseMessage)
     {
-        if (responseCode == (int)JalsaViaSDKCode.LIANYUNSDKCode_INIT_SUCCESS)
+        if (responseCode == (int)JalsaViaSDKCode.CODE_INIT_SUCCESS)
         {
             IsInitNJSDK = true;
 
@@ -223,7 +223,7 @@ public class JalsaViaSDKAndroid : JalsaViaSDKBase
             UnityJavaObject.Call(CALLBACKTYPE_Login, false);
             UnityJavaObject.Call("hideFloatMenu");
         }
-        else if (responseCode == (int)JalsaViaSDKCode.LIANYUNSDKCode_ERROR_INIT_FAILD)
+        else if (responseCode == (int)JalsaViaSDKCode.CODE_INIT_FAIL)
         {
             Debug.LogError("------Init Fail " + responseMessage);
             IsInitNJSDK = false;
@@ -240,11 +240,11 @@ public class JalsaViaSDKAndroid : JalsaViaSDKBase
     public void LoginCallBack(int responseCode, string responseMessage, string sAuthToken, bool bSwitchAccount)
     {
         // Codes other than success and failure, such as cancel, are ignored.
-        if (responseCode == (int)JalsaViaSDKCode.LIANYUNSDKCode_LOGIN_SUCCESS)
+        if (responseCode == (int)JalsaViaSDKCode.CODE_LOGIN_SUCCESS)
         {
             OnLoginSucceed(sAuthToken, bSwitchAccount);
         }
-        else if (responseCode == (int)JalsaViaSDKCode.LIANYUNSDKCode_LOGIN_FAILD)
+        else if (responseCode == (int)JalsaViaSDKCode.CODE_LOGIN_FAIL)
         {
             OnLoginFailed();
         }
@@ -256,7 +256,7 @@ public class JalsaViaSDKAndroid : JalsaViaSDKBase
     /// <param name="responseMessage">Response message.</param>
     public void LogoutCallBack(int responseCode, string responseMessage)
     {
-        if (responseCode == (int)JalsaViaSDKCode.LIANYUNSDKCode_LOGIN_OUT_SUCCESS)
+        if (responseCode == (int)JalsaViaSDKCode.CODE_LOGINOUT)
         {
             OnLogout();
         }
@@ -270,20 +270,20 @@ public class JalsaViaSDKAndroid : JalsaViaSDKBase
     {
         // Cancel reports through the fail callback as well; wait calls neither callback, leaving
         // the payment pending.
-        if (responseCode == (int)JalsaViaSDKCode.LIANYUNSDKCode_PAY_SUCCESS)
+        if (responseCode == (int)JalsaViaSDKCode.CODE_PAY_SUCCESS)
         {
             OnPaySucceed();
         }
-        else if (responseCode == (int)JalsaViaSDKCode.LIANYUNSDKCode_PAY_FAILD ||
+        else if (responseCode == (int)JalsaViaSDKCode.CODE_PAY_FAIL ||
             responseCode == (int)JalsaViaSDKCode.LIANYUNSDKCode_PAY_VERIFY_FAIL)
         {
             OnPayFailed(responseMessage);
         }
-        else if (responseCode == (int)JalsaViaSDKCode.LIANYUNSDKCode_PAY_CANCEL)
+        else if (responseCode == (int)JalsaViaSDKCode.CODE_PAY_CANCEL)
         {
             OnPayCancel();
         }
-        else if (responseCode == (int)JalsaViaSDKCode.LIANYUNSDKCode_PAY_WAIT)
+        else if (responseCode == (int)JalsaViaSDKCode.CODE_PAY_WAIT)
         {
             OnPayWait();
         }

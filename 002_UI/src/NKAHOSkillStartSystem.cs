@@ -139,7 +139,7 @@ public class NKAHOSkillStartSystem : ReactiveSystem<BattleEntity> {
             skillOwnerE,
             attackGroupE.id.Value,
             new System.Numerics.Vector2(skillOwnerE.battleFaceDir.Value == GameEnums.DirX.Left ? (skillOwnerPos.X - atkRadius) : (skillOwnerPos.X + atkRadius), skillOwnerPos.Y),
-            GameEnums.EffectTarget.EnemyAll,
+            GameEnums.EffectTarget.ENEMY,
             atkRadius,
             0f,
             GameEnums.AttackMode.Physical);

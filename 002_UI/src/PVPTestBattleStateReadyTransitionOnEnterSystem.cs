@@ -33,7 +33,7 @@ public class PVPTestBattleStateReadyTransitionOnEnterSystem : DeckTypeBattleStat
         base.CreateUnitSpawners(userSpawnCooltime, enemySpawnCooltime, userSpawnSpeedBoost, enemySpawnSpeedBoost);
 
         // The Red team also gets a unit dropper on top of the base spawners.
-        Contexts.Meta.EntityService.CreateUnitDropper(_battleContext, GameEnums.TeamType.Red);
+        Contexts.Meta.EntityService.CreateUnitDropper(_battleContext, GameEnums.TeamType.Enemy);
     }
     private void PrepareBattle()
     {
@@ -57,8 +57,8 @@ public class PVPTestBattleStateReadyTransitionOnEnterSystem : DeckTypeBattleStat
         var npcParty = Contexts.WorldInstService.GetEnemyParty(partyType.ToString());
 
         var teamEids = new Dictionary<GameEnums.TeamType, List<int>>() {
-            { GameEnums.TeamType.Blue, userParty.worldPartyUnitEids.Value },
-            { GameEnums.TeamType.Red, npcParty.worldPartyUnitEids.Value }
+            { GameEnums.TeamType.User, userParty.worldPartyUnitEids.Value },
+            { GameEnums.TeamType.Enemy, npcParty.worldPartyUnitEids.Value }
         };
 
         //이전 전투의 battleDeckUnit 정리
@@ -195,7 +195,7 @@ public class PVPTestBattleStateReadyTransitionOnEnterSystem : DeckTypeBattleStat
                 );
         });
 
-        var GLOBAL_GROUP_TEAM = GameEnums.TeamType.Blue;
+        var GLOBAL_GROUP_TEAM = GameEnums.TeamType.User;
         var globalSkills = globalSkillPsvEffInstEs.Select(
             (instE) => (instE.worldPassiveEffectData.Data as PassiveEffect_GLOBAL_SKILL).globalSkillID_s).Distinct()
             .ToList();
@@ -217,7 +217,7 @@ public class PVPTestBattleStateReadyTransitionOnEnterSystem : DeckTypeBattleStat
             // Without this flag a battle reset would remove the skill instance.
             globalSkillInstE.isDontDestroyOnReset = true;//reset되지 않고 계속 발동됨.
         }
-        ProcessGlobalTypePassiveEffect(userParty, PARTY_ID, GameEnums.TeamType.Blue);
+        ProcessGlobalTypePassiveEffect(userParty, PARTY_ID, GameEnums.TeamType.User);
 
         IncreaseBattleLogLevel();
 

@@ -43,8 +43,8 @@ public class PVPTestBattleStateVictoryTransitionOnExitSystem : ReactiveSystem<Ba
         btlMgr.isBtlMgrStateVictory = false;
         // The player's in-field and out-field unit holders lose their keep-on-reset mark, so
         // ResetBattle below no longer spares them.
-        BattleEntity inFieldUnitsEntity = _battleContext.LogicService.GetInFieldUnitsEntity(GameEnums.TeamType.PLAYER);
-        BattleEntity outFieldUnitsEntity = _battleContext.LogicService.GetOutFieldUnitsEntity(GameEnums.TeamType.PLAYER);
+        BattleEntity inFieldUnitsEntity = _battleContext.LogicService.GetInFieldUnitsEntity(GameEnums.TeamType.User);
+        BattleEntity outFieldUnitsEntity = _battleContext.LogicService.GetOutFieldUnitsEntity(GameEnums.TeamType.User);
         inFieldUnitsEntity.isDontDestroyOnReset = false;
         outFieldUnitsEntity.isDontDestroyOnReset = false;
         _battleContext.EntityManageService.ResetBattle();

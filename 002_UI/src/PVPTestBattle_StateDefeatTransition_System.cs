@@ -66,8 +66,8 @@ public class PVPTestBattleStateDefeatTransitionOnExitSystem : ReactiveSystem<Bat
         // The defeat flag is cleared first so the state does not survive the reset.
         btlMgrEntity.isBtlMgrStateDefeat = false;
 
-        var inFieldEntity = _battleContext.LogicService.GetInFieldUnitsEntity(GameEnums.TeamType.T1);
-        var outFieldEntity = _battleContext.LogicService.GetOutFieldUnitsEntity(GameEnums.TeamType.T1);
+        var inFieldEntity = _battleContext.LogicService.GetInFieldUnitsEntity(GameEnums.TeamType.User);
+        var outFieldEntity = _battleContext.LogicService.GetOutFieldUnitsEntity(GameEnums.TeamType.User);
 
         // Team T1's deck entities are created with DontDestroyOnReset; clearing it lets
         // ResetBattle remove them too.

@@ -35,7 +35,7 @@ public class RoomEnemyUnitSpawner_SLIMERAIN_System : ReactiveSystem<BattleEntity
         // Only right-team spawners with a non-empty queue and an expired timer pass. The empty
         // check protects the First() call below.
         return entity.hasBattleUnitSpawner && entity.hasBattleUnitSpawnList && entity.battleUnitSpawnList.List.Count > 0
-            && entity.battleTeam.Value == GameEnums.TeamType.Right && entity.hasTimer && entity.timer.Value <= 0.0f;
+            && entity.battleTeam.Value == GameEnums.TeamType.Enemy && entity.hasTimer && entity.timer.Value <= 0.0f;
     }
 	
     protected override void Execute(List<BattleEntity> entities)
@@ -52,8 +52,8 @@ public class RoomEnemyUnitSpawner_SLIMERAIN_System : ReactiveSystem<BattleEntity
             // The random X range runs from 2 units inside the left spawner to 2 units inside the
             // right spawner. With spawners at -10 and 10, the range is -8 to 8. Each team needs a
             // spawner, or First throws.
-            var left = _spawners.AsEnumerable().First(e => e.battleTeam.Value == GameEnums.TeamType.Left).position.Value.X + 2f;
-            var right = _spawners.AsEnumerable().First(e => e.battleTeam.Value == GameEnums.TeamType.Right).position.Value.X - 2f;
+            var left = _spawners.AsEnumerable().First(e => e.battleTeam.Value == GameEnums.TeamType.User).position.Value.X + 2f;
+            var right = _spawners.AsEnumerable().First(e => e.battleTeam.Value == GameEnums.TeamType.Enemy).position.Value.X - 2f;
             
             var worldUnit    = Contexts.World.GetEntityWithId(spawn.WorldEid);
             // Units with appearMotion get a random X at the queued Y. All other units use the

@@ -70,8 +70,8 @@ public abstract class RoomTypeBattleStateReadyTransitionOnEnterSystemBase : Batt
     protected override void CreateUnitSpawners(float userSpawnCooltime, float enemySpawnCooltime, float userSpawnSpeedBoost = 0.0f, float enemySpawnSpeedBoost = 0.0f)
     {
         var battlePos = Views.Config.BattlePositionSO.GetStaticForBattleName(_battleContext.battleName.Value);
-        Contexts.Meta.EntityService.CreateSpawnPoint(_battleContext, GameEnums.TeamType.USER, new Vector2(battlePos.SpawnLocXUser, battlePos.SpawnCenterY), userSpawnCooltime, userSpawnSpeedBoost, initialSpawn: true);
-        var enemySpawnerE = Contexts.Meta.EntityService.CreateSpawnPoint(_battleContext, GameEnums.TeamType.ENEMY, new Vector2(battlePos.SpawnLocXEnemy, battlePos.SpawnCenterY), enemySpawnCooltime, enemySpawnSpeedBoost, initialSpawn: true);
+        Contexts.Meta.EntityService.CreateSpawnPoint(_battleContext, GameEnums.TeamType.User, new Vector2(battlePos.SpawnLocXUser, battlePos.SpawnCenterY), userSpawnCooltime, userSpawnSpeedBoost, initialSpawn: true);
+        var enemySpawnerE = Contexts.Meta.EntityService.CreateSpawnPoint(_battleContext, GameEnums.TeamType.Enemy, new Vector2(battlePos.SpawnLocXEnemy, battlePos.SpawnCenterY), enemySpawnCooltime, enemySpawnSpeedBoost, initialSpawn: true);
 
         if (USE_GROUP_SPAWN)
         {
@@ -79,7 +79,7 @@ public abstract class RoomTypeBattleStateReadyTransitionOnEnterSystemBase : Batt
             enemySpawnerE.ReplaceBattleTimerGroupEnemySpawnListGen(0);
         }
 
-        Contexts.Meta.EntityService.CreateUnitDropper(_battleContext, GameEnums.TeamType.USER);
+        Contexts.Meta.EntityService.CreateUnitDropper(_battleContext, GameEnums.TeamType.User);
     }
 
     protected virtual void PrepareWave(WaveSpawn waveSpawnGen)
@@ -110,17 +110,17 @@ public abstract class RoomTypeBattleStateReadyTransitionOnEnterSystemBase : Batt
 
         var userWorldPartyE = Contexts.WorldInstService.GetUserParty(PARTY_ID);
         ProcessUserGlobalSkill(waveSpawnGen.Wave, userWorldPartyE);
-        ProcessGlobalTypePassiveEffect(userWorldPartyE, PARTY_ID, GameEnums.TeamType.USER);
+        ProcessGlobalTypePassiveEffect(userWorldPartyE, PARTY_ID, GameEnums.TeamType.User);
         // ProcessDeckUnit must run before the in-field entity is read on the next line, because on
         // wave 1 it creates that entity.
         ProcessDeckUnit(waveSpawnGen.Wave, userWorldPartyE);
-        var inDeckE = _battleContext.LogicService.GetInFieldUnitsEntity(GameEnums.TeamType.USER);
+        var inDeckE = _battleContext.LogicService.GetInFieldUnitsEntity(GameEnums.TeamType.User);
         // User units are counted only if they are in a filled slot (eid >= 0) and have HP above
         // zero. Enemy units are counted from the wave's unit list.
         battleManagerE.ReplaceBtlMgrUnitEnteredCount(new Dictionary<GameEnums.TeamType, ObscuredInt>
         {
-            { GameEnums.TeamType.USER, inDeckE.battleDeckInFieldUnits.WorldEids.Count(eid => eid >= 0 && _battleContext.GetEntityWithBattleDeckUnit(eid).battleDeckUnitHP.Value > 0) },
-            { GameEnums.TeamType.ENEMY, waveSpawnGen.GetAllUnitInfos().Count }
+            { GameEnums.TeamType.User, inDeckE.battleDeckInFieldUnits.WorldEids.Count(eid => eid >= 0 && _battleContext.GetEntityWithBattleDeckUnit(eid).battleDeckUnitHP.Value > 0) },
+            { GameEnums.TeamType.Enemy, waveSpawnGen.GetAllUnitInfos().Count }
         });
         InitializeUnitDeadCount();
         
@@ -171,7 +171,7 @@ public abstract class RoomTypeBattleStateReadyTransitionOnEnterSystemBase : Batt
             // First() throws if no enemy spawner exists. CreateUnitSpawners must therefore run
             // before CreateEnemyParty, which PrepareWave guarantees.
             var _enemySpawner = _battleContext.GetGroup(BattleMatcher.BattleUnitSpawner)
-                .AsEnumerable().First(e => e.battleTeam.Value == GameEnums.TeamType.ENEMY);
+                .AsEnumerable().First(e => e.battleTeam.Value == GameEnums.TeamType.Enemy);
             _enemySpawner.ReplaceBattleEnemyGroupSpawnerGroupWorldEids(groupUnitWorldEidsOfWave);
             // The remaining count per group starts equal to the group's size, for example [3,3,4]
             // when the boss joins a group of three.
@@ -190,7 +190,7 @@ public abstract class RoomTypeBattleStateReadyTransitionOnEnterSystemBase : Batt
         }
 
         Contexts.WorldUnitHelperService.UpdatePassiveEffectByEnemyPartyMemberChange(enemyWorldPartyE);
-        Contexts.WorldUnitHelperService.CalcAndReplaceAllUIStatsInParty(PARTY_ID, GameEnums.TeamType.ENEMY);
+        Contexts.WorldUnitHelperService.CalcAndReplaceAllUIStatsInParty(PARTY_ID, GameEnums.TeamType.Enemy);
     }
 
     protected void ProcessUserGlobalSkill(int wave, WorldEntity userPartyE)
@@ -224,7 +224,7 @@ public abstract class RoomTypeBattleStateReadyTransitionOnEnterSystemBase : Batt
             var globalSkillID = globalSkillIDs[0];
             var globalSkillData = Contexts.GameData.Get<GlobalSkill>(globalSkillID);
             var inst = _battleContext.CreateEntity();
-            inst.AddBattleGlobalSkillInst(globalSkillData, GameEnums.TeamType.USER);
+            inst.AddBattleGlobalSkillInst(globalSkillData, GameEnums.TeamType.User);
             // Entry-type skills get no timer. Every other type fires repeatedly on its
             // triggerInterval.
             if (!inst.battleGlobalSkillInst.GlobalSkill.IsEntryTypeSkill())
@@ -253,7 +253,7 @@ public abstract class RoomTypeBattleStateReadyTransitionOnEnterSystemBase : Batt
             }
 
             _battleContext.LogicService.ResetAndCreateUnitStatisticsEntities(
-                userPartyE.worldPartyUnitEids.Value.Where(eid => eid > 0), GameEnums.TeamType.USER);
+                userPartyE.worldPartyUnitEids.Value.Where(eid => eid > 0), GameEnums.TeamType.User);
         }
 
         userPartyE.worldPartyUnitEids.Value.ForEach(eid =>
@@ -286,8 +286,8 @@ public abstract class RoomTypeBattleStateReadyTransitionOnEnterSystemBase : Batt
         });
 
         var deckUnitEids = userPartyE.worldPartyUnitEids.Value;
-        var battleInDeckUnitE = _battleContext.LogicService.GetInFieldUnitsEntity(GameEnums.TeamType.USER);
-        var battleOutDeckUnitE = _battleContext.LogicService.GetOutFieldUnitsEntity(GameEnums.TeamType.USER);
+        var battleInDeckUnitE = _battleContext.LogicService.GetInFieldUnitsEntity(GameEnums.TeamType.User);
+        var battleOutDeckUnitE = _battleContext.LogicService.GetOutFieldUnitsEntity(GameEnums.TeamType.User);
         // The deck is rebuilt on wave 1 or when neither lineup entity exists. Later waves keep the
         // existing in-field and out-field split, so positions chosen during the battle carry over.
         if ((battleInDeckUnitE == null && battleOutDeckUnitE == null) || wave == 1)
@@ -302,14 +302,14 @@ public abstract class RoomTypeBattleStateReadyTransitionOnEnterSystemBase : Batt
             battleInDeckUnitE?.Destroy();
             battleInDeckUnitE = _battleContext.CreateEntity();
             battleInDeckUnitE.ReplaceBattleDeckInFieldUnits(inDeckUnitEids);
-            battleInDeckUnitE.ReplaceBattleTeam(GameEnums.TeamType.USER);
+            battleInDeckUnitE.ReplaceBattleTeam(GameEnums.TeamType.User);
 
             battleOutDeckUnitE?.Destroy();
             battleOutDeckUnitE = _battleContext.CreateEntity();
             // GetRange takes everything after the in-field slots. The count is never negative
             // because numInDeckUnitEids is capped at deckUnitEids.Count.
             battleOutDeckUnitE.ReplaceBattleDeckOutFieldUnits(deckUnitEids.GetRange(numInDeckUnitEids, deckUnitEids.Count - numInDeckUnitEids));
-            battleOutDeckUnitE.ReplaceBattleTeam(GameEnums.TeamType.USER);
+            battleOutDeckUnitE.ReplaceBattleTeam(GameEnums.TeamType.User);
 
             if (!battleInDeckUnitE.isDontDestroyOnReset)
             {

@@ -77,7 +77,7 @@ public class StongerItem : BaseHelp
             //神殿
             case 7:
                 mainBar.GetComponentInChildren<MainTabToggleBar>().SelectVillageToggle();
-                villageTb.GetComponent<UI.Village.VillageUI>().HandleVillageButton(GameEnums.VillageBuildings.Temple);
+                villageTb.GetComponent<UI.Village.VillageUI>().HandleVillageButton(GameEnums.VillageBuildings.hall);
                 break;
         }
         CloseBattleRes();

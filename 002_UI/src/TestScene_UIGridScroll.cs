@@ -53,7 +53,7 @@ public class TestScene_UIGridScroll : MonoBehaviour
         List<Icon> preSpawned = new List<Icon>();
         for (int i = 0; i < preSpawnCount; i++)
         {
-            Icon goldIcon = IconPool.Instance.Get(ValuObj.CreateValuCRN(CrnType.Coin, 123456, false), null, false);
+            Icon goldIcon = IconPool.Instance.Get(ValuObj.CreateValuCRN(CrnType.gold, 123456, false), null, false);
             preSpawned.Add(goldIcon);
         }
         foreach (var g in preSpawned)
@@ -78,7 +78,7 @@ public class TestScene_UIGridScroll : MonoBehaviour
             EmptyIcon empIcon = _iconsOff[i];
             if (empIcon.IsVisible && !empIcon.IsIconSet)
             {
-                Icon icon = IconPool.Instance.Get(ValuObj.CreateValuCRN(CrnType.Coin, 123456, false), empIcon.transform, false);
+                Icon icon = IconPool.Instance.Get(ValuObj.CreateValuCRN(CrnType.gold, 123456, false), empIcon.transform, false);
                 icon.gameObject.SetActive(true);
                 icon.PointerClickEvent.AddListener(delegate (PointerEventData eventData)
                 {

@@ -99,7 +99,7 @@ public abstract class UIComponentSfxHelper : MonoBehaviour
         UnlockContentsType eUnlockContentType = m_dicUIComponents[nComponentID].UnlockContentType;
         bool bResult = false;
 
-        if (eUnlockContentType == UnlockContentsType.None)
+        if (eUnlockContentType == UnlockContentsType.NONE)
         {
             bResult = true;
         }

@@ -223,35 +223,35 @@ public sealed class UIContentsUnlockHelper
         var contentType = UnlockContentsType.NONE;
         switch (eVillageType)
         {
-            case VillageBuildings.Market:
+            case VillageBuildings.market:
                 contentType = UnlockContentsType.VILLAGE_UI_MARKET_OPEN;
                 break;
 
-            case VillageBuildings.Library:
+            case VillageBuildings.village_library:
                 contentType = UnlockContentsType.VILLAGE_UI_LIBRARY_OPEN;
                 break;
 
-            case VillageBuildings.Temple:
+            case VillageBuildings.hall:
                 contentType = UnlockContentsType.VILLAGE_UI_TEMPLE_OPEN;
                 break;
 
-            case VillageBuildings.Station:
+            case VillageBuildings.station:
                 contentType = UnlockContentsType.VILLAGE_UI_STATION_OPEN;
                 break;
 
-            case VillageBuildings.Gallery:
+            case VillageBuildings.concert:
                 contentType = UnlockContentsType.VILLAGE_UI_GALLERY_OPEN;
                 break;
 
-            case VillageBuildings.Embassy:
+            case VillageBuildings.embassy:
                 contentType = UnlockContentsType.VILLAGE_UI_EMBASSY_OPEN;
                 break;
 
-            case VillageBuildings.Guild:
+            case VillageBuildings.guild:
                 contentType = UnlockContentsType.VILLAGE_UI_GUILD_OPEN;
                 break;
 
-            case VillageBuildings.PlayerOffice:
+            case VillageBuildings.office:
                 contentType = UnlockContentsType.VILLAGE_UI_OFFICE_OPEN;
                 break;
         }

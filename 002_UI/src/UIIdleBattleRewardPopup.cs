@@ -64,9 +64,9 @@ public partial class UIIdleBattleRewardPopup : T2MenuUI
         double dRewardAmountAffectValue = m_kMapDataHelper.GetRewardAmountAffectValue();
 
         int nZone = m_kMapDataHelper.GetCurrZoneInfo().zone;
-        long nGoldRewardAmountPerMinute = (long)(Contexts.World.GetIdleRewardDropCrnPerClearTime(CrnType.GOLD, nZone, true) * dRewardAmountAffectValue);
-        long nCrystalRewardAmountPerMinute = (long)(Contexts.World.GetIdleRewardDropCrnPerClearTime(CrnType.CRYSTAL, nZone, true) * dRewardAmountAffectValue);
-        long nEssenceRewardAmountPerMinute = (long)(Contexts.World.GetIdleRewardDropCrnPerClearTime(CrnType.ESSENCE, nZone, true) * dRewardAmountAffectValue);
+        long nGoldRewardAmountPerMinute = (long)(Contexts.World.GetIdleRewardDropCrnPerClearTime(CrnType.gold, nZone, true) * dRewardAmountAffectValue);
+        long nCrystalRewardAmountPerMinute = (long)(Contexts.World.GetIdleRewardDropCrnPerClearTime(CrnType.crystal, nZone, true) * dRewardAmountAffectValue);
+        long nEssenceRewardAmountPerMinute = (long)(Contexts.World.GetIdleRewardDropCrnPerClearTime(CrnType.essence, nZone, true) * dRewardAmountAffectValue);
 
         // The values are shown with a "K/m" suffix, but the number itself is not divided here.
         Gold.text = string.Format("+ {0}K/m", nGoldRewardAmountPerMinute.ToString());
@@ -207,23 +207,23 @@ public partial class UIIdleBattleRewardPopup : T2MenuUI
         // drop. They only decide how many icons to show.
         TakeIdleRewardEffectSO.ImageAmountStep kImageAmountStep = kEffectSO.GetImageAmountStep(m_nIdleStackRewardStep);
 
-        bool bHasGold = kTakeIdleStack.dropValus.Exists(kValu => kValu.IsCurrencyWithAmt(CrnType.GOLD));
-        bool bHasCrystal = kTakeIdleStack.dropValus.Exists(kValu => kValu.IsCurrencyWithAmt(CrnType.CRYSTAL));
-        bool bHasEssence = kTakeIdleStack.dropValus.Exists(kValu => kValu.IsCurrencyWithAmt(CrnType.ESSENCE));
+        bool bHasGold = kTakeIdleStack.dropValus.Exists(kValu => kValu.IsCurrencyWithAmt(CrnType.gold));
+        bool bHasCrystal = kTakeIdleStack.dropValus.Exists(kValu => kValu.IsCurrencyWithAmt(CrnType.crystal));
+        bool bHasEssence = kTakeIdleStack.dropValus.Exists(kValu => kValu.IsCurrencyWithAmt(CrnType.essence));
         bool bHasHeroExp = kTakeIdleStack.heroExpAdded > 0;
 
         var imageValus = new List<ValuObj>();
         if (bHasGold)
         {
-            imageValus.Add(ValuObj.CreateValuCRN(CrnType.GOLD, (long)kImageAmountStep.gold, false));
+            imageValus.Add(ValuObj.CreateValuCRN(CrnType.gold, (long)kImageAmountStep.gold, false));
         }
         if (bHasCrystal)
         {
-            imageValus.Add(ValuObj.CreateValuCRN(CrnType.CRYSTAL, (long)kImageAmountStep.crystal, false));
+            imageValus.Add(ValuObj.CreateValuCRN(CrnType.crystal, (long)kImageAmountStep.crystal, false));
         }
         if (bHasEssence)
         {
-            imageValus.Add(ValuObj.CreateValuCRN(CrnType.ESSENCE, (long)kImageAmountStep.essence, false));
+            imageValus.Add(ValuObj.CreateValuCRN(CrnType.essence, (long)kImageAmountStep.essence, false));
         }
         if (bHasHeroExp)
         {
@@ -235,9 +235,9 @@ public partial class UIIdleBattleRewardPopup : T2MenuUI
         // Gold, crystal and essence are already shown by the image drops above, so they are
         // removed here to avoid showing them twice as icon drops.
         var valusForIconDrop = new List<ValuObj>(kTakeIdleStack.dropValus);
-        valusForIconDrop.RemoveAll(kValu => kValu.IsCurrencyWithAmt(CrnType.GOLD));
-        valusForIconDrop.RemoveAll(kValu => kValu.IsCurrencyWithAmt(CrnType.CRYSTAL));
-        valusForIconDrop.RemoveAll(kValu => kValu.IsCurrencyWithAmt(CrnType.ESSENCE));
+        valusForIconDrop.RemoveAll(kValu => kValu.IsCurrencyWithAmt(CrnType.gold));
+        valusForIconDrop.RemoveAll(kValu => kValu.IsCurrencyWithAmt(CrnType.crystal));
+        valusForIconDrop.RemoveAll(kValu => kValu.IsCurrencyWithAmt(CrnType.essence));
 
         EventManager.TriggerEvent<ITakeIdleRewardEventHandler>((handler, data) => handler.EnqueueValuIconDrops(valusForIconDrop));
 

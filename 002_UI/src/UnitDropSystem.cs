@@ -47,7 +47,7 @@ public class UnitDropSystem : IExecuteSystem {
                         var dropData = dropList[i];
                         var dropWorldGDUnitE = Contexts.World.GetEntityWithId(dropData.WorldEid);
                         // Player droppers create user units; all others create enemy units.
-                        var droppedUnitE = unitDropperE.battleTeam.Value == GameEnums.TeamType.Player ? Contexts.Meta.EntityService.CreateUserUnit(_battleContext, dropWorldGDUnitE.worldGDUnit.GDUnit.id_s, default, dropWorldGDUnitE) : Contexts.Meta.EntityService.CreateEnemyUnit(_battleContext, dropWorldGDUnitE.worldGDUnit.GDUnit.id_s, default, false, dropWorldGDUnitE);
+                        var droppedUnitE = unitDropperE.battleTeam.Value == GameEnums.TeamType.User ? Contexts.Meta.EntityService.CreateUserUnit(_battleContext, dropWorldGDUnitE.worldGDUnit.GDUnit.id_s, default, dropWorldGDUnitE) : Contexts.Meta.EntityService.CreateEnemyUnit(_battleContext, dropWorldGDUnitE.worldGDUnit.GDUnit.id_s, default, false, dropWorldGDUnitE);
                         droppedUnitE.isBattleUnitCreatedFromOutField = true;
 
                         // Dropped units never get the spawn speed boost, and neither does their
@@ -77,7 +77,7 @@ public class UnitDropSystem : IExecuteSystem {
 
                         // Player units spawn behind the target but no further back than their
                         // spawner; enemy units mirror this.
-                        var spawnX = unitDropperE.battleTeam.Value == GameEnums.TeamType.Player ? Math.Max(dropData.DropTargetLastPos.X - distCorrected, spawnerE.position.Value.X) : Math.Min(dropData.DropTargetLastPos.X + distCorrected, spawnerE.position.Value.X);
+                        var spawnX = unitDropperE.battleTeam.Value == GameEnums.TeamType.User ? Math.Max(dropData.DropTargetLastPos.X - distCorrected, spawnerE.position.Value.X) : Math.Min(dropData.DropTargetLastPos.X + distCorrected, spawnerE.position.Value.X);
                         var spawnPos = new System.Numerics.Vector2(spawnX, dropData.DropTargetLastPos.Y);
 
                         droppedUnitE.ReplacePosition(spawnPos);
@@ -87,7 +87,7 @@ public class UnitDropSystem : IExecuteSystem {
                             var subUnitE = _battleContext.GetEntityWithId(droppedUnitE.battleSubUnitDOPEEid.Value);
                             // The sub unit stands 1 behind and 0.5 lower, with the same spawner
                             // clamp.
-                            var subSpawnX = unitDropperE.battleTeam.Value == GameEnums.TeamType.Player ? Math.Max(spawnPos.X - 1f, spawnerE.position.Value.X) : Math.Min(spawnPos.X + 1f, spawnerE.position.Value.X);
+                            var subSpawnX = unitDropperE.battleTeam.Value == GameEnums.TeamType.User ? Math.Max(spawnPos.X - 1f, spawnerE.position.Value.X) : Math.Min(spawnPos.X + 1f, spawnerE.position.Value.X);
                             subUnitE.ReplacePosition(new System.Numerics.Vector2(subSpawnX, spawnPos.Y - 0.5f));
                         }
 

@@ -127,5 +127,4 @@ public enum UnlockContentsType
     Raid = 46,
     Assault = 47,
     Clash = 48,
-    None = NONE,
 }

@@ -22,13 +22,13 @@ public class ZoneRewardPercentageInfo
         int nDiffTargetZoneOrder = kDiffTargetZone.zone;
 
         // 분당 보상량 계산
-        double fLastClearZoneGoldDropAmount = Contexts.World.GetIdleRewardDropCrnPerClearTime(CrnType.GOLD, nLastClearZoneOrder, true);
-        double fLastClearZoneCrystalDropAmount = Contexts.World.GetIdleRewardDropCrnPerClearTime(CrnType.CRYSTAL, nLastClearZoneOrder, true);
-        double fLastClearZoneEssenceDropAmount = Contexts.World.GetIdleRewardDropCrnPerClearTime(CrnType.ESSENCE, nLastClearZoneOrder, true);
+        double fLastClearZoneGoldDropAmount = Contexts.World.GetIdleRewardDropCrnPerClearTime(CrnType.gold, nLastClearZoneOrder, true);
+        double fLastClearZoneCrystalDropAmount = Contexts.World.GetIdleRewardDropCrnPerClearTime(CrnType.crystal, nLastClearZoneOrder, true);
+        double fLastClearZoneEssenceDropAmount = Contexts.World.GetIdleRewardDropCrnPerClearTime(CrnType.essence, nLastClearZoneOrder, true);
 
-        double fDiffTargetZoneGoldDropAmount = Contexts.World.GetIdleRewardDropCrnPerClearTime(CrnType.GOLD, nDiffTargetZoneOrder, true);
-        double fDiffTargetZoneCrystalDropAmount = Contexts.World.GetIdleRewardDropCrnPerClearTime(CrnType.CRYSTAL, nDiffTargetZoneOrder, true);
-        double fDiffTargetZoneEssenceDropAmount = Contexts.World.GetIdleRewardDropCrnPerClearTime(CrnType.ESSENCE, nDiffTargetZoneOrder, true);
+        double fDiffTargetZoneGoldDropAmount = Contexts.World.GetIdleRewardDropCrnPerClearTime(CrnType.gold, nDiffTargetZoneOrder, true);
+        double fDiffTargetZoneCrystalDropAmount = Contexts.World.GetIdleRewardDropCrnPerClearTime(CrnType.crystal, nDiffTargetZoneOrder, true);
+        double fDiffTargetZoneEssenceDropAmount = Contexts.World.GetIdleRewardDropCrnPerClearTime(CrnType.essence, nDiffTargetZoneOrder, true);
 
         GoldRewardPercentage = CalculatePercentage(fLastClearZoneGoldDropAmount, fDiffTargetZoneGoldDropAmount);
         CrystalRewardPercentage = CalculatePercentage(fLastClearZoneCrystalDropAmount, fDiffTargetZoneCrystalDropAmount);

@@ -519,11 +519,11 @@ namespace World
 			}
 
 			
-			_worldContext.GetVaultCrnEntity(CrnType.Gold).ReplaceWorldVaultValue(loginRes.vault.crns.gold);
-			_worldContext.GetVaultCrnEntity(CrnType.Diamond).ReplaceWorldVaultValue(loginRes.vault.crns.diamond);
-			_worldContext.GetVaultCrnEntity(CrnType.PaidDia).ReplaceWorldVaultValue(loginRes.vault.crns.paiddia);
-			_worldContext.GetVaultCrnEntity(CrnType.Crystal).ReplaceWorldVaultValue(loginRes.vault.crns.crystal);
-			_worldContext.GetVaultCrnEntity(CrnType.Essence).ReplaceWorldVaultValue(loginRes.vault.crns.essence);
+			_worldContext.GetVaultCrnEntity(CrnType.gold).ReplaceWorldVaultValue(loginRes.vault.crns.gold);
+			_worldContext.GetVaultCrnEntity(CrnType.diamond).ReplaceWorldVaultValue(loginRes.vault.crns.diamond);
+			_worldContext.GetVaultCrnEntity(CrnType.paiddia).ReplaceWorldVaultValue(loginRes.vault.crns.paiddia);
+			_worldContext.GetVaultCrnEntity(CrnType.crystal).ReplaceWorldVaultValue(loginRes.vault.crns.crystal);
+			_worldContext.GetVaultCrnEntity(CrnType.essence).ReplaceWorldVaultValue(loginRes.vault.crns.essence);
 			// Copied into a new list, so later changes to the reply's list do not reach world
 			// state.
 			_worldContext.ReplaceWorldVaultUnitForERPs(new List<string>(loginRes.vault.unitForERPs));

@@ -58,7 +58,7 @@ namespace Battle
             var isIgnoreDef = attackE.isBattleAttackIgnoreDef;
             var atkMaxHPPct = 0f;
             // boss defense doesn't ignore max hp skill
-            if (attackE.hasBattleAttackMaxHPProportionDmg && targetE.battleGDUnit.GDUnit.MonType != GameEnums.MonType.None && targetE.battleGDUnit.GDUnit.MonType != GameEnums.MonType.Boss &&
+            if (attackE.hasBattleAttackMaxHPProportionDmg && targetE.battleGDUnit.GDUnit.MonType != GameEnums.MonType.NONE && targetE.battleGDUnit.GDUnit.MonType != GameEnums.MonType.M_BOSS &&
                 Contexts.Meta.RandomService.Bool(_currentBattleContext.battleName.Value, attackE.battleAttackMaxHPProportionDmg.ChancePct / 100f))
             {
                 // Reached only for units with a MonType other than None and Boss, and only if the
@@ -171,36 +171,36 @@ namespace Battle
             }
 
             // attacker's attribute
-            var fxADPenePct = fxValByType.ContainsKey(GameEnums.StatTypeEnum.ADPenetration)
-                ? fxValByType[GameEnums.StatTypeEnum.ADPenetration]
+            var fxADPenePct = fxValByType.ContainsKey(GameEnums.StatTypeEnum.AD_PENE)
+                ? fxValByType[GameEnums.StatTypeEnum.AD_PENE]
 : 0;
-            var fxAPPenePct = fxValByType.ContainsKey(GameEnums.StatTypeEnum.APPenetration)
-                ? fxValByType[GameEnums.StatTypeEnum.APPenetration]
+            var fxAPPenePct = fxValByType.ContainsKey(GameEnums.StatTypeEnum.AP_PENE)
+                ? fxValByType[GameEnums.StatTypeEnum.AP_PENE]
 : 0;
-            var fxCriPct = fxValByType.ContainsKey(GameEnums.StatTypeEnum.CriticalChance)
-                ? fxValByType[GameEnums.StatTypeEnum.CriticalChance]
+            var fxCriPct = fxValByType.ContainsKey(GameEnums.StatTypeEnum.CRIR)
+                ? fxValByType[GameEnums.StatTypeEnum.CRIR]
 : 0;
 
             // target's resistance
-            var fxADRsPct = fxValByType.ContainsKey(GameEnums.StatTypeEnum.ADResistance)
-                ? fxValByType[GameEnums.StatTypeEnum.ADResistance]
+            var fxADRsPct = fxValByType.ContainsKey(GameEnums.StatTypeEnum.AD_RES)
+                ? fxValByType[GameEnums.StatTypeEnum.AD_RES]
 : 0;
             // The resistance bonuses are added to the attacker's penetration arguments below, not
             // applied to the target.
-            var fxAPRsPct = fxValByType.ContainsKey(GameEnums.StatTypeEnum.APResistance)
-                ? fxValByType[GameEnums.StatTypeEnum.APResistance]
+            var fxAPRsPct = fxValByType.ContainsKey(GameEnums.StatTypeEnum.AP_RES)
+                ? fxValByType[GameEnums.StatTypeEnum.AP_RES]
 : 0;
-            var fxADAmpPct = fxValByType.ContainsKey(GameEnums.StatTypeEnum.ADAmplify)
-                ? fxValByType[GameEnums.StatTypeEnum.ADAmplify]
+            var fxADAmpPct = fxValByType.ContainsKey(GameEnums.StatTypeEnum.AD_AMP)
+                ? fxValByType[GameEnums.StatTypeEnum.AD_AMP]
 : 0;
-            var fxAPAmpPct = fxValByType.ContainsKey(GameEnums.StatTypeEnum.APAmplify)
-                ? fxValByType[GameEnums.StatTypeEnum.APAmplify]
+            var fxAPAmpPct = fxValByType.ContainsKey(GameEnums.StatTypeEnum.AP_AMP)
+                ? fxValByType[GameEnums.StatTypeEnum.AP_AMP]
 : 0;
-            var fxADIgnoreDefPct = fxValByType.ContainsKey(GameEnums.StatTypeEnum.ADIgnoreDefense)
-                ? fxValByType[GameEnums.StatTypeEnum.ADIgnoreDefense]
+            var fxADIgnoreDefPct = fxValByType.ContainsKey(GameEnums.StatTypeEnum.AD_IG_DEF)
+                ? fxValByType[GameEnums.StatTypeEnum.AD_IG_DEF]
 : 0;
-            var fxAPIgnoreDefPct = fxValByType.ContainsKey(GameEnums.StatTypeEnum.APIgnoreDefense)
-                ? fxValByType[GameEnums.StatTypeEnum.APIgnoreDefense]
+            var fxAPIgnoreDefPct = fxValByType.ContainsKey(GameEnums.StatTypeEnum.AP_IG_DEF)
+                ? fxValByType[GameEnums.StatTypeEnum.AP_IG_DEF]
 : 0;
 
             // damage converted from AD
@@ -277,7 +277,7 @@ namespace Battle
                     .Any(instE => instE.battleOwnerUnitEID.Value == targetE.id.Value &&
                                   instE.hasBattleActiveSkillDotDamage &&
                                   instE.battleActiveSkillDotDamage.EffectType ==
-                                  GameEnums.ActiveSkillEffectType.Dot))
+                                  GameEnums.ActiveSkillEffectType.DOT_DMG))
                 {
                     var proxyADGivenDmg = CalcGivenDamage((float)attackerInfo.FinalAD * dmgPct *
                                                           (1 + fxADPenePct / 100f), finalCritResistDmg + fxCriPct,
@@ -333,7 +333,7 @@ namespace Battle
                                 // Rolls stun resistance per target and feeds the result back into
                                 // totalChance, so each later target starts from the chance already
                                 // reduced and scaled by the earlier targets.
-                                if (ccType == GameEnums.CCType.Stun)
+                                if (ccType == GameEnums.CCType.STUN)
                                 {
                                     totalChance = Math.Max(0, totalChance - GetStunDecreasePct(eff2Target.id.Value));
                                 }
@@ -461,13 +461,13 @@ namespace Battle
                                                 eff2Target.ReplaceBattleViewDispelHappened(GameEnums.DispelType.Cleanse);
                                             }
                                             break;
-                                        case GameEnums.PsvEffRecoveryDispelType.RecoveryOneEffect:
+                                        case GameEnums.PsvEffRecoveryDispelType.RECOVERY_1:
                                             if (RecoveryUnitFor1Effect(eff2Target))
                                             {
                                                 eff2Target.ReplaceBattleViewRecoveryHappened(GameEnums.RecoveryType.Recovery);
                                             }
                                             break;
-                                        case GameEnums.PsvEffRecoveryDispelType.RecoveryAll:
+                                        case GameEnums.PsvEffRecoveryDispelType.RECOVERY_ALL:
                                             if (RecoveryUnit(eff2Target))
                                             {
                                                 eff2Target.ReplaceBattleViewRecoveryHappened(GameEnums.RecoveryType.Cure);
@@ -753,7 +753,7 @@ namespace Battle
                                     {
                                         // As with the attacker's crowd control, the reduced chance
                                         // carries over from one target to the next.
-                                        if (ccType == GameEnums.CCType.Stun)
+                                        if (ccType == GameEnums.CCType.STUN)
                                         {
                                             totalChance = Math.Max(0, totalChance - GetStunDecreasePct(eff2Target.id.Value));
                                         }

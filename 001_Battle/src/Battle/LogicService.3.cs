@@ -26,7 +26,7 @@ namespace Battle
             ObscuredInt applyNum = gdPsvEff.effApplyCount_s;
             
             // 設定目標隊伍
-            var targetTeam = ownerTeam == TeamType.PLAYER ? TeamType.ENEMY : TeamType.PLAYER;
+            var targetTeam = ownerTeam == TeamType.User ? TeamType.Enemy : TeamType.User;
 
             // 自己單位
             var selfUnitE = _currentBattleContext.GetEntityWithId(selfUnitEid);
@@ -54,7 +54,7 @@ namespace Battle
             
             switch (applyType)
             {
-                case PsvEffApplyType.THIS_UNIT:
+                case PsvEffApplyType.SELF:
                     // 對己方單位 - 本體
 
                     if(selfUnitE != null)
@@ -148,7 +148,7 @@ namespace Battle
                     // 對己方單位 - ATK系單位範圍內隨機
                     var teamUnitListNine =
                         GetTargetableUnitsOfTeam(ownerTeam).Where(unitE =>
-                            unitE.battleGDUnit.GDUnit.Specialty == Specialty.ATK);
+                            unitE.battleGDUnit.GDUnit.Specialty == Specialty.FLEX);
                     var filteredListNine = GetFilteredTargetUnitsByRange(gdPsvEff, teamUnitListNine, positionX, faceDir);
 
                     return Contexts.Meta.RandomService.GetRandomElements(_currentBattleContext.battleName.Value, filteredListNine, applyNum).ToList();
@@ -157,7 +157,7 @@ namespace Battle
                     // 對己方單位 - DEF系單位範圍內隨機
                     var teamUnitListTen =
                         GetTargetableUnitsOfTeam(ownerTeam).Where(unitE =>
-                            unitE.battleGDUnit.GDUnit.Specialty == Specialty.DEF);
+                            unitE.battleGDUnit.GDUnit.Specialty == Specialty.TNK);
                     var filteredListTen = GetFilteredTargetUnitsByRange(gdPsvEff, teamUnitListTen, positionX, faceDir);
 
                     return Contexts.Meta.RandomService.GetRandomElements(_currentBattleContext.battleName.Value, filteredListTen, applyNum).ToList();
@@ -166,7 +166,7 @@ namespace Battle
                     // 對己方單位 -SP系單位範圍內隨機
                     var teamUnitListEleven =
                         GetTargetableUnitsOfTeam(ownerTeam).Where(unitE =>
-                            unitE.battleGDUnit.GDUnit.Specialty == Specialty.SP);
+                            unitE.battleGDUnit.GDUnit.Specialty == Specialty.SPT);
                     var filteredListEleven = GetFilteredTargetUnitsByRange(gdPsvEff, teamUnitListEleven, positionX, faceDir);
 
                     return Contexts.Meta.RandomService.GetRandomElements(_currentBattleContext.battleName.Value, filteredListEleven, applyNum).ToList();
@@ -382,7 +382,7 @@ namespace Battle
                 
                 
                 
-                case PsvEffApplyType.THIS_UNIT_TARGET:
+                case PsvEffApplyType.TARGET:
                     // 對敵方單位 - 本體目標
 
                     if(targetUnitE != null)
@@ -416,7 +416,7 @@ namespace Battle
                     // 對敵方單位 - ATK系單位範圍內隨機
                     var teamUnitListNineTarget =
                         GetTargetableUnitsOfTeam(targetTeam).Where(unitE =>
-                            unitE.battleGDUnit.GDUnit.Specialty == Specialty.ATK);
+                            unitE.battleGDUnit.GDUnit.Specialty == Specialty.FLEX);
                     var filteredListNineTarget = GetFilteredTargetUnitsByRange(gdPsvEff, teamUnitListNineTarget, positionX_Target, faceDir);
 
                     return Contexts.Meta.RandomService.GetRandomElements(_currentBattleContext.battleName.Value, filteredListNineTarget, applyNum).ToList();
@@ -425,7 +425,7 @@ namespace Battle
                     // 對敵方單位 - DEF系單位範圍內隨機
                     var teamUnitListTenTarget =
                         GetTargetableUnitsOfTeam(targetTeam).Where(unitE =>
-                            unitE.battleGDUnit.GDUnit.Specialty == Specialty.DEF);
+                            unitE.battleGDUnit.GDUnit.Specialty == Specialty.TNK);
                     var filteredListTenTarget = GetFilteredTargetUnitsByRange(gdPsvEff, teamUnitListTenTarget, positionX_Target, faceDir);
 
                     return Contexts.Meta.RandomService.GetRandomElements(_currentBattleContext.battleName.Value, filteredListTenTarget, applyNum).ToList();
@@ -434,7 +434,7 @@ namespace Battle
                     // 對敵方單位 -SP系單位範圍內隨機
                     var teamUnitListElevenTarget =
                         GetTargetableUnitsOfTeam(targetTeam).Where(unitE =>
-                            unitE.battleGDUnit.GDUnit.Specialty == Specialty.SP);
+                            unitE.battleGDUnit.GDUnit.Specialty == Specialty.SPT);
                     var filteredListElevenTarget = GetFilteredTargetUnitsByRange(gdPsvEff, teamUnitListElevenTarget, positionX_Target, faceDir);
 
                     return Contexts.Meta.RandomService.GetRandomElements(_currentBattleContext.battleName.Value, filteredListElevenTarget, applyNum).ToList();

@@ -158,7 +158,7 @@ namespace Battle
                 float moveRawValue = attackE.battleAttackPushUnit.Distance / 0.1F;
 
                 // 如果推動類型為自己向前
-                if (attackE.battleAttackPushUnit.PushType == UnitPushType.Inward)
+                if (attackE.battleAttackPushUnit.PushType == UnitPushType.FORCE_PUSH_TOWARD_ATTACKER)
                 {
                     float distance = 0.0f;
                     Vector2 attackerPos;
@@ -295,7 +295,7 @@ namespace Battle
                 case EffectRangeType.SelfX2:
                     result = new Vector2(attackerPos.X + (attackerDir == DirX.Right ? -radius : radius), attackerPos.Y);
                     break;
-                case EffectRangeType.SingleTarget:
+                case EffectRangeType.TARGET_ONLY:
                 case EffectRangeType.MaxATKTarget:
                 case EffectRangeType.MaxATTarget:
                     {
@@ -516,7 +516,7 @@ namespace Battle
                 bool isAttackCC = gdAttackCC != null;
                 bool isAttackPush = gdAttackPush != null;
                 bool isAttackProtector = gdAttackProtector != null;
-                var aTargetType = AATargetType.FollowAttack;
+                var aTargetType = AATargetType.FOLLOW_ATK;
                 if (isAttackCC)
                 {
                     aTargetType = gdAttackCC.AATargetType;
@@ -542,7 +542,7 @@ namespace Battle
                 // Actions that follow an attack are handled by
                 // ProcessAttackActionFeaturesToTarget, which the attack's hit calls with
                 // followAttack set.
-                if (aTargetType == AATargetType.FollowAttack)
+                if (aTargetType == AATargetType.FOLLOW_ATK)
                 {
                     continue;
                 }
@@ -596,13 +596,13 @@ namespace Battle
                     // protector always affects only allies.
                     if (isAttackCC)
                     {
-                        if (gdAttackCC.EffectTarget == EffectTarget.SelfTeam
+                        if (gdAttackCC.EffectTarget == EffectTarget.ALLY
                             && target.battleTeam.Value != attackE.battleAttackerInfo.Team)
                         {
                             continue;
                         }
 
-                        if (gdAttackCC.EffectTarget == EffectTarget.Enemy
+                        if (gdAttackCC.EffectTarget == EffectTarget.ENEMY
                             && target.battleTeam.Value == attackE.battleAttackerInfo.Team)
                         {
                             continue;
@@ -659,7 +659,7 @@ namespace Battle
             BattleEntity targetUnitE,
             bool followAttack,
             float skillBonusValue = 0,
-            AATargetType noFollowTargetType = AATargetType.AreaTarget)
+            AATargetType noFollowTargetType = AATargetType.RANGE)
         {
             // When followAttack is false, actions are chosen by matching target type. When it is
             // true, actions are chosen by being follow-attack actions.
@@ -797,14 +797,14 @@ namespace Battle
                         // Each skill effect checks its own team target, apart from the action's
                         // target type.
                         if (
-                            gdUnitActiveSkillEffect.Target == EffectTarget.SelfTeam &&
+                            gdUnitActiveSkillEffect.Target == EffectTarget.ALLY &&
                             attackE.battleAttackerInfo.Team != targetUnitE.battleTeam.Value)
                         {
                             continue;
                         }
 
                         if (
-                            gdUnitActiveSkillEffect.Target == EffectTarget.Enemy &&
+                            gdUnitActiveSkillEffect.Target == EffectTarget.ENEMY &&
                             attackE.battleAttackerInfo.Team == targetUnitE.battleTeam.Value)
                         {
                             continue;
@@ -844,7 +844,7 @@ namespace Battle
                 {
                     var ccType = gdAttackCC.CCType;
                     var chance = gdAttackCC.chance_s;
-                    if (ccType == GameEnums.CCType.Stun)
+                    if (ccType == GameEnums.CCType.STUN)
                     {
                         // Only stun chance is reduced by the target's stun resistance, in
                         // percentage points, with a floor of 0.
@@ -911,8 +911,8 @@ namespace Battle
                 CreateBuffInst(
                     string.Format("{0}_TDR_DEBUFF", gdAttacker.id_s),
                     ActiveSkillEffectType.StatValue,
-                    StatTypeEnum.TDR,
-                    StatApplyTypeEnum.Add,
+                    StatTypeEnum.TOTAL_DMG_REDUCE,
+                    StatApplyTypeEnum.ABS,
                     valueC, valueB * stackCount, "", "",
                     0.0F,
                     0.0F,
@@ -951,11 +951,11 @@ namespace Battle
                 var buffData = _currentBattleContext.GetEntityWithId(eid).battleAttackBuffData;
                 
                 //檢查目標
-                if (buffData.TargetType == EffectTarget.SelfTeam && attackE.battleAttackerInfo.Team != targetUnitE.battleTeam.Value)
+                if (buffData.TargetType == EffectTarget.ALLY && attackE.battleAttackerInfo.Team != targetUnitE.battleTeam.Value)
                 {
                     continue;
                 }
-                if (buffData.TargetType == EffectTarget.Enemy && attackE.battleAttackerInfo.Team == targetUnitE.battleTeam.Value)
+                if (buffData.TargetType == EffectTarget.ENEMY && attackE.battleAttackerInfo.Team == targetUnitE.battleTeam.Value)
                 {
                     continue;
                 }

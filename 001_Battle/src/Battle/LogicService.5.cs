@@ -24,7 +24,7 @@ namespace Battle
         /// </summary>
         public bool ProcessKateNormalAttack(BattleEntity attackE)
         {
-            var isKateNormalAttackDetected = attackE.battleAttackerInfo.GDUnit.LogicGroup == UnitLogicGroup.Kate
+            var isKateNormalAttackDetected = attackE.battleAttackerInfo.GDUnit.LogicGroup == UnitLogicGroup.KATE
                                              && attackE.battleAttackMode.Value == AttackMode.All &&
                                              attackE.isBattleMainAttack;
 
@@ -56,7 +56,7 @@ namespace Battle
         public void ProcessCarawayNormalAttack(BattleEntity attackE)
         {
             var isCarawayNormalAttackDetected = attackE.battleAttackerInfo.GDUnit.LogicGroup ==
-                                                UnitLogicGroup.Caraway
+                                                UnitLogicGroup.CARAWAY
                                                 && attackE.battleAttackMode.Value == AttackMode.All &&
                                                 attackE.isBattleMainAttack;
 
@@ -167,7 +167,7 @@ namespace Battle
         {
             var cooltime = _currentBattleContext.LogicService.GetDeckJoinCooltime();
 
-            if (team == TeamType.Blue)
+            if (team == TeamType.User)
             {
                 _currentBattleContext.ReplaceBattleDeckUserTimerGlobalJoinCooltime(cooltime);
                 _currentBattleContext.ReplaceBattleDeckUserMaxGlobalJoinCooltime(cooltime);
@@ -276,7 +276,7 @@ namespace Battle
             var battleName = _currentBattleContext.battleName.Value;
             var spawnerGroup = _currentBattleContext.GetGroup(BattleMatcher.BattleUnitSpawner);
             var worldEid = joinUnitWorldEid;
-            var opponent = team == TeamType.Blue ? TeamType.Red : TeamType.Blue;
+            var opponent = team == TeamType.User ? TeamType.Enemy : TeamType.User;
             
             // The join cooltime resets, and the unit leaves the out-field deck, even when the
             // battle is not yet in its combat state; only the spawn, drop and effects below need
@@ -325,7 +325,7 @@ namespace Battle
                 
                 var offset = IsBtlUnitInCombat(retreatingUnitE) ?
                     retreatingUnitE.position.Value.X :
-                    team == TeamType.Blue ?
+                    team == TeamType.User ?
                         Math.Max(oppSpearheadE.position.Value.X - distToTeleportFromSpearhead, teamSpearheadE.position.Value.X) :
                         Math.Min(oppSpearheadE.position.Value.X + distToTeleportFromSpearhead, teamSpearheadE.position.Value.X);
                 
@@ -542,10 +542,10 @@ namespace Battle
 
             // Stats are recomputed after the status is removed, so the size-change modifiers drop
             // out of the totals.
-            UpdateStatByActiveSkillBuff(unitE, StatTypeEnum.CritRatePct);
-            UpdateStatByActiveSkillBuff(unitE, StatTypeEnum.CritDamagePct);
-            UpdateStatByActiveSkillBuff(unitE, StatTypeEnum.DefPhyPct);
-            UpdateStatByActiveSkillBuff(unitE, StatTypeEnum.DefSprPct);
+            UpdateStatByActiveSkillBuff(unitE, StatTypeEnum.CRIR);
+            UpdateStatByActiveSkillBuff(unitE, StatTypeEnum.CRID);
+            UpdateStatByActiveSkillBuff(unitE, StatTypeEnum.AD_DEF);
+            UpdateStatByActiveSkillBuff(unitE, StatTypeEnum.AP_DEF);
             UpdateStatByActiveSkillBuff(unitE, StatTypeEnum.DefDmgPct);
         }
 
@@ -563,10 +563,10 @@ namespace Battle
                 unitE.ReplaceBattleUnitSkillAttackForbidden(false);
             }
             
-            UpdateStatByActiveSkillBuff(unitE, StatTypeEnum.CritRatePct);
-            UpdateStatByActiveSkillBuff(unitE, StatTypeEnum.CritDamagePct);
-            UpdateStatByActiveSkillBuff(unitE, StatTypeEnum.DefPhyPct);
-            UpdateStatByActiveSkillBuff(unitE, StatTypeEnum.DefSprPct);
+            UpdateStatByActiveSkillBuff(unitE, StatTypeEnum.CRIR);
+            UpdateStatByActiveSkillBuff(unitE, StatTypeEnum.CRID);
+            UpdateStatByActiveSkillBuff(unitE, StatTypeEnum.AD_DEF);
+            UpdateStatByActiveSkillBuff(unitE, StatTypeEnum.AP_DEF);
             UpdateStatByActiveSkillBuff(unitE, StatTypeEnum.DefDmgPct);
         }
 
@@ -811,7 +811,7 @@ namespace Battle
             
             // A unit with static boss immunity still takes knockback; it is immune to every other
             // CC type.
-            if (unitE.isBattleUnitStatusStaticImmuneForBoss && ccType != CCType.Knockback)
+            if (unitE.isBattleUnitStatusStaticImmuneForBoss && ccType != CCType.PUSH)
             {
                 return true;
             }
@@ -835,7 +835,7 @@ namespace Battle
         {
             // Only the DoT, Burn and Poison types can be resisted; any other type always returns
             // false.
-            if (dotDmgType != ActiveSkillEffectType.DoT && dotDmgType != ActiveSkillEffectType.Burn && dotDmgType != ActiveSkillEffectType.Poison)
+            if (dotDmgType != ActiveSkillEffectType.DOT_DMG && dotDmgType != ActiveSkillEffectType.DOT_DMG_BURN && dotDmgType != ActiveSkillEffectType.DOT_DMG_POISON)
             {
                 return false;
             }
@@ -867,7 +867,7 @@ namespace Battle
                 return _dicCCTypeToImmuneType[ccType];
             }
 
-            return ImmuneType.None;
+            return ImmuneType.NULL_VAL;
         }
     }
 }

@@ -19,7 +19,7 @@ namespace Battle
             if (_dicAETypeToImmuneType.ContainsKey(aeType)) {
                 return _dicAETypeToImmuneType[aeType];
             } else {
-                return ImmuneType.NONE;
+                return ImmuneType.NULL_VAL;
             }
         }
 
@@ -29,7 +29,7 @@ namespace Battle
         /// </summary>
         bool IsCCImmuneType(ImmuneType immuneType) {
             switch (immuneType) {
-                case ImmuneType.CC:
+                case ImmuneType.CC_ALL:
                 case ImmuneType.STUN:
                 case ImmuneType.SLEEP:
                 case ImmuneType.FREEZE:
@@ -42,7 +42,7 @@ namespace Battle
                 case ImmuneType.EXPLODE:
                 case ImmuneType.CHANGE_SIZE:
                 case ImmuneType.HME_FALL:
-                case ImmuneType.KNOCKBACK:
+                case ImmuneType.PUSH:
                 case ImmuneType.SILENCE:
                     return true;
             }
@@ -54,9 +54,9 @@ namespace Battle
         /// </summary>
         bool IsDotImmuneType(ImmuneType immuneType) {
             switch (immuneType) {
-                case ImmuneType.BURNED:
-                case ImmuneType.POISON:
-                case ImmuneType.BLEED:
+                case ImmuneType.DOT_BURN:
+                case ImmuneType.DOT_POISON:
+                case ImmuneType.DOT_BLEED:
                     return true;
             }
             return false;
@@ -306,8 +306,8 @@ namespace Battle
         private float LimitXPosBySpawners(float xPos)
         {
             var spawnerEs = _currentBattleContext.GetGroup(BattleMatcher.BattleUnitSpawner).AsEnumerable().Where(spawnerE=>spawnerE.isBattleDefaultSpawner);
-            float leftSpawnerXPos = spawnerEs.First(spawnerE => spawnerE.battleTeam.Value == TeamType.LEFT).position.Value.X;
-            float rightSpawnerXPos = spawnerEs.First(spawnerE => spawnerE.battleTeam.Value == TeamType.RIGHT).position.Value.X;
+            float leftSpawnerXPos = spawnerEs.First(spawnerE => spawnerE.battleTeam.Value == TeamType.User).position.Value.X;
+            float rightSpawnerXPos = spawnerEs.First(spawnerE => spawnerE.battleTeam.Value == TeamType.Enemy).position.Value.X;
             if (xPos < leftSpawnerXPos) return leftSpawnerXPos;
             if (xPos > rightSpawnerXPos) return rightSpawnerXPos;
             return xPos;
@@ -384,10 +384,10 @@ namespace Battle
                 if (target == EffectTarget.SELF) {
                     // The LEFT team is the user's party and RIGHT is the enemy party, so SELF and
                     // OPPONENT are swapped for the right team.
-                    checkParty = (team == TeamType.LEFT) ? Contexts.WorldInstService.GetUserParty(partyID) : Contexts.WorldInstService.GetEnemyParty(partyID);
+                    checkParty = (team == TeamType.User) ? Contexts.WorldInstService.GetUserParty(partyID) : Contexts.WorldInstService.GetEnemyParty(partyID);
                 }
-                else if (target == EffectTarget.OPPONENT) {
-                    checkParty = (team == TeamType.LEFT) ? Contexts.WorldInstService.GetEnemyParty(partyID) : Contexts.WorldInstService.GetUserParty(partyID);
+                else if (target == EffectTarget.ENEMY) {
+                    checkParty = (team == TeamType.User) ? Contexts.WorldInstService.GetEnemyParty(partyID) : Contexts.WorldInstService.GetUserParty(partyID);
                 }
                 if (checkParty != null) {
                     // Negative eids are empty party slots and never match.
@@ -402,7 +402,7 @@ namespace Battle
             WorldEntity userParty = Contexts.WorldInstService.GetUserParty(partyID);
             // A unit is on LEFT only when it is in the user party; any other unit is treated as
             // RIGHT.
-            TeamType team = userParty.worldPartyUnitEids.Value.Contains(worldUnitEid) ? TeamType.LEFT : TeamType.RIGHT;
+            TeamType team = userParty.worldPartyUnitEids.Value.Contains(worldUnitEid) ? TeamType.User : TeamType.Enemy;
             var passiveEffectInstEs = Contexts.World.GetEntitiesWithWorldPassiveEffectInstOwnerEid(worldUnitEid).Where(e => e.worldPassiveEffectData.Data.IsValidTRIGGER());
             foreach (WorldEntity instE in passiveEffectInstEs) {
                 PassiveEffect_TRIGGER eff = instE.worldPassiveEffectData.Data as PassiveEffect_TRIGGER;
@@ -449,12 +449,12 @@ namespace Battle
             var psvEffWorldUnitApplyEs = Contexts
                 .World.GetEntitiesWithWorldPassiveEffectInstOwnerEid(unitE.battleUnitWorldEid.Value)
                 .Where(instE => (
-                    instE.worldPassiveEffectData.Type != PassiveEffectType.NONE &&
+                    instE.worldPassiveEffectData.Type != PassiveEffectType.NULL_VAL &&
                     instE.worldPassiveEffectData.Type != PassiveEffectType.TRIGGER_OFD &&
                     instE.worldPassiveEffectData.Type != PassiveEffectType.TRIGGER_SCF &&
                     (instE.worldPassiveEffectData.Type != PassiveEffectType.TRIGGER || !(bool)(instE.worldPassiveEffectData.Data as PassiveEffect_TRIGGER).isOFD_s)
-                    && (instE.worldPassiveEffectData.Type != PassiveEffectType.TRIGGER || instE.worldPassiveEffectData.Data.UseType == PsvEffUseType.NONE)
-                    && (!instE.worldPassiveEffectData.Data.IsOFDType() || instE.worldPassiveEffectData.Data.UseType == PsvEffUseType.NONE)
+                    && (instE.worldPassiveEffectData.Type != PassiveEffectType.TRIGGER || instE.worldPassiveEffectData.Data.UseType == PsvEffUseType.NULL_VAL)
+                    && (!instE.worldPassiveEffectData.Data.IsOFDType() || instE.worldPassiveEffectData.Data.UseType == PsvEffUseType.NULL_VAL)
                     && (!instE.hasWorldPassiveEffectPartyInfo || instE.worldPassiveEffectPartyInfo.PartyID == partyID)
                     && FamilyTypeCheckValid(instE.worldPassiveEffectData.Data, unitE.battleTeam.Value)
                     && PsvEffHelper.IsPsvEffContentTypeValid(instE.worldPassiveEffectData.Data.ContentType, partyID)
@@ -474,7 +474,7 @@ namespace Battle
                 .Where(instE => {
                         PassiveEffect gdEff = instE.worldPassiveEffectData.Data;
                         return (
-                            instE.worldPassiveEffectData.Type != PassiveEffectType.NONE
+                            instE.worldPassiveEffectData.Type != PassiveEffectType.NULL_VAL
                             && PsvEffHelper.IsPsvEffUseTypeValid(gdEff.UseType, unitE.battleGDUnit.GDUnit)
                             && PsvEffHelper.IsPsvEffContentTypeValid(gdEff.ContentType, partyID)
                         );

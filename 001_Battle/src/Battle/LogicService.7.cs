@@ -20,12 +20,12 @@ namespace Battle
             {
                 // Role mapping is Supporter to Attack, Blocker to Defence and Archer to Ranged.
                 // The combined cases below repeat the same pairing.
-                case GameEnums.PsvEffTargetType.SupporterUnit:
-                    if (gdTargetUnit.Specialty == GameEnums.Specialty.Attack)
+                case GameEnums.PsvEffTargetType.S_SPT:
+                    if (gdTargetUnit.Specialty == GameEnums.Specialty.FLEX)
                         return true;
                     break;
-                case GameEnums.PsvEffTargetType.BlockerUnit:
-                    if (gdTargetUnit.Specialty == GameEnums.Specialty.Defence)
+                case GameEnums.PsvEffTargetType.S_TNK:
+                    if (gdTargetUnit.Specialty == GameEnums.Specialty.TNK)
                         return true;
                     break;
                 case GameEnums.PsvEffTargetType.ArcherUnit:
@@ -65,11 +65,11 @@ namespace Battle
                 // Center3 with Center1, Middle3 with Center2 and Center4 with Center2R. Renaming
                 // either enum without checking this table will shift which units are hit.
                 case GameEnums.PsvEffTargetType.Center1Supporter:
-                    if (gdTargetUnit.Region == GameEnums.Region.Colony1 && gdTargetUnit.Specialty == GameEnums.Specialty.Attack)
+                    if (gdTargetUnit.Region == GameEnums.Region.Colony1 && gdTargetUnit.Specialty == GameEnums.Specialty.FLEX)
                         return true;
                     break;
                 case GameEnums.PsvEffTargetType.Center1Blocker:
-                    if (gdTargetUnit.Region == GameEnums.Region.Colony1 && gdTargetUnit.Specialty == GameEnums.Specialty.Defence)
+                    if (gdTargetUnit.Region == GameEnums.Region.Colony1 && gdTargetUnit.Specialty == GameEnums.Specialty.TNK)
                         return true;
                     break;
                 case GameEnums.PsvEffTargetType.Center1Archer:
@@ -77,11 +77,11 @@ namespace Battle
                         return true;
                     break;
                 case GameEnums.PsvEffTargetType.Center2Supporter:
-                    if (gdTargetUnit.Region == GameEnums.Region.Colony1R && gdTargetUnit.Specialty == GameEnums.Specialty.Attack)
+                    if (gdTargetUnit.Region == GameEnums.Region.Colony1R && gdTargetUnit.Specialty == GameEnums.Specialty.FLEX)
                         return true;
                     break;
                 case GameEnums.PsvEffTargetType.Center2Blocker:
-                    if (gdTargetUnit.Region == GameEnums.Region.Colony1R && gdTargetUnit.Specialty == GameEnums.Specialty.Defence)
+                    if (gdTargetUnit.Region == GameEnums.Region.Colony1R && gdTargetUnit.Specialty == GameEnums.Specialty.TNK)
                         return true;
                     break;
                 case GameEnums.PsvEffTargetType.Center2Archer:
@@ -89,11 +89,11 @@ namespace Battle
                         return true;
                     break;
                 case GameEnums.PsvEffTargetType.Middle1Supporter:
-                    if (gdTargetUnit.Region == GameEnums.Region.Colony2 && gdTargetUnit.Specialty == GameEnums.Specialty.Attack)
+                    if (gdTargetUnit.Region == GameEnums.Region.Colony2 && gdTargetUnit.Specialty == GameEnums.Specialty.FLEX)
                         return true;
                     break;
                 case GameEnums.PsvEffTargetType.Middle1Blocker:
-                    if (gdTargetUnit.Region == GameEnums.Region.Colony2 && gdTargetUnit.Specialty == GameEnums.Specialty.Defence)
+                    if (gdTargetUnit.Region == GameEnums.Region.Colony2 && gdTargetUnit.Specialty == GameEnums.Specialty.TNK)
                         return true;
                     break;
                 case GameEnums.PsvEffTargetType.Middle1Archer:
@@ -101,11 +101,11 @@ namespace Battle
                         return true;
                     break;
                 case GameEnums.PsvEffTargetType.Middle2Supporter:
-                    if (gdTargetUnit.Region == GameEnums.Region.Colony2R && gdTargetUnit.Specialty == GameEnums.Specialty.Attack)
+                    if (gdTargetUnit.Region == GameEnums.Region.Colony2R && gdTargetUnit.Specialty == GameEnums.Specialty.FLEX)
                         return true;
                     break;
                 case GameEnums.PsvEffTargetType.Middle2Blocker:
-                    if (gdTargetUnit.Region == GameEnums.Region.Colony2R && gdTargetUnit.Specialty == GameEnums.Specialty.Defence)
+                    if (gdTargetUnit.Region == GameEnums.Region.Colony2R && gdTargetUnit.Specialty == GameEnums.Specialty.TNK)
                         return true;
                     break;
                 case GameEnums.PsvEffTargetType.Middle2Archer:
@@ -113,11 +113,11 @@ namespace Battle
                         return true;
                     break;
                 case GameEnums.PsvEffTargetType.Center3Supporter:
-                    if (gdTargetUnit.Region == GameEnums.Region.Center1 && gdTargetUnit.Specialty == GameEnums.Specialty.Attack)
+                    if (gdTargetUnit.Region == GameEnums.Region.Center1 && gdTargetUnit.Specialty == GameEnums.Specialty.FLEX)
                         return true;
                     break;
                 case GameEnums.PsvEffTargetType.Center3Blocker:
-                    if (gdTargetUnit.Region == GameEnums.Region.Center1 && gdTargetUnit.Specialty == GameEnums.Specialty.Defence)
+                    if (gdTargetUnit.Region == GameEnums.Region.Center1 && gdTargetUnit.Specialty == GameEnums.Specialty.TNK)
                         return true;
                     break;
                 case GameEnums.PsvEffTargetType.Center3Archer:
@@ -125,11 +125,11 @@ namespace Battle
                         return true;
                     break;
                 case GameEnums.PsvEffTargetType.Middle3Supporter:
-                    if (gdTargetUnit.Region == GameEnums.Region.Center2 && gdTargetUnit.Specialty == GameEnums.Specialty.Attack)
+                    if (gdTargetUnit.Region == GameEnums.Region.Center2 && gdTargetUnit.Specialty == GameEnums.Specialty.FLEX)
                         return true;
                     break;
                 case GameEnums.PsvEffTargetType.Middle3Blocker:
-                    if (gdTargetUnit.Region == GameEnums.Region.Center2 && gdTargetUnit.Specialty == GameEnums.Specialty.Defence)
+                    if (gdTargetUnit.Region == GameEnums.Region.Center2 && gdTargetUnit.Specialty == GameEnums.Specialty.TNK)
                         return true;
                     break;
                 case GameEnums.PsvEffTargetType.Middle3Archer:
@@ -137,11 +137,11 @@ namespace Battle
                         return true;
                     break;
                 case GameEnums.PsvEffTargetType.Center4Supporter:
-                    if (gdTargetUnit.Region == GameEnums.Region.Center2R && gdTargetUnit.Specialty == GameEnums.Specialty.Attack)
+                    if (gdTargetUnit.Region == GameEnums.Region.Center2R && gdTargetUnit.Specialty == GameEnums.Specialty.FLEX)
                         return true;
                     break;
                 case GameEnums.PsvEffTargetType.Center4Blocker:
-                    if (gdTargetUnit.Region == GameEnums.Region.Center2R && gdTargetUnit.Specialty == GameEnums.Specialty.Defence)
+                    if (gdTargetUnit.Region == GameEnums.Region.Center2R && gdTargetUnit.Specialty == GameEnums.Specialty.TNK)
                         return true;
                     break;
                 case GameEnums.PsvEffTargetType.Center4Archer:
@@ -150,7 +150,7 @@ namespace Battle
                     break;
                 // Each monster target type matches exactly one MonType value, so other monster
                 // variants of the same family do not count unless a case is added.
-                case GameEnums.PsvEffTargetType.Monster:
+                case GameEnums.PsvEffTargetType.M_NORMAL:
                     if (gdTargetUnit.MonType == GameEnums.MonType.Monster1)
                         return true;
                     break;
@@ -158,7 +158,7 @@ namespace Battle
                     if (gdTargetUnit.MonType == GameEnums.MonType.MonsterNest1)
                         return true;
                     break;
-                case GameEnums.PsvEffTargetType.MiniBoss:
+                case GameEnums.PsvEffTargetType.M_ELITE:
                     if (gdTargetUnit.MonType == GameEnums.MonType.Boss2)
                         return true;
                     break;

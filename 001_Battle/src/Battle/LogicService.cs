@@ -406,7 +406,7 @@ namespace Battle
                 BattleEntity e = _currentBattleContext.CreateEntity();
                 e.AddBattleLoggerData(1);
                 e.isDontDestroyOnReset = true;
-                e.AddBattleLoggerProtect(gdAttackerUnit, ownerE.battleGDUnit.GDUnit, (ownerE.battleTeam.Value == TeamType.Ally ? TeamType.Enemy : TeamType.Ally), DateTime.Now);
+                e.AddBattleLoggerProtect(gdAttackerUnit, ownerE.battleGDUnit.GDUnit, (ownerE.battleTeam.Value == TeamType.User ? TeamType.Enemy : TeamType.User), DateTime.Now);
             }
             return true;
         }
@@ -620,7 +620,7 @@ namespace Battle
 
             if (unitE.battleUnitSelectedGDAI.Value == unitE.battleUnitGDAI.NormalAI)
             {
-                if (unitE.battleUnitSelectedGDAI.Value.UnitAISearchType == UnitAISearchType.TimeElapse)
+                if (unitE.battleUnitSelectedGDAI.Value.UnitAISearchType == UnitAISearchType.TIME)
                 {
                     if (unitE.hasBattleUnitAIAggroChangeTime)
                     {

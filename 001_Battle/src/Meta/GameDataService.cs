@@ -417,9 +417,9 @@ public class GameDataService
         public ItemCategory GetItemCategory(ValuObj valuObj)
         {
                 if (valuObj == null || valuObj.IsValid == false)
-                        return ItemCategory.NONE;
+                        return ItemCategory.NULL_VAL;
                 if (valuObj.Category != Category.ITM)
-                        return ItemCategory.NONE;
+                        return ItemCategory.NULL_VAL;
                 return this.GetItem(valuObj.ITM.itemID).Category;
         }
 
@@ -427,14 +427,14 @@ public class GameDataService
         {
                 if (valuObj.Category != Category.ITM)
                         return false;
-                return this.GetItem(valuObj.ITM.itemID).Category == ItemCategory.FPIECE;
+                return this.GetItem(valuObj.ITM.itemID).Category == ItemCategory.fampiece;
         }
 
         public bool IsRegionPieceItem(ValuObj valuObj)
         {
                 if (valuObj.Category != Category.ITM)
                         return false;
-                return this.GetItem(valuObj.ITM.itemID).Category == ItemCategory.RPIECE;
+                return this.GetItem(valuObj.ITM.itemID).Category == ItemCategory.regpiece;
         }
 
         public bool IsMaterialItem(ValuObj valuObj)

@@ -34,7 +34,7 @@ namespace Battle
                 {
                     // The view event is raised only when something was actually cured. The timer
                     // advances either way.
-                    if (_battleContext.LogicService.RecoveryUnitDotDmg(unitE, GameEnums.ActiveSkillEffectType.DOT_RESIST_HEMORRHAGE))
+                    if (_battleContext.LogicService.RecoveryUnitDotDmg(unitE, GameEnums.ActiveSkillEffectType.DOT_REMOVE_BLEED))
                     {
                         unitE.ReplaceBattleViewRecoveryHappened(GameEnums.RecoveryType.RECOVERY_BLEED);
                     }

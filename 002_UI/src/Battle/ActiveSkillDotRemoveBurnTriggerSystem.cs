@@ -34,7 +34,7 @@ namespace Battle
                 {
                     // The view event is raised only when a burn was actually removed. The timer
                     // still advances either way.
-                    if (_battleContext.LogicService.RecoveryUnitDotDmg(unitE, GameEnums.ActiveSkillEffectType.DOT_RESIST_BURN))
+                    if (_battleContext.LogicService.RecoveryUnitDotDmg(unitE, GameEnums.ActiveSkillEffectType.DOT_REMOVE_BURN))
                     {
                         unitE.ReplaceBattleViewRecoveryHappened(GameEnums.RecoveryType.RECOVERY_BURN);
                     }

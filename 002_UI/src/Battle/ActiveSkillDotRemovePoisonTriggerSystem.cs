@@ -34,7 +34,7 @@ namespace Battle
                 {
                     // The view event is raised only when poison was actually removed. The timer
                     // still advances if nothing was cured.
-                    if (_battleContext.LogicService.RecoveryUnitDotDmg(unitE, GameEnums.ActiveSkillEffectType.DOT_RESIST_POISON))
+                    if (_battleContext.LogicService.RecoveryUnitDotDmg(unitE, GameEnums.ActiveSkillEffectType.DOT_REMOVE_POISON))
                     {
                         unitE.ReplaceBattleViewRecoveryHappened(GameEnums.RecoveryType.RECOVERY_POISON);
                     }

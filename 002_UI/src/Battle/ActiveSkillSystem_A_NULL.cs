@@ -97,7 +97,7 @@ namespace Battle
                 }
 
                 // Only team-1 units emit the world-level skill-used event.
-                if (skillOwnerE.battleTeam.Value == TeamType.TEAM_1)
+                if (skillOwnerE.battleTeam.Value == TeamType.User)
                 { // HACK: 假設只有隊伍1需要 emit 對外事件
                     Contexts.World.CreateEntity().AddWorldBattleUnitActiveSkillUsed(skillOwnerE.battleGDUnit.GDUnit.id_s, _battleContext.battleName.Value);
                 }

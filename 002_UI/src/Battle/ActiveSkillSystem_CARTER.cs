@@ -48,7 +48,7 @@ namespace Battle
                 {
                     var delay = i * HEAL_INTERVAL;
                     var atkEntity = _battleContext.LogicService.CreateArealEffectByPos(skillOwnerE, 
-                        attackGroupE.id.Value, skillOwnerE.position.Value, EffectTarget.Enemy, 
+                        attackGroupE.id.Value, skillOwnerE.position.Value, EffectTarget.ENEMY, 
                         atkBonus, delay, AttackMode.Order);
                     // The enemy-side pulse is flagged as a heal and carries the per-pulse heal
                     // bonus.
@@ -59,7 +59,7 @@ namespace Battle
                     // The self pulse shares the delay and attack group with the enemy pulse, so
                     // both fire together.
                     var hpEntity = _battleContext.LogicService.CreateArealEffectByPos(skillOwnerE, 
-                        attackGroupE.id.Value, skillOwnerE.position.Value, EffectTarget.Self,
+                        attackGroupE.id.Value, skillOwnerE.position.Value, EffectTarget.SELF,
                         atkBonus, delay, AttackMode.Order);
                     _battleContext.LogicService.AddAttackAction(hpEntity, skillData.attackActionB_s);
                 }

@@ -59,7 +59,7 @@ namespace Battle
                         _battleContext.LogicService.CreateAttackGroupEntity(
                             skillOwnerE.id.Value, AttackSuspendFlag.None);
 
-                    var arealE = _battleContext.LogicService.CreateArealEffectByPos(skillOwnerE, enemyAttackGroupE.id.Value, targetPos, EffectTarget.Enemy,
+                    var arealE = _battleContext.LogicService.CreateArealEffectByPos(skillOwnerE, enemyAttackGroupE.id.Value, targetPos, EffectTarget.ENEMY,
                         dmgBase, skillTypeIndex == 1 ? SKILL_1_PRE_DELAY : SKILL_2_PRE_DELAY, AttackMode.Order);
                     _battleContext.LogicService.AddAttackAction(arealE, skillTypeIndex == 1 ? skillData.attackActionA_s : skillData.attackActionB_s);
                 }

@@ -78,7 +78,7 @@ namespace Battle
                 // damage.
                 var recoveryE = _battleContext.LogicService.CreateArealEffectByPos(
                     skillOwnerE, playerAttackGroupE.id.Value, effSkillTargetPos, 
-                    EffectTarget.Enemy, range,
+                    EffectTarget.ENEMY, range,
                     CLEAN_EFF_TIME, AttackMode.Order);
                 recoveryE.AddBattleAttackRecovery(arealHp);
 

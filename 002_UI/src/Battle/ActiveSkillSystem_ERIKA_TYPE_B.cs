@@ -63,7 +63,7 @@ namespace Battle
 
                 var recoveryE = _battleContext.LogicService.CreateArealEffectByPos(
                     skillOwnerE, playerAttackGroupE.id.Value, effSkillTargetPos, 
-                    EffectTarget.Enemy,
+                    EffectTarget.ENEMY,
                     range, CLEAN_EFF_TIME, AttackMode.Order);
                 // The recovery entity repeats the dispel, so both entities dispel at
                 // CLEAN_EFF_TIME.

@@ -80,15 +80,15 @@ namespace Battle
 
                         // This recovery targets the opposing team, so healBonus applies to enemies
                         // in range, not allies.
-                        var recoverE = _battleContext.LogicService.CreateArealEffectByPos(skillOwnerE, attackGroupId, effectPos, GameEnums.EffectTarget.OppTeam, (float)range, CLEAN_EFF_TIME, AttackMode.Hard, true);
+                        var recoverE = _battleContext.LogicService.CreateArealEffectByPos(skillOwnerE, attackGroupId, effectPos, GameEnums.EffectTarget.ENEMY, (float)range, CLEAN_EFF_TIME, AttackMode.Hard, true);
                         recoverE.AddBattleAttackRecovery(healBonus);
 
                         // The two same-team recoveries overlap in area and timing. Allies in range
                         // receive both healValue and healBonus2.
-                        var recoverE1 = _battleContext.LogicService.CreateArealEffectByPos(skillOwnerE, attackGroupId, effectPos, GameEnums.EffectTarget.SameTeam, (float)range, CLEAN_EFF_TIME, AttackMode.Hard, true);
+                        var recoverE1 = _battleContext.LogicService.CreateArealEffectByPos(skillOwnerE, attackGroupId, effectPos, GameEnums.EffectTarget.ALLY, (float)range, CLEAN_EFF_TIME, AttackMode.Hard, true);
                         recoverE1.AddBattleAttackRecovery(healValue);
 
-                        var recoverE2 = _battleContext.LogicService.CreateArealEffectByPos(skillOwnerE, attackGroupId, effectPos, GameEnums.EffectTarget.SameTeam, (float)range, CLEAN_EFF_TIME, AttackMode.Hard, true);
+                        var recoverE2 = _battleContext.LogicService.CreateArealEffectByPos(skillOwnerE, attackGroupId, effectPos, GameEnums.EffectTarget.ALLY, (float)range, CLEAN_EFF_TIME, AttackMode.Hard, true);
                         recoverE2.AddBattleAttackRecovery(healBonus2);
                     }
                 }

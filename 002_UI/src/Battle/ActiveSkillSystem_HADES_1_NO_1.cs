@@ -30,7 +30,7 @@ namespace Battle
 						// The area is centred on the owner rather than the target and hits enemies
 						// only. Its attack action comes from the skill table.
 						var arealE = _battleContext.LogicService.CreateArealEffectByPos(ownerE, attackGroupE.id.Value,
-							ownerE.position.Value, GameEnums.EffectTarget.Enemy, damageScaleRatio, aeAttackTiming, GameEnums.AttackMode.AtkOnly, true);
+							ownerE.position.Value, GameEnums.EffectTarget.ENEMY, damageScaleRatio, aeAttackTiming, GameEnums.AttackMode.AtkOnly, true);
 						_battleContext.LogicService.AddAttackAction(arealE, gdSkill.attackActionA_s);
 					}
 				}

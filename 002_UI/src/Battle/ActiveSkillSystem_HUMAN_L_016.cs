@@ -57,7 +57,7 @@ namespace Battle
                 var atkGroupEntity = _battleContext.LogicService.CreateAttackGroupEntity(ownUnitEntity.id.Value, AttackSuspendFlag.NONE);
 
                 // 建立範圍攻擊
-                var atkEntity = _battleContext.LogicService.CreateArealEffectByPos(ownUnitEntity, atkGroupEntity.id.Value, ownUnitEntity.position.Value, EffectTarget.OPPONENT, valueA, 0, AttackMode.NORMAL);
+                var atkEntity = _battleContext.LogicService.CreateArealEffectByPos(ownUnitEntity, atkGroupEntity.id.Value, ownUnitEntity.position.Value, EffectTarget.ENEMY, valueA, 0, AttackMode.NORMAL);
 
                 // 附加狀態
                 _battleContext.LogicService.AddAttackAction(atkEntity, attackActionA);

@@ -52,7 +52,7 @@ namespace Battle
                 var atkGroupEntity = _battleContext.LogicService.CreateAttackGroupEntity(ownUnitEntity.id.Value, AttackSuspendFlag.NONE);
 
                 // 建立範圍攻擊
-                var skillAtk = _battleContext.LogicService.CreateArealEffectByPos(ownUnitEntity, atkGroupEntity.id.Value, ownUnitEntity.position.Value, EffectTarget.OPPONENT, valueA, 0.73333335f);
+                var skillAtk = _battleContext.LogicService.CreateArealEffectByPos(ownUnitEntity, atkGroupEntity.id.Value, ownUnitEntity.position.Value, EffectTarget.ENEMY, valueA, 0.73333335f);
                 // The delay of 0.73333335 s is fixed in code rather than read from a spine event.
                 _battleContext.LogicService.AddAttackAction(skillAtk, jsonActiveSkill.attackActionA_s);
             }

@@ -50,7 +50,7 @@ namespace Battle
 						// healPower is passed where the opponent-targeting handlers pass their
 						// range.
 						var arealEntity = _battleContext.LogicService.CreateArealEffectByPos(ownerEntity, attackGroupEntity.id.Value, ownerEntity.position.Value,
-							EffectTarget.TEAM, healPower, HEAL_DELAY, GameEnums.AttackMode.GENERAL);
+							EffectTarget.ALLY, healPower, HEAL_DELAY, GameEnums.AttackMode.GENERAL);
 						arealEntity.AddBattleActiveSkillBonus(healScheduleTime);
 						arealEntity.isBattleHeal = true;
 					}

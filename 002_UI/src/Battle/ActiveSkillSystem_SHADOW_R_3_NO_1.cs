@@ -43,7 +43,7 @@ namespace Battle
 						var atkE = _battleContext.LogicService.CreateAttackGroupEntity(ownerE.id.Value);
 						
 						var arealE = _battleContext.LogicService.CreateArealEffectByPos(ownerE, atkE.id.Value, 
-							targetE.position.Value, GameEnums.EffectTarget.Enemy, damageScaleRatio, atkDelay, AttackMode.AtkOnly, true);
+							targetE.position.Value, GameEnums.EffectTarget.ENEMY, damageScaleRatio, atkDelay, AttackMode.AtkOnly, true);
 						// Replaces the duration and percentage of the two effects in the effect
 						// set, in order. The first entry gets the silence time and reduction. The
 						// second gets the appended values. The list order has to match the effect

@@ -44,7 +44,7 @@ namespace Battle
 						// Immediate opponent-targeted area centred on the caster. It only carries
 						// the attack action and gets no damage bonus.
 						var arealEntity = _battleContext.LogicService.CreateArealEffectByPos(owner, attackGroupEntity.id.Value, owner.position.Value, 
-							EffectTarget.OPPONENT, splashRange, 0, GameEnums.AttackMode.GENERAL);
+							EffectTarget.ENEMY, splashRange, 0, GameEnums.AttackMode.GENERAL);
 
 						ObscuredString attackActionId = skillData.attackActionA_s;
 						_battleContext.LogicService.AddAttackAction(arealEntity, attackActionId);

@@ -41,7 +41,7 @@ namespace Battle
 						// Immediate opponent-targeted area around the caster. It delivers only the
 						// attack action and has no damage bonus.
 						var arealEntity = _battleContext.LogicService.CreateArealEffectByPos(owner,
-							attackGroupEntity.id.Value, owner.position.Value, EffectTarget.OPPONENT, range, 0,
+							attackGroupEntity.id.Value, owner.position.Value, EffectTarget.ENEMY, range, 0,
 							GameEnums.AttackMode.GENERAL);
 
 						ObscuredString attackActionId = skillData.attackActionA_s;

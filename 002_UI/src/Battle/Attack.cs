@@ -106,17 +106,17 @@ namespace Battle
 
                 switch (data.Type)
                 {
-                    case AttackActionType.Single:
+                    case AttackActionType.SINGLE:
                         _battleContext.LogicService.ProcessSingleAttackResult(e, targetE);
                         break;
-                    case AttackActionType.Splash:
+                    case AttackActionType.SPLASH:
                         var radius = data.splashRadius_s;
                         var yRadius = data.splashYRadius_s;
                         var effectRange = data.SplashRangeType;
                         var targetPos = _battleContext.LogicService.GetRangeTargetPosByEffectRangeType(e, effectRange, radius);
                         _battleContext.LogicService.ProcessSplashAttackResult(e, radius, yRadius, targetPos);
                         break;
-                    case AttackActionType.Penetration:
+                    case AttackActionType.PENETRATION:
                         var speed = data.peneSpeed_s; //速度
                         // Both speed and distance are read from peneSpeed_s.
                         var distance = data.peneSpeed_s; //距离（穿透及根据速度来飞行一定时间，时间到后销毁）
@@ -272,7 +272,7 @@ namespace Battle
 
                 switch (data.Type)
                 {
-                    case AttackActionType.Single:
+                    case AttackActionType.SINGLE:
                         // Already guaranteed by the check above; the branch only repeats the
                         // cancellation path with a missile result.
                         if (!_battleContext.LogicService.IsBtlUnitInCombat(targetE)) //非战斗状态不受影响
@@ -286,7 +286,7 @@ namespace Battle
 
                         _battleContext.LogicService.ProcessAttackActionFeaturesToTarget(e, targetE, true);
                         break;
-                    case AttackActionType.Splash:
+                    case AttackActionType.SPLASH:
                         var radius = data.splashRadius_s;
                         var effectRange = data.SplashRangeType;
 
@@ -322,7 +322,7 @@ namespace Battle
                         break;
                     // Penetration heals do nothing here but still receive a missile result and are
                     // destroyed below.
-                    case AttackActionType.Penetration:
+                    case AttackActionType.PENETRATION:
 
                         break;
                     default:
@@ -374,9 +374,9 @@ namespace Battle
                     // than Ally or Enemy hits no one.
                     if (!e.hasBattleNonTargetAttackEffectType)
                         return unitE.battleTeam.Value != e.battleAttackerInfo.Team;
-                    if (e.battleNonTargetAttackEffectType.Value == EffectTarget.Ally)
+                    if (e.battleNonTargetAttackEffectType.Value == EffectTarget.ALLY)
                         return unitE.battleTeam.Value == e.battleAttackerInfo.Team;
-                    if (e.battleNonTargetAttackEffectType.Value == EffectTarget.Enemy)
+                    if (e.battleNonTargetAttackEffectType.Value == EffectTarget.ENEMY)
                         return unitE.battleTeam.Value != e.battleAttackerInfo.Team;
                     return false;
                 };

@@ -371,8 +371,8 @@ namespace Battle {
 					
 				// Partner units run at -6 on X and face left; every other team runs at +6 and
 				// faces right, which turns each side back toward its own edge of the field.
-				e.ReplaceSpeed(e.battleTeam.Value==GameEnums.TeamType.Partner? -RETREAT_SPEED : RETREAT_SPEED);
-				e.ReplaceBattleFaceDir(e.battleTeam.Value==GameEnums.TeamType.Partner?
+				e.ReplaceSpeed(e.battleTeam.Value==GameEnums.TeamType.User? -RETREAT_SPEED : RETREAT_SPEED);
+				e.ReplaceBattleFaceDir(e.battleTeam.Value==GameEnums.TeamType.User?
 					GameEnums.DirX.Left : GameEnums.DirX.Right);
 
 				var dict = _battleManagerContext.btlMgrUnitEnteredCount.Value;
@@ -442,8 +442,8 @@ namespace Battle {
 
 				e.AddBattleTimerUnitRetreatDelay(0.75f);
 
-				e.ReplaceSpeed(e.battleTeam.Value==GameEnums.TeamType.Partner? -RETREAT_SPEED : RETREAT_SPEED);
-				e.ReplaceBattleFaceDir(e.battleTeam.Value==GameEnums.TeamType.Partner?
+				e.ReplaceSpeed(e.battleTeam.Value==GameEnums.TeamType.User? -RETREAT_SPEED : RETREAT_SPEED);
+				e.ReplaceBattleFaceDir(e.battleTeam.Value==GameEnums.TeamType.User?
 					GameEnums.DirX.Left : GameEnums.DirX.Right);
 					
 				e.isBattleUnitStateRetreat = true;
@@ -525,7 +525,7 @@ namespace Battle {
 				// SLOT_POINT_RANGE constant still switch to Moving but are flagged as forbidden to
 				// move, so they stay where they are.
 				if (_battleContext.battleName.Value == "IncidentEssenceBattle" &&
-				    unitE.battleTeam.Value == GameEnums.TeamType.Partner &&
+				    unitE.battleTeam.Value == GameEnums.TeamType.User &&
 				    unitE.battleFinalStatAtkRange.Value >= Contexts.GetConstant<float>("SLOT_POINT_RANGE")) {
 					unitE.isBattleUnitMoveForbidden = true;
 					return;

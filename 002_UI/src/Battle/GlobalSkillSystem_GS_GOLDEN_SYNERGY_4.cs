@@ -33,7 +33,7 @@ namespace Battle
                     // Example: 5000 final HP with valueA 20 gives 5000 × 0.20 = 1000 damage.
                     var damageValue = unitE.battleFinalStatHP.Value.FloatMulti(damagePct / 100f);
 
-                    _battleContext.LogicService.CreateBattleProxyDamage(damageValue, 0L, _skillID, GameEnums.TeamType.Player, unitE.id.Value, false, -1, false);
+                    _battleContext.LogicService.CreateBattleProxyDamage(damageValue, 0L, _skillID, GameEnums.TeamType.User, unitE.id.Value, false, -1, false);
 
                     unitE.ReplaceBattleEventGlow(Battle.Event.GlowColor.COLOR_NONE, false);
                     // The hit effect shows a shield variant when the target currently has a

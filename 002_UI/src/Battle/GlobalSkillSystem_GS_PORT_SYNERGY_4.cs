@@ -43,7 +43,7 @@ namespace Battle
                     // The roll is keyed by the battle name.
                     if (Contexts.Meta.RandomService.Bool(_battleContext.battleName.Value, stunPct / 100f) == true)
                     {
-                        _battleContext.LogicService.GenerateCCProxy(GameEnums.CCType.NORMAL_STUN, 100, stunSec, unitE);
+                        _battleContext.LogicService.GenerateCCProxy(GameEnums.CCType.STUN, 100, stunSec, unitE);
                     }
                 }
             }

@@ -39,7 +39,7 @@ namespace Battle
 
                     if (Contexts.Meta.RandomService.Bool(_battleContext.battleName.Value, stunPct / 100f) == true)
                     {
-                        var lerpDistance  = team == GameEnums.TeamType.Player ? _gdSkill.valueA : _gdSkill.valueA;
+                        var lerpDistance  = team == GameEnums.TeamType.User ? _gdSkill.valueA : _gdSkill.valueA;
                         var pushEntity = _battleContext.CreateEntity();
                         // The push lasts 0.1 seconds at a speed of distance / 0.1, so the total
                         // travel equals lerpDistance. Example: valueA 2 gives speed 20 over 0.1 s.

@@ -38,7 +38,7 @@ namespace Battle
 
             if (instEs.Any())
             {
-                var fieldE = _battleContext.LogicService.GetOutFieldUnitsEntity(GameEnums.TeamType.Player);
+                var fieldE = _battleContext.LogicService.GetOutFieldUnitsEntity(GameEnums.TeamType.User);
 
                 if (fieldE == null)
                 {

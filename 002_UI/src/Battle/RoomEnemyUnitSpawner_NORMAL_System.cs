@@ -32,7 +32,7 @@ namespace Battle
             // Only enemy-team spawners with a non-empty list and an expired timer fire; an empty
             // list stops spawning for good.
             return  entity.hasBattleUnitSpawner && entity.hasBattleUnitSpawnList &&
-                    (entity.battleUnitSpawnList.List.Count>0) && entity.battleTeam.Value == GameEnums.TeamType.ENEMY &&                   
+                    (entity.battleUnitSpawnList.List.Count>0) && entity.battleTeam.Value == GameEnums.TeamType.Enemy &&                   
                     entity.hasTimer && entity.timer.Value <= 0;
         }
 

@@ -220,12 +220,12 @@ namespace Battle
         {
             switch (gdSkillSelect.UnitSkillSelectType)
             {
-                case UnitSkillSelectType.HP_BELOW_PERCENT:
+                case UnitSkillSelectType.HP:
                     // rate는 FFInteger나 float 계산이라서 정확한 상태가 아님.
                     var curHpRate = FFInteger.Rate((long)unitE.battleCurHP.Value, (long)unitE.battleFinalStatHP.Value);
                     return curHpRate <= (float)gdSkillSelect.value_s / 100;
 
-                case UnitSkillSelectType.TIME_OVER:
+                case UnitSkillSelectType.TIME:
                     // Elapsed time is the initial limit minus the remaining limit. For example,
                     // 180 minus 150 gives 30 seconds.
                     var elapsedTime = (float)_battleManagerContext.btlMgrTimeLimitInitial.Value - (float)_battleManagerContext.btlMgrTimeLimit.Value;
@@ -237,14 +237,14 @@ namespace Battle
                     return Contexts.Meta.RandomService.Bool(_battleContext.battleName.Value, gdSkillSelect.value_s / 100);
 
                 case UnitSkillSelectType.DEAD_RAW:
-                    var dieRaw = _battleManagerContext.btlMgrUnitDeadCount.Value[TeamType.RIVAL];
+                    var dieRaw = _battleManagerContext.btlMgrUnitDeadCount.Value[TeamType.Enemy];
                     return dieRaw >= (int)gdSkillSelect.value_s;
 
-                case UnitSkillSelectType.DEAD_OPPO:
-                    var dieOppo = _battleManagerContext.btlMgrUnitDeadCount.Value[TeamType.OPPO];
+                case UnitSkillSelectType.ENEMYDEAD:
+                    var dieOppo = _battleManagerContext.btlMgrUnitDeadCount.Value[TeamType.Enemy];
                     return dieOppo >= (int)gdSkillSelect.value_s;
 
-                case UnitSkillSelectType.FILTER_NONE:
+                case UnitSkillSelectType.NONE:
                     return false;
 
                 // An unknown select type throws rather than being silently ignored.
@@ -274,7 +274,7 @@ namespace Battle
         /// </summary>
         protected void ProcessHitSearchAI(BattleEntity unitE)
         {
-            if (unitE.battleUnitSelectedGDAI.Value.UnitAISearchType == UnitAISearchType.ATTACK_COUNT)
+            if (unitE.battleUnitSelectedGDAI.Value.UnitAISearchType == UnitAISearchType.AttackCount)
             {
                 var curCount = unitE.battleUnitAIAggroChangeHitCount.Value;
                 unitE.ReplaceBattleUnitAIAggroChangeHitCount(curCount - 1);

@@ -38,12 +38,12 @@ namespace Battle
                 return;
 
             // RIVAL units never go to the defense position here.
-            if (unitE.battleTeam.Value == TeamType.RIVAL)
+            if (unitE.battleTeam.Value == TeamType.Enemy)
                 return;
 
             // 전투 중인 적 팀 유닛이 있는지 확인
             var targetRIVAL = _battleContext.GetGroup(BattleMatcher.BattleUnit)
-                .AsEnumerable().Any(e => e.battleTeam.Value == TeamType.RIVAL && _battleContext.LogicService.IsBtlUnitInCombat(e));
+                .AsEnumerable().Any(e => e.battleTeam.Value == TeamType.Enemy && _battleContext.LogicService.IsBtlUnitInCombat(e));
 
             // With no RIVAL unit in combat, every non-RIVAL mover switches to DEFENSE_POSITION.
             if (targetRIVAL == false)

@@ -98,7 +98,7 @@ namespace Battle
             {
                 if(!e.hasBattleUnitStatusBreakaway)
                 {                    
-                    if( e.battleTeam.Value != GameEnums.TeamType.CPU  &&
+                    if( e.battleTeam.Value != GameEnums.TeamType.Enemy  &&
                         e.battleFinalStatAtkRange.Value < Contexts.GetConstant<float>("SLOT_POINT_RANGE") &&
                         e.position.Value.X > config.MeleeUnitMoveLimitX && 
                         _battleContext.LogicService.IsBtlUnitInCombat(e))

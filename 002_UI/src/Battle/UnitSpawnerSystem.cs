@@ -55,18 +55,18 @@ namespace Battle
 
                     // Checked before the RemoveAt below, so Count == 1 means this spawn is the
                     // system team's last queued unit.
-                    if (entity.battleTeam.Value == TeamType.moSys && list.Count == 1)
+                    if (entity.battleTeam.Value == TeamType.Enemy && list.Count == 1)
                     {
                         // Only the first system-side entry-type global skill instance found is
                         // fired. Any others are ignored here.
                         var globalSkillInst = _globalSkillInsts.AsEnumerable()
                             .FirstOrDefault(instE =>
-                                instE.battleGlobalSkillInst.Team == TeamType.moSys &&
+                                instE.battleGlobalSkillInst.Team == TeamType.Enemy &&
                                 instE.battleGlobalSkillInst.GlobalSkill.IsEntryTypeSkill());
                         if (globalSkillInst != null)
                         {
                             var cEffect = _battleContext.CreateEntity();
-                            cEffect.AddBattleGlobalSkillTriggered(TeamType.moSys,
+                            cEffect.AddBattleGlobalSkillTriggered(TeamType.Enemy,
                                 globalSkillInst.battleGlobalSkillInst.GlobalSkill);
                             cEffect.AddBattleTimerGlobalSkillPreDelay(globalSkillInst.battleGlobalSkillInst.GlobalSkill
                                 .effectDelay);

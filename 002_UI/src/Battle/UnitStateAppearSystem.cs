@@ -76,7 +76,7 @@ namespace Battle
             if(_battleContext.battleName.Value == "IncidentEssenceBattle" || _battleContext.battleName.Value == "AssaultBattle")
             {
                 // Token units on the ally team still enter full combat in these modes.
-                if(e.battleTeam.Value == TeamType.Ally && !_battleContext.LogicService.IsTokenUnit(e))
+                if(e.battleTeam.Value == TeamType.User && !_battleContext.LogicService.IsTokenUnit(e))
                 {
                     // Assault、IncidentEssence 战斗的时候，Ally 阵营中非召唤的单位进入战斗待机状态
                     e.ReplaceBattleUnitCombatStateTransition(UnitCombatState.None, UnitCombatState.CombatIdle);

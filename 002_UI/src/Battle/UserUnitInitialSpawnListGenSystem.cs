@@ -33,7 +33,7 @@ namespace Battle
             // Spawners without a position or team are dropped, and enemy spawners never reach the
             // logic service here.
             return entity.hasBattleUnitSpawner && entity.hasPosition && entity.hasBattleTeam &&
-                   entity.battleTeam.Value == TeamType.Player;
+                   entity.battleTeam.Value == TeamType.User;
         }
 
         protected override void Execute(List<BattleEntity> entities)

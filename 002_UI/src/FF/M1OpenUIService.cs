@@ -210,7 +210,7 @@ namespace FF
             // removed, only the unlock toast is shown and the callback gets null, even when other
             // rewards remain in the list.
             if (filteredResults.RemoveAll(
-                    e => e.valuObj != null && e.valuObj.IsValid && e.valuObj.Category == Types.Valu.Category.ITEM &&
+                    e => e.valuObj != null && e.valuObj.IsValid && e.valuObj.Category == Types.Valu.Category.ITM &&
                          (e.valuObj.ITM.itemID.Equals("ITEM_AREA_PASS") || e.valuObj.ITM.itemID.Equals("ITEM_AREA_PASS2"))
                 ) > 0)
             {
@@ -328,14 +328,14 @@ namespace FF
             // The combined message is checked first; otherwise a unit-and-item case would only
             // report one of the two. When neither category was mailed for slotFull, no toast is
             // shown.
-            if (avrs.HasMailSent(Types.Valu.Category.UNIT, slotFull) &&
-                avrs.HasMailSent(Types.Valu.Category.ITEM, slotFull))
+            if (avrs.HasMailSent(Types.Valu.Category.UNT, slotFull) &&
+                avrs.HasMailSent(Types.Valu.Category.ITM, slotFull))
                 OpenToastMessage("TOASTMSG_UNIT_AND_ITEM_FULL");
 
-            else if (avrs.HasMailSent(Types.Valu.Category.UNIT, slotFull))
+            else if (avrs.HasMailSent(Types.Valu.Category.UNT, slotFull))
                 OpenToastMessage("TOASTMSG_UNIT_SLOT_FULL");
 
-            else if (avrs.HasMailSent(Types.Valu.Category.ITEM, slotFull))
+            else if (avrs.HasMailSent(Types.Valu.Category.ITM, slotFull))
                 OpenToastMessage("TOASTMSG_ITEM_STACK_FULL");
         }
 
@@ -422,14 +422,14 @@ namespace FF
                 // still appended, so they leave blank lines in the toast.
                 switch (iValuCategory)
                 {
-                    case Types.Valu.Category.CURRENCY:
+                    case Types.Valu.Category.CRN:
                         // The text ID is built from the upper-cased currency type, so each
                         // currency type needs a matching NOT_ENOUGH_ entry. For example, type
                         // "gold" looks up NOT_ENOUGH_GOLD.
                         strText += Contexts.Meta.TextService.Get($"NOT_ENOUGH_{valuObj.CRN.type.ToUpper()}");
                         break;
 
-                    case Types.Valu.Category.ITEM:
+                    case Types.Valu.Category.ITM:
                         GameData.JsonObject.Item dItemData = Contexts.Meta.GD.Get<GameData.JsonObject.Item>(valuObj.ITM.itemID);
                         strText += Contexts.Meta.TextService.Get($"NOT_ENOUGH_{dItemData.category.ToUpper()}");
                         break;
@@ -509,7 +509,7 @@ namespace FF
         {
             switch (valuObj.Category)
             {
-                case Types.Valu.Category.RELIC:
+                case Types.Valu.Category.RLC:
                 {
                     OpenGearDetailInfoPopup(valuObj);
                 }
@@ -521,14 +521,14 @@ namespace FF
                 }
                 break;
 
-                case Types.Valu.Category.ITEM:
+                case Types.Valu.Category.ITM:
                 {
                     var dItemData = Contexts.GameData.Get<GameData.JsonObject.Item>(valuObj.ITM.itemID);
                     // The amount is computed for every item, even for the two popup branches that
                     // do not use it.
                     long lDesc0Amount = dItemData.GetNumberForDesc0();
 
-                    if (dItemData.Category == ItemCategory.MultipleSelectReward)
+                    if (dItemData.Category == ItemCategory.selectable)
                     {
                         OpenMultipleSelectRewardPopup(valuObj);
                     }

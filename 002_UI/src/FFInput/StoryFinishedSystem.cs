@@ -40,7 +40,7 @@ namespace FFInput {
         /// inside the party's current slot list, or the assignment throws.
         /// </summary>
         void AddUnitToDefaultParty(string unitTypeID, int index) {
-            string defaultPartyType = PartyType.DefaultParty.ToString();
+            string defaultPartyType = PartyType.Default.ToString();
             WorldEntity partyEntity = Contexts.WorldInstService.GetUserParty(defaultPartyType);
             // Works on a copy, so the party component changes only through CallPartySetUnits.
             List<int> oldUnitEids = new List<int>(partyEntity.worldPartyUnitEids.Value);
@@ -60,7 +60,7 @@ namespace FFInput {
         /// other eight. Unowned types leave their slot at -1, and a slot value outside 0..9 throws.
         /// </summary>
         void ForceSetDefaultParty(Dictionary<string, int> unitSlots) {
-            string defaultPartyType = PartyType.DefaultParty.ToString();
+            string defaultPartyType = PartyType.Default.ToString();
             WorldEntity partyEntity = Contexts.WorldInstService.GetUserParty(defaultPartyType);
             var usrUnits = Contexts.World.GetGroup(WorldMatcher.WorldUnitGuid);
             List<int> unitEids = new List<int>();
@@ -90,7 +90,7 @@ namespace FFInput {
         /// is not sent again.
         /// </summary>
         public static void RemoveUnitFromDefaultParty(string unitTypeID) {
-            string defaultPartyType = PartyType.DefaultParty.ToString();
+            string defaultPartyType = PartyType.Default.ToString();
             WorldEntity partyEntity = Contexts.WorldInstService.GetUserParty(defaultPartyType);
             var unitEids = new List<int>(partyEntity.worldPartyUnitEids.Value);
             int index = -1;
@@ -113,7 +113,7 @@ namespace FFInput {
         /// When a type fills several slots, the last matching slot is the one used.
         /// </summary>
         void SwitchUnitsInParty(string unitID1, string unitID2) {
-            string defaultPartyType = PartyType.DefaultParty.ToString();
+            string defaultPartyType = PartyType.Default.ToString();
             WorldEntity partyEntity = Contexts.WorldInstService.GetUserParty(defaultPartyType);
             var unitEids = new List<int>(partyEntity.worldPartyUnitEids.Value);
             int index1 = -1;

@@ -102,7 +102,7 @@
              eid.AddBattleUnitGDAI(gdAI, gdAISkill);
              eid.AddBattleUnitSelectedGDAI(gdAI);
              // Hit search uses searchValue_s as a hit count, truncated to int, e.g. 3.7 becomes 3.
-             if (gdAI.UnitAISearchType == GameEnums.UnitAISearchType.Hit)
+             if (gdAI.UnitAISearchType == GameEnums.UnitAISearchType.HIT)
              {
                  eid.AddBattleUnitAIAggroChangeHitCount((int)gdAI.searchValue_s);
              }
@@ -173,7 +173,7 @@
              entity.AddBattleGDUnit(gdUnit);
              entity.AddBattleUnitGDAI(gdAI, gdAISkill);
              entity.AddBattleUnitSelectedGDAI(gdAI);
-             if (gdAI.UnitAISearchType == GameEnums.UnitAISearchType.Hit)
+             if (gdAI.UnitAISearchType == GameEnums.UnitAISearchType.HIT)
              {
                  entity.AddBattleUnitAIAggroChangeHitCount((int)gdAI.searchValue_s);
              }

@@ -26,7 +26,7 @@ namespace UI
         // ==
         // properties
 
-        private const GameEnums.PartyType PartyTypeForUI = GameEnums.PartyType.ABYSS;
+        private const GameEnums.PartyType PartyTypeForUI = GameEnums.PartyType.Abyss;
 
         /// <summary>
         /// Resolves the party entity for the fixed ABYSS party type; the type name string is the

@@ -66,7 +66,7 @@ namespace UI
             // whose id is the enum name.
             var CrnType = _type.ToCurrencyType();
 
-            if (CrnType != CrnType.None)
+            if (CrnType != CrnType.none)
             {
                 long amount = Contexts.World.GetVaultCurrency(CrnType);
                 valuObj = ValuObj.CreateValuCRN(CrnType, amount);
@@ -106,7 +106,7 @@ namespace UI
                 m_kIconImage = null;
             }
 
-            if (eType.ToCurrencyType() != CrnType.None)
+            if (eType.ToCurrencyType() != CrnType.none)
             {
                 m_kIconImage = FF.GameInst.GameObjectCacheBase.GetGameObjectCache(Utilities.ContentID.Common).Get("ui_currencythumbnail", $"{eType.ToCurrencyType()}", m_kIconImageBase);
                 

@@ -40,7 +40,7 @@ namespace UI
 
         public void Init(string instID)
         {
-            _feature = ContOpenFeat.TDAssaultClash;
+            _feature = ContOpenFeat.GDTimedDgn;
             _instID = instID;
 
             var entity = Contexts.Start.GetContOpenEntity(_feature, instID);
@@ -245,7 +245,7 @@ namespace UI
 
 			string battleMgrID = "Clash";
 			Contexts.World.ReplaceWorldUIStatUpdatePartyInfo(battleMgrID, true);
-			Contexts.WorldUnitHelperService.CalcAndReplaceAllUIStatsInParty(battleMgrID, TeamType.Left);
+			Contexts.WorldUnitHelperService.CalcAndReplaceAllUIStatsInParty(battleMgrID, TeamType.User);
 
 			UIOpener.OpenMenuUI("ui_clash", "ClashBattle");
 			FF.GameInst.EventManager.TriggerEvent<IBattleViewEventHandler>((IBattleViewEventHandler handler, BaseEventData data) =>

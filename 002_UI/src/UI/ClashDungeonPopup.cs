@@ -32,7 +32,7 @@ namespace UI
             var contOpenEntity = Contexts.Start.GetContOpenEntity(_feature, _instID);
             // Entry is allowed only in the BetweenEndUntilNextSpan state; any other state
             // refreshes the clash views.
-            if (contOpenEntity.TimeState != TimeState.BetweenEndUntilNextSpan)
+            if (contOpenEntity.TimeState != TimeState.Post)
             {
                 FF.UIOpener.OpenToastMessage("POPUP_DUNGEON_INFO_UPDATE");
                 FF.GameInst.EventManager.TriggerEvent<IClashUpdatedEventHandler>((IClashUpdatedEventHandler handler, BaseEventData data) =>
@@ -50,7 +50,7 @@ namespace UI
 
         public void Init(string instID)
         {
-            _feature = ContOpenFeat.TDAssaultClash;
+            _feature = ContOpenFeat.GDTimedDgn;
             _instID = instID;
 
             var entity = Contexts.Start.GetContOpenEntity(_feature, instID);

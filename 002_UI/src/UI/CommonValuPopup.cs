@@ -288,7 +288,7 @@ namespace UI
                 {
                     // Assumes every ITM reward has item data; a missing item would throw here,
                     // unlike the null check in the stack loop.
-                    if (Contexts.GameData.Get<Item>(valuObj.ITM.itemID).Category == ItemCategory.VipPoint)
+                    if (Contexts.GameData.Get<Item>(valuObj.ITM.itemID).Category == ItemCategory.vippoint)
                     {
                         CloseEvent += (sender, args) =>
                         {

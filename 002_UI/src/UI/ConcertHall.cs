@@ -146,7 +146,7 @@ namespace UI
             Close();
         }
 
-        GameEnums.Region _region = GameEnums.Region.Invalid;
+        GameEnums.Region _region = GameEnums.Region.NULL_VAL;
         string _activeSetID = string.Empty;
     }
 }

@@ -41,7 +41,7 @@ namespace UI
         public void UnsetCost(CrnType crnType)
         {
             // Only matches currency panels; item panels are removed through UnsetCostValu.
-            var costPanel = _costPanels.Where(item => item.CostValuObj.Category == Valu.Category.Currency && item.CostValuObj.CRN.Type == crnType).FirstOrDefault();
+            var costPanel = _costPanels.Where(item => item.CostValuObj.Category == Valu.Category.CRN && item.CostValuObj.CRN.Type == crnType).FirstOrDefault();
 
             if (costPanel == null)
                 return;
@@ -66,8 +66,8 @@ namespace UI
         {
             // Categories other than currency and item never match, so each call with them creates
             // a new panel.
-            return _costPanels.Where(item => (valuObj.Category == Valu.Category.Currency && item.CostValuObj.Category == Valu.Category.Currency && item.CostValuObj.CRN.Type == valuObj.CRN.Type)
-            || (valuObj.Category == Valu.Category.Item && item.CostValuObj.Category == Valu.Category.Item && item.CostValuObj.ITM.itemID == valuObj.ITM.itemID)).FirstOrDefault();
+            return _costPanels.Where(item => (valuObj.Category == Valu.Category.CRN && item.CostValuObj.Category == Valu.Category.CRN && item.CostValuObj.CRN.Type == valuObj.CRN.Type)
+            || (valuObj.Category == Valu.Category.ITM && item.CostValuObj.Category == Valu.Category.ITM && item.CostValuObj.ITM.itemID == valuObj.ITM.itemID)).FirstOrDefault();
         }
     }
 }

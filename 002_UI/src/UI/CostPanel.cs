@@ -64,7 +64,7 @@ namespace UI
         private void UpdateCostText()
         {
             // 아이템
-            if (Valu.Category.Item == CostValuObj.Category && (_flag || CostValuObj.ITM.count > 0))
+            if (Valu.Category.ITM == CostValuObj.Category && (_flag || CostValuObj.ITM.count > 0))
             {
                 // Reached only with the flag set and a zero or negative count.
                 if (CostValuObj.ITM.count <= 0)
@@ -77,7 +77,7 @@ namespace UI
             }
 
             // 재화
-            if (CostValuObj.Category == Valu.Category.Currency && (_flag || CostValuObj.CRN.amount > 0))
+            if (CostValuObj.Category == Valu.Category.CRN && (_flag || CostValuObj.CRN.amount > 0))
             {
                 if (CostValuObj.CRN.amount <= 0)
                 {
@@ -99,7 +99,7 @@ namespace UI
             // not pile up in the slot.
             ClearIcon();
 
-            if (CostValuObj.Category == Valu.Category.Item)
+            if (CostValuObj.Category == Valu.Category.ITM)
             {
                 var item = Contexts.GameData.GetItem(CostValuObj.ITM.itemID);
                 _icon = GameObjectCacheBase.GetGameObjectCache(ContentID.Common).Get("ui_itemthumbnail", item.ThumbnailPath, IconSlot.transform);
@@ -107,7 +107,7 @@ namespace UI
                 return;
             }
 
-            if (CostValuObj.Category == Valu.Category.Currency)
+            if (CostValuObj.Category == Valu.Category.CRN)
             {
                 _icon = GameObjectCacheBase.GetGameObjectCache(ContentID.Common).Get("ui_currencythumbnail", GameData.JsonObject.Currency.GetThumbnailPath(CostValuObj.CRN.type), IconSlot.transform);
                 _icon.gameObject.SetActive(true);
@@ -118,11 +118,11 @@ namespace UI
         {
             var flag = false;
 
-            if (CostValuObj.Category == Valu.Category.Item && CostValuObj.ITM.count > 0)
+            if (CostValuObj.Category == Valu.Category.ITM && CostValuObj.ITM.count > 0)
             {
                 flag = true;
             }
-            else if (_flag || (CostValuObj.Category == Valu.Category.Currency && CostValuObj.CRN.amount > 0))
+            else if (_flag || (CostValuObj.Category == Valu.Category.CRN && CostValuObj.CRN.amount > 0))
             {
                 flag = true;
             }
@@ -135,7 +135,7 @@ namespace UI
             ValuText.gameObject.SetActive(true);
 
             // 아이템
-            if (CostValuObj.Category == Valu.Category.Item && (_flag || CostValuObj.ITM.count > 0))
+            if (CostValuObj.Category == Valu.Category.ITM && (_flag || CostValuObj.ITM.count > 0))
             {
                 var currency = Contexts.World.GetInvenItemCount(CostValuObj.ITM.itemID);
                 ValuText.text = FFInteger.FormattedStr(currency, FFInteger.FormatType.CommaNumber);
@@ -146,7 +146,7 @@ namespace UI
             }
 
             // 재화
-            if (CostValuObj.Category == Valu.Category.Currency && (_flag || CostValuObj.CRN.amount > 0))
+            if (CostValuObj.Category == Valu.Category.CRN && (_flag || CostValuObj.CRN.amount > 0))
             {
                 var currency = Contexts.World.GetVaultCurrency(CostValuObj.CRN.Type);
                 ValuText.text = GetFormattedCurrency(CostValuObj.CRN.Type, currency);
@@ -162,7 +162,7 @@ namespace UI
         {
             switch (crnType)
             {
-                case CrnType.Jewel:
+                case CrnType.diamond:
                     return FFInteger.FormattedStr(value, FFInteger.FormatType.Cash);
                 default:
                     return FFInteger.FormattedStr(value, FFInteger.FormatType.CommaNumber);

@@ -112,11 +112,11 @@ namespace UI
                 if (currSlotExpandCount < maxSlotExpandCount)
                 {
                     CostBoard.gameObject.SetActive(true);
-                    CostBoard.SetCost(CrnType.Diamond, slotLimitE.GetNextSlotExpandCostDiamond(), false);
+                    CostBoard.SetCost(CrnType.diamond, slotLimitE.GetNextSlotExpandCostDiamond(), false);
                 }
                 else
                 {
-                    CostBoard.UnsetCost(CrnType.Diamond);
+                    CostBoard.UnsetCost(CrnType.diamond);
                     CostBoard.gameObject.SetActive(false);
                 }
             }
@@ -179,7 +179,7 @@ namespace UI
 
                 if (slotLimitCount != null)
                 {
-                    var costValu = ValuObj.CreateValuCRN(CrnType.Diamond, slotLimitCount.costDiamond, isPaid: false);
+                    var costValu = ValuObj.CreateValuCRN(CrnType.diamond, slotLimitCount.costDiamond, isPaid: false);
                     if (Contexts.World.HasConsumable(costValu))
                     {
                         ExpandButtonPanel.SetButtonState(global::ButtonComponents.DarkableButtonComponents.ButtonState.Normal, runEvent: false);

@@ -49,9 +49,9 @@ namespace UI
 
         private static readonly Dictionary<string, GameEnums.PsvEffRewardType> InciTypeToPsvEffRewardType =
             new Dictionary<string, GameEnums.PsvEffRewardType> {
-                { "DPS_GOLD", GameEnums.PsvEffRewardType.IncDungeonDpsGoldRwd },
-                { "SLIME_CRYSTAL", GameEnums.PsvEffRewardType.IncDungeonSlimeCrystalRwd },
-                { "DEF_ESSENCE", GameEnums.PsvEffRewardType.IncDungeonDefEssenceRwd }
+                { "DPS_GOLD", GameEnums.PsvEffRewardType.inci_dps },
+                { "SLIME_CRYSTAL", GameEnums.PsvEffRewardType.inci_slime },
+                { "DEF_ESSENCE", GameEnums.PsvEffRewardType.inci_def }
             };
 
 
@@ -90,17 +90,17 @@ namespace UI
             // _partyType at its default and _incidentBattleName null.
             if (_instIDPrefix.Equals("inci_dps_gold"))
             {
-                _partyType = GameEnums.PartyType.DungeonGold;
+                _partyType = GameEnums.PartyType.IncidentDps;
                 _incidentBattleName = "IncidentGoldBattle";
             }
             else if (_instIDPrefix.Equals("inci_slime_crystal"))
             {
-                _partyType = GameEnums.PartyType.DungeonCrystal;
+                _partyType = GameEnums.PartyType.IncidentSlime;
                 _incidentBattleName = "IncidentCrystalBattle";
             }
             else if (_instIDPrefix.Equals("inci_def_essence"))
             {
-                _partyType = GameEnums.PartyType.DungeonEssence;
+                _partyType = GameEnums.PartyType.IncidentDef;
                 _incidentBattleName = "IncidentEssenceBattle";
             }
             // Copies the default party only while the dungeon party is still in its initial state,
@@ -172,7 +172,7 @@ namespace UI
             var rewardTable = roomIncident.RewardTable;
             var record = Contexts.World.GetRoomIncidentRecord(roomID);
             var rewardBuffs =
-                Contexts.World.CalcRewardBuffs(GameEnums.PsvEffRewardFeature.RoomIncident);
+                Contexts.World.CalcRewardBuffs(GameEnums.PsvEffRewardFeature.INCIDENT);
             // Incident types missing from the map fall back to the common reward buff.
             var key = GameEnums.PsvEffRewardType.CommonReward;
             if (InciTypeToPsvEffRewardType.ContainsKey(roomIncident.type))
@@ -200,10 +200,10 @@ namespace UI
                     case Category.CurrencySimple:
                         ValuObjUtil.AddValuIntoListMergingIMMUTABLE(crnList, rew);
                         break;
-                    case Category.Item:
+                    case Category.ITM:
                         ValuObjUtil.AddValuIntoListMergingIMMUTABLE(itemList, rew);
                         break;
-                    case Category.Gear:
+                    case Category.GER:
                         ValuObjUtil.AddValuIntoListMergingIMMUTABLE(gearList, rew);
                         break;
                 }
@@ -304,15 +304,15 @@ namespace UI
             var partyName = _partyType.ToString();
 
             Contexts.World.ReplaceWorldUIStatUpdatePartyInfo(partyName);
-            Contexts.WorldUnitHelperService.CalcAndReplaceAllUIStatsInParty(partyName, GameEnums.TeamType.Player);
+            Contexts.WorldUnitHelperService.CalcAndReplaceAllUIStatsInParty(partyName, GameEnums.TeamType.User);
 
             // ui open
             var looksName = "";
-            if (_partyType == GameEnums.PartyType.DungeonGold)
+            if (_partyType == GameEnums.PartyType.IncidentDps)
             {
                 looksName = "IncidentDpsBattle";
             }
-            else if (_partyType == GameEnums.PartyType.DungeonCrystal)
+            else if (_partyType == GameEnums.PartyType.IncidentSlime)
             {
                 looksName = "IncidentSlimeBattle";
             }
@@ -426,7 +426,7 @@ namespace UI
                     coInst.oContOpen.instID);
             var roomID = contOpenEntity.startContOpenHashObj.Obj.cmTypeID;
             if (contOpenEntity.startContOpenTimeState.TimeState !=
-                global::Start.ContOpen.TimeState.TIMEPASS_CONTOPEN_IS_ACTIVE)
+                global::Start.ContOpen.TimeState.Active)
             {
                 return false;
             }

@@ -47,38 +47,38 @@ namespace UI {
             _openIDDic.Clear();
 
             ContOpenInst coInst1 = Contexts.Start.GetOpenInstWithInstPrefix(
-                null, ContOpenFeat.InciDungeons, "inci_slime_crystal", Contexts.Start.startGameTime.Value);
+                null, ContOpenFeat.GDTimedDgn, "inci_slime_crystal", Contexts.Start.startGameTime.Value);
             _openIDDic.Add("inci_slime_crystal", coInst1.openID);
 
             ContOpenInst coInst2 = Contexts.Start.GetOpenInstWithInstPrefix(
-                null, ContOpenFeat.InciDungeons, "inci_dps_gold", Contexts.Start.startGameTime.Value);
+                null, ContOpenFeat.GDTimedDgn, "inci_dps_gold", Contexts.Start.startGameTime.Value);
             _openIDDic.Add("inci_dps_gold", coInst2.openID);
 
             ContOpenInst coInst3 = Contexts.Start.GetOpenInstWithInstPrefix(
-                null, ContOpenFeat.InciDungeons, "inci_def_essence", Contexts.Start.startGameTime.Value);
+                null, ContOpenFeat.GDTimedDgn, "inci_def_essence", Contexts.Start.startGameTime.Value);
             _openIDDic.Add("inci_def_essence", coInst3.openID);
 
             // The countdown shown in Update follows this gold dungeon instance, so all three
             // buttons share one timer.
             _coInst = Contexts.Start.GetOpenInstWithInstPrefix(
-                null, ContOpenFeat.InciDungeons, "inci_dps_gold", Contexts.Start.startGameTime.Value);
+                null, ContOpenFeat.GDTimedDgn, "inci_dps_gold", Contexts.Start.startGameTime.Value);
 
-            var tsc = Contexts.Start.GetContOpenEntity(ContOpenFeat.InciDungeons, _coInst.oContOpen.instID).startContOpenTimeState;
+            var tsc = Contexts.Start.GetContOpenEntity(ContOpenFeat.GDTimedDgn, _coInst.oContOpen.instID).startContOpenTimeState;
 
             _timeState = tsc.TimeState;
             // NotOccur leaves _timePivot at its previous value; only the three listed states move
             // it.
-            if(_timeState != global::Start.ContOpen.TimeState.NotOccur) {
+            if(_timeState != global::Start.ContOpen.TimeState.None) {
                 switch(_timeState) {
-                    case global::Start.ContOpen.TimeState.BeforeStart:
+                    case global::Start.ContOpen.TimeState.Pre:
                         _timePivot = tsc.StartT;
                     break;
 
-                    case global::Start.ContOpen.TimeState.Started:
+                    case global::Start.ContOpen.TimeState.Active:
                         _timePivot = tsc.EndT;
                     break;
 
-                    case global::Start.ContOpen.TimeState.Expired:
+                    case global::Start.ContOpen.TimeState.None:
                         _timePivot = tsc.PostT;
                     break;
                 }
@@ -97,7 +97,7 @@ namespace UI {
         public void OnClickSlimeDungeonButton() {
 
             ContOpenInst coInst1 = Contexts.Start.GetOpenInstWithInstPrefix(
-                null, ContOpenFeat.InciDungeons, "inci_slime_crystal", Contexts.Start.startGameTime.Value);
+                null, ContOpenFeat.GDTimedDgn, "inci_slime_crystal", Contexts.Start.startGameTime.Value);
             // A differing openID means the event instance rolled over since the last refresh, so
             // the menu refreshes and toasts instead of opening a stale lobby.
             if(_openIDDic["inci_slime_crystal"].CompareTo(coInst1.openID) != 0) {
@@ -111,7 +111,7 @@ namespace UI {
         public void OnClickDpsDungeonButton() {
 
             ContOpenInst coInst2 = Contexts.Start.GetOpenInstWithInstPrefix(
-                null, ContOpenFeat.InciDungeons, "inci_dps_gold", Contexts.Start.startGameTime.Value);
+                null, ContOpenFeat.GDTimedDgn, "inci_dps_gold", Contexts.Start.startGameTime.Value);
             if (_openIDDic["inci_dps_gold"].CompareTo(coInst2.openID) != 0) {
                 RefreshUI();
                 return;
@@ -123,7 +123,7 @@ namespace UI {
         public void OnClickDefDungeonButton() {
 
             ContOpenInst coInst3 = Contexts.Start.GetOpenInstWithInstPrefix(
-                null, ContOpenFeat.InciDungeons, "inci_def_essence", Contexts.Start.startGameTime.Value);
+                null, ContOpenFeat.GDTimedDgn, "inci_def_essence", Contexts.Start.startGameTime.Value);
             if (_openIDDic["inci_def_essence"].CompareTo(coInst3.openID) != 0) {
                 RefreshUI();
                 return;

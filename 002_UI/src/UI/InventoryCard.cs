@@ -48,7 +48,7 @@ namespace UI
                 return;
             }
 
-            if (valuObj.Category == Category.Item)
+            if (valuObj.Category == Category.ITM)
             {
                 Item item = Contexts.GameData.GetItem(valuObj.ITM.itemID);
 

@@ -84,7 +84,7 @@ namespace UI
             
             // Token units and DOPE sub-units are excluded, so the count only drops for units that
             // a wave's unit list would include.
-            if (entity.battleTeam.Value == GameEnums.TeamType.Monster &&
+            if (entity.battleTeam.Value == GameEnums.TeamType.Enemy &&
                 btlCtx.LogicService.IsTokenUnit(entity) == false && 
                 entity.isBattleSubUnitDOPE == false)
             {

@@ -23,7 +23,7 @@ namespace UI
         /// Serialized so the inspector sets the region shown at start.
         /// </summary>
         [SerializeField]
-        private GameEnums.Region _region = GameEnums.Region.None;
+        private GameEnums.Region _region = GameEnums.Region.NONE;
 
         // predefined list of toggle objects for setting region
         public List<Toggle> RegionToggles;
@@ -41,7 +41,7 @@ namespace UI
         /// </summary>
         public void SetRegionToggleOn(GameEnums.Region region)
         {
-            RegionToggles[0].isOn = (region==GameEnums.Region.None);
+            RegionToggles[0].isOn = (region==GameEnums.Region.NONE);
 
             for (int index = 1; index < RegionToggles.Count; index++)
                 RegionToggles[index].isOn = (int)(region) == (index - 1);
@@ -72,7 +72,7 @@ namespace UI
             // Toggle groups raise an off event for the old toggle as well, and only the on event
             // should set the region.
             if (!value) return;
-            SetRegion(GameEnums.Region.None);
+            SetRegion(GameEnums.Region.NONE);
         }
 
         public void OnRoyalToggleValueChanged(bool value)
@@ -92,25 +92,25 @@ namespace UI
         public void OnDelToggleValueChanged(bool value)
         {
             if (!value) return;
-            SetRegion(GameEnums.Region.Del);
+            SetRegion(GameEnums.Region.DEL);
         }
 
         public void OnBazToggleValueChanged(bool value)
         {
             if (!value) return;
-            SetRegion(GameEnums.Region.Baz);
+            SetRegion(GameEnums.Region.BAZ);
         }
 
         public void OnPortToggleValueChanged(bool value)
         {
             if (!value) return;
-            SetRegion(GameEnums.Region.Port);
+            SetRegion(GameEnums.Region.PORT);
         }
 
         public void OnGoldenDragonToggleValueChanged(bool value)
         {
             if (!value) return;
-            SetRegion(GameEnums.Region.GoldenDragon);
+            SetRegion(GameEnums.Region.GOLDENDRAGON);
         }
     }
 }

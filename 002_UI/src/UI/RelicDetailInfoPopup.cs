@@ -88,13 +88,13 @@ namespace UI
             // Any other part value leaves the previous text unchanged.
             switch (partType)
             {
-                case GameEnums.RelicPart.First:
+                case GameEnums.RelicPart.RA:
                     PartText.text = Contexts.Meta.TextService.Get("ITEM_MUSIC_PART_FIRST");
                     break;
-                case GameEnums.RelicPart.Middle:
+                case GameEnums.RelicPart.RB:
                     PartText.text = Contexts.Meta.TextService.Get("ITEM_MUSIC_PART_MIDDLE");
                     break;
-                case GameEnums.RelicPart.Last:
+                case GameEnums.RelicPart.RC:
                     PartText.text = Contexts.Meta.TextService.Get("ITEM_MUSIC_PART_LAST");
                     break;
                 default:
@@ -188,7 +188,7 @@ namespace UI
             SPAPool.Return(ref _regionIcon);
             var relic = Contexts.GameData.Get<GameData.JsonObject.Relic>(_relicID);
             // A relic with no region shows no region icon.
-            if (relic.Region != GameEnums.Region.None)
+            if (relic.Region != GameEnums.Region.NONE)
             {
                 _regionIcon =
                     SPAPool.GetUI("ui_icon",

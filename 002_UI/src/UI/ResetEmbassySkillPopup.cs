@@ -30,7 +30,7 @@ namespace UI
             GameData.JsonObject.ConstValu resetCost = Contexts.GameData.Get<GameData.JsonObject.ConstValu>("EMBASSY_RESET_COST");
 
             // The cost is always shown as jewels; only the amount comes from the constant.
-            CostBoard.SetCost(CrnType.Jewel, resetCost.valuObj.CRN.amount, false);
+            CostBoard.SetCost(CrnType.diamond, resetCost.valuObj.CRN.amount, false);
             // reset btn
             var isEnabled = true;
             // Reset is allowed only when coin has actually been spent and the jewel cost can be

@@ -70,7 +70,7 @@ namespace UI {
 
             // The friend entity is used here without the null check above, so Init expects a
             // friend entity to exist for this player id.
-            if (friendEntity.GetFriendConnState() == FriendConnState.FCS_FRIEND) {
+            if (friendEntity.GetFriendConnState() == FriendConnState.Connected) {
                 UnfriendButtonPanel.SetActive(true);
                 RequestFriendButtonPanel.SetActive(false);
                 return;

@@ -430,10 +430,6 @@ namespace GameEnums
 		SKILL_EFF_2,
 		t_skill_attack_7,
 		t_skill_attack_8,
-		SKILL_BEGIN = SE_SkillBegin,
-		CLING_SkillAtkAim = SE_Cling_SkillAtkAim,
-		CLING_SkillAtkEff1 = SE_Cling_SkillAtkEff1,
-		CLING_SkillAtkEff2 = SE_Cling_SkillAtkEff2,
 	}
 
 	/// <summary>
@@ -486,21 +482,6 @@ namespace GameEnums
 		Trainning,
 		MAGIC_SMITH,
 		TotemPole,
-		Temple = hall,
-		Embassy = embassy,
-		Library = village_library,
-		VillageLibrary = village_library,
-		Guild = guild,
-		Market = market,
-		Station = station,
-		Gallery = concert,
-		Office = office,
-		Undefined = NULL_VAL,
-		TRAVEL_STATION = station,
-		stationBuilding = station,
-		banquetBuilding = Ballroom,
-		PlayerOffice = office,
-		Concert = concert,
 	}
 
     /// <summary>

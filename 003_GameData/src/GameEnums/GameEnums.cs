@@ -14,8 +14,6 @@ namespace GameEnums
         RANGE,
         NULL_VAL,
         SingleTarget,
-        FollowAttack = FOLLOW_ATK,
-        AreaTarget = RANGE,
     }
 
     public enum ActiveSkillEffectType
@@ -51,13 +49,6 @@ namespace GameEnums
         Destroy,
         Kill,
         Fatal,
-        Dot = DOT_DMG,
-        DoT = DOT_DMG,
-        Burn = DOT_DMG_BURN,
-        Poison = DOT_DMG_POISON,
-        DOT_RESIST_HEMORRHAGE = DOT_REMOVE_BLEED,
-        DOT_RESIST_BURN = DOT_REMOVE_BURN,
-        DOT_RESIST_POISON = DOT_REMOVE_POISON,
     };
 
     /// <summary>
@@ -124,9 +115,6 @@ namespace GameEnums
         SPLASH,
         PENETRATION,
         NULL_VAL,
-        Single = SINGLE,
-        Splash = SPLASH,
-        Penetration = PENETRATION,
     }
 
     public enum AttackMode
@@ -309,19 +297,6 @@ namespace GameEnums
         REVERSAL_EXCEPT_ONE,
         SLEEP_EXCEPT_ONE,
         UNTOUCHABLE,
-        Stun = STUN,
-        Root = SHACKLE,
-        Airbound = AIRBORNE,
-        Disarm = DISARM,
-        Sleep = SLEEP,
-        Charm = CHARM,
-        Puppertmaster = PUPPET,
-        Fear = FEAR,
-        Taunt = TAUNT,
-        Silence = SILENCE,
-        PullIn = GRABBED,
-        Knockback = PUSH,
-        NORMAL_STUN = STUN,
     }
 
     public enum ConnType
@@ -431,20 +406,6 @@ namespace GameEnums
         Event,
         Unit,
         ProductArtifact,
-        Empty = NONE,
-        REGION = REGION_TRAIN,
-        PICKUP = PICKUP_TRAIN,
-        BASIC = NORMAL_TRAIN,
-        None = NONE,
-        Common = NORMAL_TRAIN,
-        Regional = REGION_TRAIN,
-        normal = NORMAL_TRAIN,
-        express = EXPRESS,
-        support = Support,
-        ETrainType_Normal = NORMAL_TRAIN,
-        ETrainType_Free = FREE_TRAIN,
-        ETrainType_Pickup = PICKUP_TRAIN,
-        Express = EXPRESS,
     };
 
     /// <summary>
@@ -537,7 +498,6 @@ namespace GameEnums
         SelfX1,
         SelfX2,
         RandomTarget,
-        SingleTarget = TARGET_ONLY,
     }
 
     public enum EffectTarget
@@ -546,15 +506,6 @@ namespace GameEnums
         NULL_VAL,
         OnlyDestination,
         SELF,
-        Enemy = ENEMY,
-        OPPONENT = ENEMY,
-        SelfTeam = ALLY,
-        SameTeam = ALLY,
-        Self = SELF,
-        OppTeam = ENEMY,
-        TEAM = ALLY,
-        Ally = ALLY,
-        EnemyAll = ENEMY,
     }
 
     public enum EmbassySkill
@@ -565,12 +516,6 @@ namespace GameEnums
         ES4,
         ES5,
         ES6,
-        attack = ES1,
-        defence = ES2,
-        persuasion = ES3,
-        friendship = ES4,
-        moral = ES5,
-        luxury = ES6,
     }
 
     public enum EntryBattleType
@@ -595,8 +540,6 @@ namespace GameEnums
         Relics,
         Dark,
         Tyrants,
-        Unknown = NULL_VAL,
-        NONE = None,
     }
 
     // DB 값과 동기화 해야됨!!
@@ -628,7 +571,6 @@ namespace GameEnums
         FCS_RESPONSE = 10005,
         Disconnected = 10006,
         Requesting = 10007,
-        FCS_FRIEND = Connected,
     }
 
     public enum GearPart
@@ -636,18 +578,6 @@ namespace GameEnums
         GA = 0,
         GB = 1,
         GC = 2,
-        WEAPON = GA,
-        GP_A = GA,
-        GP_B = GB,
-        GP_C = GC,
-        ARMOR = GB,
-        ACCESSORY = GC,
-        Weapon = GA,
-        A = GA,
-        Armor = GB,
-        Accessory = GC,
-        B = GB,
-        C = GC,
     }
 
     /// <summary>
@@ -701,13 +631,6 @@ namespace GameEnums
         IdeoLegend = 100018,
         B_NORMAL = 100019,
         God = 100020,
-        Legend = Legendary,
-        Error = NULL_VAL,
-        LEGEND = Legendary,
-        Invalid = NULL_VAL,
-        MYTH = Mythic,
-        GradeName_80 = Legendary,
-        InvalidEnumValue = NULL_VAL,
     }
 
     /// <summary>
@@ -769,13 +692,6 @@ namespace GameEnums
         Destroy,
         Kill,
         Fatal,
-        None = NULL_VAL,
-        NONE = NULL_VAL,
-        CC = CC_ALL,
-        KNOCKBACK = PUSH,
-        BURNED = DOT_BURN,
-        POISON = DOT_POISON,
-        BLEED = DOT_BLEED,
     }
 
     /// <summary>
@@ -861,35 +777,6 @@ namespace GameEnums
         RandomChest = 75,
         CardPack = 76,
         HardCurrency = 77,
-        ValuBox = valubox,
-        GachaPiece = gachapiece,
-        StageDropAll = stagedropall,
-        StageDrop = stagedrop,
-        NONE = NULL_VAL,
-        VipPoint = vippoint,
-        GEAR_POINT = gearpoint,
-        UnitPiece = unitpiece,
-        GachaTicket = gachaticket,
-        VALU_BOX = valubox,
-        SELECTABLE = selectable,
-        Material = material,
-        TicketAnyStage = stagedropall,
-        TicketStage = stagedrop,
-        FPIECE = fampiece,
-        RPIECE = regpiece,
-        MultipleSelectReward = selectable,
-        PIE_UNIT = unitpiece,
-        PIE_GACHA = gachapiece,
-        TIC_GACHA = gachaticket,
-        STG_DROP = stagedrop,
-        MonsterCard = CardMonster,
-        UNIT_STONE = unitpiece,
-        GACHA_STONE = gachapiece,
-        GACHA_TICKET = gachaticket,
-        STAGE_DROP = stagedrop,
-        SelRandBox = selectable,
-        SUBSCR = subscr,
-        SelectChest = selectable,
     }
 
     /// <summary>
@@ -1081,11 +968,6 @@ namespace GameEnums
         GRADE5,
         GRADE3,
         GRADE4,
-        BOSS = M_BOSS,
-        None = NONE,
-        Boss = M_BOSS,
-        ELITE = M_ELITE,
-        NORMAL = M_NORMAL,
     }
 
     /// <summary>
@@ -1137,44 +1019,6 @@ namespace GameEnums
         Garage,
         StageDefense,
         PartyEdit,
-        Main = MainBattle,
-        DefaultParty = Default,
-        USER_PARTY = Default,
-        ArenaDefense = Defense,
-        GoldInciPlayer = IncidentDps,
-        arena = Arena,
-        ABYSS = Abyss,
-        DungeonGold = IncidentDps,
-        DungeonCrystal = IncidentSlime,
-        BATTLE = MainBattle,
-        NM = Nightmare,
-        CrystalInciPlayer = IncidentSlime,
-        EssenceInciPlayer = IncidentDef,
-        MAIN = MainBattle,
-        IDLE = Idle,
-        ARENA = Arena,
-        ECLIPSE = Eclipse,
-        CLASH = Clash,
-        ASSAULT = Assault,
-        INCIDENT_GOLD = IncidentDps,
-        INCIDENT_CRYSTAL = IncidentSlime,
-        INCIDENT_ESSENCE = IncidentDef,
-        NIGHTMARE = Nightmare,
-        SANDBOX_BATTLE = TestBattle,
-        AssaultBattle = Assault,
-        ClashBattle = Clash,
-        ARENA_OFFENSE = Arena,
-        ARENA_DEFENSE = Defense,
-        Enemy = PVPOpponent,
-        Test = TestBattle,
-        IncidentEssence = IncidentDef,
-        IncidentCrystal = IncidentSlime,
-        DungeonEssence = IncidentDef,
-        NORMAL = Default,
-        Player = Default,
-        User = Default,
-        Normal = Default,
-        default_party = Default,
     }
 
     /// <summary>

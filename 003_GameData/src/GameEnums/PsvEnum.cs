@@ -77,11 +77,6 @@ namespace GameEnums
         TRIGGER_OFD,
         TRIGGER_SCF,
         AddRewardValuBuff,
-        NONE = NULL_VAL,
-        Any = NULL_VAL,
-        Reward = REWARD,
-        None = NULL_VAL,
-        GlobalSkill = GLOBAL_SKILL,
     }
 
     /// <summary>
@@ -167,10 +162,6 @@ namespace GameEnums
         Center4Blocker,
         Center4Archer,
         MonsterNest,
-        SupporterUnit = S_SPT,
-        BlockerUnit = S_TNK,
-        Monster = M_NORMAL,
-        MiniBoss = M_ELITE,
     }
 
     /// <summary>
@@ -191,9 +182,6 @@ namespace GameEnums
         CLASH,          // 격돌
         NULL_VAL,
         COLOSSEUM,
-        RoomReward = ROOM,
-        Any = ANY,
-        None = ANY,
     }
 
     /// <summary>
@@ -212,10 +200,6 @@ namespace GameEnums
         UnlockMarketType,
         NightmareDropAddition,
         TDAssaultClash,
-        UNDEFINED = NULL_VAL,
-        Asmt = ASMT_QUEST_BONUS,
-        AddRewardValu = ADD_REWARD_VALU,
-        RoomIncident = INCIDENT,
     }
 
     /// <summary>
@@ -247,9 +231,6 @@ namespace GameEnums
         NULL_VAL,
         EmbassyUnlockMarketType,
         CommonReward,
-        IncDungeonDpsGoldRwd = inci_dps,
-        IncDungeonSlimeCrystalRwd = inci_slime,
-        IncDungeonDefEssenceRwd = inci_def,
     }
 
     #region Stat
@@ -301,20 +282,6 @@ namespace GameEnums
         NULL_VAL,
         DefDmgPct,
         ADDEDCOSTREG,
-        ADPenetration = AD_PENE,
-        APPenetration = AP_PENE,
-        CriticalChance = CRIR,
-        ADResistance = AD_RES,
-        APResistance = AP_RES,
-        ADAmplify = AD_AMP,
-        APAmplify = AP_AMP,
-        ADIgnoreDefense = AD_IG_DEF,
-        APIgnoreDefense = AP_IG_DEF,
-        CritRatePct = CRIR,
-        CritDamagePct = CRID,
-        DefPhyPct = AD_DEF,
-        DefSprPct = AP_DEF,
-        TDR = TOTAL_DMG_REDUCE,
     }
 
     /// <summary>
@@ -366,7 +333,6 @@ namespace GameEnums
         RATE,
         ABS,
         NULL_VAL,
-        Add = ABS,
     }
     #endregion
 
@@ -422,7 +388,6 @@ namespace GameEnums
         /// </summary>
         GLOBAL,
         NULL_VAL,
-        NONE = NULL_VAL,
     }
 
     /// <summary>
@@ -494,8 +459,6 @@ namespace GameEnums
         FRONT_UNIT_TARGET,
         ENEMY_CLOSEST_BY_RANGE,
         ENEMY_FARTHEST_BY_RANGE,
-        THIS_UNIT = SELF,
-        THIS_UNIT_TARGET = TARGET,
     }
 
     /// <summary>
@@ -520,8 +483,6 @@ namespace GameEnums
         NULL_VAL,
         DispelBuff,
         DispelDebuff,
-        RecoveryOneEffect = RECOVERY_1,
-        RecoveryAll = RECOVERY_ALL,
     }
 
     /// <summary>
@@ -593,9 +554,6 @@ namespace GameEnums
         FIELDAVOID,
         DPS,
         CLASH_OFF,
-        ASSAULT_CLASH = ASSAULTCLASH,
-        NULL = NONE,
-        ROOM_INCIDENT = INCIDENT,
     }
 
     /// <summary>

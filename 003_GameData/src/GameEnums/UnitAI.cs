@@ -8,9 +8,6 @@ namespace GameEnums
         NONE,       // 거리 기반[Check_MyRange ..]
         NULL_VAL,
         AttackCount,
-        Hit = HIT,
-        TimeElapse = TIME,
-        ATTACK_COUNT = AttackCount,
     }
 
     /// <summary>
@@ -195,8 +192,6 @@ namespace GameEnums
         YUSNAG,
         SupportingFacility,
         SubUnitOBEM,
-        Kate = KATE,
-        Caraway = CARAWAY,
     }
 
     /// <summary>
@@ -213,10 +208,6 @@ namespace GameEnums
         NONE,       // 스킬슬롯을 한 번에 사용할 때
         NULL_VAL,
         DEAD_RAW,
-        HP_BELOW_PERCENT = HP,
-        TIME_OVER = TIME,
-        DEAD_OPPO = ENEMYDEAD,
-        FILTER_NONE = NONE,
     }
 
     /// <summary>
@@ -233,7 +224,6 @@ namespace GameEnums
         MoveUnit,
         Outward,
         Knockback,
-        Inward = FORCE_PUSH_TOWARD_ATTACKER,
     }
 
     public enum UnitMoveType

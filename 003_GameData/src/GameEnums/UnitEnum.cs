@@ -8,33 +8,6 @@ namespace GameEnums
         User,           // 아군
         Enemy,          // 적군
         NONE,
-        Player = User,
-        ENEMY = Enemy,
-        USER = User,
-        PLAYER = User,
-        Blue = User,
-        Ally = User,
-        Left = User,
-        Right = Enemy,
-        T1 = User,
-        ALLY = User,
-        Partner = User,
-        LEFT = User,
-        Hostile = Enemy,
-        Red = Enemy,
-        T2 = Enemy,
-        RIVAL = Enemy,
-        moSys = Enemy,
-        RIGHT = Enemy,
-        Small = User,
-        TEAM_1 = User,
-        OPPO = Enemy,
-        CPU = Enemy,
-        Monster = Enemy,
-        Type0 = User,
-        Mine = User,
-        Attacker = User,
-        RED = Enemy,
     }
 
     /// <summary>
@@ -85,17 +58,10 @@ namespace GameEnums
         Nature,
         Technic,
         RpgWorld,
-        None = NONE,
         All = ALL,
-        none = NONE,
         GLOBAL = ALL,
         ALLSTAR = ALL,
         all = ALL,
-        Invalid = NULL_VAL,
-        Del = DEL,
-        Baz = BAZ,
-        Port = PORT,
-        GoldenDragon = GOLDENDRAGON,
     }
 
     /// <summary>
@@ -113,17 +79,6 @@ namespace GameEnums
         BEAST,
         DIVINE,
         Extra,
-        Attack = FLEX,
-        Defence = TNK,
-        ATK = FLEX,
-        DEF = TNK,
-        SP = SPT,
-        Strenth = TNK,
-        Mind = FLEX,
-        Dex = Ranged,
-        DEFENSE = TNK,
-        OFFENSE = FLEX,
-        SUPPORT = SPT,
     }
 
     /// <summary>
@@ -134,8 +89,5 @@ namespace GameEnums
         RA,
         RB,
         RC,
-        First = RA,
-        Middle = RB,
-        Last = RC,
     }
 }

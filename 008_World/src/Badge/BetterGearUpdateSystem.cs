@@ -60,9 +60,9 @@ namespace World.Badge
             {
                 // Fetches each specialty's cold gear list once and shares it across all units of
                 // that specialty.
-                List<WorldEntity> coldGearEsForTank = Contexts.World.GetColdGearEsForSpecialty(GameEnums.Specialty.Strenth);
-                List<WorldEntity> coldGearEsForDelear = Contexts.World.GetColdGearEsForSpecialty(GameEnums.Specialty.Mind);
-                List<WorldEntity> coldGearEsForGunner = Contexts.World.GetColdGearEsForSpecialty(GameEnums.Specialty.Dex);
+                List<WorldEntity> coldGearEsForTank = Contexts.World.GetColdGearEsForSpecialty(GameEnums.Specialty.TNK);
+                List<WorldEntity> coldGearEsForDelear = Contexts.World.GetColdGearEsForSpecialty(GameEnums.Specialty.FLEX);
+                List<WorldEntity> coldGearEsForGunner = Contexts.World.GetColdGearEsForSpecialty(GameEnums.Specialty.Ranged);
                 foreach (var e in Contexts.World.GetGroup(WorldMatcher.AllOf(
                     WorldMatcher.WorldUserOwned, WorldMatcher.WorldGDUnit, WorldMatcher.WorldUnitGuid)))
                 {
@@ -70,13 +70,13 @@ namespace World.Badge
                         continue;
                     switch (e.worldGDUnit.GDUnit.Specialty)
                     {
-                        case GameEnums.Specialty.Strenth:
+                        case GameEnums.Specialty.TNK:
                             UpdateBetterEquipState(e, coldGearEsForTank);
                             break;
-                        case GameEnums.Specialty.Mind:
+                        case GameEnums.Specialty.FLEX:
                             UpdateBetterEquipState(e, coldGearEsForDelear);
                             break;
-                        case GameEnums.Specialty.Dex:
+                        case GameEnums.Specialty.Ranged:
                             UpdateBetterEquipState(e, coldGearEsForGunner);
                             break;
                         default:

@@ -66,7 +66,7 @@ namespace World.Badge
                 if (filterContOpen == null || filterContOpen(entity))
                 {
                     var loopIdx = entity.startContOpenTimeState;
-                    if (loopIdx.TimeState == TimeState.Entered)
+                    if (loopIdx.TimeState == TimeState.Active)
                     {
                         var coInstID = ContOpenBase.OpenIDFor(contOpen.Feature, contOpen.instID, loopIdx.LoopIdx);
                         var coInstEntity = Contexts.World.GetCOInstEntity(coInstID);

@@ -54,7 +54,7 @@ namespace World.Badge
                                 if (targetID == "c#asmt#storybook_lib#done")
                                 {
                                     // 故事书lib
-                                    if (Contexts.World.IsVillageBuildingOpen(VillageBuildings.Library.ToString()) && (category == "general" || category == "character"))
+                                    if (Contexts.World.IsVillageBuildingOpen(VillageBuildings.village_library.ToString()) && (category == "general" || category == "character"))
                                         ++contNum;
                                 }
                                 else if (targetID == $"c#asmt#storybook#{category}#done")

@@ -52,7 +52,7 @@ namespace World.Badge
                     case "c#embassy#reg_lvup#avail":
                         // Only the total region level-up key requires the Embassy to be open. The
                         // per-region keys and the skill keys do not.
-                        if (Contexts.World.IsVillageBuildingOpen(VillageBuildings.Embassy.ToString()))
+                        if (Contexts.World.IsVillageBuildingOpen(VillageBuildings.embassy.ToString()))
                             foreach (Region region in Enum.GetValues(typeof(Region)))
                                 if (Contexts.World.GetEmbassyRegionEntity(region).IsEmbassyRegionLvUpAvail())
                                     ++contNum;
@@ -64,7 +64,7 @@ namespace World.Badge
                                     ++contNum;
                         break;
                     case "c#embassy#get_region_point#avail":
-                        if (Contexts.World.IsVillageBuildingOpen(VillageBuildings.Embassy.ToString()) && Contexts.World.IsEmbassyUnitForRegionPointExist())
+                        if (Contexts.World.IsVillageBuildingOpen(VillageBuildings.embassy.ToString()) && Contexts.World.IsEmbassyUnitForRegionPointExist())
                             contNum += Contexts.World.worldVaultUnitForERPs.Value.Count;
                         break;
                     default:

@@ -67,7 +67,7 @@ namespace World.Badge {
                         foreach (var item in Contexts.GameData.GetList<Item>()) {
                             // Items with gpCount of zero are skipped, which keeps the division
                             // below from dividing by zero.
-                            if (item.Category == GameEnums.ItemCategory.GachaPiece && item.gpCount > 0) {
+                            if (item.Category == GameEnums.ItemCategory.gachapiece && item.gpCount > 0) {
 
                                 // Integer division counts only full sets: 7 pieces with gpCount 3
                                 // gives 2, and 2 pieces gives 0.

@@ -39,7 +39,7 @@ namespace World.Badge {
         int GetCMailToAllCount() {
 
             return GetContOpenPlayableCount(
-                ContOpenFeat.OpenMail_MailtoAll,
+                ContOpenFeat.MailToAll,
                 0,
                 null,
                 (coE) => {

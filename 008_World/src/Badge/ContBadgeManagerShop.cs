@@ -171,7 +171,7 @@ namespace World.Badge {
                 return 0;
 
             return GetContOpenPlayableCount(
-                ContOpenFeat.OpenShop,
+                ContOpenFeat.GDShopPrd,
                 0,
                 (coE) => {
 

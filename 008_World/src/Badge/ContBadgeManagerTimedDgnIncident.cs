@@ -65,7 +65,7 @@ namespace World.Badge {
 
                     var coJ = coE.ContOpen;
 
-                    if (coJ.TDType != GameEnums.TimedDgnType.ROOM_INCIDENT) {
+                    if (coJ.TDType != GameEnums.TimedDgnType.INCIDENT) {
                         return false;
                     }
                     // The RoomIncident is read without a null check, so each incident opening's

@@ -28,7 +28,7 @@ namespace World.Badge
                 // the three category badges.
                 case "c#book#unlock#ready":
                     // While the Library is closed, every book badge stays at zero.
-                    if (Contexts.World.IsVillageBuildingOpen(VillageBuildings.Library.ToString()) == false)
+                    if (Contexts.World.IsVillageBuildingOpen(VillageBuildings.village_library.ToString()) == false)
                         break;
                     foreach (StoryBook storyBook in Contexts.GameData.GetList<StoryBook>())
                     {
@@ -42,7 +42,7 @@ namespace World.Badge
                     }
                     break;
                 case "c#book#unlock#ready#general":
-                    if (Contexts.World.IsVillageBuildingOpen(VillageBuildings.Library.ToString()) == false)
+                    if (Contexts.World.IsVillageBuildingOpen(VillageBuildings.village_library.ToString()) == false)
                         break;
                     foreach (StoryBook storyBook in Contexts.GameData.GetList<StoryBook>())
                     {
@@ -58,7 +58,7 @@ namespace World.Badge
                     }
                     break;
                 case "c#book#unlock#ready#character":
-                    if (Contexts.World.IsVillageBuildingOpen(VillageBuildings.Library.ToString()) == false)
+                    if (Contexts.World.IsVillageBuildingOpen(VillageBuildings.village_library.ToString()) == false)
                         break;
                     foreach (StoryBook storyBook in Contexts.GameData.GetList<StoryBook>())
                     {
@@ -73,7 +73,7 @@ namespace World.Badge
                     }
                     break;
                 case "c#book#unlock#ready#synergy":
-                    if (Contexts.World.IsVillageBuildingOpen(VillageBuildings.Library.ToString()) == false)
+                    if (Contexts.World.IsVillageBuildingOpen(VillageBuildings.village_library.ToString()) == false)
                         break;
                     foreach (StoryBook storyBook in Contexts.GameData.GetList<StoryBook>())
                     {

@@ -65,7 +65,7 @@ namespace World.Badge
 
         public void OnStartContOpenAnyFeatInstKey(StartEntity entity, string featInstKey, ContOpenFeat feature, string instID)
         {
-            if (feature == FF.GameOpera.JsonObject.ContOpenFeat.Shop)
+            if (feature == FF.GameOpera.JsonObject.ContOpenFeat.GDShopPrd)
             {
                 SetBadgesDirty();
             }
@@ -75,7 +75,7 @@ namespace World.Badge
         {
             // The time-state event has no feature argument, so the entity's feature key is checked
             // and entities without one are skipped.
-            if (entity.hasStartContOpenFeatInstKey && entity.startContOpenFeatInstKey.Feature == FF.GameOpera.JsonObject.ContOpenFeat.Shop)
+            if (entity.hasStartContOpenFeatInstKey && entity.startContOpenFeatInstKey.Feature == FF.GameOpera.JsonObject.ContOpenFeat.GDShopPrd)
             {
                 SetBadgesDirty();
             }

@@ -62,7 +62,7 @@ namespace World.Badge
 
         public void OnStartContOpenAnyFeatInstKey(StartEntity entity, string featInstKey, ContOpenFeat feature, string instID)
         {
-            if (feature == FF.GameOpera.JsonObject.ContOpenFeat.TimedDgn)
+            if (feature == FF.GameOpera.JsonObject.ContOpenFeat.GDTimedDgn)
             {
                 SetBadgesDirty();
             }

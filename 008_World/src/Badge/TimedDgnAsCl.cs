@@ -52,7 +52,7 @@ namespace World.Badge {
 
                     var coJ = coE.ContOpen;
 
-                    if (coJ.TDType != GameEnums.TimedDgnType.ASSAULT_CLASH) {
+                    if (coJ.TDType != GameEnums.TimedDgnType.ASSAULTCLASH) {
                         return false;
                     }
 
@@ -88,7 +88,7 @@ namespace World.Badge {
 
                     var coJ = coE.ContOpen;
 
-                    if (coJ.TDType != GameEnums.TimedDgnType.ASSAULT_CLASH) {
+                    if (coJ.TDType != GameEnums.TimedDgnType.ASSAULTCLASH) {
                         return false;
                     }
 

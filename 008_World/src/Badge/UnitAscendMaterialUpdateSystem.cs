@@ -51,7 +51,7 @@ namespace World.Badge
                 if (e.hasWorldPartyID) {
                     // Only the default party counts. The party ID is compared to the enum's name
                     // string, so renaming the enum member breaks this match.
-                    if (e.worldPartyID.Value == GameEnums.PartyType.default_party.ToString ()) {                    
+                    if (e.worldPartyID.Value == GameEnums.PartyType.Default.ToString ()) {                    
                         needUpdate = true;
                         break;
                     }

@@ -5,11 +5,5 @@ namespace World.Message {
     public enum MsgType {
         mailto1,
         mailnoti,
-        GENERAL = mailto1,
-        NOTI = mailnoti,
-        MSG_MAIL = mailto1,
-        LOW = mailto1,
-        MSG_NOTICE = mailnoti,
-        GLOBAL = mailnoti,
     }  
 }

@@ -77,7 +77,7 @@ namespace Battle.Systems
                     continue;
                 }
                 
-                var inFieldUnitsEntity = _battleContext.LogicService.GetInFieldUnitsEntity(GameEnums.TeamType.Player);
+                var inFieldUnitsEntity = _battleContext.LogicService.GetInFieldUnitsEntity(GameEnums.TeamType.User);
 
                 // The slot index comes from the parent's world eid, so the sub-unit shares the
                 // parent's slot X.

@@ -55,7 +55,7 @@ namespace Battle.Systems
                     {
                         var defUnitPosX = BattleDefensePositionSO.GetStaticForBattleName(_battleContext.battleName.Value).DefUnitPosX;
 
-                        var entity = _battleContext.LogicService.GetInFieldUnitsEntity(GameEnums.TeamType.Small);
+                        var entity = _battleContext.LogicService.GetInFieldUnitsEntity(GameEnums.TeamType.User);
                         // The slot index comes from the parent's world id in the Small team's
                         // in-field list. The sub-unit's own speed decides when it turns Right.
                         var worldEid = entity.battleDeckInFieldUnits.WorldEids.IndexOf(e.battleUnitWorldEid.Value);

@@ -34,7 +34,7 @@ namespace Battle.Systems
         {
             foreach (var unit in _moveStateUnits.GetEntities(_buffer))
             {
-                var inFieldUnitsEntity = _battleContext.LogicService.GetInFieldUnitsEntity(GameEnums.TeamType.Player);
+                var inFieldUnitsEntity = _battleContext.LogicService.GetInFieldUnitsEntity(GameEnums.TeamType.User);
 
                 if (!unit.hasBattleUnitWorldEid)
                     continue;

@@ -75,7 +75,7 @@ namespace Battle.Systems
                     continue;
                 }
                 
-                var inFieldUnitsEntity = _battleContext.LogicService.GetInFieldUnitsEntity(GameEnums.TeamType.Player);
+                var inFieldUnitsEntity = _battleContext.LogicService.GetInFieldUnitsEntity(GameEnums.TeamType.User);
 
                 if (!unit.hasBattleUnitWorldEid)
                     continue;

@@ -61,7 +61,7 @@ namespace Battle.Systems
                         // list, not by its world id.
                         var defUnitPosX = BattleDefensePositionSO.GetStaticForBattleName(_battleContext.battleName.Value).DefUnitPosX;
 
-                        var entity = _battleContext.LogicService.GetInFieldUnitsEntity(GameEnums.TeamType.Small);
+                        var entity = _battleContext.LogicService.GetInFieldUnitsEntity(GameEnums.TeamType.User);
                         var worldEid = entity.battleDeckInFieldUnits.WorldEids.IndexOf(e.battleUnitWorldEid.Value);
 
                         if (worldEid >= 0)

@@ -170,9 +170,9 @@ namespace Battle.Uryu
             HashSet<int> bouncedUnitEids, int bounceLeft,
             UnitActiveSkill gdSkill)
         {
-            TeamType targetTeam = attackE.battleAttackerInfo.Team == TeamType.Player
+            TeamType targetTeam = attackE.battleAttackerInfo.Team == TeamType.User
                 ? TeamType.Enemy
-                : TeamType.Player;
+                : TeamType.User;
 
             float attackXPos = attackE.position.Value.X;
             float bounceMinX = attackXPos - radius;

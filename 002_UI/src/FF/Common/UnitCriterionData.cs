@@ -8,7 +8,7 @@ namespace FF.Common
         /// -1 and None are the starting values until a unit is filled in.
         /// </summary>
         public int EntityID = -1;
-        public GameEnums.Region Region = GameEnums.Region.None;
+        public GameEnums.Region Region = GameEnums.Region.NONE;
         public GameEnums.Faction Faction = GameEnums.Faction.None;
         public bool IsDecomposable;
         public bool IsResetable;

@@ -154,13 +154,13 @@ namespace UI.Activity
             // Switches to the village tab first so the building handler runs with the village view
             // selected, then closes this screen.
             mainBar.GetComponentInChildren<MainTabToggleBar>().SelectVillageToggle();
-            villageTb.GetComponent<VillageUI>().HandleVillageButton(VillageBuildings.stationBuilding);
+            villageTb.GetComponent<VillageUI>().HandleVillageButton(VillageBuildings.station);
             OnClickBackButton();
         }
 
         public void OnHallClick() {
             mainBar.GetComponentInChildren<MainTabToggleBar>().SelectVillageToggle();
-            villageTb.GetComponent<VillageUI>().HandleVillageButton(VillageBuildings.banquetBuilding);
+            villageTb.GetComponent<VillageUI>().HandleVillageButton(VillageBuildings.Ballroom);
             OnClickBackButton();
         }
     }

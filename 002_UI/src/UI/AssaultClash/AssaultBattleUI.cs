@@ -20,7 +20,7 @@ namespace UI.AssaultClash
         protected override void Awake()
         {
             _battleName = "AssaultBattle";
-            _partyType = GameEnums.PartyType.AssaultBattle;
+            _partyType = GameEnums.PartyType.Assault;
 
             base.Awake();
         }

@@ -20,7 +20,7 @@ namespace UI.AssaultClash
         protected override void Awake()
         {
             _battleName = "ClashBattle";
-            _partyType = GameEnums.PartyType.ClashBattle;
+            _partyType = GameEnums.PartyType.Clash;
 
             base.Awake();
         }

@@ -18,9 +18,9 @@ namespace UI.Blacksmith
 
         public void Init(Dictionary<GameEnums.GearPart, int> allPieceCount)
         {
-            GAPieceCountText.text = $"{allPieceCount[GameEnums.GearPart.A]}";
-            GBPieceCountText.text = $"{allPieceCount[GameEnums.GearPart.B]}";
-            GCPieceCountText.text = $"{allPieceCount[GameEnums.GearPart.C]}";
+            GAPieceCountText.text = $"{allPieceCount[GameEnums.GearPart.GA]}";
+            GBPieceCountText.text = $"{allPieceCount[GameEnums.GearPart.GB]}";
+            GCPieceCountText.text = $"{allPieceCount[GameEnums.GearPart.GC]}";
         }
 
         public void OnClickCloseButton()

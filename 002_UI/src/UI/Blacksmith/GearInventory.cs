@@ -30,7 +30,7 @@ namespace UI.Blacksmith
         {
             _gearEs = Contexts.World.GetGroup(WorldMatcher.WorldGearGuid);
             // Start sets part A, which replaces any value given to SetFilter earlier.
-            _gearPart = GameEnums.GearPart.A;
+            _gearPart = GameEnums.GearPart.GA;
             
             UpdateSlotGrid();
         }

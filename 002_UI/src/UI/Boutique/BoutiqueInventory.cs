@@ -59,7 +59,7 @@ namespace UI.Boutique
             base.Awake();
 
             SlotGrid.IsInBoutiqueInven = true;
-            SlotGrid.SetPartyType(GameEnums.PartyType.USER_PARTY);
+            SlotGrid.SetPartyType(GameEnums.PartyType.Default);
 
             SlotGrid.SetEnableBadgeDot(true);
 
@@ -350,7 +350,7 @@ namespace UI.Boutique
         {
             if (_showPartyJoinedIconCheckMark)
             {
-                var party = Contexts.WorldInstService.GetUserParty(GameEnums.PartyType.USER_PARTY.ToString());
+                var party = Contexts.WorldInstService.GetUserParty(GameEnums.PartyType.Default.ToString());
                 SlotGrid.SetJoinedUnit(party.worldPartyUnitEids.Value);
             }
             else
@@ -428,7 +428,7 @@ namespace UI.Boutique
             UIOpener.OpenMenuUI("ui_manageparty", "ManageParty", delegate (GameObject go)
             {
                 var ui = go.GetComponent<ManageParty.ManageParty>();
-                ui.Open(GameEnums.PartyType.USER_PARTY.ToString());
+                ui.Open(GameEnums.PartyType.Default.ToString());
                 ui.ShowButton(ManageParty.ManageParty.ButtonFlag.REVERT | ManageParty.ManageParty.ButtonFlag.SAVE);
             });
         }

@@ -125,9 +125,9 @@ namespace UI.Boutique
                 switch (type)
                 {
                     case GameEnums.PartyType.FF_DEFENSE:
-                    case GameEnums.PartyType.ARENA_OFFENSE:
-                    case GameEnums.PartyType.ARENA_DEFENSE:
-                    case GameEnums.PartyType.USER_PARTY:
+                    case GameEnums.PartyType.Arena:
+                    case GameEnums.PartyType.Defense:
+                    case GameEnums.PartyType.Default:
                         strParty = type.ToString();
                         partyEntity = Contexts.WorldInstService.GetUserParty(strParty);
                         if (partyEntity != null && partyEntity.worldPartyUnitEids.Value.Contains(unitId))

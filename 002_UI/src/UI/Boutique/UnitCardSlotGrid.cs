@@ -666,7 +666,7 @@ namespace UI.Boutique
             {
                 foreach (GameEnums.PartyType partyType in Enum.GetValues(typeof(GameEnums.PartyType)))
                 {
-                    if (partyType == GameEnums.PartyType.ArenaDefense)
+                    if (partyType == GameEnums.PartyType.Defense)
                     {
                         continue;
                     }
@@ -681,7 +681,7 @@ namespace UI.Boutique
             {
                 foreach (GameEnums.PartyType partyType in Enum.GetValues(typeof(GameEnums.PartyType)))
                 {
-                    if (partyType == GameEnums.PartyType.ArenaDefense)
+                    if (partyType == GameEnums.PartyType.Defense)
                     {
                         continue;
                     }
@@ -710,7 +710,7 @@ namespace UI.Boutique
             {
                 // The joined icon ignores ArenaDefense, Guild, Lab and Garage parties, although
                 // the listener still watches Guild, Lab and Garage changes.
-                if (partyType == GameEnums.PartyType.ArenaDefense ||
+                if (partyType == GameEnums.PartyType.Defense ||
                     partyType == GameEnums.PartyType.Guild ||
                     partyType == GameEnums.PartyType.Lab   ||
                     partyType == GameEnums.PartyType.Garage)

@@ -286,13 +286,13 @@ namespace UI.CollectBook
 			switch (eEntryType)
 			{
 				case ECollectBookGearEntryType.DEFENSE:
-					kSpecialty = GameEnums.Specialty.DEFENSE;
+					kSpecialty = GameEnums.Specialty.TNK;
 					break;
 				case ECollectBookGearEntryType.OFFENSE:
-					kSpecialty = GameEnums.Specialty.OFFENSE;
+					kSpecialty = GameEnums.Specialty.FLEX;
 					break;
 				case ECollectBookGearEntryType.SUPPORT:
-					kSpecialty = GameEnums.Specialty.SUPPORT;
+					kSpecialty = GameEnums.Specialty.SPT;
 					break;
 			}
 
@@ -301,17 +301,17 @@ namespace UI.CollectBook
 
 		private GameEnums.GearPart GetGearPartType(ECollectBookGearToggleType eGearToggleType)
 		{
-			GameEnums.GearPart kGearPart = GameEnums.GearPart.WEAPON;
+			GameEnums.GearPart kGearPart = GameEnums.GearPart.GA;
 			switch (eGearToggleType)
 			{
 				case ECollectBookGearToggleType.WEAPON:
-					kGearPart = GameEnums.GearPart.WEAPON;
+					kGearPart = GameEnums.GearPart.GA;
 					break;
 				case ECollectBookGearToggleType.ARMOR:
-					kGearPart = GameEnums.GearPart.ARMOR;
+					kGearPart = GameEnums.GearPart.GB;
 					break;
 				case ECollectBookGearToggleType.ACCESSORIES:
-					kGearPart = GameEnums.GearPart.ACCESSORY;
+					kGearPart = GameEnums.GearPart.GC;
 					break;
 			}
 

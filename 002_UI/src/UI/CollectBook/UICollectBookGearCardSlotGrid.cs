@@ -74,23 +74,23 @@ namespace UI.CollectBook
                 //Dragon
                 [(int)GameEnums.Specialty.DRAGON] = new Dictionary<int, List<GameObject>>()
                 {
-                    [(int)GameEnums.GearPart.WEAPON] = new List<GameObject>(),      //Weapon
-                    [(int)GameEnums.GearPart.ARMOR] = new List<GameObject>(),       //Armor
-                    [(int)GameEnums.GearPart.ACCESSORY] = new List<GameObject>()    //Accessory
+                    [(int)GameEnums.GearPart.GA] = new List<GameObject>(),      //Weapon
+                    [(int)GameEnums.GearPart.GB] = new List<GameObject>(),       //Armor
+                    [(int)GameEnums.GearPart.GC] = new List<GameObject>()    //Accessory
                 },
                 //Undead
                 [(int)GameEnums.Specialty.UNDEAD] = new Dictionary<int, List<GameObject>>()
                 {
-                    [(int)GameEnums.GearPart.WEAPON] = new List<GameObject>(),      //Weapon
-                    [(int)GameEnums.GearPart.ARMOR] = new List<GameObject>(),       //Armor
-                    [(int)GameEnums.GearPart.ACCESSORY] = new List<GameObject>()    //Accessory
+                    [(int)GameEnums.GearPart.GA] = new List<GameObject>(),      //Weapon
+                    [(int)GameEnums.GearPart.GB] = new List<GameObject>(),       //Armor
+                    [(int)GameEnums.GearPart.GC] = new List<GameObject>()    //Accessory
                 },
                 //Beast
                 [(int)GameEnums.Specialty.BEAST] = new Dictionary<int, List<GameObject>>()
                 {
-                    [(int)GameEnums.GearPart.WEAPON] = new List<GameObject>(),      //Weapon
-                    [(int)GameEnums.GearPart.ARMOR] = new List<GameObject>(),       //Armor
-                    [(int)GameEnums.GearPart.ACCESSORY] = new List<GameObject>()    //Accessory
+                    [(int)GameEnums.GearPart.GA] = new List<GameObject>(),      //Weapon
+                    [(int)GameEnums.GearPart.GB] = new List<GameObject>(),       //Armor
+                    [(int)GameEnums.GearPart.GC] = new List<GameObject>()    //Accessory
                 }
             };
 

@@ -54,10 +54,10 @@ namespace UI.CollectBook
             // Maps each section type to the child object name expected under this page.
             Dictionary<int, string> dicFindIngredients = new Dictionary<int, string>
             {
-                {(int)ECollectBookType.UNIT, UNIT_COLLECT_BOOK_ENTRY},
-                {(int)ECollectBookType.EQUIPMENT, GEAR_COLLECT_BOOK_ENTRY},
-                {(int)ECollectBookType.RELIC, RELIC_COLLECT_BOOK_ENTRY},
-                {(int)ECollectBookType.MONSTER, MONSTER_COLLECT_BOOK_ENTRY},
+                {(int)ECollectBookType.UNIT_COLLECT_BOOK, UNIT_COLLECT_BOOK_ENTRY},
+                {(int)ECollectBookType.GEAR_COLLECT_BOOK, GEAR_COLLECT_BOOK_ENTRY},
+                {(int)ECollectBookType.RELIC_COLLECT_BOOK, RELIC_COLLECT_BOOK_ENTRY},
+                {(int)ECollectBookType.MONSTER_COLLECT_BOOK, MONSTER_COLLECT_BOOK_ENTRY},
                 
             };
 

@@ -268,7 +268,7 @@ namespace UI.CollectBook
             {
                 return;
             }
-            else if (s_kRewards.valus[0].CRN.Type != CrnType.DIA)
+            else if (s_kRewards.valus[0].CRN.Type != CrnType.diamond)
             {
                 return;
             }

@@ -18,7 +18,7 @@ namespace UI.ContTest
             // UNDEFINED.
             foreach (GameEnums.PsvEffRewardFeature rewFeat in Enum.GetValues(typeof(GameEnums.PsvEffRewardFeature)))
             {
-                if (rewFeat == GameEnums.PsvEffRewardFeature.UNDEFINED)
+                if (rewFeat == GameEnums.PsvEffRewardFeature.NULL_VAL)
                     continue;
 
                 var contTypeRow = Contexts.Meta.AssetService.LoadAssetPrefab("ui_conttest", "Account/RewardBuffContType")
@@ -34,7 +34,7 @@ namespace UI.ContTest
             // so every feature appears twice for comparison.
             foreach (GameEnums.PsvEffRewardFeature rewFeat in Enum.GetValues(typeof(GameEnums.PsvEffRewardFeature)))
             {
-                if (rewFeat == GameEnums.PsvEffRewardFeature.UNDEFINED)
+                if (rewFeat == GameEnums.PsvEffRewardFeature.NULL_VAL)
                     continue;
                 var contTypeRow = Contexts.Meta.AssetService.LoadAssetPrefab("ui_conttest", "Account/RewardBuffContType")
                     .CreateInst(ContentTypeRows.transform, false);

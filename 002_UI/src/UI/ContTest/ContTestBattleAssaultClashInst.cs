@@ -61,7 +61,7 @@ namespace UI.ContTest
         /// Start and finish buttons are enabled only in IN_CLEAR; OPENED and POST_CLOSE only show a
         /// countdown.
         /// </summary>
-        private bool IsTimeActive => _timeState == Start.ContOpen.TimeState.IN_CLEAR;
+        private bool IsTimeActive => _timeState == Start.ContOpen.TimeState.Active;
 
         /// <summary>
         /// Set from the request's openID after a successful start, and cleared after every finish
@@ -75,7 +75,7 @@ namespace UI.ContTest
         /// </summary>
         public void SetupAssaultClash(string instID)
         {
-            _feature = ContOpenFeat.AssaultClash;
+            _feature = ContOpenFeat.GDTimedDgn;
             _instID = instID;
             _btlOpenID = null;
 
@@ -115,7 +115,7 @@ namespace UI.ContTest
             _timeState = timeState.TimeState;
             // The open id depends on the loop index, so it exists only once the schedule has left
             // WAIT_START.
-            if (_timeState != Start.ContOpen.TimeState.WAIT_START)
+            if (_timeState != Start.ContOpen.TimeState.None)
             {
                 var openID = ContOpenBase.OpenIDFor(ctOpen.Feature, ctOpen.instID, timeState.LoopIdx);
                 OpenIDText.text = openID;
@@ -125,13 +125,13 @@ namespace UI.ContTest
                 // or it throws.
                 switch (_timeState)
                 {
-                    case Start.ContOpen.TimeState.OPENED:
+                    case Start.ContOpen.TimeState.Pre:
                         _timePivot = timeState.StartT;
                         break;
-                    case Start.ContOpen.TimeState.IN_CLEAR:
+                    case Start.ContOpen.TimeState.Active:
                         _timePivot = timeState.EndT;
                         break;
-                    case Start.ContOpen.TimeState.POST_CLOSE:
+                    case Start.ContOpen.TimeState.Post:
                         _timePivot = timeState.PostT;
                         break;
                     default:
@@ -462,11 +462,11 @@ namespace UI.ContTest
             double timeRemain = 0;
             switch (_timeState)
             {
-                case Start.ContOpen.TimeState.WAIT_START:
+                case Start.ContOpen.TimeState.None:
                     break;
-                case Start.ContOpen.TimeState.OPENED:
-                case Start.ContOpen.TimeState.IN_CLEAR:
-                case Start.ContOpen.TimeState.POST_CLOSE:
+                case Start.ContOpen.TimeState.Pre:
+                case Start.ContOpen.TimeState.Active:
+                case Start.ContOpen.TimeState.Post:
                     timeRemain = _timePivot - gameTime;
                     break;
                 default:

@@ -36,7 +36,7 @@ namespace UI.ContTest
 
             var coInstEList = Contexts.Start.GetGroup(StartMatcher.StartContOpenFeatInstKey).GetEntities()
                 .ToList().FindAll(e => 
-                    e.ContOpen.Feature == ContOpenFeat.CLASH_INCIDENT && e.ContOpen.TDType == GameEnums.TimedDgnType.DPS);
+                    e.ContOpen.Feature == ContOpenFeat.GDTimedDgn && e.ContOpen.TDType == GameEnums.TimedDgnType.DPS);
             // Ordinal sort by instID keeps row order stable between rebuilds.
             coInstEList.Sort((a, b) => string.CompareOrdinal(a.ContOpen.instID, b.ContOpen.instID));
 

@@ -77,7 +77,7 @@ namespace UI.ContTest
         {
             ClearContOpenEntity();
 
-            _feature = ContOpenFeat.CLASH_INCIDENT;
+            _feature = ContOpenFeat.GDTimedDgn;
             _instID = instID;
 
             var coE = Contexts.Start.GetContOpenEntity(_feature, instID);
@@ -114,9 +114,9 @@ namespace UI.ContTest
 
             _timeState = comp.TimeState;
             // Play is allowed only while the content is RUNNING.
-            PlayButton.Interactable = _timeState == global::Start.ContOpen.TimeState.RUNNING;
+            PlayButton.Interactable = _timeState == global::Start.ContOpen.TimeState.Active;
 
-            if (_timeState != global::Start.ContOpen.TimeState.EXPIRED)
+            if (_timeState != global::Start.ContOpen.TimeState.None)
             {
                 var openID = ContOpenBase.OpenIDFor(obj.Feature, obj.instID, comp.LoopIdx);
                 OpenIDText.text = openID;
@@ -125,13 +125,13 @@ namespace UI.ContTest
                 // starts, end time while running, post-processing time after.
                 switch (_timeState)
                 {
-                    case global::Start.ContOpen.TimeState.START:
+                    case global::Start.ContOpen.TimeState.Pre:
                         _timePivot = comp.StartT;
                         break;
-                    case global::Start.ContOpen.TimeState.RUNNING:
+                    case global::Start.ContOpen.TimeState.Active:
                         _timePivot = comp.EndT;
                         break;
-                    case global::Start.ContOpen.TimeState.FINISH_POSTPROC:
+                    case global::Start.ContOpen.TimeState.Post:
                         _timePivot = comp.PostT;
                         break;
                     default:
@@ -336,12 +336,12 @@ namespace UI.ContTest
             var rt = 0.0;
             switch (_timeState)
             {
-                case global::Start.ContOpen.TimeState.START:
-                case global::Start.ContOpen.TimeState.RUNNING:
-                case global::Start.ContOpen.TimeState.FINISH_POSTPROC:
+                case global::Start.ContOpen.TimeState.Pre:
+                case global::Start.ContOpen.TimeState.Active:
+                case global::Start.ContOpen.TimeState.Post:
                     rt = _timePivot - currT;
                     break;
-                case global::Start.ContOpen.TimeState.EXPIRED:
+                case global::Start.ContOpen.TimeState.None:
                     break;
                 default:
                     throw new ArgumentOutOfRangeException();

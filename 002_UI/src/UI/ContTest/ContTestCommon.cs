@@ -100,7 +100,7 @@ namespace UI.ContTest
 
 				string itemID = itemE.worldInvenItemID.Value;
 				GameData.JsonObject.Item item = Contexts.GameData.GetItem(itemID);
-				if (_itemCat != ItemCategory.NONE && _itemCat != item.Category) { continue; } // 카테고리 일치 X. 무시.
+				if (_itemCat != ItemCategory.NULL_VAL && _itemCat != item.Category) { continue; } // 카테고리 일치 X. 무시.
 
 				Transform row = oldRows.Find((tf) => tf.GetComponent<ContTestCommonInventoryItemRow>().Item.id == itemID);
 				if (row == null)
@@ -140,6 +140,6 @@ namespace UI.ContTest
 			UpdateItemRows();
 		}
 
-		private ItemCategory _itemCat = ItemCategory.NONE;
+		private ItemCategory _itemCat = ItemCategory.NULL_VAL;
 	}
 }

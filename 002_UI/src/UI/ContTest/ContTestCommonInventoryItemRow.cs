@@ -75,12 +75,12 @@ namespace UI.ContTest
 			Sell1Button.Interactable = dItem.sellPriceAmt > 0;
 			SellAllButton.Interactable = dItem.sellPriceAmt > 0;
 
-			UnitPieceUseButton.gameObject.SetActive(dItem.Category == ItemCategory.PIE_UNIT);
-			GachaPieceUseButton.gameObject.SetActive(dItem.Category == ItemCategory.PIE_GACHA);
-			GachaTicketUseButton.gameObject.SetActive(dItem.Category == ItemCategory.TIC_GACHA);
-			StageDropUseButton.gameObject.SetActive(dItem.Category == ItemCategory.STG_DROP || dItem.Category == ItemCategory.SEA_DROP);
-			ValuBoxUseButton.gameObject.SetActive(dItem.Category == ItemCategory.VALU_BOX);
-			SelectableUseButton.gameObject.SetActive(dItem.Category == ItemCategory.SELECTABLE);
+			UnitPieceUseButton.gameObject.SetActive(dItem.Category == ItemCategory.unitpiece);
+			GachaPieceUseButton.gameObject.SetActive(dItem.Category == ItemCategory.gachapiece);
+			GachaTicketUseButton.gameObject.SetActive(dItem.Category == ItemCategory.gachaticket);
+			StageDropUseButton.gameObject.SetActive(dItem.Category == ItemCategory.stagedrop || dItem.Category == ItemCategory.SEA_DROP);
+			ValuBoxUseButton.gameObject.SetActive(dItem.Category == ItemCategory.valubox);
+			SelectableUseButton.gameObject.SetActive(dItem.Category == ItemCategory.selectable);
 
 			// The listener sits on this item's own entity, unlike the count listener, which hears
 			// every item and filters by ID.

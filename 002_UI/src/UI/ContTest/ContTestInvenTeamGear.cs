@@ -118,7 +118,7 @@ namespace UI.ContTest
 			var dMonCards = new List<Item>();
 			// Only monster cards held in the inventory (count above zero) are offered. With none,
 			// a toast is shown and no picker opens.
-			foreach (var monCard in Contexts.GameData.GetList<Item>().FindAll(e => e.Category == ItemCategory.MonsterCard))
+			foreach (var monCard in Contexts.GameData.GetList<Item>().FindAll(e => e.Category == ItemCategory.CardMonster))
 			{
 				if (Contexts.World.GetInvenItemCount(monCard.id) > 0)
 				{

@@ -125,32 +125,32 @@ namespace UI.ContTest
         {
             // Every item-category button reuses the one "Common/Inventory" panel. The callback
             // fills it with a single category once the panel has been created.
-            UIOpener.OpenContTestUI("Common/Inventory", (go) => go.GetComponent<ContTestCommonInventory>().SetItems(GameEnums.ItemCategory.UNIT_STONE));
+            UIOpener.OpenContTestUI("Common/Inventory", (go) => go.GetComponent<ContTestCommonInventory>().SetItems(GameEnums.ItemCategory.unitpiece));
         }
 
         public void OnInvenItemGachaPieceButtonPressed()
         {
-            UIOpener.OpenContTestUI("Common/Inventory", (go) => go.GetComponent<ContTestCommonInventory>().SetItems(GameEnums.ItemCategory.GACHA_STONE));
+            UIOpener.OpenContTestUI("Common/Inventory", (go) => go.GetComponent<ContTestCommonInventory>().SetItems(GameEnums.ItemCategory.gachapiece));
         }
 
         public void OnInvenItemGachaTicketButtonPressed()
         {
-            UIOpener.OpenContTestUI("Common/Inventory", (go) => go.GetComponent<ContTestCommonInventory>().SetItems(GameEnums.ItemCategory.GACHA_TICKET));
+            UIOpener.OpenContTestUI("Common/Inventory", (go) => go.GetComponent<ContTestCommonInventory>().SetItems(GameEnums.ItemCategory.gachaticket));
         }
 
         public void OnInvenItemStageDropButtonPressed()
         {
-            UIOpener.OpenContTestUI("Common/Inventory", (go) => go.GetComponent<ContTestCommonInventory>().SetItems(GameEnums.ItemCategory.STAGE_DROP));
+            UIOpener.OpenContTestUI("Common/Inventory", (go) => go.GetComponent<ContTestCommonInventory>().SetItems(GameEnums.ItemCategory.stagedrop));
         }
 
         public void OnInvenItemValuBoxButtonPressed()
         {
-            UIOpener.OpenContTestUI("Common/Inventory", (go) => go.GetComponent<ContTestCommonInventory>().SetItems(GameEnums.ItemCategory.VALU_BOX));
+            UIOpener.OpenContTestUI("Common/Inventory", (go) => go.GetComponent<ContTestCommonInventory>().SetItems(GameEnums.ItemCategory.valubox));
         }
 
         public void OnInvenItemSelectableButtonPressed()
         {
-            UIOpener.OpenContTestUI("Common/Inventory", (go) => go.GetComponent<ContTestCommonInventory>().SetItems(GameEnums.ItemCategory.SELECTABLE));
+            UIOpener.OpenContTestUI("Common/Inventory", (go) => go.GetComponent<ContTestCommonInventory>().SetItems(GameEnums.ItemCategory.selectable));
         }
 
         public void OnInvenSlotLimitButtonPressed()

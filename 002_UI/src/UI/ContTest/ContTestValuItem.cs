@@ -17,7 +17,7 @@ namespace UI.ContTest
 		/// </summary>
 		readonly GameEnums.ItemCategory[] ITEM_CATS = {
 			GameEnums.ItemCategory.RawMaterial,
-			GameEnums.ItemCategory.Material,
+			GameEnums.ItemCategory.material,
 			GameEnums.ItemCategory.GearEnh,
 			GameEnums.ItemCategory.FoodMaterial,
 			GameEnums.ItemCategory.FoodPart,
@@ -29,7 +29,7 @@ namespace UI.ContTest
 			GameEnums.ItemCategory.Freebie,
 			GameEnums.ItemCategory.PotionHp,
 			GameEnums.ItemCategory.SweepMedal,
-			GameEnums.ItemCategory.VipPoint,
+			GameEnums.ItemCategory.vippoint,
 			GameEnums.ItemCategory.HeartPiece,
 			GameEnums.ItemCategory.GearTuning,
 		};

@@ -62,7 +62,7 @@ namespace UI.ContTest
 				return;
 
 			// VIP points come from shop state, not the inventory count.
-			if (_dItem.Category == GameEnums.ItemCategory.VipPoint)
+			if (_dItem.Category == GameEnums.ItemCategory.vippoint)
 			{
 				ValueToSet.text = Contexts.World.GetShopVipPoint().ToString();
 				return;

@@ -176,7 +176,7 @@ namespace UI.Eclipse {
             // trips if the matching data row has no grade.
             var grade = GetEclipseGrade(_selectCustomTicketID);
 
-            if (grade == GradeName.Invalid) {
+            if (grade == GradeName.NULL_VAL) {
                 UIOpener.OpenToastMessage("[ContTest] 도전할 등급을 먼저 선택하세요.");
                 return;
             }

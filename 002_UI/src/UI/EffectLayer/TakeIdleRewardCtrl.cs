@@ -124,9 +124,9 @@ namespace UI.EffectLayer
                         case Category.CRN:
                             // Gold goes to the gold counter, diamonds and fire gems to the diamond
                             // counter, other currencies to the inventory.
-                            if (valuObj.CRN.Type == CrnType.GOLD)
+                            if (valuObj.CRN.Type == CrnType.gold)
                                 targetLoc = TargetLoc.ValuGold;
-                            else if (valuObj.CRN.Type == CrnType.DIAMOND || valuObj.CRN.Type == CrnType.FIREGEM)
+                            else if (valuObj.CRN.Type == CrnType.diamond || valuObj.CRN.Type == CrnType.FIREGEM)
                                 targetLoc = TargetLoc.ValuDiamond;
                             else
                                 targetLoc = TargetLoc.Inventory;

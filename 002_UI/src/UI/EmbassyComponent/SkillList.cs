@@ -80,12 +80,12 @@ namespace UI.EmbassyComponent
             // Row order on screen follows this list.
             var skills = new List<GameEnums.EmbassySkill>()
             {
-                GameEnums.EmbassySkill.attack,
-                GameEnums.EmbassySkill.defence,
-                GameEnums.EmbassySkill.persuasion,
-                GameEnums.EmbassySkill.friendship,
-                GameEnums.EmbassySkill.moral,
-                GameEnums.EmbassySkill.luxury,
+                GameEnums.EmbassySkill.ES1,
+                GameEnums.EmbassySkill.ES2,
+                GameEnums.EmbassySkill.ES3,
+                GameEnums.EmbassySkill.ES4,
+                GameEnums.EmbassySkill.ES5,
+                GameEnums.EmbassySkill.ES6,
             };
 
 

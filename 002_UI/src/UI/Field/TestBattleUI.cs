@@ -40,7 +40,7 @@ namespace UI.Field
         protected override void Awake()
         {
             _battleName = "TestBattle";
-            _partyType = GameEnums.PartyType.Test;
+            _partyType = GameEnums.PartyType.TestBattle;
 
             GameInst.EventManager.StartListening<Events.ISkillTesterUIEventHandler>(gameObject);
             GameInst.EventManager.StartListening<FF.Events.ITestBattleEventHandler>(this.gameObject);

@@ -92,7 +92,7 @@ namespace UI.GearDetailInfoPopup
                     continue;
                 }
 
-                if (itemData.Category != GameEnums.ItemCategory.GEAR_POINT)
+                if (itemData.Category != GameEnums.ItemCategory.gearpoint)
                 {
                     continue;
                 }

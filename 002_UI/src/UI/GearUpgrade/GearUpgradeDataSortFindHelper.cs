@@ -59,7 +59,7 @@ namespace UI.GearUpgrade
                 if (invenCount == 0) { continue; }
                 
                 // Only GEAR_POINT category items are materials; other inventory items are ignored.
-                if (kItemTable.Category == GameEnums.ItemCategory.GEAR_POINT) {
+                if (kItemTable.Category == GameEnums.ItemCategory.gearpoint) {
                     listGearPoints.Add(listInvenItems[i]);
                 }
             }
@@ -151,7 +151,7 @@ namespace UI.GearUpgrade
             bool              isInEnchant  = false;
 
             // The threshold is the MYTH grade; any grade at or above it counts as top tier.
-            int               nGearPoint  = GameEnums.GradeConvert.NameToGearGrade(GameEnums.GradeName.MYTH);
+            int               nGearPoint  = GameEnums.GradeConvert.NameToGearGrade(GameEnums.GradeName.Mythic);
             
             for (int i = 0; i < listSelected.Count; i++) {
                 nID     = listSelected[i];
@@ -223,7 +223,7 @@ namespace UI.GearUpgrade
                 szItemID = listInvenItems[i].worldInvenItemID.Value;
 
                 // Uses the inventory count lookup, the same source GetSortedGearPointList uses.
-                if (Contexts.GameData.Get<GameData.JsonObject.Item>(szItemID).Category == GameEnums.ItemCategory.GEAR_POINT) {
+                if (Contexts.GameData.Get<GameData.JsonObject.Item>(szItemID).Category == GameEnums.ItemCategory.gearpoint) {
                     nTotal += Contexts.World.GetInvenItemCount(szItemID);
                 }
             }
@@ -277,7 +277,7 @@ namespace UI.GearUpgrade
 
                 if (invenCount == 0) { continue; }
                 
-                if (kItemTable.Category == GameEnums.ItemCategory.GEAR_POINT) {
+                if (kItemTable.Category == GameEnums.ItemCategory.gearpoint) {
                     isHas = true;
                     break;
                 }

@@ -31,7 +31,7 @@ namespace UI.Guide
             // passed to Initialize.
             UIOpener.OpenMenuUI("ui_villagestation", "GachaProbabilityPopup", go =>
             {
-                go.GetComponent<GachaProbabilityPopup>().Initialize(GameEnums.ETrainType.normal);
+                go.GetComponent<GachaProbabilityPopup>().Initialize(GameEnums.ETrainType.NORMAL_TRAIN);
             });
         }
 
@@ -39,7 +39,7 @@ namespace UI.Guide
         {
             UIOpener.OpenMenuUI("ui_villagestation", "GachaProbabilityPopup", go =>
             {
-                go.GetComponent<GachaProbabilityPopup>().Initialize(GameEnums.ETrainType.express);
+                go.GetComponent<GachaProbabilityPopup>().Initialize(GameEnums.ETrainType.EXPRESS);
             });
         }
 
@@ -55,7 +55,7 @@ namespace UI.Guide
         {
             UIOpener.OpenMenuUI("ui_villagestation", "GachaProbabilityPopup", go =>
             {
-                go.GetComponent<GachaProbabilityPopup>().Initialize(GameEnums.ETrainType.support);
+                go.GetComponent<GachaProbabilityPopup>().Initialize(GameEnums.ETrainType.Support);
             });
         }
 

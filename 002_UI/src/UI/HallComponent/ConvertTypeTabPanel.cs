@@ -421,7 +421,7 @@ namespace UI.HallComponent
                     var itemGdID = string.Empty;
                     // This is only the starting value for the highest-grade search. The first item
                     // overrides the chosen id whatever its grade.
-                    var itemGrade = GameEnums.GradeName.GradeName_80;
+                    var itemGrade = GameEnums.GradeName.Legendary;
                     foreach (var valu in res.enchantItemValus)
                     {
                         var itemGd = Contexts.GameData.Get<Item>(valu.ITM.itemID);
@@ -446,7 +446,7 @@ namespace UI.HallComponent
                         // Every reward entry for the item already shown in the soul popup is
                         // dropped here, and the rest go to the return-resource popup. Example:
                         // results {soul item, gold} leave just {gold}.
-                        var addValuResults = res.addValuResults.Where(addValuResult => addValuResult.valuObj.Category != Category.ITEM || addValuResult.valuObj.ITM.itemID != itemGdID).ToList();
+                        var addValuResults = res.addValuResults.Where(addValuResult => addValuResult.valuObj.Category != Category.ITM || addValuResult.valuObj.ITM.itemID != itemGdID).ToList();
                         if (addValuResults.Count > 0)
                         {
                             // The return-resource popup opens only after the soul popup closes, so

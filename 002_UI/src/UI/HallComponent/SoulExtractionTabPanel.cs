@@ -94,7 +94,7 @@ namespace UI.HallComponent
         private bool IsExtractable(WorldEntity unitE)
         {
             // Only Legend-grade units that are not locked can be extracted.
-            return unitE.worldGDUnit.GDUnit.GradeName.Equals(GameEnums.GradeName.Legend) && unitE.worldConfLocked.Value == false;
+            return unitE.worldGDUnit.GDUnit.GradeName.Equals(GameEnums.GradeName.Legendary) && unitE.worldConfLocked.Value == false;
         }
 
         private List<int> GetSelectableUnitEids()
@@ -388,7 +388,7 @@ namespace UI.HallComponent
             // Picks the item with the highest grade, starting from Legend. The first item is
             // always taken, and a later one replaces it only if its grade is strictly higher. For
             // example, with grades Legend, Mythic and Mythic, the first Mythic wins.
-            var topGrade = GameEnums.GradeName.Legend;
+            var topGrade = GameEnums.GradeName.Legendary;
             var itemID = string.Empty;
 
             foreach (var enchantItemValu in res.enchantItemValus)

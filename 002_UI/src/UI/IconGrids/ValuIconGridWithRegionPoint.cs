@@ -42,7 +42,7 @@ namespace UI.IconGrids
                 }
             }
             // 출력할 정보가 없는 경우
-            icon.SetActiveRegionPointPanel(false, Region.None, 0);
+            icon.SetActiveRegionPointPanel(false, Region.NONE, 0);
         }
         
         public override void CleanUp()

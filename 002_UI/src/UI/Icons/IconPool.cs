@@ -38,7 +38,7 @@ namespace UI.Icons
                     return "RelicIcon";
                 case Category.CRN:
                     return "CurrencyIcon";
-                case Category.ITE:
+                case Category.ITM:
                     return "ItemIcon";
                 case Category.HXP:
                     return "HeroXPIcon";

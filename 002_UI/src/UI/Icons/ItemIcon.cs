@@ -80,7 +80,7 @@ namespace UI.Icons
 
         public void InitWithValu(ValuObj valuObj)
         {
-            if (valuObj.Category != Category.ITEM)
+            if (valuObj.Category != Category.ITM)
             {
                 throw new FFException(string.Format("setting {0} with {1}", GetType(), valuObj));
             }
@@ -94,7 +94,7 @@ namespace UI.Icons
         {
             AssertInitialized();
 
-            if (valuObj.Category != Category.ITEM)
+            if (valuObj.Category != Category.ITM)
             {
                 throw new FFException(string.Format("setting {0} with {1}", GetType(), valuObj));
             }
@@ -315,7 +315,7 @@ namespace UI.Icons
 
             // An Error grade maps to the "DEFAULT" frame, and any other grade uses its enum name
             // as the asset name.
-            string gradeName = ((int)item.GradeName == (int)GradeName.Error) ? "DEFAULT" : item.GradeName.ToString();
+            string gradeName = ((int)item.GradeName == (int)GradeName.NULL_VAL) ? "DEFAULT" : item.GradeName.ToString();
 
             _frame = SPAPool.GetUI(UI_ICON_SPA, "IconComponent/ItemIconComponent/Frames/" + gradeName, FramePanel.transform);
             _frame.gameObject.SetActive(true);
@@ -327,7 +327,7 @@ namespace UI.Icons
 
             Item item = Contexts.GameData.GetItem(ItemID);
 
-            string gradeName = ((int)item.GradeName == (int)GradeName.Error) ? "DEFAULT" : item.GradeName.ToString();
+            string gradeName = ((int)item.GradeName == (int)GradeName.NULL_VAL) ? "DEFAULT" : item.GradeName.ToString();
 
             _background = SPAPool.GetUI(UI_ICON_SPA, "IconComponent/ItemIconComponent/Backgrounds/" + gradeName, BackgroundPanel.transform);
             _background.gameObject.SetActive(true);

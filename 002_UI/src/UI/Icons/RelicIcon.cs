@@ -11,7 +11,7 @@ namespace UI.Icons
 	{
 		public void InitWithValu(ValuObj valuObj)
 		{
-			if (valuObj.Category != Category.RELIC)
+			if (valuObj.Category != Category.RLC)
 			{
 				throw new FFException(string.Format("setting {0} with {1}", GetType(), valuObj));
 			}
@@ -23,7 +23,7 @@ namespace UI.Icons
 		{
 			AssertInitialized();
 
-			if (valuObj.Category != Category.RELIC)
+			if (valuObj.Category != Category.RLC)
 			{
 				throw new FFException(string.Format("setting {0} with {1}", GetType(), valuObj));
 			}

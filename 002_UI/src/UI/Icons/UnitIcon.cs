@@ -70,7 +70,7 @@ namespace UI.Icons
 
 		public void InitWithValu(ValuObj valuObj)
 		{
-			if (valuObj.Category != Category.UNIT)
+			if (valuObj.Category != Category.UNT)
 			{
 				throw new FFException(string.Format("setting {0} with {1}", GetType(), valuObj));
 			}
@@ -84,7 +84,7 @@ namespace UI.Icons
 		{
             AssertInitialized();
 
-			if (valuObj.Category != Category.UNIT)
+			if (valuObj.Category != Category.UNT)
 			{
 				throw new FFException(string.Format("setting {0} with {1}", GetType(), valuObj));
 			}

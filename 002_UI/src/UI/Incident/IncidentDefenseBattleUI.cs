@@ -25,7 +25,7 @@ namespace UI.Incident
             // These are assigned before base.Awake so they are in place when it runs. Start and
             // OnDestroy look up the contexts by this name.
             _battleName = "IncidentEssenceBattle";
-            _partyType = GameEnums.PartyType.IncidentEssence;
+            _partyType = GameEnums.PartyType.IncidentDef;
             base.Awake();
         }
 

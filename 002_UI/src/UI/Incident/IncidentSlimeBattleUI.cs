@@ -26,7 +26,7 @@ namespace UI.Incident
         protected override void Awake()
         {
             _battleName = "IncidentCrystalBattle";
-            _partyType = GameEnums.PartyType.IncidentCrystal;
+            _partyType = GameEnums.PartyType.IncidentSlime;
 
             base.Awake();
         }

@@ -58,7 +58,7 @@ namespace UI.Incident
             StartEntity entity = Contexts.Start.GetContOpenEntity(_feature, _instID);
             string cmTypeID = entity.startContOpenHashObj.Obj.cmTypeID;
 
-            if (entity.startContOpenTimeState.TimeState != Start.ContOpen.TimeState.Open)
+            if (entity.startContOpenTimeState.TimeState != Start.ContOpen.TimeState.Active)
             {
                 return;
             }
@@ -86,7 +86,7 @@ namespace UI.Incident
             StartEntity entity = Contexts.Start.GetContOpenEntity(_feature, _instID);
             string cmTypeID = entity.startContOpenHashObj.Obj.cmTypeID;
 
-            if (entity.startContOpenTimeState.TimeState != Start.ContOpen.TimeState.Open)
+            if (entity.startContOpenTimeState.TimeState != Start.ContOpen.TimeState.Active)
             {
                 return;
             }

@@ -46,17 +46,17 @@ namespace UI.Inventory
         private void SetSliderMinMaxValue()
         {
             Item kItemData = s_kGameDataService.GetItem(m_kValuObj.ITM.itemID);
-            if (kItemData.Category == ItemCategory.GachaPiece)
+            if (kItemData.Category == ItemCategory.gachapiece)
             {
                 // Pieces spend several items per use, so the maximum is owned divided by the
                 // per-use amount; a per-use amount of 0 throws DivideByZeroException.
                 SetPieceSliderMinMaxValue(kItemData.gpCount);
             }
-            else if (kItemData.Category == ItemCategory.UnitPiece)
+            else if (kItemData.Category == ItemCategory.unitpiece)
             {
                 SetPieceSliderMinMaxValue(kItemData.upCount);
             }
-            else if (kItemData.Category == ItemCategory.GachaTicket)
+            else if (kItemData.Category == ItemCategory.gachaticket)
             {
                 SetGachaTicketSliderMinMaxValue();
             }
@@ -90,13 +90,13 @@ namespace UI.Inventory
         {
             Item kItemData = s_kGameDataService.GetItem(m_kValuObj.ITM.itemID);
 
-            if (kItemData.Category == ItemCategory.GachaPiece ||
-                kItemData.Category == ItemCategory.UnitPiece)
+            if (kItemData.Category == ItemCategory.gachapiece ||
+                kItemData.Category == ItemCategory.unitpiece)
             {
                 UpdatePieceItemCountText(nCurrentValue, nMaxValue);
             }
 
-            else if (kItemData.Category == ItemCategory.GachaTicket)
+            else if (kItemData.Category == ItemCategory.gachaticket)
             {
                 UpdateGachaTicketItemCountText(nCurrentValue, nMaxValue);
             }
@@ -153,15 +153,15 @@ namespace UI.Inventory
         public override void OnClickConfirmButton()
         {
             Item kItemData = s_kGameDataService.GetItem(m_kValuObj.ITM.itemID);
-            if (kItemData.Category == ItemCategory.GachaPiece)
+            if (kItemData.Category == ItemCategory.gachapiece)
             {
                 ExecuteUseGachaPiece();
             }
-            else if (kItemData.Category == ItemCategory.GachaTicket)
+            else if (kItemData.Category == ItemCategory.gachaticket)
             {
                 ExecuteUseGachaTicket();
             }
-            else if (kItemData.Category == ItemCategory.UnitPiece)
+            else if (kItemData.Category == ItemCategory.unitpiece)
             {
                 ExecuteUseUnitPiece();
             }

@@ -80,13 +80,13 @@ namespace UI.Inventory
 
             switch (kItemInfo.Category)
             {
-                case GameEnums.ItemCategory.StageDropAll:
+                case GameEnums.ItemCategory.stagedropall:
                     m_kInfoText.SetText(m_strDescTextID, nDesc0 * nItemCount);
                     break;
-                case GameEnums.ItemCategory.StageDrop:
+                case GameEnums.ItemCategory.stagedrop:
                     m_kInfoText.SetText(m_strDescTextID, nDesc0 * nItemCount);
                     break;
-                case GameEnums.ItemCategory.ValuBox:
+                case GameEnums.ItemCategory.valubox:
                     m_kInfoText.SetText(m_strDescTextID, nDesc0);
                     break;
                 default:
@@ -106,7 +106,7 @@ namespace UI.Inventory
 
             switch (eCategory)
             {
-                case GameEnums.ItemCategory.ValuBox:
+                case GameEnums.ItemCategory.valubox:
                     SettingStageDropObject(0, false);
                     SettingStageDropObject(1, false);
                     SettingStageDropObject(2, false);
@@ -114,7 +114,7 @@ namespace UI.Inventory
                     for (int i = 0; i < kItemInfo.vbValus.Count;++i)
                         SettingStageDropObject(i, true, kItemInfo.vbValus[i].GetIconThumbnailAssetBundleName(), kItemInfo.vbValus[i].GetIconThumbnailPath());
                     break;
-                case GameEnums.ItemCategory.StageDrop:
+                case GameEnums.ItemCategory.stagedrop:
                     // StageDrop shows one currency, taken from the item's SDType. StageDropAll
                     // always shows Crystal, Gold and Relic in rows 0 to 2, which is the order
                     // UpdateExpectedValueText writes them in.
@@ -123,9 +123,9 @@ namespace UI.Inventory
                     SettingStageDropObject(2, false);
                     break;
 
-                case GameEnums.ItemCategory.StageDropAll:
-                    SettingStageDropObject(0, true, "ui_currencythumbnail", CurrencyUtil.GetThumbnailPath(CrnType.Crystal));
-                    SettingStageDropObject(1, true, "ui_currencythumbnail", CurrencyUtil.GetThumbnailPath(CrnType.Gold));
+                case GameEnums.ItemCategory.stagedropall:
+                    SettingStageDropObject(0, true, "ui_currencythumbnail", CurrencyUtil.GetThumbnailPath(CrnType.crystal));
+                    SettingStageDropObject(1, true, "ui_currencythumbnail", CurrencyUtil.GetThumbnailPath(CrnType.gold));
                     SettingStageDropObject(2, true, "ui_currencythumbnail", CurrencyUtil.GetThumbnailPath(CrnType.Relic));
                     break;
             }
@@ -154,13 +154,13 @@ namespace UI.Inventory
 
             // For ValuBox items the index also selects the vbValus entry, so it must be below
             // vbValus.Count.
-            if (kItemInfo.Category == ItemCategory.ValuBox)
+            if (kItemInfo.Category == ItemCategory.valubox)
             {
                 var valObj = kItemInfo.vbValus[index];
                 // Ruby amounts are shown as the plain number. Every other amount goes through the
                 // integer formatter.
-                if (valObj.Category == FF.Types.Valu.Category.Crn &&
-                    valObj.CRN.Type == CrnType.Ruby)
+                if (valObj.Category == FF.Types.Valu.Category.CRN &&
+                    valObj.CRN.Type == CrnType.RUBY)
                 {
                     dropObj.m_kExpectedValueText.text = nCount.ToString();
                 }
@@ -207,7 +207,7 @@ namespace UI.Inventory
             long nCount = 0;
             
 
-            if (kItemInfo.Category == ItemCategory.ValuBox)
+            if (kItemInfo.Category == ItemCategory.valubox)
             {
                 for (int i = 0; i < kItemInfo.vbValus.Count; ++i)
                 {
@@ -215,17 +215,17 @@ namespace UI.Inventory
                     SetExpectedValueText(i, nCount);
                 }
             }
-            else if (kItemInfo.Category == ItemCategory.StageDrop)
+            else if (kItemInfo.Category == ItemCategory.stagedrop)
             {
                 nCount = GetExpectedValueByStageDrop(kItemInfo, nSliderValue);
                 SetExpectedValueText(0, nCount);
             }
-            else if (kItemInfo.Category == ItemCategory.StageDropAll)
+            else if (kItemInfo.Category == ItemCategory.stagedropall)
             {
-                nCount = GetExpectedValueByStageDropAll(kItemInfo, nSliderValue, CrnType.Crystal);
+                nCount = GetExpectedValueByStageDropAll(kItemInfo, nSliderValue, CrnType.crystal);
                 SetExpectedValueText(0, nCount);
 
-                nCount = GetExpectedValueByStageDropAll(kItemInfo, nSliderValue, CrnType.Gold);
+                nCount = GetExpectedValueByStageDropAll(kItemInfo, nSliderValue, CrnType.gold);
                 SetExpectedValueText(1, nCount);
 
                 nCount = GetExpectedValueByStageDropAll(kItemInfo, nSliderValue, CrnType.Relic);
@@ -243,7 +243,7 @@ namespace UI.Inventory
             long nResult = 0;
             ValuObj valObj = kItemInfo.vbValus[nIndex];
 
-            if (valObj.Category == FF.Types.Valu.Category.Ger && !string.IsNullOrEmpty(valObj.GER.ToString()))
+            if (valObj.Category == FF.Types.Valu.Category.GER && !string.IsNullOrEmpty(valObj.GER.ToString()))
             {
                 nResult += valObj.GER.count;
             }
@@ -304,15 +304,15 @@ namespace UI.Inventory
                 return;
             }
             var kItemInfo = s_kGameDataService.GetItem(m_kValuObj.ITM.itemID);
-            if(kItemInfo.Category == ItemCategory.ValuBox)
+            if(kItemInfo.Category == ItemCategory.valubox)
             {
                 ExecueteValuBox();
             }
-            else if(kItemInfo.Category == ItemCategory.StageDrop)
+            else if(kItemInfo.Category == ItemCategory.stagedrop)
             {
                 ExecuteStageDropItem();
             }
-            else if(kItemInfo.Category== ItemCategory.StageDropAll)
+            else if(kItemInfo.Category== ItemCategory.stagedropall)
             {
                 ExecuteStageDropItem();
             }

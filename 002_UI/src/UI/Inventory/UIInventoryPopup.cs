@@ -158,20 +158,20 @@ namespace UI.Inventory
                 long nDesc0 = kItemInfo.GetNumberForDesc0();
                 switch(kItemInfo.Category)
                 {
-                    case GameEnums.ItemCategory.StageDrop:
+                    case GameEnums.ItemCategory.stagedrop:
                         // The stage-drop text is filled with the clear hours instead of the Desc0
                         // number.
                         m_kInfoText.SetText(Contexts.Meta.TextService.Get(m_strDescTextID, kItemInfo.SDClearHour));
                         break;
-                    case GameEnums.ItemCategory.StageDropAll:
+                    case GameEnums.ItemCategory.stagedropall:
                         m_kInfoText.SetText(Contexts.Meta.TextService.Get(m_strDescTextID, kItemInfo.SDClearHour));
                         break;
                     case GameEnums.ItemCategory.Soul: // 정수
-                    case GameEnums.ItemCategory.Material:
+                    case GameEnums.ItemCategory.material:
                     case GameEnums.ItemCategory.SoulInitiationTicket:
                         m_kInfoText.SetText(m_strDescTextID, nDesc0);
                         break;
-                    case GameEnums.ItemCategory.ValuBox:
+                    case GameEnums.ItemCategory.valubox:
                         m_kInfoText.SetText(m_strDescTextID, nDesc0);
                         break;
                     default:

@@ -41,14 +41,14 @@ namespace UI.Inventory
 
         public void Initialize()
         {
-            m_dicPopupPrefabPath.Add(ItemCategory.GachaTicket, PATH_AVAILABLE_POPUP);
-            m_dicPopupPrefabPath.Add(ItemCategory.GachaPiece, PATH_AVAILABLE_POPUP);
-            m_dicPopupPrefabPath.Add(ItemCategory.UnitPiece, PATH_AVAILABLE_POPUP);
+            m_dicPopupPrefabPath.Add(ItemCategory.gachaticket, PATH_AVAILABLE_POPUP);
+            m_dicPopupPrefabPath.Add(ItemCategory.gachapiece, PATH_AVAILABLE_POPUP);
+            m_dicPopupPrefabPath.Add(ItemCategory.unitpiece, PATH_AVAILABLE_POPUP);
 
             m_dicPopupPrefabPath.Add(ItemCategory.Currency, PATH_CURRENCY_POPUP);
             m_dicPopupPrefabPath.Add(ItemCategory.RandBoxCurr, PATH_CURRENCY_POPUP);
             m_dicPopupPrefabPath.Add(ItemCategory.PiecesCrn, PATH_CURRENCY_POPUP);
-            m_dicPopupPrefabPath.Add(ItemCategory.SelRandBox, PATH_SELECTABLE_POPUP);
+            m_dicPopupPrefabPath.Add(ItemCategory.selectable, PATH_SELECTABLE_POPUP);
             m_dicPopupPrefabPath.Add(ItemCategory.Misc, PATH_UNAVAILABLE_POPUP);
 
             m_dicPopupPrefabPath.Add(ItemCategory.Soul, PATH_SOUL_DETAIL_INFO_POUP);

@@ -108,9 +108,9 @@ namespace UI.MainLobby
         {
             double dRewardAffect = m_kMapDataHelper.GetRewardAmountAffectValue();
             int iZone = m_kMapDataHelper.GetCurrZoneInfo().zone;
-            long iGoldAmount = (long)(Contexts.World.GetIdleRewardDropCrnPerClearTime(CrnType.GOLD, iZone) * dRewardAffect);
-            long iCrystalAmount = (long)(Contexts.World.GetIdleRewardDropCrnPerClearTime(CrnType.CRYSTAL, iZone) * dRewardAffect);
-            long iEssenceAmount = (long)(Contexts.World.GetIdleRewardDropCrnPerClearTime(CrnType.ESSENCE, iZone) * dRewardAffect);
+            long iGoldAmount = (long)(Contexts.World.GetIdleRewardDropCrnPerClearTime(CrnType.gold, iZone) * dRewardAffect);
+            long iCrystalAmount = (long)(Contexts.World.GetIdleRewardDropCrnPerClearTime(CrnType.crystal, iZone) * dRewardAffect);
+            long iEssenceAmount = (long)(Contexts.World.GetIdleRewardDropCrnPerClearTime(CrnType.essence, iZone) * dRewardAffect);
             
             m_listRewardAmountElement[0].SetRewardAmountText(REWARD_GOLD_TEXT_ID, iGoldAmount);
             m_listRewardAmountElement[1].SetRewardAmountText(REWARD_CRYSTAL_TEXT_ID, iCrystalAmount);

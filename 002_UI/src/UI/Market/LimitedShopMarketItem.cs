@@ -72,7 +72,7 @@ namespace UI.Market
             string gameOperaHashForNow = Contexts.Start.GameOperaHashForNow;
             double startGameTime = Contexts.Start.startGameTime.Value;
             double worldHeroGameBeginTime = Contexts.World.worldHeroGameBeginTime.Value;
-            FF.GameOpera.JsonObject.ContOpenInst coInst = Contexts.Start.GetOpenInstWithInstPrefix(gameOperaHashForNow, ContOpenFeat.ShopPrd, OpenInstID, startGameTime);
+            FF.GameOpera.JsonObject.ContOpenInst coInst = Contexts.Start.GetOpenInstWithInstPrefix(gameOperaHashForNow, ContOpenFeat.GDShopPrd, OpenInstID, startGameTime);
             var productLimitedTime = coInst.oContOpen.shprLimitTSec;
             // Expiry is measured from the hero game's begin time: begin 1000, limit 86400, now
             // 50000 leaves 37400 seconds.

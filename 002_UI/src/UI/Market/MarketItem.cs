@@ -168,7 +168,7 @@ namespace UI.Market
 
                 // A null hash is passed here, unlike Refresh, which passes the current operation
                 // hash.
-                ContOpenInst coInst = Contexts.Start.GetOpenInstWithInstPrefix(null, ContOpenFeat.SHOP, OpenInstID, curLocalEpochTime);
+                ContOpenInst coInst = Contexts.Start.GetOpenInstWithInstPrefix(null, ContOpenFeat.GDShopPrd, OpenInstID, curLocalEpochTime);
                 if ( coInst != null )
                 {
                     ShopPrd dShopPrd = Contexts.GameData.Get<ShopPrd>(coInst.oContOpen.cmTypeID);
@@ -213,7 +213,7 @@ namespace UI.Market
 
             // Uses the hash the texts were filled from, so a product that has rolled over to a new
             // instance counts as expired.
-            ContOpenInst coInst = Contexts.Start.GetOpenInstWithInstPrefix(_curOperaHash, ContOpenFeat.SHOP, OpenInstID, curLocalEpochTime);
+            ContOpenInst coInst = Contexts.Start.GetOpenInstWithInstPrefix(_curOperaHash, ContOpenFeat.GDShopPrd, OpenInstID, curLocalEpochTime);
             // No live instance means the sale window has passed; the toast shows and the sections
             // are told to rebuild their lists.
             if( coInst == null )
@@ -228,7 +228,7 @@ namespace UI.Market
         private void OnInAppButtonClick()
         {
             double curLocalEpochTime = Contexts.Start.startGameTime.Value;
-            ContOpenInst coInst = Contexts.Start.GetOpenInstWithInstPrefix(null, ContOpenFeat.SHOP, OpenInstID, curLocalEpochTime);
+            ContOpenInst coInst = Contexts.Start.GetOpenInstWithInstPrefix(null, ContOpenFeat.GDShopPrd, OpenInstID, curLocalEpochTime);
             if (coInst == null)
             {
                 FF.UIOpener.OpenToastMessage("MARKET_BUY_AVAIL_TIME_EXCEEDED");
@@ -272,7 +272,7 @@ namespace UI.Market
 
             double curLocalEpochTime = Contexts.Start.startGameTime.Value;
 
-            ContOpenInst coInst = Contexts.Start.GetOpenInstWithInstPrefix(null, ContOpenFeat.SHOP, OpenInstID, curLocalEpochTime);
+            ContOpenInst coInst = Contexts.Start.GetOpenInstWithInstPrefix(null, ContOpenFeat.GDShopPrd, OpenInstID, curLocalEpochTime);
             if (coInst == null)
                 return;
 
@@ -291,7 +291,7 @@ namespace UI.Market
             string operaHash = Contexts.Start.GameOperaHashForNow;
             double localEpochTime = Contexts.Start.startGameTime.Value;
 
-            ContOpenInst coInst = Contexts.Start.GetOpenInstWithInstPrefix(operaHash, ContOpenFeat.SHOP, OpenInstID, localEpochTime);
+            ContOpenInst coInst = Contexts.Start.GetOpenInstWithInstPrefix(operaHash, ContOpenFeat.GDShopPrd, OpenInstID, localEpochTime);
             return (coInst != null);
         }
 
@@ -300,7 +300,7 @@ namespace UI.Market
             string operaHash = Contexts.Start.GameOperaHashForNow;
             double localEpochTime = Contexts.Start.startGameTime.Value;
 
-            ContOpenInst coInst = Contexts.Start.GetOpenInstWithInstPrefix(operaHash, ContOpenFeat.SHOP, OpenInstID, localEpochTime);
+            ContOpenInst coInst = Contexts.Start.GetOpenInstWithInstPrefix(operaHash, ContOpenFeat.GDShopPrd, OpenInstID, localEpochTime);
             ShopPrd dShopPrd = null;
             bool isAvail = false;
             if(coInst != null)
@@ -578,7 +578,7 @@ namespace UI.Market
             double localEpochTime = Contexts.Start.startGameTime.Value;
             string operaHash = Contexts.Start.GameOperaHashForNow;
 
-            ContOpenInst coInst = Contexts.Start.GetOpenInstWithInstPrefix(operaHash, ContOpenFeat.SHOP, OpenInstID, localEpochTime);
+            ContOpenInst coInst = Contexts.Start.GetOpenInstWithInstPrefix(operaHash, ContOpenFeat.GDShopPrd, OpenInstID, localEpochTime);
             // Throws if no live instance exists, since coInst is not null-checked.
             ShopPrd dShopPrd = Contexts.GameData.Get<ShopPrd>(coInst.oContOpen.cmTypeID);
             return dShopPrd.arrValus;
@@ -598,7 +598,7 @@ namespace UI.Market
         {
             double localEpochTime = Contexts.Start.startGameTime.Value;
             string operaHash = Contexts.Start.GameOperaHashForNow;
-            ContOpenInst coInst = Contexts.Start.GetOpenInstWithInstPrefix(operaHash, ContOpenFeat.SHOP, OpenInstID, localEpochTime);
+            ContOpenInst coInst = Contexts.Start.GetOpenInstWithInstPrefix(operaHash, ContOpenFeat.GDShopPrd, OpenInstID, localEpochTime);
             // The product type prefix is the part of cmTypeID before the first underscore, e.g.
             // "DailyPak" from "DailyPak_01".
             string prefix = coInst.oContOpen.cmTypeID.Split('_')[0];

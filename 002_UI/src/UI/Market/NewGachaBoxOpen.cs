@@ -168,7 +168,7 @@ namespace UI.Market
             }
             
             // Category가 유닛인 경우 처리
-            if (valuObj.Category == Category.UNIT)  
+            if (valuObj.Category == Category.UNT)  
             {
                 // Only the enabled unit card is read; the first unit card found must carry the new
                 // panel flag for this card.
@@ -255,7 +255,7 @@ namespace UI.Market
         public static bool IsValuObjForLegendEffect(ValuObj valuObj)
         {
             Category valueCategory = valuObj.Category;
-            if (valueCategory == Category.UNIT)
+            if (valueCategory == Category.UNT)
             {
                 var gradeName = Contexts.GameData.GetUnit(valuObj.UNT.unitID).GradeName;
                 // Grades with a value of 80 or above count as top grade and get the legendary

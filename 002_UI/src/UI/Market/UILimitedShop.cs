@@ -57,7 +57,7 @@ namespace UI.Market
             for (int i = 0; i < nCount; ++i)
             {
                 cont_open = listContOpens[i];
-                nRemainTime = Contexts.Start.GetOpenInstWithInstPrefix(eh_instance, ContOpenFeat.ShopPrd, cont_open.instID, start_game_time).oContOpen.shprLimitTSec;
+                nRemainTime = Contexts.Start.GetOpenInstWithInstPrefix(eh_instance, ContOpenFeat.GDShopPrd, cont_open.instID, start_game_time).oContOpen.shprLimitTSec;
                 // Same remaining-time rule as LimitedShopMarketItem: begin time plus limit minus
                 // current start time.
                 var VbRet = (world_game_begin_time + nRemainTime - start_game_time) > 0;
@@ -85,7 +85,7 @@ namespace UI.Market
             var nCount = m_listShopProductOpenInstanceIDs.Count;
             for (int i = 0; i < nCount; ++i)
             {
-                CO_instance_now = Contexts.Start.GetOpenInstWithInstPrefix(eh_instance, ContOpenFeat.ShopPrd, m_listShopProductOpenInstanceIDs[i], start_game_time);
+                CO_instance_now = Contexts.Start.GetOpenInstWithInstPrefix(eh_instance, ContOpenFeat.GDShopPrd, m_listShopProductOpenInstanceIDs[i], start_game_time);
                 Ewoco_instance = Contexts.World.GetCOInstEntity(CO_instance_now.openID);
                 var n_result = (CO_instance_now.oContOpen.cmPlayCnt - Ewoco_instance.worldContOpenPlayCount.Value);
                 // Any product with plays left keeps the tab; only when all are sold out is it

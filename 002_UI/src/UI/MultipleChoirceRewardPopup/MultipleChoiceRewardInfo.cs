@@ -64,7 +64,7 @@ namespace UI.MultipleChoirceRewardPopup
 			// the pointer position.
 			this.m_kRewardIcon.PointerClickEvent.AddListener(delegate(UnityEngine.EventSystems.PointerEventData kEventData)
 			{
-				if (kValuObj.Category == Category.GEAR)
+				if (kValuObj.Category == Category.GER)
 				{
 					UIOpener.OpenMenuUI("ui_gear", "GearDetailInfoPopup", delegate(GameObject go)
 					{

@@ -64,7 +64,7 @@ namespace UI.Party
             gameObject.FindDeepChild("Timestamp").GetComponent<LocalizedText>().SetText(dataComp.GetTimestamp());
 
             // Team Type0 attacking gets the attack colour; anything else gets the hit colour.
-            panelImg.color = dataComp.AttackerTeam == GameEnums.TeamType.Type0 ? attackColor : hitColor;
+            panelImg.color = dataComp.AttackerTeam == GameEnums.TeamType.User ? attackColor : hitColor;
         }
     }
 }

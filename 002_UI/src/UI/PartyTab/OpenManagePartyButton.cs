@@ -28,7 +28,7 @@ namespace UI.PartyTab
 		{
 			UIOpener.OpenMenuUI("ui_manageparty", "ManageParty", delegate(GameObject go)
 			{
-				go.GetComponent<ManageParty.ManageParty>().Open(GameEnums.PartyType.NORMAL.ToString());
+				go.GetComponent<ManageParty.ManageParty>().Open(GameEnums.PartyType.Default.ToString());
 			});
 		}
 

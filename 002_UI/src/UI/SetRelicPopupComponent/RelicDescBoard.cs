@@ -28,13 +28,13 @@ namespace UI.SetRelicPopupComponent
         {
             switch (part)
             {
-                case GameEnums.RelicPart.First:
+                case GameEnums.RelicPart.RA:
                     RelicPartText.text = Contexts.Meta.TextService.Get("ITEM_MUSIC_PART_FIRST");
                     break;
-                case GameEnums.RelicPart.Middle:
+                case GameEnums.RelicPart.RB:
                     RelicPartText.text = Contexts.Meta.TextService.Get("ITEM_MUSIC_PART_MIDDLE");
                     break;
-                case GameEnums.RelicPart.Last:
+                case GameEnums.RelicPart.RC:
                     RelicPartText.text = Contexts.Meta.TextService.Get("ITEM_MUSIC_PART_LAST");
                     break;
             }

@@ -43,7 +43,7 @@ namespace UI.TestBattle
 
             UnitID.text = dUnit.id_s;
             // Boss enemies also show their ViewID, which tells apart bosses that share a display.
-            if (team == (int)GameEnums.TeamType.ENEMY && dUnit.MonType == GameEnums.MonType.BOSS)
+            if (team == (int)GameEnums.TeamType.Enemy && dUnit.MonType == GameEnums.MonType.M_BOSS)
                 UnitID.text += "(" + dUnit.ViewID + ")";
             
             UnitRarity.text = Contexts.Meta.TextService.Get(dUnit.GradeName.ToTextID());
@@ -61,7 +61,7 @@ namespace UI.TestBattle
         private void OnUnitAddButtonPressed()
         {
             // Team 0 maps to PLAYER and any other value maps to ENEMY.
-            TestBattleHelper.AddUnit(_team == 0 ? GameEnums.TeamType.PLAYER : GameEnums.TeamType.ENEMY, _dUnit.id_s);
+            TestBattleHelper.AddUnit(_team == 0 ? GameEnums.TeamType.User : GameEnums.TeamType.Enemy, _dUnit.id_s);
         }
     }
 }

@@ -43,7 +43,7 @@ namespace UI.TestBattle
             var asset = Contexts.Meta.AssetService.LoadAssetPrefab("ui_testbattle", "UnitAddButton");
             // Where is lazy, so the unit list is scanned while the loop runs below, after the
             // scarecrow button already exists.
-            var gdUnits = Contexts.GameData.GetList<Unit>().Where(gdUnit => gdUnit.MonType == GameEnums.MonType.BOSS);
+            var gdUnits = Contexts.GameData.GetList<Unit>().Where(gdUnit => gdUnit.MonType == GameEnums.MonType.M_BOSS);
 
             //허수아비 먼저
             var gdUnit_Scarecrow = Contexts.GameData.GetUnit("MON_TEST_SCARECROW");
@@ -64,7 +64,7 @@ namespace UI.TestBattle
             FamilyName.text = "엘리트 몬스터들";
             var asset = Contexts.Meta.AssetService.LoadAssetPrefab("ui_testbattle", "UnitAddButton");
             // Elite and normal rows list every unit of that MonType, whatever its ownable flag.
-            var gdUnits = Contexts.GameData.GetList<Unit>().Where(gdUnit => gdUnit.MonType == GameEnums.MonType.ELITE);
+            var gdUnits = Contexts.GameData.GetList<Unit>().Where(gdUnit => gdUnit.MonType == GameEnums.MonType.M_ELITE);
 
             foreach (var gdUnit in gdUnits)
             {
@@ -77,7 +77,7 @@ namespace UI.TestBattle
             FamilyID.text = "[NORMAL]";
             FamilyName.text = "일반 몬스터들";
             var asset = Contexts.Meta.AssetService.LoadAssetPrefab("ui_testbattle", "UnitAddButton");
-            var gdUnits = Contexts.GameData.GetList<Unit>().Where(gdUnit => gdUnit.MonType == GameEnums.MonType.NORMAL);
+            var gdUnits = Contexts.GameData.GetList<Unit>().Where(gdUnit => gdUnit.MonType == GameEnums.MonType.M_NORMAL);
 
             foreach (var gdUnit in gdUnits)
             {

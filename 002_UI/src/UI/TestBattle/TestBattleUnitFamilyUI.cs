@@ -18,7 +18,7 @@ namespace UI.TestBattle
         {
             // Mine maps to team 0 and every other TeamType maps to 1. Init has to run before
             // Start, because Start copies _team into each button.
-            _team = team == GameEnums.TeamType.Mine ? 0 : 1;
+            _team = team == GameEnums.TeamType.User ? 0 : 1;
         }
 
         protected override void Start()

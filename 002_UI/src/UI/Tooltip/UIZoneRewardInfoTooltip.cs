@@ -59,11 +59,11 @@ namespace UI.Tooltip
 
             int iZoneID = kFieldZoneInfo.zone;
 
-            long iRewardGold = (long)(Contexts.World.GetIdleRewardDropCrnPerClearTime(CrnType.Gold, iZoneID, true) * fRewardAmountAffectValue);
+            long iRewardGold = (long)(Contexts.World.GetIdleRewardDropCrnPerClearTime(CrnType.gold, iZoneID, true) * fRewardAmountAffectValue);
 
-            long iRewardDia = (long)(Contexts.World.GetIdleRewardDropCrnPerClearTime(CrnType.Dia, iZoneID, true) * fRewardAmountAffectValue);
+            long iRewardDia = (long)(Contexts.World.GetIdleRewardDropCrnPerClearTime(CrnType.diamond, iZoneID, true) * fRewardAmountAffectValue);
 
-            long iRewardEssence = (long)(Contexts.World.GetIdleRewardDropCrnPerClearTime(CrnType.Essence, iZoneID, true) * fRewardAmountAffectValue);
+            long iRewardEssence = (long)(Contexts.World.GetIdleRewardDropCrnPerClearTime(CrnType.essence, iZoneID, true) * fRewardAmountAffectValue);
 
             m_listRewardAmountElement[0].SetRewardAmountText(REWARD_GOLD_TEXT_ID, iRewardGold);
             m_listRewardAmountElement[1].SetRewardAmountText(REWARD_CRYSTAL_TEXT_ID, iRewardDia);

@@ -95,9 +95,9 @@ namespace UI.Unit
             // Shows the level that will be reached, e.g. 5 gives 6.
             NextLevelText.SetText("{0}", level + 1);
 
-            var hasCrystal = Contexts.World.GetVaultCurrency(CrnType.CRN_UNIT_FRAGMENT) >= requireCrystal;
-            var hasEssenceRequirment = Contexts.World.GetVaultCurrency(CrnType.CRN_UNIT_ESSENCE) >= requireEssence;
-            var hasGold = Contexts.World.GetVaultCurrency(CrnType.CRN_GOLD) >= requireGold;
+            var hasCrystal = Contexts.World.GetVaultCurrency(CrnType.crystal) >= requireCrystal;
+            var hasEssenceRequirment = Contexts.World.GetVaultCurrency(CrnType.essence) >= requireEssence;
+            var hasGold = Contexts.World.GetVaultCurrency(CrnType.gold) >= requireGold;
             
             button.Interactable = hasCrystal && hasEssenceRequirment && hasGold;
             

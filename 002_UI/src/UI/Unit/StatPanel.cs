@@ -35,7 +35,7 @@ namespace UI.Unit
         /// Defaults to the player party; set PartyID before the entity is assigned so the correct
         /// stat entity is chosen.
         /// </summary>
-        private string _partyID = PartyType.Player.ToString();
+        private string _partyID = PartyType.Default.ToString();
 
         // Cached
         private Meta.IUnityAssetService _assetService;

@@ -38,7 +38,7 @@ namespace UI.Unit
             {
                 m_kGoToTempleButton.Interactable = false;
             }
-            else if (!Contexts.World.IsVillageBuildingOpen(VillageBuildings.Temple.ToString()))
+            else if (!Contexts.World.IsVillageBuildingOpen(VillageBuildings.hall.ToString()))
             {
                 m_kGoToTempleButton.Interactable = false;
             }
@@ -57,7 +57,7 @@ namespace UI.Unit
                 return;
             }                
 
-            if (!Contexts.World.IsVillageBuildingOpen(VillageBuildings.Temple.ToString()))
+            if (!Contexts.World.IsVillageBuildingOpen(VillageBuildings.hall.ToString()))
             {
                 UIOpener.OpenToastMessage("LOCKED_TOUCH_UNLOCK_TEMPLE");
                 return;

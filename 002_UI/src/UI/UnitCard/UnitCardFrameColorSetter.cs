@@ -26,7 +26,7 @@ namespace UI.UnitCard
     {
 
       GameEnums.GradeName gradeName = GameEnums.GradeConvert.UnitRarityToName(rarity);
-      if (gradeName == GameEnums.GradeName.InvalidEnumValue)
+      if (gradeName == GameEnums.GradeName.NULL_VAL)
       {
         throw new ArgumentOutOfRangeException(nameof(rarity), rarity, $"Invalid unity rarity given - {rarity} ");
       }

@@ -86,48 +86,48 @@ namespace UI.Village
 		{
 			// These entries must be set before UpdateAllBuildingAnims below, which indexes this
 			// dictionary for every enum value.
-			_dicBuildingAnimators[ GameEnums.VillageBuildings.Market ] = marketAnimator;
-			_dicBuildingAnimators[ GameEnums.VillageBuildings.VillageLibrary ] = villageLibraryAnimator;
-			_dicBuildingAnimators[ GameEnums.VillageBuildings.Temple ] = templeAnimator;
-			_dicBuildingAnimators[ GameEnums.VillageBuildings.Station ] = stationAnimator;
-			_dicBuildingAnimators[ GameEnums.VillageBuildings.Gallery ] = galleryAnimator;
-			_dicBuildingAnimators[ GameEnums.VillageBuildings.Embassy ] = embassyAnimator;
-			_dicBuildingAnimators[ GameEnums.VillageBuildings.Guild ] = guildAnimator;
-			_dicBuildingAnimators[ GameEnums.VillageBuildings.Office ] = officeAnimator;
+			_dicBuildingAnimators[ GameEnums.VillageBuildings.market ] = marketAnimator;
+			_dicBuildingAnimators[ GameEnums.VillageBuildings.village_library ] = villageLibraryAnimator;
+			_dicBuildingAnimators[ GameEnums.VillageBuildings.hall ] = templeAnimator;
+			_dicBuildingAnimators[ GameEnums.VillageBuildings.station ] = stationAnimator;
+			_dicBuildingAnimators[ GameEnums.VillageBuildings.concert ] = galleryAnimator;
+			_dicBuildingAnimators[ GameEnums.VillageBuildings.embassy ] = embassyAnimator;
+			_dicBuildingAnimators[ GameEnums.VillageBuildings.guild ] = guildAnimator;
+			_dicBuildingAnimators[ GameEnums.VillageBuildings.office ] = officeAnimator;
 
 			// Each path must exist under this object with a Button on it, or
 			// FindDeepChild/GetComponent fails here and no later listener is added.
 			gameObject.FindDeepChild("Market/Building").GetComponent< Button >().onClick.AddListener(() =>
 			{
-				HandleVillageButton( GameEnums.VillageBuildings.Market );
+				HandleVillageButton( GameEnums.VillageBuildings.market );
 			});
 			gameObject.FindDeepChild("VillageLibrary/Building").GetComponent< Button >().onClick.AddListener(() =>
 			{
-				HandleVillageButton( GameEnums.VillageBuildings.VillageLibrary );
+				HandleVillageButton( GameEnums.VillageBuildings.village_library );
 			});
 			gameObject.FindDeepChild("Temple/Building").GetComponent< Button >().onClick.AddListener(() =>
 			{
-				HandleVillageButton( GameEnums.VillageBuildings.Temple );
+				HandleVillageButton( GameEnums.VillageBuildings.hall );
 			});
 			gameObject.FindDeepChild("Station/Building").GetComponent< Button >().onClick.AddListener(() =>
 			{
-				HandleVillageButton( GameEnums.VillageBuildings.Station );
+				HandleVillageButton( GameEnums.VillageBuildings.station );
 			});
 			gameObject.FindDeepChild("Gallery/Building").GetComponent< Button >().onClick.AddListener(() =>
 			{
-				HandleVillageButton( GameEnums.VillageBuildings.Gallery );
+				HandleVillageButton( GameEnums.VillageBuildings.concert );
 			});
 			gameObject.FindDeepChild("Embassy/Building").GetComponent< Button >().onClick.AddListener(() =>
 			{
-				HandleVillageButton( GameEnums.VillageBuildings.Embassy );
+				HandleVillageButton( GameEnums.VillageBuildings.embassy );
 			});
 			gameObject.FindDeepChild("Guild/Building").GetComponent< Button >().onClick.AddListener(() =>
 			{
-				HandleVillageButton( GameEnums.VillageBuildings.Guild );
+				HandleVillageButton( GameEnums.VillageBuildings.guild );
 			});
 			gameObject.FindDeepChild("Office/Building").GetComponent< Button >().onClick.AddListener(() =>
 			{
-				HandleVillageButton( GameEnums.VillageBuildings.Office );
+				HandleVillageButton( GameEnums.VillageBuildings.office );
 			});
 			
 			UpdateAllBuildingAnims();
@@ -180,7 +180,7 @@ namespace UI.Village
 			{
 				switch ( buildingType )
 				{
-					case GameEnums.VillageBuildings.Market:
+					case GameEnums.VillageBuildings.market:
 						AudioController.PlaySFX("UI_TOUCH");
 						AudioController.PlayInsertSFX("INSERT_MAREKET");
 						ShowMarket( true );
@@ -188,7 +188,7 @@ namespace UI.Village
 						SDKHelper.Instance.LogEvent("market", "market_visit", false);
 						break;
 					
-					case GameEnums.VillageBuildings.VillageLibrary: // 도서관
+					case GameEnums.VillageBuildings.village_library: // 도서관
 						AudioController.PlaySFX("UI_TOUCH");
 						AudioController.PlayInsertSFX("UI_LIBRARY");
 						ShowVillageLibrary( true );
@@ -196,19 +196,19 @@ namespace UI.Village
 						SDKHelper.Instance.LogEvent("library", "library_visit", false);
 						break;
 					
-					case GameEnums.VillageBuildings.Temple: // 회관
+					case GameEnums.VillageBuildings.hall: // 회관
 						AudioController.PlaySFX("UI_TOUCH");
 						AudioController.PlayInsertSFX("INSERT_HALL");
 						ShowTemple( true );
 						break;
 					
-					case GameEnums.VillageBuildings.Station: // 역
+					case GameEnums.VillageBuildings.station: // 역
 						AudioController.PlaySFX("UI_TOUCH");
 						AudioController.PlayInsertSFX("INSERT_STATION");
 						ShowTrainStation( true );
 						break;
 					
-					case GameEnums.VillageBuildings.Gallery: // 미술관
+					case GameEnums.VillageBuildings.concert: // 미술관
 						AudioController.PlaySFX("UI_TOUCH");
 						// Gallery stops the insert sound instead of starting one, unlike the other
 						// buildings.
@@ -218,13 +218,13 @@ namespace UI.Village
 						SDKHelper.Instance.LogEvent("museum", "museum_visit", false);
 						break;
 					
-					case GameEnums.VillageBuildings.Embassy: // 대사관
+					case GameEnums.VillageBuildings.embassy: // 대사관
 						AudioController.PlaySFX("UI_TOUCH");
 						AudioController.PlayInsertSFX("INSERT_EMBASSY");
 						ShowEmbassy( true );
 						break;
 					
-					case GameEnums.VillageBuildings.Guild: // 연금술사 길드
+					case GameEnums.VillageBuildings.guild: // 연금술사 길드
 						AudioController.PlaySFX("UI_TOUCH");
 						AudioController.PlayInsertSFX("UI_LIBRARY");
 						ShowGuild(true);
@@ -232,7 +232,7 @@ namespace UI.Village
 						SDKHelper.Instance.LogEvent("alchemy", "alchemy_visit", false);
 						break;
 					
-					case GameEnums.VillageBuildings.Office: //시청
+					case GameEnums.VillageBuildings.office: //시청
 						AudioController.PlaySFX("UI_TOUCH");
 						AudioController.PlayInsertSFX("UI_LIBRARY");
 						ShowOffice(true);
@@ -367,7 +367,7 @@ namespace UI.Village
 
 			// Only these two in-place panels set _curBuilding. Menus opened through UIOpener leave
 			// it at None.
-			_curBuilding = value ? GameEnums.VillageBuildings.VillageLibrary : GameEnums.VillageBuildings.None;
+			_curBuilding = value ? GameEnums.VillageBuildings.village_library : GameEnums.VillageBuildings.None;
 		}
 
 		public void ShowGuild( bool value )
@@ -386,7 +386,7 @@ namespace UI.Village
 				_guildHouse.Show( value );
 			ShowVillageScroll( !value );
 
-			_curBuilding = value ? GameEnums.VillageBuildings.Guild : GameEnums.VillageBuildings.None;
+			_curBuilding = value ? GameEnums.VillageBuildings.guild : GameEnums.VillageBuildings.None;
 		}
 
 		// 시청
@@ -469,7 +469,7 @@ namespace UI.Village
 			// nothing here.
 			switch (_curBuilding)
 			{
-				case GameEnums.VillageBuildings.VillageLibrary: //도서관
+				case GameEnums.VillageBuildings.village_library: //도서관
 					_villageLibrary.OnAndroidBackButton();
 					break;
 

@@ -21,7 +21,7 @@ namespace UI.WorldMap {
         /// reopening of the dungeon gets its own clear state.
         /// </summary>
         public void Init(string instID) {
-            _feature = ContOpenFeat.Assault;
+            _feature = ContOpenFeat.GDTimedDgn;
             _instID = instID;
 
             var startEntity = Contexts.Start.GetContOpenEntity(_feature, instID);
@@ -54,7 +54,7 @@ namespace UI.WorldMap {
 
             // A gate whose window has closed hands off to the expired handler instead of opening
             // the popup.
-            if (timeState.TimeState != TimeState.OPEN) {
+            if (timeState.TimeState != TimeState.Active) {
                 ExpiredAssaultDungeonGateClicked.Invoke();
                 return;
             }

@@ -35,7 +35,7 @@ namespace UI.WorldMap {
         public void UpdateAssaultDungeonGates() {
             var contOpens = Contexts.Start.GetGroup(StartMatcher.StartContOpenFeatInstKey)
                 .GetEntities().ToList()
-                .FindAll(e => e.ContOpen.Feature == ContOpenFeat.Assault && e.ContOpen.TDType == GameEnums.TimedDgnType.FIELDAVOID);
+                .FindAll(e => e.ContOpen.Feature == ContOpenFeat.GDTimedDgn && e.ContOpen.TDType == GameEnums.TimedDgnType.FIELDAVOID);
             contOpens.Sort((a, b) => {
                 return String.CompareOrdinal(a.ContOpen.instID, b.ContOpen.instID);
             });
@@ -55,7 +55,7 @@ namespace UI.WorldMap {
 
                 var startContOpenTimeState = contOpen.startContOpenTimeState;
                 var openID = FF.GameOpera.JsonObject.ContOpenBase.OpenIDFor(co.Feature, co.instID, startContOpenTimeState.LoopIdx);
-                if (startContOpenTimeState.TimeState != global::Start.ContOpen.TimeState.OPEN) {
+                if (startContOpenTimeState.TimeState != global::Start.ContOpen.TimeState.Active) {
                     continue;
                 }
 

@@ -35,7 +35,7 @@ namespace UI.WorldMap {
         }
 
         public void Init(string instID) {
-            _feature = ContOpenFeat.Assault;
+            _feature = ContOpenFeat.GDTimedDgn;
             _instID = instID;
 
             var startEntity = Contexts.Start.GetContOpenEntity(_feature, instID);
@@ -87,7 +87,7 @@ namespace UI.WorldMap {
             var startEntity = Contexts.Start.GetContOpenEntity(_feature, _instID);
             var timeState = startEntity.startContOpenTimeState;
 
-            if (timeState.TimeState != TimeState.OPEN) {
+            if (timeState.TimeState != TimeState.Active) {
                 ExpiredClashDungeonGateClicked.Invoke();
                 return;
             }

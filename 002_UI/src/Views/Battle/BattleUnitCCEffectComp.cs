@@ -18,19 +18,19 @@ namespace Views.Battle
         /// </summary>
         private Dictionary<GameEnums.CCType, GameObject> _ccEffects = new Dictionary<GameEnums.CCType, GameObject>
         {
-            {GameEnums.CCType.Stun, null},
+            {GameEnums.CCType.STUN, null},
             {GameEnums.CCType.Spell, null},
-            {GameEnums.CCType.Root, null},
+            {GameEnums.CCType.SHACKLE, null},
             {GameEnums.CCType.Cage, null},
-            {GameEnums.CCType.Airbound, null},
-            {GameEnums.CCType.Disarm, null},
-            {GameEnums.CCType.Sleep, null},
-            {GameEnums.CCType.Charm, null},
-            {GameEnums.CCType.Puppertmaster, null},
-            {GameEnums.CCType.Fear, null},
-            {GameEnums.CCType.Taunt, null},
-            {GameEnums.CCType.Silence, null},
-            {GameEnums.CCType.PullIn, null}
+            {GameEnums.CCType.AIRBORNE, null},
+            {GameEnums.CCType.DISARM, null},
+            {GameEnums.CCType.SLEEP, null},
+            {GameEnums.CCType.CHARM, null},
+            {GameEnums.CCType.PUPPET, null},
+            {GameEnums.CCType.FEAR, null},
+            {GameEnums.CCType.TAUNT, null},
+            {GameEnums.CCType.SILENCE, null},
+            {GameEnums.CCType.GRABBED, null}
         };
 
         /// <summary>
@@ -41,18 +41,18 @@ namespace Views.Battle
         private Dictionary<GameEnums.CCType, bool> _ccEffectToggle = new Dictionary<GameEnums.CCType, bool>
         {
             {GameEnums.CCType.Cage, false},
-            {GameEnums.CCType.Airbound, false},
-            {GameEnums.CCType.Stun, false},
-            {GameEnums.CCType.Sleep, false},
-            {GameEnums.CCType.PullIn, false},
-            {GameEnums.CCType.Root, false},
-            {GameEnums.CCType.Fear, false},
-            {GameEnums.CCType.Charm, false},
-            {GameEnums.CCType.Puppertmaster, false},
-            {GameEnums.CCType.Taunt, false},
+            {GameEnums.CCType.AIRBORNE, false},
+            {GameEnums.CCType.STUN, false},
+            {GameEnums.CCType.SLEEP, false},
+            {GameEnums.CCType.GRABBED, false},
+            {GameEnums.CCType.SHACKLE, false},
+            {GameEnums.CCType.FEAR, false},
+            {GameEnums.CCType.CHARM, false},
+            {GameEnums.CCType.PUPPET, false},
+            {GameEnums.CCType.TAUNT, false},
             {GameEnums.CCType.Spell, false},
-            {GameEnums.CCType.Disarm, false},
-            {GameEnums.CCType.Silence, false}
+            {GameEnums.CCType.DISARM, false},
+            {GameEnums.CCType.SILENCE, false}
         };
 
         #region IMonobehavior implementation
@@ -60,19 +60,19 @@ namespace Views.Battle
         {
             GameObject effContainer = this.gameObject.FindDeepChild("ccEffCont");
 
-            _ccEffects[GameEnums.CCType.Stun] = effContainer.FindDeepChild("stun");
+            _ccEffects[GameEnums.CCType.STUN] = effContainer.FindDeepChild("stun");
             _ccEffects[GameEnums.CCType.Spell] = effContainer.FindDeepChild("curse");
-            _ccEffects[GameEnums.CCType.Root] = effContainer.FindDeepChild("shackle");
+            _ccEffects[GameEnums.CCType.SHACKLE] = effContainer.FindDeepChild("shackle");
             _ccEffects[GameEnums.CCType.Cage] = effContainer.FindDeepChild("banish");
-            _ccEffects[GameEnums.CCType.Airbound] = effContainer.FindDeepChild("airborne");
-            _ccEffects[GameEnums.CCType.Sleep] = effContainer.FindDeepChild("sleep");
-            _ccEffects[GameEnums.CCType.Disarm] = effContainer.FindDeepChild("disarm");
-            _ccEffects[GameEnums.CCType.Charm] = effContainer.FindDeepChild("charm");
-            _ccEffects[GameEnums.CCType.Puppertmaster] = effContainer.FindDeepChild("puppet");
-            _ccEffects[GameEnums.CCType.Fear] = effContainer.FindDeepChild("fear");
-            _ccEffects[GameEnums.CCType.Taunt] = effContainer.FindDeepChild("taunt");
-            _ccEffects[GameEnums.CCType.Silence] = effContainer.FindDeepChild("silence");
-            _ccEffects[GameEnums.CCType.PullIn] = effContainer.FindDeepChild("grabbed");
+            _ccEffects[GameEnums.CCType.AIRBORNE] = effContainer.FindDeepChild("airborne");
+            _ccEffects[GameEnums.CCType.SLEEP] = effContainer.FindDeepChild("sleep");
+            _ccEffects[GameEnums.CCType.DISARM] = effContainer.FindDeepChild("disarm");
+            _ccEffects[GameEnums.CCType.CHARM] = effContainer.FindDeepChild("charm");
+            _ccEffects[GameEnums.CCType.PUPPET] = effContainer.FindDeepChild("puppet");
+            _ccEffects[GameEnums.CCType.FEAR] = effContainer.FindDeepChild("fear");
+            _ccEffects[GameEnums.CCType.TAUNT] = effContainer.FindDeepChild("taunt");
+            _ccEffects[GameEnums.CCType.SILENCE] = effContainer.FindDeepChild("silence");
+            _ccEffects[GameEnums.CCType.GRABBED] = effContainer.FindDeepChild("grabbed");
         }
         #endregion
 

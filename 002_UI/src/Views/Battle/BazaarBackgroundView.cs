@@ -30,7 +30,7 @@ namespace Views.Battle
             // Spawner x is in this view's local space, so it is converted to world space before it
             // is applied to the crowd.
             var pos = transform.TransformPoint(new Vector3(value.X, 0, 0));
-            if (entity.battleTeam.Value == TeamType.Attacker)
+            if (entity.battleTeam.Value == TeamType.User)
             {
                 crowdLeft.transform.position = new Vector3(pos.x,crowdLeft.transform.position.y,crowdLeft.transform.position.z);
                 // Dividing by this view's x scale undoes the scale in the local x just set; e.g.

@@ -82,7 +82,7 @@ namespace Views.Battle
                             // With Shift held, the kill goes through the normal damage path as a
                             // huge RED-team proxy hit, so damage reactions run. Without Shift,
                             // current HP is simply set to 0.
-                            _entityLinkerComp.BtlCtx.LogicService.CreateBattleProxyDamage(999999999L, 999999999L, "TEST", GameEnums.TeamType.RED, _entityLinkerComp.GetEntity().id.Value, false);
+                            _entityLinkerComp.BtlCtx.LogicService.CreateBattleProxyDamage(999999999L, 999999999L, "TEST", GameEnums.TeamType.Enemy, _entityLinkerComp.GetEntity().id.Value, false);
                         }
                         else {
                             _entityLinkerComp.GetEntity().ReplaceBattleCurHP(0);

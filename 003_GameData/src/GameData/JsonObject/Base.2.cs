@@ -196,7 +196,7 @@ public class FieldArea : Base
 		if (Enum.TryParse(this.region, out region))
 			this.Region = region;
 		else
-			this.Region = GameEnums.Region.None;
+			this.Region = GameEnums.Region.NONE;
 	}
 }
 

@@ -81,7 +81,7 @@ namespace UI.Mailbox
 		{
 			_msgGUID		= msgGUID;
 			_goHash			= goHash;
-			_msgType		= MsgType.MSG_MAIL;
+			_msgType		= MsgType.mailto1;
 			_msgValu		= msgValue;
 
 			m_listRewardIcons = new List<Icon>();
@@ -113,7 +113,7 @@ namespace UI.Mailbox
 		{
 			_msgGUID	= msgGUID;
 			_goHash		= goHash;
-			_msgType	= MsgType.MSG_NOTICE;
+			_msgType	= MsgType.mailnoti;
 			_coInst		= coInst;
 
 			_oMsgCont	= Contexts.Start.Server.GetGameOpera(goHash).GetMsgCont(coInst.oContOpen.cmTypeID);
@@ -275,7 +275,7 @@ namespace UI.Mailbox
 		/// </summary>
 		void UpdateRemainTime()
 		{
-			double expireTime		= _msgType == MsgType.MSG_MAIL ? _msgValu.ExpireT : _coInst.edT;
+			double expireTime		= _msgType == MsgType.mailto1 ? _msgValu.ExpireT : _coInst.edT;
 			double remainTime		= TimeHelper.CalculateRemainTime(expireTime);
 
 			if (TimeHelper.CheckRemainTime(expireTime) == true)
@@ -286,7 +286,7 @@ namespace UI.Mailbox
 
 		double GetExpireTime(MsgType eMsgType)
 		{
-			return _msgType == MsgType.MSG_MAIL ? _msgValu.ExpireT : _coInst.edT;
+			return _msgType == MsgType.mailto1 ? _msgValu.ExpireT : _coInst.edT;
 		}
 
 		// 수령 버튼: 보상 수령을 요청하고 팝업을 닫는다.

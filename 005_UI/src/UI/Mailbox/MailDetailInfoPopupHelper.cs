@@ -211,7 +211,7 @@ namespace UI.Mailbox
 
 					// 보상물의 출처가 공지 메일인지 개인 메일인지를 명확히 밝혀야 한다.
 
-					if (eMsgType == MsgType.MSG_NOTICE)
+					if (eMsgType == MsgType.mailnoti)
 					{
 						// 공지 메일에 대한 보상 수령을 요청한다.
 						kInputEntity.AddFFInputMailboxGetNoticeReward(strGoHash, strMsgGUID);
@@ -260,7 +260,7 @@ namespace UI.Mailbox
 		{
 			foreach(var valuObj in valuObjs)
 			{
-				if(valuObj.Category == Category.ITEM)
+				if(valuObj.Category == Category.ITM)
 				{
 					Item itemData = Contexts.GameData.Get<Item>(valuObj.ITM.itemID);
 					if(itemData.BMPassIndex != 0)

@@ -74,8 +74,8 @@ namespace UI.Mailbox
             // dictionary directly.
             m_dicHasMail = new Dictionary<MsgType, bool>
             {
-                {MsgType.GENERAL, false},
-                {MsgType.NOTI, false},
+                {MsgType.mailto1, false},
+                {MsgType.mailnoti, false},
             };
             m_kMailInfoCreateHelper.Initialize();
         }
@@ -116,7 +116,7 @@ namespace UI.Mailbox
             AllDeleteMail1Button.gameObject.SetActive(true);
             AllDeleteMailNotiButton.gameObject.SetActive(false);
 
-            m_eCurrentOpeMailType = MsgType.GENERAL;
+            m_eCurrentOpeMailType = MsgType.mailto1;
 
             m_kExpandInventoryHelper.Initialize();
 
@@ -167,7 +167,7 @@ namespace UI.Mailbox
             // OrderBy that follows is stable.
             foreach (WorldEntity kMessageEntity in kMessages.GetEntities().Reverse())
             {
-                if (kMessageEntity.worldMessageValue.Type != MsgType.GENERAL)
+                if (kMessageEntity.worldMessageValue.Type != MsgType.mailto1)
                 {
                     continue;
                 }
@@ -200,7 +200,7 @@ namespace UI.Mailbox
 
             emptyMailText.SetActive(!hasMail);
 
-            m_dicHasMail[MsgType.GENERAL] = hasReceivedMessage;
+            m_dicHasMail[MsgType.mailto1] = hasReceivedMessage;
 
             // Receive-all is enabled whenever any mail is listed, even if none of it has a reward
             // left to claim; the press handler shows a toast in that case.
@@ -224,7 +224,7 @@ namespace UI.Mailbox
             string strNowOperaHash = Contexts.Start.GameOperaHashForNow;
             double dGameScheduledTime = Contexts.Start.startGameTime.Value;
 
-            List<ContOpenInst> kContOpenInsts = Contexts.Start.GetOpenInsts(strNowOperaHash, ContOpenFeat.MAIL, dGameScheduledTime);
+            List<ContOpenInst> kContOpenInsts = Contexts.Start.GetOpenInsts(strNowOperaHash, ContOpenFeat.MailToAll, dGameScheduledTime);
 
             // Sorts by start time ascending and then reverses, giving newest first; equal start
             // times keep their reverse order.
@@ -269,7 +269,7 @@ namespace UI.Mailbox
 
             emptyNoticeText.SetActive(!hasMail);
 
-            m_dicHasMail[MsgType.NOTI] = hasReceivedMessage;
+            m_dicHasMail[MsgType.mailnoti] = hasReceivedMessage;
         }
 
         /// <summary>
@@ -293,7 +293,7 @@ namespace UI.Mailbox
             }
             else
             {
-                OpenDeleteAlertPopup(MsgType.GENERAL, RequestDeleteAllMessage);
+                OpenDeleteAlertPopup(MsgType.mailto1, RequestDeleteAllMessage);
             }
         }
 
@@ -305,7 +305,7 @@ namespace UI.Mailbox
             }
             else
             {
-                OpenDeleteAlertPopup(MsgType.NOTI, RequestDeleteAllMessage);
+                OpenDeleteAlertPopup(MsgType.mailnoti, RequestDeleteAllMessage);
             }
         }
 
@@ -319,13 +319,13 @@ namespace UI.Mailbox
 
             FFGameServerBase kServer = Contexts.Start.Server;
 
-            if (eMailType == MsgType.GENERAL)
+            if (eMailType == MsgType.mailto1)
             {
                 IGroup<WorldEntity> kWorldMessages = Contexts.World.GetGroup(WorldMatcher.WorldMessageGUID);
                 IEnumerable<WorldEntity> kMessageEntities = kWorldMessages.GetEntities().Reverse();
                 foreach (WorldEntity kMessageEntity in kMessageEntities)
                 {
-                    if (kMessageEntity.worldMessageValue.Type != MsgType.GENERAL)
+                    if (kMessageEntity.worldMessageValue.Type != MsgType.mailto1)
                     {
                         continue;
                     }
@@ -350,7 +350,7 @@ namespace UI.Mailbox
                 string strNowOperaHash = Contexts.Start.GameOperaHashForNow;
                 double dGameScheduledTime = Contexts.Start.startGameTime.Value;
 
-                List<ContOpenInst> kContOpenInsts = Contexts.Start.GetOpenInsts(strNowOperaHash, ContOpenFeat.MAIL, dGameScheduledTime);
+                List<ContOpenInst> kContOpenInsts = Contexts.Start.GetOpenInsts(strNowOperaHash, ContOpenFeat.MailToAll, dGameScheduledTime);
 
                 kContOpenInsts.Sort((x, y) =>
                 {
@@ -526,7 +526,7 @@ namespace UI.Mailbox
             if (_mailPanel.activeSelf)
                 return;
 
-            m_eCurrentOpeMailType = MsgType.GENERAL;
+            m_eCurrentOpeMailType = MsgType.mailto1;
 
             AllDeleteMail1Button.gameObject.SetActive(true);
             AllDeleteMailNotiButton.gameObject.SetActive(false);
@@ -546,7 +546,7 @@ namespace UI.Mailbox
             if (_noticePanel.activeSelf)
                 return;
 
-            m_eCurrentOpeMailType = MsgType.NOTI;
+            m_eCurrentOpeMailType = MsgType.mailnoti;
 
             AllDeleteMail1Button.gameObject.SetActive(false);
             AllDeleteMailNotiButton.gameObject.SetActive(true);
@@ -567,10 +567,10 @@ namespace UI.Mailbox
 
             switch (m_eCurrentOpeMailType)
             {
-                case MsgType.GENERAL:
+                case MsgType.mailto1:
                     AllDeleteMail1Button.SetButtonState(kState);
                     break;
-                case MsgType.NOTI:
+                case MsgType.mailnoti:
                     AllDeleteMailNotiButton.SetButtonState(kState);
                     break;
             }
@@ -605,7 +605,7 @@ namespace UI.Mailbox
             IGroup<WorldEntity> kMessages = Contexts.World.GetGroup(WorldMatcher.WorldMessageGUID);
             foreach (WorldEntity kMessageEntity in kMessages.GetEntities().Reverse())
             {
-                if (kMessageEntity.worldMessageValue.Type != MsgType.GENERAL ||
+                if (kMessageEntity.worldMessageValue.Type != MsgType.mailto1 ||
                     kMessageEntity.worldMessageValue.IsMessageNoRcvAll()
                 )
                 {
@@ -638,7 +638,7 @@ namespace UI.Mailbox
                 {
                     foreach (ValuObj valuObj in kMessageValueComponent.GetMessageValus())
                     {
-                        if (valuObj.Category == Category.ITEM)
+                        if (valuObj.Category == Category.ITM)
                         {
                             Item item = Contexts.GameData.Get<Item>(valuObj.ITM.itemID);
                             // Missing item data or a max count of zero or less means no limit
@@ -655,7 +655,7 @@ namespace UI.Mailbox
                             break;
                         }
 
-                        if (valuObj.Category == Category.GEAR)
+                        if (valuObj.Category == Category.GER)
                         {
                             GameData.JsonObject.Gear gear = Contexts.GameData.Get<GameData.JsonObject.Gear>(valuObj.GER.gearID);
                             if (gear == null || gearMaxCount <= 0 ||
@@ -669,7 +669,7 @@ namespace UI.Mailbox
                             break;
                         }
 
-                        if (valuObj.Category != Category.RELIC)
+                        if (valuObj.Category != Category.RLC)
                         {
                             continue;
                         }
@@ -715,7 +715,7 @@ namespace UI.Mailbox
                     foreach (ValuObj kValuObj in kMessageValueComponent.GetMessageValus())
                     {
                         var kCategory = kValuObj.Category;
-                        if (kCategory == Category.UNIT)
+                        if (kCategory == Category.UNT)
                         {
                             // Each UNIT reward uses one hero slot. For example, with 48 units, 2
                             // new units and a limit of 50, the mail is accepted; a third unit
@@ -834,7 +834,7 @@ namespace UI.Mailbox
 
             m_kExpandInventoryHelper = null;
 
-            m_eCurrentOpeMailType = MsgType.GENERAL;
+            m_eCurrentOpeMailType = MsgType.mailto1;
 
             if (m_dicHasMail != null)
             {

@@ -89,7 +89,7 @@ namespace UI.Mailbox
             WorldEntity kReverseFirstLowMailEntity = null;
 			foreach ( WorldEntity kEntity in kWorldMessageGUIDEntities )
 			{
-				if(kEntity.worldMessageValue.Type != MsgType.LOW)
+				if(kEntity.worldMessageValue.Type != MsgType.mailto1)
 				{
 					continue;
 				}

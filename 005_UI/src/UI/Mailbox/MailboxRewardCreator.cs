@@ -43,7 +43,7 @@ namespace UI.Mailbox
             {
                 tmpObj = rewardValuList[iValuIndex];
                 
-                if(tmpObj.Category == Category.ITEM)
+                if(tmpObj.Category == Category.ITM)
                 {
                     GameEnums.ItemCategory itemCatetory = Contexts.GameData.GetItem(tmpObj.ITM.itemID).Category;
                     if(itemCatetory == GameEnums.ItemCategory.INVENTORY)

@@ -161,7 +161,7 @@ namespace UI.Mailbox
 
             _rowIndex = rowIndex;
             _coInst = coInst;
-            _msgType = MsgType.GLOBAL;
+            _msgType = MsgType.mailnoti;
             _goHash = goHash;
             _oMsgCont = goBase.GetMsgCont(coInst.oContOpen.cmTypeID);
             _msgGUID = coInst.openID;
@@ -289,7 +289,7 @@ namespace UI.Mailbox
         {
             // For LOW the stored expire time is used, otherwise the notice's end time, which needs
             // _coInst to be set.
-            double msgETimestamp = _msgType == MsgType.LOW ? _msgExpireT : _coInst.edT;
+            double msgETimestamp = _msgType == MsgType.mailto1 ? _msgExpireT : _coInst.edT;
             double remainTimestamp = TimeHelper.CalculateRemainTime(msgETimestamp);
 
             if(TimeHelper.CheckRemainTime(msgETimestamp))
@@ -320,11 +320,11 @@ namespace UI.Mailbox
         {
             MailDetailInfoPopupHelper kMailDetailInfoPopupHelepr = m_kMailInfoCreateHelper.DetailInfoPopupHelper;
 
-            if (_msgType == MsgType.LOW)
+            if (_msgType == MsgType.mailto1)
             {
                 kMailDetailInfoPopupHelepr.OpenMailDetailInfoPopupByMail1(_msgExpireT, _msgGUID, _goHash, m_kMailInfoCreateHelper);
             }
-            else if (_msgType == MsgType.GLOBAL)
+            else if (_msgType == MsgType.mailnoti)
             {
                 kMailDetailInfoPopupHelepr.OpenMailDetailInfoPopupByNotice(_coInst.edT, _msgGUID, _coInst, _goHash, m_kMailInfoCreateHelper);
             }

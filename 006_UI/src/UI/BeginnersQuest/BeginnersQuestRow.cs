@@ -164,7 +164,7 @@ namespace UI.BeginnersQuest
                         || Contexts.GameData.IsItemOfCat(valuObj, GameEnums.ItemCategory.ReopenCoupon)
                         || Contexts.GameData.IsItemOfCat(valuObj, GameEnums.ItemCategory.Growth)
                         || Contexts.GameData.IsItemOfCat(valuObj, GameEnums.ItemCategory.Summon)
-                        || Contexts.GameData.IsItemOfCat(valuObj, GameEnums.ItemCategory.SelectChest)
+                        || Contexts.GameData.IsItemOfCat(valuObj, GameEnums.ItemCategory.selectable)
                         || Contexts.GameData.IsItemOfCat(valuObj, GameEnums.ItemCategory.FixedChest)
                         || Contexts.GameData.IsItemOfCat(valuObj, GameEnums.ItemCategory.RandomChest)
                     )

@@ -73,7 +73,7 @@ namespace UI.Inventory
             }
 
             //아이템 밸류가 있고 아이템 타입은 아래 정의되어있음.
-            if (m_kValuObj == null || m_kValuObj.Category != Category.Item)
+            if (m_kValuObj == null || m_kValuObj.Category != Category.ITM)
             {
                 return;
             }
@@ -111,7 +111,7 @@ namespace UI.Inventory
             // The listener hears every item count change, so only this slot's own item triggers a
             // refresh.
             if (m_kValuObj != null && 
-                m_kValuObj.Category == Category.Item &&
+                m_kValuObj.Category == Category.ITM &&
                 entity.hasWorldInvenItemID &&
                 entity.worldInvenItemID.Value == m_kValuObj.ITM.itemID)
             {

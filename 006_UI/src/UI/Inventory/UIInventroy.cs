@@ -151,7 +151,7 @@ namespace UI.Inventory
             foreach (CrnType crecnType in Enum.GetValues(typeof(CrnType)))
             {
                 if (crecnType == CrnType.Totem ||
-                    crecnType == CrnType.None ||
+                    crecnType == CrnType.none ||
                     crecnType == CrnType.CcContract ||
                     crecnType == CrnType.Point ||
                     s_kWorldContext.GetVaultCurrency(crecnType) <= 0)
@@ -225,14 +225,14 @@ namespace UI.Inventory
                         .OrderBy((kItemEntity) => { return GetItemData(kItemEntity).SDType; }));
                 }
 
-                if (kCategorizedItemEntities.ContainsKey(ItemCategory.TicketAnyStage))
+                if (kCategorizedItemEntities.ContainsKey(ItemCategory.stagedropall))
                 {
-                    kSortedWorldEntities.AddRange(kCategorizedItemEntities[ItemCategory.TicketAnyStage]);
+                    kSortedWorldEntities.AddRange(kCategorizedItemEntities[ItemCategory.stagedropall]);
                 }
 
-                if (kCategorizedItemEntities.ContainsKey(ItemCategory.TicketStage))
+                if (kCategorizedItemEntities.ContainsKey(ItemCategory.stagedrop))
                 {
-                    kSortedWorldEntities.AddRange(kCategorizedItemEntities[ItemCategory.TicketStage]);
+                    kSortedWorldEntities.AddRange(kCategorizedItemEntities[ItemCategory.stagedrop]);
                 }
 
                 if (kCategorizedItemEntities.ContainsKey(ItemCategory.TeamPickGold))

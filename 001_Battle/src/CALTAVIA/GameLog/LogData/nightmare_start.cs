@@ -19,7 +19,7 @@ public class nightmare_start : BaseParam<nightmare_start.Data>
             data.nightmare_debuff.Add(pe.EffectID);
         }
         // Common data is filled with the nightmare party, not the main party.
-        data.SetCommonData(GameEnums.PartyType.NM);
+        data.SetCommonData(GameEnums.PartyType.Nightmare);
     }
 
 

@@ -9,7 +9,7 @@ public class stage_finish : BaseParam<stage_finish.Data>
 {
     public stage_finish (int stageId, List<Res.AddValuResult> addValuResults, int win, int wave, int pt, List<Param.BattleUnitStat> battleUnitStats)
     {
-        data.SetCommonData(GameEnums.PartyType.Main, addValuResults, win, pt, battleUnitStats);
+        data.SetCommonData(GameEnums.PartyType.MainBattle, addValuResults, win, pt, battleUnitStats);
         data.stage_id = stageId;
         
         // Wave is logged only on a loss. A win (win == 1) always records wave 0, so a win on wave

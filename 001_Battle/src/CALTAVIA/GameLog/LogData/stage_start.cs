@@ -8,7 +8,7 @@ public class stage_start : BaseParam<stage_start.Data>
     public stage_start (int stageId)
     {
         data.stage_id = stageId;
-        data.SetCommonData(GameEnums.PartyType.Main);
+        data.SetCommonData(GameEnums.PartyType.MainBattle);
     }
 
 

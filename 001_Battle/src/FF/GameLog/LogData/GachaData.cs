@@ -16,7 +16,7 @@ namespace FF.GameLog.LogData {
       ValuObj costValuObj = gachaRun.GetCostValu(costNo);
       // Only one of pr_data and item_data is filled: currency costs go to pr_data, everything else
       // to item_data. The other stays null.
-      if (costValuObj.Category == Category.Crn) {
+      if (costValuObj.Category == Category.CRN) {
         pr_data = new List<commonKeyData.pr_data> { Util.CommonKeyDataUtil.GetPrData(costValuObj) };
       } else {
         item_data = new List<commonKeyData.item_data> { Util.CommonKeyDataUtil.GetItemData(costValuObj) };
@@ -25,7 +25,7 @@ namespace FF.GameLog.LogData {
       // Only unit results are logged. The guid is empty when the world entity for the added unit
       // cannot be found.
       foreach (var addValuResult in addValuResults) {
-        if (addValuResult.valuObj.Category == Category.Unt) {
+        if (addValuResult.valuObj.Category == Category.UNT) {
           var unit = Contexts.GameData.GetUnit(addValuResult.valuObj.UNT.unitID);
           var e = Contexts.World.GetEntityWithWorldUnitGuid(addValuResult.addedRes.unitGuid);
           var worldUnitGuid = e != null ? e.worldUnitGuid.Value : "";

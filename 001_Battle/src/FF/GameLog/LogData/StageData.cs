@@ -44,13 +44,13 @@ namespace FF.GameLog.LogData {
     public GameEnums.PartyType GetPartyType (string roomInciType) {
       switch(roomInciType) {
         case "DPS_GOLD":
-          return GameEnums.PartyType.GoldInciPlayer;
+          return GameEnums.PartyType.IncidentDps;
         case "SLIME_CRYSTAL":
-          return GameEnums.PartyType.CrystalInciPlayer;
+          return GameEnums.PartyType.IncidentSlime;
         case "DEF_ESSENCE":
-          return GameEnums.PartyType.EssenceInciPlayer;
+          return GameEnums.PartyType.IncidentDef;
         default:
-          return GameEnums.PartyType.GoldInciPlayer;
+          return GameEnums.PartyType.IncidentDps;
       }
     }
 

@@ -11,15 +11,15 @@ namespace FF.Types.Valu {
     /// </summary>
     public static string GetIconThumbnailAssetBundleName(this ValuObj valuObj) {
       switch (valuObj.Category) {
-        case Category.Crn:
+        case Category.CRN:
           return "ui_currencythumbnail";
-        case Category.Itm:
+        case Category.ITM:
           return "ui_itemthumbnail";
-        case Category.Unt:
+        case Category.UNT:
           return "ui_uniticonthumbnail";
-        case Category.Ger:
+        case Category.GER:
           return "ui_geariconthumbnail";
-        case Category.Rlc:
+        case Category.RLC:
           return "ui_relicthumbnail";
         case Category.Etc:
           return "ui_etcthumbnail";
@@ -34,15 +34,15 @@ namespace FF.Types.Valu {
     /// </summary>
     public static string GetIconThumbnailPath(this ValuObj valuObj) {
       switch (valuObj.Category) {
-        case Category.Crn:
+        case Category.CRN:
           return Contexts.GameData.Get<Currency>(valuObj.CRN.type).IconImagePath;
-        case Category.Itm:
+        case Category.ITM:
           return Contexts.GameData.Get<Item>(valuObj.ITM.itemID).ThumbnailPath;
-        case Category.Unt:
+        case Category.UNT:
           return Contexts.GameData.Get<Unit>(valuObj.UNT.unitID).GetIconThumbnailImagePath();
-        case Category.Ger:
+        case Category.GER:
           return Contexts.GameData.Get<Gear>(valuObj.GER.gearID).IconImagePath;
-        case Category.Rlc:
+        case Category.RLC:
           return Contexts.GameData.Get<Relic>(valuObj.RLC.typeID).RelicIconImagePath;
         case Category.Etc:
           // Every Etc value maps to the same fixed icon, whatever its contents.

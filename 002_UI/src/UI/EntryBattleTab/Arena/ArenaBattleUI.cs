@@ -26,7 +26,7 @@ namespace UI.EntryBattleTab.Arena
 
         private void OnEnable()
         {
-            Party.Open("ArenaBattle", GameEnums.PartyType.Enemy);
+            Party.Open("ArenaBattle", GameEnums.PartyType.PVPOpponent);
             // Hidden on each enable. OnBtlMgrAnyStateCombat shows it again.
             _giveUpButton.gameObject.SetActive(false);
         }

@@ -370,7 +370,7 @@ public class GearMagicEnchant : T1MenuUI, IWorldInvenAnyItemCountListener
         int nTotalCost = 0;
         nTotalCost += GetRequireGold( m_strSelectedMonsterItemID );
 
-        ValuObj stValuObj = ValuObj.CreateValuCRN( CrnType.GOLD, nTotalCost );
+        ValuObj stValuObj = ValuObj.CreateValuCRN( CrnType.gold, nTotalCost );
         
         if ( Contexts.World.HasConsumable( stValuObj ) == false )
         {
@@ -543,7 +543,7 @@ public class GearMagicEnchant : T1MenuUI, IWorldInvenAnyItemCountListener
 
 		int nCost = GetRequireGold( strMCItemID );
 
-		this.CostBoard.SetCost( CrnType.GOLD, nCost, true );
+		this.CostBoard.SetCost( CrnType.gold, nCost, true );
 	}
 
 	private int GetRequireGold(string strMCItemID)
@@ -569,7 +569,7 @@ public class GearMagicEnchant : T1MenuUI, IWorldInvenAnyItemCountListener
 
 		int nCost = GetRequireGold( m_strSelectedMonsterItemID );
 
-        ValuObj stConsumeCrn = ValuObj.CreateValuCRN( CrnType.GOLD, nCost );
+        ValuObj stConsumeCrn = ValuObj.CreateValuCRN( CrnType.gold, nCost );
 		
         if ( Contexts.World.HasConsumable( stConsumeCrn ) == false )
         {
@@ -665,7 +665,7 @@ public class GearMagicEnchant : T1MenuUI, IWorldInvenAnyItemCountListener
         // 강화재료 없을 시(최소 소모 재료통) 청구
         if ( nConsumeCrn > 0 )
         {
-            ValuObj stConsumeCrn = ValuObj.CreateValuCRN( CrnType.GOLD, nConsumeCrn );
+            ValuObj stConsumeCrn = ValuObj.CreateValuCRN( CrnType.gold, nConsumeCrn );
             ApiRequest_enchantGear enchantReq = API.Make.EnchantGear( nGearEntityID, stConsumeCrn, ValuObj.CreateValuITM( m_strSelectedMonsterItemID, 1 ) );
 
             if ( Contexts.World.HasChargedCurrency( stConsumeCrn ) == false )

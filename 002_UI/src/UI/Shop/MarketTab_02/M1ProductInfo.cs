@@ -152,12 +152,12 @@ namespace UI.Shop.MarketTab_02
             // subscription lookup. Any missing link in the chain ends the check quietly.
             if(_gdShopPrd.priceFree == true) return;
 
-            var rewardVarchar = _gdShopPrd.arrValus.Where(reward => reward.Category == Category.ITEM).FirstOrDefault();
+            var rewardVarchar = _gdShopPrd.arrValus.Where(reward => reward.Category == Category.ITM).FirstOrDefault();
             if(rewardVarchar == null) return;
                 
             var gdShopSubscrItem = Contexts.GameData.Get<GameData.JsonObject.Item>(rewardVarchar.ITM.itemID);
             if(gdShopSubscrItem == null) return;
-            if(gdShopSubscrItem.Category != GameEnums.ItemCategory.SUBSCR) return;
+            if(gdShopSubscrItem.Category != GameEnums.ItemCategory.subscr) return;
 
             var item = Contexts.GameData.Get<ShopSubscr>(gdShopSubscrItem.SubsSubscrID);                
             if(item == null) return;

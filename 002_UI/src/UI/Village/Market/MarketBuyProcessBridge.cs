@@ -31,7 +31,7 @@ namespace UI.Village.Market
         private string m_strMarketProductGUID = string.Empty;
 
         // 구매 시 재화 종류에 따른 SFX 결정
-        private CrnType m_eProductPriceType = CrnType.CRN_UNKNOWN;
+        private CrnType m_eProductPriceType = CrnType.none;
 
         #region Public Methods
 
@@ -105,7 +105,7 @@ namespace UI.Village.Market
                 if( Contexts.World.IsUnlocked( "cashshop_open" ) == true )        // 상점이 해금된 경우
                 {
                     if( valuObj.Category == FF.Types.Valu.Category.CRN
-                        && valuObj.CRN.Type == CrnType.CRN_CRYSTAL )
+                        && valuObj.CRN.Type == CrnType.crystal )
                     {
                         // 팝업띄우고, 확인 버튼 누르면 상점 화면 가기
                         UnityAction funcUnityAction = delegate
@@ -135,7 +135,7 @@ namespace UI.Village.Market
 
             // Only crystal purchases go through the confirmation popup. All other currencies are
             // requested directly.
-            if (m_eProductPriceType == CrnType.CRN_CRYSTAL)
+            if (m_eProductPriceType == CrnType.crystal)
             {
                 // 결제 Alert 처리
                 OpenBuyAlertPopup(popup);
@@ -186,7 +186,7 @@ namespace UI.Village.Market
             m_eMarketType = EMarketType.NONE;
 
             // 견습자 계정의 경우 1회 실행 후 초기화하여 EClea_market_001에서 팝업이 다시 뜨는것을 방지함
-            m_eProductPriceType = CrnType.CRN_UNKNOWN;
+            m_eProductPriceType = CrnType.none;
         }
 
         private WorldEntity GetMarketPrdEntity(string strMarketProductGUID)
@@ -202,11 +202,11 @@ namespace UI.Village.Market
         /// </summary>
         private void PlayBuySfxByCurrencyType()
         {
-            if (m_eProductPriceType == CrnType.CRN_CRYSTAL)
+            if (m_eProductPriceType == CrnType.crystal)
             {
                 AudioController.PlaySFX("UI_USE_CRYSTAL");   
             }
-            else if (m_eProductPriceType == CrnType.CRN_GOLD)
+            else if (m_eProductPriceType == CrnType.gold)
             {
                 AudioController.PlaySFX("UI_USE_GOLD");                
             }

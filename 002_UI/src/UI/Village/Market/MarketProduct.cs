@@ -117,8 +117,8 @@ namespace UI.Village.Market
 
 				// Unit products get their own background. Exactly one of the two backgrounds is
 				// active.
-				m_kDefaultBg.SetActive(kValuObj.Category != Category.UNIT);
-				m_kUnitBg.SetActive(kValuObj.Category == Category.UNIT);
+				m_kDefaultBg.SetActive(kValuObj.Category != Category.UNT);
+				m_kUnitBg.SetActive(kValuObj.Category == Category.UNT);
 			}
 			else
 			{

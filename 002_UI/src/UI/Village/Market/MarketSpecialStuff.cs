@@ -59,7 +59,7 @@ namespace UI.Village.Market
             GameEnums.Region region = Contexts.GameData.GameData.Get<GameData.JsonObject.MarketSet>(m_strMarketSetID).Region;
 
             // The region enum name is built into the text key. Region.none uses the embassy title.
-            string key = region == GameEnums.Region.none ? "MARKET_EMBASSY_TITLE_NAME" : $"MARKET_{region}_TITLE_NAME";
+            string key = region == GameEnums.Region.NONE ? "MARKET_EMBASSY_TITLE_NAME" : $"MARKET_{region}_TITLE_NAME";
             TitleText.text = Contexts.Meta.TextService.Get(key);
         }
 
@@ -188,7 +188,7 @@ namespace UI.Village.Market
 		public void OnClickLocker()
         {
             GameEnums.Region currentRegion = Contexts.GameData.GameData.Get<GameData.JsonObject.MarketSet>(m_strMarketSetID).Region;
-			if(GameEnums.Region.none == currentRegion)
+			if(GameEnums.Region.NONE == currentRegion)
 			{
 				UIOpener.OpenToastMessage("TOASTMSG_MARKET_OPEN_NEED_EMBASSY_LEVEL");
 				return;

@@ -90,7 +90,7 @@ namespace UI.Village.Market
 		private void SetPriceText(bool bHasConsumable, ValuObj kPriceValuObj)
 		{
 			// Shown as diamonds with the amount taken from the cost value.
-			m_kCostBoard.SetCost(CrnType.Diamond, kPriceValuObj.CRN.amount);
+			m_kCostBoard.SetCost(CrnType.diamond, kPriceValuObj.CRN.amount);
 		}
 		#endregion methods
 
@@ -108,7 +108,7 @@ namespace UI.Village.Market
 
 				// When the player is short, the shortage popup appears only for a diamond cost
 				// with the cash shop unlocked. Otherwise the click does nothing.
-				if(Contexts.World.IsUnlocked("cashshop_open") && kCost.Category == Category.CRN && kCost.CRN.Type == CrnType.Diamond)
+				if(Contexts.World.IsUnlocked("cashshop_open") && kCost.Category == Category.CRN && kCost.CRN.Type == CrnType.diamond)
 				{
 					UIOpener.OpenMessageBox("POPUP_LACK_DIA_TITLE", "POPUP_LACK_DIA_DESC", MsgPopup.ButtonFlag.OK, ()=>
 					{

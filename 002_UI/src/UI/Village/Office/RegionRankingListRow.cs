@@ -345,7 +345,7 @@ namespace UI.Village.Office
 
         private bool SettingRegionIcon(string category)
         {
-            GameEnums.Region region = GameEnums.Region.None;
+            GameEnums.Region region = GameEnums.Region.NONE;
             // TryParse succeeds for any category that names a Region member, and that result
             // decides the score-versus-progress layout.
             var show = Enum.TryParse(category, out region);

@@ -153,19 +153,19 @@ namespace UI.Village.TrainStation
                     // a grade.
                     switch (value.Category)
                     {
-                        case Category.ITEM:
+                        case Category.ITM:
                             if (valIds.Contains(value.ITM.itemID))
                             {
                                 return g.Key;
                             }
                             break;
-                        case Category.UNIT:
+                        case Category.UNT:
                             if (valIds.Contains(value.UNT.unitID))
                             {
                                 return g.Key;
                             }
                             break;
-                        case Category.GEAR:
+                        case Category.GER:
                             if (valIds.Contains(value.GER.gearID))
                             {
                                 return g.Key;
@@ -217,19 +217,19 @@ namespace UI.Village.TrainStation
 
                 switch (value.Category)
                 {
-                    case Category.ITEM:
+                    case Category.ITM:
                         if (valIds.Contains(value.ITM.itemID))
                         {
                             return g.Key;
                         }
                         break;
-                    case Category.UNIT:
+                    case Category.UNT:
                         if (valIds.Contains(value.UNT.unitID))
                         {
                             return g.Key;
                         }
                         break;
-                    case Category.GEAR:
+                    case Category.GER:
                         if (valIds.Contains(value.GER.gearID))
                         {
                             return g.Key;
@@ -341,7 +341,7 @@ namespace UI.Village.TrainStation
             }
                         
             // Only currency costs show the confirm popup. Other cost types draw at once.
-            if (costValu.Category == Category.CURRENCY)
+            if (costValu.Category == Category.CRN)
             {
                 UIOpener.OpenMenuUI("ui_villagestation", "VillageStationExpressPopup", go =>
                 {

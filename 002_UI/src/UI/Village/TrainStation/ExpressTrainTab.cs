@@ -63,7 +63,7 @@ namespace UI.Village.TrainStation
                 ExecuteGacha(gdGachaMenu, gdGachaRun);
                 return;                    
             }
-            if (costValu.Category == Category.CURRENCY)
+            if (costValu.Category == Category.CRN)
             {
                 UIOpener.OpenMenuUI("ui_villagestation", "VillageStationExpressPopup",
                     go => { go.GetComponent<TrainStationExpressPopup>().Initialize(eButtonType, ExecuteGacha, costValu, gdGachaMenu, gdGachaRun); });
@@ -88,8 +88,8 @@ namespace UI.Village.TrainStation
             // Shows the shortage message only for missing crystals. Other shortages continue on to
             // the request.
             if (Contexts.World.HasConsumable(costValu) == false &&
-                costValu.Category       == Category.CURRENCY    &&
-                costValu.CRN.Type == CrnType.CRYSTAL)
+                costValu.Category       == Category.CRN    &&
+                costValu.CRN.Type == CrnType.crystal)
             {
                 UIOpener.OpenMessageBox("POPUP_LACK_DIA_TITLE", "POPUP_LACK_DIA_DESC", MsgPopup.ButtonFlag.OK,
                     () => { UITempNavigator.Shortcut_ShopJewelTab(); },go =>

@@ -17,7 +17,7 @@ namespace UI.Village.TrainStation
     [SerializeField]
     private GameObject m_kDescriptionImageTextPanel;
     private ObjectFromSPA m_kDescriptionImageText;
-    protected GameEnums.ETrainType m_eTrainType = GameEnums.ETrainType.None;
+    protected GameEnums.ETrainType m_eTrainType = GameEnums.ETrainType.NONE;
     protected TrainStationGachaButton m_kGetOneButton;
     protected TrainStationGachaButton m_kGetTenButton;
     protected GachaTrainType m_kGachaTrainTypeData;
@@ -72,7 +72,7 @@ namespace UI.Village.TrainStation
       this.m_kGetTenButton = (TrainStationGachaButton) null;
       if ((Object) this.m_kDescriptionImageText != (Object) null)
         SPAPool.Return(ref this.m_kDescriptionImageText);
-      this.m_eTrainType = GameEnums.ETrainType.None;
+      this.m_eTrainType = GameEnums.ETrainType.NONE;
       this.m_kGachaTrainTypeData = (GachaTrainType) null;
     }
 

@@ -17,7 +17,7 @@ namespace UI.Village.TrainStation
     private AutoFocusingGameObjectListPanel m_kTrainButtonListPanel;
     [SerializeField]
     private GameObject m_kSelectedMark;
-    private GameEnums.ETrainType m_eTrainType = GameEnums.ETrainType.ETrainType_Normal;
+    private GameEnums.ETrainType m_eTrainType = GameEnums.ETrainType.NORMAL_TRAIN;
     public string swipeSFX_ID;
     public TrainChangedEvent m_funcTrainChangedEvent;
     private int index;
@@ -100,9 +100,9 @@ namespace UI.Village.TrainStation
     {
       switch (trainType)
       {
-        case ETrainType.ETrainType_Free:
+        case ETrainType.FREE_TRAIN:
           return "station_friend_gatch";
-        case ETrainType.ETrainType_Pickup:
+        case ETrainType.PICKUP_TRAIN:
           return "station_pickup_gatch";
         default:
           return "";

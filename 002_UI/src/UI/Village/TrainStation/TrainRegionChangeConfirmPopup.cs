@@ -83,7 +83,7 @@ public class TrainRegionChangeConfirmPopup : T2MenuUI
     private void SetCostText(long lCost)
     {
         // Always shown as crystals, whatever currency the cost entry uses.
-        m_kCostBoard.SetCost(CrnType.CRYSTAL, lCost);
+        m_kCostBoard.SetCost(CrnType.crystal, lCost);
     }
 
     public void OnClickConfirmButton()

@@ -37,7 +37,7 @@ namespace UI.Village.TrainStation
       this.m_funcOnFinishSelectRegion = funcOnFinishSelectRegion;
       this.m_dicRegionToggles = new Dictionary<GameEnums.Region, RegionChangeButton>(this.m_listRegionToggles.Count);
       RegionChangeButton kRegionButton = (RegionChangeButton) null;
-      GameEnums.Region eRegion = GameEnums.Region.None;
+      GameEnums.Region eRegion = GameEnums.Region.NONE;
       ERegionSelectState eState = ERegionSelectState.NONE;
       string strMenuID = (string) null;
       string strMenuRegion = (string) null;

@@ -33,7 +33,7 @@ namespace UI.Village.TrainStation
 		
 		private TrainStationGachaBridge m_kGachaBridge = new TrainStationGachaBridge();
 		private Dictionary<ETrainType,TrainBase> m_dicTrains;
-		private ETrainType m_eCurrentTrainType = ETrainType.Empty;
+		private ETrainType m_eCurrentTrainType = ETrainType.NONE;
 
 		public UnityEngine.GameObject MainTab;
 		public UnityEngine.GameObject ExpressTab;
@@ -93,7 +93,7 @@ namespace UI.Village.TrainStation
 			
 			m_dicTrains = new Dictionary<ETrainType, TrainBase>(m_listTrains.Count);
 			
-			m_eCurrentTrainType = ETrainType.Common;
+			m_eCurrentTrainType = ETrainType.NORMAL_TRAIN;
 
 			m_kGachaBridge.Initialize(UIBattle.Instance, m_kTrainStationAnimator, FinishRecruit);
 			m_kLostCoin.Initialize();
@@ -146,7 +146,7 @@ namespace UI.Village.TrainStation
 
 			GachaTrainType gachaTrainType = null;
 			TrainBase kTrain = null;
-			var eTrainType = ETrainType.Empty;
+			var eTrainType = ETrainType.NONE;
 			
 			for (int i = 0; i < gachaTrainTypes.Count; i++)
 			{
@@ -160,7 +160,7 @@ namespace UI.Village.TrainStation
 				}
 
 				eTrainType = (ETrainType)System.Enum.Parse(typeof(ETrainType), gachaTrainType.id);
-				if (eTrainType == ETrainType.Empty)
+				if (eTrainType == ETrainType.NONE)
 				{
 					continue;
 				}
@@ -201,7 +201,7 @@ namespace UI.Village.TrainStation
 
 			// The regional train needs a full refresh because a pull can coincide with a period
 			// change. Other trains only update their buttons.
-			if (m_eCurrentTrainType == ETrainType.Regional)
+			if (m_eCurrentTrainType == ETrainType.REGION_TRAIN)
 			{
 				m_dicTrains[m_eCurrentTrainType].UpdateTrainInfo();	
 			}

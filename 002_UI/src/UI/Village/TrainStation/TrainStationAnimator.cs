@@ -26,11 +26,11 @@ namespace UI.Village.TrainStation
 
         void Start()
         {
-            _trainDic.Add(ETrainType.Common, Train_Common);
-            _trainDic.Add(ETrainType.Express, Train_Express);
+            _trainDic.Add(ETrainType.NORMAL_TRAIN, Train_Common);
+            _trainDic.Add(ETrainType.EXPRESS, Train_Express);
             _trainDic.Add(ETrainType.Support, Train_Support);
             // The Regional type uses the Premier train model.
-            _trainDic.Add(ETrainType.Regional, Train_Premier);
+            _trainDic.Add(ETrainType.REGION_TRAIN, Train_Premier);
 
             InactiveAllTrain();
         }
@@ -48,7 +48,7 @@ namespace UI.Village.TrainStation
             return _state;
         }
 
-        public void SetState(TrainStationAnimatorState state, ETrainType train = ETrainType.Empty, bool isForce = false)
+        public void SetState(TrainStationAnimatorState state, ETrainType train = ETrainType.NONE, bool isForce = false)
         {
             // An arrival in progress can't be overridden unless isForce is set. Without this, a
             // second request would cut the animation short.

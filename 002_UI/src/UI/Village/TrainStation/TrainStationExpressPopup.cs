@@ -47,10 +47,10 @@ namespace UI.Village.TrainStation
 			// unchanged.
 			switch(kValuObj.Category)
 			{
-				case Category.Cur:
+				case Category.CRN:
 					this.CostBoard.SetCost(kValuObj.CRN.Type, kValuObj.GetCount(), false);
 					break;
-				case Category.Item:
+				case Category.ITM:
 					this.CostBoard.SetCostValu(kValuObj,false);
 					break;
 			}

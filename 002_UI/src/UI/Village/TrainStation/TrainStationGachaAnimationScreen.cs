@@ -89,7 +89,7 @@ namespace UI.Village.TrainStation
 				for (int nIndex = 0; nIndex < listValuResults.Count; nIndex = num)
 				{
 					kValuResult = listValuResults[nIndex];
-					if (kValuResult.valuObj.Category == Category.HERO)
+					if (kValuResult.valuObj.Category == Category.HXP)
 					{
 						m_listGachaCards[nIndex].Initialize(kValuResult, OnFinishCardOpenAnimation);
 						// Waiting one frame per hero card spreads the slot setup over several
@@ -120,11 +120,11 @@ namespace UI.Village.TrainStation
 				kValuResult = listValuResults[nIndex];
 				kValuObj = kValuResult.FinalValuObj;
 				// Heroes are shown as cards and are not part of the reward totals.
-				if (kValuResult.FinalValuObj.Category == Category.HERO)
+				if (kValuResult.FinalValuObj.Category == Category.HXP)
 				{
 					continue;
 				}
-				if (kValuResult.FinalValuObj.Category == Category.ITEM)
+				if (kValuResult.FinalValuObj.Category == Category.ITM)
 				{
 					// The first result seen for an item or currency becomes the running total, and
 					// later counts are added into its FinalValuObj, so that object itself is
@@ -142,7 +142,7 @@ namespace UI.Village.TrainStation
 						m_dicGetGachaItemRewards.Add(kValuObj.ITM.itemID, kValuResult);
 					}
 				}
-				else if (kValuResult.FinalValuObj.Category == Category.CURRENCY)
+				else if (kValuResult.FinalValuObj.Category == Category.CRN)
 				{
 					if (m_dicGetGachaCurrencyRewards.ContainsKey(kValuObj.CRN.Type))
 					{

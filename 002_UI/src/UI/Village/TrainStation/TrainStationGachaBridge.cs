@@ -97,14 +97,14 @@ namespace UI.Village.TrainStation
             
             switch (m_eTrainType)
             {
-                case GameEnums.ETrainType.BASIC:
+                case GameEnums.ETrainType.NORMAL_TRAIN:
                 case GameEnums.ETrainType.BASIC_SEASONAL:
                     eRet = HasConsumable();
                     break;
-                case GameEnums.ETrainType.REGION:
+                case GameEnums.ETrainType.REGION_TRAIN:
                     eRet = CheckPossibleStartGachaByRegionTrain();
                     break;
-                case GameEnums.ETrainType.PICKUP:
+                case GameEnums.ETrainType.PICKUP_TRAIN:
                     eRet = CheckPossibleStartGachaByPickupTrain();
                     break;
             }
@@ -175,7 +175,7 @@ namespace UI.Village.TrainStation
                 // cost never reads CRN.
                 if (Contexts.World.IsUnlocked("cashshop_open") &&
                     m_kCostValuObj.Category == Category.CRN &&
-                    m_kCostValuObj.CRN.Type == CrnType.PI_DIA)
+                    m_kCostValuObj.CRN.Type == CrnType.paiddia)
                 {
                     UIOpener.OpenMessageBox(
                         "POPUP_LACK_DIA_TITLE"
@@ -376,7 +376,7 @@ namespace UI.Village.TrainStation
             ShopGachaV4 prmFunc = null;
             switch (m_eTrainType)
             {
-                case GameEnums.ETrainType.BASIC:
+                case GameEnums.ETrainType.NORMAL_TRAIN:
                 case GameEnums.ETrainType.BASIC_SEASONAL:
                     prmFunc = new ShopGachaV4
                     {
@@ -385,7 +385,7 @@ namespace UI.Village.TrainStation
                         costNo = m_nCostNo,
                     };
                     break;
-                case GameEnums.ETrainType.REGION:
+                case GameEnums.ETrainType.REGION_TRAIN:
                     prmFunc = new ShopGachaV4
                     {
                         menuID = m_kGachaMenu.id,
@@ -394,7 +394,7 @@ namespace UI.Village.TrainStation
                         regionOpenID = m_kContOpenInst.openID
                     };
                     break;
-                case GameEnums.ETrainType.PICKUP:
+                case GameEnums.ETrainType.PICKUP_TRAIN:
                     prmFunc = new ShopGachaV4
                     {
                         menuID = m_kGachaMenu.id,
@@ -426,7 +426,7 @@ namespace UI.Village.TrainStation
                         // Server changes are applied to world state before logging and animation,
                         // so the cost shown next reflects the spent currency.
                         Contexts.World.ApplyChanges((FuncResBase)funcRes1);
-                        if (m_eTrainType == GameEnums.ETrainType.PICKUP)
+                        if (m_eTrainType == GameEnums.ETrainType.PICKUP_TRAIN)
                         {
                             FF.GameLog.GameLog.Log(new pickup_data(m_kGachaRun, prmFunc.costNo, funcRes1.addValuResults));
                         }
@@ -461,11 +461,11 @@ namespace UI.Village.TrainStation
         {
             switch (m_eTrainType)
             {
-                case GameEnums.ETrainType.BASIC:
+                case GameEnums.ETrainType.NORMAL_TRAIN:
                     UIOpener.OpenToastMessage("TOASTMSG_NOT_ENOUGH_FREE_GACHA_PASS");
                     break;
-                case GameEnums.ETrainType.REGION:
-                case GameEnums.ETrainType.PICKUP:
+                case GameEnums.ETrainType.REGION_TRAIN:
+                case GameEnums.ETrainType.PICKUP_TRAIN:
                     UIOpener.OpenToastMessage("TOASTMSG_NOT_ENOUGH_GACHA_PASS");
                     break;
             }

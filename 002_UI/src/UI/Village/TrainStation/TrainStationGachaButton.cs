@@ -123,7 +123,7 @@ namespace UI.Village.TrainStation
             {
                 case Category.CRN:
                     amount = kValuObj.CRN.amount;
-                    m_kCurrencyAmountText.text = kValuObj.CRN.Type == CrnType.PI_DIA ? FFInteger.FormattedStr(value: amount, type: FFInteger.FormatType.JEWEL) : FFInteger.FormattedStr(amount);
+                    m_kCurrencyAmountText.text = kValuObj.CRN.Type == CrnType.paiddia ? FFInteger.FormattedStr(value: amount, type: FFInteger.FormatType.JEWEL) : FFInteger.FormattedStr(amount);
                     break;
 
                 case Category.ITM:
@@ -140,7 +140,7 @@ namespace UI.Village.TrainStation
             // A region schedule that has rolled over since this button was filled must not be
             // used. The press shows a toast and triggers an event for handlers to refresh their
             // data, and no draw is attempted.
-            if (m_eCurrentTrainType == GameEnums.ETrainType.REGION)
+            if (m_eCurrentTrainType == GameEnums.ETrainType.REGION_TRAIN)
             {
                 if (m_kContOpenInst.openID != Contexts.Start.GetGDGachaRegionOpenForNow().openID)
                 {

@@ -85,7 +85,7 @@ namespace UI.Village.TrainStation
             this.m_dicTouchReleaseEffectObjs.Add(GameEnums.GradeName.Epic, this.m_listTouchReleaseEffectObj[0]);
             this.m_dicTouchReleaseEffectObjs.Add(GameEnums.GradeName.Hero, this.m_listTouchReleaseEffectObj[1]);
             this.m_dicTouchReleaseEffectObjs.Add(GameEnums.GradeName.Heroic, this.m_listTouchReleaseEffectObj[1]);
-            this.m_dicTouchReleaseEffectObjs.Add(GameEnums.GradeName.Legend, this.m_listTouchReleaseEffectObj[2]);
+            this.m_dicTouchReleaseEffectObjs.Add(GameEnums.GradeName.Legendary, this.m_listTouchReleaseEffectObj[2]);
             this.m_dicTouchReleaseEffectObjs.Add(GameEnums.GradeName.Mythic, this.m_listTouchReleaseEffectObj[2]);
             this.m_dicTouchReleaseEffectObjs.Add(GameEnums.GradeName.Ideo, this.m_listTouchReleaseEffectObj[3]);
             this.m_dicTouchReleaseEffectObjs.Add(GameEnums.GradeName.IdeoLegend, this.m_listTouchReleaseEffectObj[3]);
@@ -229,7 +229,7 @@ namespace UI.Village.TrainStation
             {
                 this.m_kRectTransform.SetAsFirstSibling();
             }
-            else if (this.m_kUnitData.GradeName == GameEnums.GradeName.Legend || this.m_kUnitData.GradeName == GameEnums.GradeName.Mythic)
+            else if (this.m_kUnitData.GradeName == GameEnums.GradeName.Legendary || this.m_kUnitData.GradeName == GameEnums.GradeName.Mythic)
             {
                 this.m_kRectTransform.SetAsLastSibling();
             }
@@ -448,9 +448,9 @@ namespace UI.Village.TrainStation
             {
                 var popup = go.GetComponent<UpgradeCompleted>();
 
-                var wiUnitE = Contexts.WorldInstService.CreateWorldInstEnemyUnit(m_kUnitData.id, 1, GameEnums.PartyType.Main.ToString());
+                var wiUnitE = Contexts.WorldInstService.CreateWorldInstEnemyUnit(m_kUnitData.id, 1, GameEnums.PartyType.MainBattle.ToString());
                 
-                Contexts.WorldUnitHelperService.CalcAndReplaceAllUIStats(wiUnitE, GameEnums.PartyType.Main.ToString());
+                Contexts.WorldUnitHelperService.CalcAndReplaceAllUIStats(wiUnitE, GameEnums.PartyType.MainBattle.ToString());
                 popup.Init(wiUnitE.id.Value);
 
                 popup.TitleText.text = Contexts.Meta.TextService.Get("POPUP_CHARACTER_INFO_TITLE");

@@ -54,7 +54,7 @@ namespace UI.Village.TrainStation
                 kValueObj = listGachaRewards[i].valuObj;
 
                 // 아이템인데 고대 동전일 경우
-                if (kValueObj.Category == Category.Item
+                if (kValueObj.Category == Category.ITM
                     && kValueObj.ITM.itemID == "herocoin")
                 {
                     break;

@@ -45,11 +45,11 @@ namespace UI.Village.TrainStation
         {
             switch(kValuObj.Category)
             {
-                case Category.Currency:
+                case Category.CRN:
                     this.CostBoard.SetCost(kValuObj.CRN.Type, kValuObj.GetCount());
                     break;
                 
-                case Category.Item:
+                case Category.ITM:
                     this.CostBoard.SetCostValu(kValuObj);
                     break;
             }

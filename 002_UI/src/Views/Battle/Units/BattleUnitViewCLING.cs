@@ -33,7 +33,7 @@ namespace Views.Battle.Units
                 string effectPath = GetUnitSkinViewEffectForAction("SE_SkillBegin");
                 AddBodyEffect(effectPath, effectPath);
             });
-            unitSpineEventHandler.AddEventHandler(GameEnums.UnitSpineEvent.CLING_SkillAtkAim, () => {
+            unitSpineEventHandler.AddEventHandler(GameEnums.UnitSpineEvent.SE_Cling_SkillAtkAim, () => {
                 // The stored id may no longer resolve; a null lookup means no aim effect is shown.
                 var target = _entityLinkerComp.ObjLookup.GetGameObject(_targetEid);
                 if (target != null)
@@ -43,11 +43,11 @@ namespace Views.Battle.Units
                     targetView.AddBodyEffect(effectPath, effectPath);
                 }
             });
-            unitSpineEventHandler.AddEventHandler(GameEnums.UnitSpineEvent.CLING_SkillAtkEff1, () => {
+            unitSpineEventHandler.AddEventHandler(GameEnums.UnitSpineEvent.SE_Cling_SkillAtkEff1, () => {
                 string effectPath = GetUnitSkinViewEffectForAction("SE_Cling_SkillAtkEff1");
                 AddBodyEffect(effectPath, effectPath);
             });
-            unitSpineEventHandler.AddEventHandler(GameEnums.UnitSpineEvent.CLING_SkillAtkEff2, () => {
+            unitSpineEventHandler.AddEventHandler(GameEnums.UnitSpineEvent.SE_Cling_SkillAtkEff2, () => {
                 string effectPath = GetUnitSkinViewEffectForAction("SE_Cling_SkillAtkEff2");
                 AddBodyEffect(effectPath, effectPath);
             });

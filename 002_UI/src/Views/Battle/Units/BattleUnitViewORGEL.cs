@@ -40,7 +40,7 @@ namespace Views.Battle.Units {
                     5f);
             });
 
-            unitSpineEventHandler.AddEventHandler(GameEnums.UnitSpineEvent.SKILL_BEGIN, () => {
+            unitSpineEventHandler.AddEventHandler(GameEnums.UnitSpineEvent.SE_SkillBegin, () => {
                 string assetBundlePath = "Skill/orgel_angel_sound_wave_4";
                 string assetName = "Skill/orgel_angel_sound_wave_4"; // ORGEL는 에셋 번들 이름과 에셋 이름이 같음
                 AddBodyEffect(assetBundlePath, assetName,
@@ -91,7 +91,7 @@ namespace Views.Battle.Units {
                     5f);
             });
 
-            unitSpineEventHandler.AddEventHandler(GameEnums.UnitSpineEvent.SKILL_BEGIN, () => {
+            unitSpineEventHandler.AddEventHandler(GameEnums.UnitSpineEvent.SE_SkillBegin, () => {
                 var assetBundlePath = GetUnitSkinViewEffectForAction("SE_SkillBegin");
                 string assetName = assetBundlePath; // ORGEL는 에셋 번들 이름과 에셋 이름이 같음
                 AddBodyEffect(assetBundlePath, assetName,
@@ -160,7 +160,7 @@ namespace Views.Battle.Units {
                     5f);
             });
 
-            unitSpineEventHandler.AddEventHandler(GameEnums.UnitSpineEvent.SKILL_BEGIN, () => {
+            unitSpineEventHandler.AddEventHandler(GameEnums.UnitSpineEvent.SE_SkillBegin, () => {
                 var assetBundlePath = GetUnitSkinViewEffectForAction("SE_SkillBegin");
                 string assetName = assetBundlePath; // ORGEL는 에셋 번들 이름과 에셋 이름이 같음
                 AddBodyEffect(assetBundlePath, assetName,
@@ -221,7 +221,7 @@ namespace Views.Battle.Units {
                     5f);
             });
 
-            unitSpineEventHandler.AddEventHandler(GameEnums.UnitSpineEvent.SKILL_BEGIN, () => {
+            unitSpineEventHandler.AddEventHandler(GameEnums.UnitSpineEvent.SE_SkillBegin, () => {
                 var assetBundlePath = GetUnitSkinViewEffectForAction("SE_SkillBegin");
                 string assetName = assetBundlePath; // ORGEL는 에셋 번들 이름과 에셋 이름이 같음
                 AddBodyEffect(assetBundlePath, assetName,
@@ -373,7 +373,7 @@ namespace Views.Battle.Units {
                     5f);
             });
 
-            unitSpineEventHandler.AddEventHandler(GameEnums.UnitSpineEvent.SKILL_BEGIN, () => {
+            unitSpineEventHandler.AddEventHandler(GameEnums.UnitSpineEvent.SE_SkillBegin, () => {
                 var assetBundlePath = GetUnitSkinViewEffectForAction("SE_SkillBegin");
                 string assetName = assetBundlePath; // ORGEL는 에셋 번들 이름과 에셋 이름이 같음
                 AddBodyEffect(assetBundlePath, assetName,

@@ -276,7 +276,7 @@ namespace FF.GameOpera.JsonObject {
         public override void Customize(IGameData gameData) {
             base.Customize(gameData);
             // Unknown or empty tdType becomes NULL instead of failing.
-            TDType = Enum.TryParse<GameEnums.TimedDgnType>(tdType, out var val) ? val : GameEnums.TimedDgnType.NULL;
+            TDType = Enum.TryParse<GameEnums.TimedDgnType>(tdType, out var val) ? val : GameEnums.TimedDgnType.NONE;
         }
     }
 

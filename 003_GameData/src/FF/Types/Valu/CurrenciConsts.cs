@@ -20,23 +20,6 @@ namespace FF.Types.Valu {
         BAS = 13,
         PRT = 14,
         UNIT_GOLD = 15,
-        ITEM = ITM,
-        Item = ITM,
-        UNIT = UNT,
-        Currency = CRN,
-        CURRENCY = CRN,
-        Crn = CRN,
-        RELIC = RLC,
-        GEAR = GER,
-        Unt = UNT,
-        Ger = GER,
-        Itm = ITM,
-        Rlc = RLC,
-        HERO = HXP,
-        Unit = UNT,
-        ITE = ITM,
-        Gear = GER,
-        Cur = CRN,
         
     }
 

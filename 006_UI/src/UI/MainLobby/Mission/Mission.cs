@@ -80,7 +80,7 @@ namespace UI.MainLobby.Mission
                 double gameTime = Contexts.Start.startGameTime.Value;
 
                 var instsOfCOAsmt =
-                    Contexts.Start.GetOpenInstsForCmTypeID(null, ContOpenFeat.ASMT, gameTime, type);
+                    Contexts.Start.GetOpenInstsForCmTypeID(null, ContOpenFeat.AsmtV2, gameTime, type);
 
                 if (instsOfCOAsmt.Count >= 1) {
                     ContOpenInst coInst = instsOfCOAsmt[0];

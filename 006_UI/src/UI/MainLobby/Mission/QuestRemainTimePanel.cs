@@ -43,7 +43,7 @@ namespace UI.MainLobby.Mission
             double gameTime = Contexts.Start.startGameTime.Value;
 
             var instsOfCOAsmt =
-                Contexts.Start.GetOpenInstsForCmTypeID(null, ContOpenFeat.ASMT, gameTime, _type);
+                Contexts.Start.GetOpenInstsForCmTypeID(null, ContOpenFeat.AsmtV2, gameTime, _type);
 
             // With no open period, or when the period has already ended, the text keeps its
             // previous value.

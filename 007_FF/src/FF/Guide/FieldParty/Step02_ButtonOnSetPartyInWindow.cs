@@ -15,7 +15,7 @@ namespace FF.Guide.FieldParty {
         /// no longer triggers.
         /// </summary>
         internal override bool IsStepReady() {
-            var memberCount = Contexts.World.GetUserParty(PartyType.BATTLE).GetPartyUnitCount();
+            var memberCount = Contexts.World.GetUserParty(PartyType.MainBattle).GetPartyUnitCount();
             return Contexts.World.IsFieldInAreaWave(1, 2) && ViewCtx.GetBattleUI().IsWindowOfTypeVisible<ZoneEnterPopup>() && memberCount == 2;
         }
         

@@ -39,7 +39,7 @@ namespace FF.Guide.FieldParty {
                 return false;
             }
 
-            var memberCount = Contexts.World.GetUserParty(PartyType.BATTLE).GetPartyUnitCount();
+            var memberCount = Contexts.World.GetUserParty(PartyType.MainBattle).GetPartyUnitCount();
             if (memberCount > 2) {
                 return false;
             }

@@ -25,7 +25,7 @@ namespace FF.Tutorial.TutorialPlayers
                 return false;
             }
 
-            var outFiledUnitsEntity = battleContext.LogicService.GetOutFieldUnitsEntity(GameEnums.TeamType.Player);
+            var outFiledUnitsEntity = battleContext.LogicService.GetOutFieldUnitsEntity(GameEnums.TeamType.User);
             if(outFiledUnitsEntity == null)
             {
                 return false;

@@ -40,7 +40,7 @@ namespace FF.Tutorial.TutorialSections
         {
             // Needs at least two next sections: index 1 if the concert building is open, index 0
             // otherwise.
-            if(_toolkit.GetWorldContext().IsVillageBuildingOpen(nameof(GameEnums.VillageBuildings.Concert)))
+            if(_toolkit.GetWorldContext().IsVillageBuildingOpen(nameof(GameEnums.VillageBuildings.concert)))
             {
                 return NextTutorialSections[1];
             }

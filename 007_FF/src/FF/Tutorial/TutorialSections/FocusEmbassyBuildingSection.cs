@@ -34,7 +34,7 @@ namespace FF.Tutorial.TutorialSections
         {
             // Index 1 is used when the Embassy is open, index 0 when it is not; the list needs at
             // least two entries.
-            if (_toolkit.GetWorldContext().IsVillageBuildingOpen(GameEnums.VillageBuildings.Embassy.ToString())) return NextTutorialSections[1];
+            if (_toolkit.GetWorldContext().IsVillageBuildingOpen(GameEnums.VillageBuildings.embassy.ToString())) return NextTutorialSections[1];
             else                                                                                                 return NextTutorialSections[0];
         }
     }

@@ -13,7 +13,7 @@ namespace FF.Tutorial.TutorialSections
     {
         protected override bool IsReadyToProceed()
         {
-            var memberEids = GetMemberEids(GameEnums.PartyType.Main);
+            var memberEids = GetMemberEids(GameEnums.PartyType.MainBattle);
 
             // The deck must exceed the party size, so with 4 deck units and 4 members there is
             // nothing to propose and the section is skipped.

@@ -52,7 +52,7 @@ public class equip_data
 
                 GameEnums.StatApplyTypeEnum applyType = (GameEnums.StatApplyTypeEnum)Enum.Parse(typeof(GameEnums.StatApplyTypeEnum), gdPEStat.applyType_s);
                 // An Add apply type gives option_type 1, and any other type gives 0.
-                option.Add(new Option(effectID, applyType == GameEnums.StatApplyTypeEnum.Add ? 1 : 0, value));
+                option.Add(new Option(effectID, applyType == GameEnums.StatApplyTypeEnum.ABS ? 1 : 0, value));
             }
         }
     }

@@ -19,7 +19,7 @@ namespace FF.GameLog.LogData.Util
         /// </summary>
         public static reward_data GetRewardData(Res.AddValuResult addValuResult)
         {
-            string uid = addValuResult.valuObj.Category == Category.Unit ? addValuResult.addedRes.unitGuid : "";
+            string uid = addValuResult.valuObj.Category == Category.UNT ? addValuResult.addedRes.unitGuid : "";
             return new reward_data(addValuResult.valuObj.category, addValuResult.valuObj.GetTypeNameInCategory(), uid, addValuResult.valuObj.GetCount());
         }
 

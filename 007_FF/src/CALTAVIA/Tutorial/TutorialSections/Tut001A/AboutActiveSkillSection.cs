@@ -25,7 +25,7 @@ namespace CALTAVIA.Tutorial.TutorialSections.Tut001A
 			SubsectionB.SetActive(false);
 
 			var btlCtx = _toolkit.GetBattleContext("MainBattle");
-			var userPartyInfo = _toolkit.GetWorldInstService().GetUserParty(GameEnums.PartyType.User.ToString());
+			var userPartyInfo = _toolkit.GetWorldInstService().GetUserParty(GameEnums.PartyType.Default.ToString());
 			// Only non-negative ids are checked; negative entries in the party list are skipped,
 			// so an empty party waits forever.
 			var memberEids = userPartyInfo.worldPartyUnitEids.Value.Where(item => item >= 0);

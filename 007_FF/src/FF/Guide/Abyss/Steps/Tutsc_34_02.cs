@@ -52,7 +52,7 @@ namespace FF.Guide.Abyss.Steps
             // active.
             UIRoot.transform.Find("MainBase/SafeAreaPanel1/Contents/Tabs/NewWorldMap/")
                 .GetComponent<NewWorldMap>().ExpectationMenuBar
-                .ClickDungeonButton(EExpectaionType.Abyss, false);
+                .ClickDungeonButton(EExpectaionType.ABYSS, false);
             // The path contains the child name "Scroll View" with a space, split across the two
             // string literals.
             Transform goDungeon = UIRoot.transform.Find("MainBase/SafeAreaPanel1/Contents/Tabs/NewWorldMap/Scroll " +

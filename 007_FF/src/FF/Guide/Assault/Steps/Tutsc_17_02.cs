@@ -54,7 +54,7 @@ namespace FF.Guide.Assault.Steps
                     .GetComponent<NewWorldMap>();
             // The assault filter is selected before the children are scanned, so that the dungeon
             // buttons are active.
-            worldMap.ExpectationMenuBar.ClickDungeonButton(EExpectaionType.Assault, false);
+            worldMap.ExpectationMenuBar.ClickDungeonButton(EExpectaionType.ASSAULT, false);
             // GetChild(0) is the fallback when no child is active; it throws if AssaultDungeons
             // has no children.
             GameObject goDungeonTarget = worldMap.AssaultDungeons.GetChild(0).gameObject;

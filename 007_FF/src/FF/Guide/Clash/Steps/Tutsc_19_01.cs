@@ -53,13 +53,13 @@ namespace FF.Guide.Clash.Steps {
             // room assault for the current loop is cleared.
             foreach (var entity in clashOpenList)
             {
-                if (entity.ContOpen.Feature != ContOpenFeat.RAC_ASSULT_SMALL || entity.ContOpen.TDType != TimedDgnType.CLASH_OFF)
+                if (entity.ContOpen.Feature != ContOpenFeat.GDTimedDgn || entity.ContOpen.TDType != TimedDgnType.CLASH_OFF)
                 {
                     continue;
                 }
 
                 var contOpenTimeState = entity.startContOpenTimeState;
-                if (contOpenTimeState.TimeState != TimeState.ACTIVE)
+                if (contOpenTimeState.TimeState != TimeState.Active)
                 {
                     continue;
                 }

@@ -55,7 +55,7 @@ namespace FF.Guide.Nightmare.Steps
                 .GetComponent<NewWorldMap>();
             // Selects the nightmare dungeon category first, so the button the pointer targets
             // below is the one on screen.
-            newMap.ExpectationMenuBar.ClickDungeonButton(EExpectaionType.Nightmmare);
+            newMap.ExpectationMenuBar.ClickDungeonButton(EExpectaionType.NIGHTMARE);
 
             var target =
                 UIRoot.transform.Find(

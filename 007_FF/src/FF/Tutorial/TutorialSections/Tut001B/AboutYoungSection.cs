@@ -102,7 +102,7 @@ namespace FF.Tutorial.TutorialSections.Tut001B
 
             var btlCtx = _toolkit.GetBattleContext("MainBattle");
             // Negative world eids mark empty in-field positions and are skipped.
-            var infieldUnitEids = btlCtx.LogicService.GetInFieldUnitsEntity(GameEnums.TeamType.Blue).battleDeckInFieldUnits
+            var infieldUnitEids = btlCtx.LogicService.GetInFieldUnitsEntity(GameEnums.TeamType.User).battleDeckInFieldUnits
                 .WorldEids.Where(item => item >= 0);
 
             // Waits until the join cooldown reaches zero before highlighting.

@@ -75,7 +75,7 @@ namespace FF.Tutorial.TutorialSections.Tut001B
 
         private bool IsPartyMemberAdded()
         {
-            var userParty = _toolkit.GetWorldInstService().GetUserParty(GameEnums.PartyType.Normal.ToString());
+            var userParty = _toolkit.GetWorldInstService().GetUserParty(GameEnums.PartyType.Default.ToString());
             var worldPartyEids = userParty.worldPartyUnitEids.Value;
             var defUnitThreeId = Contexts.GetConstant<string>("DEFAULT_UNIT_3");
             for (var index = 0; index < worldPartyEids.Count; index++)

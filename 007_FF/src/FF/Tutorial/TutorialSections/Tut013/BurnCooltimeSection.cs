@@ -22,7 +22,7 @@ namespace FF.Tutorial.TutorialSections.Tut013
         {
             var btlCtx = _toolkit.GetBattleContext("MainBattle");
 
-            var firstEid = btlCtx.LogicService.GetOutFieldUnitsEntity(GameEnums.TeamType.Ally).battleDeckOutFieldUnits.WorldEids.Where(item => item >= 0).FirstOrDefault();
+            var firstEid = btlCtx.LogicService.GetOutFieldUnitsEntity(GameEnums.TeamType.User).battleDeckOutFieldUnits.WorldEids.Where(item => item >= 0).FirstOrDefault();
             var be = btlCtx.GetEntityWithBattleDeckUnit(firstEid);
 
             // A maximum of zero gives NaN or infinity; NaN compares false and ends the wait at

@@ -66,7 +66,7 @@ namespace FF.Tutorial.TutorialSections.Tut015
                 var region = GetDevelopmentLevelUpAvailableRegion();
 
                 // 지역 레벨을 올릴 수 있는 대상이 없으면 다른 섹션으로 진행한다.
-                if (region == GameEnums.Region.None)
+                if (region == GameEnums.Region.NONE)
                 {
                     // The selector stays active here; it is deactivated in the proceed handler
                     // registered in Init.
@@ -111,7 +111,7 @@ namespace FF.Tutorial.TutorialSections.Tut015
                 }
             }
 
-            return GameEnums.Region.None;
+            return GameEnums.Region.NONE;
         }
 
         protected override TutorialSection GetNextTutorialSection()

@@ -68,7 +68,7 @@ namespace FF.Tutorial.TutorialSections.Tut028
             Icon targetIcon = null;
             // Weapon is only the starting value; if no gear qualifies, the weapon slot path is
             // still used while targetIcon stays null.
-            GameEnums.GearPart targetGearPart = GameEnums.GearPart.Weapon;
+            GameEnums.GearPart targetGearPart = GameEnums.GearPart.GA;
             foreach (var icon in unitDetailInfo.WornEquipInfo.GetGearIcons())
             {
                 var significantIcon = icon.Value;
@@ -98,9 +98,9 @@ namespace FF.Tutorial.TutorialSections.Tut028
             // 장비 아이콘을 찾는다.
             string prefix = "BattleSceneUI/MenuWinBase/UnitDetailInfo/Bottom/Hero/Equipment/";
             var pathDic = new System.Collections.Generic.Dictionary<GameEnums.GearPart, string>() {
-                {GameEnums.GearPart.Weapon, prefix + "CommonGear/GearWeapon"},
-                {GameEnums.GearPart.Armor, prefix + "CommonGear/GearArmor"},
-                {GameEnums.GearPart.Accessory, prefix + "CommonGear/GearAccessory"},
+                {GameEnums.GearPart.GA, prefix + "CommonGear/GearWeapon"},
+                {GameEnums.GearPart.GB, prefix + "CommonGear/GearArmor"},
+                {GameEnums.GearPart.GC, prefix + "CommonGear/GearAccessory"},
             };
             // The slot path comes from the chosen gear part, so this table has to cover every part
             // GetGearIcons can return.

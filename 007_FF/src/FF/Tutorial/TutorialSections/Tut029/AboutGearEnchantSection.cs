@@ -81,9 +81,9 @@ namespace FF.Tutorial.TutorialSections.Tut029
             const string equipParentPath = "BattleSceneUI/MenuWinBase/UnitDetailInfo/Bottom/Hero/Equipment/";
             var paths = new Dictionary<GameEnums.GearPart, string>
                 {
-                    {GameEnums.GearPart.Weapon, equipParentPath + "CommonGear/GearWeapon"},
-                    {GameEnums.GearPart.Armor, equipParentPath + "CommonGear/GearArmor"},
-                    {GameEnums.GearPart.Accessory, equipParentPath + "CommonGear/GearAccessory"},
+                    {GameEnums.GearPart.GA, equipParentPath + "CommonGear/GearWeapon"},
+                    {GameEnums.GearPart.GB, equipParentPath + "CommonGear/GearArmor"},
+                    {GameEnums.GearPart.GC, equipParentPath + "CommonGear/GearAccessory"},
                 }
             ;
             // If no icon qualified, gearPart stays at the enum default and targetIcon stays null.

@@ -15,6 +15,4 @@ public enum EExpectaionType {
     NIGHTMARE,
     /// <summary> 월식</summary>
     ECLIPSE,
-    RACClashOff,
-    ETN_WORLD,
 }

@@ -87,7 +87,7 @@ namespace FF.Guide.Clash.Steps {
             
             // Switches the menu bar to the clash-off list so the dungeon buttons below get filled
             // in.
-            worldMapUI.ExpectationMenuBar.ClickDungeonButton(EExpectaionType.RACClashOff, false);
+            worldMapUI.ExpectationMenuBar.ClickDungeonButton(EExpectaionType.CLASH, false);
 
             // Defaults to child 0 if no child is active.
             var dungeonButtonRoot = worldMapUI.ClashDungeons.GetChild(0).gameObject;

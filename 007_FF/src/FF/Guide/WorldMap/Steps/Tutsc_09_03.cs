@@ -61,7 +61,7 @@ namespace FF.Guide.WorldMap.Steps
             // The trailing slash is accepted by Transform.Find.
             var worldmap = UIRoot.transform.Find("MainBase/SafeAreaPanel1/Contents/Tabs/NewWorldMap/").GetComponent<UI.WorldMap.NewWorldMap>();
             // Selects the world expectation menu so the dungeon button pointed at is reachable.
-            worldmap.ExpectationMenuBar.ClickDungeonButton(EExpectaionType.ETN_WORLD,false);
+            worldmap.ExpectationMenuBar.ClickDungeonButton(EExpectaionType.DUNGEON,false);
         }
 
         protected override void HideGuide()

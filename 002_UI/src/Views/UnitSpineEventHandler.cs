@@ -69,7 +69,7 @@ namespace Views
         /// </summary>
         public void SE_Appear()
         {
-            _eventHandlers[GameEnums.UnitSpineEvent.無敵unit_FadeFromGhost_mXXXX_SE_Appear].Invoke();
+            _eventHandlers[GameEnums.UnitSpineEvent.SE_Appear].Invoke();
         }
 
         /// <summary>
@@ -78,77 +78,77 @@ namespace Views
         /// </summary>
         public void SE_Die()
         {
-            _eventHandlers[GameEnums.UnitSpineEvent.無敵unit_toDisappear_mXXXX_SE_Die].Invoke();
+            _eventHandlers[GameEnums.UnitSpineEvent.SE_Die].Invoke();
         }
 
         public void SE_ShadowFadeIn()
         {
-            _eventHandlers[GameEnums.UnitSpineEvent.無敵shadow_FadeIN_mXXXX_SE_ShadowFadeIn].Invoke();
+            _eventHandlers[GameEnums.UnitSpineEvent.SE_ShadowFadeIn].Invoke();
         }
 
         public void SE_ShadowFadeOut()
         {
-            _eventHandlers[GameEnums.UnitSpineEvent.無敵shadow_fadeOut_mXXXX_SE_ShadowFadeOut].Invoke();
+            _eventHandlers[GameEnums.UnitSpineEvent.SE_ShadowFadeOut].Invoke();
         }
 
         public void SE_NormalAtkBegin()
         {
-            _eventHandlers[GameEnums.UnitSpineEvent.無敵動畫_平一級_1階思考_平A開頭_mXXXX_SE_NormalAtkBegin].Invoke();
+            _eventHandlers[GameEnums.UnitSpineEvent.SE_NormalAtkBegin].Invoke();
         }
 
         public void SE_NormalAtkBegin_2()
         {
-            _eventHandlers[GameEnums.UnitSpineEvent.無敵動畫_平二級_運動中_共用_平A出發音效_mXXXX_SE_NormalAtkBegin2].Invoke();
+            _eventHandlers[GameEnums.UnitSpineEvent.SE_NormalAtkBegin_2].Invoke();
         }
 
         public void SE_NormalAtkMeleeHit()
         {
-            _eventHandlers[GameEnums.UnitSpineEvent.無敵動畫_平三級_平A近戰攻擊命中_mXXXX_SE_NormalAtkMeleeHit].Invoke();
+            _eventHandlers[GameEnums.UnitSpineEvent.SE_NormalAtkMeleeHit].Invoke();
         }
 
         public void SE_NormalAtkThrow()
         {
-            _eventHandlers[GameEnums.UnitSpineEvent.無敵動畫_平四級_平A遠程攻擊發射_mXXXX_SE_NormalAtkThrow].Invoke();
+            _eventHandlers[GameEnums.UnitSpineEvent.SE_NormalAtkThrow].Invoke();
         }
 
         public void SE_NormalAtkReady()
         {
-            _eventHandlers[GameEnums.UnitSpineEvent.無敵動畫_平五級_平A蓄力_遠距才有_mXXXX_SE_NormalAtkReady].Invoke();
+            _eventHandlers[GameEnums.UnitSpineEvent.SE_NormalAtkReady].Invoke();
         }
 
         public void SE_SkillBegin()
         {
-            _eventHandlers[GameEnums.UnitSpineEvent.無敵動畫_必一級_1階段思考_必開頭_mXXXX_SE_SkillBegin].Invoke();
+            _eventHandlers[GameEnums.UnitSpineEvent.SE_SkillBegin].Invoke();
         }
 
         public void SE_SkillTrigger()
         {
-            _eventHandlers[GameEnums.UnitSpineEvent.無敵動畫_必二級_運動中_必發動音效_mXXXX_SE_SkillTrigger].Invoke();
+            _eventHandlers[GameEnums.UnitSpineEvent.SE_SkillTrigger].Invoke();
         }
 
         public void SE_SkillMeleeHit()
         {
-            _eventHandlers[GameEnums.UnitSpineEvent.無敵動畫_必三級_招式攻擊命中_必命中_mXXXX_SE_SkillMeleeHit].Invoke();
+            _eventHandlers[GameEnums.UnitSpineEvent.SE_SkillMeleeHit].Invoke();
         }
 
         public void SE_SkillThrow()
         {
-            _eventHandlers[GameEnums.UnitSpineEvent.無敵動畫_必四級_丟東西動畫的東西丟出_mXXXX_SE_SkillThrow].Invoke();
+            _eventHandlers[GameEnums.UnitSpineEvent.SE_SkillThrow].Invoke();
         }
 
         public void SE_ZoomIN()
         {
-            _eventHandlers[GameEnums.UnitSpineEvent.無敵摸鼠畢禮拉_1階鏡頭拉近_mXXXX_SE_ZoomIN].Invoke();
+            _eventHandlers[GameEnums.UnitSpineEvent.SE_FocusOn].Invoke();
         }
 
         public void SE_ZoomOut()
         {
-            _eventHandlers[GameEnums.UnitSpineEvent.無敵摸鼠畢禮拉_2階鏡頭拉遠_mXXXX_SE_ZoomOut].Invoke();
+            _eventHandlers[GameEnums.UnitSpineEvent.SE_FocusOff].Invoke();
         }
 
         public void SE_DashBegin()
         {
-            _eventHandlers[GameEnums.UnitSpineEvent.無敵動畫_RUN_起手衝刺_mXXXX_SE_DashBegin].Invoke();
+            _eventHandlers[GameEnums.UnitSpineEvent.SE_DashBegin].Invoke();
         }
 
         /// <summary>
@@ -167,522 +167,522 @@ namespace Views
 
         public void SE_Helena_AtkStart()
         {
-            _eventHandlers[GameEnums.UnitSpineEvent.無敵平A開頭_m1m2_SE_Helena_AtkStart].Invoke();
+            _eventHandlers[GameEnums.UnitSpineEvent.SE_Helena_AtkStart].Invoke();
         }
 
         public void SE_Helena_SkillAtkEmit()
         {
-            _eventHandlers[GameEnums.UnitSpineEvent.無敵必攻擊發射_概念見Miro_m1m2_SE_Helena_SkillAtkEmit].Invoke();
+            _eventHandlers[GameEnums.UnitSpineEvent.SE_Helena_SkillAtkEmit].Invoke();
         }
 
         public void SE_Helena_NormalAtkEff1()
         {
-            _eventHandlers[GameEnums.UnitSpineEvent.無敵普A特效_m1m2_SE_Helena_NormalAtkEff1].Invoke();
+            _eventHandlers[GameEnums.UnitSpineEvent.SE_Helena_NormalAtkEff1].Invoke();
         }
 
         public void SE_Helena_SkillAtkEff1()
         {
-            _eventHandlers[GameEnums.UnitSpineEvent.無敵b_skill_attack_m1m2_SE_Helena_SkillAtkEff1].Invoke();
+            _eventHandlers[GameEnums.UnitSpineEvent.SE_Helena_SkillAtkEff1].Invoke();
         }
 
         public void SE_Orgel_NormalAtkFire1()
         {
-            _eventHandlers[GameEnums.UnitSpineEvent.無敵射擊概念圖_Bonfire2_SE_Orgel_NormalAtkFire1].Invoke();
+            _eventHandlers[GameEnums.UnitSpineEvent.SE_Orgel_NormalAtkFire1].Invoke();
         }
 
         public void SE_Orgel_NormalAtkFire2()
         {
-            _eventHandlers[GameEnums.UnitSpineEvent.無敵射擊概念圖_Sparkle_SE_Orgel_NormalAtkFire2].Invoke();
+            _eventHandlers[GameEnums.UnitSpineEvent.SE_Orgel_NormalAtkFire2].Invoke();
         }
 
         public void SE_Orgel_SkillFire1()
         {
-            _eventHandlers[GameEnums.UnitSpineEvent.無敵射擊概念圖_Woosh05_SE_Orgel_SkillFire1].Invoke();
+            _eventHandlers[GameEnums.UnitSpineEvent.SE_Orgel_SkillFire1].Invoke();
         }
 
         public void SE_Orgel_SkillFire2()
         {
-            _eventHandlers[GameEnums.UnitSpineEvent.無敵射擊概念圖_flamething2_SE_Orgel_SkillFire2].Invoke();
+            _eventHandlers[GameEnums.UnitSpineEvent.SE_Orgel_SkillFire2].Invoke();
         }
 
         public void SE_Salvador_NormalAtkEff1()
         {
-            _eventHandlers[GameEnums.UnitSpineEvent.無敵normalAtkE_mbw3_SE_Salvador_NormalAtkEff1].Invoke();
+            _eventHandlers[GameEnums.UnitSpineEvent.SE_Salvador_NormalAtkEff1].Invoke();
         }
 
         public void SE_Salvador_NormalAtkBack()
         {
-            _eventHandlers[GameEnums.UnitSpineEvent.無敵normalAtkBack_mbw3_SE_Salvador_NormalAtkBack].Invoke();
+            _eventHandlers[GameEnums.UnitSpineEvent.SE_Salvador_NormalAtkBack].Invoke();
         }
 
         public void SE_Salvador_SkillAtkMove()
         {
-            _eventHandlers[GameEnums.UnitSpineEvent.無敵e_skillAtkMove_mbw3_SE_Salvador_SkillAtkMove].Invoke();
+            _eventHandlers[GameEnums.UnitSpineEvent.SE_Salvador_SkillAtkMove].Invoke();
         }
 
         public void SE_Salvador_ReturnSound()
         {
-            _eventHandlers[GameEnums.UnitSpineEvent.無敵returnSound_mbw3_SE_Salvador_ReturnSound].Invoke();
+            _eventHandlers[GameEnums.UnitSpineEvent.SE_Salvador_ReturnSound].Invoke();
         }
 
         public void SE_D9_DigInEffect()
         {
-            _eventHandlers[GameEnums.UnitSpineEvent.無敵遁地下開始_SE_D9_DigInEffect].Invoke();
+            _eventHandlers[GameEnums.UnitSpineEvent.SE_D9_DigInEffect].Invoke();
         }
 
         public void SE_D9_DigOutEffect()
         {
-            _eventHandlers[GameEnums.UnitSpineEvent.無敵遁地出現結束_SE_D9_DigOutEffect].Invoke();
+            _eventHandlers[GameEnums.UnitSpineEvent.SE_D9_DigOutEffect].Invoke();
         }
 
         public void SE_D9_DigOutEffect_Normal()
         {
-            _eventHandlers[GameEnums.UnitSpineEvent.無敵出現_結束_普攻1_SE_D9_DigOutEffect_Normal].Invoke();
+            _eventHandlers[GameEnums.UnitSpineEvent.SE_D9_DigOutEffect_Normal].Invoke();
         }
 
         public void SE_D9_NormalAtkEff1()
         {
-            _eventHandlers[GameEnums.UnitSpineEvent.無敵噴血_SE_D9_NormalAtkEff1].Invoke();
+            _eventHandlers[GameEnums.UnitSpineEvent.SE_D9_NormalAtkEff1].Invoke();
         }
 
         public void SE_D9_NormalAtkEff2()
         {
-            _eventHandlers[GameEnums.UnitSpineEvent.無敵不破盾_SE_D9_NormalAtkEff2].Invoke();
+            _eventHandlers[GameEnums.UnitSpineEvent.SE_D9_NormalAtkEff2].Invoke();
         }
 
         public void SE_D9_NormalAtkEff3()
         {
-            _eventHandlers[GameEnums.UnitSpineEvent.無敵能量彈擊中_SE_D9_NormalAtkEff3].Invoke();
+            _eventHandlers[GameEnums.UnitSpineEvent.SE_D9_NormalAtkEff3].Invoke();
         }
 
         public void SE_D9_SkillAtkEff1()
         {
-            _eventHandlers[GameEnums.UnitSpineEvent.無敵噴血_SE_D9_SkillAtkEff1].Invoke();
+            _eventHandlers[GameEnums.UnitSpineEvent.SE_D9_SkillAtkEff1].Invoke();
         }
 
         public void SE_D9_SkillAtkEff2()
         {
-            _eventHandlers[GameEnums.UnitSpineEvent.無敵不破盾_SE_D9_SkillAtkEff2].Invoke();
+            _eventHandlers[GameEnums.UnitSpineEvent.SE_D9_SkillAtkEff2].Invoke();
         }
 
         public void SE_D9_SkillAtkEff3()
         {
-            _eventHandlers[GameEnums.UnitSpineEvent.無敵破盾效果_SE_D9_SkillAtkEff3].Invoke();
+            _eventHandlers[GameEnums.UnitSpineEvent.SE_D9_SkillAtkEff3].Invoke();
         }
 
         public void SE_D9_SkillAtkEff4()
         {
-            _eventHandlers[GameEnums.UnitSpineEvent.無敵自己發的作他方專用兩個_SE_D9_SkillAtkEff4].Invoke();
+            _eventHandlers[GameEnums.UnitSpineEvent.SE_D9_SkillAtkEff4].Invoke();
         }
 
         public void SE_D9_SkillAtkEff5()
         {
-            _eventHandlers[GameEnums.UnitSpineEvent.無敵自己發的作他方專用_SE_D9_SkillAtkEff5].Invoke();
+            _eventHandlers[GameEnums.UnitSpineEvent.SE_D9_SkillAtkEff5].Invoke();
         }
 
         public void SE_D9_SkillAtkEff6()
         {
-            _eventHandlers[GameEnums.UnitSpineEvent.無敵單擊_SE_D9_SkillAtkEff6].Invoke();
+            _eventHandlers[GameEnums.UnitSpineEvent.SE_D9_SkillAtkEff6].Invoke();
         }
 
         public void SE_D9_SkillAtkEff7()
         {
-            _eventHandlers[GameEnums.UnitSpineEvent.無敵單擊_左右各1格_SE_D9_SkillAtkEff7].Invoke();
+            _eventHandlers[GameEnums.UnitSpineEvent.SE_D9_SkillAtkEff7].Invoke();
         }
 
         public void SE_D9_SkillAtkEff8()
         {
-            _eventHandlers[GameEnums.UnitSpineEvent.無敵就位特效_SE_D9_SkillAtkEff8].Invoke();
+            _eventHandlers[GameEnums.UnitSpineEvent.SE_D9_SkillAtkEff8].Invoke();
         }
 
         public void SE_D9_SkillAtkEff9()
         {
-            _eventHandlers[GameEnums.UnitSpineEvent.無敵顯示範圍最大的那種_SE_D9_SkillAtkEff9].Invoke();
+            _eventHandlers[GameEnums.UnitSpineEvent.SE_D9_SkillAtkEff9].Invoke();
         }
 
         public void SE_D9_DigInSoundNormal()
         {
-            _eventHandlers[GameEnums.UnitSpineEvent.無敵遁地音效_SE_D9_DigInSoundNormal].Invoke();
+            _eventHandlers[GameEnums.UnitSpineEvent.SE_D9_DigInSoundNormal].Invoke();
         }
 
         public void SE_D9_DigInSoundSkill()
         {
-            _eventHandlers[GameEnums.UnitSpineEvent.無敵必殺遁地音效_SE_D9_DigInSoundSkill].Invoke();
+            _eventHandlers[GameEnums.UnitSpineEvent.SE_D9_DigInSoundSkill].Invoke();
         }
 
         public void SE_D9_NormalAtkSound1()
         {
-            _eventHandlers[GameEnums.UnitSpineEvent.普攻命中音效_SE_D9_NormalAtkSound1].Invoke();
+            _eventHandlers[GameEnums.UnitSpineEvent.SE_D9_NormalAtkSound1].Invoke();
         }
 
         public void SE_D9_NormalAtkSound2()
         {
-            _eventHandlers[GameEnums.UnitSpineEvent.能量球音效_SE_D9_NormalAtkSound2].Invoke();
+            _eventHandlers[GameEnums.UnitSpineEvent.SE_D9_NormalAtkSound2].Invoke();
         }
 
         public void SE_D9_SkillKickSound()
         {
-            _eventHandlers[GameEnums.UnitSpineEvent.踢天那一下音效_SE_D9_SkillKickSound].Invoke();
+            _eventHandlers[GameEnums.UnitSpineEvent.SE_D9_SkillKickSound].Invoke();
         }
 
         public void SE_D9_SkillLongStabSound()
         {
-            _eventHandlers[GameEnums.UnitSpineEvent.左右刺中最長那格的音效_SE_D9_SkillLongStabSound].Invoke();
+            _eventHandlers[GameEnums.UnitSpineEvent.SE_D9_SkillLongStabSound].Invoke();
         }
 
         public void SE_D9_SkillStabSound()
         {
-            _eventHandlers[GameEnums.UnitSpineEvent.剩下左右刺中那格音效_SE_D9_SkillStabSound].Invoke();
+            _eventHandlers[GameEnums.UnitSpineEvent.SE_D9_SkillStabSound].Invoke();
         }
 
         public void SE_D9_SkillLastSound()
         {
-            _eventHandlers[GameEnums.UnitSpineEvent.最後立足位置的音效_SE_D9_SkillLastSound].Invoke();
+            _eventHandlers[GameEnums.UnitSpineEvent.SE_D9_SkillLastSound].Invoke();
         }
 
         public void SE_D9_DigOutSound()
         {
-            _eventHandlers[GameEnums.UnitSpineEvent.遁地出尾音效_SE_D9_DigOutSound].Invoke();
+            _eventHandlers[GameEnums.UnitSpineEvent.SE_D9_DigOutSound].Invoke();
         }
 
         public void SE_Erika_NormalAtkEff()
         {
-            _eventHandlers[GameEnums.UnitSpineEvent.無敵NormalAttackSE_SE_Erika_NormalAtkEff].Invoke();
+            _eventHandlers[GameEnums.UnitSpineEvent.SE_Erika_NormalAtkEff].Invoke();
         }
 
         public void SE_Erika_SkillAtkEff()
         {
-            _eventHandlers[GameEnums.UnitSpineEvent.無敵SKILLNATTACKSE_SE_Erika_SkillAtkEff].Invoke();
+            _eventHandlers[GameEnums.UnitSpineEvent.SE_Erika_SkillAtkEff].Invoke();
         }
 
         public void SE_Erika_SkillBack()
         {
-            _eventHandlers[GameEnums.UnitSpineEvent.無敵SKILLBACKSE_SE_Erika_SkillBack].Invoke();
+            _eventHandlers[GameEnums.UnitSpineEvent.SE_Erika_SkillBack].Invoke();
         }
 
         public void SE_Erika_SkillReady()
         {
-            _eventHandlers[GameEnums.UnitSpineEvent.無敵SKILLREADYSE_SE_Erika_SkillReady].Invoke();
+            _eventHandlers[GameEnums.UnitSpineEvent.SE_Erika_SkillReady].Invoke();
         }
 
         public void SE_Erika_Jump()
         {
-            _eventHandlers[GameEnums.UnitSpineEvent.無敵JUMPSE_SE_Erika_Jump].Invoke();
+            _eventHandlers[GameEnums.UnitSpineEvent.SE_Erika_Jump].Invoke();
         }
 
         public void SE_Erika_Back()
         {
-            _eventHandlers[GameEnums.UnitSpineEvent.無敵BACKSE_SE_Erika_Back].Invoke();
+            _eventHandlers[GameEnums.UnitSpineEvent.SE_Erika_Back].Invoke();
         }
 
         public void SE_Erika_SkillAtkEff3_1()
         {
-            _eventHandlers[GameEnums.UnitSpineEvent.無敵b_skill_attack_m1m2_SE_Erika_SkillAtkEff3_1].Invoke();
+            _eventHandlers[GameEnums.UnitSpineEvent.SE_Erika_SkillAtkEff3_1].Invoke();
         }
 
         public void SE_Carmelita_NormalAtkEff()
         {
-            _eventHandlers[GameEnums.UnitSpineEvent.無敵_normalAttackE_SE_Carmelita_NormalAtkEff].Invoke();
+            _eventHandlers[GameEnums.UnitSpineEvent.SE_Carmelita_NormalAtkEff].Invoke();
         }
 
         public void SE_Carmelita_NormalAtkHeal()
         {
-            _eventHandlers[GameEnums.UnitSpineEvent.無敵_normalAttackHeal_SE_Carmelita_NormalAtkHeal].Invoke();
+            _eventHandlers[GameEnums.UnitSpineEvent.SE_Carmelita_NormalAtkHeal].Invoke();
         }
 
         public void SE_Carmelita_NormalAtkReturn()
         {
-            _eventHandlers[GameEnums.UnitSpineEvent.無敵_normalAttackRebound_SE_Carmelita_NormalAtkReturn].Invoke();
+            _eventHandlers[GameEnums.UnitSpineEvent.SE_Carmelita_NormalAtkReturn].Invoke();
         }
 
         public void SE_Carmelta_SkillAtk()
         {
-            _eventHandlers[GameEnums.UnitSpineEvent.無敵_skillAttackCarmelita_SE_Carmelta_SkillAtk].Invoke();
+            _eventHandlers[GameEnums.UnitSpineEvent.SE_Carmelta_SkillAtk].Invoke();
         }
 
         public void SE_Cling_SkillAtkAim()
         {
-            _eventHandlers[GameEnums.UnitSpineEvent.無敵_skillAttack_SE_Cling_SkillAtkAim].Invoke();
+            _eventHandlers[GameEnums.UnitSpineEvent.SE_Cling_SkillAtkAim].Invoke();
         }
 
         public void SE_Cling_SkillAtkEff1()
         {
-            _eventHandlers[GameEnums.UnitSpineEvent.無敵_skillAttack1_SE_Cling_SkillAtkEff1].Invoke();
+            _eventHandlers[GameEnums.UnitSpineEvent.SE_Cling_SkillAtkEff1].Invoke();
         }
 
         public void SE_Cling_SkillAtkEff2()
         {
-            _eventHandlers[GameEnums.UnitSpineEvent.無敵_skillAttack2_SE_Cling_SkillAtkEff2].Invoke();
+            _eventHandlers[GameEnums.UnitSpineEvent.SE_Cling_SkillAtkEff2].Invoke();
         }
 
         public void SE_Cling_SkillAimFinished()
         {
-            _eventHandlers[GameEnums.UnitSpineEvent.無敵_skillAttack_Done_SE_Cling_SkillAimFinished].Invoke();
+            _eventHandlers[GameEnums.UnitSpineEvent.SE_Cling_SkillAimFinished].Invoke();
         }
 
         public void SE_Heidi_SkillAtkEff1()
         {
-            _eventHandlers[GameEnums.UnitSpineEvent.無敵_skillAttack1_SE_Heidi_SkillAtkEff1].Invoke();
+            _eventHandlers[GameEnums.UnitSpineEvent.SE_Heidi_SkillAtkEff1].Invoke();
         }
 
         public void SE_Heidi_SkillAtkEff2()
         {
-            _eventHandlers[GameEnums.UnitSpineEvent.無敵_skillAttack2_SE_Heidi_SkillAtkEff2].Invoke();
+            _eventHandlers[GameEnums.UnitSpineEvent.SE_Heidi_SkillAtkEff2].Invoke();
         }
 
         public void SE_Heidi_NormalAtkPickup()
         {
-            _eventHandlers[GameEnums.UnitSpineEvent.無敵_normalAttackPickup_SE_Heidi_NormalAtkPickup].Invoke();
+            _eventHandlers[GameEnums.UnitSpineEvent.SE_Heidi_NormalAtkPickup].Invoke();
         }
 
         public void SE_Heidi_SkillPickup()
         {
-            _eventHandlers[GameEnums.UnitSpineEvent.無敵_skillAttackPickup_SE_Heidi_SkillPickup].Invoke();
+            _eventHandlers[GameEnums.UnitSpineEvent.SE_Heidi_SkillPickup].Invoke();
         }
 
         public void SE_Beatrice_NormalAtkEff()
         {
-            _eventHandlers[GameEnums.UnitSpineEvent.無敵_normalAttackFX_SE_Beatrice_NormalAtkEff].Invoke();
+            _eventHandlers[GameEnums.UnitSpineEvent.SE_Beatrice_NormalAtkEff].Invoke();
         }
 
         public void SE_Beatrice_SkillLastHitEff()
         {
-            _eventHandlers[GameEnums.UnitSpineEvent.無敵_skillAttackLastFX_SE_Beatrice_SkillLastHitEff].Invoke();
+            _eventHandlers[GameEnums.UnitSpineEvent.SE_Beatrice_SkillLastHitEff].Invoke();
         }
 
         public void SE_Beatrice_NormalAtkBegin()
         {
-            _eventHandlers[GameEnums.UnitSpineEvent.無敵_normalAttackStart_SE_Beatrice_NormalAtkBegin].Invoke();
+            _eventHandlers[GameEnums.UnitSpineEvent.SE_Beatrice_NormalAtkBegin].Invoke();
         }
 
         public void SE_Beatrice_NormalAtkRetrive()
         {
-            _eventHandlers[GameEnums.UnitSpineEvent.無敵_normalAttackRetrive_SE_Beatrice_NormalAtkRetrive].Invoke();
+            _eventHandlers[GameEnums.UnitSpineEvent.SE_Beatrice_NormalAtkRetrive].Invoke();
         }
 
         public void SE_Beatrice_SkillReady()
         {
-            _eventHandlers[GameEnums.UnitSpineEvent.無敵_skillAttackReady_SE_Beatrice_SkillReady].Invoke();
+            _eventHandlers[GameEnums.UnitSpineEvent.SE_Beatrice_SkillReady].Invoke();
         }
 
         public void SE_Beatrice_SkillPull()
         {
-            _eventHandlers[GameEnums.UnitSpineEvent.無敵_skillAttackPull_SE_Beatrice_SkillPull].Invoke();
+            _eventHandlers[GameEnums.UnitSpineEvent.SE_Beatrice_SkillPull].Invoke();
         }
 
         public void SE_Beatrice_SkillSpin()
         {
-            _eventHandlers[GameEnums.UnitSpineEvent.無敵_skillAttackSpin_SE_Beatrice_SkillSpin].Invoke();
+            _eventHandlers[GameEnums.UnitSpineEvent.SE_Beatrice_SkillSpin].Invoke();
         }
 
         public void SE_Smire_NormalAtkEff()
         {
-            _eventHandlers[GameEnums.UnitSpineEvent.無敵_normalAttackE_SE_Smire_NormalAtkEff].Invoke();
+            _eventHandlers[GameEnums.UnitSpineEvent.SE_Smire_NormalAtkEff].Invoke();
         }
 
         public void SE_Smire_SkillAtkEff()
         {
-            _eventHandlers[GameEnums.UnitSpineEvent.無敵_skillAttackE_SE_Smire_SkillAtkEff].Invoke();
+            _eventHandlers[GameEnums.UnitSpineEvent.SE_Smire_SkillAtkEff].Invoke();
         }
 
         public void SE_Smire_Sheathing()
         {
-            _eventHandlers[GameEnums.UnitSpineEvent.無敵_sheathing_SE_Smire_Sheathing].Invoke();
+            _eventHandlers[GameEnums.UnitSpineEvent.SE_Smire_Sheathing].Invoke();
         }
 
         public void SE_Smire_Return()
         {
-            _eventHandlers[GameEnums.UnitSpineEvent.無敵_returnSound_SE_Smire_Return].Invoke();
+            _eventHandlers[GameEnums.UnitSpineEvent.SE_Smire_Return].Invoke();
         }
 
         public void SE_Smire_Cleanup()
         {
-            _eventHandlers[GameEnums.UnitSpineEvent.無敵_cleanup_SE_Smire_Cleanup].Invoke();
+            _eventHandlers[GameEnums.UnitSpineEvent.SE_Smire_Cleanup].Invoke();
         }
 
         public void SE_Leonidas_NormalAtkEff()
         {
-            _eventHandlers[GameEnums.UnitSpineEvent.無敵_normalAttackE_SE_Leonidas_NormalAtkEff].Invoke();
+            _eventHandlers[GameEnums.UnitSpineEvent.SE_Leonidas_NormalAtkEff].Invoke();
         }
 
         public void SE_Leonidas_SkillAtkEff1()
         {
-            _eventHandlers[GameEnums.UnitSpineEvent.無敵_skillAttack1_SE_Leonidas_SkillAtkEff1].Invoke();
+            _eventHandlers[GameEnums.UnitSpineEvent.SE_Leonidas_SkillAtkEff1].Invoke();
         }
 
         public void SE_Leonidas_SkillAtkEff2()
         {
-            _eventHandlers[GameEnums.UnitSpineEvent.無敵_skillAttack2_SE_Leonidas_SkillAtkEff2].Invoke();
+            _eventHandlers[GameEnums.UnitSpineEvent.SE_Leonidas_SkillAtkEff2].Invoke();
         }
 
         public void SE_Leonidas_SkillAtkEff3()
         {
-            _eventHandlers[GameEnums.UnitSpineEvent.無敵_skillAttack3_SE_Leonidas_SkillAtkEff3].Invoke();
+            _eventHandlers[GameEnums.UnitSpineEvent.SE_Leonidas_SkillAtkEff3].Invoke();
         }
 
         public void SE_KingOni_SkillAtkEff()
         {
-            _eventHandlers[GameEnums.UnitSpineEvent.無敵b_skill_attack_m223_SE_KingOni_SkillAtkEff].Invoke();
+            _eventHandlers[GameEnums.UnitSpineEvent.SE_KingOni_SkillAtkEff].Invoke();
         }
 
         public void SE_BigBird_SkillAtkEff()
         {
-            _eventHandlers[GameEnums.UnitSpineEvent.無敵b_skill_attack_m224_SE_BigBird_SkillAtkEff].Invoke();
+            _eventHandlers[GameEnums.UnitSpineEvent.SE_BigBird_SkillAtkEff].Invoke();
         }
 
         public void SE_Nkaho_NormalAtkEff()
         {
-            _eventHandlers[GameEnums.UnitSpineEvent.無敵normal_atk_SE_Nkaho_NormalAtkEff].Invoke();
+            _eventHandlers[GameEnums.UnitSpineEvent.SE_Nkaho_NormalAtkEff].Invoke();
         }
 
         public void SE_Nkaho_Transform1()
         {
-            _eventHandlers[GameEnums.UnitSpineEvent.無敵change1_SE_Nkaho_Transform1].Invoke();
+            _eventHandlers[GameEnums.UnitSpineEvent.SE_Nkaho_Transform1].Invoke();
         }
 
         public void SE_Nkaho_Transform2()
         {
-            _eventHandlers[GameEnums.UnitSpineEvent.無敵Change2_SE_Nkaho_Transform2].Invoke();
+            _eventHandlers[GameEnums.UnitSpineEvent.SE_Nkaho_Transform2].Invoke();
         }
 
         public void SE_Nkaho_Transform3()
         {
-            _eventHandlers[GameEnums.UnitSpineEvent.無敵Pokedex_SE_Nkaho_Transform3].Invoke();
+            _eventHandlers[GameEnums.UnitSpineEvent.SE_Nkaho_Transform3].Invoke();
         }
 
         public void SE_Nkaho_PetDisappear()
         {
-            _eventHandlers[GameEnums.UnitSpineEvent.無敵petDIS_SE_Nkaho_PetDisappear].Invoke();
+            _eventHandlers[GameEnums.UnitSpineEvent.SE_Nkaho_PetDisappear].Invoke();
         }
 
         public void SE_Nkaho_ReadyToPoke()
         {
-            _eventHandlers[GameEnums.UnitSpineEvent.無敵prepare2poke_SE_Nkaho_ReadyToPoke].Invoke();
+            _eventHandlers[GameEnums.UnitSpineEvent.SE_Nkaho_ReadyToPoke].Invoke();
         }
 
         public void SE_Nkaho_SkillAtkEff2()
         {
-            _eventHandlers[GameEnums.UnitSpineEvent.無敵ball_effect_pe_SE_Nkaho_SkillAtkEff2].Invoke();
+            _eventHandlers[GameEnums.UnitSpineEvent.SE_Nkaho_SkillAtkEff2].Invoke();
         }
 
         public void SE_Nkaho_SkillAtkEff3()
         {
-            _eventHandlers[GameEnums.UnitSpineEvent.無敵time_effect_SE_Nkaho_SkillAtkEff3].Invoke();
+            _eventHandlers[GameEnums.UnitSpineEvent.SE_Nkaho_SkillAtkEff3].Invoke();
         }
 
         public void SE_Grab_NormalAtkEff()
         {
-            _eventHandlers[GameEnums.UnitSpineEvent.無敵normalAtk_Slime_mfw6_SE_Grab_NormalAtkEff].Invoke();
+            _eventHandlers[GameEnums.UnitSpineEvent.SE_Grab_NormalAtkEff].Invoke();
         }
 
         public void SE_Fire_NormalAtkEff()
         {
-            _eventHandlers[GameEnums.UnitSpineEvent.無敵normalAtk_Slime_mfw7_SE_Fire_NormalAtkEff].Invoke();
+            _eventHandlers[GameEnums.UnitSpineEvent.SE_Fire_NormalAtkEff].Invoke();
         }
 
         public void SE_Spore_NormalAtkEff()
         {
-            _eventHandlers[GameEnums.UnitSpineEvent.無敵normalAtk_Slime_mfw8_SE_Spore_NormalAtkEff].Invoke();
+            _eventHandlers[GameEnums.UnitSpineEvent.SE_Spore_NormalAtkEff].Invoke();
         }
 
         public void SE_Carter_NormalAtkEff1()
         {
-            _eventHandlers[GameEnums.UnitSpineEvent.無敵normalAtkEffect1_SE_Carter_NormalAtkEff1].Invoke();
+            _eventHandlers[GameEnums.UnitSpineEvent.SE_Carter_NormalAtkEff1].Invoke();
         }
 
         public void SE_Carter_NormalAtkEff2()
         {
-            _eventHandlers[GameEnums.UnitSpineEvent.無敵normalAtkEffect2_SE_Carter_NormalAtkEff2].Invoke();
+            _eventHandlers[GameEnums.UnitSpineEvent.SE_Carter_NormalAtkEff2].Invoke();
         }
 
         public void SE_Carter_NormalAtkEff3()
         {
-            _eventHandlers[GameEnums.UnitSpineEvent.無敵normalAtkEffect3c_SE_Carter_NormalAtkEff3].Invoke();
+            _eventHandlers[GameEnums.UnitSpineEvent.SE_Carter_NormalAtkEff3].Invoke();
         }
 
         public void SE_Carter_SkillFire1()
         {
-            _eventHandlers[GameEnums.UnitSpineEvent.無敵bonfire2_SE_Carter_SkillFire1].Invoke();
+            _eventHandlers[GameEnums.UnitSpineEvent.SE_Carter_SkillFire1].Invoke();
         }
 
         public void SE_Carter_SkillFire2()
         {
-            _eventHandlers[GameEnums.UnitSpineEvent.無敵sparkle_SE_Carter_SkillFire2].Invoke();
+            _eventHandlers[GameEnums.UnitSpineEvent.SE_Carter_SkillFire2].Invoke();
         }
 
         public void SE_Carter_SkillFire3()
         {
-            _eventHandlers[GameEnums.UnitSpineEvent.無敵woosh04_SE_Carter_SkillFire3].Invoke();
+            _eventHandlers[GameEnums.UnitSpineEvent.SE_Carter_SkillFire3].Invoke();
         }
 
         public void SE_King_Lang_NormalAtkEff1()
         {
-            _eventHandlers[GameEnums.UnitSpineEvent.無敵普A閃爍_m239_SE_King_Lang_NormalAtkEff1].Invoke();
+            _eventHandlers[GameEnums.UnitSpineEvent.SE_King_Lang_NormalAtkEff1].Invoke();
         }
 
         public void SE_King_Lang_NormalAtkEff2()
         {
-            _eventHandlers[GameEnums.UnitSpineEvent.無敵普A音浪_m239_SE_King_Lang_NormalAtkEff2].Invoke();
+            _eventHandlers[GameEnums.UnitSpineEvent.SE_King_Lang_NormalAtkEff2].Invoke();
         }
 
         public void SE_King_Lang_NormalAtkEff3()
         {
-            _eventHandlers[GameEnums.UnitSpineEvent.無敵普A打擊_m239_SE_King_Lang_NormalAtkEff3].Invoke();
+            _eventHandlers[GameEnums.UnitSpineEvent.SE_King_Lang_NormalAtkEff3].Invoke();
         }
 
         public void SE_King_Lang_NormalAtkEff4()
         {
-            _eventHandlers[GameEnums.UnitSpineEvent.無敵普A旋轉_m239_SE_King_Lang_NormalAtkEff4].Invoke();
+            _eventHandlers[GameEnums.UnitSpineEvent.SE_King_Lang_NormalAtkEff4].Invoke();
         }
 
         public void SE_King_Lang_SkillEff1()
         {
-            _eventHandlers[GameEnums.UnitSpineEvent.無敵必殺閃爍_m239_SE_King_Lang_SkillEff1].Invoke();
+            _eventHandlers[GameEnums.UnitSpineEvent.SE_King_Lang_SkillEff1].Invoke();
         }
 
         public void SE_King_Lang_SkillEff2()
         {
-            _eventHandlers[GameEnums.UnitSpineEvent.無敵必殺音浪_m239_SE_King_Lang_SkillEff2].Invoke();
+            _eventHandlers[GameEnums.UnitSpineEvent.SE_King_Lang_SkillEff2].Invoke();
         }
 
         public void SE_King_Lang_SkillEff3()
         {
-            _eventHandlers[GameEnums.UnitSpineEvent.無敵必殺打擊_m239_SE_King_Lang_SkillEff3].Invoke();
+            _eventHandlers[GameEnums.UnitSpineEvent.SE_King_Lang_SkillEff3].Invoke();
         }
 
         public void SE_King_Lang_SkillEff4()
         {
-            _eventHandlers[GameEnums.UnitSpineEvent.無敵必殺旋轉_m239_SE_King_Lang_SkillEff4].Invoke();
+            _eventHandlers[GameEnums.UnitSpineEvent.SE_King_Lang_SkillEff4].Invoke();
         }
 
         public void SE_King_Lang_BeginRun()
         {
-            _eventHandlers[GameEnums.UnitSpineEvent.無敵動畫_RUN_起手衝刺_m239_SE_King_Lang_BeginRun].Invoke();
+            _eventHandlers[GameEnums.UnitSpineEvent.SE_King_Lang_BeginRun].Invoke();
         }
 
         public void SE_morihwa_NormalAtkEff1()
         {
-            _eventHandlers[GameEnums.UnitSpineEvent.無敵normalAtkF_mbw44_SE_morihwa_NormalAtkEff1].Invoke();
+            _eventHandlers[GameEnums.UnitSpineEvent.SE_morihwa_NormalAtkEff1].Invoke();
         }
 
         public void SE_morihwa_NormalAtkEff2()
         {
-            _eventHandlers[GameEnums.UnitSpineEvent.無敵normalAtkR_mbw44_SE_morihwa_NormalAtkEff2].Invoke();
+            _eventHandlers[GameEnums.UnitSpineEvent.SE_morihwa_NormalAtkEff2].Invoke();
         }
 
         public void SE_morihwa_SkillEff1()
         {
-            _eventHandlers[GameEnums.UnitSpineEvent.無敵skillB_mbw44_SE_morihwa_SkillEff1].Invoke();
+            _eventHandlers[GameEnums.UnitSpineEvent.SE_morihwa_SkillEff1].Invoke();
         }
 
         public void SE_morihwa_SkillEff2()
         {
-            _eventHandlers[GameEnums.UnitSpineEvent.無敵skillF_mbw44_SE_morihwa_SkillEff2].Invoke();
+            _eventHandlers[GameEnums.UnitSpineEvent.SE_morihwa_SkillEff2].Invoke();
         }
 
         public void SE_morihwa_SkillEff3()
         {
-            _eventHandlers[GameEnums.UnitSpineEvent.無敵skillR_mbw44_SE_morihwa_SkillEff3].Invoke();
+            _eventHandlers[GameEnums.UnitSpineEvent.SE_morihwa_SkillEff3].Invoke();
         }
 
         /// <summary>
@@ -691,414 +691,414 @@ namespace Views
         /// </summary>
         public void SE_SkillThrow2()
         {
-            _eventHandlers[GameEnums.UnitSpineEvent.無敵_skillthrow2].Invoke();
+            _eventHandlers[GameEnums.UnitSpineEvent.SE_SkillThrow2].Invoke();
         }
 
         public void SE_shi_yan_NormalAtkEff1()
         {
-            _eventHandlers[GameEnums.UnitSpineEvent.無敵normalAtkE_mbw45_SE_shi_yan_NormalAtkEff1].Invoke();
+            _eventHandlers[GameEnums.UnitSpineEvent.SE_shi_yan_NormalAtkEff1].Invoke();
         }
 
         public void SE_shi_yan_NormalAtkFire1()
         {
-            _eventHandlers[GameEnums.UnitSpineEvent.無敵NormalAtk_mbw45_SE_shi_yan_NormalAtkFire1].Invoke();
+            _eventHandlers[GameEnums.UnitSpineEvent.SE_shi_yan_NormalAtkFire1].Invoke();
         }
 
         public void SE_shi_yan_NormalAtkFire2()
         {
-            _eventHandlers[GameEnums.UnitSpineEvent.無敵sparkle4_SE_shi_yan_NormalAtkFire2].Invoke();
+            _eventHandlers[GameEnums.UnitSpineEvent.SE_shi_yan_NormalAtkFire2].Invoke();
         }
 
         public void SE_shi_yan_SkillEff1()
         {
-            _eventHandlers[GameEnums.UnitSpineEvent.無敵SkillE_mbw45_SE_shi_yan_SkillEff1].Invoke();
+            _eventHandlers[GameEnums.UnitSpineEvent.SE_shi_yan_SkillEff1].Invoke();
         }
 
         public void SE_OJ_NormalAtkEff1()
         {
-            _eventHandlers[GameEnums.UnitSpineEvent.無敵normalAtkE_mbw46_SE_OJ_NormalAtkEff1].Invoke();
+            _eventHandlers[GameEnums.UnitSpineEvent.SE_OJ_NormalAtkEff1].Invoke();
         }
 
         public void SE_OJ_NormalAtkFire1()
         {
-            _eventHandlers[GameEnums.UnitSpineEvent.無敵NormalAtk1_mbw46_SE_OJ_NormalAtkFire1].Invoke();
+            _eventHandlers[GameEnums.UnitSpineEvent.SE_OJ_NormalAtkFire1].Invoke();
         }
 
         public void SE_OJ_SkillEff1()
         {
-            _eventHandlers[GameEnums.UnitSpineEvent.無敵SkillE_mbw46_SE_OJ_SkillEff1].Invoke();
+            _eventHandlers[GameEnums.UnitSpineEvent.SE_OJ_SkillEff1].Invoke();
         }
 
         public void SE_OJ_SkillAtkFire1()
         {
-            _eventHandlers[GameEnums.UnitSpineEvent.無敵skiAtkFie_mbw46_SE_OJ_SkillAtkFire1].Invoke();
+            _eventHandlers[GameEnums.UnitSpineEvent.SE_OJ_SkillAtkFire1].Invoke();
         }
 
         public void SE_Ingels_SkillAtkFire1()
         {
-            _eventHandlers[GameEnums.UnitSpineEvent.無敵_skillAttack槍口火焰_mù_SE_Ingels_SkillAtkFire1].Invoke();
+            _eventHandlers[GameEnums.UnitSpineEvent.SE_Ingels_SkillAtkFire1].Invoke();
         }
 
         public void SE_Ingels_SkillAtkFire2()
         {
-            _eventHandlers[GameEnums.UnitSpineEvent.無敵_skillAttack煙_mù_SE_Ingels_SkillAtkFire2].Invoke();
+            _eventHandlers[GameEnums.UnitSpineEvent.SE_Ingels_SkillAtkFire2].Invoke();
         }
 
         public void SE_Ingels_SkillAtkFire3()
         {
-            _eventHandlers[GameEnums.UnitSpineEvent.無敵_skillAttack彈_mù_SE_Ingels_SkillAtkFire3].Invoke();
+            _eventHandlers[GameEnums.UnitSpineEvent.SE_Ingels_SkillAtkFire3].Invoke();
         }
 
         public void SE_Ingels_NormalAtkSound()
         {
-            _eventHandlers[GameEnums.UnitSpineEvent.無敵_normalAttack_SE_Ingels_NormalAtkSound].Invoke();
+            _eventHandlers[GameEnums.UnitSpineEvent.SE_Ingels_NormalAtkSound].Invoke();
         }
 
         public void SE_Ingels_AtkReadySound()
         {
-            _eventHandlers[GameEnums.UnitSpineEvent.無敵_sddk_mù_小樹枝_SE_Ingels_AtkReadySound].Invoke();
+            _eventHandlers[GameEnums.UnitSpineEvent.SE_Ingels_AtkReadySound].Invoke();
         }
 
         public void SE_shadow_NormalAtkEff1()
         {
-            _eventHandlers[GameEnums.UnitSpineEvent.無敵m237_normalAtk1_SE_shadow_NormalAtkEff1].Invoke();
+            _eventHandlers[GameEnums.UnitSpineEvent.SE_shadow_NormalAtkEff1].Invoke();
         }
 
         public void SE_shadow_SkillAtkEff1()
         {
-            _eventHandlers[GameEnums.UnitSpineEvent.無敵m237_skill_attack1_SE_shadow_SkillAtkEff1].Invoke();
+            _eventHandlers[GameEnums.UnitSpineEvent.SE_shadow_SkillAtkEff1].Invoke();
         }
 
         public void SE_shadow_SkillAtkEff2()
         {
-            _eventHandlers[GameEnums.UnitSpineEvent.無敵m237_skill_attack2_SE_shadow_SkillAtkEff2].Invoke();
+            _eventHandlers[GameEnums.UnitSpineEvent.SE_shadow_SkillAtkEff2].Invoke();
         }
 
         public void SE_shadow_SkillAtkEff3()
         {
-            _eventHandlers[GameEnums.UnitSpineEvent.無敵m237_skill_attack3_SE_shadow_SkillAtkEff3].Invoke();
+            _eventHandlers[GameEnums.UnitSpineEvent.SE_shadow_SkillAtkEff3].Invoke();
         }
 
         public void SE_shadow_SkillAtkEff4()
         {
-            _eventHandlers[GameEnums.UnitSpineEvent.無敵m237_skill_attack4_SE_shadow_SkillAtkEff4].Invoke();
+            _eventHandlers[GameEnums.UnitSpineEvent.SE_shadow_SkillAtkEff4].Invoke();
         }
 
         public void SE_shadow_SkillAtkSound_B()
         {
-            _eventHandlers[GameEnums.UnitSpineEvent.無敵ZZZZZZZ_SE_shadow_SkillAtkSound_B].Invoke();
+            _eventHandlers[GameEnums.UnitSpineEvent.SE_shadow_SkillAtkSound_B].Invoke();
         }
 
         public void SE_dope_NormalAtkEff1()
         {
-            _eventHandlers[GameEnums.UnitSpineEvent.無敵m238_normalAtkE_SE_dope_NormalAtkEff1].Invoke();
+            _eventHandlers[GameEnums.UnitSpineEvent.SE_dope_NormalAtkEff1].Invoke();
         }
 
         public void SE_dope_NormalAtkEff2()
         {
-            _eventHandlers[GameEnums.UnitSpineEvent.無敵m238_normalAtkB_SE_dope_NormalAtkEff2].Invoke();
+            _eventHandlers[GameEnums.UnitSpineEvent.SE_dope_NormalAtkEff2].Invoke();
         }
 
         public void SE_dope_NormalAtkEff3()
         {
-            _eventHandlers[GameEnums.UnitSpineEvent.無敵m238_normalAtkF_SE_dope_NormalAtkEff3].Invoke();
+            _eventHandlers[GameEnums.UnitSpineEvent.SE_dope_NormalAtkEff3].Invoke();
         }
 
         public void SE_dope_SkillAtkEff1_A()
         {
-            _eventHandlers[GameEnums.UnitSpineEvent.無敵skillAtkE_m238_SE_dope_SkillAtkEff1_A].Invoke();
+            _eventHandlers[GameEnums.UnitSpineEvent.SE_dope_SkillAtkEff1_A].Invoke();
         }
 
         public void SE_dope_SkillAtkEff2_A()
         {
-            _eventHandlers[GameEnums.UnitSpineEvent.無敵skillAtkB_m238_SE_dope_SkillAtkEff2_A].Invoke();
+            _eventHandlers[GameEnums.UnitSpineEvent.SE_dope_SkillAtkEff2_A].Invoke();
         }
 
         public void SE_dope_SkillAtkEff3_A()
         {
-            _eventHandlers[GameEnums.UnitSpineEvent.無敵skillAtkF_m238_SE_dope_SkillAtkEff3_A].Invoke();
+            _eventHandlers[GameEnums.UnitSpineEvent.SE_dope_SkillAtkEff3_A].Invoke();
         }
 
         public void SE_dope_SkillAtkEff1_B()
         {
-            _eventHandlers[GameEnums.UnitSpineEvent.無敵skillAtkE_m238_SE_dope_SkillAtkEff1_B].Invoke();
+            _eventHandlers[GameEnums.UnitSpineEvent.SE_dope_SkillAtkEff1_B].Invoke();
         }
 
         public void SE_dope_SkillAtkEff2_B()
         {
-            _eventHandlers[GameEnums.UnitSpineEvent.無敵skillAtkB_m238_SE_dope_SkillAtkEff2_B].Invoke();
+            _eventHandlers[GameEnums.UnitSpineEvent.SE_dope_SkillAtkEff2_B].Invoke();
         }
 
         public void SE_dope_SkillAtkEff3_B()
         {
-            _eventHandlers[GameEnums.UnitSpineEvent.無敵skillAtkF_m238_SE_dope_SkillAtkEff3_B].Invoke();
+            _eventHandlers[GameEnums.UnitSpineEvent.SE_dope_SkillAtkEff3_B].Invoke();
         }
 
         public void SE_dope_SkillAtkEff1_C()
         {
-            _eventHandlers[GameEnums.UnitSpineEvent.無敵skillAtkE_m238_SE_dope_SkillAtkEff1_C].Invoke();
+            _eventHandlers[GameEnums.UnitSpineEvent.SE_dope_SkillAtkEff1_C].Invoke();
         }
 
         public void SE_dope_SkillAtkEff2_C()
         {
-            _eventHandlers[GameEnums.UnitSpineEvent.無敵skillAtkB_m238_SE_dope_SkillAtkEff2_C].Invoke();
+            _eventHandlers[GameEnums.UnitSpineEvent.SE_dope_SkillAtkEff2_C].Invoke();
         }
 
         public void SE_dope_SkillAtkEff3_C()
         {
-            _eventHandlers[GameEnums.UnitSpineEvent.無敵skillAtkF_m238_SE_dope_SkillAtkEff3_C].Invoke();
+            _eventHandlers[GameEnums.UnitSpineEvent.SE_dope_SkillAtkEff3_C].Invoke();
         }
 
         public void SE_dope_SkillDrawSound()
         {
-            _eventHandlers[GameEnums.UnitSpineEvent.無敵skillSnd_m238_SE_dope_SkillDrawSound].Invoke();
+            _eventHandlers[GameEnums.UnitSpineEvent.SE_dope_SkillDrawSound].Invoke();
         }
 
         public void SE_dope_SkillTrigger_A()
         {
-            _eventHandlers[GameEnums.UnitSpineEvent.無敵doIt_m238_A_SE_dope_SkillTrigger_A].Invoke();
+            _eventHandlers[GameEnums.UnitSpineEvent.SE_dope_SkillTrigger_A].Invoke();
         }
 
         public void SE_dope_SkillTrigger_B()
         {
-            _eventHandlers[GameEnums.UnitSpineEvent.無敵doIt_m238_B_SE_dope_SkillTrigger_B].Invoke();
+            _eventHandlers[GameEnums.UnitSpineEvent.SE_dope_SkillTrigger_B].Invoke();
         }
 
         public void SE_dope_SkillTrigger_C()
         {
-            _eventHandlers[GameEnums.UnitSpineEvent.無敵doIt_m238_C_SE_dope_SkillTrigger_C].Invoke();
+            _eventHandlers[GameEnums.UnitSpineEvent.SE_dope_SkillTrigger_C].Invoke();
         }
 
         public void SE_Yusna_NormalAtkEff1()
         {
-            _eventHandlers[GameEnums.UnitSpineEvent.無敵normal_atk1_SE_Yusna_NormalAtkEff1].Invoke();
+            _eventHandlers[GameEnums.UnitSpineEvent.SE_Yusna_NormalAtkEff1].Invoke();
         }
 
         public void SE_Yusna_NormalAtkEff2()
         {
-            _eventHandlers[GameEnums.UnitSpineEvent.無敵normal_atk2_SE_Yusna_NormalAtkEff2].Invoke();
+            _eventHandlers[GameEnums.UnitSpineEvent.SE_Yusna_NormalAtkEff2].Invoke();
         }
 
         public void SE_Yusna_SkillAtkEff1()
         {
-            _eventHandlers[GameEnums.UnitSpineEvent.無敵b_skill_attack_1_SE_Yusna_SkillAtkEff1].Invoke();
+            _eventHandlers[GameEnums.UnitSpineEvent.SE_Yusna_SkillAtkEff1].Invoke();
         }
 
         public void SE_Yusna_SkillAtkEff2()
         {
-            _eventHandlers[GameEnums.UnitSpineEvent.無敵b_skill_attack_2_SE_Yusna_SkillAtkEff2].Invoke();
+            _eventHandlers[GameEnums.UnitSpineEvent.SE_Yusna_SkillAtkEff2].Invoke();
         }
 
         public void SE_Yusna_SkillAtkEff3()
         {
-            _eventHandlers[GameEnums.UnitSpineEvent.無敵b_skill_attack_3_SE_Yusna_SkillAtkEff3].Invoke();
+            _eventHandlers[GameEnums.UnitSpineEvent.SE_Yusna_SkillAtkEff3].Invoke();
         }
 
         public void SE_Yusna_SkillAtkEff4()
         {
-            _eventHandlers[GameEnums.UnitSpineEvent.無敵b_skill_attack_4_SE_Yusna_SkillAtkEff4].Invoke();
+            _eventHandlers[GameEnums.UnitSpineEvent.SE_Yusna_SkillAtkEff4].Invoke();
         }
 
         public void SE_Hill_NormalAtkEff1()
         {
-            _eventHandlers[GameEnums.UnitSpineEvent.無敵normal_atk1_SE_Hill_NormalAtkEff1].Invoke();
+            _eventHandlers[GameEnums.UnitSpineEvent.SE_Hill_NormalAtkEff1].Invoke();
         }
 
         public void SE_Hill_NormalAtkEff2()
         {
-            _eventHandlers[GameEnums.UnitSpineEvent.無敵normal_atk2_SE_Hill_NormalAtkEff2].Invoke();
+            _eventHandlers[GameEnums.UnitSpineEvent.SE_Hill_NormalAtkEff2].Invoke();
         }
 
         public void SE_Hill_SkillAtkEff1()
         {
-            _eventHandlers[GameEnums.UnitSpineEvent.無敵b_skill_attack_1_SE_Hill_SkillAtkEff1].Invoke();
+            _eventHandlers[GameEnums.UnitSpineEvent.SE_Hill_SkillAtkEff1].Invoke();
         }
 
         public void SE_Hill_SkillAtkEff2()
         {
-            _eventHandlers[GameEnums.UnitSpineEvent.無敵b_skill_attack_2_SE_Hill_SkillAtkEff2].Invoke();
+            _eventHandlers[GameEnums.UnitSpineEvent.SE_Hill_SkillAtkEff2].Invoke();
         }
 
         public void SE_Hill_SkillAtkEff3()
         {
-            _eventHandlers[GameEnums.UnitSpineEvent.無敵b_skill_attack_3_SE_Hill_SkillAtkEff3].Invoke();
+            _eventHandlers[GameEnums.UnitSpineEvent.SE_Hill_SkillAtkEff3].Invoke();
         }
 
         public void SE_uryu_NormalAtkEff1()
         {
-            _eventHandlers[GameEnums.UnitSpineEvent.無敵normal_atk1_SE_uryu_NormalAtkEff1].Invoke();
+            _eventHandlers[GameEnums.UnitSpineEvent.SE_uryu_NormalAtkEff1].Invoke();
         }
 
         public void SE_uryu_NormalAtkEff2()
         {
-            _eventHandlers[GameEnums.UnitSpineEvent.無敵normal_atk2_a_SE_uryu_NormalAtkEff2].Invoke();
+            _eventHandlers[GameEnums.UnitSpineEvent.SE_uryu_NormalAtkEff2].Invoke();
         }
 
         public void SE_uryu_SkillAtkEff1()
         {
-            _eventHandlers[GameEnums.UnitSpineEvent.無敵b_skill_attack1_SE_uryu_SkillAtkEff1].Invoke();
+            _eventHandlers[GameEnums.UnitSpineEvent.SE_uryu_SkillAtkEff1].Invoke();
         }
 
         public void SE_uryu_SkillAtkEff2()
         {
-            _eventHandlers[GameEnums.UnitSpineEvent.無敵b_skill_attack2_b_SE_uryu_SkillAtkEff2].Invoke();
+            _eventHandlers[GameEnums.UnitSpineEvent.SE_uryu_SkillAtkEff2].Invoke();
         }
 
         public void SE_uryu_SkillAtkEff3()
         {
-            _eventHandlers[GameEnums.UnitSpineEvent.無敵b_skill_attack3_SE_uryu_SkillAtkEff3].Invoke();
+            _eventHandlers[GameEnums.UnitSpineEvent.SE_uryu_SkillAtkEff3].Invoke();
         }
 
         public void SE_uryu_SkillAtkEff4()
         {
-            _eventHandlers[GameEnums.UnitSpineEvent.無敵b_skill_attack4_SE_uryu_SkillAtkEff4].Invoke();
+            _eventHandlers[GameEnums.UnitSpineEvent.SE_uryu_SkillAtkEff4].Invoke();
         }
 
         public void SE_Marino_NormalAtkEff1()
         {
-            _eventHandlers[GameEnums.UnitSpineEvent.無敵normal_atk1_SE_Marino_NormalAtkEff1].Invoke();
+            _eventHandlers[GameEnums.UnitSpineEvent.SE_Marino_NormalAtkEff1].Invoke();
         }
 
         public void SE_Marino_SkillAtkEff1()
         {
-            _eventHandlers[GameEnums.UnitSpineEvent.無敵b_skill_attack1_SE_Marino_SkillAtkEff1].Invoke();
+            _eventHandlers[GameEnums.UnitSpineEvent.SE_Marino_SkillAtkEff1].Invoke();
         }
 
         public void SE_Marino_SkillAtkEff1_2()
         {
-            _eventHandlers[GameEnums.UnitSpineEvent.無敵b_skill_attack1_1_SE_Marino_SkillAtkEff1_2].Invoke();
+            _eventHandlers[GameEnums.UnitSpineEvent.SE_Marino_SkillAtkEff1_2].Invoke();
         }
 
         public void SE_Marino_SkillAtkEff1_3()
         {
-            _eventHandlers[GameEnums.UnitSpineEvent.無敵b_skill_attack1_2_SE_Marino_SkillAtkEff1_3].Invoke();
+            _eventHandlers[GameEnums.UnitSpineEvent.SE_Marino_SkillAtkEff1_3].Invoke();
         }
 
         public void SE_Marino_SkillAtkEff2_2()
         {
-            _eventHandlers[GameEnums.UnitSpineEvent.無敵b_skill_attack2_1_SE_Marino_SkillAtkEff2_2].Invoke();
+            _eventHandlers[GameEnums.UnitSpineEvent.SE_Marino_SkillAtkEff2_2].Invoke();
         }
 
         public void SE_Marino_SkillAtkEff2_3()
         {
-            _eventHandlers[GameEnums.UnitSpineEvent.無敵b_skill_attack2_2_SE_Marino_SkillAtkEff2_3].Invoke();
+            _eventHandlers[GameEnums.UnitSpineEvent.SE_Marino_SkillAtkEff2_3].Invoke();
         }
 
         public void SE_Marino_SkillAtkEff3_2()
         {
-            _eventHandlers[GameEnums.UnitSpineEvent.無敵b_skill_attack3_1_SE_Marino_SkillAtkEff3_2].Invoke();
+            _eventHandlers[GameEnums.UnitSpineEvent.SE_Marino_SkillAtkEff3_2].Invoke();
         }
 
         public void SE_Marino_SkillAtkEff3_3()
         {
-            _eventHandlers[GameEnums.UnitSpineEvent.無敵b_skill_attack3_2_SE_Marino_SkillAtkEff3_3].Invoke();
+            _eventHandlers[GameEnums.UnitSpineEvent.SE_Marino_SkillAtkEff3_3].Invoke();
         }
 
         public void SE_Marino_SkillAtkEff3_4()
         {
-            _eventHandlers[GameEnums.UnitSpineEvent.無敵b_skill_attack3_3_SE_Marino_SkillAtkEff3_4].Invoke();
+            _eventHandlers[GameEnums.UnitSpineEvent.SE_Marino_SkillAtkEff3_4].Invoke();
         }
 
         public void SE_kate_NormalAtkEff1()
         {
-            _eventHandlers[GameEnums.UnitSpineEvent.無敵normalAtk_1_SE_kate_NormalAtkEff1].Invoke();
+            _eventHandlers[GameEnums.UnitSpineEvent.SE_kate_NormalAtkEff1].Invoke();
         }
 
         public void SE_kate_NormalAtkEff2()
         {
-            _eventHandlers[GameEnums.UnitSpineEvent.無敵normalAtk_2_SE_kate_NormalAtkEff2].Invoke();
+            _eventHandlers[GameEnums.UnitSpineEvent.SE_kate_NormalAtkEff2].Invoke();
         }
 
         public void SE_kate_SkillAtkEff1_1()
         {
-            _eventHandlers[GameEnums.UnitSpineEvent.無敵b_skill_attack_1_SE_kate_SkillAtkEff1_1].Invoke();
+            _eventHandlers[GameEnums.UnitSpineEvent.SE_kate_SkillAtkEff1_1].Invoke();
         }
 
         public void SE_kate_SkillAtkEff1_2()
         {
-            _eventHandlers[GameEnums.UnitSpineEvent.無敵b_skill_attack_1_1_SE_kate_SkillAtkEff1_2].Invoke();
+            _eventHandlers[GameEnums.UnitSpineEvent.SE_kate_SkillAtkEff1_2].Invoke();
         }
 
         public void SE_kate_SkillAtkEff1_3()
         {
-            _eventHandlers[GameEnums.UnitSpineEvent.無敵b_skill_attack_1_2_SE_kate_SkillAtkEff1_3].Invoke();
+            _eventHandlers[GameEnums.UnitSpineEvent.SE_kate_SkillAtkEff1_3].Invoke();
         }
 
         public void SE_kate_SkillAtkEff1_4()
         {
-            _eventHandlers[GameEnums.UnitSpineEvent.無敵b_skill_attack_1_3_SE_kate_SkillAtkEff1_4].Invoke();
+            _eventHandlers[GameEnums.UnitSpineEvent.SE_kate_SkillAtkEff1_4].Invoke();
         }
 
         public void SE_kate_SkillAtkEff2_3()
         {
-            _eventHandlers[GameEnums.UnitSpineEvent.無敵b_skill_attack_2_2_SE_kate_SkillAtkEff2_3].Invoke();
+            _eventHandlers[GameEnums.UnitSpineEvent.SE_kate_SkillAtkEff2_3].Invoke();
         }
 
         public void SE_kate_SkillAtkEff3_4()
         {
-            _eventHandlers[GameEnums.UnitSpineEvent.無敵b_skill_attack_3_3_SE_kate_SkillAtkEff3_4].Invoke();
+            _eventHandlers[GameEnums.UnitSpineEvent.SE_kate_SkillAtkEff3_4].Invoke();
         }
 
         public void SE_Caraway_NormalAtkEff1()
         {
-            _eventHandlers[GameEnums.UnitSpineEvent.無敵normal_atk_SE_Caraway_NormalAtkEff1].Invoke();
+            _eventHandlers[GameEnums.UnitSpineEvent.SE_Caraway_NormalAtkEff1].Invoke();
         }
 
         public void SE_Caraway_SkillAtkEff1()
         {
-            _eventHandlers[GameEnums.UnitSpineEvent.無敵b_skill_attack_SE_Caraway_SkillAtkEff1].Invoke();
+            _eventHandlers[GameEnums.UnitSpineEvent.SE_Caraway_SkillAtkEff1].Invoke();
         }
 
         public void SE_Hannah_NormalAtkEff1()
         {
-            _eventHandlers[GameEnums.UnitSpineEvent.無敵normal_atk_1_SE_Hannah_NormalAtkEff1].Invoke();
+            _eventHandlers[GameEnums.UnitSpineEvent.SE_Hannah_NormalAtkEff1].Invoke();
         }
 
         public void SE_Hannah_NormalAtkEff2()
         {
-            _eventHandlers[GameEnums.UnitSpineEvent.無敵normal_atk_2_SE_Hannah_NormalAtkEff2].Invoke();
+            _eventHandlers[GameEnums.UnitSpineEvent.SE_Hannah_NormalAtkEff2].Invoke();
         }
 
         public void SE_Hannah_SkillAtkEff1_2()
         {
             // This and SE_Hannah_SkillAtkEff1_3 fire distinct keys despite the shared prefix. Each
             // needs its own registration.
-            _eventHandlers[GameEnums.UnitSpineEvent.無敵b_skill_attack_SE_Hannah_SkillAtkEff1_2].Invoke();
+            _eventHandlers[GameEnums.UnitSpineEvent.SE_Hannah_SkillAtkEff1_2].Invoke();
         }
 
         public void SE_Hannah_SkillAtkEff1_3()
         {
-            _eventHandlers[GameEnums.UnitSpineEvent.無敵b_skill_attack_SE_Hannah_SkillAtkEff1_3].Invoke();
+            _eventHandlers[GameEnums.UnitSpineEvent.SE_Hannah_SkillAtkEff1_3].Invoke();
         }
 
         public void SE_Goblin_SkillAtkEff2()
         {
-            _eventHandlers[GameEnums.UnitSpineEvent.無敵b_skill_attack2_SE_Goblin_SkillAtkEff2].Invoke();
+            _eventHandlers[GameEnums.UnitSpineEvent.SE_Goblin_SkillAtkEff2].Invoke();
         }
 
         public void SE_Slime_SkillAtkEff2()
         {
-            _eventHandlers[GameEnums.UnitSpineEvent.無敵b_skill_attack2_SE_Slime_SkillAtkEff2].Invoke();
+            _eventHandlers[GameEnums.UnitSpineEvent.SE_Slime_SkillAtkEff2].Invoke();
         }
 
         public void SE_Skeleton_SkillAtkEff2_1()
         {
-            _eventHandlers[GameEnums.UnitSpineEvent.無敵b_skill_attack2_1_SE_Skeleton_SkillAtkEff2_1].Invoke();
+            _eventHandlers[GameEnums.UnitSpineEvent.SE_Skeleton_SkillAtkEff2_1].Invoke();
         }
 
         public void SE_Skeleton_SkillAtkEff2_2()
         {
-            _eventHandlers[GameEnums.UnitSpineEvent.無敵b_skill_attack2_2_SE_Skeleton_SkillAtkEff2_2].Invoke();
+            _eventHandlers[GameEnums.UnitSpineEvent.SE_Skeleton_SkillAtkEff2_2].Invoke();
         }
 
         public void SE_Skeleton_SkillAtkEff2_3()
         {
-            _eventHandlers[GameEnums.UnitSpineEvent.無敵b_skill_attack2_3_SE_Skeleton_SkillAtkEff2_3].Invoke();
+            _eventHandlers[GameEnums.UnitSpineEvent.SE_Skeleton_SkillAtkEff2_3].Invoke();
         }
 
         public void SE_Wolf_SkillAtkEff2()
         {
-            _eventHandlers[GameEnums.UnitSpineEvent.無敵b_skill_attack2_SE_Wolf_SkillAtkEff2].Invoke();
+            _eventHandlers[GameEnums.UnitSpineEvent.SE_Wolf_SkillAtkEff2].Invoke();
         }
 
         /// <summary>
@@ -1107,294 +1107,294 @@ namespace Views
         /// </summary>
         public void SE_Zombie_SkillAtkEff2_1()
         {
-            _eventHandlers[GameEnums.UnitSpineEvent.無敵b_skill_attack2_SE_Zombie_SkillAtkEff2_1].Invoke();
+            _eventHandlers[GameEnums.UnitSpineEvent.SE_Zombie_SkillAtkEff2_1].Invoke();
         }
 
         public void SE_Zombie_SkillAtkEff2_2()
         {
-            _eventHandlers[GameEnums.UnitSpineEvent.無敵b_skill_attack2_SE_Zombie_SkillAtkEff2_2].Invoke();
+            _eventHandlers[GameEnums.UnitSpineEvent.SE_Zombie_SkillAtkEff2_2].Invoke();
         }
 
         public void SE_Carmelita_SkillAtkEff2_1()
         {
-            _eventHandlers[GameEnums.UnitSpineEvent.無敵b_skill_attack2_1_SE_Carmelita_SkillAtkEff2_1].Invoke();
+            _eventHandlers[GameEnums.UnitSpineEvent.SE_Carmelita_SkillAtkEff2_1].Invoke();
         }
 
         public void SE_Carmelita_SkillAtkEff2_2()
         {
-            _eventHandlers[GameEnums.UnitSpineEvent.無敵b_skill_attack2_2_SE_Carmelita_SkillAtkEff2_2].Invoke();
+            _eventHandlers[GameEnums.UnitSpineEvent.SE_Carmelita_SkillAtkEff2_2].Invoke();
         }
 
         public void SE_Carmelita_SkillAtkEff2_3()
         {
-            _eventHandlers[GameEnums.UnitSpineEvent.無敵b_skill_attack2_3_SE_Carmelita_SkillAtkEff2_3].Invoke();
+            _eventHandlers[GameEnums.UnitSpineEvent.SE_Carmelita_SkillAtkEff2_3].Invoke();
         }
 
         public void SE_Helena_SkillAtkEff2()
         {
-            _eventHandlers[GameEnums.UnitSpineEvent.無敵b_skill_attack2_SE_Helena_SkillAtkEff2].Invoke();
+            _eventHandlers[GameEnums.UnitSpineEvent.SE_Helena_SkillAtkEff2].Invoke();
         }
 
         public void SE_Will_o_wisp_SkillAtkEff2()
         {
-            _eventHandlers[GameEnums.UnitSpineEvent.無敵b_skill_attack2_SE_Will_o_wisp_SkillAtkEff2].Invoke();
+            _eventHandlers[GameEnums.UnitSpineEvent.SE_Will_o_wisp_SkillAtkEff2].Invoke();
         }
 
         public void SE_Human_G_SkillAtkEff2()
         {
-            _eventHandlers[GameEnums.UnitSpineEvent.無敵b_skill_attack2_SE_Human_Gm53_SkillAtkEff2].Invoke();
+            _eventHandlers[GameEnums.UnitSpineEvent.SE_Human_G_SkillAtkEff2].Invoke();
         }
 
         public void SE_Human_S_SkillAtkEff2()
         {
-            _eventHandlers[GameEnums.UnitSpineEvent.無敵b_skill_attack2_SE_Human_Sm50_SkillAtkEff2].Invoke();
+            _eventHandlers[GameEnums.UnitSpineEvent.SE_Human_S_SkillAtkEff2].Invoke();
         }
 
         public void SE_Book_SkillAtkEff1()
         {
-            _eventHandlers[GameEnums.UnitSpineEvent.無敵b_skill_attack1_SE_Book_SkillAtkEff1].Invoke();
+            _eventHandlers[GameEnums.UnitSpineEvent.SE_Book_SkillAtkEff1].Invoke();
         }
 
         public void SE_Book_SkillAtkEff2()
         {
-            _eventHandlers[GameEnums.UnitSpineEvent.無敵b_skill_attack2_SE_Book_SkillAtkEff2].Invoke();
+            _eventHandlers[GameEnums.UnitSpineEvent.SE_Book_SkillAtkEff2].Invoke();
         }
 
         public void SE_Will_o_wisp_SkillAtkEff3_1()
         {
-            _eventHandlers[GameEnums.UnitSpineEvent.無敵b_skill_attack3_SE_Will_o_wisp_SkillAtkEff3_1].Invoke();
+            _eventHandlers[GameEnums.UnitSpineEvent.SE_Will_o_wisp_SkillAtkEff3_1].Invoke();
         }
 
         public void SE_Jack_O_Lantern_SkillAtkEff2()
         {
-            _eventHandlers[GameEnums.UnitSpineEvent.無敵b_skill_attack_SE_Jack_O_Lantern_SkillAtkEff2].Invoke();
+            _eventHandlers[GameEnums.UnitSpineEvent.SE_Jack_O_Lantern_SkillAtkEff2].Invoke();
         }
 
         public void SE_Dice_SkillAtkEff2()
         {
-            _eventHandlers[GameEnums.UnitSpineEvent.無敵b_skill_attack_m86_SE_Dice_SkillAtkEff2].Invoke();
+            _eventHandlers[GameEnums.UnitSpineEvent.SE_Dice_SkillAtkEff2].Invoke();
         }
 
         public void SE_Dice_SkillAtkEff3()
         {
-            _eventHandlers[GameEnums.UnitSpineEvent.無敵b_skill_attack_m87_SE_Dice_SkillAtkEff3].Invoke();
+            _eventHandlers[GameEnums.UnitSpineEvent.SE_Dice_SkillAtkEff3].Invoke();
         }
 
         public void SE_Smire_SkillAtkEff2_1()
         {
-            _eventHandlers[GameEnums.UnitSpineEvent.無敵b_skill_attack2_SE_Smire_SkillAtkEff2_1].Invoke();
+            _eventHandlers[GameEnums.UnitSpineEvent.SE_Smire_SkillAtkEff2_1].Invoke();
         }
 
         public void SE_Human_L_SkillAtkEff3()
         {
             // SE_Human_L_SkillAtkEff3 and SE_Human_L_SkillAtkEff4 use keys with the same
             // b_skill_attack3 prefix but different suffixes. Each is therefore a separate slot.
-            _eventHandlers[GameEnums.UnitSpineEvent.無敵b_skill_attack3_SE_Human_L_SkillAtkEff3].Invoke();
+            _eventHandlers[GameEnums.UnitSpineEvent.SE_Human_L_SkillAtkEff3].Invoke();
         }
 
         public void SE_Human_L_SkillAtkEff4()
         {
-            _eventHandlers[GameEnums.UnitSpineEvent.無敵b_skill_attack3_SE_Human_L_SkillAtkEff4].Invoke();
+            _eventHandlers[GameEnums.UnitSpineEvent.SE_Human_L_SkillAtkEff4].Invoke();
         }
 
         public void SE_Ogre_SkillAtkEff1()
         {
-            _eventHandlers[GameEnums.UnitSpineEvent.無敵b_skill_attack1_SE_Ogre_SkillAtkEff1].Invoke();
+            _eventHandlers[GameEnums.UnitSpineEvent.SE_Ogre_SkillAtkEff1].Invoke();
         }
 
         public void SE_Ogre_SkillAtkEff2_1()
         {
-            _eventHandlers[GameEnums.UnitSpineEvent.無敵b_skill_attack2_SE_Ogre_SkillAtkEff2_1].Invoke();
+            _eventHandlers[GameEnums.UnitSpineEvent.SE_Ogre_SkillAtkEff2_1].Invoke();
         }
 
         public void SE_Golem_SkillAtkEff1()
         {
-            _eventHandlers[GameEnums.UnitSpineEvent.無敵b_skill_attack1_SE_Golem_SkillAtkEff1].Invoke();
+            _eventHandlers[GameEnums.UnitSpineEvent.SE_Golem_SkillAtkEff1].Invoke();
         }
 
         public void SE_Golem_SkillAtkEff2()
         {
-            _eventHandlers[GameEnums.UnitSpineEvent.無敵b_skill_attack2_SE_Golem_SkillAtkEff2].Invoke();
+            _eventHandlers[GameEnums.UnitSpineEvent.SE_Golem_SkillAtkEff2].Invoke();
         }
 
         public void SE_Golem_SkillAtkEff4()
         {
-            _eventHandlers[GameEnums.UnitSpineEvent.無敵b_skill_attack4_SE_Golem_SkillAtkEff4].Invoke();
+            _eventHandlers[GameEnums.UnitSpineEvent.SE_Golem_SkillAtkEff4].Invoke();
         }
 
         public void SE_Giant_SkillAtkEff1()
         {
-            _eventHandlers[GameEnums.UnitSpineEvent.無敵b_skill_attack1_SE_Giant_SkillAtkEff1].Invoke();
+            _eventHandlers[GameEnums.UnitSpineEvent.SE_Giant_SkillAtkEff1].Invoke();
         }
 
         public void SE_Giant_SkillAtkEff2()
         {
-            _eventHandlers[GameEnums.UnitSpineEvent.無敵b_skill_attack2_SE_Giant_SkillAtkEff2].Invoke();
+            _eventHandlers[GameEnums.UnitSpineEvent.SE_Giant_SkillAtkEff2].Invoke();
         }
 
         public void SE_KingSlime_SkillAtkEff1()
         {
-            _eventHandlers[GameEnums.UnitSpineEvent.無敵b_skill_attack1_SE_KingSlime_SkillAtkEff1].Invoke();
+            _eventHandlers[GameEnums.UnitSpineEvent.SE_KingSlime_SkillAtkEff1].Invoke();
         }
 
         public void SE_KingSlime_SkillAtkEff2_2()
         {
-            _eventHandlers[GameEnums.UnitSpineEvent.無敵b_skill_attack2_2_SE_KingSlime_SkillAtkEff2_2].Invoke();
+            _eventHandlers[GameEnums.UnitSpineEvent.SE_KingSlime_SkillAtkEff2_2].Invoke();
         }
 
         public void SE_KingSkull_SkillAtkEff2()
         {
-            _eventHandlers[GameEnums.UnitSpineEvent.無敵b_skill_attack2_SE_KingSkull_SkillAtkEff2].Invoke();
+            _eventHandlers[GameEnums.UnitSpineEvent.SE_KingSkull_SkillAtkEff2].Invoke();
         }
 
         public void SE_KingSkull_SkillAtkEff3_1()
         {
-            _eventHandlers[GameEnums.UnitSpineEvent.無敵b_skill_attack3_1_SE_KingSkull_SkillAtkEff3_1].Invoke();
+            _eventHandlers[GameEnums.UnitSpineEvent.SE_KingSkull_SkillAtkEff3_1].Invoke();
         }
 
         public void SE_KingSkull_SkillAtkEff3_2()
         {
-            _eventHandlers[GameEnums.UnitSpineEvent.無敵b_skill_attack3_2_SE_KingSkull_SkillAtkEff3_2].Invoke();
+            _eventHandlers[GameEnums.UnitSpineEvent.SE_KingSkull_SkillAtkEff3_2].Invoke();
         }
 
         public void SE_Hades_NormalAtkEff2()
         {
-            _eventHandlers[GameEnums.UnitSpineEvent.無敵normal_atk2_SE_Hades_NormalAtkEff2].Invoke();
+            _eventHandlers[GameEnums.UnitSpineEvent.SE_Hades_NormalAtkEff2].Invoke();
         }
 
         public void SE_Hades_NormalAtkEff3_1()
         {
-            _eventHandlers[GameEnums.UnitSpineEvent.無敵normal_atk3_1_SE_Hades_NormalAtkEff3_1].Invoke();
+            _eventHandlers[GameEnums.UnitSpineEvent.SE_Hades_NormalAtkEff3_1].Invoke();
         }
 
         public void SE_Hades_NormalAtkEff3_2()
         {
-            _eventHandlers[GameEnums.UnitSpineEvent.無敵normal_atk3_2_SE_Hades_NormalAtkEff3_2].Invoke();
+            _eventHandlers[GameEnums.UnitSpineEvent.SE_Hades_NormalAtkEff3_2].Invoke();
         }
 
         public void SE_ClayDoll_SkillAtkEff1()
         {
-            _eventHandlers[GameEnums.UnitSpineEvent.無敵b_skill_attack1_SE_ClayDoll_SkillAtkEff1].Invoke();
+            _eventHandlers[GameEnums.UnitSpineEvent.SE_ClayDoll_SkillAtkEff1].Invoke();
         }
 
         public void SE_ClayDoll_SkillAtkEff2()
         {
-            _eventHandlers[GameEnums.UnitSpineEvent.無敵b_skill_attack2_SE_ClayDoll_SkillAtkEff2].Invoke();
+            _eventHandlers[GameEnums.UnitSpineEvent.SE_ClayDoll_SkillAtkEff2].Invoke();
         }
 
         public void SE_Giant_SkillAtkEff3_1()
         {
-            _eventHandlers[GameEnums.UnitSpineEvent.無敵b_skill_attack3_1_mù225_SE_Giant_SkillAtkEff3_1].Invoke();
+            _eventHandlers[GameEnums.UnitSpineEvent.SE_Giant_SkillAtkEff3_1].Invoke();
         }
 
         public void SE_Giant_SkillAtkEff3_2()
         {
-            _eventHandlers[GameEnums.UnitSpineEvent.無敵b_skill_attack3_2_mù225_SE_Giant_SkillAtkEff3_2].Invoke();
+            _eventHandlers[GameEnums.UnitSpineEvent.SE_Giant_SkillAtkEff3_2].Invoke();
         }
 
         public void SE_Giant_SkillAtkEff3_3()
         {
-            _eventHandlers[GameEnums.UnitSpineEvent.無敵b_skill_attack3_3_mù225_SE_Giant_SkillAtkEff3_3].Invoke();
+            _eventHandlers[GameEnums.UnitSpineEvent.SE_Giant_SkillAtkEff3_3].Invoke();
         }
 
         public void SE_KingOni_SkillAtkEff2_1()
         {
-            _eventHandlers[GameEnums.UnitSpineEvent.無敵b_skill_attack2_1_SE_KingOni_SkillAtkEff2_1].Invoke();
+            _eventHandlers[GameEnums.UnitSpineEvent.SE_KingOni_SkillAtkEff2_1].Invoke();
         }
 
         public void SE_KingOni_SkillAtkEff2_2()
         {
-            _eventHandlers[GameEnums.UnitSpineEvent.無敵b_skill_attack2_2_SE_KingOni_SkillAtkEff2_2].Invoke();
+            _eventHandlers[GameEnums.UnitSpineEvent.SE_KingOni_SkillAtkEff2_2].Invoke();
         }
 
         public void SE_KingOni_SkillAtkEff3_1()
         {
-            _eventHandlers[GameEnums.UnitSpineEvent.無敵b_skill_attack3_SE_KingOni_SkillAtkEff3_1].Invoke();
+            _eventHandlers[GameEnums.UnitSpineEvent.SE_KingOni_SkillAtkEff3_1].Invoke();
         }
 
         public void SE_KingOni_SkillAtkEff3_2()
         {
-            _eventHandlers[GameEnums.UnitSpineEvent.無敵b_skill_attack3_2_SE_KingOni_SkillAtkEff3_2].Invoke();
+            _eventHandlers[GameEnums.UnitSpineEvent.SE_KingOni_SkillAtkEff3_2].Invoke();
         }
 
         public void SE_BigBird_SkillAtkEff1()
         {
-            _eventHandlers[GameEnums.UnitSpineEvent.無敵_skillAttack1_SE_BigBird_SkillAtkEff1].Invoke();
+            _eventHandlers[GameEnums.UnitSpineEvent.SE_BigBird_SkillAtkEff1].Invoke();
         }
 
         public void SE_BigBird_SkillAtkEff2()
         {
-            _eventHandlers[GameEnums.UnitSpineEvent.無敵_skillAttack2_SE_BigBird_SkillAtkEff2].Invoke();
+            _eventHandlers[GameEnums.UnitSpineEvent.SE_BigBird_SkillAtkEff2].Invoke();
         }
 
         public void SE_Mimic_SkillAtkEff1()
         {
-            _eventHandlers[GameEnums.UnitSpineEvent.無敵b_skill_attack_SE_Mimic_SkillAtkEff1].Invoke();
+            _eventHandlers[GameEnums.UnitSpineEvent.SE_Mimic_SkillAtkEff1].Invoke();
         }
 
         public void SE_Ogre_SkillAtkEff3_1()
         {
-            _eventHandlers[GameEnums.UnitSpineEvent.無敵b_skill_attack3_1_SE_Ogre_SkillAtkEff3_1].Invoke();
+            _eventHandlers[GameEnums.UnitSpineEvent.SE_Ogre_SkillAtkEff3_1].Invoke();
         }
 
         public void SE_Ogre_SkillAtkEff4_1()
         {
-            _eventHandlers[GameEnums.UnitSpineEvent.無敵b_skill_attack4_1_SE_Ogre_SkillAtkEff4_1].Invoke();
+            _eventHandlers[GameEnums.UnitSpineEvent.SE_Ogre_SkillAtkEff4_1].Invoke();
         }
 
         public void SE_Ogre_SkillAtkEff5_1()
         {
-            _eventHandlers[GameEnums.UnitSpineEvent.無敵b_skill_attack5_1_SE_Ogre_SkillAtkEff5_1].Invoke();
+            _eventHandlers[GameEnums.UnitSpineEvent.SE_Ogre_SkillAtkEff5_1].Invoke();
         }
 
         public void SE_Ogre_SkillAtkEff6()
         {
-            _eventHandlers[GameEnums.UnitSpineEvent.無敵b_skill_attack6_SE_Ogre_SkillAtkEff6].Invoke();
+            _eventHandlers[GameEnums.UnitSpineEvent.SE_Ogre_SkillAtkEff6].Invoke();
         }
 
         public void SE_KingSkull_SkillAtkEff4_1()
         {
-            _eventHandlers[GameEnums.UnitSpineEvent.無敵b_skill_attack4_1_SE_KingSkull_SkillAtkEff4_1].Invoke();
+            _eventHandlers[GameEnums.UnitSpineEvent.SE_KingSkull_SkillAtkEff4_1].Invoke();
         }
 
         public void SE_KingSkull_SkillAtkEff4_2()
         {
-            _eventHandlers[GameEnums.UnitSpineEvent.無敵b_skill_attack4_2_SE_KingSkull_SkillAtkEff4_2].Invoke();
+            _eventHandlers[GameEnums.UnitSpineEvent.SE_KingSkull_SkillAtkEff4_2].Invoke();
         }
 
         public void SE_Slime_SkillAtkEff3()
         {
-            _eventHandlers[GameEnums.UnitSpineEvent.無敵b_skill_attack3_SE_Slime_SkillAtkEff3].Invoke();
+            _eventHandlers[GameEnums.UnitSpineEvent.SE_Slime_SkillAtkEff3].Invoke();
         }
 
         public void SE_Mandragora_SkillAtkEff2()
         {
-            _eventHandlers[GameEnums.UnitSpineEvent.無敵b_skill_attack2_SE_Mandragora_SkillAtkEff2].Invoke();
+            _eventHandlers[GameEnums.UnitSpineEvent.SE_Mandragora_SkillAtkEff2].Invoke();
         }
 
         public void SE_Human_M_SkillAtkEff5_1()
         {
-            _eventHandlers[GameEnums.UnitSpineEvent.無敵b_skill_attack5_1_SE_Human_M_SkillAtkEff5_1].Invoke();
+            _eventHandlers[GameEnums.UnitSpineEvent.SE_Human_M_SkillAtkEff5_1].Invoke();
         }
 
         public void SE_Human_M_SkillAtkEff5_2()
         {
-            _eventHandlers[GameEnums.UnitSpineEvent.無敵b_skill_attack5_2_SE_Human_M_SkillAtkEff5_2].Invoke();
+            _eventHandlers[GameEnums.UnitSpineEvent.SE_Human_M_SkillAtkEff5_2].Invoke();
         }
 
         public void SE_Human_M_SkillAtkEff3()
         {
-            _eventHandlers[GameEnums.UnitSpineEvent.無敵b_skill_attack3_SE_Human_M_SkillAtkEff3].Invoke();
+            _eventHandlers[GameEnums.UnitSpineEvent.SE_Human_M_SkillAtkEff3].Invoke();
         }
 
         public void SE_Human_M_SkillAtkEff4()
         {
-            _eventHandlers[GameEnums.UnitSpineEvent.無敵b_skill_attack4_SE_Human_M_SkillAtkEff4].Invoke();
+            _eventHandlers[GameEnums.UnitSpineEvent.SE_Human_M_SkillAtkEff4].Invoke();
         }
 
         public void SE_Human_L_SkillAtkEff5()
         {
-            _eventHandlers[GameEnums.UnitSpineEvent.無敵b_skill_attack5_SE_Human_L_SkillAtkEff5].Invoke();
+            _eventHandlers[GameEnums.UnitSpineEvent.SE_Human_L_SkillAtkEff5].Invoke();
         }
 
         /// <summary>
@@ -1403,297 +1403,297 @@ namespace Views
         /// </summary>
         public void SE_SkillFire()
         {
-            _eventHandlers[GameEnums.UnitSpineEvent.無敵skillFire_SE_SkillFire].Invoke();
+            _eventHandlers[GameEnums.UnitSpineEvent.SE_SkillFire].Invoke();
         }
 
         public void SE_Human_L_SkillAtkEff2()
         {
-            _eventHandlers[GameEnums.UnitSpineEvent.無敵b_skill_attack2_SE_Human_L_SkillAtkEff2].Invoke();
+            _eventHandlers[GameEnums.UnitSpineEvent.SE_Human_L_SkillAtkEff2].Invoke();
         }
 
         public void SE_Human_L_SkillAtkEff2_1()
         {
-            _eventHandlers[GameEnums.UnitSpineEvent.無敵b_skill_attack2_1_SE_Human_L_SkillAtkEff2_1].Invoke();
+            _eventHandlers[GameEnums.UnitSpineEvent.SE_Human_L_SkillAtkEff2_1].Invoke();
         }
 
         public void SE_Human_M_SkillAtkEff7_1()
         {
-            _eventHandlers[GameEnums.UnitSpineEvent.無敵b_skill_attack7_1_SE_Human_M_SkillAtkEff7_1].Invoke();
+            _eventHandlers[GameEnums.UnitSpineEvent.SE_Human_M_SkillAtkEff7_1].Invoke();
         }
 
         public void SE_Human_M_SkillAtkEff7_2()
         {
-            _eventHandlers[GameEnums.UnitSpineEvent.無敵b_skill_attack7_2_SE_Human_M_SkillAtkEff7_2].Invoke();
+            _eventHandlers[GameEnums.UnitSpineEvent.SE_Human_M_SkillAtkEff7_2].Invoke();
         }
 
         public void SE_Human_M_SkillAtkEff7_3()
         {
-            _eventHandlers[GameEnums.UnitSpineEvent.無敵b_skill_attack7_3_SE_Human_M_SkillAtkEff7_3].Invoke();
+            _eventHandlers[GameEnums.UnitSpineEvent.SE_Human_M_SkillAtkEff7_3].Invoke();
         }
 
         public void SE_Human_M_SkillAtkEff8_1()
         {
-            _eventHandlers[GameEnums.UnitSpineEvent.無敵b_skill_attack8_1_SE_Human_M_SkillAtkEff8_1].Invoke();
+            _eventHandlers[GameEnums.UnitSpineEvent.SE_Human_M_SkillAtkEff8_1].Invoke();
         }
 
         public void SE_Human_M_SkillAtkEff8_2()
         {
-            _eventHandlers[GameEnums.UnitSpineEvent.無敵b_skill_attack8_2_SE_Human_M_SkillAtkEff8_2].Invoke();
+            _eventHandlers[GameEnums.UnitSpineEvent.SE_Human_M_SkillAtkEff8_2].Invoke();
         }
 
         public void SE_Human_M_SkillAtkEff9_1()
         {
-            _eventHandlers[GameEnums.UnitSpineEvent.無敵b_skill_attack9_1_SE_Human_M_SkillAtkEff9_1].Invoke();
+            _eventHandlers[GameEnums.UnitSpineEvent.SE_Human_M_SkillAtkEff9_1].Invoke();
         }
 
         public void SE_Human_M_SkillAtkEff9_2()
         {
-            _eventHandlers[GameEnums.UnitSpineEvent.無敵b_skill_attack9_2_SE_Human_M_SkillAtkEff9_2].Invoke();
+            _eventHandlers[GameEnums.UnitSpineEvent.SE_Human_M_SkillAtkEff9_2].Invoke();
         }
 
         public void SE_Human_M_SkillAtkEff10()
         {
-            _eventHandlers[GameEnums.UnitSpineEvent.無敵b_skill_attack10_SE_Human_M_SkillAtkEff10].Invoke();
+            _eventHandlers[GameEnums.UnitSpineEvent.SE_Human_M_SkillAtkEff10].Invoke();
         }
 
         public void SE_Carmelita_SkillAtkEff4()
         {
-            _eventHandlers[GameEnums.UnitSpineEvent.無敵b_skill_attack4_SE_Carmelita_SkillAtkEff4].Invoke();
+            _eventHandlers[GameEnums.UnitSpineEvent.SE_Carmelita_SkillAtkEff4].Invoke();
         }
 
         public void SE_Giant_SkillAtkEff5_1()
         {
-            _eventHandlers[GameEnums.UnitSpineEvent.無敵b_skill_attack5_1_SE_Giant_SkillAtkEff5_1].Invoke();
+            _eventHandlers[GameEnums.UnitSpineEvent.SE_Giant_SkillAtkEff5_1].Invoke();
         }
 
         public void SE_Giant_SkillAtkEff5_2()
         {
-            _eventHandlers[GameEnums.UnitSpineEvent.無敵b_skill_attack5_2_SE_Giant_SkillAtkEff5_2].Invoke();
+            _eventHandlers[GameEnums.UnitSpineEvent.SE_Giant_SkillAtkEff5_2].Invoke();
         }
 
         public void SE_Skeleton_SkillAtkEff3()
         {
-            _eventHandlers[GameEnums.UnitSpineEvent.無敵b_skill_attack3_SE_Skeleton_SkillAtkEff3].Invoke();
+            _eventHandlers[GameEnums.UnitSpineEvent.SE_Skeleton_SkillAtkEff3].Invoke();
         }
 
         public void SE_Human_L_SkillAtkEff6_1()
         {
-            _eventHandlers[GameEnums.UnitSpineEvent.無敵b_skill_attack6_1_SE_Human_L_SkillAtkEff6_1].Invoke();
+            _eventHandlers[GameEnums.UnitSpineEvent.SE_Human_L_SkillAtkEff6_1].Invoke();
         }
 
         public void SE_Zombie_SkillAtkEff3_1()
         {
-            _eventHandlers[GameEnums.UnitSpineEvent.無敵b_skill_attack3_SE_Zombie_SkillAtkEff3_1].Invoke();
+            _eventHandlers[GameEnums.UnitSpineEvent.SE_Zombie_SkillAtkEff3_1].Invoke();
         }
 
         public void SE_Zombie_SkillAtkEff3_2()
         {
-            _eventHandlers[GameEnums.UnitSpineEvent.無敵b_skill_attack3_SE_Zombie_SkillAtkEff3_2].Invoke();
+            _eventHandlers[GameEnums.UnitSpineEvent.SE_Zombie_SkillAtkEff3_2].Invoke();
         }
 
         public void SE_Human_G_SkillAtkEff3()
         {
-            _eventHandlers[GameEnums.UnitSpineEvent.無敵b_skill_attack3_SE_Human_G_SkillAtkEff3].Invoke();
+            _eventHandlers[GameEnums.UnitSpineEvent.SE_Human_G_SkillAtkEff3].Invoke();
         }
 
         public void SE_Golem_SkillAtkEff6_1()
         {
-            _eventHandlers[GameEnums.UnitSpineEvent.無敵b_skill_attack6_1_SE_Golem_SkillAtkEff6_1].Invoke();
+            _eventHandlers[GameEnums.UnitSpineEvent.SE_Golem_SkillAtkEff6_1].Invoke();
         }
 
         public void SE_Golem_SkillAtkEff6_2()
         {
-            _eventHandlers[GameEnums.UnitSpineEvent.無敵b_skill_attack6_2_SE_Golem_SkillAtkEff6_2].Invoke();
+            _eventHandlers[GameEnums.UnitSpineEvent.SE_Golem_SkillAtkEff6_2].Invoke();
         }
 
         public void SE_Golem_SkillAtkEff6_3()
         {
-            _eventHandlers[GameEnums.UnitSpineEvent.無敵b_skill_attack6_3_SE_Golem_SkillAtkEff6_3].Invoke();
+            _eventHandlers[GameEnums.UnitSpineEvent.SE_Golem_SkillAtkEff6_3].Invoke();
         }
 
         public void SE_Golem_SkillAtkEff6_4()
         {
-            _eventHandlers[GameEnums.UnitSpineEvent.無敵b_skill_attack6_4_SE_Golem_SkillAtkEff6_4].Invoke();
+            _eventHandlers[GameEnums.UnitSpineEvent.SE_Golem_SkillAtkEff6_4].Invoke();
         }
 
         public void SE_Human_L_SkillAtkEff7_1()
         {
-            _eventHandlers[GameEnums.UnitSpineEvent.無敵b_skill_attack7_1_SE_Human_L_SkillAtkEff7_1].Invoke();
+            _eventHandlers[GameEnums.UnitSpineEvent.SE_Human_L_SkillAtkEff7_1].Invoke();
         }
 
         public void SE_Human_M_SkillAtkEff11()
         {
-            _eventHandlers[GameEnums.UnitSpineEvent.無敵b_skill_attack11_SE_Human_M_SkillAtkEff11].Invoke();
+            _eventHandlers[GameEnums.UnitSpineEvent.SE_Human_M_SkillAtkEff11].Invoke();
         }
 
         public void SE_Goblin_SkillAtkEff3_1()
         {
-            _eventHandlers[GameEnums.UnitSpineEvent.無敵b_skill_attack3_1_SE_Goblin_SkillAtkEff3_1].Invoke();
+            _eventHandlers[GameEnums.UnitSpineEvent.SE_Goblin_SkillAtkEff3_1].Invoke();
         }
 
         public void SE_Goblin_SkillAtkEff3_2()
         {
-            _eventHandlers[GameEnums.UnitSpineEvent.無敵b_skill_attack3_2_SE_Goblin_SkillAtkEff3_2].Invoke();
+            _eventHandlers[GameEnums.UnitSpineEvent.SE_Goblin_SkillAtkEff3_2].Invoke();
         }
 
         public void SE_Human_M_SkillAtkEff6()
         {
-            _eventHandlers[GameEnums.UnitSpineEvent.無敵b_skill_attack6_SE_Human_M_SkillAtkEff6].Invoke();
+            _eventHandlers[GameEnums.UnitSpineEvent.SE_Human_M_SkillAtkEff6].Invoke();
         }
 
         public void SE_Orc_SkillAtkEff1()
         {
-            _eventHandlers[GameEnums.UnitSpineEvent.無敵b_skill_attack1_SE_Orc_SkillAtkEff1].Invoke();
+            _eventHandlers[GameEnums.UnitSpineEvent.SE_Orc_SkillAtkEff1].Invoke();
         }
 
         public void SE_Orc_SkillAtkEff2()
         {
-            _eventHandlers[GameEnums.UnitSpineEvent.無敵b_skill_attack2_SE_Orc_SkillAtkEff2].Invoke();
+            _eventHandlers[GameEnums.UnitSpineEvent.SE_Orc_SkillAtkEff2].Invoke();
         }
 
         public void SE_Golem_SkillAtkEff5_1()
         {
-            _eventHandlers[GameEnums.UnitSpineEvent.無敵b_skill_attack5_1_SE_Golem_SkillAtkEff5_1].Invoke();
+            _eventHandlers[GameEnums.UnitSpineEvent.SE_Golem_SkillAtkEff5_1].Invoke();
         }
 
         public void SE_shadow_NormalAtkEff2()
         {
-            _eventHandlers[GameEnums.UnitSpineEvent.無敵m237_normalAtk2_SE_shadow_NormalAtkEff2].Invoke();
+            _eventHandlers[GameEnums.UnitSpineEvent.SE_shadow_NormalAtkEff2].Invoke();
         }
 
         public void SE_shadow_NormalAtkEff3()
         {
-            _eventHandlers[GameEnums.UnitSpineEvent.無敵m237_normalAtk3_SE_shadow_NormalAtkEff3].Invoke();
+            _eventHandlers[GameEnums.UnitSpineEvent.SE_shadow_NormalAtkEff3].Invoke();
         }
 
         public void SE_shadow_SkillAtkEff1_1()
         {
-            _eventHandlers[GameEnums.UnitSpineEvent.無敵m237_skill_attack1_1_SE_shadow_SkillAtkEff1_1].Invoke();
+            _eventHandlers[GameEnums.UnitSpineEvent.SE_shadow_SkillAtkEff1_1].Invoke();
         }
 
         public void SE_shadow_SkillAtkEff1_2()
         {
-            _eventHandlers[GameEnums.UnitSpineEvent.無敵m237_skill_attack1_2_SE_shadow_SkillAtkEff1_2].Invoke();
+            _eventHandlers[GameEnums.UnitSpineEvent.SE_shadow_SkillAtkEff1_2].Invoke();
         }
 
         public void SE_shadow_SkillAtkEff1_3()
         {
-            _eventHandlers[GameEnums.UnitSpineEvent.無敵m237_skill_attack1_3_SE_shadow_SkillAtkEff1_3].Invoke();
+            _eventHandlers[GameEnums.UnitSpineEvent.SE_shadow_SkillAtkEff1_3].Invoke();
         }
 
         public void SE_shadow_SkillAtkEff2_1()
         {
-            _eventHandlers[GameEnums.UnitSpineEvent.無敵m237_skill_attack2_1_SE_shadow_SkillAtkEff2_1].Invoke();
+            _eventHandlers[GameEnums.UnitSpineEvent.SE_shadow_SkillAtkEff2_1].Invoke();
         }
 
         public void SE_shadow_SkillAtkEff2_2()
         {
-            _eventHandlers[GameEnums.UnitSpineEvent.無敵m237_skill_attack2_2_SE_shadow_SkillAtkEff2_2].Invoke();
+            _eventHandlers[GameEnums.UnitSpineEvent.SE_shadow_SkillAtkEff2_2].Invoke();
         }
 
         public void SE_shadow_SkillAtkEff2_3()
         {
-            _eventHandlers[GameEnums.UnitSpineEvent.無敵m237_skill_attack2_3_SE_shadow_SkillAtkEff2_3].Invoke();
+            _eventHandlers[GameEnums.UnitSpineEvent.SE_shadow_SkillAtkEff2_3].Invoke();
         }
 
         public void SE_shadow_SkillAtkEff2_4()
         {
-            _eventHandlers[GameEnums.UnitSpineEvent.無敵m237_skill_attack2_4_SE_shadow_SkillAtkEff2_4].Invoke();
+            _eventHandlers[GameEnums.UnitSpineEvent.SE_shadow_SkillAtkEff2_4].Invoke();
         }
 
         public void SE_shadow_SkillAtkEff3_1()
         {
-            _eventHandlers[GameEnums.UnitSpineEvent.無敵m237_skill_attack3_1_SE_shadow_SkillAtkEff3_1].Invoke();
+            _eventHandlers[GameEnums.UnitSpineEvent.SE_shadow_SkillAtkEff3_1].Invoke();
         }
 
         public void SE_shadow_SkillAtkEff3_2()
         {
-            _eventHandlers[GameEnums.UnitSpineEvent.無敵m237_skill_attack3_2_SE_shadow_SkillAtkEff3_2].Invoke();
+            _eventHandlers[GameEnums.UnitSpineEvent.SE_shadow_SkillAtkEff3_2].Invoke();
         }
 
         public void SE_shadow_SkillAtkEff3_3()
         {
-            _eventHandlers[GameEnums.UnitSpineEvent.無敵m237_skill_attack3_3_SE_shadow_SkillAtkEff3_3].Invoke();
+            _eventHandlers[GameEnums.UnitSpineEvent.SE_shadow_SkillAtkEff3_3].Invoke();
         }
 
         public void SE_shadow_SkillAtkEff4_1()
         {
-            _eventHandlers[GameEnums.UnitSpineEvent.無敵m237_skill_attack4_1_SE_shadow_SkillAtkEff4_1].Invoke();
+            _eventHandlers[GameEnums.UnitSpineEvent.SE_shadow_SkillAtkEff4_1].Invoke();
         }
 
         public void SE_shadow_SkillAtkEff4_2()
         {
-            _eventHandlers[GameEnums.UnitSpineEvent.無敵m237_skill_attack4_2_SE_shadow_SkillAtkEff4_2].Invoke();
+            _eventHandlers[GameEnums.UnitSpineEvent.SE_shadow_SkillAtkEff4_2].Invoke();
         }
 
         public void SE_shadow_SkillAtkEff4_3()
         {
-            _eventHandlers[GameEnums.UnitSpineEvent.無敵m237_skill_attack4_3_SE_shadow_SkillAtkEff4_3].Invoke();
+            _eventHandlers[GameEnums.UnitSpineEvent.SE_shadow_SkillAtkEff4_3].Invoke();
         }
 
         public void SE_shadow_SkillAtkEff4_4()
         {
-            _eventHandlers[GameEnums.UnitSpineEvent.無敵m237_skill_attack4_4_SE_shadow_SkillAtkEff4_4].Invoke();
+            _eventHandlers[GameEnums.UnitSpineEvent.SE_shadow_SkillAtkEff4_4].Invoke();
         }
 
         public void SE_shadow_SkillAtkEff5_1()
         {
-            _eventHandlers[GameEnums.UnitSpineEvent.無敵m237_skill_attack5_1_SE_shadow_SkillAtkEff5_1].Invoke();
+            _eventHandlers[GameEnums.UnitSpineEvent.SE_shadow_SkillAtkEff5_1].Invoke();
         }
 
         public void SE_shadow_SkillAtkEff5_2()
         {
-            _eventHandlers[GameEnums.UnitSpineEvent.無敵m237_skill_attack5_2_SE_shadow_SkillAtkEff5_2].Invoke();
+            _eventHandlers[GameEnums.UnitSpineEvent.SE_shadow_SkillAtkEff5_2].Invoke();
         }
 
         public void SE_shadow_SkillAtkEff5_3()
         {
-            _eventHandlers[GameEnums.UnitSpineEvent.無敵m237_skill_attack5_3_SE_shadow_SkillAtkEff5_3].Invoke();
+            _eventHandlers[GameEnums.UnitSpineEvent.SE_shadow_SkillAtkEff5_3].Invoke();
         }
 
         public void SE_shadow_SkillAtkEff5_4()
         {
-            _eventHandlers[GameEnums.UnitSpineEvent.無敵m237_skill_attack5_4_SE_shadow_SkillAtkEff5_4].Invoke();
+            _eventHandlers[GameEnums.UnitSpineEvent.SE_shadow_SkillAtkEff5_4].Invoke();
         }
 
         public void SE_shadow_SkillAtkEff6_1()
         {
-            _eventHandlers[GameEnums.UnitSpineEvent.無敵m237_skill_attack6_1_SE_shadow_SkillAtkEff6_1].Invoke();
+            _eventHandlers[GameEnums.UnitSpineEvent.SE_shadow_SkillAtkEff6_1].Invoke();
         }
 
         public void SE_shadow_SkillAtkEff6_2()
         {
-            _eventHandlers[GameEnums.UnitSpineEvent.無敵m237_skill_attack6_2_SE_shadow_SkillAtkEff6_2].Invoke();
+            _eventHandlers[GameEnums.UnitSpineEvent.SE_shadow_SkillAtkEff6_2].Invoke();
         }
 
         public void SE_shadow_SkillAtkEff6_3()
         {
-            _eventHandlers[GameEnums.UnitSpineEvent.無敵m237_skill_attack6_3_SE_shadow_SkillAtkEff6_3].Invoke();
+            _eventHandlers[GameEnums.UnitSpineEvent.SE_shadow_SkillAtkEff6_3].Invoke();
         }
 
         public void SE_shadow_SkillAtkEff7_1()
         {
-            _eventHandlers[GameEnums.UnitSpineEvent.無敵m237_skill_attack7_1_SE_shadow_SkillAtkEff7_1].Invoke();
+            _eventHandlers[GameEnums.UnitSpineEvent.SE_shadow_SkillAtkEff7_1].Invoke();
         }
 
         public void SE_shadow_SkillAtkEff7_2()
         {
-            _eventHandlers[GameEnums.UnitSpineEvent.無敵m237_skill_attack7_2_SE_shadow_SkillAtkEff7_2].Invoke();
+            _eventHandlers[GameEnums.UnitSpineEvent.SE_shadow_SkillAtkEff7_2].Invoke();
         }
 
         public void SE_shadow_SkillAtkEff7_3()
         {
-            _eventHandlers[GameEnums.UnitSpineEvent.無敵m237_skill_attack7_3_SE_shadow_SkillAtkEff7_3].Invoke();
+            _eventHandlers[GameEnums.UnitSpineEvent.SE_shadow_SkillAtkEff7_3].Invoke();
         }
 
         public void SE_shadow_SkillAtkEff8_1()
         {
-            _eventHandlers[GameEnums.UnitSpineEvent.無敵m237_skill_attack8_1_SE_shadow_SkillAtkEff8_1].Invoke();
+            _eventHandlers[GameEnums.UnitSpineEvent.SE_shadow_SkillAtkEff8_1].Invoke();
         }
 
         public void SE_shadow_SkillAtkEff8_2()
         {
-            _eventHandlers[GameEnums.UnitSpineEvent.無敵m237_skill_attack8_2_SE_shadow_SkillAtkEff8_2].Invoke();
+            _eventHandlers[GameEnums.UnitSpineEvent.SE_shadow_SkillAtkEff8_2].Invoke();
         }
         #endregion
     }

@@ -85,7 +85,7 @@ public class BattleDefeatResultBase_Guide : UI.T2MenuUI
             villageTb = GameObject.Find("UIMainRoot/BattleSceneUI/MainBase/SafeAreaPanel1/Contents/Tabs/VillageTab");
 
         mainBar.GetComponentInChildren<ui.MainTabToggleBar>().SelectVillageToggle();
-        villageTb.GetComponent<VillageUI>().HandleVillageButton(GameEnums.VillageBuildings.OUTDOOR_TEMPLE);
+        villageTb.GetComponent<VillageUI>().HandleVillageButton(GameEnums.VillageBuildings.hall);
     }
     public void OnStationButtonClicked()
     {

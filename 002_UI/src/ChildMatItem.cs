@@ -65,14 +65,14 @@ public class ChildMatItem : MonoBehaviour
                 // The village tab is selected before the building is opened, so the VillageUI
                 // object is active when the building is handled.
                 mainBar.GetComponentInChildren<MainTabToggleBar>().SelectVillageToggle();
-                villageTb.GetComponent<UI.Village.VillageUI>().HandleVillageButton(GameEnums.VillageBuildings.LostShop);
+                villageTb.GetComponent<UI.Village.VillageUI>().HandleVillageButton(GameEnums.VillageBuildings.market);
                 break;
           
             case "station":
                 mainBar = GameObject.Find("UIMainRoot/BattleSceneUI/MainBase/SafeAreaPanel2/BottomMenu_02");
                 var villageTb2 = GameObject.Find("UIMainRoot/BattleSceneUI/MainBase/SafeAreaPanel1/Contents/Tabs/VillageTab");
                 mainBar.GetComponentInChildren<MainTabToggleBar>().SelectVillageToggle();
-                villageTb2.GetComponent<UI.Village.VillageUI>().HandleVillageButton(GameEnums.VillageBuildings.SpiritShop);
+                villageTb2.GetComponent<UI.Village.VillageUI>().HandleVillageButton(GameEnums.VillageBuildings.station);
                 break;
             // Unknown keys and exploreDungen open nothing, but the popup still closes below.
             case "exploreDungen":

@@ -53,7 +53,7 @@ public class StongerItem : BaseHelp
             //裝備
             case 2:
                 mainBar.GetComponentInChildren<MainTabToggleBar>().SelectVillageToggle();
-                villageTb.GetComponent<UI.Village.VillageUI>().HandleVillageButton(GameEnums.VillageBuildings.Smithy);
+                villageTb.GetComponent<UI.Village.VillageUI>().HandleVillageButton(GameEnums.VillageBuildings.guild);
                 break;
             //技能
             case 3:
@@ -62,17 +62,17 @@ public class StongerItem : BaseHelp
             //招募
             case 4:
                 mainBar.GetComponentInChildren<MainTabToggleBar>().SelectVillageToggle();
-                villageTb.GetComponent<UI.Village.VillageUI>().HandleVillageButton(GameEnums.VillageBuildings.SpiritShop);
+                villageTb.GetComponent<UI.Village.VillageUI>().HandleVillageButton(GameEnums.VillageBuildings.station);
                 break;
             //任務
             case 5:
                 mainBar.GetComponentInChildren<MainTabToggleBar>().SelectVillageToggle();
-                villageTb.GetComponent<UI.Village.VillageUI>().HandleVillageButton(GameEnums.VillageBuildings.Mission);
+                villageTb.GetComponent<UI.Village.VillageUI>().HandleVillageButton(GameEnums.VillageBuildings.office);
                 break;
             //裝備合成
             case 6:
                 mainBar.GetComponentInChildren<MainTabToggleBar>().SelectVillageToggle();
-                villageTb.GetComponent<UI.Village.VillageUI>().HandleVillageButton(GameEnums.VillageBuildings.Farts);
+                villageTb.GetComponent<UI.Village.VillageUI>().HandleVillageButton(GameEnums.VillageBuildings.guild);
                 break;
             //神殿
             case 7:

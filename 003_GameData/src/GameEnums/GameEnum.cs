@@ -471,17 +471,6 @@ namespace GameEnums
 		guild,
 		office,
 		NULL_VAL,
-		None,
-		SpiritShop,
-		Ballroom,
-		OUTDOOR_TEMPLE,
-		LostShop,
-		Smithy,
-		Mission,
-		Farts,
-		Trainning,
-		MAGIC_SMITH,
-		TotemPole,
 	}
 
     /// <summary>

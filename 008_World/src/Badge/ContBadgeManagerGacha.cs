@@ -41,7 +41,7 @@ namespace World.Badge
             {
                 // The total key requires the training building to be open. Per-type keys use each
                 // type's train unlock.
-                if (Contexts.World.IsVillageBuildingOpen(VillageBuildings.Trainning.ToString()))
+                if (Contexts.World.IsVillageBuildingOpen(VillageBuildings.station.ToString()))
                 {
                     contNum += (int)Contexts.World.GetGachaAvailCountByItemCost();
                 }

@@ -65,7 +65,7 @@ namespace World.Badge {
 
                         // The overall better-relic badge stays at the base value until the magic
                         // smith is open, but the per-region badges do not check this.
-                        if (!Contexts.World.IsVillageBuildingOpen(GameEnums.VillageBuildings.MAGIC_SMITH.ToString())) {
+                        if (!Contexts.World.IsVillageBuildingOpen(GameEnums.VillageBuildings.concert.ToString())) {
                             break; //< 未起動時は隠す
                         }
 

@@ -67,7 +67,7 @@ namespace World.Badge
             case "c#unit#list#ascend_avail":
 
                 // No unit counts as ascend-ready until the TotemPole building is open.
-                if (Contexts.World.IsVillageBuildingOpen(VillageBuildings.TotemPole.ToString()) == false)
+                if (Contexts.World.IsVillageBuildingOpen(VillageBuildings.hall.ToString()) == false)
                     break;
                 list = Contexts.World.GetGroup(WorldMatcher.WorldUnitGuid).GetEntities();
                 for (int i = 0; i < list.Length; i++)
@@ -98,7 +98,7 @@ namespace World.Badge
             // At a value of 5 or more it stays at zero.
             case "c#unit#list#ascend_avail#early":
 
-                if (Contexts.World.IsVillageBuildingOpen(VillageBuildings.Ballroom.ToString()) == false ||
+                if (Contexts.World.IsVillageBuildingOpen(VillageBuildings.hall.ToString()) == false ||
                     Contexts.World.GetWSInt("play#unit#ascend") >= 5)
                     break;
                 list = Contexts.World.GetGroup(WorldMatcher.WorldUnitGuid).GetEntities();
@@ -143,7 +143,7 @@ namespace World.Badge
             // Returns the number of ascend-ready units whose first material filter has a CondUnit
             // (isFixMat true) or has none (false). Gives 0 while Ballroom is closed.
             int contNum = 0;
-            if(Contexts.World.IsVillageBuildingOpen(VillageBuildings.Ballroom.ToString()) == true)
+            if(Contexts.World.IsVillageBuildingOpen(VillageBuildings.hall.ToString()) == true)
             {
                 var wEnts = Contexts.World.GetGroup(WorldMatcher.WorldUnitGuid).GetEntities();
                 for(int i = 0; i < wEnts.Length; i++)

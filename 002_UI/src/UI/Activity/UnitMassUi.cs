@@ -160,7 +160,7 @@ namespace UI.Activity
 
         public void OnHallClick() {
             mainBar.GetComponentInChildren<MainTabToggleBar>().SelectVillageToggle();
-            villageTb.GetComponent<VillageUI>().HandleVillageButton(VillageBuildings.Ballroom);
+            villageTb.GetComponent<VillageUI>().HandleVillageButton(VillageBuildings.hall);
             OnClickBackButton();
         }
     }

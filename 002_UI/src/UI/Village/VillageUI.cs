@@ -41,7 +41,7 @@ namespace UI.Village
 		public BuildingSet PubBuildingSet;
 		public BuildingSet OfficeBuildingSet;
 
-		private GameEnums.VillageBuildings _curBuilding = GameEnums.VillageBuildings.None;
+		private GameEnums.VillageBuildings _curBuilding = GameEnums.VillageBuildings.NULL_VAL;
 
 		private GameObject _goVillageScroll;
 
@@ -275,7 +275,7 @@ namespace UI.Village
 			ShowGuild( false );
 			ShowOffice( false );
 		
-			_curBuilding = GameEnums.VillageBuildings.None;
+			_curBuilding = GameEnums.VillageBuildings.NULL_VAL;
 		}
 
 		private void ShowVillageScroll( bool show )
@@ -367,7 +367,7 @@ namespace UI.Village
 
 			// Only these two in-place panels set _curBuilding. Menus opened through UIOpener leave
 			// it at None.
-			_curBuilding = value ? GameEnums.VillageBuildings.village_library : GameEnums.VillageBuildings.None;
+			_curBuilding = value ? GameEnums.VillageBuildings.village_library : GameEnums.VillageBuildings.NULL_VAL;
 		}
 
 		public void ShowGuild( bool value )
@@ -386,7 +386,7 @@ namespace UI.Village
 				_guildHouse.Show( value );
 			ShowVillageScroll( !value );
 
-			_curBuilding = value ? GameEnums.VillageBuildings.guild : GameEnums.VillageBuildings.None;
+			_curBuilding = value ? GameEnums.VillageBuildings.guild : GameEnums.VillageBuildings.NULL_VAL;
 		}
 
 		// 시청
@@ -451,7 +451,7 @@ namespace UI.Village
 			// entry in Start.
 			foreach( GameEnums.VillageBuildings buildingType in System.Enum.GetValues(typeof(GameEnums.VillageBuildings)) )
 			{
-				if(buildingType == GameEnums.VillageBuildings.None)
+				if(buildingType == GameEnums.VillageBuildings.NULL_VAL)
 					continue;
 
 				UpdateBuildingAnim(buildingType);
@@ -473,7 +473,7 @@ namespace UI.Village
 					_villageLibrary.OnAndroidBackButton();
 					break;
 
-				case GameEnums.VillageBuildings.None:
+				case GameEnums.VillageBuildings.NULL_VAL:
 					// From the plain village, back switches the bottom menu to tab index 2.
 					GameInst.EventManager.TriggerEvent< IBottomMenuEventHandler >((handler, data) => handler.ToggleBottomMenuTab(2));
 					break;
@@ -489,7 +489,7 @@ namespace UI.Village
 		public void PlayBackSFXFromVillageButtonClicked()
 		{
 			// The back sound plays only while an in-place building panel is showing.
-			if (_curBuilding == GameEnums.VillageBuildings.None)
+			if (_curBuilding == GameEnums.VillageBuildings.NULL_VAL)
 				return;
 			
 			Controllers.AudioController.PlaySFX(BACK_SFX_ID);

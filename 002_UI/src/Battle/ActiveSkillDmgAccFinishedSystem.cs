@@ -31,9 +31,9 @@ namespace Battle
                 // rate of 30 gives 2000 × 0.30 = 600 damage.
                 long damage = Utilities.FFInteger.FloatMulti(entity.battleActiveSkillAccumHP.Value, entity.battleActiveSkillDmgAcc.Value / 100.0f);
                 // Zero or negative results create no damage proxy. The damage is aimed at OwnerEID
-                // with the label "DMG_ACC" and team NONE.
+                // with the label "DMG_ACC" and team Enemy.
                 if(damage > 0)
-                    _battleContext.LogicService.CreateBattleProxyDamage(damage, 0, "DMG_ACC", GameEnums.TeamType.NONE, entity.battleActiveSkillDmgAcc.OwnerEID, false);
+                    _battleContext.LogicService.CreateBattleProxyDamage(damage, 0, "DMG_ACC", GameEnums.TeamType.Enemy, entity.battleActiveSkillDmgAcc.OwnerEID, false);
             }
         }
     }

@@ -7,7 +7,6 @@ namespace GameEnums
     {
         User,           // 아군
         Enemy,          // 적군
-        NONE,
     }
 
     /// <summary>

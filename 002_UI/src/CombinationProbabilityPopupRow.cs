@@ -84,9 +84,9 @@ public class CombinationProbabilityPopupRow : MonoBehaviour
 		FF.UIOpener.OpenMenuUI("ui_villagehall", "UpgradeCompleted", go => {
             var popup = go.GetComponent<UpgradeCompleted>();
             var world = Contexts.WorldInstService; 
-            var wiUnitE = world.CreateWorldInstEnemyUnit(_dUnit.id, 1, PartyType.Hero.ToString(), null); 
+            var wiUnitE = world.CreateWorldInstEnemyUnit(_dUnit.id, 1, PartyType.MainBattle.ToString(), null); 
             var unitHelper = Contexts.WorldUnitHelperService;        
-            unitHelper.CalcAndReplaceAllUIStats(wiUnitE, PartyType.Hero.ToString()); 
+            unitHelper.CalcAndReplaceAllUIStats(wiUnitE, PartyType.MainBattle.ToString()); 
             popup.Init(wiUnitE.id.Value);
             popup.TitleText.text = Contexts.Meta.TextService.Get("POPUP_CHARACTER_INFO_TITLE");
             // The temporary unit is flagged destroyed when the popup closes, so it does not

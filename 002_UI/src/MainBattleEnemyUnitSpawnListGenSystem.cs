@@ -33,7 +33,7 @@ public class MainBattleEnemyUnitSpawnListGenSystem : ReactiveSystem<BattleEntity
         foreach (var e in entities)
         {
             var worldInstSvc = Contexts.WorldInstService;
-            var partyType = GameEnums.PartyType.MinaTop;
+            var partyType = GameEnums.PartyType.MainBattle;
             var enemyParty = worldInstSvc.GetEnemyParty(partyType.ToString());
 
             var unitSpawnList = new List<UnitSpawnData>();

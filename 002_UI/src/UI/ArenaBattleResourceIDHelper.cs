@@ -11,7 +11,7 @@ namespace UI
     /// </summary>
     public class ArenaBattleResourceIDHelper : RoomTypeBattleResourceIDHelper
     {
-        public ArenaBattleResourceIDHelper() : base(null, null, GameEnums.PartyType.ARENA_ASSAULT)
+        public ArenaBattleResourceIDHelper() : base(null, null, GameEnums.PartyType.Arena)
         {
 
         }

@@ -53,8 +53,8 @@ namespace UI
             _openID = ContOpenBase.OpenIDFor(openEntity.Feature, openEntity.instID, gsmTime.LoopIdx);
 
             // 현재 컨텐츠의 파티를 사용한다.
-            Contexts.World.CopyPartyFromDefaultIfStateInit(PartyType.TDAssaultClash);
-            PartyMemberBoard.Init(PartyType.TDAssaultClash);
+            Contexts.World.CopyPartyFromDefaultIfStateInit(PartyType.Clash);
+            PartyMemberBoard.Init(PartyType.Clash);
 
             // 현재 플레이중인 클래시 던전으로 설정
             Contexts.World.ReplaceWorldRacCurrentPlayingID(gdRAC.id_s);
@@ -155,7 +155,7 @@ namespace UI
             FF.UIOpener.OpenMenuUI("ui_manageparty", "ManageParty", (GameObject go) =>
             {
                 var popup = go.GetComponent<ManageParty.ManageParty>();
-                popup.Open(PartyType.TDAssaultClash.ToString());
+                popup.Open(PartyType.Clash.ToString());
                 popup.ShowButton(ManageParty.ManageParty.ButtonFlag.REVERT | ManageParty.ManageParty.ButtonFlag.ENTER);
                 // Entering from party edit runs the lobby's own enter flow.
                 popup.EnterBattleEvent += (object sender, EventArgs args) =>

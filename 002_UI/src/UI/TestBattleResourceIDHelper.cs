@@ -9,7 +9,7 @@ namespace UI
 	/// </summary>
 	public class TestBattleResourceIDHelper : RoomTypeBattleResourceIDHelper
 	{
-		public TestBattleResourceIDHelper() : base(null, null, GameEnums.PartyType.ARENA_ASSAULT)
+		public TestBattleResourceIDHelper() : base(null, null, GameEnums.PartyType.Arena)
 		{
 
 		}

@@ -1004,21 +1004,15 @@ namespace GameEnums
         IncidentSlime_M,
         IncidentDef_M,
         TestBattle,
-        TDAssaultClash,
-        Attack,
-        Hero,
         NONE,
         PVPOpponent,
-        ARENA_ASSAULT,
         Skirmish,
         Wonderland,
-        MinaTop,
         FF_DEFENSE,
         Guild,
         Lab,
         Garage,
         StageDefense,
-        PartyEdit,
     }
 
     /// <summary>

@@ -30,7 +30,7 @@ namespace FF.GameLog.LogData
         {
             // Common fields first; the region and debuff list come from the assault/clash room
             // entry for racId.
-            data.SetCommonData(GameEnums.PartyType.Attack, addValuResults, win, pt, battleUnitStats);
+            data.SetCommonData(GameEnums.PartyType.Assault, addValuResults, win, pt, battleUnitStats);
 
             var gdRoomAssaultClash = Contexts.GameData.Get<GameData.JsonObject.RoomAssaultClash>(racId);
             data.attack_region = gdRoomAssaultClash.Region.ToString();
@@ -60,7 +60,7 @@ namespace FF.GameLog.LogData
         
         public attack_start(string racId)
         {
-            data.SetCommonData(GameEnums.PartyType.Attack);
+            data.SetCommonData(GameEnums.PartyType.Assault);
             
             // Same room entry as attack_finish. The start record carries region and debuffs but no
             // wave.

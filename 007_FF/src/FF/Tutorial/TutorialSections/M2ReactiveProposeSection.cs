@@ -29,7 +29,7 @@ namespace FF.Tutorial.TutorialSections
         {
             // Checks the party being edited rather than the main party, so the player's changes
             // count before they are saved.
-            var memberEids = GetMemberEids(GameEnums.PartyType.PartyEdit);
+            var memberEids = GetMemberEids(GameEnums.PartyType.Default);
 
             // Satisfied once no unit is left to suggest: the deck is used up or every family is
             // already in the party.

@@ -34,7 +34,6 @@ namespace GameEnums
         Center1,
         Center2,
         Center2R,
-        DEFAULT,
         Corn,
         Starlight,
         FRONT,
@@ -57,10 +56,6 @@ namespace GameEnums
         Nature,
         Technic,
         RpgWorld,
-        All = ALL,
-        GLOBAL = ALL,
-        ALLSTAR = ALL,
-        all = ALL,
     }
 
     /// <summary>

@@ -173,7 +173,7 @@ namespace UI.EmbassyComponent
         
 
         /// <summary>
-        /// Follow candidates are units in this region (or any region for Region.All) that are not
+        /// Follow candidates are units in this region (or any region for Region.ALL) that are not
         /// the lead, not already following, and no higher in body level than the lead. With no lead
         /// there is no level cap. Example: with a level-30 lead, a level-31 unit is left out and a
         /// level-30 unit is kept.
@@ -204,7 +204,7 @@ namespace UI.EmbassyComponent
                         return false;
                 }
 
-                return _region == GameEnums.Region.All || item.worldGDUnit.GDUnit.Region.Equals(_region);
+                return _region == GameEnums.Region.ALL || item.worldGDUnit.GDUnit.Region.Equals(_region);
             }).ToList();
             
             
@@ -266,7 +266,7 @@ namespace UI.EmbassyComponent
                         return false;
                 }
 
-                return _region == GameEnums.Region.All || item.worldGDUnit.GDUnit.Region.Equals(_region);
+                return _region == GameEnums.Region.ALL || item.worldGDUnit.GDUnit.Region.Equals(_region);
             }).ToList();
             
             

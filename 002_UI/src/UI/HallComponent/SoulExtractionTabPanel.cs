@@ -40,7 +40,7 @@ namespace UI.HallComponent
 
         public void Start()
         {
-            RegionFilterPanel.SetRegionToggleOn(GameEnums.Region.all);
+            RegionFilterPanel.SetRegionToggleOn(GameEnums.Region.ALL);
             // Every region change rebuilds the grid from scratch, so the filtering, sorting and
             // inactive marking always follow the same path as in OnEnable.
             RegionFilterPanel.RegionChangedEvent.AddListener(region => { SetUnitEidsToUnitIconGrid(SortUnitEids(GetSelectableUnitEids())); });
@@ -103,7 +103,7 @@ namespace UI.HallComponent
             var region = RegionFilterPanel.Region;
             // A region of "all" skips the filter. Any other region is matched by its enum name
             // against the unit's region_s string.
-            return unitEs.Where(item => region == GameEnums.Region.all || item.worldGDUnit.GDUnit.region_s.Equals(region.ToString())).Select(item => item.id.Value).ToList();
+            return unitEs.Where(item => region == GameEnums.Region.ALL || item.worldGDUnit.GDUnit.region_s.Equals(region.ToString())).Select(item => item.id.Value).ToList();
         }
 
         private List<int> SortUnitEids(List<int> eids)

@@ -349,7 +349,7 @@ namespace UI.Icons
             }
 
 			// Items in the DEFAULT region get no region icon.
-			if (string.IsNullOrEmpty(catIconPath) && item.Region != Region.DEFAULT)
+			if (string.IsNullOrEmpty(catIconPath) && item.Region != Region.NONE)
 			{
 				catIconPath = string.Format("IconComponent/UnitIconComponent/RegionIcons/{0}", item.Region);
 			}

@@ -75,7 +75,7 @@ namespace UI.Icons
 			Unit unit = Contexts.GameData.GetUnit(UnitID);
 
             // DEFAULT and ONCE regions have no region badge.
-            if (unit.Region == Region.DEFAULT || unit.Region == Region.ONCE)
+            if (unit.Region == Region.NONE || unit.Region == Region.ONCE)
             {
                 return;
             }

@@ -62,7 +62,7 @@ namespace UI.Icons
 
             // The adviser badge depends on the relic having a non-default region, not on whether
             // WisemanIconID is set.
-            if (relic.Region != GameEnums.Region.DEFAULT)
+            if (relic.Region != GameEnums.Region.NONE)
             {
                 _wisemanIcon = SPAPool.GetUI(UI_ICON_SPA, "IconComponent/ScoreIconComponent/WisemanIcons/" + relic.WisemanIconID, WisemanPanel.transform);
 
@@ -79,7 +79,7 @@ namespace UI.Icons
 
 			Relic relic = Contexts.GameData.Get<Relic>(TypeID);
 
-			if (relic.Region != GameEnums.Region.DEFAULT)
+			if (relic.Region != GameEnums.Region.NONE)
 			{
 				// The path uses region_s, the string form, where the region check above uses the
 				// enum.

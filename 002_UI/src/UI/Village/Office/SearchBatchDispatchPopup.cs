@@ -102,7 +102,7 @@ namespace UI.Village.Office
         private List<WorldEntity> SearchBatchDispatchUnits(GameEnums.Region region, string subPageID, List<WorldEntity> unitEntitys)
         {
             var unitList = unitEntitys;
-            unitList = unitList.Where(unit => !Contexts.World.CheckUsedOfficeSearchUnitID(unit.worldGDUnit.GDUnit.id) && (region == GameEnums.Region.GLOBAL || unit.worldGDUnit.GDUnit.Region == region)).OrderByDescending(entity => entity.worldUnitFollowLevel.Value).OrderByDescending(entity => GetUnit(entity).Rarity).ToList();
+            unitList = unitList.Where(unit => !Contexts.World.CheckUsedOfficeSearchUnitID(unit.worldGDUnit.GDUnit.id) && (region == GameEnums.Region.ALL || unit.worldGDUnit.GDUnit.Region == region)).OrderByDescending(entity => entity.worldUnitFollowLevel.Value).OrderByDescending(entity => GetUnit(entity).Rarity).ToList();
             var subPage = Contexts.GameData.Get<SearchSub>(subPageID);
 
             for (int index = 0; index < subPage.unitCount; index++)

@@ -83,7 +83,7 @@ namespace UI.Village.Office
         #region MonoBehaviour
         private void Awake()
         {
-            _regionToggleDic.Add(GameEnums.Region.ALLSTAR, SortToggleALL);
+            _regionToggleDic.Add(GameEnums.Region.ALL, SortToggleALL);
             _regionToggleDic.Add(GameEnums.Region.ROYAL, SortToggleROYAL);
             _regionToggleDic.Add(GameEnums.Region.UNDERDOG, SortToggleUNDERDOG);
             _regionToggleDic.Add(GameEnums.Region.BAZ, SortToggleBAZ);
@@ -155,7 +155,7 @@ namespace UI.Village.Office
             while (enumerator.MoveNext())
             {
                 // ALLSTAR shows every region toggle; any other region shows only its own toggle.
-                if (region == GameEnums.Region.ALLSTAR)
+                if (region == GameEnums.Region.ALL)
                 {
                     enumerator.Current.Value.SetActive(true);
                 }
@@ -214,7 +214,7 @@ namespace UI.Village.Office
             GameEnums.Region region = this.RegionFilterPanel.Region;
             // ALLSTAR matches every unit; other regions compare the unit's region string with the
             // enum name.
-            return unitEntities.Where(item => region == GameEnums.Region.ALLSTAR || item.worldGDUnit.GDUnit.region_s.Equals(region.ToString())).Select(item => item.id.Value).ToList();
+            return unitEntities.Where(item => region == GameEnums.Region.ALL || item.worldGDUnit.GDUnit.region_s.Equals(region.ToString())).Select(item => item.id.Value).ToList();
         }
 
         private List<int> SortUnitEids(List<int> eids)

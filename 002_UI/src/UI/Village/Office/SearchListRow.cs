@@ -36,7 +36,7 @@ namespace UI.Village.Office
         public Transform RegionIconSlot;
 
         private ObjectFromSPA _regionIcon;
-        private GameEnums.Region _region = GameEnums.Region.GLOBAL;
+        private GameEnums.Region _region = GameEnums.Region.ALL;
 
         public Animator FX_DispatchStart;
 
@@ -173,7 +173,7 @@ namespace UI.Village.Office
         {
             _state = ESearchAnimState.None;
             _initialized = false;
-            _region = GameEnums.Region.GLOBAL;
+            _region = GameEnums.Region.ALL;
 
             _slot = null;
             

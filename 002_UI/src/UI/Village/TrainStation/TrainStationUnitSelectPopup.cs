@@ -148,7 +148,7 @@ namespace UI.Village.TrainStation
             string strSelectedUnitID = this.m_kIconGrid.SelectedUnitID;
             this.m_kIconGrid.CleanUp();
 
-            if(eRegion == GameEnums.Region.All)
+            if(eRegion == GameEnums.Region.ALL)
             {
                 listFilterUnitData = this.m_listUnitDatas;
             }

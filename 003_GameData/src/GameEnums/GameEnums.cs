@@ -370,7 +370,6 @@ namespace GameEnums
 
         [System.ComponentModel.Description("Inventory")]
         INVENTORY,
-        MISSION,
     }
 
     public enum EMenuMovementState

@@ -106,7 +106,7 @@ namespace UI.MainBattle
 			}
 
 			// The mission menu must exist here, or GetComponent is called on null.
-			m_dicSideMenus.TryGetValue ((int)EBattleScreenSideMenuType.MISSION, out kMenuObject);
+			m_dicSideMenus.TryGetValue ((int)EBattleScreenSideMenuType.PUB, out kMenuObject);
 			RectTransform kEventMenuSizeDeltaRectTransform = kMenuObject.GetComponent<RectTransform>();
 
 			kExpandButtonObject = gameObject.FindDeepChild("ExpandButton");
@@ -152,7 +152,7 @@ namespace UI.MainBattle
 			// Types other than MISSION and INVENTORY play an empty sound code and open nothing.
 			switch (eType)
 			{
-				case EBattleScreenSideMenuType.MISSION:
+				case EBattleScreenSideMenuType.PUB:
 					clickSfxCode = "UI_PUB";
 					OpenMission();
 					break;

@@ -353,7 +353,7 @@ public sealed class StartContext : Entitas.Context<StartEntity> {
 	{
 		// Feat assessments with a single mission show that mission's condition text; others show a
 		// fixed description text.
-		if (dAsmt.Type == AsmtType.Feat) {
+		if (dAsmt.Type == AsmtType.featachi) {
 			if (dAsmt.IsFeatSingleMission)
 				return GetWSCondText(dAsmt.FeatFirstMissionForText);
 			else

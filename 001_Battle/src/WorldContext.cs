@@ -147,7 +147,7 @@ public sealed partial class WorldContext : Entitas.Context<WorldEntity>, GameDat
                 instsList.Add(coInst);
                 var coInstE = this.GetCOInstEntity(coInst.openID);
 
-                if (asmtData.Type == AsmtType.Mission)
+                if (asmtData.Type == AsmtType.single)
                 {
                     var currCnt = (coInstE.hasWorldContOpenAsmtMisCnt)
                         ? (coInstE.worldContOpenAsmtMisCnt.Value) : 0;
@@ -192,7 +192,7 @@ public sealed partial class WorldContext : Entitas.Context<WorldEntity>, GameDat
         long currCnt = 0;
         long maxCnt = 0;
         // Non-mission types keep 0 of 0, which falls through to Performed.
-        if (asmt.Type == AsmtType.Mission)
+        if (asmt.Type == AsmtType.single)
         {
             currCnt = coInstE.GetContOpenAsmtMisCnt();
             maxCnt = asmt.Mission.RVInt;
@@ -376,7 +376,7 @@ public sealed partial class WorldContext : Entitas.Context<WorldEntity>, GameDat
             {
                 bool isLegacyData = false;
                 int startVal = 0;
-                if (dAsmt.Type == AsmtType.Story)
+                if (dAsmt.Type == AsmtType.storybook)
                 {
                     var chpt = Contexts.GameData.Get<StoryChapter>(dAsmt.id);
 
@@ -403,7 +403,7 @@ public sealed partial class WorldContext : Entitas.Context<WorldEntity>, GameDat
 
                 // For multi-mission feat totals, progress is the number of missions whose
                 // condition currently holds, out of the mission count.
-                if (dAsmt.Type == AsmtType.FeatTotal && dAsmt.IsFeatSingleMission == false)
+                if (dAsmt.Type == AsmtType.featachi && dAsmt.IsFeatSingleMission == false)
                 {
                     foreach (var mission in dAsmt.FeatMissions)
                     {
@@ -419,7 +419,7 @@ public sealed partial class WorldContext : Entitas.Context<WorldEntity>, GameDat
                 {
                     // FeatTotal with a single mission reads its one mission; every other type
                     // reads the main mission object.
-                    var missionObj = (dAsmt.Type == AsmtType.FeatTotal)
+                    var missionObj = (dAsmt.Type == AsmtType.featachi)
                         ? (dAsmt.FeatSingleMission) : (dAsmt.Mission.obj);
 
                     worldVal = Contexts.World.GetWSInt(missionObj.cond.lv);

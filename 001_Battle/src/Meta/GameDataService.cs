@@ -303,7 +303,7 @@ public class GameDataService
                 {
                     foreach (Asmt kItem in this.GameData.GetList<Asmt>())
                     {
-                        if (kItem.Type == AsmtType.STORY)
+                        if (kItem.Type == AsmtType.storybook)
                         {
                             StoryChapter chapter = this.Get<StoryChapter>(kItem.id);
                             // Appends to Chapters on every call; Chapters[0] is later used as the

@@ -97,16 +97,6 @@ namespace GameEnums
         GREAT_ACHIEVEMENT,
         Limit,
         SPAchievement,
-        Mission = single,
-        FeatTotal = featachi,
-        STORY = storybook,
-        Feat = featachi,
-        Story = storybook,
-        NEWBIE = nbachi,
-        ACHIEVEMENT = achieve,
-        Achievement = achieve,
-        NoviceAchievement = nbachi,
-        StoryBook = storybook,
     }
 
     public enum AttackActionType

@@ -537,7 +537,6 @@ namespace GameEnums
         NIGHTMARE,
         ECIPSE,
         NONE,
-        NULL_VAL = NONE,
     }
 
     /// <summary>

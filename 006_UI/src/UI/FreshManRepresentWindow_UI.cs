@@ -32,7 +32,7 @@ namespace UI
 			_isInitialized = true;
 			RemainTimeTextPanel.SetEndTime(Contexts.World.GetEventBoardEndTime(EventID));
 			RefreshQuestPoint();
-			AchievementRowManager.Init(AsmtType.NEWBIE);
+			AchievementRowManager.Init(AsmtType.nbachi);
 			Contexts.World.worldListenerUIEntity.AddWorldProxyAnyServerRespListener(this);
 			ShowTab();
 		}

@@ -30,7 +30,7 @@ namespace World.Badge
                 case "c#asmt#achieve#done":
                     {
                         foreach (var achiGroup in Contexts.GameData.AsmtHelper.AchieveGroups)
-                            if (achiGroup.type == GameEnums.AsmtType.Achievement && Contexts.World.IsAchieveGroupUnlocked(achiGroup.groupID))
+                            if (achiGroup.type == GameEnums.AsmtType.achieve && Contexts.World.IsAchieveGroupUnlocked(achiGroup.groupID))
                             {
                                 var achiGroupE = Contexts.World.GetAchieveCompleteEntity(achiGroup.groupID);
                                 // An entity without the asmt state component is treated as not
@@ -56,7 +56,7 @@ namespace World.Badge
                     {
                         // Same rule again, filtered to NoviceAchievement.
                         foreach (var achiGroup in Contexts.GameData.AsmtHelper.AchieveGroups)
-                            if (achiGroup.type == GameEnums.AsmtType.NoviceAchievement && Contexts.World.IsAchieveGroupUnlocked(achiGroup.groupID))
+                            if (achiGroup.type == GameEnums.AsmtType.nbachi && Contexts.World.IsAchieveGroupUnlocked(achiGroup.groupID))
                             {
                                 var achiGroupE = Contexts.World.GetAchieveCompleteEntity(achiGroup.groupID);
                                 if (achiGroupE.hasWorldAchieveAsmtState && achiGroupE.worldAchieveAsmtState.AsmtState == GameEnums.AsmtState.Complete)

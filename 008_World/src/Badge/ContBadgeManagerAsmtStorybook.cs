@@ -40,7 +40,7 @@ namespace World.Badge
                 || targetID == "c#asmt#storybook#areapass#done")
             {
                 foreach (var achiGroup in Contexts.GameData.AsmtHelper.AchieveGroups)
-                    if (achiGroup.type == GameEnums.AsmtType.StoryBook)
+                    if (achiGroup.type == GameEnums.AsmtType.storybook)
                     {
                         var achiGroupE = Contexts.World.GetAchieveCompleteEntity(achiGroup.groupID);
                         if (achiGroupE.hasWorldAchieveAsmtState && achiGroupE.worldAchieveAsmtState.AsmtState == GameEnums.AsmtState.Complete)

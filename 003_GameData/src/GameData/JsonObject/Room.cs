@@ -45,7 +45,7 @@ namespace GameData.JsonObject
             base.Customize(gameData);
 
             // An unknown or empty type falls back to NULL_VAL instead of throwing.
-            RoomType = Enum.TryParse(type, out GameEnums.RoomType parsedValue) ? parsedValue : GameEnums.RoomType.NULL_VAL;
+            RoomType = Enum.TryParse(type, out GameEnums.RoomType parsedValue) ? parsedValue : GameEnums.RoomType.NONE;
 
             // Both scaled tables are optional. An empty id leaves the reference null, so callers
             // must check it.

@@ -62,7 +62,7 @@ namespace UI.MainLobby.Mission
 
             DailyQuestRowManager.Init("daily");
             WeeklyQuestRowManager.Init("weekly");
-            AchievementRowManager.Init(GameEnums.AsmtType.ACHIEVEMENT);
+            AchievementRowManager.Init(GameEnums.AsmtType.achieve);
             GreatAchievementRowManager.Init(GameEnums.AsmtType.GREAT_ACHIEVEMENT);
             
             ShowTab(EMissionTabType.DAILY_QUEST);

@@ -91,7 +91,7 @@ public sealed partial class BattleContext
             return;
         
         var dropEntity = CreateEntity();
-        dropEntity.AddBattleDropItem(GameEnums.BattleDrop.Custom, pos, radius, showDelay, soPath);
+        dropEntity.AddBattleDropItem(GameEnums.BattleDrop.DropCustom, pos, radius, showDelay, soPath);
         dropEntity.AddBattleAsset(dropSO.EffectPrefabPath, Battle.AssetType.Other, "", "effects");
         dropEntity.AddTimer((ObscuredFloat)(showDelay + dropSO.DropAppearTime + dropSO.DropStayTime));
     }

@@ -183,7 +183,7 @@ public partial class WorldContext
             entity = CreateEntity();
             entity.AddWorldEventMgrEventAchieveAsmtID(asmtID);
             entity.AddWorldEventMgrEventAchieveAsmtFinished(false);
-            entity.AddWorldAchieveAsmtState( GameEnums.AsmtState.None, 0, 0 );
+            entity.AddWorldAchieveAsmtState( GameEnums.AsmtState.none, 0, 0 );
         }
         return entity;
     }

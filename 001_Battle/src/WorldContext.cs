@@ -167,26 +167,26 @@ public sealed partial class WorldContext : Entitas.Context<WorldEntity>, GameDat
     {
         if (Contexts.World.hasWorldQuestInsts == false)
         {
-            return new CurrAsmtState(AsmtState.None, 0, 0);
+            return new CurrAsmtState(AsmtState.none, 0, 0);
         }
 
         var coInstsComp = Contexts.World.worldQuestInsts;
         var openID = coInstE.worldContOpenOpenID.Value;
         if (coInstsComp.coInstsDic.ContainsKey(openID) == false)
         {
-            return new CurrAsmtState(AsmtState.None, 0, 0);
+            return new CurrAsmtState(AsmtState.none, 0, 0);
         }
 
         var coInst = coInstsComp.coInstsDic[openID];
         var asmt = Contexts.GameData.Get<Asmt>(coInst.oContOpen.cmTypeID);
         if (asmt == null)
         {
-            return new CurrAsmtState(AsmtState.None, 0, 0);
+            return new CurrAsmtState(AsmtState.none, 0, 0);
         }
 
         if (coInstE.worldContOpenPlayCount.Value >= coInst.oContOpen.cmPlayCnt)
         {
-            return new CurrAsmtState(AsmtState.Done, 0, 0);
+            return new CurrAsmtState(AsmtState.finish, 0, 0);
         }
 
         long currCnt = 0;
@@ -200,11 +200,11 @@ public sealed partial class WorldContext : Entitas.Context<WorldEntity>, GameDat
 
         if (currCnt >= maxCnt)
         {
-            return new CurrAsmtState(AsmtState.Performed, currCnt, maxCnt);
+            return new CurrAsmtState(AsmtState.done, currCnt, maxCnt);
         }
         else
         {
-            return new CurrAsmtState(AsmtState.Ongoing, currCnt, maxCnt);
+            return new CurrAsmtState(AsmtState.doing, currCnt, maxCnt);
         }
     }
 
@@ -305,7 +305,7 @@ public sealed partial class WorldContext : Entitas.Context<WorldEntity>, GameDat
             aaE = this.CreateEntity();
             aaE.AddWorldAchieveGroupID(groupID);
             aaE.AddWorldAchieveLastRewardNo(0);
-            aaE.AddWorldAchieveAsmtState(AsmtState.Ongoing, 0, 0);
+            aaE.AddWorldAchieveAsmtState(AsmtState.doing, 0, 0);
         }
 
         return aaE;
@@ -342,7 +342,7 @@ public sealed partial class WorldContext : Entitas.Context<WorldEntity>, GameDat
     public void UpdateAchievementState(WorldEntity achiCompE)
     {
         // asmtState가 done이면 즉각 리턴
-        if (achiCompE.worldAchieveAsmtState.AsmtState == AsmtState.Done)
+        if (achiCompE.worldAchieveAsmtState.AsmtState == AsmtState.finish)
         {
             return;
         }
@@ -360,7 +360,7 @@ public sealed partial class WorldContext : Entitas.Context<WorldEntity>, GameDat
         // No Asmt row for the next number means the group has no further rewards, so it is Done.
         if (dAsmt == null)
         {
-            asmtState = AsmtState.Done;
+            asmtState = AsmtState.finish;
             currCnt = 0;
             maxCnt = 0;
         }
@@ -368,7 +368,7 @@ public sealed partial class WorldContext : Entitas.Context<WorldEntity>, GameDat
         {
             if (IsAsmtLockedByUnlockID(dAsmt))
             {
-                asmtState = AsmtState.Locked;
+                asmtState = AsmtState.locked;
                 currCnt = 0;
                 maxCnt = 0;
             }
@@ -430,14 +430,14 @@ public sealed partial class WorldContext : Entitas.Context<WorldEntity>, GameDat
                 // meets maxCnt.
                 if (isLegacyData == false && (worldVal + startVal) >= maxCnt)
                 {
-                    asmtState = AsmtState.Performed;
+                    asmtState = AsmtState.done;
                     // Progress is clamped to maxCnt once performed, so the display never shows
                     // more than the target.
                     currCnt = maxCnt;
                 }
                 else
                 {
-                    asmtState = AsmtState.Ongoing;
+                    asmtState = AsmtState.doing;
                     currCnt = worldVal + startVal;
                 }
             }
@@ -473,13 +473,13 @@ public sealed partial class WorldContext : Entitas.Context<WorldEntity>, GameDat
         // counter.
         if (Contexts.World.CheckWSCond(evtAsmt.Mission.obj.cond, 0))
         {
-            asmtState = AsmtState.Performed;
+            asmtState = AsmtState.done;
             currCnt = evtAsmt.Mission.RVInt;
             maxCnt = evtAsmt.Mission.RVInt;
         }
         else
         {
-            asmtState = AsmtState.Ongoing;
+            asmtState = AsmtState.doing;
             currCnt = Contexts.World.GetWSInt(evtAsmt.Mission.LV);
             maxCnt = evtAsmt.Mission.RVInt;
         }

@@ -42,7 +42,7 @@ public sealed partial class WorldEntity : Entitas.Entity, IIdEntity {
 
     public AsmtState GetContOpenAsmtState() {
         if (!hasWorldContOpenAsmtState) {
-            return AsmtState.None;
+            return AsmtState.none;
         }
         return worldContOpenAsmtState.AsmtState;
     }

@@ -860,7 +860,7 @@ namespace World
 					PassiveEffect por = Contexts.GameData.GameData.GetPE(storedPESkillIDStrings[i]);
 					if (por != null)
 						Contexts.WorldInstService.CreateWorldInstPassiveEffectInstForGlobal(
-							GameEnums.PassiveEffectParentType.OFD, "OFD_BASIC", por);
+							GameEnums.PassiveEffectParentType.OFD_BASIC, "OFD_BASIC", por);
 				}
 			}
 			

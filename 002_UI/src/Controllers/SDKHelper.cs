@@ -144,13 +144,13 @@ namespace Controllers
 		{
 			switch (connType)
 			{
-				case GameEnums.ConnType.Google:
+				case GameEnums.ConnType.GG:
 					_isGoogleLoggedIn = false;
 					break;
-				case GameEnums.ConnType.Facebook:
+				case GameEnums.ConnType.FB:
 					_isFBLoggedIn = false;
 					break;
-				case GameEnums.ConnType.Apple:
+				case GameEnums.ConnType.AP:
 					_isAppleLoggedIn = false;
 					break;
 				default:
@@ -164,13 +164,13 @@ namespace Controllers
 			bool result = true;
 			switch (connType)
 			{
-				case GameEnums.ConnType.Google:
+				case GameEnums.ConnType.GG:
 					result = _isGoogleLoggedIn;
 					break;
-				case GameEnums.ConnType.Facebook:
+				case GameEnums.ConnType.FB:
 					result = _isFBLoggedIn;
 					break;
-				case GameEnums.ConnType.Apple:
+				case GameEnums.ConnType.AP:
 					result = _isAppleLoggedIn;
 					break;
 				default:

@@ -34,7 +34,7 @@ namespace UI
                 m_listCommonValuBoards[i].Initialize();
             }
 
-            m_listNowShowingValuTypes = new List<GameEnums.EValuBoardCurrencyType>() { GameEnums.EValuBoardCurrencyType.Gold, GameEnums.EValuBoardCurrencyType.Gem };
+            m_listNowShowingValuTypes = new List<GameEnums.EValuBoardCurrencyType>() { GameEnums.EValuBoardCurrencyType.GOLD, GameEnums.EValuBoardCurrencyType.DIAMOND };
 
             ShowCommonValuBoard(m_listNowShowingValuTypes);
         }
@@ -47,7 +47,7 @@ namespace UI
         {
             SetInactiveAllBoards();
 
-            GameEnums.EValuBoardCurrencyType eTempValuType = GameEnums.EValuBoardCurrencyType.None;
+            GameEnums.EValuBoardCurrencyType eTempValuType = GameEnums.EValuBoardCurrencyType.NONE;
             int nCountNumOfCommonValuBoard = 0;
 
             BoardCommonValu kCommonValValuBoard = null;
@@ -57,15 +57,15 @@ namespace UI
             {
                 eTempValuType = listValueTypes[i];
 
-                if (eTempValuType == GameEnums.EValuBoardCurrencyType.Gold)
+                if (eTempValuType == GameEnums.EValuBoardCurrencyType.GOLD)
                 {
                     kCommonValValuBoard = m_kGoldBoard;
                 }
-                else if (eTempValuType == GameEnums.EValuBoardCurrencyType.Crystal)
+                else if (eTempValuType == GameEnums.EValuBoardCurrencyType.CRYSTAL)
                 {
                     kCommonValValuBoard = m_kCrystalBoard;
                 }
-                else if (eTempValuType == GameEnums.EValuBoardCurrencyType.Gem)
+                else if (eTempValuType == GameEnums.EValuBoardCurrencyType.DIAMOND)
                 {
                     bIsDiamondExist = true;
                     kCommonValValuBoard = m_kDiamondBoard;
@@ -119,12 +119,12 @@ namespace UI
         /// </summary>
         public bool IsActiveGoldBoard()
         {
-            return m_listNowShowingValuTypes.Contains(GameEnums.EValuBoardCurrencyType.Gold);
+            return m_listNowShowingValuTypes.Contains(GameEnums.EValuBoardCurrencyType.GOLD);
         }
 
         public bool IsActiveCrystalBoard()
         {
-            return m_listNowShowingValuTypes.Contains(GameEnums.EValuBoardCurrencyType.Crystal);
+            return m_listNowShowingValuTypes.Contains(GameEnums.EValuBoardCurrencyType.CRYSTAL);
         }
 
         [Serializable] public class ShowValuEvent : UnityEvent<List<string>> { }

@@ -32,7 +32,7 @@ namespace UI
         int _unitEid;
 
         List<WorldEntity> _psvEffInstEs;
-        List<GameEnums.PassiveEffectParentType> _passiveEffectParentTypes = new List<GameEnums.PassiveEffectParentType>() { GameEnums.PassiveEffectParentType.PsvSkill, GameEnums.PassiveEffectParentType.PsvSkillAbnormal };
+        List<GameEnums.PassiveEffectParentType> _passiveEffectParentTypes = new List<GameEnums.PassiveEffectParentType>() { GameEnums.PassiveEffectParentType.NEW_PASSIVE_SKILL, GameEnums.PassiveEffectParentType.PsvSkillAbnormal };
 
         protected override void Start()
         {
@@ -82,49 +82,49 @@ namespace UI
 
         public void OnPsvSkillButton()
         {
-            _passiveEffectParentTypes = new List<GameEnums.PassiveEffectParentType>() { GameEnums.PassiveEffectParentType.PsvSkill, GameEnums.PassiveEffectParentType.PsvSkillAbnormal };
+            _passiveEffectParentTypes = new List<GameEnums.PassiveEffectParentType>() { GameEnums.PassiveEffectParentType.NEW_PASSIVE_SKILL, GameEnums.PassiveEffectParentType.PsvSkillAbnormal };
             UpdateText();
         }
 
         public void OnSynergyButton()
         {
-            _passiveEffectParentTypes = new List<GameEnums.PassiveEffectParentType>() { GameEnums.PassiveEffectParentType.Synergy };
+            _passiveEffectParentTypes = new List<GameEnums.PassiveEffectParentType>() { GameEnums.PassiveEffectParentType.SYNERGY };
             UpdateText();
         }
 
         public void OnHashtagButton()
         {
-            _passiveEffectParentTypes = new List<GameEnums.PassiveEffectParentType>() { GameEnums.PassiveEffectParentType.Hashtag };
+            _passiveEffectParentTypes = new List<GameEnums.PassiveEffectParentType>() { GameEnums.PassiveEffectParentType.HASHTAG };
             UpdateText();
         }
 
         public void OnGearButton()
         {
-            _passiveEffectParentTypes = new List<GameEnums.PassiveEffectParentType>() { GameEnums.PassiveEffectParentType.Gear };
+            _passiveEffectParentTypes = new List<GameEnums.PassiveEffectParentType>() { GameEnums.PassiveEffectParentType.GEAR };
             UpdateText();
         }
 
         public void OnRelicButton()
         {
-            _passiveEffectParentTypes = new List<GameEnums.PassiveEffectParentType>() { GameEnums.PassiveEffectParentType.Relic };
+            _passiveEffectParentTypes = new List<GameEnums.PassiveEffectParentType>() { GameEnums.PassiveEffectParentType.RELIC };
             UpdateText();
         }
 
         public void OnRelicSetButton()
         {
-            _passiveEffectParentTypes = new List<GameEnums.PassiveEffectParentType>() { GameEnums.PassiveEffectParentType.RelicSet };
+            _passiveEffectParentTypes = new List<GameEnums.PassiveEffectParentType>() { GameEnums.PassiveEffectParentType.RELIC_SET };
             UpdateText();
         }
 
         public void OnEmbassySkillButton()
         {
-            _passiveEffectParentTypes = new List<GameEnums.PassiveEffectParentType>() { GameEnums.PassiveEffectParentType.EmbassySkill };
+            _passiveEffectParentTypes = new List<GameEnums.PassiveEffectParentType>() { GameEnums.PassiveEffectParentType.EMBASSY_SKILL };
             UpdateText();
         }
 
         public void OnEmbassyBonusSkillButton()
         {
-            _passiveEffectParentTypes = new List<GameEnums.PassiveEffectParentType>() { GameEnums.PassiveEffectParentType.EmbassyBonusSkill };
+            _passiveEffectParentTypes = new List<GameEnums.PassiveEffectParentType>() { GameEnums.PassiveEffectParentType.EMBASSY_SKILL_BONUS };
             UpdateText();
         }
 
@@ -132,7 +132,7 @@ namespace UI
         {
             // The abyss tab covers all four abyss-related source types.
             _passiveEffectParentTypes = new List<GameEnums.PassiveEffectParentType>() {
-                GameEnums.PassiveEffectParentType.Abyss,
+                GameEnums.PassiveEffectParentType.ABYSS,
                 GameEnums.PassiveEffectParentType.AbyssRuneSet,
                 GameEnums.PassiveEffectParentType.AbyssRuneBody,
                 GameEnums.PassiveEffectParentType.AbyssPerkRuneSet

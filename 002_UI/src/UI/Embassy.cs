@@ -102,8 +102,8 @@ namespace UI
                 (handler, data) => handler.ShowValu(
                     new List<GameEnums.EValuBoardCurrencyType> 
                     { 
-                        GameEnums.EValuBoardCurrencyType.Gold,
-                        GameEnums.EValuBoardCurrencyType.Diamond
+                        GameEnums.EValuBoardCurrencyType.GOLD,
+                        GameEnums.EValuBoardCurrencyType.DIAMOND
                     }
                 )
             );

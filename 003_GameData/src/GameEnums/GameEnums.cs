@@ -64,22 +64,6 @@ namespace GameEnums
         Nxt,
         Pending,
         Waiting,
-        Ongoing = doing,
-        Clear = done,
-        None = none,
-        Done = finish,
-        Complete = done,
-        Lock = locked,
-        Performed = done,
-        Doing = doing,
-        Obtainable = done,
-        CLEAR = done,
-        Locked = locked,
-        Obtained = finish,
-        NONE = none,
-        COMPLETED = finish,
-        ONGOING = doing,
-        Finished = finish,
     }
 
     public enum AsmtType
@@ -168,10 +152,6 @@ namespace GameEnums
         /// The first three drops are 0 to 2. Custom drops are set apart at 999.
         /// </summary>
         DropCustom = 999,
-        Gold = DropGold,
-        Custom = DropCustom,
-        Crystal = DropCrystal,
-        Essence = DropEssence,
     }
 
     /// <summary>
@@ -292,9 +272,6 @@ namespace GameEnums
     public enum ConnType
     {
         FB, GG, GC, AP, 
-        Google = GG,
-        Facebook = FB,
-        Apple = AP,
     }
 
     public enum DirX
@@ -458,17 +435,6 @@ namespace GameEnums
         CASH,
         TrainTicket_Premium,
         Ruby,
-        Gold = GOLD,
-        Gem = DIAMOND,
-        Diamond = DIAMOND,
-        Crystal = CRYSTAL,
-        Coin = GOLD,
-        None = NONE,
-        DungeonCoin = dungeoncoin,
-        DIA = DIAMOND,
-        TrainTicket_Free = GACHA_PASS_FREE,
-        TrainTicket_Pickup = GACHA_PASS_PICKUP,
-        GachaFree = GACHA_PASS_FREE,
     }
 
     public enum EffectRangeType
@@ -913,38 +879,6 @@ namespace GameEnums
         Product_000_RoyalCapsuleGacha_004_modeling = 482,
         Product_000_RoyalCapsuleGacha_005_modeling = 483,
         Product_000_RoyalCapsuleGacha_006_modeling = 484,
-        Shirley1 = Unit_SHIRLEY_fixed_1,
-        Shirley10 = Unit_SHIRLEY_fixed_10,
-        Erica1 = Unit_ERIKA_fixed_1,
-        Erica10 = Unit_ERIKA_fixed_10,
-        Young1 = Unit_YOUNG_fixed_1,
-        Young10 = Unit_YOUNG_fixed_10,
-        Cling1 = Unit_CLING_fixed_1,
-        Cling10 = Unit_CLING_fixed_10,
-        Helena1 = Unit_HELENA_fixed_1,
-        Helena10 = Unit_HELENA_fixed_10,
-        Carmel1 = Unit_CARMELITA_fixed_1,
-        Carmel10 = Unit_CARMELITA_fixed_10,
-        Salvador1 = Unit_SALVADOR_fixed_1,
-        Salvador10 = Unit_SALVADOR_fixed_10,
-        Heidi1 = Unit_HEIDI_fixed_1,
-        Heidi10 = Unit_HEIDI_fixed_10,
-        Lilcarter1 = Unit_CARTER_fixed_1,
-        Lilcarter10 = Unit_CARTER_fixed_10,
-        Leonidas1 = Unit_LEONIDAS_fixed_1,
-        Leonidas10 = Unit_LEONIDAS_fixed_10,
-        Nkaho1 = Unit_NKAHO_fixed_1,
-        Nkaho10 = Unit_NKAHO_fixed_10,
-        Smire1 = Unit_SMIRE_fixed_1,
-        Smire10 = Unit_SMIRE_fixed_10,
-        Beatrice1 = Unit_BEATRICE_fixed_1,
-        Beatrice10 = Unit_BEATRICE_fixed_10,
-        Kinglang1 = Unit_KING_LANG_fixed_1,
-        Kinglang10 = Unit_KING_LANG_fixed_10,
-        Morihwa1 = Unit_MORIHWA_fixed_1,
-        Morihwa10 = Unit_MORIHWA_fixed_10,
-        Shiyan1 = Unit_SHI_YAN_fixed_1,
-        Shiyan10 = Unit_SHI_YAN_fixed_10,
     }
 
     public enum MonType
@@ -1031,18 +965,6 @@ namespace GameEnums
         AbyssRuneSet,
         AbyssRuneBody,
         AbyssPerkRuneSet,
-        Testbattle = TEST_BATTLE,
-        PsvSkill = NEW_PASSIVE_SKILL,
-        Synergy = SYNERGY,
-        Hashtag = HASHTAG,
-        Gear = GEAR,
-        Relic = RELIC,
-        RelicSet = RELIC_SET,
-        EmbassySkill = EMBASSY_SKILL,
-        EmbassyBonusSkill = EMBASSY_SKILL_BONUS,
-        Abyss = ABYSS,
-        UnitSkill = NEW_PASSIVE_SKILL,
-        OFD = OFD_BASIC,
     }
     #endregion
 }

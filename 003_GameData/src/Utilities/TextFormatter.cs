@@ -26,10 +26,6 @@ namespace Utilities
             Minute,
             MMSSFF,
             EE,
-            MMSS = MS,
-            hh_mm_ss = HMS_Without_TEXT,
-            D_H_M = DHM_Without_S,
-            DAY_HOUR_MINUTE = DHM_Without_S,
         }
 
         /// <summary>

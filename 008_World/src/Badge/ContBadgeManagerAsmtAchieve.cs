@@ -35,7 +35,7 @@ namespace World.Badge
                                 var achiGroupE = Contexts.World.GetAchieveCompleteEntity(achiGroup.groupID);
                                 // An entity without the asmt state component is treated as not
                                 // complete.
-                                if (achiGroupE.hasWorldAchieveAsmtState && achiGroupE.worldAchieveAsmtState.AsmtState == GameEnums.AsmtState.Complete)
+                                if (achiGroupE.hasWorldAchieveAsmtState && achiGroupE.worldAchieveAsmtState.AsmtState == GameEnums.AsmtState.done)
                                     ++contNum;
                             }
                     }
@@ -47,7 +47,7 @@ namespace World.Badge
                             if (achiGroup.type == GameEnums.AsmtType.SPAchievement && Contexts.World.IsAchieveGroupUnlocked(achiGroup.groupID))
                             {
                                 var achiGroupE = Contexts.World.GetAchieveCompleteEntity(achiGroup.groupID);
-                                if (achiGroupE.hasWorldAchieveAsmtState && achiGroupE.worldAchieveAsmtState.AsmtState == GameEnums.AsmtState.Complete)
+                                if (achiGroupE.hasWorldAchieveAsmtState && achiGroupE.worldAchieveAsmtState.AsmtState == GameEnums.AsmtState.done)
                                     ++contNum;
                             }
                     }
@@ -59,7 +59,7 @@ namespace World.Badge
                             if (achiGroup.type == GameEnums.AsmtType.nbachi && Contexts.World.IsAchieveGroupUnlocked(achiGroup.groupID))
                             {
                                 var achiGroupE = Contexts.World.GetAchieveCompleteEntity(achiGroup.groupID);
-                                if (achiGroupE.hasWorldAchieveAsmtState && achiGroupE.worldAchieveAsmtState.AsmtState == GameEnums.AsmtState.Complete)
+                                if (achiGroupE.hasWorldAchieveAsmtState && achiGroupE.worldAchieveAsmtState.AsmtState == GameEnums.AsmtState.done)
                                     ++contNum;
                             }
                     }

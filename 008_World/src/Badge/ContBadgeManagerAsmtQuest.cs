@@ -46,7 +46,7 @@ namespace World.Badge
                                 // An instance without the state component is treated as not
                                 // complete.
                                 var asmtS = coInstE.hasWorldContOpenAsmtState ? coInstE.worldContOpenAsmtState : null;
-                                if (asmtS != null && asmtS.AsmtState == GameEnums.AsmtState.Complete)
+                                if (asmtS != null && asmtS.AsmtState == GameEnums.AsmtState.done)
                                     ++contNum;
                             }
                         }
@@ -64,7 +64,7 @@ namespace World.Badge
                             {
                                 var coInstE = Contexts.World.GetCOInstEntity(coOpen.openID);
                                 var asmtS = coInstE.hasWorldContOpenAsmtState ? coInstE.worldContOpenAsmtState : null;
-                                if (asmtS != null && asmtS.AsmtState == GameEnums.AsmtState.Complete)
+                                if (asmtS != null && asmtS.AsmtState == GameEnums.AsmtState.done)
                                     ++contNum;
                             }
                         }

@@ -43,7 +43,7 @@ namespace World.Badge
                     if (achiGroup.type == GameEnums.AsmtType.storybook)
                     {
                         var achiGroupE = Contexts.World.GetAchieveCompleteEntity(achiGroup.groupID);
-                        if (achiGroupE.hasWorldAchieveAsmtState && achiGroupE.worldAchieveAsmtState.AsmtState == GameEnums.AsmtState.Complete)
+                        if (achiGroupE.hasWorldAchieveAsmtState && achiGroupE.worldAchieveAsmtState.AsmtState == GameEnums.AsmtState.done)
                         {
                             var storyBookE = Contexts.World.GetStoryBookEntity(achiGroup.groupID);
                             if (storyBookE.worldStoryBookState.Value == StoryBookState.NotRead)

@@ -64,7 +64,7 @@ namespace World.Badge
                     if (asmtEvent.eventID == eventID && asmtEvent.day <= currentDay)
                     {
                         var asmtAchieveE = Contexts.World.GetEventAchieveAsmtEntity(asmtEvent.asmtID);
-                        if (asmtAchieveE.hasWorldAchieveAsmtState && asmtAchieveE.worldAchieveAsmtState.AsmtState == AsmtState.Complete
+                        if (asmtAchieveE.hasWorldAchieveAsmtState && asmtAchieveE.worldAchieveAsmtState.AsmtState == AsmtState.done
                             && asmtAchieveE.hasWorldEventMgrEventAchieveAsmtFinished && asmtAchieveE.worldEventMgrEventAchieveAsmtFinished.Value == false)
                         {
                             if (strDay == "ANY"

@@ -60,7 +60,7 @@ namespace Views.Config
 				if (totalRate == 0)
 				{
 					// All weights zero would leave no valid roll, so Gold is the fallback.
-					return GameEnums.BattleDrop.Gold;
+					return GameEnums.BattleDrop.DropGold;
 				}
 
 				var rand = Utils.RandFloatIn(0, totalRate);
@@ -68,17 +68,17 @@ namespace Views.Config
 				// 골드
 				if (rand < DropRateGold)
 				{
-					return GameEnums.BattleDrop.Gold;
+					return GameEnums.BattleDrop.DropGold;
 				}
 
 				// 메모리 크리스탈
 				if (rand < DropRateGold + DropRateCrystal)
 				{
-					return GameEnums.BattleDrop.Crystal;
+					return GameEnums.BattleDrop.DropCrystal;
 				}
 				
 				// 메모리 에센스
-				return GameEnums.BattleDrop.Essence;
+				return GameEnums.BattleDrop.DropEssence;
 			}
 		}
 

@@ -393,7 +393,7 @@ namespace UI.Field
 
         void CleanupTestBattlePassiveEffectEs()
         {
-            var worldEs = Contexts.World.GetEntitiesWithWorldPassiveEffectInstParentType(GameEnums.PassiveEffectParentType.Testbattle);
+            var worldEs = Contexts.World.GetEntitiesWithWorldPassiveEffectInstParentType(GameEnums.PassiveEffectParentType.TEST_BATTLE);
             foreach (var e in worldEs)
             {
                 e.isWorldDestroyed = true;
@@ -503,7 +503,7 @@ namespace UI.Field
             {
                 if(gdPE.IsGlobalUseType())
                 {
-                    var globalInstPe = Contexts.WorldInstService.CreateWorldInstPassiveEffectInstForGlobal(GameEnums.PassiveEffectParentType.Testbattle, "TEST_BATTLE", gdPE);
+                    var globalInstPe = Contexts.WorldInstService.CreateWorldInstPassiveEffectInstForGlobal(GameEnums.PassiveEffectParentType.TEST_BATTLE, "TEST_BATTLE", gdPE);
                     globalInstPe.isWorldDestroyed = true;
                     globalApplyTypeTempPEIs.Add(globalInstPe);
                 }
@@ -532,7 +532,7 @@ namespace UI.Field
             foreach (var psvEffect in psvEffects)
                 foreach (var eid in userParty.worldPartyUnitEids.Value)
                     if (eid >= 0)
-                        Contexts.WorldInstService.CreateWorldInstPassiveEffectInstForUnit(eid, GameEnums.PassiveEffectParentType.Testbattle, "TEST_BATTLE", psvEffect);
+                        Contexts.WorldInstService.CreateWorldInstPassiveEffectInstForUnit(eid, GameEnums.PassiveEffectParentType.TEST_BATTLE, "TEST_BATTLE", psvEffect);
         }
 
         /// <summary>

@@ -65,7 +65,7 @@ namespace UI.HallComponent
             {
                 handler.ShowValu(new List<GameEnums.EValuBoardCurrencyType>
                 {
-                    GameEnums.EValuBoardCurrencyType.Gold,
+                    GameEnums.EValuBoardCurrencyType.GOLD,
                     GameEnums.EValuBoardCurrencyType.Spar
                 });
             });

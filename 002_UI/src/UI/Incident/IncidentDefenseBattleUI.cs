@@ -138,7 +138,7 @@ namespace UI.Incident
         {
             plusTimeObj?.SetActive(true);
 
-            textPlusTime?.SetText($"+{TextFormatter.FormatTimeString(time, TextFormatter.TimeFormat.MMSS)}");
+            textPlusTime?.SetText($"+{TextFormatter.FormatTimeString(time, TextFormatter.TimeFormat.MS)}");
 
             yield return new WaitForSecondsRealtime(4f);
 

@@ -64,7 +64,7 @@ namespace UI.Market
         {
             double productRemainTime = GetProductRemainTime();
             // Clamped at zero so an expired product shows 00:00:00 rather than a negative time.
-            return TextFormatter.FormatTimeString(Math.Max(0, productRemainTime), TextFormatter.TimeFormat.hh_mm_ss);
+            return TextFormatter.FormatTimeString(Math.Max(0, productRemainTime), TextFormatter.TimeFormat.HMS_Without_TEXT);
         }
 
         private double GetProductRemainTime()

@@ -123,7 +123,7 @@ namespace UI.Market
             // other case clears the text.
             if (ChapterIndex == achiCompE.worldAchieveLastRewardNo.Value)
             {
-                if (asmtStateComponent.AsmtState == GameEnums.AsmtState.Doing)
+                if (asmtStateComponent.AsmtState == GameEnums.AsmtState.doing)
                 {
                     MissionCountText.text = $"{achiCompE.worldAchieveAsmtState.CurrCnt}/{achiCompE.worldAchieveAsmtState.MaxCnt}";
                     return;
@@ -231,8 +231,8 @@ namespace UI.Market
             {
                 switch (achiCompE.worldAchieveAsmtState.AsmtState)
                 {
-                    case GameEnums.AsmtState.Locked:
-                    case GameEnums.AsmtState.Doing:
+                    case GameEnums.AsmtState.locked:
+                    case GameEnums.AsmtState.doing:
                         {
                             Animator.SetTrigger("Doing");
                             ProgressButton.Interactable = true;
@@ -243,7 +243,7 @@ namespace UI.Market
                             Animator.SetTrigger("Done");
                             break;
                         }
-                    case GameEnums.AsmtState.Complete:
+                    case GameEnums.AsmtState.done:
                         {
                             Animator.SetTrigger("Finish");
                             break;

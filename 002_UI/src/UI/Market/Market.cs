@@ -470,28 +470,28 @@ namespace UI.Market
                 case GameEnums.MarketBoxType.Gold10:
                     SDKHelper.Instance.LogEvent("market monster", "market_goldendragon10_dia");
                     break;
-                case GameEnums.MarketBoxType.Shirley1:
+                case GameEnums.MarketBoxType.Unit_SHIRLEY_fixed_1:
                     SDKHelper.Instance.LogEvent("market limited1", "market_shirleypack1_dia");
                     break;
-                case GameEnums.MarketBoxType.Shirley10:
+                case GameEnums.MarketBoxType.Unit_SHIRLEY_fixed_10:
                     SDKHelper.Instance.LogEvent("market limited1", "market_shirleypack10_dia");
                     break;
-                case GameEnums.MarketBoxType.Erica1:
+                case GameEnums.MarketBoxType.Unit_ERIKA_fixed_1:
                     SDKHelper.Instance.LogEvent("market limited1", "market_erikapack1_dia");
                     break;
-                case GameEnums.MarketBoxType.Erica10:
+                case GameEnums.MarketBoxType.Unit_ERIKA_fixed_10:
                     SDKHelper.Instance.LogEvent("market limited1", "market_erikapack10_dia");
                     break;
-                case GameEnums.MarketBoxType.Young1:
+                case GameEnums.MarketBoxType.Unit_YOUNG_fixed_1:
                     SDKHelper.Instance.LogEvent("market limited1", "market_youngpack1_dia");
                     break;
-                case GameEnums.MarketBoxType.Young10:
+                case GameEnums.MarketBoxType.Unit_YOUNG_fixed_10:
                     SDKHelper.Instance.LogEvent("market limited1", "market_youngpack10_dia");
                     break;
-                case GameEnums.MarketBoxType.Cling1:
+                case GameEnums.MarketBoxType.Unit_CLING_fixed_1:
                     SDKHelper.Instance.LogEvent("market limited1", "market_clingpack1_dia");
                     break;
-                case GameEnums.MarketBoxType.Cling10:
+                case GameEnums.MarketBoxType.Unit_CLING_fixed_10:
                     SDKHelper.Instance.LogEvent("market limited1", "market_clingpack10_dia");
                     break;
                 case GameEnums.MarketBoxType.Arp1:
@@ -500,16 +500,16 @@ namespace UI.Market
                 case GameEnums.MarketBoxType.Arp10:
                     SDKHelper.Instance.LogEvent("market limited1", "market_arppack10_dia");
                     break;
-                case GameEnums.MarketBoxType.Helena1:
+                case GameEnums.MarketBoxType.Unit_HELENA_fixed_1:
                     SDKHelper.Instance.LogEvent("market limited1", "market_helenapack1_dia");
                     break;
-                case GameEnums.MarketBoxType.Helena10:
+                case GameEnums.MarketBoxType.Unit_HELENA_fixed_10:
                     SDKHelper.Instance.LogEvent("market limited1", "market_helenapack10_dia");
                     break;
-                case GameEnums.MarketBoxType.Carmel1:
+                case GameEnums.MarketBoxType.Unit_CARMELITA_fixed_1:
                     SDKHelper.Instance.LogEvent("market limited1", "market_carmelpack1_dia");
                     break;
-                case GameEnums.MarketBoxType.Carmel10:
+                case GameEnums.MarketBoxType.Unit_CARMELITA_fixed_10:
                     SDKHelper.Instance.LogEvent("market limited1", "market_carmelpack10_dia");
                     break;
                 case GameEnums.MarketBoxType.Guy1:
@@ -518,64 +518,64 @@ namespace UI.Market
                 case GameEnums.MarketBoxType.Guy10:
                     SDKHelper.Instance.LogEvent("market limited1", "market_d9pack10_dia");
                     break;
-                case GameEnums.MarketBoxType.Salvador1:
+                case GameEnums.MarketBoxType.Unit_SALVADOR_fixed_1:
                     SDKHelper.Instance.LogEvent("market limited2", "market_salvadorpack1_dia");
                     break;
-                case GameEnums.MarketBoxType.Salvador10:
+                case GameEnums.MarketBoxType.Unit_SALVADOR_fixed_10:
                     SDKHelper.Instance.LogEvent("market limited2", "market_salvadorpack10_dia");
                     break;
-                case GameEnums.MarketBoxType.Heidi1:
+                case GameEnums.MarketBoxType.Unit_HEIDI_fixed_1:
                     SDKHelper.Instance.LogEvent("market limited2", "market_heidipack1_dia");
                     break;
-                case GameEnums.MarketBoxType.Heidi10:
+                case GameEnums.MarketBoxType.Unit_HEIDI_fixed_10:
                     SDKHelper.Instance.LogEvent("market limited2", "market_heidipack10_dia");
                     break;
-                case GameEnums.MarketBoxType.Lilcarter1:
+                case GameEnums.MarketBoxType.Unit_CARTER_fixed_1:
                     SDKHelper.Instance.LogEvent("market limited2", "market_lilcarterpack1_dia");
                     break;
-                case GameEnums.MarketBoxType.Lilcarter10:
+                case GameEnums.MarketBoxType.Unit_CARTER_fixed_10:
                     SDKHelper.Instance.LogEvent("market limited2", "market_lilcarterpack10_dia");
                     break;
-                case GameEnums.MarketBoxType.Leonidas1:
+                case GameEnums.MarketBoxType.Unit_LEONIDAS_fixed_1:
                     SDKHelper.Instance.LogEvent("market limited2", "market_leonidaspack1_dia");
                     break;
-                case GameEnums.MarketBoxType.Leonidas10:
+                case GameEnums.MarketBoxType.Unit_LEONIDAS_fixed_10:
                     SDKHelper.Instance.LogEvent("market limited2", "market_leonidaspack10_dia");
                     break;
-                case GameEnums.MarketBoxType.Nkaho1:
+                case GameEnums.MarketBoxType.Unit_NKAHO_fixed_1:
                     SDKHelper.Instance.LogEvent("market limited2", "market_nkahopack1_dia");
                     break;
-                case GameEnums.MarketBoxType.Nkaho10:
+                case GameEnums.MarketBoxType.Unit_NKAHO_fixed_10:
                     SDKHelper.Instance.LogEvent("market limited2", "market_nkahopack10_dia");
                     break;
-                case GameEnums.MarketBoxType.Smire1:
+                case GameEnums.MarketBoxType.Unit_SMIRE_fixed_1:
                     SDKHelper.Instance.LogEvent("market limited2", "market_smirepack1_dia");
                     break;
-                case GameEnums.MarketBoxType.Smire10:
+                case GameEnums.MarketBoxType.Unit_SMIRE_fixed_10:
                     SDKHelper.Instance.LogEvent("market limited2", "market_smirepack10_dia");
                     break;
-                case GameEnums.MarketBoxType.Beatrice1:
+                case GameEnums.MarketBoxType.Unit_BEATRICE_fixed_1:
                     SDKHelper.Instance.LogEvent("market limited2", "market_beatricepack1_dia");
                     break;
-                case GameEnums.MarketBoxType.Beatrice10:
+                case GameEnums.MarketBoxType.Unit_BEATRICE_fixed_10:
                     SDKHelper.Instance.LogEvent("market limited2", "market_beatricepack10_dia");
                     break;
-                case GameEnums.MarketBoxType.Kinglang1:
+                case GameEnums.MarketBoxType.Unit_KING_LANG_fixed_1:
                     SDKHelper.Instance.LogEvent("market limited2", "market_kinglangpack1_dia");
                     break;
-                case GameEnums.MarketBoxType.Kinglang10:
+                case GameEnums.MarketBoxType.Unit_KING_LANG_fixed_10:
                     SDKHelper.Instance.LogEvent("market limited2", "market_kinglangpack10_dia");
                     break;
-                case GameEnums.MarketBoxType.Morihwa1:
+                case GameEnums.MarketBoxType.Unit_MORIHWA_fixed_1:
                     SDKHelper.Instance.LogEvent("market limited3", "market_morihwapack1_dia");
                     break;
-                case GameEnums.MarketBoxType.Morihwa10:
+                case GameEnums.MarketBoxType.Unit_MORIHWA_fixed_10:
                     SDKHelper.Instance.LogEvent("market limited3", "market_morihwapack10_dia");
                     break;
-                case GameEnums.MarketBoxType.Shiyan1:
+                case GameEnums.MarketBoxType.Unit_SHI_YAN_fixed_1:
                     SDKHelper.Instance.LogEvent("market limited3", "market_shiyanpack1_dia");
                     break;
-                case GameEnums.MarketBoxType.Shiyan10:
+                case GameEnums.MarketBoxType.Unit_SHI_YAN_fixed_10:
                     SDKHelper.Instance.LogEvent("market limited3", "market_shiyanpack10_dia");
                     break;
                 case GameEnums.MarketBoxType.LimitRoyal:

@@ -559,7 +559,7 @@ namespace UI.Market
 
             // A negative remaining time is clamped to 0 so an expired timer never shows a negative
             // value.
-            return TextFormatter.FormatTimeString(System.Math.Max(0d, localEpochTimeRemain), TextFormatter.TimeFormat.D_H_M );
+            return TextFormatter.FormatTimeString(System.Math.Max(0d, localEpochTimeRemain), TextFormatter.TimeFormat.DHM_Without_S );
         }
         // 设置时间字的隐藏显示
         protected virtual void SetTimeTextGameObject()

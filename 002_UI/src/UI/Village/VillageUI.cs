@@ -291,7 +291,7 @@ namespace UI.Village
 			{
 				// Re-showing the village restores the currency board, stops any building insert
 				// sound and returns to village BGM.
-				GameInst.EventManager.TriggerEvent< IValuBoardEventHandler >((handler, data)=>handler.ShowValu(new List< GameEnums.EValuBoardCurrencyType >{GameEnums.EValuBoardCurrencyType.Gold, GameEnums.EValuBoardCurrencyType.Ruby}));
+				GameInst.EventManager.TriggerEvent< IValuBoardEventHandler >((handler, data)=>handler.ShowValu(new List< GameEnums.EValuBoardCurrencyType >{GameEnums.EValuBoardCurrencyType.GOLD, GameEnums.EValuBoardCurrencyType.Ruby}));
 				Controllers.AudioController.StopNowPlayingInsertSFX();
 				Sound.BGMPlayer.Instance.PlayBGM("bgm", EDefaultBGMType.VILLAGE);
 			}

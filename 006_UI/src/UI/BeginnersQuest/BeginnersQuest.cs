@@ -258,7 +258,7 @@ namespace UI.BeginnersQuest
             // 획득가능 최상위로 정렬.
             foreach (BeginnersQuestRow row in _rows)
             {
-                if (row.CurrAsmtState == GameEnums.AsmtState.Obtainable)
+                if (row.CurrAsmtState == GameEnums.AsmtState.done)
                 {
                     row.transform.SetAsFirstSibling();
                 }
@@ -267,7 +267,7 @@ namespace UI.BeginnersQuest
             // 획득완료 최하위로 정렬.
             foreach (BeginnersQuestRow row in _rows)
             {
-                if (row.CurrAsmtState == GameEnums.AsmtState.Obtained)
+                if (row.CurrAsmtState == GameEnums.AsmtState.finish)
                 {
                     row.transform.SetAsLastSibling();
                 }

@@ -80,7 +80,7 @@ namespace UI.BeginnersQuest
             _isInitialized = false;
             _achiCompEID = -1;
             _dailyEventAsmtID = string.Empty;
-            CurrAsmtState = GameEnums.AsmtState.NONE;
+            CurrAsmtState = GameEnums.AsmtState.none;
             
             // 이벤트 구독취소 했을 때 NRE 막기용
             AsmtStateChangedEvent = null;
@@ -220,11 +220,11 @@ namespace UI.BeginnersQuest
 
             MissionText.SetText(Contexts.Start.GetWSCondText(currData.Mission));
 
-            CurrAsmtState = GameEnums.AsmtState.NONE;
+            CurrAsmtState = GameEnums.AsmtState.none;
 
             if (achiCompE.worldEventMgrEventAchieveAsmtFinished.Value == true)
             {
-                CurrAsmtState = GameEnums.AsmtState.COMPLETED;
+                CurrAsmtState = GameEnums.AsmtState.finish;
             }
             else if (state != null)
             {
@@ -238,18 +238,18 @@ namespace UI.BeginnersQuest
 
             switch (CurrAsmtState)
             {
-                case GameEnums.AsmtState.ONGOING:
+                case GameEnums.AsmtState.doing:
                     StateAnimator.SetTrigger("ongoing");
                     break;
-                case GameEnums.AsmtState.CLEAR:
+                case GameEnums.AsmtState.done:
                     StateAnimator.SetTrigger("clear");
                     break;
-                case GameEnums.AsmtState.COMPLETED:
+                case GameEnums.AsmtState.finish:
                     StateAnimator.SetTrigger("finished");
                     break;
             }
 
-            if (CurrAsmtState == GameEnums.AsmtState.ONGOING || CurrAsmtState == GameEnums.AsmtState.CLEAR)
+            if (CurrAsmtState == GameEnums.AsmtState.doing || CurrAsmtState == GameEnums.AsmtState.done)
             {
                 StateCountText.gameObject.SetActive(true);
                 StateCountText.SetText($"{state.CurrCnt}/{state.MaxCnt}");
@@ -298,7 +298,7 @@ namespace UI.BeginnersQuest
             }
             
             // 미션완료했는지 체크
-            if (achievementEntity.worldAchieveAsmtState.AsmtState != GameEnums.AsmtState.CLEAR)
+            if (achievementEntity.worldAchieveAsmtState.AsmtState != GameEnums.AsmtState.done)
             {
                 // 조건이 맞지 않습니다.
                 return;

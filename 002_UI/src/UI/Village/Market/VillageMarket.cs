@@ -121,8 +121,8 @@ namespace UI.Village.Market
 			int marketTypeInt = (int)EMarketType.STUFF_NORMAL;
 
 			List<EValuBoardCurrencyType> listCur = new List<EValuBoardCurrencyType>();
-			listCur.Add(EValuBoardCurrencyType.Coin);
-			listCur.Add(EValuBoardCurrencyType.Diamond);
+			listCur.Add(EValuBoardCurrencyType.GOLD);
+			listCur.Add(EValuBoardCurrencyType.DIAMOND);
 
 			OnClickTab((EMarketType)marketTypeInt, listCur);
 		}
@@ -133,7 +133,7 @@ namespace UI.Village.Market
 
 			List<EValuBoardCurrencyType> listCur = new List<EValuBoardCurrencyType>();
 			listCur.Add(EValuBoardCurrencyType.HairCoin);
-			listCur.Add(EValuBoardCurrencyType.Diamond);
+			listCur.Add(EValuBoardCurrencyType.DIAMOND);
 
 			OnClickTab((EMarketType)marketTypeInt, listCur);
 		}
@@ -147,8 +147,8 @@ namespace UI.Village.Market
 				int marketTypeInt = (int)EMarketType.EXPEDITION;
 
 				List<GameEnums.EValuBoardCurrencyType> listCur = new List<EValuBoardCurrencyType>();
-				listCur.Add(EValuBoardCurrencyType.DungeonCoin);
-				listCur.Add(EValuBoardCurrencyType.Diamond);
+				listCur.Add(EValuBoardCurrencyType.dungeoncoin);
+				listCur.Add(EValuBoardCurrencyType.DIAMOND);
 
 				OnClickTab((EMarketType)marketTypeInt, listCur);
 			}

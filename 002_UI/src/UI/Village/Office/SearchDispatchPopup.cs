@@ -175,7 +175,7 @@ namespace UI.Village.Office
 
         private void OnEnable()
         {
-            GameInst.EventManager.TriggerEvent<IValuBoardEventHandler>((handler, data) => { handler.ShowValu(new List<GameEnums.EValuBoardCurrencyType>{GameEnums.EValuBoardCurrencyType.DIA, GameEnums.EValuBoardCurrencyType.GOLD}); });
+            GameInst.EventManager.TriggerEvent<IValuBoardEventHandler>((handler, data) => { handler.ShowValu(new List<GameEnums.EValuBoardCurrencyType>{GameEnums.EValuBoardCurrencyType.DIAMOND, GameEnums.EValuBoardCurrencyType.GOLD}); });
 
             UnitIconGrid.Init();
             UnitIconGrid.IconClickEvent.AddListener(OnClickIcon);

@@ -56,8 +56,8 @@ namespace UI.Village.TrainStation
     /// </summary>
     private void OnEnable() => EventManager.TriggerEvent<IValuBoardEventHandler>((ExecuteEvents.EventFunction<IValuBoardEventHandler>) ((handler, data) => handler.ShowValu(new System.Collections.Generic.List<GameEnums.EValuBoardCurrencyType>()
     {
-      GameEnums.EValuBoardCurrencyType.TrainTicket_Free,
-      GameEnums.EValuBoardCurrencyType.Gem
+      GameEnums.EValuBoardCurrencyType.GACHA_PASS_FREE,
+      GameEnums.EValuBoardCurrencyType.DIAMOND
     })));
   }
 }

@@ -57,7 +57,7 @@ namespace UI.Village.TrainStation
     private void OnEnable() => EventManager.TriggerEvent<IValuBoardEventHandler>((ExecuteEvents.EventFunction<IValuBoardEventHandler>) ((handler, data) => handler.ShowValu(new System.Collections.Generic.List<GameEnums.EValuBoardCurrencyType>()
     {
       GameEnums.EValuBoardCurrencyType.TrainTicket_Premium,
-      GameEnums.EValuBoardCurrencyType.Gem
+      GameEnums.EValuBoardCurrencyType.DIAMOND
     })));
   }
 }

@@ -185,8 +185,8 @@ namespace UI.Village.TrainStation
     /// </summary>
     private void OnEnable() => EventManager.TriggerEvent<IValuBoardEventHandler>((ExecuteEvents.EventFunction<IValuBoardEventHandler>) ((handler, data) => handler.ShowValu(new List<GameEnums.EValuBoardCurrencyType>()
     {
-      GameEnums.EValuBoardCurrencyType.TrainTicket_Pickup,
-      GameEnums.EValuBoardCurrencyType.Gem
+      GameEnums.EValuBoardCurrencyType.GACHA_PASS_PICKUP,
+      GameEnums.EValuBoardCurrencyType.DIAMOND
     })));
   }
 }

@@ -290,8 +290,8 @@ namespace UI.Village.TrainStation
 			{
 				handler.ShowValu(new List<EValuBoardCurrencyType>()
 				{
-					EValuBoardCurrencyType.GachaFree,
-					EValuBoardCurrencyType.Coin,
+					EValuBoardCurrencyType.GACHA_PASS_FREE,
+					EValuBoardCurrencyType.GOLD,
 				});
 			});
 		}

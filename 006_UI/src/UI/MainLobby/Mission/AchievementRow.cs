@@ -209,10 +209,10 @@ namespace UI.MainLobby.Mission
             var achiAsmtState = achiCompE.worldAchieveAsmtState;
             
             // Nxt and other states leave the mission text unchanged.
-            if (achiAsmtState.AsmtState == GameEnums.AsmtState.Ongoing 
-                || achiAsmtState.AsmtState == GameEnums.AsmtState.Clear
-                || achiAsmtState.AsmtState == GameEnums.AsmtState.Done
-                || achiAsmtState.AsmtState == GameEnums.AsmtState.Lock)
+            if (achiAsmtState.AsmtState == GameEnums.AsmtState.doing 
+                || achiAsmtState.AsmtState == GameEnums.AsmtState.done
+                || achiAsmtState.AsmtState == GameEnums.AsmtState.finish
+                || achiAsmtState.AsmtState == GameEnums.AsmtState.locked)
             {
                 var achiGroupID = achiCompE.worldAchieveGroupID.Value;
                 var achiLastRewardNo = achiCompE.worldAchieveLastRewardNo.Value + 1 ;
@@ -227,8 +227,8 @@ namespace UI.MainLobby.Mission
             }
             
             if (achiAsmtState != null 
-                && (achiAsmtState.AsmtState == GameEnums.AsmtState.Ongoing || 
-                    achiAsmtState.AsmtState == GameEnums.AsmtState.Clear)
+                && (achiAsmtState.AsmtState == GameEnums.AsmtState.doing || 
+                    achiAsmtState.AsmtState == GameEnums.AsmtState.done)
                 )
             {
                 StateCountText.gameObject.SetActive(true);
@@ -263,16 +263,16 @@ namespace UI.MainLobby.Mission
                 {
                     case GameEnums.AsmtState.Nxt:
                         break;
-                    case GameEnums.AsmtState.Ongoing :
+                    case GameEnums.AsmtState.doing :
                         StateAnimator.SetTrigger("ongoing");
                         break;
-                    case GameEnums.AsmtState.Clear :
+                    case GameEnums.AsmtState.done :
                         StateAnimator.SetTrigger("clear");
                         break;
-                    case GameEnums.AsmtState.Done :
+                    case GameEnums.AsmtState.finish :
                         StateAnimator.SetTrigger("finished");
                         break;
-                    case GameEnums.AsmtState.Lock :
+                    case GameEnums.AsmtState.locked :
                         StateAnimator.SetTrigger("lock");
                         break;
                     default :
@@ -282,8 +282,8 @@ namespace UI.MainLobby.Mission
 
             if (achiAsmtState != null)
             {
-                if (achiAsmtState.AsmtState == GameEnums.AsmtState.Ongoing  ||
-                    achiAsmtState.AsmtState == GameEnums.AsmtState.Clear)
+                if (achiAsmtState.AsmtState == GameEnums.AsmtState.doing  ||
+                    achiAsmtState.AsmtState == GameEnums.AsmtState.done)
                 {
                     // Example: 3 of 10 gives 0.3. MaxCnt is assumed to be nonzero. A zero count
                     // makes doingAchieve false, which is what the manager uses to sort started
@@ -358,9 +358,9 @@ namespace UI.MainLobby.Mission
 
             // Lock and Nxt keep the current reward icons. Once a reward is claimed, the panel
             // moves on to the next reward number.
-            if (achiAsmtState.AsmtState == GameEnums.AsmtState.Ongoing ||
-                achiAsmtState.AsmtState == GameEnums.AsmtState.Clear   || 
-                achiAsmtState.AsmtState == GameEnums.AsmtState.Done)
+            if (achiAsmtState.AsmtState == GameEnums.AsmtState.doing ||
+                achiAsmtState.AsmtState == GameEnums.AsmtState.done   || 
+                achiAsmtState.AsmtState == GameEnums.AsmtState.finish)
             {
                 UpdateRewardIconPanel(achiCompE);
             }

@@ -109,9 +109,9 @@ namespace UI.MainLobby.Mission
             for (int i = _achievementRows.Count - 1; i >= 0; i--)
             {
                 var row = _achievementRows[i];
-                if (row.CurrAsmtState != GameEnums.AsmtState.Ongoing &&
-                    row.CurrAsmtState != GameEnums.AsmtState.Clear   && 
-                    row.CurrAsmtState != GameEnums.AsmtState.Done)
+                if (row.CurrAsmtState != GameEnums.AsmtState.doing &&
+                    row.CurrAsmtState != GameEnums.AsmtState.done   && 
+                    row.CurrAsmtState != GameEnums.AsmtState.finish)
                 {
                     row.CleanUp();
                     Destroy(row.gameObject);
@@ -160,7 +160,7 @@ namespace UI.MainLobby.Mission
             {
                 switch (row.CurrAsmtState)
                 {
-                    case GameEnums.AsmtState.Ongoing:
+                    case GameEnums.AsmtState.doing:
                         if (row.doingAchieve)
                         {
                             achievedRows2.Add(row);
@@ -170,13 +170,13 @@ namespace UI.MainLobby.Mission
                             achievedRows3.Add(row);
                         }
                         break;
-                    case GameEnums.AsmtState.Clear :
+                    case GameEnums.AsmtState.done :
                         achievedRows1.Add(row);
                         break;
-                    case GameEnums.AsmtState.Done :
+                    case GameEnums.AsmtState.finish :
                         achievedRows4.Add(row);
                         break;
-                    case GameEnums.AsmtState.Lock :
+                    case GameEnums.AsmtState.locked :
                         achievedRows5.Add(row);
                         break;
                 }

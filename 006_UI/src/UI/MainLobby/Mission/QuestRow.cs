@@ -133,7 +133,7 @@ namespace UI.MainLobby.Mission
             _isInitialized = false;
 
             _openID = string.Empty;
-            CurrAsmtState = AsmtState.None;
+            CurrAsmtState = AsmtState.none;
             AsmtStateChangedEvent = (sender, args) => { };
             AsmtCountChangedEvent = (sender, args) => { };
 
@@ -159,7 +159,7 @@ namespace UI.MainLobby.Mission
             var asmtState = coInstE.hasWorldContOpenAsmtState ? coInstE.worldContOpenAsmtState : null;
             var asmtCount = coInstE.hasWorldContOpenAsmtCount ? coInstE.worldContOpenAsmtCount : null;
 
-            var newAsmtState = asmtState?.AsmtState ?? AsmtState.None;
+            var newAsmtState = asmtState?.AsmtState ?? AsmtState.none;
             // The event fires only on a real change, so a count update alone does not raise it.
             if (CurrAsmtState != newAsmtState)
             {
@@ -182,18 +182,18 @@ namespace UI.MainLobby.Mission
             switch (asmtState?.AsmtState)
             {
                 case null:
-                case AsmtState.None:
+                case AsmtState.none:
                     break;
-                case AsmtState.Lock:
+                case AsmtState.locked:
                     StateAnimator.SetTrigger("lock");
                     break;
-                case AsmtState.Ongoing:
+                case AsmtState.doing:
                     StateAnimator.SetTrigger("ongoing");
                     break;
-                case AsmtState.Clear:
+                case AsmtState.done:
                     StateAnimator.SetTrigger("clear");
                     break;
-                case AsmtState.Finished:
+                case AsmtState.finish:
                     StateAnimator.SetTrigger("finished");
                     break;
                 default:
@@ -204,7 +204,7 @@ namespace UI.MainLobby.Mission
             {
                 // Count and gauge show only while Ongoing or Clear; every other state falls
                 // through to the hidden, zero gauge below.
-                if (asmtState.AsmtState == AsmtState.Ongoing || asmtState.AsmtState == AsmtState.Clear)
+                if (asmtState.AsmtState == AsmtState.doing || asmtState.AsmtState == AsmtState.done)
                 {
                     StateCountText.gameObject.SetActive(true);
                     StateCountText.SetText(string.Format("{0}/{1}", asmtCount.CurrCnt, asmtCount.MaxCnt));

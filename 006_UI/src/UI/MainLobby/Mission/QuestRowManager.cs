@@ -146,17 +146,17 @@ namespace UI.MainLobby.Mission
             {
                 switch (questRow.CurrAsmtState)
                 {
-                    case AsmtState.Ongoing:
+                    case AsmtState.doing:
                         if (questRow.doingQuest) animQuestRow.Add(questRow);
                         else ongoingQuestRow.Add(questRow);
                         break;
-                    case AsmtState.Clear:
+                    case AsmtState.done:
                         clearQuestRow.Add(questRow);
                         break;
-                    case AsmtState.Finished:
+                    case AsmtState.finish:
                         finishQuestRow.Add(questRow);
                         break;
-                    case AsmtState.Lock:
+                    case AsmtState.locked:
                         lockQuestRow.Add(questRow);
                         break;
                 }
@@ -237,7 +237,7 @@ namespace UI.MainLobby.Mission
                     {
                         var coInstE = Contexts.World.GetCOInstEntity(coInst.openID);
                         var asmtState = coInstE.hasWorldContOpenAsmtState ? coInstE.worldContOpenAsmtState : null;
-                        return (asmtState?.AsmtState ?? AsmtState.None) == AsmtState.Clear;
+                        return (asmtState?.AsmtState ?? AsmtState.none) == AsmtState.done;
                     }
                     return false;
                 })

@@ -265,7 +265,7 @@ namespace UI.Market.PassComponent.GrowUpPassComponent
 
             var asmtState = achiCompE.worldAchieveAsmtState.AsmtState;
 
-            if (asmtState != GameEnums.AsmtState.Obtainable)
+            if (asmtState != GameEnums.AsmtState.done)
             {
                 return;
             }
@@ -383,15 +383,15 @@ namespace UI.Market.PassComponent.GrowUpPassComponent
             switch (achiCompE.worldAchieveAsmtState.AsmtState)
             {
                 case GameEnums.AsmtState.Waiting:
-                case GameEnums.AsmtState.Doing:
+                case GameEnums.AsmtState.doing:
                     Animator.SetTrigger("Progressing");
                     break;
                 
-                case GameEnums.AsmtState.Obtainable:
+                case GameEnums.AsmtState.done:
                     Animator.SetTrigger("Obtainable");
                     break;
                     
-                case GameEnums.AsmtState.Obtained:
+                case GameEnums.AsmtState.finish:
                     Animator.SetTrigger("Obtained");
                     break;
                     

@@ -1,9 +1,8 @@
 using FF;
-using Framework;
 using FF.Events;
 using FF.Res;
 using Battle.LogicService;
-using CodeStage.AntiCheat.ObscuredTypes;
+using static CodeStage.AntiCheat.ObscuredTypes;
 using Sound;
 using System.Collections;
 using UI;

@@ -12,6 +12,7 @@ namespace UI.BaseAnimationToggleComponents
         NO_ON = Deselected,
         On = Selected,
         Normal = Deselected,
+        ON = Selected,
     }
     public enum TogglePanelState
     {

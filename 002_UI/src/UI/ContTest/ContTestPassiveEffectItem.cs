@@ -37,7 +37,7 @@ namespace UI.ContTest
 
             switch (parentType)
             {
-                case UPEC.PASSIVE_SKILL:
+                case UPEC.NEW_PASSIVE_SKILL:
                     var psvSkill = Contexts.GameData.Get<PassiveSkill_V3>((string)psvEffInstE.worldPassiveEffectInst.ParentID);
                     var psvSkillConcept = Contexts.GameData.Get<UnitPassiveSkillConcept>(psvSkill.conceptID);
 

@@ -179,7 +179,7 @@ namespace UI.UnitCard
 		{
 			SPAPool.Return(ref _factionIcon);
 			
-			if (_unitData.GradeName < GameEnums.GradeName.평범한사람)
+			if (_unitData.GradeName < GameEnums.GradeName.Transcend0)
 			{
 				return;
 			}
@@ -619,19 +619,19 @@ namespace UI.UnitCard
 			}
 			switch (unitData.GradeName)
 			{
-				case GameEnums.GradeName.선구자:
+				case GameEnums.GradeName.Transcend1:
 					enableStarCount = 1;
 					break;
-				case GameEnums.GradeName.전설적인영웅:
+				case GameEnums.GradeName.Transcend2:
 					enableStarCount = 2;
 					break;
-				case GameEnums.GradeName.신화적존재:
+				case GameEnums.GradeName.Transcend3:
 					enableStarCount = 3;
 					break;
-				case GameEnums.GradeName.기동전사:
+				case GameEnums.GradeName.Transcend4:
 					enableStarCount = 4;
 					break;
-				case GameEnums.GradeName.신:
+				case GameEnums.GradeName.Transcend5:
 					enableStarCount = 5;
 					break;
 				default:

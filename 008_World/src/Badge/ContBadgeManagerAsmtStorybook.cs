@@ -39,10 +39,10 @@ namespace World.Badge
                 || targetID == "c#asmt#storybook#areapass#done")
             {
                 foreach (var achiGroup in Contexts.GameData.AsmtHelper.AchieveGroups)
-                    if (achiGroup.type == GameEnums.AsmtType.StoryBook)
+                    if (achiGroup.type == GameEnums.AsmtType.storybook)
                     {
                         var achiGroupE = Contexts.World.GetAchieveCompleteEntity(achiGroup.groupID);
-                        if (achiGroupE.hasWorldAchieveAsmtState && achiGroupE.worldAchieveAsmtState.AsmtState == GameEnums.AsmtState.Complete)
+                        if (achiGroupE.hasWorldAchieveAsmtState && achiGroupE.worldAchieveAsmtState.AsmtState == GameEnums.AsmtState.done)
                         {
                             var storyBookE = Contexts.World.GetStoryBookEntity(achiGroup.groupID);
                             if (storyBookE.worldStoryBookState.Value == StoryBookState.NotRead)
@@ -53,7 +53,7 @@ namespace World.Badge
                                 if (targetID == "c#asmt#storybook_lib#done")
                                 {
                                     // 故事书lib
-                                    if (Contexts.World.IsVillageBuildingOpen(VillageBuildings.Library.ToString()) && (category == "general" || category == "character"))
+                                    if (Contexts.World.IsVillageBuildingOpen(VillageBuildings.village_library.ToString()) && (category == "general" || category == "character"))
                                         ++contNum;
                                 }
                                 else if (targetID == $"c#asmt#storybook#{category}#done")

@@ -39,7 +39,7 @@ namespace Views.Battle.Units {
                     5f);
             });
 
-            unitSpineEventHandler.AddEventHandler(GameEnums.UnitSpineEvent.SKILL_BEGIN, () => {
+            unitSpineEventHandler.AddEventHandler(GameEnums.UnitSpineEvent.SE_SkillBegin, () => {
                 string assetBundlePath = "Skill/orgel_angel_sound_wave_4";
                 string assetName = "Skill/orgel_angel_sound_wave_4"; // ORGEL는 에셋 번들 이름과 에셋 이름이 같음
                 AddBodyEffect(assetBundlePath, assetName,
@@ -90,7 +90,7 @@ namespace Views.Battle.Units {
                     5f);
             });
 
-            unitSpineEventHandler.AddEventHandler(GameEnums.UnitSpineEvent.SKILL_BEGIN, () => {
+            unitSpineEventHandler.AddEventHandler(GameEnums.UnitSpineEvent.SE_SkillBegin, () => {
                 var assetBundlePath = GetUnitSkinViewEffectForAction("SE_SkillBegin");
                 string assetName = assetBundlePath; // ORGEL는 에셋 번들 이름과 에셋 이름이 같음
                 AddBodyEffect(assetBundlePath, assetName,
@@ -159,7 +159,7 @@ namespace Views.Battle.Units {
                     5f);
             });
 
-            unitSpineEventHandler.AddEventHandler(GameEnums.UnitSpineEvent.SKILL_BEGIN, () => {
+            unitSpineEventHandler.AddEventHandler(GameEnums.UnitSpineEvent.SE_SkillBegin, () => {
                 var assetBundlePath = GetUnitSkinViewEffectForAction("SE_SkillBegin");
                 string assetName = assetBundlePath; // ORGEL는 에셋 번들 이름과 에셋 이름이 같음
                 AddBodyEffect(assetBundlePath, assetName,
@@ -220,7 +220,7 @@ namespace Views.Battle.Units {
                     5f);
             });
 
-            unitSpineEventHandler.AddEventHandler(GameEnums.UnitSpineEvent.SKILL_BEGIN, () => {
+            unitSpineEventHandler.AddEventHandler(GameEnums.UnitSpineEvent.SE_SkillBegin, () => {
                 var assetBundlePath = GetUnitSkinViewEffectForAction("SE_SkillBegin");
                 string assetName = assetBundlePath; // ORGEL는 에셋 번들 이름과 에셋 이름이 같음
                 AddBodyEffect(assetBundlePath, assetName,
@@ -372,7 +372,7 @@ namespace Views.Battle.Units {
                     5f);
             });
 
-            unitSpineEventHandler.AddEventHandler(GameEnums.UnitSpineEvent.SKILL_BEGIN, () => {
+            unitSpineEventHandler.AddEventHandler(GameEnums.UnitSpineEvent.SE_SkillBegin, () => {
                 var assetBundlePath = GetUnitSkinViewEffectForAction("SE_SkillBegin");
                 string assetName = assetBundlePath; // ORGEL는 에셋 번들 이름과 에셋 이름이 같음
                 AddBodyEffect(assetBundlePath, assetName,

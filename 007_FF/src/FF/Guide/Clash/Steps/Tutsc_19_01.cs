@@ -52,13 +52,13 @@ namespace FF.Guide.Clash.Steps {
             // room assault for the current loop is cleared.
             foreach (var entity in clashOpenList)
             {
-                if (entity.ContOpen.Feature != ContOpenFeat.RAC_ASSULT_SMALL || entity.ContOpen.TDType != TimedDgnType.CLASH_OFF)
+                if (entity.ContOpen.Feature != ContOpenFeat.GDTimedDgn || entity.ContOpen.TDType != TimedDgnType.CLASH_OFF)
                 {
                     continue;
                 }
 
                 var contOpenTimeState = entity.startContOpenTimeState;
-                if (contOpenTimeState.TimeState != TimeState.ACTIVE)
+                if (contOpenTimeState.TimeState != TimeState.Active)
                 {
                     continue;
                 }
@@ -86,7 +86,7 @@ namespace FF.Guide.Clash.Steps {
             
             // Switches the menu bar to the clash-off list so the dungeon buttons below get filled
             // in.
-            worldMapUI.ExpectationMenuBar.ClickDungeonButton(EExpectaionType.RACClashOff, false);
+            worldMapUI.ExpectationMenuBar.ClickDungeonButton(EExpectaionType.CLASH, false);
 
             // Defaults to child 0 if no child is active.
             var dungeonButtonRoot = worldMapUI.ClashDungeons.GetChild(0).gameObject;

@@ -1,24 +1,12 @@
 using Entitas;
 using Entitas.CodeGeneration.Attributes;
-using ExtraCollection;
 using GameData.JsonObject;
 using GameEnums;
 using Battle;
-using Battle.Projectile;
-using Battle.Projectile.Data;
-using Battle.TopBar;
-using Battle.Unit.Data;
-using Battle.Op;
-using Battle.Move;
-using Battle.Op.Comp;
-using Battle.VFX.Comp;
 using System;
 using System.Collections.Generic;
 using System.Numerics;
 using CodeStage.AntiCheat.ObscuredTypes;
-using Battle.Emote;
-using Battle.Polygon;
-using Battle.EditorOnly;
 using Battle.Unit.PassiveEffect;
 
 public sealed partial class BattleEntity : Entitas.Entity, IBattleNameEntity, IDontDestroyOnResetEntity, IIdEntity, IReadyToDeactivateEntity, ITimerEntity {

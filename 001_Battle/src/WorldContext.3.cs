@@ -7,16 +7,13 @@ using Entitas;
 using Entitas.CodeGeneration.Attributes;
 
 using FENVOLIA.Backend;
-using FENVOLIA.EntitasExtension;
 using FENVOLIA.Util;
 
 using GameData.JsonObject;
 using FF;
 using FF.GameLog;
 using FF.GameLog.LogData;
-using FF.GameLog.LogDataExt;
 using FF.Backend;
-using FF.Network;
 using FF.Param;
 using FF.Res;
 using FF.Types;

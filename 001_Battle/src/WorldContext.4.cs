@@ -10,15 +10,12 @@ using UnityEngine.Assertions;
 using FF.Backend;
 using FENVOLIA.Helper;
 using FENVOLIA.Backend;
-using FENVOLIA.Singleton;
 using GameData.JsonObject;
 
 using Entitas.CodeGeneration.Attributes;
 using FF;
-using FF.Battle.JsonObject;
 using FF.Res;
-using FF.Res.Office.Search;
-using FF.Extensions;
+using static FF.Res.Office.Search;
 using FF.Param;
 
 

@@ -8,17 +8,13 @@ using FF.Types;
 using FF.Types.Valu;
 using Sirenix.Utilities;
 using FF.Types.WorldState;
-using FF.EntitasManex.Inspector.WorldState.Cond;
-using FENVOLIA.NetCore;
 using FENVOLIA.Backend;
-using BsonVault;
 using FF;
 using FF.Backend;
 using FF.Res;
 using Sirenix.OdinInspector;
 using UnityEngine.Assertions;
 using GameData.JsonObject;
-using FF.Types.ContentsUnlock;
 using CodeStage.AntiCheat.ObscuredTypes;
 
 public sealed partial class WorldContext : Entitas.Context<WorldEntity>, IUnlockState {

@@ -18,14 +18,11 @@ using FENVOLIA.Backend;
 using Sirenix.Utilities;
 using FENVOLIA.Helper;
 using GameEnums;
-using FENVOLIA.OtherEntitasUtil;
 using FF.GameOpera.JsonObject;
-using Legion;
 using GameData;
-using FF.Res.ContOpen;
+using static FF.Res.ContOpen;
 using FF.Types.Valu;
-using FF.Res.Embassy;
-using GameProgressFlagsCalcFramework;
+using static FF.Res.Embassy;
 
 public sealed partial class WorldContext : Entitas.Context<WorldEntity>, GameData.JsonObject.IUnlockState
 {

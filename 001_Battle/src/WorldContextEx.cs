@@ -10,7 +10,7 @@ using FF.Types.Valu;
 using GameEnums;
 using GameData.JsonObject;
 using CodeStage.AntiCheat.ObscuredTypes;
-using FF.Res.RoomMgr;
+using static FF.Res.RoomMgr;
 using FF.Backend;
 using FF.Param;
 

@@ -9,7 +9,7 @@ using GameEnums;
 using UnityEngine;
 using UnityEngine.Events;
 using FF.Types.Valu;
-using FF.Res.GroupSpawnBase;
+using static FF.Res.GroupSpawnBase;
 using CodeStage.AntiCheat.ObscuredTypes;
 
 namespace Meta {

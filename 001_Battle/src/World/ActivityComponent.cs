@@ -1,7 +1,7 @@
 using Entitas;
 using Entitas.CodeGeneration.Attributes;
 using System.Collections.Generic;
-using FF.Res.ActivityList;
+using static FF.Res.ActivityList;
 
 namespace World {
 

@@ -1,6 +1,6 @@
 using Entitas;
 using Entitas.CodeGeneration.Attributes;
-using FF.Res.HelpPanel;
+using static FF.Res.HelpPanel;
 
 namespace World {
 

@@ -1,7 +1,7 @@
 using Entitas;
 using Entitas.CodeGeneration.Attributes;
 using World;
-using FF.Res.Social;
+using static FF.Res.Social;
 
 namespace World.Friend
 {

@@ -1,6 +1,6 @@
 using Entitas;
 using Entitas.CodeGeneration.Attributes;
-using FF.Res.Hero.Stats;
+using static FF.Res.Hero.Stats;
 using World;
 
 namespace World.HeroStats

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using FF.GameLog.LogData.commonKeyData;
 using FF.GameLog.LogData.Util;
 using FF.Types.Valu;
-using FF.Res.RoomMgr.InfiDgn;
+using static FF.Res.RoomMgr.InfiDgn;
 
 namespace FF.GameLog.LogData
 {

@@ -1,4 +1,3 @@
-using ff_Collection.Collections.Extention;
 using GameData.JsonObject;
 using System;
 using UnityEngine;

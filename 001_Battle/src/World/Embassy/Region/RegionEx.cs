@@ -1,6 +1,6 @@
 using System;
 using Entitas;
-using FF.Res.Embassy.RegionGrowth;
+using static FF.Res.Embassy.RegionGrowth;
 
 namespace World.Embassy.Region
 {

@@ -14,6 +14,9 @@ using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
 using World;
+using GameLog = FF.GameLog;
+using ShopGachaV4 = FF.Res.ShopGachaV4;
+using AddObjRes = FF.Res.AddValuBase.AddedRes;
 
 public sealed partial class WorldContext : IUnlockState
 {

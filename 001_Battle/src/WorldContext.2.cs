@@ -436,7 +436,7 @@ public partial class WorldContext
                 continue;
             }
             
-            if (f.GetFriendConnState() == FF.Types.FrConnState.Connected) {
+            if (f.GetFriendConnState() == GameEnums.FriendConnState.Connected) {
                 count++;
             }
         }
@@ -452,7 +452,7 @@ public partial class WorldContext
             }
 
             var noOfMe = f.GetFriendPlGaUIDNoOfMe();
-            var targetState = noOfMe == 1 ? FF.Types.FrConnState.ReqBy1 : FF.Types.FrConnState.ReqBy2;
+            var targetState = noOfMe == 1 ? GameEnums.FriendConnState.ReqBy1 : GameEnums.FriendConnState.ReqBy2;
 
             if (f.GetFriendConnState() == targetState) {
                 count++;
@@ -472,7 +472,7 @@ public partial class WorldContext
             var noOfMe = f.GetFriendPlGaUIDNoOfMe();
             // This is the reverse of GetFriendCountReqSent: a received request carries the state
             // named for the other user's slot.
-            var targetState = noOfMe == 1 ? FF.Types.FrConnState.ReqBy2 : FF.Types.FrConnState.ReqBy1;
+            var targetState = noOfMe == 1 ? GameEnums.FriendConnState.ReqBy2 : GameEnums.FriendConnState.ReqBy1;
 
             if (f.GetFriendConnState() == targetState) {
                 count++;
@@ -554,7 +554,7 @@ public partial class WorldContext
                 if (res.IsOK) {
                     cbSuccess(res);
                 } else {
-                    cbFailure(res.ErrInfo);
+                    cbFailure(res.fec);
                 }
                 return;
             },

@@ -22,6 +22,7 @@ using FF.Param;
 using FF.GameOpera.JsonObject;
 
 using GameData;
+using Region = GameEnums.Region;
 
 
 public sealed partial class WorldContext : Context<WorldEntity>, IUnlockState {

@@ -23,6 +23,7 @@ using GameData;
 using static FF.Res.ContOpen;
 using FF.Types.Valu;
 using static FF.Res.Embassy;
+using Region = GameEnums.Region;
 
 public sealed partial class WorldContext : Entitas.Context<WorldEntity>, GameData.JsonObject.IUnlockState
 {

@@ -13,6 +13,7 @@ using CodeStage.AntiCheat.ObscuredTypes;
 using static FF.Res.RoomMgr;
 using FF.Backend;
 using FF.Param;
+using Region = GameEnums.Region;
 
 public sealed partial class WorldContext
 {

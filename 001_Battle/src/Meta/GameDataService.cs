@@ -11,6 +11,7 @@ using UnityEngine.Events;
 using FF.Types.Valu;
 using static FF.Res.GroupSpawnBase;
 using CodeStage.AntiCheat.ObscuredTypes;
+using Region = GameEnums.Region;
 
 namespace Meta {
 

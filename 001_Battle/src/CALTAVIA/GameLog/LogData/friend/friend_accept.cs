@@ -5,7 +5,7 @@ namespace FF.GameLog.LogData.friend {
 [System.Serializable]
 public class friend_accept : BaseParam<friend_accept.Data>
 {
-    public friend_accept (int type, string fNid, string fGnid, string rsn)
+    public friend_accept (int type, string fNid, string fGnid, string rsn = "")
     {
         data.type = type;
         data.SetCommonData(fNid, fGnid, rsn);

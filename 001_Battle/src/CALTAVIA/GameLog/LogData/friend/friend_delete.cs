@@ -5,7 +5,7 @@ namespace FF.GameLog.LogData.friend {
 [System.Serializable]
 public class friend_delete : BaseParam<FriendData>
 {
-    public friend_delete (string fNid, string fGnid, string rsn)
+    public friend_delete (string fNid, string fGnid, string rsn = "")
     {
         data.SetCommonData(fNid, fGnid, rsn);
     }

@@ -7,7 +7,7 @@ namespace FF.GameLog.LogData.friend {
 [System.Serializable]
 public class friend_gift : BaseParam<friend_gift.Data>
 {
-    public friend_gift (int amt, string rsn)
+    public friend_gift (int amt, string rsn = "")
     {
         data.amt = amt;
         data.rsn = rsn;

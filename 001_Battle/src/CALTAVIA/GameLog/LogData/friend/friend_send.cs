@@ -5,7 +5,7 @@ namespace FF.GameLog.LogData.friend {
 [System.Serializable]
 public class friend_send : BaseParam<friend_send.Data>
 {
-    public friend_send (int type, string fNid, string fGnid, string rsn)
+    public friend_send (int type, string fNid, string fGnid, string rsn = "")
     {
         data.type = type;
         data.SetCommonData(fNid, fGnid, rsn);

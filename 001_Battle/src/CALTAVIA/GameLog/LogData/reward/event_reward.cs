@@ -8,7 +8,7 @@ namespace FF.GameLog.LogData.reward {
 [System.Serializable]
 public class event_reward : BaseParam<event_reward.Data>
 {
-    public event_reward (int eventType, string eventCategory, int eventIdx, int attendanceCnt, List<Res.AddValuResult> addValuResults, string rsn)
+    public event_reward (int eventType, string eventCategory, int eventIdx, int attendanceCnt, List<Res.AddValuResult> addValuResults, string rsn = "")
     {
         data.event_type = eventType;
         data.event_category = eventCategory;

@@ -53,6 +53,7 @@ using Battle.Event;
 using UnityEngine;
 using GameData;
 using World.Office.Search;
+using static GameData.JsonObject.ConstantEx;
 public class Contexts : Entitas.IContexts {
     static Contexts _sharedInstance;
 

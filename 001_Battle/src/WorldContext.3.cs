@@ -17,6 +17,10 @@ using FF.Backend;
 using FF.Param;
 using FF.Res;
 using FF.Types;
+using Valu = FF.Types.Valu;
+using Gear = GameData.JsonObject.Gear;
+using FieldUpdateIdleStack = FF.Res.FieldUpdateIdleStack;
+using FieldGetFreeIdleStackInfo = FF.Res.FieldGetFreeIdleStackInfo;
 
 public sealed partial class WorldContext : Entitas.Context<WorldEntity>, GameData.JsonObject.IUnlockState {
 
@@ -478,7 +482,7 @@ public sealed partial class WorldContext : Entitas.Context<WorldEntity>, GameDat
         double crn = zoneConf.IdleRewardDrop.GetCrnValue(crnT);
         double crnBonus = 0;
         if (buffed) {
-            var buffs = Contexts.World.CalcRewardBuffs();
+            var buffs = Contexts.World.CalcRewardBuffs(GameEnums.PsvEffRewardFeature.IDLE);
             var vip = Contexts.World.VipLevel;
             // VIP buff overwrites any source already under the "VIP" key.
             if (vip != null) buffs["VIP"] = vip.IdleRewardBuff;

@@ -14,6 +14,7 @@ using static FF.Res.RoomMgr;
 using FF.GameOpera.JsonObject;
 using FENVOLIA.Backend;
 using FENVOLIA.Helper;
+using Valu = FF.Types.Valu;
 
 // * Reference methods about WorldEntity as WorldContext-Methods
 // * Separation of Concerns:

@@ -16,6 +16,7 @@ using Sirenix.OdinInspector;
 using UnityEngine.Assertions;
 using GameData.JsonObject;
 using CodeStage.AntiCheat.ObscuredTypes;
+using ActivityList = FF.Res.ActivityList;
 
 public sealed partial class WorldContext : Entitas.Context<WorldEntity>, IUnlockState {
     /// <summary>

@@ -14,6 +14,9 @@ using UnityEngine;
 
 #if !UNITY_WEBGL
 using Sirenix.OdinInspector;
+using Unit = GameData.JsonObject.Unit;
+using Gear = GameData.JsonObject.Gear;
+using Relic = GameData.JsonObject.Relic;
 #endif
 
 public sealed partial class WorldContext

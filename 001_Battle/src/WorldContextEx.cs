@@ -379,16 +379,14 @@ public sealed partial class WorldContext
         if (Contexts.GameData.Get<RewardBuffSource>("EMBASSY") != null)
         {
             var list = Contexts.World.GetEmbassyPassiveEffectsActive(Region.Corn, effType, PsvEffContentType.RoomReward);
-            list = FF.World.PsvEffEx.FilterPassiveEffectReward(list, rewFeat);
-            result["EMBASSY"] = list;
+            result["EMBASSY"] = FF.World.PsvEffEx.FilterPassiveEffectReward(list, rewFeat);
         } // if
 
         // UnitHashtag
         if (Contexts.GameData.Get<RewardBuffSource>("UNIT_HASHTAG") != null)
         {
             var list = Contexts.World.GetUnitHashtagPassiveEffectsActive(Region.Corn, effType, PsvEffContentType.RoomReward);
-            list = FF.World.PsvEffEx.FilterPassiveEffectReward(list, rewFeat);
-            result["UNIT_HASHTAG"] = list;
+            result["UNIT_HASHTAG"] = FF.World.PsvEffEx.FilterPassiveEffectReward(list, rewFeat);
         } // if
 
         return result;

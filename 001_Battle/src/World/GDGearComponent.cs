@@ -10,6 +10,6 @@ public class GDGearComponent : IComponent {
     /// <summary>
     /// Game data for the gear on this entity.
     /// </summary>
-    public Gear GDGear;
+    public GameData.JsonObject.Gear GDGear;
 }
 }

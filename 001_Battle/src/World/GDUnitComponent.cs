@@ -10,6 +10,6 @@ public class GDUnitComponent : IComponent {
     /// <summary>
     /// Any-listeners are notified whenever a unit's game data is set.
     /// </summary>
-    public Unit GDUnit;
+    public GameData.JsonObject.Unit GDUnit;
 }
 }

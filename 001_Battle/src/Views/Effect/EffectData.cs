@@ -1,4 +1,3 @@
-using BattleEntity = global::BattleEntity;
 using FF.EntitasBase.ViewInterface;
 using UnityEngine;
 

@@ -87,7 +87,7 @@ namespace World.HeroStats
     [World]
     public class UnitValuesComponent : IComponent
     {
-        public Unit.Values Value;
+        public FF.Res.Hero.Stats.Unit.Values Value;
     }
 
     /// <summary>
@@ -158,7 +158,7 @@ namespace World.HeroStats
     [World]
     public class RelicValuesComponent : IComponent
     {
-        public Relic.Values Value;
+        public FF.Res.Hero.Stats.Relic.Values Value;
     }
 
     /// <summary>

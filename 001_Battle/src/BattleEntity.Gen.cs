@@ -170,6 +170,19 @@ public sealed partial class BattleEntity {
 
     public IdComponent id { get { return (IdComponent)GetComponent(BattleComponentsLookup.Id); } }
 
+    public bool hasId { get { return HasComponent(BattleComponentsLookup.Id); } }
+
+    public void AddId(int newValue) {
+        var index = BattleComponentsLookup.Id;
+        var component = (IdComponent)CreateComponent(index, typeof(IdComponent));
+        component.Value = newValue;
+        AddComponent(index, component);
+    }
+
+    public void RemoveId() {
+        RemoveComponent(BattleComponentsLookup.Id);
+    }
+
     public void ReplaceId(int newValue) {
         var index = BattleComponentsLookup.Id;
         var component = (IdComponent)CreateComponent(index, typeof(IdComponent));
@@ -306,6 +319,10 @@ public sealed partial class BattleEntity {
         var component = (TimerComponent)CreateComponent(index, typeof(TimerComponent));
         component.Value = newValue;
         ReplaceComponent(index, component);
+    }
+
+    public void RemoveTimer() {
+        RemoveComponent(BattleComponentsLookup.Timer);
     }
 
     public TimerOverrideSpeedComponent timerOverrideSpeed { get { return (TimerOverrideSpeedComponent)GetComponent(BattleComponentsLookup.TimerOverrideSpeed); } }

@@ -61,6 +61,8 @@ public class Contexts : Entitas.IContexts {
     public static InputContext Input { get { return sharedInstance.input; } }
     public static StartContext Start { get { return sharedInstance.start; } }
     public static WorldContext World { get { return sharedInstance.world; } }
+    public static WorldContext Account { get { return sharedInstance.world; } }
+    public static WorldContext FuncService { get { return sharedInstance.world; } }
     public static VillageContext Village { get { return sharedInstance.village; } }
 
     public Dictionary<string, BattleContext> battles;

@@ -11,16 +11,13 @@ namespace World
     /// Unit helper of the world context: the player's units, the displayed (UI) stats of a unit per
     /// party, unit/party/gear power, level-up costs and the current active skill.
     /// Stats are the game-data base values plus the per-level growth (base + up * (level - 1)),
-    /// scaled by the enemy bonus factors that AppendEnemyBonusData recorded. Power is the plain sum of
+    /// scaled by the stage stat rates that AppendEnemyBonusData puts on enemy units. Power is the plain sum of
     /// the combat stats (no passive-effect instances are built here: the passive-effect entry points
     /// queue a stat refresh of the units they touch).
     /// </summary>
     public class UnitHelperService
     {
-        class EnemyBonus { public int Rarity; public double AtkFactor; public double HpFactor; public int GearGrade; public int GearUpgrade; }
-
         readonly Contexts _contexts;
-        readonly Dictionary<int, EnemyBonus> _enemyBonus = new Dictionary<int, EnemyBonus>();
         IGroup<WorldEntity> _playerUnits;
 
         public UnitHelperService(Contexts contexts)
@@ -32,7 +29,6 @@ namespace World
 
         public void InitializeCache()
         {
-            _enemyBonus.Clear();
             _playerUnits = null;
         }
 
@@ -54,7 +50,9 @@ namespace World
 
         public void AppendEnemyBonusData(WorldEntity worldInstUnitEntity, int rarity, double atkFactor, double hpFactor, int gearGrade, int gearUpgrade)
         {
-            _enemyBonus[worldInstUnitEntity.id.Value] = new EnemyBonus { Rarity = rarity, AtkFactor = atkFactor, HpFactor = hpFactor, GearGrade = gearGrade, GearUpgrade = gearUpgrade };
+            worldInstUnitEntity.ReplaceWorldUnitRarityOverride(rarity);
+            worldInstUnitEntity.ReplaceWorldUnitStageStatRate((float)atkFactor, (float)hpFactor);
+            worldInstUnitEntity.ReplaceWorldUnitStageGearOverride(gearGrade, gearUpgrade);
         }
 
         /// <summary>The stat entity of a unit in a party, made and filled on first use.</summary>
@@ -105,9 +103,8 @@ namespace World
         {
             var gd = unitE.worldGDUnit.GDUnit;
             int lv = GetInnerLevel(unitE);
-            _enemyBonus.TryGetValue(unitE.id.Value, out var bonus);
-            float atk = bonus != null ? (float)bonus.AtkFactor : 1f;
-            float hp = bonus != null ? (float)bonus.HpFactor : 1f;
+            float atk = unitE.hasWorldUnitStageStatRate ? (float)unitE.worldUnitStageStatRate.AtkRate : 1f;
+            float hp = unitE.hasWorldUnitStageStatRate ? (float)unitE.worldUnitStageStatRate.HPRate : 1f;
             Func<float, float, float> grow = (b, up) => b + up * (lv - 1);
 
             statE.ReplaceWorldUIStatHP(grow(gd.hp_s, gd.hp_up_s) * hp);

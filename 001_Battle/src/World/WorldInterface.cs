@@ -26,14 +26,14 @@ namespace World {
 
         // User Party
 
-        WorldEntity CreateWorldInstUserParty(string partyID, List<string> unitGuids, bool initState);
+        WorldEntity CreateWorldInstUserParty(string partyID, List<string> unitGuids, bool initState = false);
 
         /// <summary>
         /// Creates a user party with no units, which test battles then fill through JoinUserParty.
         /// </summary>
         WorldEntity CreateWorldInstEmptyUserPartyForTestBattle(string partyID);
 
-        WorldEntity GetUserParty(string partyID);
+        WorldEntity GetUserParty(string partyID = "Default");
 
         bool IsUserPartyEmpty(string partyID);
 
@@ -85,11 +85,11 @@ namespace World {
 
         // Gear
 
-        WorldEntity CreateWorldInstGear(FF.Res.Gear gear, bool isUserOwned);
+        WorldEntity CreateWorldInstGear(FF.Res.Gear gear, bool isUserOwned = false);
 
         // Relic
 
-        WorldEntity CreateWorldInstRelic(FF.Res.Relic relic, bool isUserOwned);
+        WorldEntity CreateWorldInstRelic(FF.Res.Relic relic, bool isUserOwned = false);
 
         // Passive Effect
 

@@ -2,7 +2,6 @@ using FF;
 using FF.Types;
 using FF.World.Market;
 using FF.Types.Valu;
-using Constants;
 using UI.ButtonComponents;
 using UI.Icons;
 using UnityEngine;
@@ -10,8 +9,7 @@ using UnityEngine.UI;
 using System;
 using GameData.JsonObject;
 using FF.GameInst;
-using GameEnums;
-using UI.MapBlocks;
+using static GameEnums;
 
 namespace UI.Village.Market
 {

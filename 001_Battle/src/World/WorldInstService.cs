@@ -255,7 +255,7 @@ namespace World
 
         public void DestroyWorldInstAllGearsInUnit(WorldEntity wiUnitE)
         {
-            foreach (var guid in new[] { wiUnitE.worldUnitGearPartGA.GearGuid, wiUnitE.worldUnitGearPartGB.GearGuid, wiUnitE.worldUnitGearPartGC.GearGuid })
+            foreach (var guid in new[] { wiUnitE.worldUnitGearPartGA.gearGuid, wiUnitE.worldUnitGearPartGB.gearGuid, wiUnitE.worldUnitGearPartGC.gearGuid })
             {
                 var g = string.IsNullOrEmpty(guid) ? null : W.GetEntityWithWorldGearGuid(guid);
                 if (g != null) DestroyWorldInstGear(g);

@@ -684,7 +684,7 @@ public partial class WorldContext
             );
     }
 
-    public void CallFriendSendRcvAllPoints(System.Action<FF.Res.FriendSendRcvAllFrPoints> cbSuccess, bool cheatNoCount) {
+    public void CallFriendSendRcvAllPoints(System.Action<FF.Res.FriendSendRcvAllFrPoints> cbSuccess, bool cheatNoCount = false) {
         var param = new FF.Param.FriendSendRcvAllFrPoints();
         Contexts.Start.Server.CallSeqNoAPI<FF.Param.FriendSendRcvAllFrPoints>(
             "friend/sendRcvAllFrPoints",

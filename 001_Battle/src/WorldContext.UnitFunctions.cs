@@ -66,7 +66,7 @@ public sealed partial class WorldContext
         int levelUpCostHolyBranche = 0;
         for (int level = 0 + 1; level < unitLevel; level++)
         {
-            levelUpCostHolyBranche += Contexts.WorldUnitHelperService.GetUnitLevelUpCostHolyBranch(level);
+            levelUpCostHolyBranche += (int)Contexts.WorldUnitHelperService.GetUnitLevelUpCostHolyBranch(level);
         }
         if (levelUpCostHolyBranche > 0)
         {

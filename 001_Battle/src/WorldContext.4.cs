@@ -15,13 +15,14 @@ using GameData.JsonObject;
 using Entitas.CodeGeneration.Attributes;
 using FF;
 using FF.Res;
-using FF.Res.Office.Search;
+using static FF.Res.Office.Search;
 using FF.Param;
 
 
 using FF.GameOpera.JsonObject;
 
 using GameData;
+using Region = GameEnums.Region;
 
 
 public sealed partial class WorldContext : Context<WorldEntity>, IUnlockState {

@@ -10,11 +10,11 @@ using FF.Backend;
 using FF.Types;
 using FF.Param;
 using FF.Res;
-using FF.Helper;
 using static FF.Res.RoomMgr;
 using FF.GameOpera.JsonObject;
 using FENVOLIA.Backend;
 using FENVOLIA.Helper;
+using Valu = FF.Types.Valu;
 
 // * Reference methods about WorldEntity as WorldContext-Methods
 // * Separation of Concerns:

@@ -14,6 +14,9 @@ using UnityEngine;
 
 #if !UNITY_WEBGL
 using Sirenix.OdinInspector;
+using Unit = GameData.JsonObject.Unit;
+using Gear = GameData.JsonObject.Gear;
+using Relic = GameData.JsonObject.Relic;
 #endif
 
 public sealed partial class WorldContext
@@ -63,7 +66,7 @@ public sealed partial class WorldContext
         int levelUpCostHolyBranche = 0;
         for (int level = 0 + 1; level < unitLevel; level++)
         {
-            levelUpCostHolyBranche += Contexts.WorldUnitHelperService.GetUnitLevelUpCostHolyBranch(level);
+            levelUpCostHolyBranche += (int)Contexts.WorldUnitHelperService.GetUnitLevelUpCostHolyBranch(level);
         }
         if (levelUpCostHolyBranche > 0)
         {

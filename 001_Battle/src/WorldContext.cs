@@ -20,9 +20,10 @@ using FENVOLIA.Helper;
 using GameEnums;
 using FF.GameOpera.JsonObject;
 using GameData;
-using FF.Res.ContOpen;
+using static FF.Res.ContOpen;
 using FF.Types.Valu;
 using static FF.Res.Embassy;
+using Region = GameEnums.Region;
 
 public sealed partial class WorldContext : Entitas.Context<WorldEntity>, GameData.JsonObject.IUnlockState
 {

@@ -13,6 +13,7 @@ using CodeStage.AntiCheat.ObscuredTypes;
 using static FF.Res.RoomMgr;
 using FF.Backend;
 using FF.Param;
+using Region = GameEnums.Region;
 
 public sealed partial class WorldContext
 {
@@ -378,16 +379,14 @@ public sealed partial class WorldContext
         if (Contexts.GameData.Get<RewardBuffSource>("EMBASSY") != null)
         {
             var list = Contexts.World.GetEmbassyPassiveEffectsActive(Region.Corn, effType, PsvEffContentType.ROOM);
-            list = FF.World.PsvEffEx.FilterPassiveEffectReward(list, rewFeat);
-            result["EMBASSY"] = list;
+            result["EMBASSY"] = FF.World.PsvEffEx.FilterPassiveEffectReward(list, rewFeat);
         } // if
 
         // UnitHashtag
         if (Contexts.GameData.Get<RewardBuffSource>("UNIT_HASHTAG") != null)
         {
             var list = Contexts.World.GetUnitHashtagPassiveEffectsActive(Region.Corn, effType, PsvEffContentType.ROOM);
-            list = FF.World.PsvEffEx.FilterPassiveEffectReward(list, rewFeat);
-            result["UNIT_HASHTAG"] = list;
+            result["UNIT_HASHTAG"] = FF.World.PsvEffEx.FilterPassiveEffectReward(list, rewFeat);
         } // if
 
         return result;

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using FF.Types.Valu;
-using GameDatas;
 using GameData.JsonObject;
 using FF;
 using FF.Res;

@@ -1,7 +1,6 @@
 using GameEnums;
 using CodeStage.AntiCheat.ObscuredTypes;
 using Entitas;
-using Info;
 using UnityEngine;
 
 /// <summary>

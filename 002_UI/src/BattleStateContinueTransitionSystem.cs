@@ -2,7 +2,6 @@ using System.Linq;
 using System.Collections.Generic;
 
 using Entitas;
-using Logic.Entitas;
 using Battle;
 
 using CodeStage.AntiCheat.ObscuredTypes;

@@ -1,7 +1,6 @@
 using Entitas;
 using System.Collections.Generic;
 using UnityEngine;
-using UnitSettingsVO = FF.Res.UnitSettings;
 using CodeStage.AntiCheat.ObscuredTypes;
 using Constants = Contexts.Constants;
 

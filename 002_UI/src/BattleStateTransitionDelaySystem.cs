@@ -1,6 +1,5 @@
 using Entitas;
 using UnityEngine;
-using UnitSettingsVO = FF.Res.UnitSettings;
 using CodeStage.AntiCheat.ObscuredTypes;
 using Constants = Contexts.Constants;
 

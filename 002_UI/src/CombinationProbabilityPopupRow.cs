@@ -4,7 +4,6 @@ using UI;
 using UI.Inventory;
 using UI.Icons;
 using UnityEngine.SceneManagement;
-using UI.Events;
 using Meta;
 using UnityEngine.UI;
 using GameData.JsonObject;

@@ -1,11 +1,8 @@
 using DG.Tweening;
 using Entitas.Unity;
 using GameData.JsonObject;
-using GameEntities;
 using GameEnums;
 using Meta;
-using GameServices;
-using UI.ObjectPool;
 using UnityEngine;
 using UnityEngine.UI;
 

@@ -1,8 +1,7 @@
 using System.Linq;
-using FF.GameInst;
+using static FF.GameInst;
 using GameData.JsonObject;
 using FF.Types.Valu;
-using GameDatas;
 using FF;
 using FENVOLIA.Backend;
 using FF.Types;

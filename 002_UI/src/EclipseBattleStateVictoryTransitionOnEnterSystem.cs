@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using CodeStage.AntiCheat.ObscuredTypes;
 using Entitas;
-using FF.Common.Battle.Initializers.Cmd;
 using FF.Utility.Format;
 using GameData;
 using GameData.JsonObject;

@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using CodeStage.AntiCheat.ObscuredTypes;
 using Entitas;
 using FF;
-using FF.Common.Battle.Initializers.Cmd;
 using FF.Utility.Format;
 using GameData;
 using GameData.JsonObject;

@@ -6,8 +6,6 @@ using Entitas;
 using Views.Cache;
 using Sound;
 using System;
-using Functions;
-using Services;
 
 /// <summary>
 /// Holds a separate set of object pools for each battle name in _battles. It survives scene loads

@@ -10,7 +10,6 @@ using UnityEngine;
 using UnityEngine.EventSystems;
 using Utilities;
 using Action = System.Action;
-using Type = FF.Types.Type;
 
 /// <summary>
 /// Shows the rewards won from a battle. Every icon comes from the pool and all of them are returned

@@ -5,22 +5,12 @@ using CodeStage.AntiCheat.ObscuredTypes;
 using Debug = UnityEngine.Debug;
 using Entitas;
 using CALTAVIA;
-using CALTAVIA.GamePlay.Systems;
-using CALTAVIA.Res;
-using CALTAVIA.Res.Config;
 using UnityEngine;
 using Battle;
-using Battle.LogicService;
-using Debuff;
-using CALTAVIA.Editor;
-using CALTAVIA.MainGame.Battle.Entitas;
-using GoogleSheet;
+using static Battle.LogicService;
 using UnityEngine.Assertions;
 using Utilities;
 
-using Constraint = GameData.JsonObject.SummonerClassConstraint;
-using Stat = GameData.JsonObject.Stat;
-using CALTAVIA.GamePlay.Systems.BattleStage;
 using numberMicro = System.Double;
 
 /// <summary>

@@ -5,7 +5,6 @@ using FF;
 using FF.Res;
 using GameEnums;
 using GameData.JsonObject;
-using FENVOLIA.TrackMap.Model;
 
 /// <summary>
 /// Incident defeat stops all spawners before flagging defeat, so no new units arrive during the

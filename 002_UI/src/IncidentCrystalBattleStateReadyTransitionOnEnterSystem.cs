@@ -4,26 +4,12 @@ using CodeStage.AntiCheat.ObscuredTypes;
 using Debug = UnityEngine.Debug;
 using Entitas;
 using CALTAVIA;
-using CALTAVIA.GamePlay.Systems;
-using CALTAVIA.Res;
-using CALTAVIA.Res.Config;
 using UnityEngine;
 using Battle;
-using Battle.LogicService;
-using Debuff;
-using CALTAVIA.Editor;
-using CALTAVIA.MainGame.Battle.Entitas;
-using CALTAVIA.Res.Effect;
-using CALTAVIA.Res.Unit;
-using GoogleSheet;
+using static Battle.LogicService;
 using PartyType = GameEnums.PartyType;
 
-using Stat = GameData.JsonObject.Stat;
-using WaveType = GameData.JsonObject.WaveType;
-using CALTAVIA.GamePlay.Systems.BattleStage;
-using CALTAVIA.UI.Entitas;
 using UnityEngine.Assertions;
-using RenderLayer = CALTAVIA.Res.Config.RenderLayer;
 
 using numberMicro = System.Double;
 

@@ -3,7 +3,6 @@ using CodeStage.AntiCheat.ObscuredTypes;
 using Entitas;
 using GameData;
 using GameData.JsonObject;
-using UIData;
 using Battle;
 using UnityEngine;
 using World;

@@ -7,13 +7,9 @@ using Entitas;
 using FF;
 using FF.Res;
 using GameData.JsonObject;
-using Lib.Controller;
-using Lib.Helper;
-using Lib.SystemUI;
 using World;
 using Views.Battle;
 using Views.Config;
-using static FF.FFUnityBridge;
 
 /// <summary>
 /// Ready-state setup for the gold event battle. It reuses the shared room-type flow and swaps in

@@ -8,14 +8,11 @@ using Entitas;
 using FF;
 using FF.Res;
 using GameData.JsonObject;
-using Lib.Controller;
-using Lib.Helper;
 using Meta;
 using UnityEngine;
 using Views.Battle;
 using Views.Config;
 using World;
-using static FF.FFUnityBridge;
 
 /// <summary>
 /// Ready-state setup for the main campaign. It runs on a fresh start or after a reward for wave 1,

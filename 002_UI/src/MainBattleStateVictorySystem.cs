@@ -1,9 +1,7 @@
-using SCore;
 using GameEnums;
 using CodeStage.AntiCheat.ObscuredTypes;
 using Entitas;
 using GameData.JsonObject;
-using Info;
 using UnityEngine;
 
 /// <summary>

@@ -1,7 +1,6 @@
 using Entitas;
 using FF;
 using FF.Res;
-using FF.Serialize;
 using GameData.JsonObject;
 using FENVOLIA.Backend;
 

@@ -3,7 +3,6 @@ using System;
 using Spine.Unity;
 using Meta;
 using Views;
-using Views.Battle.Game;
 using Views.Battle.Missiles;
 
 /// <summary>

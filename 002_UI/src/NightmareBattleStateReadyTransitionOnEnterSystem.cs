@@ -7,7 +7,6 @@ using GameData.JsonObject;
 using World;
 using Views.Battle;
 using Views.Config;
-using static FF.FFUnityBridge;
 
 /// <summary>
 /// Nightmare uses the shared room-type flow with its own party and battle name, and turns on group

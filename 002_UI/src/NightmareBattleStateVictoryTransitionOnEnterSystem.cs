@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using Entitas;
 using CodeStage.AntiCheat.ObscuredTypes;
 using FF.Res;
-using FF.Serialize;
 using GameData.JsonObject;
 using FENVOLIA.Backend;
 

@@ -3,7 +3,6 @@ using Entitas;
 using CodeStage.AntiCheat.ObscuredTypes;
 using FF;
 using FF.Res;
-using FF.Serialize;
 using GameData.JsonObject;
 using FENVOLIA.Backend;
 

@@ -4,7 +4,7 @@ using UI.Shop.MarketTab_02;
 using UnityEngine;
 using UnityEngine.Events;
 using UnityEngine.UI;
-using FF.Res.Shop;
+using static FF.Res.Shop;
 using GameData.JsonObject;
 using FF.GameOpera;
 using FF;

@@ -3,17 +3,13 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Numerics;
 using Battle;
-using Battle.UI;
 using CodeStage.AntiCheat.ObscuredTypes;
 using Entitas;
 using Entitas.CodeGeneration.Attributes;
 using FF.Res;
-using GameComponent;
 using GameData.JsonObject;
 using Utilities;
 using World;
-using Controllers = GameController.Controllers;
-using Views = VelvaVex.Views;
 
 public abstract class RoomTypeBattleStateReadyTransitionOnEnterSystemBase : BattleStateReadyTransitionOnEnterSystem
 {

@@ -1,6 +1,4 @@
 using FF.Types.Valu;
-using FENVOLIA.Types.TimeIO;
-using FENVOLIA.Utils;
 using Meta;
 using System.Collections.Generic;
 using System.Diagnostics;

@@ -1,9 +1,8 @@
 using FF;
 using FF.Res;
-using FF.GameInst;
+using static FF.GameInst;
 using FF.Types.Valu;
 using GameData.JsonObject;
-using GameDatas;
 using FENVOLIA.Backend;
 using FF.Types;
 using UI;

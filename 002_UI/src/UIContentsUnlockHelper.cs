@@ -1,12 +1,8 @@
 using Entitas;
-using GameEntities;
 using GameEnums;
 using System;
 using System.Collections.Generic;
 using UI;
-using UI.Core;
-using UI.HUD;
-using UI.HUD.SafeArea.Base.Components;
 using UnityEngine;
 using UnityEngine.UI;
 using Utilities;

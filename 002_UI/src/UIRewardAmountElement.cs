@@ -4,8 +4,6 @@ using UnityEngine;
 using UnityEngine.UI;
 
 using FENVOLIA.Backend;
-using FENVOLIA.Data.Meta;
-using FENVOLIA.Utility;
 
 [Serializable]
 public class UIRewardAmountElement

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using Spine.Unity;
 using Meta;
 using Views.Battle;
-using Views.Battle.Game;
 using Views.Battle.Units;
 using GameData.JsonObject;
 using System;

@@ -1,7 +1,6 @@
 using UnityEngine.UI;
 using GameData.JsonObject;
 using UnityEngine;
-using FENVOLIA.Utility;
 
 /// <summary>
 /// 자원 정보

@@ -6,8 +6,6 @@ using System.Collections.Generic;
 using GameData.JsonObject;
 using GameData;
 using Meta;
-using FF.Uniduino;
-using Logs;
 using FF.Types.Valu;
 using Sound.SO;
 

@@ -3,7 +3,6 @@ using UnityEngine;
 using UnityEngine.EventSystems;
 using FF.Events;
 using FF.Message;
-using Com.Mod.Super;
 using FENVOLIA.Unity;
 
 namespace FF

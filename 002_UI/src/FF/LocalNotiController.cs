@@ -3,7 +3,7 @@ using UnityEngine;
 using UnityEngine.EventSystems;
 using FF.Events;
 using FF.Message;
-using FF.Res.AccountAccess;
+using static FF.Res.AccountAccess;
 using NotificationSamples;
 using UnityEngine.Serialization;
 

@@ -14,7 +14,6 @@ using Controllers;
 using FF.Res;
 using Sound;
 using UI.Village.Market;
-using Unity;
 
 namespace FF
 {

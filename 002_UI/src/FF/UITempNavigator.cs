@@ -2,30 +2,9 @@ using UnityEngine;
 using UI;
 using FF;
 using GameData;
-using GameData.Framework;
-using UI.Menu;
-using FF.Constant;
-using UI.Menu.ContentsTest;
-using UI.Custom;
-using UI.Menu.insidewindow;
-using UI.TweenAction;
-using UI.Menu.Mailbox;
-using UI.Free;
-using UI.Menu.Leaderboard;
-using UI.UI_DG_Village_HugeMonster.Scripts;
 using UI.Arena;
-using UI.Menu.StageMenu;
-using UI.Quest;
-using UI.MessageBox;
-using RoomMgr.Arena;
-using UI.FacilitySpot.Guardtower;
 using UI.Village.Market;
 using UnityEngine.SceneManagement;
-using FF.Table;
-using RoomMgr.InfiDgn;
-using UI.Menu.insidewindow.Craft;
-using UI.Menu.Mining;
-using UI.Relay;
 
 namespace FF
 {

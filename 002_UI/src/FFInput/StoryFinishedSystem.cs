@@ -1,11 +1,8 @@
 using System.Collections.Generic;
 using Controllers;
 using Entitas;
-using GameData.CSV;
 using GameEnums;
-using GameModels.ActService;
 using System.Linq;
-using EnumServerCmd = FF.Message.EnumServerCmd;
 
 namespace FFInput {
     public partial class StoryFinishedSystem : ReactiveSystem<InputEntity> {

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using Entitas;
-using EnumServerCmd = FF.Message.EnumServerCmd;
 
 namespace FFInput {
     public class UIEventHandlingSystem : ReactiveSystem<InputEntity> {

@@ -3,7 +3,6 @@ using FF.GameLog;
 using FF.GameLog.LogData;
 using FF.Types.Valu;
 using GameData.JsonObject;
-using EnumServerCmd = FF.Message.EnumServerCmd;
 
 namespace FFInput
 {

@@ -3,7 +3,6 @@
  using Battle;
  using CodeStage.AntiCheat.ObscuredTypes;
  using GameData.JsonObject;
- using Services;
  using Vector2 = System.Numerics.Vector2;
  
  namespace Meta

@@ -4,7 +4,7 @@ using FF;
 using UnityEngine.EventSystems;
 
 using FF.Res;
-using Battle.LogicService;
+using static Battle.LogicService;
 using Battle;
 using CodeStage.AntiCheat.ObscuredTypes;
 using Views.Components;

@@ -1,7 +1,7 @@
 using Spine.Unity;
 using CodeStage.AntiCheat.ObscuredTypes;
 using Battle;
-using Battle.LogicService;
+using static Battle.LogicService;
 using UnityEngine;
 
 namespace Views

@@ -1,4 +1,3 @@
-using FF.Event;
 
 namespace FF.Common
 {

@@ -5,7 +5,6 @@ using FENVOLIA.Backend;
 using UnityEngine;
 using FF.Types;
 using GEntity = Entitas.IEntity;
-using GConst = FF.Types.Constants;
 
 namespace FF.Param
 {

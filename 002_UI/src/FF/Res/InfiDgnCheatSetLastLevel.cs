@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using FF;
-using RoomMgr.InfiDgn;
 
 namespace FF.Res
 {

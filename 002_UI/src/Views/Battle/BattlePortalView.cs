@@ -3,7 +3,6 @@ using Entitas.Unity;
 using Views.Components;
 using FENVOLIA.Helper;
 using System;
-using ConfigTable;
 using Battle;
 using Controllers;
 

@@ -2,7 +2,6 @@ using System;
 using System.Linq;
 using UnityEngine;
 using Utilities;
-using GameBase;
 using GameData.JsonObject;
 using FENVOLIA.Helper;
 using Views.Config;

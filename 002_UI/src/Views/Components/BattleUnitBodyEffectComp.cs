@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 using System;
-using FF.EntityView.BattleView;
+using static FF.EntityView.BattleView;
 using UnityEngine;
 using System.Linq;
 using Entitas;

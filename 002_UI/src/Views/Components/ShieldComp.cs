@@ -3,7 +3,7 @@ using Collections = System.Collections.Generic;
 
 using UnityEngine;
 using Entitas;
-using FF.EntityView.BattleView;
+using static FF.EntityView.BattleView;
 
 namespace Views.Components {
     [RequireComponent(typeof(EntityLinkerComp))]

@@ -1,10 +1,5 @@
 using UnityEngine;
-using ObviLia.Asset;
-using FormulaBase;
-using TableTool;
-using FF.EntityView.BattleView;
-using Tutorial;
-using View.UI;
+using static FF.EntityView.BattleView;
 using Views.Effect;
 
 namespace Views.Battle.Units

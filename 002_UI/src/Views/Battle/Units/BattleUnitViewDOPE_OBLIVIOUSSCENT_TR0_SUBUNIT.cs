@@ -1,6 +1,3 @@
-using CALTAVIA.ViewModel;
-using CALTAVIA.GameModel;
-using CALTAVIA.Utility;
 using DG.Tweening;
 
 namespace Views.Battle.Units

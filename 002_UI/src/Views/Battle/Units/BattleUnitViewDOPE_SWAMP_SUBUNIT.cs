@@ -1,7 +1,6 @@
-using FF.Battle.Units;
 using Sirenix.OdinInspector;
 using UnityEngine;
-using FF.EntityView.BattleView;
+using static FF.EntityView.BattleView;
 using Views.Effect;
 
 namespace Views.Battle.Units

@@ -1,9 +1,8 @@
-using FF.Battle.Units;
 using Sirenix.OdinInspector;
 using UnityEngine;
 using UnityEngine.UI;
 using FF.Data;
-using FF.EntityView.BattleView;
+using static FF.EntityView.BattleView;
 using GameEnums;
 using Spine;
 using Spine.Unity;

@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 using DG.Tweening;
-using FF.EntityView.BattleView;
+using static FF.EntityView.BattleView;
 using GameEnums;
 using UnityEngine;
 using Views.Effect;

@@ -1,4 +1,4 @@
-using FF.EntityView.BattleView;
+using static FF.EntityView.BattleView;
 using GameEnums;
 using UnityEngine;
 using Views.Effect;

@@ -1,9 +1,8 @@
 using System;
 using Controllers;
 using DG.Tweening;
-using FF.EntityView.BattleView;
+using static FF.EntityView.BattleView;
 using FF.EntityView.BattleView.StateMachineBehaviour;
-using Utils;
 using Views.ActiveSkill;
 using Views.Effect;
 using Random = UnityEngine.Random;

@@ -1,9 +1,5 @@
 using UnityEngine;
-using ObviLia.Asset;
-using FormulaBase;
-using TableTool;
-using FF.EntityView.BattleView;
-using Tutorial;
+using static FF.EntityView.BattleView;
 
 namespace Views.Battle.Units
 {

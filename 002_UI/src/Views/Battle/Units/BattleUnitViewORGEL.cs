@@ -1,9 +1,8 @@
 using System;
 using DG.Tweening;
 using Entitas;
-using FF.EntityView.BattleView;
+using static FF.EntityView.BattleView;
 using FF.EntityView.BattleView.StateMachineBehaviour;
-using Utils;
 using Views.ActiveSkill;
 using Random = UnityEngine.Random;
 

@@ -1,6 +1,6 @@
 using System;
 using Controllers;
-using FF.EntityView.BattleView;
+using static FF.EntityView.BattleView;
 using FF.EntityView.BattleView.StateMachineBehaviour;
 using UnityEngine;
 using Views.Effect;

@@ -1,8 +1,7 @@
-using FF.Battle.Units;
 using Sirenix.OdinInspector;
 using UnityEngine;
 using FF.Data;
-using FF.EntityView.BattleView;
+using static FF.EntityView.BattleView;
 using GameEnums;
 using Spine;
 using Spine.Unity;

@@ -2,7 +2,6 @@ using Entitas;
 using System.Collections.Generic;
 using UnityEngine;
 using CodeStage.AntiCheat.ObscuredTypes;
-using Constants = Contexts.Constants;
 
 
 /// <summary>

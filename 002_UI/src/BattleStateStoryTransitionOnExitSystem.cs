@@ -1,7 +1,6 @@
 using Entitas;
 using System.Collections.Generic;
 using UnityEngine;
-using Constants = Contexts.Constants;
 using CodeStage.AntiCheat.ObscuredTypes;
 
 

@@ -1,7 +1,6 @@
 using Entitas;
 using UnityEngine;
 using CodeStage.AntiCheat.ObscuredTypes;
-using Constants = Contexts.Constants;
 
 
 /// <summary>

@@ -127,6 +127,24 @@ namespace Views.Components
         }
 
         /// <summary>
+        /// Takes the effect object from the pool and tracks it under effID; an effect already
+        /// under that ID is returned to the pool first.
+        /// </summary>
+        public void AddEffect(string prefabPath, string effID, BodyEffectClearType clearType, float duration, int entityID = -1)
+        {
+	        if (string.IsNullOrEmpty(prefabPath) || string.IsNullOrEmpty(effID))
+		        return;
+	        ClearEffect(effID);
+	        var effObj = _effObjCache.Get(Contexts.Meta.ViewConstantService.GetABNameByPrefabID(prefabPath), prefabPath);
+	        effObj.transform.SetParent(_effCont != null ? _effCont.transform : transform, false);
+	        effObj.transform.localPosition = Vector3.zero;
+	        var artInfo = effObj.GetComponent<UnitEffectArtInfo>() ?? effObj.AddComponent<UnitEffectArtInfo>();
+	        _effects[effID] = new Effect(prefabPath, effObj, artInfo, clearType, duration, entityID);
+	        if (artInfo.artType == UnitEffectArtInfo.ArtType.BONE_FOLLOW)
+		        SetPositionByBone(effObj, artInfo.BoneName);
+        }
+
+        /// <summary>
         /// Does nothing for an empty or unknown ID. Otherwise the object goes back to the pool
         /// before the entry is removed.
         /// </summary>

@@ -124,6 +124,37 @@ namespace Views.Effect
             return Vector2.zero;
         }
 
+        /// <summary>
+        /// Starts the effect in a battle: listens to the battle's pause and ready events (Reset
+        /// removes them), places it and runs its lifetime; a delay keeps the art hidden until it
+        /// passes and is added to the lifetime.
+        /// </summary>
+        public void Show(string battleName, Vector2 localPosition, GameEnums.DirX faceDir, float scale, float lifeTime,
+            bool startRandomFrame, bool layeredByYPos, float delay = 0f)
+        {
+            InitializeBattleView(battleName);
+            var listenerUIEntity = Contexts.BattleManager(battleName).btlMgrListenerUIEntity;
+            listenerUIEntity.AddBtlMgrAnyPausedListener(this);
+            listenerUIEntity.AddBtlMgrAnyUnpausedListener(this);
+            listenerUIEntity.AddBtlMgrAnyStateReadyListener(this);
+            SetFaceDir(faceDir);
+            SetLocalPosition(localPosition);
+            transform.localScale = new Vector3(scale, scale, 1f);
+            SetLifeTime(lifeTime + delay);
+            SetStartRandomFrame(startRandomFrame);
+            SetLayerByYPos(layeredByYPos);
+            if (delay > 0f && _effObject != null)
+            {
+                _effObject.SetActive(false);
+                Invoke("ShowEffectObject", delay);
+            }
+        }
+
+        void ShowEffectObject()
+        {
+            _effObject.SetActive(true);
+        }
+
         protected void SetLifeTime(float lifeTime)
         {
             // Once a lifetime is running and an entity is linked, any new lifetime becomes 0. This

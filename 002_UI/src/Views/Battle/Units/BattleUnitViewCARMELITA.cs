@@ -1,6 +1,7 @@
 using System;
 using UnityEngine;
 using static FF.EntityView.BattleView;
+using Views.Effect;
 
 namespace Views.Battle.Units
 {

@@ -1,7 +1,6 @@
 using Sirenix.OdinInspector;
 using UnityEngine;
 using UnityEngine.UI;
-using FF.Data;
 using static FF.EntityView.BattleView;
 using GameEnums;
 using Spine;

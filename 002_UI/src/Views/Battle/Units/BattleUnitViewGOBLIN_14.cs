@@ -1,6 +1,5 @@
 using Sirenix.OdinInspector;
 using UnityEngine;
-using FF.Data;
 using static FF.EntityView.BattleView;
 using GameEnums;
 using Spine;

@@ -2,7 +2,6 @@ using System;
 using Controllers;
 using DG.Tweening;
 using static FF.EntityView.BattleView;
-using FF.EntityView.BattleView.StateMachineBehaviour;
 using Views.ActiveSkill;
 using Views.Effect;
 using Random = UnityEngine.Random;

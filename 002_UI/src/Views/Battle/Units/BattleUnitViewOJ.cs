@@ -1,7 +1,6 @@
 using System;
 using Controllers;
 using static FF.EntityView.BattleView;
-using FF.EntityView.BattleView.StateMachineBehaviour;
 using UnityEngine;
 using Views.Effect;
 using Random = UnityEngine.Random;

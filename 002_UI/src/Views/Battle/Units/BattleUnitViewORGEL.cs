@@ -2,7 +2,6 @@ using System;
 using DG.Tweening;
 using Entitas;
 using static FF.EntityView.BattleView;
-using FF.EntityView.BattleView.StateMachineBehaviour;
 using Views.ActiveSkill;
 using Random = UnityEngine.Random;
 

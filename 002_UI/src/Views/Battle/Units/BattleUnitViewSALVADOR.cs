@@ -4,7 +4,6 @@ using System.Linq;
 using Controllers;
 using DG.Tweening;
 using static FF.EntityView.BattleView;
-using FF.EntityView.BattleView.StateMachineBehaviour;
 using Views.ActiveSkill;
 using Views.Effect;
 using Random = UnityEngine.Random;

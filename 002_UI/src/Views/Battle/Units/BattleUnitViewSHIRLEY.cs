@@ -1,5 +1,4 @@
 using static FF.EntityView.BattleView;
-using FF.EntityView.BattleView.StateMachineBehaviour;
 using Views.Effect;
 
 

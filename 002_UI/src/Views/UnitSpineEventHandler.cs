@@ -59,7 +59,7 @@ namespace Views
             // cache has no entry, so both registering for it and firing it throw
             // KeyNotFoundException.
             foreach (var spineEvent in GameConsts.UnitSpineEventCache.Values)
-                _eventHandlers.Add(spineEvent, () => { });
+                _eventHandlers[(GameEnums.UnitSpineEvent)spineEvent] = () => { };
         }
 
         /// <summary>

@@ -1,3 +1,4 @@
+using GameInst = FF.GameInst;
 using UnityEngine;
 using UnityEngine.EventSystems;
 using DG.Tweening;

@@ -1,3 +1,4 @@
+using GameInst = FF.GameInst;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -1,3 +1,6 @@
+using System.Collections.Generic;
+using FF;
+using FF.Res;
 using CodeStage.AntiCheat.ObscuredTypes;
 using Entitas;
 using FF.Utility.Format;
@@ -39,5 +42,47 @@ public partial class AbyssBattleStateVictoryTransitionOnExitSystem
             entity.hasBtlMgrStateTransition &&
             (entity.btlMgrStateTransition.TransitFrom == BattleState.Victory) &&
             (entity.btlMgrStateTransition.TransitDelay <= 0.0f);
+    }
+
+    protected override void Execute(List<BattleManagerEntity> entities)
+    {
+        var e = entities.SingleEntity();
+        
+        if (e.btlMgrStateTransition.TransitTo == BattleState.Reset)
+        {
+            // The command sent depends on FirstPlayService being on.
+            var apiCmd = FirstPlayService.IsOn() ? $"infiDgn/finishInfiDgn" : $"infiDgn/resetInfiDgn";
+            // Looks the room up again by its ID. If no room matches, reading roomID from the
+            // result may fail.
+            var roomID = Contexts.Meta.InfinteDungeon.GetRoomAbyssBy(( d ) => d.roomID == _battleManagerContext.btlMgrRoomInfo.RoomID) .roomID;
+
+            // Back to first evo
+            _battleContext.LogicService.BackToFirstPartOnLoad();
+            
+            // Cleanup and BattleFinish run even when the response is not OK. Only ApplyChanges is
+            // skipped on failure.
+            FuncHelper.FinishAndStartInfiDgnRoom(apiCmd, roomID, ( l3FuncRes ) =>
+            {
+                var l3FuncResMaster = FuncHelper.FuncResFromL3Res<InfiDgnFinishBattle>(l3FuncRes);
+                if (l3FuncRes.IsOK())
+                {
+                    Contexts.World.ApplyChanges(l3FuncResMaster);
+                }
+                _battleContext.LogicService.GetUnitStatisticsAndRemoveEntity();
+                // The room level is written onto the response before BattleFinish and the proxy
+                // entity read it.
+                l3FuncResMaster.roomLevel = (int) _battleManagerContext.btlMgrRoomInfo.RoomLevel;
+                _battleManagerContext.BattleFinish(apiCmd, l3FuncResMaster);
+                // Passes the same response to the world through a new entity carrying the proxy
+                // response.
+                var worldEntity = Contexts.World.CreateEntity();
+                worldEntity.AddWorldProxyServerResp(apiCmd, l3FuncResMaster);
+            });
+        }
+        else  // Quit the game, won't be reset.
+        {
+            _battleContext.LogicService.GetUnitStatisticsAndRemoveEntity();
+            _battleContext.LogicService.DestroyAllAreaEffect();
+        }
     }
 }

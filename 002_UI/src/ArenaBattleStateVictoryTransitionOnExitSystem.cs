@@ -1,3 +1,6 @@
+using System.Collections.Generic;
+using FF;
+using FF.Res;
 using CodeStage.AntiCheat.ObscuredTypes;
 using Entitas;
 using FF.Utility.Format;
@@ -39,5 +42,25 @@ public partial class ArenaBattleStateVictoryTransitionOnExitSystem
             entity.hasBtlMgrStateTransition &&
             (entity.btlMgrStateTransition.TransitFrom == BattleState.Victory) &&
             (entity.btlMgrStateTransition.TransitDelay <= 0.0f);
+    }
+
+    protected override void Execute(List<BattleManagerEntity> entities)
+    {
+        var e = entities.SingleEntity();
+        
+        // Any target other than Reset does nothing here, and no cleanup runs.
+        if (e.btlMgrStateTransition.TransitTo == BattleState.Reset)
+        {
+            var apiCmd = $"arena/finishArena";
+            FuncHelper.ReqMsgClrc(apiCmd, (l3FuncRes) => {
+                // On a failed response, nothing is applied and BattleFinish is never called.
+                if (l3FuncRes.IsOK())
+                {
+                    var l3FuncResMaster = FuncHelper.FuncResFromL3Res<ArenaBattleFinish>(l3FuncRes);
+                    Contexts.World.ApplyChanges(l3FuncResMaster);
+                    _battleManagerContext.BattleFinish(apiCmd, l3FuncResMaster);
+                }
+            });
+        }
     }
 }

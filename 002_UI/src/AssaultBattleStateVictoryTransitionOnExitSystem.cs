@@ -1,3 +1,5 @@
+using System.Collections.Generic;
+using FF.Res;
 using CodeStage.AntiCheat.ObscuredTypes;
 using Entitas;
 using FF;
@@ -40,5 +42,34 @@ public partial class AssaultBattleStateVictoryTransitionOnExitSystem
             entity.hasBtlMgrStateTransition &&
             (entity.btlMgrStateTransition.TransitFrom == BattleState.Victory) &&
             (entity.btlMgrStateTransition.TransitDelay <= 0.0f);
+    }
+
+    protected override void Execute(List<BattleManagerEntity> entities)
+    {
+        var e = entities.SingleEntity();
+        
+        if (e.btlMgrStateTransition.TransitTo == BattleState.Reset)
+        {
+            var apiCmd =  $"tdAC/finishAssAnomalousCombat";
+            // Back to first evo
+            _battleContext.LogicService.BackToFirstPartOnLoad();
+            // The callback always clears units and finishes the battle. Results are applied only
+            // on OK.
+            FuncHelper.FinishAndWaitForTDACBasicStateReady(apiCmd, ( l3FuncRes ) => {
+                var l3FuncResMaster = FuncHelper.FuncResFromL3Res<TDACFinishAssault>(l3FuncRes);
+                if (l3FuncRes.IsOK())
+                {
+                    Contexts.World.ApplyChanges(l3FuncResMaster);
+                }
+                _battleContext.LogicService.GetUnitStatisticsAndRemoveEntity();
+                _battleManagerContext.BattleFinish(apiCmd, l3FuncResMaster);
+            });
+            
+        }
+        else  // Quit the game, won't be reset.
+        {
+            _battleContext.LogicService.GetUnitStatisticsAndRemoveEntity();
+            _battleContext.LogicService.DestroyAllAreaEffect();
+        }
     }
 }

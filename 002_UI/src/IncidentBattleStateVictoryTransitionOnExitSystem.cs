@@ -1,3 +1,6 @@
+using System.Collections.Generic;
+using CodeStage.AntiCheat.ObscuredTypes;
+using GameEnums;
 using Entitas;
 using FF;
 using FF.Res;
@@ -37,5 +40,30 @@ public class IncidentBattleStateVictoryTransitionOnExitSystem : ReactiveSystem<B
         return entity.hasBtlMgrStateTransition
             && entity.btlMgrStateTransition.TransitFrom == GameEnums.BattleState.VICTORY
             && entity.btlMgrStateTransition.TransitDelay <= 0;
+    }
+
+    protected override void Execute(List<BattleManagerEntity> entities)
+    {
+        var e = entities.SingleEntity();
+        if (e.btlMgrStateTransition.TransitTo == BattleState.Reset)
+        {
+            var apiCmd = "tdIncident/finishBattle";
+            // The callback always clears units and finishes the battle. Results are applied only
+            // on OK.
+            FuncHelper.FinishAndWaitForTDIncidentStateReady(apiCmd, ( l3FuncRes ) => {
+                var l3FuncResMaster = FuncHelper.FuncResFromL3Res<TDIncidentFinishBattle>(l3FuncRes);
+                if (l3FuncRes.IsOK())
+                {
+                    Contexts.World.ApplyChanges(l3FuncResMaster);
+                }
+                _battleContext.LogicService.GetUnitStatisticsAndRemoveEntity();
+                _battleManagerContext.BattleFinish(apiCmd, l3FuncResMaster);
+            });
+        }
+        else  // Quit the game, won't be reset.
+        {
+            _battleContext.LogicService.GetUnitStatisticsAndRemoveEntity();
+            _battleContext.LogicService.DestroyAllAreaEffect();
+        }
     }
 }

@@ -1,3 +1,4 @@
+using Text = UnityEngine.UI.Text;
 using System;
 using System.Collections.Generic;
 using FF.Types.Valu;

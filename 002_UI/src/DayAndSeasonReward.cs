@@ -1,3 +1,4 @@
+using Text = UnityEngine.UI.Text;
 using System.Linq;
 using static FF.GameInst;
 using GameData.JsonObject;

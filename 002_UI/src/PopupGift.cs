@@ -1,3 +1,5 @@
+using ShopPrd = GameData.JsonObject.ShopPrd;
+using Text = UnityEngine.UI.Text;
 using System.Collections.Generic;
 using UI.Icons;
 using UI.Shop.MarketTab_02;

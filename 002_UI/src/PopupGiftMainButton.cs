@@ -1,3 +1,4 @@
+using Text = UnityEngine.UI.Text;
 using FF;
 using FF.Types;
 using GameData.JsonObject;

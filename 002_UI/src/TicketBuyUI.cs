@@ -1,3 +1,4 @@
+using Text = UnityEngine.UI.Text;
 using FF;
 using FF.Res;
 using static FF.GameInst;

@@ -1,3 +1,4 @@
+using Unit = GameData.JsonObject.Unit;
 using System;
 using System.Collections.Generic;
 using System.Linq;

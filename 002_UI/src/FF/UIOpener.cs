@@ -1,3 +1,4 @@
+using Unit = GameData.JsonObject.Unit;
 using FF;
 using FF.Types;
 using FF.Types.Valu;

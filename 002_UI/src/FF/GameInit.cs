@@ -2,7 +2,6 @@ using System;
 using UnityEngine;
 using UnityEngine.EventSystems;
 using FF.Events;
-using FF.Message;
 using FENVOLIA.Unity;
 
 namespace FF

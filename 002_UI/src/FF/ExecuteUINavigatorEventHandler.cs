@@ -42,7 +42,7 @@ namespace FF
 			// Unknown mission codes only log a warning and do nothing.
 			if(!_uiNavigatorByMissionCode.ContainsKey(missionCode))
 			{
-				Debug.LogWarning("Unable to find mission guide for " + missionCode);
+				UnityEngine.Debug.LogWarning("Unable to find mission guide for " + missionCode);
 				return;
 			}
 

@@ -42,7 +42,7 @@ namespace FF
 			
 			_created = true;
 			
-			Debug.Log("GameInit: Starting MissingHeroes - Time=" + Time.realtimeSinceStartup);
+			UnityEngine.Debug.Log("GameInit: Starting MissingHeroes - Time=" + Time.realtimeSinceStartup);
 		    
 			Input.multiTouchEnabled = false;
 			Application.targetFrameRate = 30;
@@ -51,7 +51,7 @@ namespace FF
 			BetterStreamingAssets.Initialize();
 			global::Build.LoadBuildInfo();
 			
-			Debug.Log("GameInit: Version " + global::Build.FullVer);
+			UnityEngine.Debug.Log("GameInit: Version " + global::Build.FullVer);
 
 			_clientLogReportCount = 0;
 			_errorPopupOpen = false;

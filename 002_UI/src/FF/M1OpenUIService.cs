@@ -174,7 +174,7 @@ namespace FF
             // A missing prefab only logs a warning; the callback is never called on this path.
             if (prefabAsset == null)
             {
-                Debug.LogWarning($"failed to load ContTest/{menuID}");
+                UnityEngine.Debug.LogWarning($"failed to load ContTest/{menuID}");
                 return;
             }
 
@@ -288,7 +288,7 @@ namespace FF
             // callers waiting on it are not notified.
             if (prefabAsset == null)
             {
-                Debug.LogWarning($"Invalid guide id used. Guide id : {guideID}");
+                UnityEngine.Debug.LogWarning($"Invalid guide id used. Guide id : {guideID}");
                 return;
             }
 

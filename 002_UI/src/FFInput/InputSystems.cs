@@ -51,6 +51,16 @@ namespace FFInput
             return entity.hasFFInputArenaBattleStart;
         }
 
+        protected override void Execute(System.Collections.Generic.List<InputEntity> entities) {
+            foreach (var e in entities) {
+                this.apiCmd = "arena/startBattle";
+                this.openID = e.fFInputArenaBattleStart.openID;
+                this.othPlGaUID = e.fFInputArenaBattleStart.opponentGameUID;
+                var param = new FF.Param.ArenaBattleStart { goHash = e.fFInputArenaBattleStart.goHash, openID = this.openID, othPlGaUID = this.othPlGaUID };
+                Contexts.Start.Server.CallSeqNoAPI(this.apiCmd, param, onResArenaBattleStart);
+            }
+        }
+
 
         #region inner on Response delegate function
 
@@ -87,6 +97,15 @@ namespace FFInput
 
         protected override bool Filter(InputEntity entity) {
             return entity.hasFFInputQuestFinish;
+        }
+
+        protected override void Execute(System.Collections.Generic.List<InputEntity> entities) {
+            foreach (var e in entities) {
+                this.apiCmd = "asmt/finishQuestV2";
+                this.coInst = Contexts.World.worldQuestInsts.coInstsDic[e.fFInputQuestFinish.openID];
+                var param = new FF.Param.AsmtFinishQuestV2 { openID = e.fFInputQuestFinish.openID };
+                Contexts.Start.Server.CallSeqNoAPI(this.apiCmd, param, onResAsmtFinishQuestV2);
+            }
         }
 
 

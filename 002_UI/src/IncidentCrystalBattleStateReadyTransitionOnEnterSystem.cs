@@ -1,3 +1,4 @@
+using WaveSpawn = FF.Res.WaveSpawn;
 using System.Collections.Generic;
 using System.Linq;
 using CodeStage.AntiCheat.ObscuredTypes;

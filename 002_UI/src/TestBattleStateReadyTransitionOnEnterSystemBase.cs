@@ -1,3 +1,4 @@
+using FF.Utility.Format;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -1,3 +1,4 @@
+using UISelectableComponent = UI.UISelectableComponent;
 using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.Events;

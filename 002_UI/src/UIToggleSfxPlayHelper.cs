@@ -1,3 +1,4 @@
+using UISelectableComponent = UI.UISelectableComponent;
 using UnityEngine;
 using UnityEngine.Events;
 using UnityEngine.UI;

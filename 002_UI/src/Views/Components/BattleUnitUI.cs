@@ -1,3 +1,4 @@
+using UIKateStack = UI.UIKateStack;
 using UnityEngine;
 using Random = UnityEngine.Random;
 

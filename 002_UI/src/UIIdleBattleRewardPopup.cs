@@ -1,3 +1,4 @@
+using DarkableButtonComponents = global::ButtonComponents.DarkableButtonComponents;
 using ButtonComponents;
 using Entitas;
 using FF;

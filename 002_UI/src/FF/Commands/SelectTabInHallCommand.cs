@@ -1,3 +1,4 @@
+using BaseAnimationToggleComponents = UI.BaseAnimationToggleComponents;
 using UI;
 
 namespace FF.Commands

@@ -1,3 +1,4 @@
+using GroupSpawnBase = FF.Res.GroupSpawnBase;
 using GameInst = FF.GameInst;
 using System;
 using System.Collections.Generic;

@@ -32,7 +32,7 @@ namespace Views
            
            // Fills an entry for every cached spine event, so GetSoundID can index directly; before
            // Init it throws KeyNotFoundException.
-           foreach (var value in GameConsts.UnitSpineEventCache.Values)
+           foreach (GameEnums.UnitSpineEvent value in GameConsts.UnitSpineEventCache.Values)
            {
                _dicSoundIDs[value] = GetUnitSoundIDs(gdUnit, value.ToString());
            }

@@ -132,8 +132,7 @@ namespace Views.Battle
         public void AddBodyEffect(string prefabPath, string effID, BodyEffectClearType clearType = BodyEffectClearType.TIME_DURATION,
             BattleEntity referencedEntity = null, float duration = 5f)
         {
-            _bodyEffectComp.AddEffect(prefabPath, effID, clearType, duration,
-                referencedEntity != null ? referencedEntity.creationIndex : -1);
+            _bodyEffectComp.AddEffect(effID, prefabPath, clearType, referencedEntity, duration);
         }
 
         public void ShowHitEffect(global::Battle.UnitHitEffectType hitEffectType, string hitEffectPrefabID)

@@ -128,20 +128,27 @@ namespace Views.Components
 
         /// <summary>
         /// Takes the effect object from the pool and tracks it under effID; an effect already
-        /// under that ID is returned to the pool first.
+        /// under that ID is returned to the pool first. A referenced entity ties the effect to it
+        /// for REFERENCED_ENTITY_DESTROYED.
         /// </summary>
-        public void AddEffect(string prefabPath, string effID, BodyEffectClearType clearType, float duration, int entityID = -1)
+        public BattleBodyEffectView AddEffect(string effID, string prefabPath, BodyEffectClearType clearType = BodyEffectClearType.TIME_DURATION,
+	        BattleEntity referencedEntity = null, float duration = 5f)
         {
 	        if (string.IsNullOrEmpty(prefabPath) || string.IsNullOrEmpty(effID))
-		        return;
+		        return null;
 	        ClearEffect(effID);
 	        var effObj = _effObjCache.Get(Contexts.Meta.ViewConstantService.GetABNameByPrefabID(prefabPath), prefabPath);
 	        effObj.transform.SetParent(_effCont != null ? _effCont.transform : transform, false);
 	        effObj.transform.localPosition = Vector3.zero;
 	        var artInfo = effObj.GetComponent<UnitEffectArtInfo>() ?? effObj.AddComponent<UnitEffectArtInfo>();
-	        _effects[effID] = new Effect(prefabPath, effObj, artInfo, clearType, duration, entityID);
+	        _effects[effID] = new Effect(prefabPath, effObj, artInfo, clearType, duration,
+		        referencedEntity != null ? referencedEntity.creationIndex : -1);
 	        if (artInfo.artType == UnitEffectArtInfo.ArtType.BONE_FOLLOW)
 		        SetPositionByBone(effObj, artInfo.BoneName);
+	        var effectView = effObj.GetComponent<BattleBodyEffectView>() ?? effObj.AddComponent<BattleBodyEffectView>();
+	        effectView.EffID = effID;
+	        effectView.PrefabPath = prefabPath;
+	        return effectView;
         }
 
         /// <summary>

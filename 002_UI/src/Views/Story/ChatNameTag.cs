@@ -31,7 +31,7 @@ namespace Views.Story
             }
             else
             {
-                Meta.PrefabAsset asset = new Meta.PrefabAsset((Object) dialogue.ThumbnailPrefab, (string) null);
+                Meta.PrefabAsset asset = new Meta.PrefabAsset((GameObject) dialogue.ThumbnailPrefab, (string) null);
                 _thumbnail = asset.CreateInst(ThumbnailPanel, false);
                 // Mirrors the thumbnail when the character speaks from the left by negating x and
                 // z scale; z keeps the handedness flip consistent.

@@ -34,7 +34,7 @@ namespace Views.Story
             }
             else
             {
-                Meta.PrefabAsset asset = new Meta.PrefabAsset((Object) dialogue.ThumbnailPrefab, (string) null);
+                Meta.PrefabAsset asset = new Meta.PrefabAsset((GameObject) dialogue.ThumbnailPrefab, (string) null);
                 Thumbnail = asset.CreateInst(ThumbnailPanel, false);
             }
             

@@ -1,3 +1,4 @@
+using Res = FF.Res;
 using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;

@@ -1,3 +1,4 @@
+using Res = FF.Res;
 using UI;
 using UnityEngine;
 using UnityEngine.Events;

@@ -1,3 +1,4 @@
+using Res = FF.Res;
 using UnityEngine;
 using UI;
 using UnityEngine.UI;

@@ -1,4 +1,5 @@
  using System.Collections.Generic;
+ using Debug = UnityEngine.Debug;
  using System.Numerics;
  using Battle;
  using CodeStage.AntiCheat.ObscuredTypes;

@@ -1,3 +1,4 @@
+using LogData = FF.GameLog.LogData;
 using System.Collections.Generic;
 using System.Linq;
 using Entitas;

@@ -157,6 +157,24 @@ namespace Views.Battle
             AudioController.PlaySFX(_entityLinkerComp.BtlCtx.battleName.Value, soundID);
         }
 
+        public void SetEntity(Entitas.IEntity entity)
+        {
+            CacheComponents();
+            _boundingBoxFollowerComp = GetComponent<BoundingBoxFollowerComp>();
+            var battleEntity = (BattleEntity)entity;
+            _entityLinkerComp.Link(entity);
+            InitializeBattleView(battleEntity.contextInfo.name);
+            _positionEventHandler.SetEntity(entity);
+            _faceDirEventHandler.SetEntity(entity);
+            _visibleEventHandler.SetEntity(entity);
+            _healthPointEventHandler.SetEntity(entity);
+            battleEntity.AddBattlePortalStateTransitionListener(this);
+            battleEntity.AddBattleEventGlowListener(this);
+            battleEntity.AddBattleEventUnitHitEffectListener(this);
+            battleEntity.AddBattleEventUnitSoundEffectListener(this);
+            entity.OnDestroyEntity += EntityOnDestroyEntity;
+        }
+
         public void Reset()
         {
             _entityLinkerComp.UnLink();

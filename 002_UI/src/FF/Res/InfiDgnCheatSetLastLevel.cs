@@ -1,3 +1,4 @@
+using Buff = FF.Res.RoomMgr.InfiDgn.Buff;
 using System;
 using System.Collections.Generic;
 using FF;

@@ -1,3 +1,4 @@
+using Valu = FF.Types.Valu;
 using System;
 using FF;
 using UnityEngine;

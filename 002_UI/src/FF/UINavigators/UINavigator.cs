@@ -1,5 +1,5 @@
 using FF;
-using FF.UI.Village.TrainStation;
+using UI.Village.TrainStation;
 using UnityEngine;
 
 namespace FF.UINavigators

@@ -30,4 +30,30 @@ public class NightmareBattleStateVictoryTransitionOnExitSystem : ReactiveSystem<
             && entity.btlMgrStateTransition.TransitFrom == GameEnums.BattleState.VICTORY
             && entity.btlMgrStateTransition.TransitDelay <= 0;
     }
+
+    /// <summary>
+    /// Reports the cleared stage; the reply is applied, the battle finished and the reply posted
+    /// as a "tdNightmare/finish" server response, which the nightmare battle UI handles.
+    /// </summary>
+    protected override void Execute(System.Collections.Generic.List<BattleManagerEntity> entities)
+    {
+        string apiCmd = "tdNightmare/finish";
+        var param = new FF.Param.TDNightmareFinish
+        {
+            openID = _battleManagerContext.btlMgrEntryBattleOperaInfo.OpenID,
+            stage = Contexts.World.GetNightmareNextStage(),
+            skipped = false,
+        };
+        Contexts.Start.Server.CallSeqNoAPI(apiCmd, param, (l3FuncRes) =>
+        {
+            var res = FuncHelper.FuncResFromL3Res<TDNightmareFinish>(l3FuncRes);
+            if (l3FuncRes.IsOK())
+            {
+                Contexts.World.ApplyChanges(res);
+                Contexts.World.ReplaceWorldNightmareNightmare(res.nightmare);
+            }
+            _battleManagerContext.BattleFinish(apiCmd, res);
+            Contexts.World.CreateEntity().AddWorldProxyServerResp(apiCmd, res);
+        });
+    }
 }

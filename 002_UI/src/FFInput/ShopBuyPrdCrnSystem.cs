@@ -21,8 +21,8 @@ namespace FFInput {
         /// </summary>
         protected override void Execute(List<InputEntity> entities) {
             foreach (var e in entities) {
-                string cmTypeID = e.fFInputShopBuyPrdCrn.CmTypeID;
-                bool sendToMail = e.fFInputShopBuyPrdCrn.SendToMail;
+                string cmTypeID = e.fFInputShopBuyPrdCrn.cmTypeID;
+                bool sendToMail = e.fFInputShopBuyPrdCrn.sendToMail;
                 CrtMall2.Instance.BuyProductFromCurrencyMall(cmTypeID, (resp) => {
                     FF.Res.ShopBuyPrdV2 funcRes = resp.FuncResFromL3Res<FF.Res.ShopBuyPrdV2>();
                     if (funcRes.IsOK) {

@@ -111,6 +111,42 @@ public abstract class DropMovementViewBase : BattleViewBase, IEntityView
             .SetEase(Ease.Linear);
     }
 
+    /// <summary>
+    /// Links the drop entity and lays out its motion: after the drop's show delay it flies from
+    /// the dropping unit's body height, a random distance to a random side, lands for the
+    /// movement's stay time and then waits for the box effect.
+    /// </summary>
+    public virtual void SetEntity(IEntity entity)
+    {
+        CacheComponents();
+        var battleEntity = (BattleEntity)entity;
+        _entityLinkerComp.Link(entity);
+        InitializeBattleView(battleEntity.contextInfo.name);
+        _entityLinkerComp.BtlMgrCtx.btlMgrListenerUIEntity.AddBtlMgrAnyPausedListener(this);
+        _entityLinkerComp.BtlMgrCtx.btlMgrListenerUIEntity.AddBtlMgrAnyUnpausedListener(this);
+        entity.OnDestroyEntity += EntityOnDestroyEntity;
+
+        var dropItem = battleEntity.battleDropItem;
+        var moveSO = GetMovementSO();
+        _visibleComp.Visible = false;
+        _showDelay = dropItem.ShowDelay;
+        _appearDelay = moveSO.DropAppearTime;
+        _stopDelay = moveSO.DropStayTime;
+        _moveLeft = UnityEngine.Random.value < 0.5f;
+
+        _startFootPos = FENVOLIA.Helper.Extensions.ToUnityVector(dropItem.Position);
+        _destFootPos = _startFootPos + new Vector2((_moveLeft ? -1f : 1f) * moveSO.DropAppearDistX, -moveSO.DropAppearDistY);
+        _startCurvePos = new Vector2(0f, dropItem.StartHeight);
+        _destCurvePos = Vector2.zero;
+        transform.localPosition = _startFootPos;
+
+        // Without a show delay the drop shows at once.
+        if (_showDelay <= 0f)
+        {
+            ShowDrop();
+        }
+    }
+
     public virtual void Reset()
     {
         // Removes the pause and unpause listeners before unlinking, so a pooled view does not

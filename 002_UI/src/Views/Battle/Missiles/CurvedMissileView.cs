@@ -254,6 +254,58 @@ namespace Views.Battle.Missiles
             }
         }
 
+        /// <summary>
+        /// Links the missile entity: it is lifted at its attacker's throw bone (or placed at its
+        /// custom start position) until fired, then flies to a random point around its target.
+        /// </summary>
+        public void SetEntity(IEntity entity)
+        {
+            _entity = (BattleEntity)entity;
+            _entityLinkerComp.Link(entity);
+            InitializeBattleView(_entity.contextInfo.name);
+            _entityLinkerComp.BtlMgrCtx.btlMgrListenerUIEntity.AddBtlMgrAnyPausedListener(this);
+            _entityLinkerComp.BtlMgrCtx.btlMgrListenerUIEntity.AddBtlMgrAnyUnpausedListener(this);
+            _entity.AddBattleFiredMissileListener(this);
+            _entity.AddBattleMissileResultListener(this);
+            entity.OnDestroyEntity += OnDestroyEntity;
+
+            if (_entity.hasBattleFaceDir)
+            {
+                _faceDirComp.FaceDir = _entity.battleFaceDir.Value;
+            }
+
+            if (_entity.hasBattleTargetInfo)
+            {
+                _targetEid = _entity.battleTargetInfo.Eid;
+                _lastTargetPos = FENVOLIA.Helper.Extensions.ToUnityVector(_entity.battleTargetInfo.LastPosition);
+                var target = _entityLinkerComp.ObjLookup.GetGameObject(_targetEid);
+                var targetView = target != null ? target.GetComponent<IBattleTargetView>() : null;
+                if (targetView != null)
+                {
+                    _randTargetVec = new Vector2(UnityEngine.Random.Range(-0.25f, 0.25f) * targetView.GetTargetWidth(),
+                                                 UnityEngine.Random.Range(-0.25f, 0.25f) * targetView.GetTargetHeight());
+                }
+            }
+
+            var attacker = _entity.hasBattleAttackerInfo ? _entityLinkerComp.ObjLookup.GetGameObject(_entity.battleAttackerInfo.Eid) : null;
+            _parentBattleUnitView = attacker != null ? attacker.GetComponent<BattleUnitView>() : null;
+            _throwBoneName = _entity.hasBattleAttackCustomStartBone
+                ? _entity.battleAttackCustomStartBone.BoneName
+                : UnitBodyBoneFollowerComp.BONE_SHOT_EFF;
+
+            if (_entity.hasBattleAttackCustomStartPos)
+            {
+                _startPosType = StartPosType.CustomPos;
+                transform.localPosition = FENVOLIA.Helper.Extensions.ToUnityVector(_entity.battleAttackCustomStartPos.Value);
+            }
+            else
+            {
+                _startPosType = StartPosType.Unit;
+            }
+
+            SwitchState(MissileState.Lifted);
+        }
+
         public void Reset()
         {
             _entityLinkerComp.BtlMgrCtx.btlMgrListenerUIEntity?.RemoveBtlMgrAnyPausedListener(this);

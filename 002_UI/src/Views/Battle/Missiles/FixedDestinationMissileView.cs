@@ -117,6 +117,45 @@ namespace Views.Battle.Missiles
             transform.localPosition = new Vector3(pos.x, pos.y, (pos.y - 0.1f) * CopyY2ZPositionComp.Y_TO_Z_RATE);
         }
 
+        /// <summary>
+        /// Links the missile entity and aims it: it starts at its owner's throw bone (or its own
+        /// position without an owner view) and covers the way to its destination in its flying
+        /// time once fired.
+        /// </summary>
+        public void SetEntity(IEntity entity)
+        {
+            _entity = (BattleEntity)entity;
+            _entityLinkerComp.Link(entity);
+            InitializeBattleView(_entity.contextInfo.name);
+            _entityLinkerComp.BtlMgrCtx.btlMgrListenerUIEntity.AddBtlMgrAnyPausedListener(this);
+            _entityLinkerComp.BtlMgrCtx.btlMgrListenerUIEntity.AddBtlMgrAnyUnpausedListener(this);
+            _entity.AddBattleMissileResultListener(this);
+            _entity.AddBattleFiredMissileListener(this);
+            _entity.AddBattleUnitSHI_YANNormalAttackDeliverRemovedListener(this);
+            entity.OnDestroyEntity += OnDestroyEntity;
+
+            var missile = _entity.battleFixedDestinationMissile;
+            _destPos = FENVOLIA.Helper.Extensions.ToUnityVector(missile.DestPos);
+            var owner = _entityLinkerComp.ObjLookup.GetGameObject(missile.OwnerEid);
+            _parentBattleUnitView = owner != null ? owner.GetComponent<BattleUnitView>() : null;
+            _throwBoneName = _entity.hasBattleAttackCustomStartBone
+                ? _entity.battleAttackCustomStartBone.BoneName
+                : Views.Components.UnitBodyBoneFollowerComp.BONE_SHOT_EFF;
+            Vector2 startPos = _parentBattleUnitView != null
+                ? _parentBattleUnitView.BoneFollowerComp.GetBonePositionInField(_throwBoneName)
+                : (_entity.hasPosition ? FENVOLIA.Helper.Extensions.ToUnityVector(_entity.position.Value) : transform.localPosition.ToVector2());
+            SetPosition(startPos);
+            if (_entity.hasBattleFaceDir)
+            {
+                _faceDirComp.FaceDir = _entity.battleFaceDir.Value;
+            }
+
+            float flyingTime = missile.FlyingTime;
+            _speed = flyingTime > 0f ? Vector2.Distance(startPos, _destPos) / flyingTime : 0f;
+            _visibleComp.Visible = false;
+            _entitySet = true;
+        }
+
         public void Reset()
         {
             _entityLinkerComp.BtlMgrCtx.btlMgrListenerUIEntity?.RemoveBtlMgrAnyPausedListener((IBtlMgrAnyPausedListener)this, true);

@@ -1,11 +1,10 @@
 using FF;
 using FF.Events;
 using FF.Res;
-using FF.Res.Shop;
+using static FF.Res.Shop;
 using FF.Types.Valu;
 using GameData.JsonObject;
 using FENVOLIA.Backend;
-using FENVOLIA.Backend.JSON;
 using System;
 using System.Collections.Generic;
 using UI.Icons;

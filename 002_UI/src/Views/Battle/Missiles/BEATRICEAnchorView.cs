@@ -73,6 +73,31 @@ namespace Views.Battle.Missiles
             _chainBoneFollower = chainObj.GetComponent<BoneFollower>();
         }
 
+        /// <summary>
+        /// Links the anchor entity; it stays hidden until the battle sends its shot and hit
+        /// positions, then flies there, and flips when told to return.
+        /// </summary>
+        public void SetEntity(IEntity entity)
+        {
+            _entity = (BattleEntity)entity;
+            _assetService = Contexts.Meta.AssetService;
+            _entityLinkerComp.Link(entity);
+            InitializeBattleView(_entity.contextInfo.name);
+            _entityLinkerComp.BtlMgrCtx.btlMgrListenerUIEntity.AddBtlMgrAnyPausedListener(this);
+            _entityLinkerComp.BtlMgrCtx.btlMgrListenerUIEntity.AddBtlMgrAnyUnpausedListener(this);
+            _entity.AddBattleMissileResultListener(this);
+            _entity.AddBattleBEATRICEAnchorAttackStateListener(this);
+            _entity.AddBattleBEATRICEAnchorShotHitInterpolateListener(this);
+            entity.OnDestroyEntity += OnDestroyEntity;
+
+            if (_entity.hasBattleFaceDir)
+            {
+                _missileArtFaceDirComp.FaceDir = _entity.battleFaceDir.Value;
+            }
+            ReturnSpeed = GetMissileMoveSpeed();
+            _visibleComp.Visible = false;
+        }
+
         public void Reset()
         {
             _entityLinkerComp.BtlMgrCtx.btlMgrListenerUIEntity?.RemoveBtlMgrAnyPausedListener(this);

@@ -230,7 +230,7 @@ public partial class UIIdleBattleRewardPopup : T2MenuUI
             imageValus.Add(ValuObj.CreateValuHXP(kImageAmountStep.heroExp));
         }
 
-        EventManager.TriggerEvent<ITakeIdleRewardEventHandler>((handler, data) => handler.EnqueueIconImageDrops(imageValus, Vector3.zero));
+        GameInst.EventManager.TriggerEvent<ITakeIdleRewardEventHandler>((handler, data) => handler.EnqueueIconImageDrops(imageValus, Vector3.zero));
 
         // Gold, crystal and essence are already shown by the image drops above, so they are
         // removed here to avoid showing them twice as icon drops.
@@ -239,7 +239,7 @@ public partial class UIIdleBattleRewardPopup : T2MenuUI
         valusForIconDrop.RemoveAll(kValu => kValu.IsCurrencyWithAmt(CrnType.CRYSTAL));
         valusForIconDrop.RemoveAll(kValu => kValu.IsCurrencyWithAmt(CrnType.ESSENCE));
 
-        EventManager.TriggerEvent<ITakeIdleRewardEventHandler>((handler, data) => handler.EnqueueValuIconDrops(valusForIconDrop));
+        GameInst.EventManager.TriggerEvent<ITakeIdleRewardEventHandler>((handler, data) => handler.EnqueueValuIconDrops(valusForIconDrop));
 
         // The local idle stack is reset to match the server's new last-stack time. Stack seconds,
         // count and hero EXP are zeroed, and every stacked Valu entity is destroyed.

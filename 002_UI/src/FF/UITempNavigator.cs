@@ -1,3 +1,6 @@
+using BGMPlayer = Sound.BGMPlayer;
+using AudioController = Controllers.AudioController;
+using Market = UI.Market.Market;
 using UnityEngine;
 using UI;
 using FF;

@@ -227,6 +227,43 @@ namespace Views.Battle.Missiles
             }
         }
 
+        /// <summary>
+        /// Links the missile entity: it is shot out of sight for the attack's pre-attack delay,
+        /// then drops from the attacker's throw bone height onto its target.
+        /// </summary>
+        public void SetEntity(IEntity entity)
+        {
+            _entity = (BattleEntity)entity;
+            _entityLinkerComp.Link(entity);
+            InitializeBattleView(_entity.contextInfo.name);
+            _entityLinkerComp.BtlMgrCtx.btlMgrListenerUIEntity.AddBtlMgrAnyPausedListener(this);
+            _entityLinkerComp.BtlMgrCtx.btlMgrListenerUIEntity.AddBtlMgrAnyUnpausedListener(this);
+            _entity.AddBattleFiredMissileListener(this);
+            _entity.AddBattleMissileResultListener(this);
+            entity.OnDestroyEntity += OnDestroyEntity;
+
+            if (_entity.hasBattleFaceDir)
+            {
+                _faceDirComp.FaceDir = _entity.battleFaceDir.Value;
+            }
+
+            var attacker = _entity.hasBattleAttackerInfo ? _entityLinkerComp.ObjLookup.GetGameObject(_entity.battleAttackerInfo.Eid) : null;
+            _parentBattleUnitView = attacker != null ? attacker.GetComponent<BattleUnitView>() : null;
+            _throwBoneName = _entity.hasBattleAttackCustomStartBone
+                ? _entity.battleAttackCustomStartBone.BoneName
+                : UnitBodyBoneFollowerComp.BONE_SHOT_EFF;
+
+            _targetEid = _entity.hasBattleTargetInfo ? _entity.battleTargetInfo.Eid : 0;
+            _lastTargetPos = _entity.hasBattleTargetInfo
+                ? FENVOLIA.Helper.Extensions.ToUnityVector(_entity.battleTargetInfo.LastPosition)
+                : transform.localPosition.ToVector2();
+            _shootAltitude = _parentBattleUnitView != null
+                ? Mathf.Max(0f, _parentBattleUnitView.BoneFollowerComp.GetBonePositionInField(_throwBoneName).y - _lastTargetPos.y)
+                : 0f;
+            _shootingTimeLeft = _entity.hasBattleTimerPreAtkDelay ? (float)_entity.battleTimerPreAtkDelay.Value : 0f;
+            SwitchState(MissileState.Shooting);
+        }
+
         public void Reset()
         {
             _entityLinkerComp.BtlMgrCtx.btlMgrListenerUIEntity?.RemoveBtlMgrAnyPausedListener(this);

@@ -31,6 +31,25 @@ public class EntityLinkerComp : MonoBehaviour
         ObjLookup.SetLookup(_eID, gameObject);
     }
 
+    /// <summary>
+    /// Links as Link does; with EntityLinkType.Destroy the object is also told when the entity is
+    /// destroyed, through its EntityOnDestroyEntity message.
+    /// </summary>
+    public void SetEntity(Entitas.IEntity entity, EntityLinkType linkType)
+    {
+        Link(entity);
+        if (linkType == EntityLinkType.Destroy)
+        {
+            entity.OnDestroyEntity += OnLinkedEntityDestroyed;
+        }
+    }
+
+    void OnLinkedEntityDestroyed(Entitas.IEntity entity)
+    {
+        entity.OnDestroyEntity -= OnLinkedEntityDestroyed;
+        gameObject.SendMessage("EntityOnDestroyEntity", entity, SendMessageOptions.DontRequireReceiver);
+    }
+
     public void UnLink()
     {
         // The lookup service may already be torn down during battle shutdown, so removal is
@@ -57,4 +76,13 @@ public class EntityLinkerComp : MonoBehaviour
     {
         return (_battleEntity != null && _btlMgrCtx != null && !_btlMgrCtx.isReadyToDeactivate && _btlCtx != null && !_btlCtx.isReadyToDeactivate);
     }
+}
+
+/// <summary>
+/// How a linked object follows its entity: Keep stays when the entity goes; Destroy is told.
+/// </summary>
+public enum EntityLinkType
+{
+    Keep,
+    Destroy,
 }

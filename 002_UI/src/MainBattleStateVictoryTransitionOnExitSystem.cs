@@ -39,42 +39,32 @@ public class MainBattleStateVictoryTransitionOnExitSystem : ReactiveSystem<Battl
             && entity.btlMgrStateTransition.TransitDelay <= 0;
     }
 
+    /// <summary>
+    /// Reports the won zone ("field/finishBattle", the command the field and shop handlers wait
+    /// for); on success the changes and the next zone are applied before the battle finishes, and
+    /// the reply is posted as a server response.
+    /// </summary>
     protected override void Execute(List<BattleManagerEntity> entities)
     {
-        string apiCmd = "FIELD_FINISH_BATTLE";
-        // The signature arguments are consumed here, so a second run for the same command gets a
-        // fresh check rather than reusing them.
-        var sigArgs = BackEnd.Instance.CheckAndConsumeSignatureArgs(apiCmd);
-
-        long curTime = TimeUtil.util.Now();
-        // Without valid signature arguments nothing is posted and the battle is never finished by
-        // this system.
-        if (!Model.IsSigArgsValid(sigArgs, apiCmd, curTime))
+        string apiCmd = "field/finishBattle";
+        var param = new FF.Param.FieldFinishBattle
         {
-            D.Warn($"Sig arguments is not valid. sigArgs: {sigArgs}, curTime: {curTime}");
-            return;
-        }
-
-        BackEnd.Instance.Post(Contexts.World.FieldService.FinishBattle(sigArgs["sig"], (long)sigArgs["ts"],
-            (l3FuncRes) =>
+            zoneToTry = Contexts.World.worldMainDungeonZone.Zone,
+            win = true,
+            skipped = false,
+        };
+        Contexts.Start.Server.CallSeqNoAPI(apiCmd, param, (l3FuncRes) =>
+        {
+            // On a failed response nothing is applied and BattleFinish is not called, so the
+            // battle stays open.
+            if (l3FuncRes.IsOK())
             {
-                // On a failed response nothing is applied and BattleFinish is not called, so the
-                // battle stays open.
-                if (l3FuncRes.IsOK())
-                {
-                    FieldFinishBattle res = FuncHelper.FuncResFromL3Res<FieldFinishBattle>(l3FuncRes);
-
-                    // Server changes are applied before the zone is replaced and before
-                    // BattleFinish, so listeners see updated world data.
-                    Contexts.World.ApplyChanges(res);
-                    Contexts.World.ReplaceWorldMainDungeonZone(res.nextZone);
-
-                    // Battle Finish
-                    _battleManagerContext.BattleFinish(apiCmd, res);
-                    // The proxy response entity is created after BattleFinish, so anything
-                    // reacting to it sees a finished battle.
-                    Contexts.World.CreateEntity().AddWorldProxyServerResp(apiCmd, res);
-                }
-            }));
+                FieldFinishBattle res = FuncHelper.FuncResFromL3Res<FieldFinishBattle>(l3FuncRes);
+                Contexts.World.ApplyChanges(res);
+                Contexts.World.ReplaceWorldMainDungeonZone(res.nextZone);
+                _battleManagerContext.BattleFinish(apiCmd, res);
+                Contexts.World.CreateEntity().AddWorldProxyServerResp(apiCmd, res);
+            }
+        });
     }
 }

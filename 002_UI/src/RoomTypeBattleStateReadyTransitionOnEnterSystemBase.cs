@@ -10,8 +10,6 @@ using FF.Res;
 using GameData.JsonObject;
 using Utilities;
 using World;
-using Controllers = GameController.Controllers;
-using Views = VelvaVex.Views;
 
 public abstract class RoomTypeBattleStateReadyTransitionOnEnterSystemBase : BattleStateReadyTransitionOnEnterSystem
 {

@@ -3,7 +3,6 @@ using Controllers;
 using Entitas;
 using GameEnums;
 using System.Linq;
-using EnumServerCmd = FF.Message.EnumServerCmd;
 
 namespace FFInput {
     public partial class StoryFinishedSystem : ReactiveSystem<InputEntity> {

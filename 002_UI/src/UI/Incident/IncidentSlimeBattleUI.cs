@@ -9,7 +9,6 @@ namespace UI.Incident
     using System.Collections.Generic;
     using System.Collections;
     using GameEnums;
-    using FENVOLIA.Model.JsonInfo;
     using CodeStage.AntiCheat.ObscuredTypes;
 
     public class IncidentSlimeBattleUI : IncidentBattleUIBase, IBtlMgrAnyIncidentSlimeCountListener,

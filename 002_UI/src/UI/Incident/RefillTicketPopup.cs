@@ -2,7 +2,6 @@ using FF;
 using FF.GameOpera.JsonObject;
 using FF.Types;
 using FENVOLIA.Backend;
-using FENVOLIA.Model.JsonInfo;
 using System;
 using UnityEngine.UI;
 using static FENVOLIA.Backend.FuncHelper;

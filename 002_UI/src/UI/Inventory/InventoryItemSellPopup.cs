@@ -9,6 +9,7 @@ using UnityEngine.EventSystems;
 using UnityEngine.UI;
 using Utilities;
 using Views.Config;
+using Text = UnityEngine.UI.Text;
 
 namespace UI.Inventory
 {

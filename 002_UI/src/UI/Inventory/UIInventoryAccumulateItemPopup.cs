@@ -5,7 +5,6 @@ using GameEnums;
 using UI.ButtonComponents;
 using UnityEngine;
 using UnityEngine.UI;
-using Types.Valu;
 
 namespace UI.Inventory
 {

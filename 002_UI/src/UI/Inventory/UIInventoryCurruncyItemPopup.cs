@@ -11,8 +11,8 @@ using UnityEngine.UI;
 using System.Collections.Generic;
 using FF.Types;
 using System;
-using Utilities.PoolBase;
 using FF.Types.Valu;
+using Text = UnityEngine.UI.Text;
 
 namespace UI.Inventory
 {

@@ -10,7 +10,7 @@ using UI.Icons;
 using UnityEngine;
 using UnityEngine.UI;
 using Utilities;
-using Utilities.PoolBase;
+using Text = UnityEngine.UI.Text;
 
 namespace UI.Inventory
 {

@@ -1,8 +1,6 @@
 using System.Collections.Generic;
-using GameData.ID;
 using FF;
 using FF.Res;
-using FF.Types.MetaObj;
 using UnityEngine;
 using UnityEngine.EventSystems;
 using UnityEngine.SceneManagement;

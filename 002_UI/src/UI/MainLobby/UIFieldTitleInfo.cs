@@ -3,6 +3,7 @@ using GameData.JsonObject;
 using UnityEngine;
 using UnityEngine.UI;
 using Meta;
+using Text = UnityEngine.UI.Text;
 
 namespace UI.MainLobby
 {

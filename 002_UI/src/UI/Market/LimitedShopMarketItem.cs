@@ -1,10 +1,8 @@
 using System;
-using System.CommonLibrary;
 using FF;
 using FF.GameOpera.JsonObject;
 using FF.Types.Valu;
 using GameData.JsonObject;
-using Packet.Server;
 using UnityEngine;
 using UnityEngine.EventSystems;
 using Utilities;

@@ -1,9 +1,8 @@
-using FF.Item;
 using FF.Res;
-using FF.UI;
 using GameData.JsonObject;
 using UnityEngine;
 using UnityEngine.UI;
+using Text = UnityEngine.UI.Text;
 
 namespace UI.Market
 {

@@ -5,7 +5,6 @@ using Controllers;
 using FF;
 using FF.Events;
 using FF.Res;
-using FENVOLIA.TimeSystem;
 using UnityEngine;
 using UnityEngine.Events;
 using UnityEngine.UI;

@@ -3,7 +3,6 @@ using GameData.JsonObject;
 using UnityEngine;
 using FF.GameOpera.JsonObject;
 using FF.Types.Valu;
-using GameData.JsonObject.MetaView;
 using GameEnums;
 using UnityEngine.Events;
 using UnityEngine.EventSystems;

@@ -6,12 +6,9 @@ using UnityEngine.UI;
 using FF;
 using FF.Res;
 using FF.Types.Valu;
-using GameData.Constants;
 using GameData.JsonObject;
 using Sirenix.OdinInspector;
 using UI.UnitCard;
-using Packet.Server;
-using UI.Market.Box;
 using UnityEngine.SceneManagement;
 
 namespace UI.Market

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.CommonLibrary;
 using CodeStage.AntiCheat.ObscuredTypes;
 using Sirenix.OdinInspector;
 

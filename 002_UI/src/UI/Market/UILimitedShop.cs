@@ -1,9 +1,7 @@
 using System.Collections.Generic;
 using System.Linq;
 using FF;
-using PlayMode.Battle;
 using FF.GameOpera.JsonObject;
-using GameData.Constants;
 using GameData.JsonObject;
 using UnityEngine;
 

@@ -1,5 +1,4 @@
 using System;
-using Constant;
 using FF;
 using FF.Types.Valu;
 using UI.GearDetailInfoPopup;

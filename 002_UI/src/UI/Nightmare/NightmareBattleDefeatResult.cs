@@ -4,7 +4,7 @@ namespace UI.Nightmare
     using FF;
     using FF.Res;
     using GameData.JsonObject;
-    using Meta.Services;
+    using static Meta.Services;
     using UI.ButtonComponents;
     using UnityEngine;
 

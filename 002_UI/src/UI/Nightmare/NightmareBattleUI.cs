@@ -1,8 +1,7 @@
 using FF;
-using Framework;
 using FF.Events;
 using FF.Res;
-using Battle.LogicService;
+using static Battle.LogicService;
 using CodeStage.AntiCheat.ObscuredTypes;
 using Sound;
 using System.Collections;

@@ -2,7 +2,7 @@ namespace UI.NightmareDungeon
 {
     using FF;
     using GameData.JsonObject;
-    using Meta.Services;
+    using static Meta.Services;
     using UI.ButtonComponents;
     using UnityEngine;
     using UnityEngine.EventSystems;

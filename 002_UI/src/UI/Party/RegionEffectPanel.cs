@@ -6,6 +6,7 @@ using Meta;
 using UnityEngine;
 using UnityEngine.Events;
 using UnityEngine.UI;
+using Text = UnityEngine.UI.Text;
 
 namespace UI.Party
 {

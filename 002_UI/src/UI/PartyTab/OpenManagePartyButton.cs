@@ -1,4 +1,3 @@
-using Constant;
 using FF;
 using UnityEngine;
 

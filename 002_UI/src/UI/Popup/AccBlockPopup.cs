@@ -1,5 +1,5 @@
 using System;
-using FF.Res.AccountAccess;
+using static FF.Res.AccountAccess;
 using FENVOLIA.Helper;
 using UnityEngine;
 using UnityEngine.UI;

@@ -3,6 +3,7 @@ using Meta;
 using UnityEngine;
 using UnityEngine.Serialization;
 using UnityEngine.UI;
+using Text = UnityEngine.UI.Text;
 
 namespace UI.TestBattle
 {

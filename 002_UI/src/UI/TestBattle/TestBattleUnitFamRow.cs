@@ -2,6 +2,7 @@ using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;
 using GameData.JsonObject;
+using Text = UnityEngine.UI.Text;
 
 namespace UI.TestBattle
 {

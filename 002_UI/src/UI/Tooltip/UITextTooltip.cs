@@ -1,8 +1,8 @@
-using FF.BalanceConfig;
 using FF.Types.Valu;
 using GameData.JsonObject;
 using UnityEngine;
 using UnityEngine.UI;
+using Text = UnityEngine.UI.Text;
 
 namespace UI.Tooltip
 {

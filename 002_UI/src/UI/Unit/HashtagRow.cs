@@ -7,6 +7,7 @@ using UnityEngine.Events;
 using UnityEngine.UI;
 using Meta;
 using Utilities;
+using Text = UnityEngine.UI.Text;
 
 namespace UI.Unit
 {

@@ -4,6 +4,7 @@ using GameData.JsonObject;
 using GameData;
 using UnityEngine.Events;
 using Meta;
+using Text = UnityEngine.UI.Text;
 
 namespace UI.Unit
 {

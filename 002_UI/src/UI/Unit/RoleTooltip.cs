@@ -2,6 +2,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using GameData.JsonObject;
 using Meta;
+using Text = UnityEngine.UI.Text;
 
 namespace UI.Unit
 {

@@ -1,7 +1,6 @@
 using GameEnums;
 using GameData.JsonObject;
 using FF;
-using ReadyWarrior;
 using System.Linq;
 using UnityEngine;
 using UnityEngine.EventSystems;
@@ -9,6 +8,7 @@ using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 using Utilities;
 using CodeStage.AntiCheat.ObscuredTypes;
+using Text = UnityEngine.UI.Text;
 
 namespace UI.Unit
 {

@@ -1,9 +1,7 @@
 using UnityEngine;
-using ReadyWarrior;
 using UnityEngine.UI;
 using GameData.JsonObject;
 using GameEnums;
-using ReadyWarrior.Entitas;
 using Utilities;
 using CodeStage.AntiCheat.ObscuredTypes;
 

@@ -1,9 +1,7 @@
 using FF;
 using UnityEngine;
 using GameEnums;
-using ReadyWarrior;
 using UnityEngine.EventSystems;
-using FF.Event;
 using FF.Events;
 
 namespace UI.Unit

@@ -1,6 +1,5 @@
 using System;
 using System.Linq;
-using CommonStructures;
 using FF;
 using FF.GameLog.LogData;
 using FF.Res;
@@ -9,6 +8,7 @@ using GameData.JsonObject;
 using FENVOLIA.Backend;
 using UnityEngine;
 using UnityEngine.UI;
+using Text = UnityEngine.UI.Text;
 
 namespace UI.Unit
 {

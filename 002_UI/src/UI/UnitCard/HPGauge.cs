@@ -1,6 +1,5 @@
 using CodeStage.AntiCheat.ObscuredTypes;
 using UnityEngine;
-using UtilityExtension;
 using Math = System.Math;
 using Utilities;
 using UnityEngine.Serialization;

@@ -1,11 +1,7 @@
 using UnityEngine;
 using System;
-using GameContents;
 using UnityEngine.UI;
 using CodeStage.AntiCheat.ObscuredTypes;
-using Data.GameMessage;
-using FF.Collections;
-using FF.String;
 
 namespace UI.UnitCard
 {

@@ -1,4 +1,3 @@
-using Data;
 using GameData.JsonObject;
 using System;
 using UnityEngine;

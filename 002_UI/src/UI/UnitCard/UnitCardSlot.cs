@@ -1,4 +1,3 @@
-using Data;
 using GameData;
 using UI.ManageParty;
 using UnityEngine;

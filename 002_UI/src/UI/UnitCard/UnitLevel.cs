@@ -2,6 +2,7 @@ using CodeStage.AntiCheat.ObscuredTypes;
 using GameData.JsonObject;
 using UnityEngine;
 using UnityEngine.UI;
+using Text = UnityEngine.UI.Text;
 
 namespace UI.UnitCard
 {

@@ -6,7 +6,6 @@ using FF;
 using UnityEngine;
 using UI.Village;
 using GameData.JsonObject;
-using OBeautifulLandscape.Mission.Log;
 using UI.CollectBook;
 #endregion 네임스페이스
 

@@ -3,6 +3,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using FF;
 using GameData.JsonObject;
+using Text = UnityEngine.UI.Text;
 
 namespace UI.WorldMap {
     [DisallowMultipleComponent]

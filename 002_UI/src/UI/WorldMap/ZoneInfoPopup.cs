@@ -7,6 +7,7 @@ using UI.UnitViewWorld;
 using UnityEngine;
 using UnityEngine.UI;
 using Utilities;
+using Text = UnityEngine.UI.Text;
 
 namespace UI.WorldMap
 {

@@ -1,10 +1,10 @@
 using CALTAVIA;
-using CALTAVIA.Res;
 using GameData.JsonObject;
 using FENVOLIA.Backend;
 using System;
 using UnityEngine;
 using UnityEngine.UI;
+using Text = UnityEngine.UI.Text;
 
 namespace UI.Shop.MarketTab_02
 {

@@ -5,7 +5,6 @@ namespace UI.Shop.MarketTab_02
     using System.Collections.Generic;
     using UnityEngine;
     using UnityEngine.Events;
-    using Backend;
     using FENVOLIA.Backend;
     using FF;
     using FF.Res;
@@ -13,26 +12,13 @@ namespace UI.Shop.MarketTab_02
     using FF.GameLog;
     using GameData.JsonObject;
     using FF.Types.Valu;
-    using FF.Assets;
     using Utilities;
     using ButtonComponents;
-    using JalsaVia;
-    using Jsons;
     using FF.Types;
     using OBDEZA.IAP;
-    using ZBase.UnityScreenNavigator.Core;
-    using UI.Screens;
-    using UI.Popups;
     using UI.Shop;
     using UnityEngine.Purchasing;
     using Newtonsoft.Json;
-    using AssetsDownload;
-    using GALogic;
-    using FF.GameLog.LogData.shop;
-    using FF.IAP;
-    using Jallenix;
-    using FF.Defines;
-    using SDK_JH;
 
     public partial class M1ProductInfo : ProductInfo, IMHIAPStorePurchaseListener
     {

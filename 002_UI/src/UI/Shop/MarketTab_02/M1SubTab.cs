@@ -4,11 +4,9 @@ namespace UI.Shop.MarketTab_02
     using System.Collections.Generic;
     using UnityEngine;
     using FF.Types.Valu;
-    using FF.Assets;
     using FF.Types;
     using GameData.JsonObject;
     using GameEnums;
-    using Backend;
 
 
     /// <summary>

@@ -7,8 +7,6 @@ using FF.Types.Valu;
 using GameData.JsonObject;
 using FENVOLIA.Backend;
 using UI.ButtonComponents;
-using UI.Shop.MerchantTab;
-using UI.Shop.MoneyTab;
 using UnityEngine;
 
 namespace UI.Shop.MarketTab_02

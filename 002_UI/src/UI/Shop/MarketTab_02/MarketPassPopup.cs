@@ -1,11 +1,10 @@
 using FF;
 using FF.Events;
 using FF.Res;
-using FF.Res.Shop;
+using static FF.Res.Shop;
 using FF.Types.Valu;
 using GameData.JsonObject;
 using FENVOLIA.Backend;
-using FENVOLIA.Backend.JSON;
 using System;
 using System.Collections.Generic;
 using UI.Icons;
@@ -13,6 +12,7 @@ using UnityEngine;
 using UnityEngine.EventSystems;
 using UnityEngine.UI;
 using Utilities;
+using Text = UnityEngine.UI.Text;
 
 namespace UI.Shop.MarketTab_02
 {

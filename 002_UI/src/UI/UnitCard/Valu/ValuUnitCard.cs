@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using System.Linq.Expressions;
-using FF.UIControlHelper.DynamicInfinityScrollRect;
 using GameData.JsonObject;
 using Meta;
 using UI.UnitCard.Valu;

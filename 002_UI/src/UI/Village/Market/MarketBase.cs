@@ -11,6 +11,7 @@ using FENVOLIA.Backend;
 using UI.ButtonComponents;
 using UnityEngine;
 using UnityEngine.UI;
+using Text = UnityEngine.UI.Text;
 
 namespace UI.Village.Market
 {

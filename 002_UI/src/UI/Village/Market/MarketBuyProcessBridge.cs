@@ -1,8 +1,6 @@
-using FF.Window;
 using System;
 using DG.Tweening;
 using FF;
-using FF.GameAds;
 using FF.GameLog;
 using FF.GameLog.LogData;
 using FF.Res;

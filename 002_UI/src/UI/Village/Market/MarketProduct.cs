@@ -1,10 +1,7 @@
-using Constants;
 using DG.Tweening;
 using FF;
-using FF.Bluebs;
-using FF.GameData;
-using FF.GameInst;
-using FF.Res.Market;
+using static FF.GameInst;
+using static FF.Res.Market;
 using FF.Types;
 using FF.Types.Valu;
 using FF.World.Market;
@@ -14,13 +11,12 @@ using Meta;
 using System;
 using UI.ButtonComponents;
 using UI.Icons;
-using UI.MapBlocks;
 using UnityEngine;
 using UnityEngine.EventSystems;
 using UnityEngine.UI;
 using Utilities;
-using UI.MayiHanduBridges;
 using ButtonComponents;
+using Text = UnityEngine.UI.Text;
 
 namespace UI.Village.Market
 {

@@ -1,16 +1,14 @@
-using Constants;
 using FF;
-using FF.GameData;
-using FF.Res.Market;
+using static FF.Res.Market;
 using GameData.JsonObject;
 using GameEnums;
-using GameEnums.StringJSON;
 using Meta;
 using System;
 using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
 using Utilities;
+using Text = UnityEngine.UI.Text;
 
 namespace UI.Village.Market
 {

@@ -7,7 +7,7 @@ using UI.Icons;
 using UnityEngine;
 using UnityEngine.UI;
 using GameData.JsonObject;
-using FF.GameInst;
+using static FF.GameInst;
 
 namespace UI.Village.Market
 {

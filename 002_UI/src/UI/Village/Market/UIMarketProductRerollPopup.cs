@@ -2,16 +2,14 @@ using FF;
 using FF.Types;
 using FF.World.Market;
 using FF.Types.Valu;
-using Constants;
 using UI.ButtonComponents;
 using UI.Icons;
 using UnityEngine;
 using UnityEngine.UI;
 using System;
 using GameData.JsonObject;
-using FF.GameInst;
+using static FF.GameInst;
 using GameEnums;
-using UI.MapBlocks;
 
 namespace UI.Village.Market
 {

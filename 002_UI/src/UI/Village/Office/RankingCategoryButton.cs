@@ -8,6 +8,7 @@ using UnityEngine.UI;
 using GameEnums;
 using Utilities;
 using GameData.JsonObject;
+using Text = UnityEngine.UI.Text;
 
 namespace UI.Village.Office
 {

@@ -10,6 +10,7 @@ using Debug = UnityEngine.Debug;
 using UnityEngine.UI;
 using Utilities;
 using Random = UnityEngine.Random;
+using Text = UnityEngine.UI.Text;
 namespace UI.Village.Office
 {
     public class RegionRankingListRow : MonoBehaviour, IWorldSocialPlayerInfoListener

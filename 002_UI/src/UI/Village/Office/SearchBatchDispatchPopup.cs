@@ -10,7 +10,6 @@ using GameData;
 using GameData.JsonObject;
 using UI.Asset;
 using UI.ButtonComponents;
-using UI.Village.Office.Storeroom;
 
 namespace UI.Village.Office
 {

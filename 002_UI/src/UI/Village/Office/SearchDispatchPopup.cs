@@ -7,13 +7,12 @@ namespace UI.Village.Office
     using FF;
     using FF.Common;
     using FF.Events;
-    using FF.Param.OfficeBeginSearch;
+    using static FF.Param.OfficeBeginSearch;
     using FF.Res;
-    using FF.Res.Office.Search;
+    using static FF.Res.Office.Search;
     using FF.Types.Valu;
     using GameData.JsonObject;
-    using Meta.Contexts;
-    using Meta.Services;
+    using static Meta.Services;
     using UI.ButtonComponents;
     using global::ButtonComponents.DarkableButtonComponents;
     using UI.Icons;
@@ -24,6 +23,7 @@ namespace UI.Village.Office
     using UnityEngine.Events;
     using UnityEngine.UI;
     using Utilities;
+    using Text = UnityEngine.UI.Text;
 
     /// <summary>
     /// Popup for choosing units to send on one office search; selection slots hold entity ids, with

@@ -3,20 +3,17 @@ using CodeStage.AntiCheat.ObscuredTypes;
 using FF;
 using FF.Events;
 using FF.Res;
-using FF.Res.Office.Search;
-using FF.UIEffecter;
+using static FF.Res.Office.Search;
 using GameData;
 using GameData.JsonObject;
 using FENVOLIA.Helper;
 using UI.Asset;
 using UI.ButtonComponents;
-using UI.Components;
-using UI.StatActions;
-using UI.Village.Office.Storeroom;
 using UnityEngine;
 using UnityEngine.EventSystems;
 using UnityEngine.UI;
 using Utilities;
+using Text = UnityEngine.UI.Text;
 
 namespace UI.Village.Office
 {

@@ -7,7 +7,6 @@ using FF.Res;
 using GameData;
 using GameData.JsonObject;
 using UI.Asset;
-using UI.Components;
 using UnityEngine;
 using UnityEngine.EventSystems;
 using UnityEngine.UI;

@@ -1,7 +1,6 @@
 namespace UI.Village.Office
 {
     using FF;
-    using Meta.Contexts;
     using UI.BaseAnimationToggleComponents;
     using UI.ButtonComponents;
 

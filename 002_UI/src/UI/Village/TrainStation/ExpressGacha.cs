@@ -8,7 +8,6 @@ using GameData.JsonObject;
 using FENVOLIA.Backend;
 using UnityEngine.Events;
 using UnityEngine.EventSystems;
-using Utils;
 
 namespace UI.Village.TrainStation
 {

@@ -5,6 +5,7 @@ using System;
 using Utilities;
 using UnityEngine;
 using UnityEngine.UI;
+using Text = UnityEngine.UI.Text;
 
 namespace UI.Village.TrainStation
 {

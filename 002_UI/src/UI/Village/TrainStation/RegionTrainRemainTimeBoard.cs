@@ -1,7 +1,7 @@
 using System;
 using Events;
 using FF;
-using FF.GameInst;
+using static FF.GameInst;
 using FF.GameOpera.JsonObject;
 using UnityEngine;
 using UnityEngine.EventSystems;

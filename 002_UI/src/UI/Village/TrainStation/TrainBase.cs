@@ -3,6 +3,7 @@ using GameData.JsonObject;
 using UI.Asset;
 using UnityEngine;
 using UnityEngine.UI;
+using Text = UnityEngine.UI.Text;
 
 namespace UI.Village.TrainStation
 {

@@ -1,5 +1,5 @@
 using FF;
-using FF.GameInst;
+using static FF.GameInst;
 using FF.GameOpera.JsonObject;
 using GameData.JsonObject;
 using UnityEngine.EventSystems;

@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using FF;
-using FF.GameInst;
+using static FF.GameInst;
 using FF.GameOpera.JsonObject;
 using FF.Types;
 using FF.Types.Valu;
@@ -12,6 +12,7 @@ using UnityEngine;
 using UnityEngine.EventSystems;
 using UnityEngine.UI;
 using Utilities;
+using Text = UnityEngine.UI.Text;
 
 namespace UI.Village.TrainStation
 {

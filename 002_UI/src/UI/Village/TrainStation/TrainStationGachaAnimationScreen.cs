@@ -1,11 +1,7 @@
 using Controllers;
 using DG.Tweening;
 using FF;
-using FF.Context.Extenstion;
-using FF.Extension;
-using FF.GameEvent;
 using FF.Types;
-using FF.Types.Enum;
 using FF.Types.Valu;
 using System;
 using System.Collections;

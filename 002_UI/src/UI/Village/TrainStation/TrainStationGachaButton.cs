@@ -6,15 +6,15 @@ using GameData.JsonObject;
 using UnityEngine;
 using UnityEngine.EventSystems;
 using UnityEngine.UI;
-using FF.GameInst;
+using static FF.GameInst;
 using FF.Param;
 using FF.Types.Valu;
 using Events;
 using GameEnums;
-using Server.Config;
 using UI.Village.TrainStation;
 using Utilities;
 using ContOpenInst = FF.GameOpera.JsonObject.ContOpenInst;
+using Text = UnityEngine.UI.Text;
 
 namespace UI.Village.TrainStation
 {

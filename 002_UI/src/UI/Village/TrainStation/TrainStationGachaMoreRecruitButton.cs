@@ -1,8 +1,9 @@
 using FF.Types.Valu;
 using UnityEngine;
 using UnityEngine.UI;
-using FF.GameInst;
+using static FF.GameInst;
 using GameData.JsonObject;
+using Text = UnityEngine.UI.Text;
 
 namespace UI.Village.TrainStation
 {

@@ -6,7 +6,6 @@ using GameData.JsonObject;
 using Meta;
 using UI.ButtonComponents;
 using UI.UnitCard.Valu;
-using UI.Temple;
 using UnityEngine;
 using UnityEngine.UI;
 using Utilities;

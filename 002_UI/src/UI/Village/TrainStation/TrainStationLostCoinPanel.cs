@@ -1,12 +1,13 @@
 using System.Collections.Generic;
 using FF;
-using FF.GameInst;
+using static FF.GameInst;
 using FF.Types.Valu;
 using GameData.JsonObject;
 using UI.ButtonComponents;
 using UnityEngine;
 using UnityEngine.UI;
 using Utilities;
+using Text = UnityEngine.UI.Text;
 
 namespace UI.Village.TrainStation
 {

@@ -5,13 +5,13 @@ using FENVOLIA.Backend;
 using System.Collections.Generic;
 using GameData.JsonObject;
 using System.Linq;
-using Externs;
 using UI.Icons;
 using UI.ButtonComponents;
 using UI.IconGrids;
 using Utilities;
 using UnityEngine;
 using UnityEngine.UI;
+using Text = UnityEngine.UI.Text;
 
 namespace UI.Village.TrainStation
 {

@@ -7,6 +7,7 @@ using FENVOLIA.Backend;
 using GameData.JsonObject;
 using UnityEngine;
 using UnityEngine.UI;
+using Text = UnityEngine.UI.Text;
 
 namespace UI.Market.PassComponent.GrowUpPassComponent
 {

@@ -1,5 +1,6 @@
 using FF;
 using FF.Param;
+using FF.Types.Valu;
 using GameData.JsonObject;
 using GameEnums;
 using UI.ButtonComponents;

@@ -6,7 +6,6 @@ using UI.ButtonComponents;
 using UnityEngine;
 using UnityEngine.EventSystems;
 using UnityEngine.UI;
-using static FF.GameEnums;
 
 namespace UI.NightmareDungeon
 {

@@ -6,8 +6,6 @@ namespace UI.NightmareDungeon
     using UI.ButtonComponents;
     using UnityEngine;
     using UnityEngine.EventSystems;
-    using static FF.GameEnums;
-    using static FF.GDConstant;
 
     public class NightmareEffectInfoPopup : T2MenuUI
     {

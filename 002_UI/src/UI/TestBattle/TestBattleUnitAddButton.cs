@@ -7,6 +7,7 @@ using Text = UnityEngine.UI.Text;
 
 namespace UI.TestBattle
 {
+    using Unit = GameData.JsonObject.Unit;
     /// <summary>
     /// List row for one data-table unit; pressing it adds that unit to the test battle on the team
     /// given in SetUnit.

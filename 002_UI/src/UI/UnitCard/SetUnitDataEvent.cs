@@ -5,6 +5,7 @@ using UnityEngine.Serialization;
 
 namespace UI.UnitCard
 {
+	using Unit = GameData.JsonObject.Unit;
 	/// <summary>
 	/// Serializable so the inspector can wire this event. It carries unit game data.
 	/// </summary>

@@ -8,6 +8,7 @@ using UnityEngine.UI;
 
 namespace UI.UnitCard
 {
+	using Unit = GameData.JsonObject.Unit;
 	/// <summary>
 	/// This shows the remaining cooldown as a radial or filled mask. It is full while cooling and
 	/// empty when ready.

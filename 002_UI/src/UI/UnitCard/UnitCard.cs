@@ -11,6 +11,7 @@ using UI.Asset;
 
 namespace UI.UnitCard
 {
+  using Unit = GameData.JsonObject.Unit;
   /// <summary>
   /// Card for one unit, bound either to a live world entity (listens for changes) or to plain unit
   /// data (static). Input is polled in Update rather than driven only by pointer events.

@@ -4,6 +4,7 @@ using UnityEngine;
 
 namespace UI.UnitCard
 {
+  using Unit = GameData.JsonObject.Unit;
   [RequireComponent(typeof(ValuCardFrameColorGrade))]
   public class UnitCardFrameColorSetter : MonoBehaviour
   {

@@ -3,6 +3,7 @@ using UnityEngine;
 using UnityEngine.UI;
 namespace UI.UnitCard
 {
+  using Unit = GameData.JsonObject.Unit;
   [DisallowMultipleComponent]
   [RequireComponent(typeof(LocalizedText))]
   public class UnitSkinNameText : MonoBehaviour

@@ -6,6 +6,7 @@ using UnityEngine.UI;
 
 namespace UI.UnitCard
 {
+  using Unit = GameData.JsonObject.Unit;
   [DisallowMultipleComponent]
   public class UnitSpecialtyIcon : MonoBehaviour
   {

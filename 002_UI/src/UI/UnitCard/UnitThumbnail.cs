@@ -5,6 +5,7 @@ using UnityEngine;
 
 namespace UI.UnitCard
 {
+  using Unit = GameData.JsonObject.Unit;
   [DisallowMultipleComponent]
   public class UnitThumbnail : MonoBehaviour
   {

@@ -51,7 +51,6 @@ namespace UI.Village
 
 		private VillageLibrary.VillageLibrary _villageLibrary;
 		private AlchemistHouse.AlchemistHouse _guildHouse;
-		private UI.Temple.Temple _temple;
 
 		/// <summary>
 		/// Keyed by building type and filled in Start. Every non-None value of VillageBuildings

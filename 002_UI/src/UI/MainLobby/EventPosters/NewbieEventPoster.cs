@@ -3,7 +3,6 @@ using System.Linq;
 using FF;
 using UnityEngine;
 using UnityEngine.UI;
-using AttributeType = GameData.JsonObject.AttributeType;
 
 namespace UI.MainLobby.EventPosters
 {

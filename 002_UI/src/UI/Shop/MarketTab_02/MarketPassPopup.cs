@@ -13,6 +13,7 @@ using UnityEngine.EventSystems;
 using UnityEngine.UI;
 using Utilities;
 using Text = UnityEngine.UI.Text;
+using ShopPrd = GameData.JsonObject.ShopPrd;
 
 namespace UI.Shop.MarketTab_02
 {

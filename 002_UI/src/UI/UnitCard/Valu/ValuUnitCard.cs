@@ -5,10 +5,11 @@ using Meta;
 using UI.UnitCard.Valu;
 using UnityEngine;
 using UnityEngine.UI;
-using static GameEnums;
+using GameEnums;
 
 namespace UI.UnitCard.Valu
 {
+  using Unit = GameData.JsonObject.Unit;
   /// <summary>
   /// The card keeps two lists. The images it collects are recoloured as a group for the gray look,
   /// and the objects it spawns are destroyed by Clear.

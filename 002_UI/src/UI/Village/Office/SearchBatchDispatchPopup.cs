@@ -13,6 +13,7 @@ using UI.ButtonComponents;
 
 namespace UI.Village.Office
 {
+    using Unit = GameData.JsonObject.Unit;
     /// <summary>
     /// Assigns heroes automatically to each search waiting to be sent, lists them, and sends them
     /// in one request.

@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using FF;
 using static FF.GameInst;
+using FF.Res;
 using FF.Types.Valu;
 using GameData.JsonObject;
 using UI.ButtonComponents;

@@ -15,6 +15,7 @@ using Text = UnityEngine.UI.Text;
 
 namespace UI.Village.TrainStation
 {
+    using Unit = GameData.JsonObject.Unit;
     public class TrainStationUnitSelectPopup : T2MenuUI
     {
         [SerializeField] private Transform          m_kMainIconBase;

@@ -10,6 +10,7 @@ using UnityEngine.UI;
 using Utilities;
 using Views.Config;
 using Text = UnityEngine.UI.Text;
+using Types = FF.Types;
 
 namespace UI.Inventory
 {

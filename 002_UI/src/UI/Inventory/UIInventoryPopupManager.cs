@@ -8,6 +8,7 @@ using FF.Param;
 using UI.IconInfos;
 using UI.IconGrids;
 using GameEnums;
+using Types = FF.Types;
 
 namespace UI.Inventory
 {

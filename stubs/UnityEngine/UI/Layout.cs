@@ -8,6 +8,7 @@ namespace UnityEngine.UI
 {
     public interface ILayoutController { void SetLayoutHorizontal(); void SetLayoutVertical(); }
 
+    [RequireComponent(typeof(RectTransform))]
     public abstract class LayoutGroup : UIBehaviour, ILayoutController
     {
         public RectOffset padding { get; set; } = new RectOffset();
@@ -135,6 +136,7 @@ namespace UnityEngine.UI
         public float minHeight { get; set; } = -1f;
     }
 
+    [RequireComponent(typeof(RectTransform))]
     public class ContentSizeFitter : UIBehaviour, ILayoutController
     {
         public enum FitMode { Unconstrained = 0, MinSize = 1, PreferredSize = 2 }
@@ -156,6 +158,7 @@ namespace UnityEngine.UI
         public virtual void SetLayoutVertical() => Fit(1);
     }
 
+    [RequireComponent(typeof(RectTransform))]
     public class AspectRatioFitter : UIBehaviour
     {
         public enum AspectMode { None = 0, WidthControlsHeight = 1, HeightControlsWidth = 2, FitInParent = 3, EnvelopeParent = 4 }
@@ -177,14 +180,17 @@ namespace UnityEngine.UI
 
     public static class LayoutRebuilder
     {
-        // Children first, then the rect itself: groups place their children, fitters size their rect.
+        // Children first, then the rect itself: its fitters size it, then its groups place its children.
         public static void ForceRebuildLayoutImmediate(RectTransform layoutRoot)
         {
             if (layoutRoot == null) return;
             for (int i = 0; i < layoutRoot.childCount; i++)
                 if (layoutRoot.GetChild(i) is RectTransform child) ForceRebuildLayoutImmediate(child);
+            var controllers = new List<ILayoutController>();
             foreach (var c in layoutRoot.GetComponents<Component>())
-                if (c is ILayoutController lc && (!(c is Behaviour b) || b.isActiveAndEnabled)) { lc.SetLayoutHorizontal(); lc.SetLayoutVertical(); }
+                if (c is ILayoutController lc && (!(c is Behaviour b) || b.isActiveAndEnabled)) controllers.Add(lc);
+            foreach (var lc in controllers) if (!(lc is LayoutGroup)) { lc.SetLayoutHorizontal(); lc.SetLayoutVertical(); }
+            foreach (var lc in controllers) if (lc is LayoutGroup) { lc.SetLayoutHorizontal(); lc.SetLayoutVertical(); }
         }
     }
 }

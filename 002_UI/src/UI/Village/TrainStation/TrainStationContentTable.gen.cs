@@ -5,7 +5,6 @@ using UnityEngine.Rendering;
 using DG.Tweening.Core;
 using DG.Tweening.Plugins.Options;
 using UnityEngine.EventSystems;
-using Character = FC2.Data.Character;
 using System.Collections.Concurrent;
 using Utilities;
 

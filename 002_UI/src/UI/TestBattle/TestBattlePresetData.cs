@@ -3,10 +3,10 @@ using System.Collections.Generic;
 using System.Linq;
 using GameData.JsonObject;
 using UnityEngine;
-using Unit = GameData.JsonObject.Unit;
 
 namespace UI.TestBattle
 {
+    using Unit = GameData.JsonObject.Unit;
     /// <summary>
     /// One unit of a test battle preset team: the unit ID, its level and its upper passive skill
     /// level. The level is kept between 1 and the unit grade's max level, the skill level between

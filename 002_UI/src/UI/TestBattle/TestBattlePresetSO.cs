@@ -7,10 +7,10 @@ using GameData.JsonObject;
 using Meta;
 using Sirenix.OdinInspector;
 using UnityEngine;
-using Unit = GameData.JsonObject.Unit;
 
 namespace UI.TestBattle
 {
+    using Unit = GameData.JsonObject.Unit;
     /// <summary>
     /// Editor-side preset asset holding two teams plus the passive effects to apply in a test
     /// battle; all actions need Play mode because they read live game data and services.

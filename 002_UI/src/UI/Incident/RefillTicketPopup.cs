@@ -57,7 +57,7 @@ namespace UI.Incident
             StartEntity entity = Contexts.Start.GetContOpenEntity(_feature, _instID);
             string cmTypeID = entity.startContOpenHashObj.Obj.cmTypeID;
 
-            if (entity.startContOpenTimeState.TimeState != Start.ContOpen.TimeState.Open)
+            if (entity.startContOpenTimeState.TimeState != global::Start.ContOpen.TimeState.Open)
             {
                 return;
             }
@@ -85,7 +85,7 @@ namespace UI.Incident
             StartEntity entity = Contexts.Start.GetContOpenEntity(_feature, _instID);
             string cmTypeID = entity.startContOpenHashObj.Obj.cmTypeID;
 
-            if (entity.startContOpenTimeState.TimeState != Start.ContOpen.TimeState.Open)
+            if (entity.startContOpenTimeState.TimeState != global::Start.ContOpen.TimeState.Open)
             {
                 return;
             }
@@ -114,7 +114,7 @@ namespace UI.Incident
 
             if (l3FuncRes.IsOK())
             {
-                var res = FuncResFromL3Res<FF.Res.TDIncidentAddCount>(l3FuncRes);
+                var res = FuncHelper.FuncResFromL3Res<FF.Res.TDIncidentAddCount>(l3FuncRes);
                 Contexts.World.ApplyChanges(res);
                 // Stores the server's add count so the next cost and count lookups use the new
                 // value.

@@ -4,6 +4,7 @@ using UnityEngine;
 
 namespace UI.Party
 {
+    using Unit = GameData.JsonObject.Unit;
     /// <summary>
     /// Debug row with one monster's logged stats in Korean labels.
     /// </summary>

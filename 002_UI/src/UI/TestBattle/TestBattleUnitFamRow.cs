@@ -6,6 +6,7 @@ using Text = UnityEngine.UI.Text;
 
 namespace UI.TestBattle
 {
+    using Unit = GameData.JsonObject.Unit;
     /// <summary>
     /// One row of add-unit buttons under UnitAddButtons; each Setup method fills the header texts
     /// and then appends one button per matching unit, passing the team index through unchanged.

@@ -7,6 +7,7 @@ using GameData.JsonObject;
 
 namespace UI.TestBattle
 {
+    using Unit = GameData.JsonObject.Unit;
     public static class ValueDropdownHelper
     {
 

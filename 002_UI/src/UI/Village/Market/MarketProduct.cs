@@ -172,7 +172,7 @@ namespace UI.Village.Market
 		{
 			// Each call fetches a new cached object and overwrites the held reference without
 			// returning the previous one. Clear and OnDestroy return only the latest.
-			m_kPriceIconImage = GameObjectCacheBase.GetGameObjectCache(ContentID.Common).Get(
+			m_kPriceIconImage = FF.GameInst.GameObjectCacheBase.GetGameObjectCache(ContentID.Common).Get(
                 kPriceValuObj.GetIconThumbnailAssetBundleName(),
 				kPriceValuObj.GetIconThumbnailPath(),
 				null, false);
@@ -274,7 +274,7 @@ namespace UI.Village.Market
 
 			if(m_kPriceIconImage != null)
 			{
-				GameObjectCacheBase.GetGameObjectCache(ContentID.Common).Return(m_kPriceIconImage);
+				FF.GameInst.GameObjectCacheBase.GetGameObjectCache(ContentID.Common).Return(m_kPriceIconImage);
 				m_kPriceIconImage = null;
 			}
 		}
@@ -295,7 +295,7 @@ namespace UI.Village.Market
 
 			if(m_kPriceIconImage != null)
 			{
-				GameObjectCacheBase.GetGameObjectCache(ContentID.Common).Return(m_kPriceIconImage);
+				FF.GameInst.GameObjectCacheBase.GetGameObjectCache(ContentID.Common).Return(m_kPriceIconImage);
 				m_kPriceIconImage = null;
 			}
 

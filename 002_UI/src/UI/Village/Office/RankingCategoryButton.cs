@@ -12,6 +12,7 @@ using Text = UnityEngine.UI.Text;
 
 namespace UI.Village.Office
 {
+	using Region = GameEnums.Region;
 	/// <summary>
 	/// Category tile showing that category's top ranker, greyed out when there is none; it redraws
 	/// whenever that player's social info arrives.

@@ -13,7 +13,9 @@ using UI.ButtonComponents;
 
 namespace UI.Village.Office
 {
+    using OfficeBeginSearch = FF.Param.OfficeBeginSearch;
     using Unit = GameData.JsonObject.Unit;
+    using DarkableButtonComponents = global::ButtonComponents.DarkableButtonComponents;
     /// <summary>
     /// Assigns heroes automatically to each search waiting to be sent, lists them, and sends them
     /// in one request.

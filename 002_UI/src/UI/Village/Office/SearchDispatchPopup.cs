@@ -1,5 +1,6 @@
 namespace UI.Village.Office
 {
+    using Unit = GameData.JsonObject.Unit;
     using System;
     using System.Collections.Generic;
     using System.Collections.ObjectModel;
@@ -361,7 +362,7 @@ namespace UI.Village.Office
         {
             int unitEid = this.UnitIconGrid.GetUnitEids().ElementAt(index);
             UIOpener.OpenUnitDetailInfo(
-                action: popup =>
+                popup =>
                 {
                     UnitDetailInfo unitDetailInfo = popup.GetComponent<UnitDetailInfo>();
 

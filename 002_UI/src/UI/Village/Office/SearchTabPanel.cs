@@ -10,6 +10,7 @@ using UI.Asset;
 using UnityEngine;
 using UnityEngine.EventSystems;
 using UnityEngine.UI;
+using DarkableButtonComponents = global::ButtonComponents.DarkableButtonComponents;
 
 namespace UI.Village.Office
 {

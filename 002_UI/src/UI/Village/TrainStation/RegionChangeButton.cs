@@ -9,6 +9,7 @@ using Text = UnityEngine.UI.Text;
 
 namespace UI.Village.TrainStation
 {
+using Region = GameEnums.Region;
 /// <summary>
 /// Shows the region's opening cost while the region is inactive, and a countdown to m_dEndTime once
 /// it is active.

@@ -23,7 +23,7 @@ namespace UI.Village.TrainStation
     {
       // Fetches before listening so Update always has an instance to read.
       this.UpdatecoInst();
-      EventManager.StartListening<IRegionTrainUpdatecoInstEventHandler>(this.gameObject);
+      FF.GameInst.EventManager.StartListening<IRegionTrainUpdatecoInstEventHandler>(this.gameObject);
     }
 
     public void UpdatecoInst() => this.coInst = Contexts.Start.GetGDGachaRegionOpenForNow();
@@ -36,6 +36,6 @@ namespace UI.Village.TrainStation
       this.RemainTimeText.text = TextFormatter.FormatTimeStringByInGame(Math.Max(0.0, remainTime));
     }
 
-    private void OnDestroy() => EventManager.StopListening<IRegionTrainUpdatecoInstEventHandler>(this.gameObject);
+    private void OnDestroy() => FF.GameInst.EventManager.StopListening<IRegionTrainUpdatecoInstEventHandler>(this.gameObject);
   }
 }

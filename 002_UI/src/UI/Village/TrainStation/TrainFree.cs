@@ -54,7 +54,7 @@ namespace UI.Village.TrainStation
     /// <summary>
     /// Each time it is shown, the currency board switches to free tickets and gems.
     /// </summary>
-    private void OnEnable() => EventManager.TriggerEvent<IValuBoardEventHandler>((ExecuteEvents.EventFunction<IValuBoardEventHandler>) ((handler, data) => handler.ShowValu(new System.Collections.Generic.List<GameEnums.EValuBoardCurrencyType>()
+    private void OnEnable() => FF.GameInst.EventManager.TriggerEvent<IValuBoardEventHandler>((ExecuteEvents.EventFunction<IValuBoardEventHandler>) ((handler, data) => handler.ShowValu(new System.Collections.Generic.List<GameEnums.EValuBoardCurrencyType>()
     {
       GameEnums.EValuBoardCurrencyType.TrainTicket_Free,
       GameEnums.EValuBoardCurrencyType.Gem

@@ -184,7 +184,7 @@ namespace UI.Village.TrainStation
     /// <summary>
     /// Each time it is shown, the currency board switches to pickup tickets and gems.
     /// </summary>
-    private void OnEnable() => EventManager.TriggerEvent<IValuBoardEventHandler>((ExecuteEvents.EventFunction<IValuBoardEventHandler>) ((handler, data) => handler.ShowValu(new List<GameEnums.EValuBoardCurrencyType>()
+    private void OnEnable() => FF.GameInst.EventManager.TriggerEvent<IValuBoardEventHandler>((ExecuteEvents.EventFunction<IValuBoardEventHandler>) ((handler, data) => handler.ShowValu(new List<GameEnums.EValuBoardCurrencyType>()
     {
       GameEnums.EValuBoardCurrencyType.TrainTicket_Pickup,
       GameEnums.EValuBoardCurrencyType.Gem

@@ -7,6 +7,7 @@ using FF.Types.Valu;
 using Meta;
 using UnityEngine;
 using Region = GameEnums.Region;
+using DarkableButtonComponents = global::ButtonComponents.DarkableButtonComponents;
 
 namespace UI.Village.TrainStation
 {

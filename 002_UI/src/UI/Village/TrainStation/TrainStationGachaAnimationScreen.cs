@@ -100,7 +100,7 @@ namespace UI.Village.TrainStation
 			// only when the player leaves through OnClickBackButton.
 			FF.GameInst.EventManager.TriggerEvent(delegate(IValuBoardEventHandler handler, BaseEventData data)
 			{
-				handler.SetMailboxBadgeUpdateDisabled(isDisable: true);
+				handler.SetMailboxBadgeUpdateDisabled(true);
 			});
 		}
 		private void AddGetGachaRewards(List<FF.Res.AddValuResult> listValuResults)
@@ -220,7 +220,7 @@ namespace UI.Village.TrainStation
 				trainStationGachaSlot = m_ListOrderAnimationGachaCard[num4];
 				if (num4 != num)
 				{
-					trainStationGachaSlot.IsMuteSfx(value: true);
+					trainStationGachaSlot.IsMuteSfx(true);
 				}
 				trainStationGachaSlot.PlaySkipAnim();
 				m_ListOrderAnimationGachaCard.RemoveAt(num4);
@@ -367,7 +367,7 @@ namespace UI.Village.TrainStation
 			{
 				// The retry result reaches ExecuteRetryGacha, which adds its rewards to the
 				// running totals; leaving the screen hands back the sum of every draw made here.
-				m_kGachaBridge.TryOpenRecruitPopup(m_eGachaType, isShowResultPopup: false, ExecuteRetryGacha);
+				m_kGachaBridge.TryOpenRecruitPopup(m_eGachaType, false, ExecuteRetryGacha);
 			}
 			else if (eTrainGachaOpenState == ETrainGachaOpenState.EXPIRE_TIME)
 			{
@@ -387,11 +387,11 @@ namespace UI.Village.TrainStation
 		{
 			if (m_eGachaType == ETrainStationGachaButtonType.GACHA_ONE_TIME)
 			{
-				AudioController.PlaySFX("UI_RECRUIT_SCENE_009", loop: false);
+				AudioController.PlaySFX("UI_RECRUIT_SCENE_009", false);
 			}
 			else
 			{
-				AudioController.PlaySFX("UI_RECRUIT_SCENE_010", loop: false);
+				AudioController.PlaySFX("UI_RECRUIT_SCENE_010", false);
 			}
 		}
 		public void OnReadyResetAnimation()
@@ -421,7 +421,7 @@ namespace UI.Village.TrainStation
 			{
 				FF.GameInst.EventManager.TriggerEvent(delegate(IValuBoardEventHandler handler, BaseEventData data)
 				{
-					handler.SetMailboxBadgeUpdateDisabled(isDisable: false);
+					handler.SetMailboxBadgeUpdateDisabled(false);
 				});
 				List<FF.Res.AddValuResult> c = m_dicGetGachaCurrencyRewards.Values.ToList();
 				List<FF.Res.AddValuResult> a = m_dicGetGachaItemRewards.Values.ToList();
@@ -471,7 +471,7 @@ namespace UI.Village.TrainStation
 		}
 		public void PlayUnitSilhouetteSFX()
 		{
-			AudioController.PlaySFX("UI_RECRUIT_SCENE_001", loop: false);
+			AudioController.PlaySFX("UI_RECRUIT_SCENE_001", false);
 		}
 	}
 }

@@ -359,7 +359,7 @@ namespace UI.Village.TrainStation
                     onClose = (sender, args) =>
                     {
                         gachaScreen.CloseEvent -= onClose;
-                        m_kTrainStationAnimator.SetState(TrainStationAnimatorState.EmptyPlatform, m_eTrainType, forceUpdate: true);
+                        m_kTrainStationAnimator.SetState(TrainStationAnimatorState.EmptyPlatform, m_eTrainType, true);
                     };
                     gachaScreen.CloseEvent += onClose;
                 });

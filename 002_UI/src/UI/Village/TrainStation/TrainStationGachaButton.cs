@@ -88,7 +88,7 @@ namespace UI.Village.TrainStation
         {
             if (m_kIconImage != null)
             {
-                GameObjectCacheBase.GetGameObjectCache(ContentID.Common).Return(m_kIconImage);
+                FF.GameInst.GameObjectCacheBase.GetGameObjectCache(ContentID.Common).Return(m_kIconImage);
                 m_kIconImage = null;
             }
 
@@ -97,13 +97,13 @@ namespace UI.Village.TrainStation
             switch (kValuObj.Category)
             {
                 case Category.CRN:
-                    m_kIconImage = GameObjectCacheBase.GetGameObjectCache(ContentID.Common).Get(name: "ui_currencythumbnail",
+                    m_kIconImage = FF.GameInst.GameObjectCacheBase.GetGameObjectCache(ContentID.Common).Get(name: "ui_currencythumbnail",
                         path: Currency.GetThumbnailPath(kValuObj.CRN.type), cbOnComplete: null, report: false);
                     break;
 
                 case Category.ITM:
                     itemData = Contexts.GameData.Get <Item>(kValuObj.ITM.itemID);
-                    m_kIconImage = GameObjectCacheBase.GetGameObjectCache(ContentID.Common).Get(name: "ui_itemthumbnail",
+                    m_kIconImage = FF.GameInst.GameObjectCacheBase.GetGameObjectCache(ContentID.Common).Get(name: "ui_itemthumbnail",
                         path: itemData.ThumbnailPath ?? "", cbOnComplete: null, report: false);
                     break;
             }

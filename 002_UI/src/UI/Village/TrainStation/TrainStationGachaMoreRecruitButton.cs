@@ -32,7 +32,7 @@ namespace UI.Village.TrainStation
         {
             if (m_kIconImage != null)
             {
-                GameObjectCacheBase.GetGameObjectCache(Utilities.ContentID.Common).Return(m_kIconImage);
+                FF.GameInst.GameObjectCacheBase.GetGameObjectCache(Utilities.ContentID.Common).Return(m_kIconImage);
                 m_kIconImage = null;
             }
 
@@ -49,7 +49,7 @@ namespace UI.Village.TrainStation
 
             // The icon comes from ValuObjUtil for every category. A previously held icon is
             // returned first so it can be reused.
-            m_kIconImage = GameObjectCacheBase.GetGameObjectCache(Utilities.ContentID.Common).Get(name: ValuObjUtil.GetIconThumbnailAssetBundleName(kValuObj),
+            m_kIconImage = FF.GameInst.GameObjectCacheBase.GetGameObjectCache(Utilities.ContentID.Common).Get(name: ValuObjUtil.GetIconThumbnailAssetBundleName(kValuObj),
                 path: ValuObjUtil.GetIconThumbnailPath(kValuObj), cbOnComplete: null, report: false);
             if (m_kIconImage != null)
             {
@@ -84,7 +84,7 @@ namespace UI.Village.TrainStation
         {
             if (m_kIconImage != null)
             {
-                GameObjectCacheBase.GetGameObjectCache(Utilities.ContentID.Common).Return(m_kIconImage);
+                FF.GameInst.GameObjectCacheBase.GetGameObjectCache(Utilities.ContentID.Common).Return(m_kIconImage);
                 m_kIconImage = null;
             }
 

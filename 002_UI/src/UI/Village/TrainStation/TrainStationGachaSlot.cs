@@ -135,7 +135,7 @@ namespace UI.Village.TrainStation
             string strSilhouettePrefabPath = $"Units/Silhouette/{strFamilyName}";
             PrefabAsset kSilhouetteAsset = Contexts.Meta.AssetService.LoadAssetPrefab("units", strSilhouettePrefabPath);
 
-            this.m_kSilhouetteObject = kSilhouetteAsset.CreateInst(kParent: this.m_kSilhouetteBase, worldPositionStays: false);
+            this.m_kSilhouetteObject = kSilhouetteAsset.CreateInst(this.m_kSilhouetteBase, worldPositionStays: false);
             // Putting the silhouette first under the base keeps it behind the other children of
             // the base.
             this.m_kSilhouetteObject.transform.SetAsFirstSibling();
@@ -336,7 +336,7 @@ namespace UI.Village.TrainStation
 
         private void PlayTouchDownSFX()
         {
-            Controllers.AudioController.PlaySFX(key: "UI_RECRUIT_SCENE_002");
+            Controllers.AudioController.PlaySFX("UI_RECRUIT_SCENE_002");
         }
 
         private void PlayTouchHoldSFX()
@@ -345,17 +345,17 @@ namespace UI.Village.TrainStation
             switch (strGradeType)
             {
                 case "common":
-                    this.m_kTouchHoldAudioSource = Controllers.AudioController.PlaySFX(key: "UI_RECRUIT_SCENE_003", true);
+                    this.m_kTouchHoldAudioSource = Controllers.AudioController.PlaySFX("UI_RECRUIT_SCENE_003", true);
                     break;
                 case "rare":
-                    this.m_kTouchHoldAudioSource = Controllers.AudioController.PlaySFX(key: "UI_RECRUIT_SCENE_004", true);
+                    this.m_kTouchHoldAudioSource = Controllers.AudioController.PlaySFX("UI_RECRUIT_SCENE_004", true);
                     break;
                 case "epic":
-                    this.m_kTouchHoldAudioSource = Controllers.AudioController.PlaySFX(key: "UI_RECRUIT_SCENE_005", true);
+                    this.m_kTouchHoldAudioSource = Controllers.AudioController.PlaySFX("UI_RECRUIT_SCENE_005", true);
                     break;
                 // Gold uses the same hold sound as epic.
                 case "gold":
-                    this.m_kTouchHoldAudioSource = Controllers.AudioController.PlaySFX(key: "UI_RECRUIT_SCENE_005", true);
+                    this.m_kTouchHoldAudioSource = Controllers.AudioController.PlaySFX("UI_RECRUIT_SCENE_005", true);
                     break;
             }
         }
@@ -366,17 +366,17 @@ namespace UI.Village.TrainStation
             switch (strGradeType)
             {
                 case "common":
-                    Controllers.AudioController.PlaySFX(key: "UI_RECRUIT_SCENE_006");
+                    Controllers.AudioController.PlaySFX("UI_RECRUIT_SCENE_006");
                     break;
                 case "rare":
-                    Controllers.AudioController.PlaySFX(key: "UI_RECRUIT_SCENE_007");
+                    Controllers.AudioController.PlaySFX("UI_RECRUIT_SCENE_007");
                     break;
                 case "epic":
-                    Controllers.AudioController.PlaySFX(key: "UI_RECRUIT_SCENE_008");
+                    Controllers.AudioController.PlaySFX("UI_RECRUIT_SCENE_008");
                     break;
                 // Gold uses the same open sound as epic.
                 case "gold":
-                    Controllers.AudioController.PlaySFX(key: "UI_RECRUIT_SCENE_008");
+                    Controllers.AudioController.PlaySFX("UI_RECRUIT_SCENE_008");
                     break;
             }
         }

@@ -80,10 +80,10 @@ namespace UI.Village.TrainStation
         {         
             if(this.m_kIconImage != null)
             {
-                GameObjectCacheBase.GetGameObjectCache(ContentID.Common).Return(this.m_kIconImage);
+                FF.GameInst.GameObjectCacheBase.GetGameObjectCache(ContentID.Common).Return(this.m_kIconImage);
                 this.m_kIconImage = null;
             }
-            this.m_kIconImage = GameObjectCacheBase.GetGameObjectCache(ContentID.Common).Get(ValuObjUtil.GetIconThumbnailAssetBundleName(valuObj), ValuObjUtil.GetIconThumbnailPath(valuObj), m_kLostCointBase);
+            this.m_kIconImage = FF.GameInst.GameObjectCacheBase.GetGameObjectCache(ContentID.Common).Get(ValuObjUtil.GetIconThumbnailAssetBundleName(valuObj), ValuObjUtil.GetIconThumbnailPath(valuObj), m_kLostCointBase);
             this.m_kIconImage.gameObject.SetActive(true);
         }
 
@@ -91,7 +91,7 @@ namespace UI.Village.TrainStation
         {
             if(this.m_kIconImage != null)
             {
-                GameObjectCacheBase.GetGameObjectCache(ContentID.Common).Return(this.m_kIconImage);
+                FF.GameInst.GameObjectCacheBase.GetGameObjectCache(ContentID.Common).Return(this.m_kIconImage);
                 this.m_kIconImage = null;
             }
 

@@ -3,10 +3,20 @@ using UnityEngine;
 namespace UI.Market
 {
     /// <summary>
-    /// Marks a sub-menu button of a market tab with the sub-category it selects.
+    /// A sub-menu entry of a market tab: the sub-category it selects and the panel of its
+    /// entries, which CloseCategory folds away.
     /// </summary>
     public class ControlSubCategory : MonoBehaviour
     {
         public Market.SubTabType SubCategory = Market.SubTabType.None;
+        public GameObject CategoryPanel;
+
+        public void CloseCategory()
+        {
+            if (CategoryPanel != null)
+            {
+                CategoryPanel.SetActive(false);
+            }
+        }
     }
 }

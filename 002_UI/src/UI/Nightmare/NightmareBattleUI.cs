@@ -74,7 +74,7 @@ namespace UI.Nightmare
 				// stacks.
 				if (!resp.IsOK)
 				{
-					UIOpener.OpenMessageBox("POPUP_DUNGEON_INFO_UPDATE", MsgPopup.ButtonFlag.OK, delegate
+					UIOpener.OpenMessageBox("POPUP_DUNGEON_INFO_UPDATE", MsgPopup.ButtonFlag.OK, delegate ()
 					{
 						GameInst.EventManager.TriggerEvent<IClearMenuUIStackEventHandler>(delegate (IClearMenuUIStackEventHandler x, BaseEventData y)
 						{

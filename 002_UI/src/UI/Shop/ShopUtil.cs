@@ -84,6 +84,49 @@ namespace UI.Shop
             IMClient.SendReq(Const.REQ_IAP_BUY, payload, l2Done);
         }
 
+        /// <summary>
+        /// Asks the server to create the order of an in-app product (the payment itself is made by
+        /// the store SDK afterwards). cbSuccess gets the created order; cbFailFEC the server's error
+        /// code; cbNetFail runs when the request did not reach the server.
+        /// </summary>
+        public static void CallCreateInAppPurchase(string openID, GameData.JsonObject.ShopPrd gdShopPrd, Action<InAppCreatePurchaseV3> cbSuccess, Action<string> cbFailFEC, Action cbNetFail)
+        {
+            var sdk = JalsaViaSDKBase.Instance;
+            var param = new FF.Param.InAppCreatePurchaseV3
+            {
+                pageOpenID = openID,
+                shopPrdID = gdShopPrd.id,
+                platform = "google",
+                product_id = gdShopPrd.priceInApp,
+                actoken = sdk != null ? sdk.Token : null,
+                mid = sdk != null ? sdk.Mid : null,
+                uid = sdk != null ? sdk.SDKUid : null,
+                os = sdk != null ? sdk.os : null,
+                channel = sdk != null ? sdk.channel : null,
+                subchannel = sdk != null ? sdk.subchannel : null,
+                optionalValuIndex = customList != null ? new List<int>(customList) : new List<int>()
+            };
+            pageID = openID;
+
+            Contexts.Start.Server.CallSeqNoAPI<FF.Param.InAppCreatePurchaseV3>("inApp/createPurchaseV3", param, l3FuncRes =>
+            {
+                InAppCreatePurchaseV3 funcRes = FuncHelper.FuncResFromL3Res<InAppCreatePurchaseV3>(l3FuncRes);
+                if (funcRes.IsOK && funcRes.created)
+                {
+                    m_order_id = funcRes.param.order_id;
+                    cbSuccess?.Invoke(funcRes);
+                }
+                else
+                {
+                    UIOpener.OpenToastMessage("MARKET_FAILED_TO_BUY");
+                    cbFailFEC?.Invoke(funcRes.fec);
+                }
+            }, strJsError =>
+            {
+                cbNetFail?.Invoke();
+            });
+        }
+
         private static string m_order_id;
         private static int m_req_count;
 

@@ -4,6 +4,7 @@ using GameData.JsonObject;
 using GameEnums;
 using Utilities;
 using CodeStage.AntiCheat.ObscuredTypes;
+using Text = UnityEngine.UI.Text;
 
 namespace UI.Unit
 {

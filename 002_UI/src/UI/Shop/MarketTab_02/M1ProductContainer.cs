@@ -1,4 +1,5 @@
 using CALTAVIA;
+using FF;
 using GameData.JsonObject;
 using Meta;
 using System.Collections.Generic;

@@ -77,11 +77,10 @@ namespace UI.Shop
                 }
             };
 
-            var req = new ShopTestBuyPrdInAppV3Req();
+            var req = new FF.Param.ShopTestBuyPrdInAppV3 { shopPrdID = prdID };
 
-            // The request is sent as JSON and l2Done handles the reply under REQ_IAP_BUY.
-            string payload = JsonUtility.ToJson(req);
-            IMClient.SendReq(Const.REQ_IAP_BUY, payload, l2Done);
+            // The server decides whether a test purchase is allowed; l2Done handles the reply.
+            Contexts.Start.Server.CallSeqNoAPI<FF.Param.ShopTestBuyPrdInAppV3>("shop/testBuyPrdInAppV3", req, l2Done);
         }
 
         /// <summary>

@@ -32,7 +32,7 @@ namespace UI.Shop.MarketTab_02
             // the purchase.
             if (subsE.IsShopSubscrActiveForNow() == true)
             {
-                CALTAVIA.Res.Shop.Subscr subscr = subsE.worldShopSubscr.Value;
+                FF.Res.Shop.Subscr subscr = subsE.worldShopSubscr.Value;
                 int day = subsE.GetShopSubscrDayForNow();
 
                 Highlight.SetActive(CheckClaim());
@@ -92,7 +92,7 @@ namespace UI.Shop.MarketTab_02
                 return false;
             }
 
-            CALTAVIA.Res.Shop.Subscr subscr = subsE.worldShopSubscr.Value;
+            FF.Res.Shop.Subscr subscr = subsE.worldShopSubscr.Value;
             int day = subsE.GetShopSubscrDayForNow();
             if (subscr.IsDayInActiveRange(day) == false)
             {

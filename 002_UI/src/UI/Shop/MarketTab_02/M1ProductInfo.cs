@@ -10,6 +10,7 @@ namespace UI.Shop.MarketTab_02
     using FF.Res;
     using UI.Icons;
     using FF.GameLog;
+    using CALTAVIA.GameLog.LogData.shop;
     using GameData.JsonObject;
     using FF.Types.Valu;
     using Utilities;
@@ -18,7 +19,6 @@ namespace UI.Shop.MarketTab_02
     using OBDEZA.IAP;
     using UI.Shop;
     using UnityEngine.Purchasing;
-    using Newtonsoft.Json;
 
     public partial class M1ProductInfo : ProductInfo, IMHIAPStorePurchaseListener
     {

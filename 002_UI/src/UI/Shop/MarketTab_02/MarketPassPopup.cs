@@ -302,7 +302,7 @@ namespace UI.Shop.MarketTab_02
 
             // 通知通卡戰鬥系統 (需寫在Listen Puchase Success之內)
             GameInst.EventManager.TriggerEvent<IPassProductEventHandler>(
-                h => { h.OnPurchaseProduct(); }
+                (h, data) => { h.OnPurchaseProduct(); }
             );
         }
 
@@ -379,7 +379,7 @@ namespace UI.Shop.MarketTab_02
                 }
 
                 GameInst.EventManager.TriggerEvent<IRefeshMarketPass>(
-                    h => { h.RefeshPanel(); }
+                    (h, data) => { h.RefeshPanel(); }
                 );
 
                 HandleDisplayInactive();
@@ -467,7 +467,7 @@ namespace UI.Shop.MarketTab_02
                 }
 
                 GameInst.EventManager.TriggerEvent<IRefeshMarketPass>(
-                    h => { h.RefeshPanel(); }
+                    (h, data) => { h.RefeshPanel(); }
                 );
 
                 // Closes this popup after the shop has been told to refresh; the CRM update below

@@ -1,5 +1,6 @@
 using FENVOLIA.Backend;
 using FF;
+using FF.Res;
 
 namespace UI.Inventory
 {

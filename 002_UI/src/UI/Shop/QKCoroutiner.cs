@@ -26,7 +26,7 @@ namespace FF
             string name = $"QKTimer_{++s_nextID}";
             if (s_coroutiner == null)
             {
-                Debug.LogWarning($"QKCoroutiner: no host set, timer {name} does not run.");
+                UnityEngine.Debug.LogWarning($"QKCoroutiner: no host set, timer {name} does not run.");
                 return name;
             }
             s_drivers[name] = s_coroutiner.StartCoroutine(RunTimer(name, action, interval, firstDelay));

@@ -10,7 +10,6 @@ namespace UI.Shop.MarketTab_02
     using FF.Res;
     using UI.Icons;
     using FF.GameLog;
-    using CALTAVIA.GameLog.LogData.shop;
     using GameData.JsonObject;
     using FF.Types.Valu;
     using Utilities;

@@ -97,14 +97,14 @@ namespace UI.Village.TrainStation
             switch (kValuObj.Category)
             {
                 case Category.CRN:
-                    m_kIconImage = FF.GameInst.GameObjectCacheBase.GetGameObjectCache(ContentID.Common).Get(name: "ui_currencythumbnail",
-                        path: Currency.GetThumbnailPath(kValuObj.CRN.type), cbOnComplete: null, report: false);
+                    m_kIconImage = FF.GameInst.GameObjectCacheBase.GetGameObjectCache(ContentID.Common).Get("ui_currencythumbnail",
+                        Currency.GetThumbnailPath(kValuObj.CRN.type));
                     break;
 
                 case Category.ITM:
                     itemData = Contexts.GameData.Get <Item>(kValuObj.ITM.itemID);
-                    m_kIconImage = FF.GameInst.GameObjectCacheBase.GetGameObjectCache(ContentID.Common).Get(name: "ui_itemthumbnail",
-                        path: itemData.ThumbnailPath ?? "", cbOnComplete: null, report: false);
+                    m_kIconImage = FF.GameInst.GameObjectCacheBase.GetGameObjectCache(ContentID.Common).Get("ui_itemthumbnail",
+                        itemData.ThumbnailPath ?? "");
                     break;
             }
 

@@ -49,8 +49,8 @@ namespace UI.Village.TrainStation
 
             // The icon comes from ValuObjUtil for every category. A previously held icon is
             // returned first so it can be reused.
-            m_kIconImage = FF.GameInst.GameObjectCacheBase.GetGameObjectCache(Utilities.ContentID.Common).Get(name: ValuObjUtil.GetIconThumbnailAssetBundleName(kValuObj),
-                path: ValuObjUtil.GetIconThumbnailPath(kValuObj), cbOnComplete: null, report: false);
+            m_kIconImage = FF.GameInst.GameObjectCacheBase.GetGameObjectCache(Utilities.ContentID.Common).Get(ValuObjUtil.GetIconThumbnailAssetBundleName(kValuObj),
+                ValuObjUtil.GetIconThumbnailPath(kValuObj));
             if (m_kIconImage != null)
             {
                 m_kIconImage.transform.SetParent(m_kIconImageBase.transform, false);

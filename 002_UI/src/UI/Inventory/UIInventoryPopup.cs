@@ -124,7 +124,7 @@ namespace UI.Inventory
                 m_kSubNameText.gameObject.SetActive(false);
                 return;
             }
-            if (itemInfo.GradeName == GameEnums.Grade.None)
+            if (itemInfo.GradeName == GameEnums.GradeName.None)
             {
                 m_kSubNameBg.enabled = false;
                 m_kSubNameText.gameObject.SetActive(false);

@@ -95,7 +95,7 @@ namespace UI.Market
         {
             // The current music is saved so the back button can restore it with LoadPlayingInfo.
             Sound.BGMPlayer.Instance.SavePlayingInfo();
-            Sound.BGMPlayer.Instance.PlayBGM("bgm", GameEnums.EDefaultBGMType.MARKET_ORDINARY);
+            Sound.BGMPlayer.Instance.PlayBGM("bgm", EDefaultBGMType.MARKET_ORDINARY);
             AudioController.PlayInsertSFX("UI_MARKET_ORDINARY");
         }
         public GameObject limitBg;

@@ -4,6 +4,7 @@ using FF.Res;
 using UnityEngine;
 using UnityEngine.EventSystems;
 using UnityEngine.SceneManagement;
+using FieldZoneV2 = GameData.JsonObject.FieldZoneV2;
 
 namespace UI.MainLobby
 {

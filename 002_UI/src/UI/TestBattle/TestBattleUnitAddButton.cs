@@ -1,4 +1,5 @@
 using GameData.JsonObject;
+using GameEnums;
 using Meta;
 using UnityEngine;
 using UnityEngine.Serialization;

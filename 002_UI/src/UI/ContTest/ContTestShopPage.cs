@@ -1,10 +1,9 @@
 using FF;
 using FF.GameOpera.JsonObject;
 using FF.Res;
-using FF.Res.Shop;
+using static FF.Res.Shop;
 using GameData.JsonObject;
 using FENVOLIA.Backend;
-using UI.Common.etc;
 using UnityEngine;
 using UnityEngine.UI;
 using Utilities;

@@ -8,23 +8,27 @@ namespace UI.TestBattle
 {
     using Unit = GameData.JsonObject.Unit;
     /// <summary>
-    /// One unit of a test battle preset team: the unit ID, its level and its upper passive skill
-    /// level. The level is kept between 1 and the unit grade's max level, the skill level between
-    /// 0 and the highest level the grade allows.
+    /// One unit of a test battle preset team: the unit ID, its level, its upper passive skill
+    /// level and whether it may move, attack and use its active skill. The level is kept between
+    /// 1 and the unit grade's max level, the skill level between 0 and the highest level the grade
+    /// allows.
     /// </summary>
     [Serializable]
     public class UnitPresetData
     {
-        public string UnitID;
-        public int UnitLv = 1;
-        public int UpperPsvLv;
+        public string unitID;
+        public int unitLv = 1;
+        public int upperPsvLv;
+        public bool move = true;
+        public bool normalAtk = true;
+        public bool activeSkill = true;
 
         public UnitPresetData(string unitID)
         {
-            UnitID = unitID;
+            this.unitID = unitID;
         }
 
-        private Unit GDUnit => Contexts.GameData.GetUnit(UnitID);
+        private Unit GDUnit => Contexts.GameData.GetUnit(unitID);
 
         private int GetMaxUnitLv()
         {
@@ -45,30 +49,30 @@ namespace UI.TestBattle
 
         public void LvMax()
         {
-            UnitLv = GetMaxUnitLv();
+            unitLv = GetMaxUnitLv();
         }
 
         public void UpperMax()
         {
-            UpperPsvLv = GetMaxUpperPsvLv();
+            upperPsvLv = GetMaxUpperPsvLv();
         }
 
         public void CheckUnitLv()
         {
-            if (!Application.isPlaying || string.IsNullOrEmpty(UnitID))
+            if (!Application.isPlaying || string.IsNullOrEmpty(unitID))
             {
                 return;
             }
-            UnitLv = Mathf.Clamp(UnitLv, 1, GetMaxUnitLv());
+            unitLv = Mathf.Clamp(unitLv, 1, GetMaxUnitLv());
         }
 
         public void CheckMaxUpperPsvLv()
         {
-            if (!Application.isPlaying || string.IsNullOrEmpty(UnitID))
+            if (!Application.isPlaying || string.IsNullOrEmpty(unitID))
             {
                 return;
             }
-            UpperPsvLv = Mathf.Clamp(UpperPsvLv, 0, GetMaxUpperPsvLv());
+            upperPsvLv = Mathf.Clamp(upperPsvLv, 0, GetMaxUpperPsvLv());
         }
     }
 

@@ -416,7 +416,7 @@ namespace UI.Village.TrainStation
             UIOpener.OpenLoadingUI("gacha/gachaV4");
 
             var prmFunc = CreateParamFunc();
-            Contexts.FuncService.ShopGacha(prmFunc,
+            Contexts.Start.Server.CallSeqNoAPI("gacha/gachaV4", prmFunc,
                 delegate(L3FuncRes l3FuncRes)
                 {
                     FF.Res.ShopGachaV4 funcRes1 = FuncHelper.FuncResFromL3Res<FF.Res.ShopGachaV4>(l3FuncRes);

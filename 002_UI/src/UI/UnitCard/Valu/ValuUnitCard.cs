@@ -87,7 +87,7 @@ namespace UI.UnitCard.Valu
 	  /// <param name="strUnitID"></param>
 	  public void UpdateCardGrayScale(string strUnitID)
 	  {
-		  WorldLinkEntity kUnitLinkEntity = Contexts.World.GetHeroStatsUnitEntity(strUnitID);
+		  WorldEntity kUnitLinkEntity = Contexts.World.GetHeroStatsUnitEntity(strUnitID);
 
 		  // A value of zero or less marks the unit as not owned, and the card turns gray.
 		  if (kUnitLinkEntity.worldHeroStatsUnitValues.Value.get <= 0)

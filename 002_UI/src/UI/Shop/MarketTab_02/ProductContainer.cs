@@ -23,7 +23,8 @@ namespace UI.Shop.MarketTab_02
         }
 
         /// <summary>
-        /// Reads the display's step again after a purchase elsewhere on the page.
+        /// Catches up with a purchase made elsewhere on the page: a single product only refreshes
+        /// its data; a sequence whose display step moved on pops to the display's current step.
         /// </summary>
         public virtual void Refresh()
         {
@@ -31,10 +32,16 @@ namespace UI.Shop.MarketTab_02
             {
                 return;
             }
-            int newStep = Contexts.World.GetShopDisplayStepIdx(_gdShopPrds[0].Display.id);
-            if (newStep != stepIndex)
+            if (_gdShopPrds.Count == 1)
             {
-                stepIndex = newStep;
+                PopProductAnimation();
+                return;
+            }
+            int newStep = Contexts.World.GetShopDisplayStepIdx(_gdShopPrds[0].Display.id);
+            if (newStep > stepIndex)
+            {
+                // PopProductAnimation moves one step forward, so it ends on newStep.
+                stepIndex = newStep - 1;
                 PopProductAnimation();
             }
         }

@@ -47,14 +47,24 @@ namespace UI.Shop.MarketTab_02
         }
 
         /// <summary>
-        /// Rebuilds the whole page this container sits on.
+        /// Rebuilds the whole page this container sits on: the page's content is removed and the
+        /// page is shown again, which makes it fill itself anew.
         /// </summary>
         protected void TabPageRefresh()
         {
-            if (_subTab != null)
+            if (_subTab == null)
             {
-                _subTab.RefreshContent();
+                return;
             }
+            if (_subTab.Content != null)
+            {
+                for (int i = _subTab.Content.transform.childCount - 1; i >= 0; --i)
+                {
+                    Destroy(_subTab.Content.transform.GetChild(i).gameObject);
+                }
+            }
+            _subTab.gameObject.SetActive(false);
+            _subTab.gameObject.SetActive(true);
         }
 
         public abstract void InitializeContent();

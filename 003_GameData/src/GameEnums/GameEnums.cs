@@ -708,6 +708,12 @@ namespace GameEnums
         MYTH = Mythic,
         GradeName_80 = Legendary,
         InvalidEnumValue = NULL_VAL,
+        평범한사람 = Transcend0,
+        선구자 = Transcend1,
+        전설적인영웅 = Transcend2,
+        신화적존재 = Transcend3,
+        기동전사 = Transcend4,
+        신 = Transcend5,
     }
 
     /// <summary>

@@ -444,7 +444,7 @@ namespace UI.Village.TrainStation
                             List<string> recvIDs = new List<string>();
                             foreach (AddValuResult addValuResult in funcRes1.addValuResults)
                             {
-                                recvIDs.Add(addValuResult.valu.PRT.id);
+                                recvIDs.Add(addValuResult.valuObj.PRT.id);
                             }
 
                             GachaOverMaxRecruit.Instance.Execute(recvIDs);

@@ -109,7 +109,7 @@ namespace UI.Village.Market
 				kIcon.gameObject.SetActive(true);
 				kIcon.TouchPanel.SetActive(true);
 				kIcon.PointerClickEvent.AddListener(OnClickIcon);
-				m_kValuIcon = kIcon;
+				m_kValuIcon = (IValuIcon)kIcon;
 
 				// Unit products get their own background. Exactly one of the two backgrounds is
 				// active.

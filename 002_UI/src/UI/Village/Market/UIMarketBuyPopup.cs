@@ -70,7 +70,7 @@ namespace UI.Village.Market
 				{
 					UIOpener.OpenInfoTooltipOrPopup(eventData, kValuObj);
 				});
-				m_kValuIcon = kIcon;
+				m_kValuIcon = (IValuIcon)kIcon;
 			}
 		}
 

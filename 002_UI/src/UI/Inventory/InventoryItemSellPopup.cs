@@ -9,6 +9,8 @@ using UnityEngine.EventSystems;
 using UnityEngine.UI;
 using Utilities;
 using Views.Config;
+using Text = UnityEngine.UI.Text;
+using Types = FF.Types;
 
 namespace UI.Inventory
 {

@@ -12,6 +12,7 @@ using System.Collections.Generic;
 using FF.Types;
 using System;
 using FF.Types.Valu;
+using Text = UnityEngine.UI.Text;
 
 namespace UI.Inventory
 {

@@ -1,11 +1,14 @@
 using GameData.JsonObject;
+using GameEnums;
 using Meta;
 using UnityEngine;
 using UnityEngine.Serialization;
 using UnityEngine.UI;
+using Text = UnityEngine.UI.Text;
 
 namespace UI.TestBattle
 {
+    using Unit = GameData.JsonObject.Unit;
     /// <summary>
     /// List row for one data-table unit; pressing it adds that unit to the test battle on the team
     /// given in SetUnit.

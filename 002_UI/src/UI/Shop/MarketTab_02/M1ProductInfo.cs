@@ -5,7 +5,6 @@ namespace UI.Shop.MarketTab_02
     using System.Collections.Generic;
     using UnityEngine;
     using UnityEngine.Events;
-    using Backend;
     using FENVOLIA.Backend;
     using FF;
     using FF.Res;
@@ -19,7 +18,6 @@ namespace UI.Shop.MarketTab_02
     using OBDEZA.IAP;
     using UI.Shop;
     using UnityEngine.Purchasing;
-    using FF.GameLog.LogData.shop;
 
     public partial class M1ProductInfo : ProductInfo, IMHIAPStorePurchaseListener
     {

@@ -1,10 +1,10 @@
 using DG.Tweening;
 using FF;
-using FF.GameInst;
-using FF.Res.Market;
+using static FF.GameInst;
+using static FF.Res.Market;
 using FF.Types;
-using static FF.Types.Valu;
-using static FF.World.Market;
+using FF.Types.Valu;
+using FF.World.Market;
 using GameData.JsonObject;
 using GameEnums;
 using Meta;
@@ -16,6 +16,7 @@ using UnityEngine.EventSystems;
 using UnityEngine.UI;
 using Utilities;
 using ButtonComponents;
+using Text = UnityEngine.UI.Text;
 
 namespace UI.Village.Market
 {
@@ -108,7 +109,7 @@ namespace UI.Village.Market
 				kIcon.gameObject.SetActive(true);
 				kIcon.TouchPanel.SetActive(true);
 				kIcon.PointerClickEvent.AddListener(OnClickIcon);
-				m_kValuIcon = kIcon;
+				m_kValuIcon = (IValuIcon)kIcon;
 
 				// Unit products get their own background. Exactly one of the two backgrounds is
 				// active.
@@ -171,7 +172,7 @@ namespace UI.Village.Market
 		{
 			// Each call fetches a new cached object and overwrites the held reference without
 			// returning the previous one. Clear and OnDestroy return only the latest.
-			m_kPriceIconImage = GameObjectCacheBase.GetGameObjectCache(ContentID.Common).Get(
+			m_kPriceIconImage = FF.GameInst.GameObjectCacheBase.GetGameObjectCache(ContentID.Common).Get(
                 kPriceValuObj.GetIconThumbnailAssetBundleName(),
 				kPriceValuObj.GetIconThumbnailPath(),
 				null, false);
@@ -273,7 +274,7 @@ namespace UI.Village.Market
 
 			if(m_kPriceIconImage != null)
 			{
-				GameObjectCacheBase.GetGameObjectCache(ContentID.Common).Return(m_kPriceIconImage);
+				FF.GameInst.GameObjectCacheBase.GetGameObjectCache(ContentID.Common).Return(m_kPriceIconImage);
 				m_kPriceIconImage = null;
 			}
 		}
@@ -294,7 +295,7 @@ namespace UI.Village.Market
 
 			if(m_kPriceIconImage != null)
 			{
-				GameObjectCacheBase.GetGameObjectCache(ContentID.Common).Return(m_kPriceIconImage);
+				FF.GameInst.GameObjectCacheBase.GetGameObjectCache(ContentID.Common).Return(m_kPriceIconImage);
 				m_kPriceIconImage = null;
 			}
 

@@ -8,8 +8,8 @@ using UnityEngine;
 using UnityEngine.UI;
 using System;
 using GameData.JsonObject;
-using FF.GameInst;
-using static GameEnums;
+using static FF.GameInst;
+using GameEnums;
 
 namespace UI.Village.Market
 {

@@ -1,5 +1,6 @@
 namespace UI.Village.Office
 {
+    using Unit = GameData.JsonObject.Unit;
     using System;
     using System.Collections.Generic;
     using System.Collections.ObjectModel;
@@ -12,7 +13,6 @@ namespace UI.Village.Office
     using static FF.Res.Office.Search;
     using FF.Types.Valu;
     using GameData.JsonObject;
-    using Meta.Contexts;
     using static Meta.Services;
     using UI.ButtonComponents;
     using global::ButtonComponents.DarkableButtonComponents;
@@ -24,6 +24,7 @@ namespace UI.Village.Office
     using UnityEngine.Events;
     using UnityEngine.UI;
     using Utilities;
+    using Text = UnityEngine.UI.Text;
 
     /// <summary>
     /// Popup for choosing units to send on one office search; selection slots hold entity ids, with
@@ -361,7 +362,7 @@ namespace UI.Village.Office
         {
             int unitEid = this.UnitIconGrid.GetUnitEids().ElementAt(index);
             UIOpener.OpenUnitDetailInfo(
-                action: popup =>
+                popup =>
                 {
                     UnitDetailInfo unitDetailInfo = popup.GetComponent<UnitDetailInfo>();
 

@@ -13,6 +13,7 @@ using UnityEngine;
 using UnityEngine.EventSystems;
 using UnityEngine.UI;
 using Utilities;
+using Text = UnityEngine.UI.Text;
 
 namespace UI.Village.Office
 {

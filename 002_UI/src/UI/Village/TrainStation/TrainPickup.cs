@@ -12,6 +12,7 @@ using UnityEngine;
 using UnityEngine.EventSystems;
 using UnityEngine.UI;
 using Utilities;
+using Text = UnityEngine.UI.Text;
 
 namespace UI.Village.TrainStation
 {
@@ -183,7 +184,7 @@ namespace UI.Village.TrainStation
     /// <summary>
     /// Each time it is shown, the currency board switches to pickup tickets and gems.
     /// </summary>
-    private void OnEnable() => EventManager.TriggerEvent<IValuBoardEventHandler>((ExecuteEvents.EventFunction<IValuBoardEventHandler>) ((handler, data) => handler.ShowValu(new List<GameEnums.EValuBoardCurrencyType>()
+    private void OnEnable() => FF.GameInst.EventManager.TriggerEvent<IValuBoardEventHandler>((ExecuteEvents.EventFunction<IValuBoardEventHandler>) ((handler, data) => handler.ShowValu(new List<GameEnums.EValuBoardCurrencyType>()
     {
       GameEnums.EValuBoardCurrencyType.GACHA_PASS_PICKUP,
       GameEnums.EValuBoardCurrencyType.DIAMOND

@@ -11,6 +11,7 @@ using UI.Asset;
 using UnityEngine;
 using UnityEngine.UI;
 using Utilities;
+using Text = UnityEngine.UI.Text;
 
 namespace UI.Village.TrainStation
 {

@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using UI.Village.TrainStation;
 using FF;
 using static FF.GameInst;
-using FF.GameLog.LogData.gacha;
 using Utilities;
 using FF.Param;
 using FF.Res;
@@ -360,7 +359,7 @@ namespace UI.Village.TrainStation
                     onClose = (sender, args) =>
                     {
                         gachaScreen.CloseEvent -= onClose;
-                        m_kTrainStationAnimator.SetState(TrainStationAnimatorState.EmptyPlatform, m_eTrainType, forceUpdate: true);
+                        m_kTrainStationAnimator.SetState(TrainStationAnimatorState.EmptyPlatform, m_eTrainType, true);
                     };
                     gachaScreen.CloseEvent += onClose;
                 });
@@ -417,7 +416,7 @@ namespace UI.Village.TrainStation
             UIOpener.OpenLoadingUI("gacha/gachaV4");
 
             var prmFunc = CreateParamFunc();
-            Contexts.FuncService.ShopGacha(prmFunc,
+            Contexts.Start.Server.CallSeqNoAPI("gacha/gachaV4", prmFunc,
                 delegate(L3FuncRes l3FuncRes)
                 {
                     FF.Res.ShopGachaV4 funcRes1 = FuncHelper.FuncResFromL3Res<FF.Res.ShopGachaV4>(l3FuncRes);
@@ -445,7 +444,7 @@ namespace UI.Village.TrainStation
                             List<string> recvIDs = new List<string>();
                             foreach (AddValuResult addValuResult in funcRes1.addValuResults)
                             {
-                                recvIDs.Add(addValuResult.valu.PRT.id);
+                                recvIDs.Add(addValuResult.valuObj.PRT.id);
                             }
 
                             GachaOverMaxRecruit.Instance.Execute(recvIDs);

@@ -5,16 +5,17 @@ using FENVOLIA.Backend;
 using System.Collections.Generic;
 using GameData.JsonObject;
 using System.Linq;
-using Externs;
 using UI.Icons;
 using UI.ButtonComponents;
 using UI.IconGrids;
 using Utilities;
 using UnityEngine;
 using UnityEngine.UI;
+using Text = UnityEngine.UI.Text;
 
 namespace UI.Village.TrainStation
 {
+    using Unit = GameData.JsonObject.Unit;
     public class TrainStationUnitSelectPopup : T2MenuUI
     {
         [SerializeField] private Transform          m_kMainIconBase;

@@ -4,9 +4,9 @@ using System.Linq;
 using System.Numerics;
 using CodeStage.AntiCheat.ObscuredTypes;
 using Entitas;
-using FF.EntityView.BattleView;
+using static FF.EntityView.BattleView;
 using GameData.JsonObject;
-using static GameEnums;
+using GameEnums;
 using Utilities;
 
 namespace Battle

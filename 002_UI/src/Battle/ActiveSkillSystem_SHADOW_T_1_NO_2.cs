@@ -6,7 +6,7 @@ using System.Linq;
 using FENVOLIA.Helper;
 using Views.ActiveSkill;
 using Views.Effect;
-using Views.SpineInfo;
+using static Views.SpineInfo;
 
 namespace Battle
 {

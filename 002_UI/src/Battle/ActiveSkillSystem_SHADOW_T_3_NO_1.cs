@@ -4,7 +4,7 @@ using GameEnums;
 using System.Collections.Generic;
 using System.Numerics;
 using Views.ActiveSkill;
-using Views.SpineInfo;
+using static Views.SpineInfo;
 
 namespace Battle
 {

@@ -1,7 +1,7 @@
 using GameData;
 using GameData.JsonObject;
 using GameEnums;
-using FF.Res.EventMgr;
+using static FF.Res.EventMgr;
 
 namespace World.Badge
 {

@@ -6,7 +6,7 @@ using UnityEngine.EventSystems;
 using System.Linq;
 using System.Collections;
 using System.Collections.Generic;
-using Battle.LogicService;
+using static Battle.LogicService;
 using FENVOLIA.Backend;
 
 

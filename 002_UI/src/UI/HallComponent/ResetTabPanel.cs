@@ -16,7 +16,7 @@ namespace UI.HallComponent
     using FF.Types;
     using CodeStage.AntiCheat.ObscuredTypes;
     using ButtonComponents;
-    using static global::ButtonComponents.DarkableButtonComponents;
+    using global::ButtonComponents.DarkableButtonComponents;
     using FF;
     using FF.GameLog;
     using FF.GameLog.LogData;

@@ -1,0 +1,261 @@
+// Stand-in for the game's server, its data host and log server (not rebuilt): a plain HTTP server on 127.0.0.1.
+// POST /ff/{ctrl}/{func}: the API, answered in the envelope the client decodes (L1CmdResMin/L2ApiResMin/L3FuncResMin).
+// The run's input is the data folder: {ctrl}/{func}.json gives the funcRes body of a call; the stand-in computes what
+// it must (accounts and players it created, session keys, sequence numbers, time). GET /gd/...: game-data files from
+// {data}/gd. POST /log/...: log posts, kept in Logs.
+using System;
+using System.Collections.Concurrent;
+using System.Collections.Generic;
+using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using System.Text;
+using System.Text.Json.Nodes;
+using System.Threading;
+
+namespace GameServer
+{
+    public sealed class GameServerStandIn : IDisposable
+    {
+        sealed class Player { public string Guid, AccKey, ServerID, SesKey; public int SeqNo = 1; public double LastActionDate; }
+        sealed class Account { public string AccountID, Guid, PassKey, LastServerID, CountryCode; public List<Player> Players = new List<Player>(); }
+
+        readonly HttpListener _listener = new HttpListener();
+        readonly string _dataDir;
+        readonly Dictionary<string, Account> _accounts = new Dictionary<string, Account>();
+        readonly object _lock = new object();
+        Thread _thread;
+
+        public int Port { get; }
+        public string BaseUrl => $"http://127.0.0.1:{Port}/";
+        /// <summary>Every request, in order: "POST ff/account/access", "GET gd/cli/h1.json" ...</summary>
+        public ConcurrentQueue<string> Requests { get; } = new ConcurrentQueue<string>();
+        /// <summary>Bodies of the log server's posts.</summary>
+        public ConcurrentQueue<string> Logs { get; } = new ConcurrentQueue<string>();
+        public Action<string> Trace = s => Console.WriteLine(s);
+
+        public GameServerStandIn(string dataDir, int port = 0)
+        {
+            _dataDir = Path.GetFullPath(dataDir);
+            Port = port != 0 ? port : FreePort();
+            _listener.Prefixes.Add(BaseUrl);
+        }
+
+        static int FreePort()
+        {
+            var l = new TcpListener(IPAddress.Loopback, 0);
+            l.Start();
+            var p = ((IPEndPoint)l.LocalEndpoint).Port;
+            l.Stop();
+            return p;
+        }
+
+        public GameServerStandIn Start()
+        {
+            _listener.Start();
+            _thread = new Thread(Loop) { IsBackground = true, Name = "GameServerStandIn" };
+            _thread.Start();
+            Trace($"GameServer: listening on {BaseUrl} data={_dataDir}");
+            return this;
+        }
+
+        public void Dispose()
+        {
+            try { _listener.Stop(); _listener.Close(); } catch (ObjectDisposedException) { }
+        }
+
+        void Loop()
+        {
+            while (_listener.IsListening)
+            {
+                HttpListenerContext ctx;
+                try { ctx = _listener.GetContext(); }
+                catch (Exception) { return; }
+                ThreadPool.QueueUserWorkItem(_ => Serve(ctx));
+            }
+        }
+
+        void Serve(HttpListenerContext ctx)
+        {
+            var path = ctx.Request.Url.AbsolutePath.Trim('/');
+            string body;
+            using (var r = new StreamReader(ctx.Request.InputStream, Encoding.UTF8)) body = r.ReadToEnd();
+            Requests.Enqueue(ctx.Request.HttpMethod + " " + path);
+            byte[] answer; int status = 200; string type = "application/json";
+            try
+            {
+                if (path.StartsWith("ff/"))
+                {
+                    answer = Encoding.UTF8.GetBytes(Api(path.Substring(3), body));
+                }
+                else if (path.StartsWith("log/"))
+                {
+                    Logs.Enqueue(body);
+                    answer = Encoding.UTF8.GetBytes(Envelope(new JsonObject { ["fec"] = "OK" }, null).ToJsonString());
+                }
+                else if (path.StartsWith("gd/") && File.Exists(DataFile(path)))
+                {
+                    answer = File.ReadAllBytes(DataFile(path));
+                    type = "application/octet-stream";
+                }
+                else
+                {
+                    status = 404; answer = Encoding.UTF8.GetBytes("not found: " + path);
+                }
+            }
+            catch (Exception e)
+            {
+                status = 500; answer = Encoding.UTF8.GetBytes(e.ToString());
+            }
+            Trace($"GameServer: {ctx.Request.HttpMethod} /{path} -> {status}");
+            ctx.Response.StatusCode = status;
+            ctx.Response.ContentType = type;
+            ctx.Response.ContentLength64 = answer.Length;
+            ctx.Response.OutputStream.Write(answer, 0, answer.Length);
+            ctx.Response.Close();
+        }
+
+        string DataFile(string rel) => Path.Combine(_dataDir, rel.Replace('/', Path.DirectorySeparatorChar));
+
+        static double Now => DateTimeOffset.UtcNow.ToUnixTimeMilliseconds() / 1000.0;
+
+        static string NewKey() => Guid.NewGuid().ToString("N");
+
+        /// <summary>The funcRes of a call from the data folder ({ctrl}/{func}.json), or null when the run gives none.</summary>
+        JsonObject FuncData(string cmd)
+        {
+            var f = DataFile(cmd + ".json");
+            return File.Exists(f) ? (JsonObject)JsonNode.Parse(File.ReadAllText(f)) : null;
+        }
+
+        static JsonObject Envelope(JsonObject funcRes, Player seqPlayer, string aec = "OK")
+        {
+            var env = new JsonObject
+            {
+                ["time"] = Now, ["cec"] = "OK", ["em"] = "", ["aec"] = aec,
+                ["seqNoRes"] = new JsonObject { ["newSeqNo"] = seqPlayer?.SeqNo ?? 0, ["lastActionDate"] = seqPlayer?.LastActionDate ?? 0 },
+            };
+            if (funcRes != null) env["funcRes"] = funcRes;
+            return env;
+        }
+
+        string Api(string cmd, string body)
+        {
+            var req = string.IsNullOrEmpty(body) ? new JsonObject() : (JsonObject)JsonNode.Parse(body);
+            var prm = req["prmFunc"] as JsonObject ?? new JsonObject();
+            lock (_lock)
+            {
+                // A session call must name a live session; a sequenced call must carry the next number.
+                Player sesPlayer = null;
+                if (req["prmSes"] is JsonObject ses && ses["guid"] != null)
+                {
+                    sesPlayer = FindPlayer((string)ses["guid"]);
+                    if (sesPlayer == null) return Envelope(null, null, "APIERR_PLAYER_GUID").ToJsonString();
+                    if (sesPlayer.SesKey != (string)ses["sesKey"]) return Envelope(null, null, "APIERR_PLAYER_SESKEY").ToJsonString();
+                }
+                Player seqPlayer = null;
+                if (req["prmSeqNo"] is JsonObject sq && sesPlayer != null)
+                {
+                    var seqNo = (int)sq["seqNo"];
+                    if (seqNo < sesPlayer.SeqNo) return Envelope(null, null, "APIERR_SEQ_NO_DUPL").ToJsonString();
+                    if (seqNo > sesPlayer.SeqNo) return Envelope(null, null, "APIERR_SEQ_NO_MISS").ToJsonString();
+                    sesPlayer.SeqNo = seqNo + 1;
+                    sesPlayer.LastActionDate = Now;
+                    seqPlayer = sesPlayer;
+                }
+
+                var res = FuncData(cmd) ?? new JsonObject();
+                res["fec"] ??= "OK";
+                switch (cmd)
+                {
+                    case "account/create": AccountCreate(prm, res); break;
+                    case "account/access": AccountAccess(prm, res); break;
+                    case "player/create": PlayerCreate(prm, res); break;
+                    case "player/login": PlayerLogin(prm, res); break;
+                    default:
+                        if (FuncData(cmd) == null)
+                        {
+                            res["fec"] = "NO_DATA";
+                            Trace($"GameServer: no data for {cmd} in {_dataDir}");
+                        }
+                        break;
+                }
+                return Envelope(res, seqPlayer).ToJsonString();
+            }
+        }
+
+        Player FindPlayer(string guid)
+        {
+            foreach (var a in _accounts.Values)
+                foreach (var p in a.Players)
+                    if (p.Guid == guid) return p;
+            return null;
+        }
+
+        Account Auth(JsonObject prm)
+        {
+            var guid = (string)prm["guid"];
+            return guid != null && _accounts.TryGetValue(guid, out var a) && a.PassKey == (string)prm["passKey"] ? a : null;
+        }
+
+        static JsonObject AccountJson(Account a, JsonObject template)
+        {
+            var j = template ?? new JsonObject();
+            j["accountID"] = a.AccountID; j["guid"] = a.Guid; j["passKey"] = a.PassKey;
+            j["lastServerID"] = a.LastServerID; j["countryCode"] = a.CountryCode;
+            var players = new JsonArray();
+            foreach (var p in a.Players)
+                players.Add(new JsonObject { ["guid"] = p.Guid, ["gaUID"] = p.Guid, ["accKey"] = p.AccKey, ["serverID"] = p.ServerID });
+            j["players"] = players;
+            return j;
+        }
+
+        void AccountCreate(JsonObject prm, JsonObject res)
+        {
+            var a = new Account
+            {
+                AccountID = (_accounts.Count + 1).ToString(), Guid = NewKey(), PassKey = NewKey(),
+                LastServerID = (string)(res["account"]?["lastServerID"]) ?? "1",
+                CountryCode = (string)prm["countryCode"] ?? "US",
+            };
+            _accounts[a.Guid] = a;
+            res["account"] = new JsonObject { ["guid"] = a.Guid, ["passKey"] = a.PassKey, ["lastServerID"] = a.LastServerID, ["countryCode"] = a.CountryCode };
+        }
+
+        void AccountAccess(JsonObject prm, JsonObject res)
+        {
+            var a = Auth(prm);
+            if (a == null) { res["fec"] = "INVALID_ACCOUNT"; return; }
+            res["account"] = AccountJson(a, res["account"] as JsonObject);
+        }
+
+        void PlayerCreate(JsonObject prm, JsonObject res)
+        {
+            var a = Auth(prm);
+            if (a == null) { res["fec"] = "INVALID_ACCOUNT"; return; }
+            var serverID = (string)prm["serverID"] ?? a.LastServerID;
+            if (a.Players.Find(p => p.ServerID == serverID) == null)
+                a.Players.Add(new Player { Guid = NewKey(), AccKey = NewKey(), ServerID = serverID });
+            a.LastServerID = serverID;
+            res["account"] = AccountJson(a, res["account"] as JsonObject);
+            res["newServerID"] = serverID;
+        }
+
+        void PlayerLogin(JsonObject prm, JsonObject res)
+        {
+            var p = FindPlayer((string)prm["guid"]);
+            if (p == null || p.AccKey != (string)prm["accKey"]) { res["fec"] = "INVALID_ACCOUNT"; return; }
+            Account acc = null;
+            foreach (var a in _accounts.Values) if (a.Players.Contains(p)) acc = a;
+            p.SesKey = NewKey();
+            p.LastActionDate = Now;
+            var loginRes = res["loginRes"] as JsonObject ?? new JsonObject();
+            loginRes["meta"] = new JsonObject
+            {
+                ["accountID"] = acc.AccountID, ["serverID"] = p.ServerID, ["guid"] = p.Guid, ["accKey"] = p.AccKey,
+                ["sesKey"] = p.SesKey, ["seqNo"] = p.SeqNo, ["lastActionDate"] = p.LastActionDate, ["createDateStamp"] = Now,
+            };
+            res["loginRes"] = loginRes;
+        }
+    }
+}

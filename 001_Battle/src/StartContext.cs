@@ -8,7 +8,7 @@ using FF;
 using FF.Backend;
 using FF.GameLog.Server;
 using FF.GameOpera.JsonObject;
-using FF.Res.AccountAccess;
+using static FF.Res.AccountAccess;
 using FF.Param;
 using GameData;
 using FENVOLIA.Backend;

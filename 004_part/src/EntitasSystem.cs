@@ -5,7 +5,8 @@ using UnityEngine.SceneManagement;
 
 using Start;
 using World;
-using WorldFeature;
+using Log = Utilities.Log;
+using ABDownloadState = Start.ABDownloadState;
 
 using Meta;
 using FENVOLIA.Backend;
@@ -77,11 +78,10 @@ public class EntitasSystem : MonoBehaviour, IStartAnyLaunchStateListener, IWorld
         {
             unityAssetsService = this.gameObject.AddComponent<UnityResourcesService>();
         }
-        // A separate LocalConfigService is created here instead of the already loaded one.
         _metaServices = new Meta.Services(new UnityViewService(contexts, unityAssetsService),
                                           new BattleEntityService(),
                                           new UnityTimeService(),
-                                          new LocalConfigService(),
+                                          _internalLocalConfigService,
                                           new UnityGameDataService(useGameDataFromServer, this),
                                           new TextService(),
                                           new FontService(unityAssetsService),

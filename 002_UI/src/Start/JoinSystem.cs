@@ -5,7 +5,6 @@ using FF.GameLog.LogData;
 using FENVOLIA.Backend;
 using FF.Res;
 using Controllers;
-using FF.LobbyCheckPoint;
 #pragma warning disable
 
 
@@ -53,7 +52,7 @@ namespace Start
             Start.Data.AccInfo accInfo = _startContext.startAccInfoService.accInfoLoad.GetAccInfo();
             // CallingServer is set before the call, so the next frames skip this step instead of
             // sending a second request.
-            _startContext.ReplaceStartJoinState(JoinState.WAIT_ACCOUNT_ACCESS, callingServer: true);
+            _startContext.ReplaceStartJoinState(JoinState.WAIT_ACCOUNT_ACCESS, true);
 
             // The success callback does nothing here; the join state must be moved on elsewhere.
             // Failure ends the app after the popup.
@@ -84,7 +83,7 @@ namespace Start
             }
 
             // No request is sent here; this only rewrites the same state with callingServer false.
-            _startContext.ReplaceStartJoinState(JoinState.WAIT_ACCOUNT_CREATE, callingServer: false);
+            _startContext.ReplaceStartJoinState(JoinState.WAIT_ACCOUNT_CREATE, false);
         }
 
         /// <summary>
@@ -96,7 +95,7 @@ namespace Start
             AccountCreate funcRes = FuncHelper.FuncResFromL3Res<AccountCreate>(l3FuncRes);
             AccountCreate.AccountCreated account = funcRes.account;
             _startContext.startAccInfoService.accInfoLoad.SetAccInfoAndSave(account);
-            _startContext.ReplaceStartJoinState(JoinState.WAIT_ACCOUNT_ACCESS, callingServer: false);
+            _startContext.ReplaceStartJoinState(JoinState.WAIT_ACCOUNT_ACCESS, false);
         }
 
         void ProcessPlayerCreate()
@@ -112,7 +111,7 @@ namespace Start
 
             // The flag stays false, so this step and its request repeat every frame while the
             // state is unchanged.
-            _startContext.ReplaceStartJoinState(JoinState.WAIT_PLAYER_CREATE, callingServer: false);
+            _startContext.ReplaceStartJoinState(JoinState.WAIT_PLAYER_CREATE, false);
 
             // Create account players
             // Switch server -> Create player (callingServer == false)
@@ -134,7 +133,7 @@ namespace Start
                     _startContext.ReplaceStartPlayerInst(player.guid, player.accKey);
 
                     // Moving to WAIT_PLAYER_RESTORE stops the repeated create requests.
-                    _startContext.ReplaceStartJoinState(JoinState.WAIT_PLAYER_RESTORE, callingServer: false);
+                    _startContext.ReplaceStartJoinState(JoinState.WAIT_PLAYER_RESTORE, false);
 
                     // The account is cast to the creation type so its guid, pass key, last server
                     // and country code are saved.

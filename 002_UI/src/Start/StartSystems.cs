@@ -6,7 +6,6 @@ using Start;
 using UnityEngine;
 using FF.GameLog;
 using FF.GameLog.LogData;
-using FENVOLIA.Threads;
 
 #pragma warning disable 0219
 

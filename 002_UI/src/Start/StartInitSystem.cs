@@ -1,0 +1,253 @@
+using System;
+using Entitas;
+using FF;
+using FF.Res;
+using FENVOLIA.Backend;
+using UnityEngine;
+
+namespace Start
+{
+    /// <summary>
+    /// Sets the start context up and drives the launch states up to the title: server mode, location,
+    /// server status and game-data hash, game-data and asset download, then the join (account create or
+    /// access, player create) that JoinSystem carries on. One step acts per frame; a step waiting for a
+    /// server answer does nothing until the answer arrives.
+    /// </summary>
+    public class StartInitSystem : IInitializeSystem, IExecuteSystem
+    {
+        readonly StartContext _startContext;
+        bool _calling;
+        string _gdHash;
+
+        public StartInitSystem(Contexts contexts)
+        {
+            _startContext = contexts.start;
+        }
+
+        public void Initialize()
+        {
+            _startContext.ReplaceStartLaunchState(LaunchState.LoadConfig);
+            _startContext.ReplaceStartServerState(ServerState.NotConnect);
+            _startContext.ReplaceStartQueryStatusState(QueryStatusState.Prepare);
+            _startContext.ReplaceStartQueryAccountStatusState(QueryAccountStatusState.Prepare);
+            _startContext.ReplaceStartGDDownloadState(GDDownloadState.Init);
+            _startContext.ReplaceStartABDownloadState(ABDownloadState.Prepare);
+            _startContext.ReplaceStartNetworkStatus(false, false);
+            _startContext.ReplaceStartUserTimeSlip(0);
+            _startContext.ReplaceStartAccPolicyState(AccPolicyState.Prepare);
+            _startContext.ReplaceStartLaunch3SceneState(Launch3SceneState.Prepare);
+            _startContext.ReplaceStartTitleAnimState(TitleAnimState.Prepare);
+            _startContext.ReplaceStartLocationQueryState(LocationQueryState.Querying, null);
+            _startContext.ReplaceStartJoinState(JoinState.Nothing, false);
+            _startContext.ReplaceStartLoginState(LoginState.INIT, null);
+
+            _startContext.SetServerMode(Contexts.Meta.LocalConfigService.LocalConfig.defaultServerMode);
+            _startContext.startAccInfoService.accInfoLoad.LoadAccInfo();
+        }
+
+        public void Execute()
+        {
+            if (_calling)
+                return;
+
+            switch (_startContext.startLaunchState.Value)
+            {
+                case LaunchState.LoadConfig:
+                    _startContext.ReplaceStartLaunchState(LaunchState.ChangeLaunchScene2);
+                    QueryLocation();
+                    break;
+                case LaunchState.PendLaunch3SceneEnd:
+                    if (_startContext.startLaunch3SceneState.Value == Launch3SceneState.Finished)
+                        _startContext.ReplaceStartLaunchState(LaunchState.PendLaunch2Resource);
+                    break;
+                case LaunchState.PendLaunch2Resource:
+                    if (_startContext.startQueryStatusState.Value == QueryStatusState.Init)
+                        CallMetaQueryStatus();
+                    break;
+                case LaunchState.ImgLoaded:
+                    if (_startContext.startTitleAnimState.Value == TitleAnimState.AnimEnded)
+                        _startContext.ReplaceStartLaunchState(LaunchState.GDDownloadDownloading);
+                    break;
+                case LaunchState.GDDownloadDownloading:
+                    if (_startContext.startGDDownloadState.Value == GDDownloadState.Init)
+                        DownloadGameData();
+                    else if (_startContext.startGDDownloadState.Value == GDDownloadState.Succeed || _startContext.startGDDownloadState.Value == GDDownloadState.SameVersion)
+                        _startContext.ReplaceStartLaunchState(LaunchState.ABenchmarkDetectingWaiting);
+                    break;
+                case LaunchState.ABenchmarkDetectingWaiting:
+                    if (_startContext.startABDownloadState.Value == ABDownloadState.Prepare)
+                        DownloadAssets();
+                    else if (_startContext.startABDownloadState.Value == ABDownloadState.ABSuccess)
+                        _startContext.ReplaceStartLaunchState(LaunchState.ASSBDLoaded);
+                    break;
+                case LaunchState.ASSBDLoaded:
+                case LaunchState.InTitle:
+                    StartJoin();
+                    break;
+                case LaunchState.JOIN:
+                    if (_startContext.startJoinState.Value == JoinState.JoinWaiting)
+                        _startContext.ReplaceStartLaunchState(LaunchState.StartingWaiting);
+                    break;
+            }
+        }
+
+        void QueryLocation()
+        {
+            _calling = true;
+            GameInst.Downloader.SendGeoLocationInfoRequest(_startContext.GetDataABUrl(), 5, (ok, locationInfo) =>
+            {
+                _calling = false;
+                _startContext.ReplaceStartLocationQueryState(ok ? LocationQueryState.Success : LocationQueryState.Failed, locationInfo.CountryCode2Letter);
+                _startContext.ReplaceStartLaunchState(LaunchState.PendLaunch3SceneEnd);
+            });
+        }
+
+        /// <summary>
+        /// Asks the server for its status, its game time and the hash of the game data to use.
+        /// </summary>
+        void CallMetaQueryStatus()
+        {
+            _calling = true;
+            _startContext.ReplaceStartQueryStatusState(QueryStatusState.CallingAPI);
+            _startContext.Server.CallBareAPI("meta/queryStatus", new FuncParam(), (l3FuncRes) =>
+            {
+                _calling = false;
+                var res = FuncHelper.FuncResFromL3Res<MetaQueryStatus>(l3FuncRes);
+                _startContext.ReplaceStartQueryStatusState(QueryStatusState.CallingAPIDone);
+                if (!l3FuncRes.IsOK())
+                    return;
+                _gdHash = res.gdHash;
+                _startContext.Server.GDHash = res.gdHash;
+                _startContext.ReplaceStartServerState(ServerState.READY);
+                _startContext.ReplaceStartLaunchState(LaunchState.ImgLoaded);
+            }, (error) =>
+            {
+                _calling = false;
+                _startContext.ReplaceStartQueryStatusState(QueryStatusState.Init);
+            });
+        }
+
+        /// <summary>
+        /// Fetches the client game data and the text of the current language for the server's hash and
+        /// hands them to the game-data service.
+        /// </summary>
+        void DownloadGameData()
+        {
+            var gdHash = _gdHash;
+            var langCode = Contexts.Meta.LocalConfigService.GetLanguageCode();
+            _calling = true;
+            _startContext.ReplaceStartGDDownloadState(GDDownloadState.Downloading);
+            GameInst.Downloader.SendTextRequest(_startContext.GetDataCliUrl(gdHash), (okCli, jsonCli) =>
+            {
+                GameInst.Downloader.SendTextRequest(_startContext.GetDataTxtUrl(gdHash, langCode), (okTxt, jsonTxt) =>
+                {
+                    _calling = false;
+                    if (!okCli || !okTxt)
+                    {
+                        _startContext.ReplaceStartGDDownloadState(GDDownloadState.DownloadFailed);
+                        return;
+                    }
+                    var textData = JsonUtility.FromJson<GameData.TextData>(jsonTxt);
+                    Contexts.GameData.SetupGameData(jsonCli, null, textData, gdHash, langCode, (cur, total) => { });
+                    _startContext.ReplaceStartGDDownloadState(GDDownloadState.Succeed);
+                });
+            });
+        }
+
+        void DownloadAssets()
+        {
+            _startContext.ReplaceStartABDownloadState(ABDownloadState.Downloading);
+            Contexts.Meta.AssetService.StartDownloadAssetsFromServerMulti(
+                (rate) => _startContext.ReplaceStartABDownloadInfo(rate),
+                (count) => { },
+                (success, errmsg) => _startContext.ReplaceStartABDownloadState(success ? ABDownloadState.ABSuccess : ABDownloadState.DownloadFailed));
+        }
+
+        /// <summary>
+        /// Creates the account when none is saved for this server mode, then hands on to JoinSystem's
+        /// account access.
+        /// </summary>
+        void StartJoin()
+        {
+            var accInfoLoad = _startContext.startAccInfoService.accInfoLoad;
+            _startContext.ReplaceStartLaunchState(LaunchState.JOIN);
+            if (accInfoLoad.HasAccInfoSaved() && !string.IsNullOrEmpty(accInfoLoad.GetAccInfo().Guid))
+            {
+                _startContext.ReplaceStartJoinState(JoinState.WAIT_ACCOUNT_ACCESS, false);
+                return;
+            }
+            _startContext.ReplaceStartJoinState(JoinState.WAIT_ACCOUNT_CREATE, true);
+            var param = new FF.Param.AccountCreate()
+            {
+                countryCode = _startContext.startLocationQueryState.CountryCode,
+                guid = accInfoLoad.GetAccInfo().Guid,
+                agrees = new FF.Param.AccountCreate.Agrees() { service = true, policy = true },
+            };
+            _startContext.Server.CallBareAPI("account/create", param, (l3FuncRes) =>
+            {
+                var res = FuncHelper.FuncResFromL3Res<AccountCreate>(l3FuncRes);
+                accInfoLoad.SetAccInfoAndSave(res.account);
+                _startContext.ReplaceStartJoinState(JoinState.WAIT_ACCOUNT_ACCESS, false);
+            });
+        }
+
+        /// <summary>
+        /// Account access with the saved credentials: keeps the account's players and links, then picks
+        /// the player of the last server (join waits for the title touch) or asks for one to be created.
+        /// </summary>
+        public static void CallAccountAccessAPI(Action<AccountAccess> cbSuccess, Action<string> cbFailure)
+        {
+            var startContext = Contexts.Start;
+            var accInfo = startContext.startAccInfoService.accInfoLoad.GetAccInfo();
+            var param = new FF.Param.AccountAccess()
+            {
+                guid = accInfo.Guid,
+                passKey = accInfo.PassKey,
+                os = Build.PlayerPlatform,
+            };
+            startContext.Server.CallBareAPI("account/access", param, (l3FuncRes) =>
+            {
+                var res = FuncHelper.FuncResFromL3Res<AccountAccess>(l3FuncRes);
+                if (!l3FuncRes.IsOK())
+                {
+                    cbFailure(res.fec);
+                    return;
+                }
+                var account = res.account;
+                startContext.SetAccountConnect(account);
+                startContext.ReplaceStartAccountPlayers(account.players);
+                var player = account.players.Find(p => p.serverID == account.lastServerID);
+                if (player != null)
+                {
+                    startContext.ReplaceStartPlayerInst(player.guid, player.accKey);
+                    startContext.ReplaceStartJoinState(JoinState.JoinWaiting, false);
+                }
+                else
+                {
+                    startContext.ReplaceStartJoinState(JoinState.WAIT_PLAYER_CREATE, false);
+                }
+                cbSuccess(res);
+            }, (error) => cbFailure(null));
+        }
+
+        /// <summary>
+        /// Creates the player of the account on its last server.
+        /// </summary>
+        public static void CallPlayerCreateAPI(L2CBFunc cbSuccess, L2CBFail cbFailure)
+        {
+            var accInfo = Contexts.Start.startAccInfoService.accInfoLoad.GetAccInfo();
+            var param = new FF.Param.PlayerCreate()
+            {
+                guid = accInfo.Guid,
+                passKey = accInfo.PassKey,
+                serverID = accInfo.LastServerID,
+            };
+            Contexts.Start.ReplaceStartJoinState(JoinState.WAIT_PLAYER_CREATE, true);
+            Contexts.Start.Server.CallBareAPI("player/create", param, (l3FuncRes) =>
+            {
+                cbSuccess(l3FuncRes);
+                Contexts.Start.ReplaceStartJoinState(JoinState.JoinWaiting, false);
+            }, cbFailure);
+        }
+    }
+}

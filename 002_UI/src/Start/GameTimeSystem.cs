@@ -1,5 +1,4 @@
 using Entitas;
-using Features.Common;
 using UnityEngine;
 
 namespace Start

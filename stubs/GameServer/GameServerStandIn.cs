@@ -25,6 +25,7 @@ namespace GameServer
         readonly Dictionary<string, Account> _accounts = new Dictionary<string, Account>();
         readonly object _lock = new object();
         Thread _thread;
+        readonly double _startedAt = Now;
 
         public int Port { get; }
         public string BaseUrl => $"http://127.0.0.1:{Port}/";
@@ -172,6 +173,7 @@ namespace GameServer
                     case "account/access": AccountAccess(prm, res); break;
                     case "player/create": PlayerCreate(prm, res); break;
                     case "player/login": PlayerLogin(prm, res); break;
+                    case "meta/queryStatus": res["gameTime"] = Now - _startedAt; break;
                     default:
                         if (FuncData(cmd) == null)
                         {
@@ -214,7 +216,7 @@ namespace GameServer
         {
             var a = new Account
             {
-                AccountID = (_accounts.Count + 1).ToString(), Guid = NewKey(), PassKey = NewKey(),
+                AccountID = (_accounts.Count + 1).ToString(), Guid = string.IsNullOrEmpty((string)prm["guid"]) ? NewKey() : (string)prm["guid"], PassKey = NewKey(),
                 LastServerID = (string)(res["account"]?["lastServerID"]) ?? "1",
                 CountryCode = (string)prm["countryCode"] ?? "US",
             };

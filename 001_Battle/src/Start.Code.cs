@@ -380,6 +380,19 @@ public sealed class StartMatcher {
 		}
 	}
 
+	static Entitas.IMatcher<StartEntity> _matcherStartLaunchStateTitleImage;
+
+	public static Entitas.IMatcher<StartEntity> StartLaunchStateTitleImage {
+		get {
+			if (_matcherStartLaunchStateTitleImage == null) {
+				var matcher = (Entitas.Matcher<StartEntity>)Entitas.Matcher<StartEntity>.AllOf(StartComponentsLookup.StartLaunchStateTitleImage);
+				matcher.componentNames = StartComponentsLookup.componentNames;
+				_matcherStartLaunchStateTitleImage = matcher;
+			}
+			return _matcherStartLaunchStateTitleImage;
+		}
+	}
+
 	public static Entitas.IMatcher<StartEntity> StartLaunch3SceneState {
 		get {
 			if (_matcherStartLaunch3SceneState == null) {
@@ -674,13 +687,14 @@ public static class StartComponentsLookup {
 	public const int StartContOpenAnyTimeStateListener = 41;
 	public const int StartContOpenHashObjListener = 42;
 	public const int StartContOpenTimeStateListener = 43;
+	public const int StartLaunchStateTitleImage = 44;
 
 	/// <summary>
 	/// Must equal the number of index constants above and the length of both arrays below, because
 	/// each entity sizes its component slots from this count. Adding a component without raising it
 	/// would give an index outside the slots.
 	/// </summary>
-	public const int TotalComponents = 44;
+	public const int TotalComponents = 45;
 
 	/// <summary>
 	/// Position i holds the display name for component index i. It is shared with every cached
@@ -730,7 +744,8 @@ public static class StartComponentsLookup {
 		"StartContOpenAnyHashObjListener",
 		"StartContOpenAnyTimeStateListener",
 		"StartContOpenHashObjListener",
-		"StartContOpenTimeStateListener"
+		"StartContOpenTimeStateListener",
+		"StartLaunchStateTitleImage"
 	};
 
 	/// <summary>
@@ -781,6 +796,7 @@ public static class StartComponentsLookup {
 		typeof(StartContOpenAnyHashObjListenerComponent),
 		typeof(StartContOpenAnyTimeStateListenerComponent),
 		typeof(StartContOpenHashObjListenerComponent),
-		typeof(StartContOpenTimeStateListenerComponent)
+		typeof(StartContOpenTimeStateListenerComponent),
+		typeof(Start.LaunchStateTitleImageComponent)
 	};
 }

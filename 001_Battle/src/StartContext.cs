@@ -1288,6 +1288,20 @@ public sealed class StartContext : Entitas.Context<StartEntity> {
 		startJoinStateEntity.Destroy();
 	}
 
+	public StartEntity startLaunchStateTitleImageEntity { get { return GetGroup(StartMatcher.StartLaunchStateTitleImage).GetSingleEntity(); } }
+	public Start.LaunchStateTitleImageComponent startLaunchStateTitleImage { get { return startLaunchStateTitleImageEntity.startLaunchStateTitleImage; } }
+	public bool hasStartLaunchStateTitleImage { get { return startLaunchStateTitleImageEntity != null; } }
+
+	public void ReplaceStartLaunchStateTitleImage(Start.LaunchStateTitleImage newValue) {
+		var entity = startLaunchStateTitleImageEntity;
+		if (entity == null) {
+			entity = CreateEntity();
+			entity.AddStartLaunchStateTitleImage(newValue);
+		} else {
+			entity.ReplaceStartLaunchStateTitleImage(newValue);
+		}
+	}
+
 	public StartEntity startLaunch3SceneStateEntity { get { return GetGroup(StartMatcher.StartLaunch3SceneState).GetSingleEntity(); } }
 	public Start.Launch3SceneStateComponent startLaunch3SceneState { get { return startLaunch3SceneStateEntity.startLaunch3SceneState; } }
 	public bool hasStartLaunch3SceneState { get { return startLaunch3SceneStateEntity != null; } }

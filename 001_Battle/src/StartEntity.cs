@@ -323,6 +323,22 @@ public sealed partial class StartEntity : Entitas.Entity {
         ReplaceComponent(index, component);
     }
 
+    public Start.LaunchStateTitleImageComponent startLaunchStateTitleImage { get { return (Start.LaunchStateTitleImageComponent)GetComponent(StartComponentsLookup.StartLaunchStateTitleImage); } }
+
+    public void AddStartLaunchStateTitleImage(LaunchStateTitleImage newValue) {
+        var index = StartComponentsLookup.StartLaunchStateTitleImage;
+        var component = (Start.LaunchStateTitleImageComponent)CreateComponent(index, typeof(Start.LaunchStateTitleImageComponent));
+        component.Value = newValue;
+        AddComponent(index, component);
+    }
+
+    public void ReplaceStartLaunchStateTitleImage(LaunchStateTitleImage newValue) {
+        var index = StartComponentsLookup.StartLaunchStateTitleImage;
+        var component = (Start.LaunchStateTitleImageComponent)CreateComponent(index, typeof(Start.LaunchStateTitleImageComponent));
+        component.Value = newValue;
+        ReplaceComponent(index, component);
+    }
+
     public Start.LaunchStateComponent startLaunchState { get { return (Start.LaunchStateComponent)GetComponent(StartComponentsLookup.StartLaunchState); } }
 
     public bool hasStartLaunchState { get { return HasComponent(StartComponentsLookup.StartLaunchState); } }

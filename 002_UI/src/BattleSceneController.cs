@@ -6,7 +6,6 @@ using UnityEngine.SceneManagement;
 
 using Entitas;
 using DG.Tweening.Core;
-using Functions;
 using FENVOLIA.Unity;
 using FENVOLIA.Backend;
 

@@ -43,6 +43,8 @@ public class GlobalUI : MonoBehaviour {
         toastMessageBase.SetAsLastSibling();
     }
 
+    public GameObject UIRoot;
+
     public Transform toastMessageBase;
 
     private ToastMessage toastMessage;

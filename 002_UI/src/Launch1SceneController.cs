@@ -1,5 +1,4 @@
 using UnityEngine;
-using Functions;
 using Entitas;
 using FENVOLIA.Unity;
 using FENVOLIA.Backend;

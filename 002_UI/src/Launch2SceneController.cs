@@ -1,6 +1,5 @@
 using UnityEngine;
 using UnityEngine.UI;
-using Functions;
 using Entitas;
 using FENVOLIA.Unity;
 using FENVOLIA.Backend;

@@ -1,6 +1,5 @@
 using UnityEngine;
 using Entitas;
-using Functions;
 using FFScene;
 using System.Collections;
 using UnityEngine.UI;

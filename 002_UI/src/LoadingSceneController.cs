@@ -188,7 +188,7 @@ public partial class LoadingSceneController : MonoBehaviour, IStartAnyLaunchStat
         }
     }
 
-    public void OnStartAnyLoginState(StartEntity entity, Start.LoginState value, Res.LoginRes loginRes)
+    public void OnStartAnyLoginState(StartEntity entity, Start.LoginState value, FF.Res.LoginRes loginRes)
     {
         if (value == global::Start.LoginState.UpgradeRequired)
         {

@@ -1,7 +1,6 @@
 using UnityEngine;
 using FFScene;
 using Start;
-using FENVOLIA.Unity.Plan;
 using FENVOLIA.Unity.PlayBot;
 
 /// <summary>

@@ -85,7 +85,11 @@ namespace GameServer
             byte[] answer; int status = 200; string type = "application/json";
             try
             {
-                if (path.StartsWith("ff/"))
+                if (path.StartsWith("ff/login/"))
+                {
+                    answer = Encoding.UTF8.GetBytes(Login(path.Substring(3)));
+                }
+                else if (path.StartsWith("ff/"))
                 {
                     answer = Encoding.UTF8.GetBytes(Api(path.Substring(3), body));
                 }
@@ -184,6 +188,22 @@ namespace GameServer
                 }
                 return Envelope(res, seqPlayer).ToJsonString();
             }
+        }
+
+        /// <summary>The login server's answers: plain JSON, no envelope, from the data folder (login/serverInfo: the
+        /// server list and the account's logins; login/saveServer: its result). The client's parameters go into the
+        /// URL only where the configured URL has a place for them, so the answers do not depend on the caller.</summary>
+        string Login(string cmd)
+        {
+            var res = FuncData(cmd) ?? new JsonObject();
+            if (cmd == "login/serverInfo")
+            {
+                res["servers"] ??= new JsonArray();
+                res["login"] ??= new JsonArray();
+            }
+            if (cmd == "login/saveServer") res["res"] ??= "OK";
+            res["fec"] ??= "OK";
+            return res.ToJsonString();
         }
 
         Player FindPlayer(string guid)

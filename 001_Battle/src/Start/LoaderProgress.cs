@@ -31,6 +31,11 @@ namespace Start {
         Init, CallingAPI, CallingAPIDone
     }
 
+    public enum LaunchStateTitleImage {
+        Init,
+        Loaded,
+    }
+
     public enum TitleAnimState {
         Init,
         End,

@@ -124,6 +124,16 @@ namespace Start
         public bool CallingServer;
     }
 
+    /// <summary>
+    /// The title scene's picture: Loaded once the loading scene has started.
+    /// </summary>
+    [Start]
+    [Unique]
+    public class LaunchStateTitleImageComponent : IComponent
+    {
+        public LaunchStateTitleImage Value;
+    }
+
     [Start]
     [Unique]
     public class Launch3SceneStateComponent : IComponent

@@ -30,6 +30,7 @@ namespace Start
             _startContext.ReplaceStartServerState(ServerState.NotConnect);
             _startContext.ReplaceStartQueryStatusState(QueryStatusState.Prepare);
             _startContext.ReplaceStartQueryAccountStatusState(QueryAccountStatusState.Prepare);
+            _startContext.ReplaceStartQueryServerListState(QueryServerListState.Init);
             _startContext.ReplaceStartGDDownloadState(GDDownloadState.Init);
             _startContext.ReplaceStartABDownloadState(ABDownloadState.Prepare);
             _startContext.ReplaceStartNetworkStatus(false, false);
@@ -86,6 +87,12 @@ namespace Start
                     break;
                 case LaunchState.JOIN:
                     if (_startContext.startJoinState.Value == JoinState.JoinWaiting)
+                        _startContext.ReplaceStartLaunchState(LaunchState.CheckingServerList);
+                    break;
+                case LaunchState.CheckingServerList:
+                    if (_startContext.startQueryServerListState.Value == QueryServerListState.Init)
+                        CallLoginServerInfoAPI();
+                    else if (_startContext.startQueryServerListState.Value == QueryServerListState.CallingAPIDone)
                         _startContext.ReplaceStartLaunchState(LaunchState.StartingWaiting);
                     break;
             }
@@ -151,6 +158,29 @@ namespace Start
                     Contexts.GameData.SetupGameData(jsonCli, null, textData, gdHash, langCode, (cur, total) => { });
                     _startContext.ReplaceStartGDDownloadState(GDDownloadState.Succeed);
                 });
+            });
+        }
+
+        /// <summary>
+        /// Asks the login server for the server list and this account's logins on them; the title's
+        /// server switch and the touch to start read the list.
+        /// </summary>
+        void CallLoginServerInfoAPI()
+        {
+            var param = new FF.Param.LoginServerInfo() { uid = _startContext.startAccInfoService.accInfoLoad.GetAccInfo().Guid };
+            _calling = true;
+            _startContext.ReplaceStartQueryServerListState(QueryServerListState.CallingAPI);
+            _startContext.Server.CallLoginServerAPI("login/serverInfo", JsonUtility.ToJson(param), (ok, strJsCmdRes) =>
+            {
+                _calling = false;
+                if (!ok)
+                {
+                    _startContext.ReplaceStartQueryServerListState(QueryServerListState.Init);
+                    return;
+                }
+                var res = JsonUtility.FromJson<LoginServerInfo>(strJsCmdRes);
+                _startContext.ReplaceStartLoginServerInfo(new LoginServerInfoParse(res.servers, res.login));
+                _startContext.ReplaceStartQueryServerListState(QueryServerListState.CallingAPIDone);
             });
         }
 

@@ -47,7 +47,7 @@
              {
                  if (!Utilities.UIPrefab.ALL.Contains(subPath) && false == Utilities.UIPrefab.PREFIX.Any(subPath.StartsWith))
                  {
-                     Debug.LogErrorFormat(Debug.Channel.Service,
+                     Debug.LogErrorFormat(
                          "Cannot find ui prefab with path {0}. It is possibly the path has not been assigned in ClientData/FFUIPrefabAsset.",
                          subPath);
                  }

@@ -27,7 +27,7 @@
                  so = _assetService.LoadAssetSO<T>(assetBundleName, pathInTypes);
                  if (so == null)
                  {
-                     Debug.LogErrorFormat(Debug.Channel.Service, "Failed to load static SO: {0}/{1}", path.abPath, path.path);
+                     Debug.LogErrorFormat("Failed to load static SO: {0}", path);
                  }
                  // A failed load is cached as null, so it is not retried for that key.
                  _staticSOs[key] = so;

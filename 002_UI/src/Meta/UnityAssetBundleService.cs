@@ -1,0 +1,178 @@
+using System.Collections;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using FF.Types.Valu;
+using UnityEngine;
+using Utilities;
+
+namespace Meta
+{
+    /// <summary>
+    /// Assets from asset bundles: the built-in bundles ship in StreamingAssets/ab/{name}, the others are
+    /// downloaded from the bundle host (LocalConfig.assetBundle.baseUrl) into persistentDataPath/ab/{name}.
+    /// With assetBundle.forceBuiltIn every bundle is taken from the built-in folder and nothing is downloaded.
+    /// A bundle is opened on first use and kept until it is unloaded.
+    /// </summary>
+    public class UnityAssetBundleService : UnityAssetServiceBase, IUnityAssetService
+    {
+        readonly Dictionary<string, AssetBundle> _bundles = new Dictionary<string, AssetBundle>();
+        UnityStaticSOLoader _soLoader;
+
+        static bool ForceBuiltIn
+        {
+            get { return Contexts.Meta.LocalConfigService.LocalConfig.assetBundle.forceBuiltIn; }
+        }
+
+        static string DownloadedPath(string abName)
+        {
+            return Path.Combine(Application.persistentDataPath, "ab", abName);
+        }
+
+        static string BundlePath(string abName)
+        {
+            if (ForceBuiltIn || UnityResourceHelper.IsBuiltIn(abName))
+                return Path.Combine(Application.streamingAssetsPath, "ab", abName);
+            return DownloadedPath(abName);
+        }
+
+        AssetBundle GetBundle(string abName)
+        {
+            if (!_bundles.TryGetValue(abName, out var bundle) || bundle == null)
+            {
+                bundle = AssetBundle.LoadFromFile(BundlePath(abName));
+                _bundles[abName] = bundle;
+            }
+            return bundle;
+        }
+
+        public void StartDownloadAssetsFromServerMulti(AssetUpdateMultiDownload updateDownloading, AssetFinishedMultiDownloadFile fileDownloadFinished, AssetFinishedMultiDownload downloadFinished)
+        {
+            var abNames = ForceBuiltIn
+                ? new List<string>()
+                : UnityResourceHelper.GetABNames(UnityResourceHelper.BUNDLE_TYPE.DOWNLOAD).Where(ab => !File.Exists(DownloadedPath(ab))).ToList();
+            StartCoroutine(DownloadBundles(abNames, updateDownloading, fileDownloadFinished, downloadFinished));
+        }
+
+        IEnumerator DownloadBundles(List<string> abNames, AssetUpdateMultiDownload updateDownloading, AssetFinishedMultiDownloadFile fileDownloadFinished, AssetFinishedMultiDownload downloadFinished)
+        {
+            var baseUrl = Contexts.Meta.LocalConfigService.LocalConfig.assetBundle.baseUrl;
+            for (int i = 0; i < abNames.Count; i++)
+            {
+                bool done = false, ok = false;
+                byte[] data = null;
+                int index = i;
+                FF.GameInst.Downloader.SendBinaryRequest(baseUrl + abNames[i],
+                    (progress) => updateDownloading((index + progress) / abNames.Count),
+                    (success, bytes) => { ok = success; data = bytes; done = true; });
+                yield return new WaitUntil(() => done);
+                if (!ok)
+                {
+                    downloadFinished(false, "download failed: " + abNames[i]);
+                    yield break;
+                }
+                Directory.CreateDirectory(Path.GetDirectoryName(DownloadedPath(abNames[i])));
+                File.WriteAllBytes(DownloadedPath(abNames[i]), data);
+                fileDownloadFinished(i + 1);
+            }
+            updateDownloading(1f);
+            downloadFinished(true, null);
+        }
+
+        public void StartLoadAllAssetsInABs(IEnumerable<string> abNames, AssetLoading assetLoading, AssetLoaded assetLoaded)
+        {
+            StartCoroutine(LoadAllAssets(abNames.ToList(), assetLoading, assetLoaded));
+        }
+
+        IEnumerator LoadAllAssets(List<string> abNames, AssetLoading assetLoading, AssetLoaded assetLoaded)
+        {
+            for (int i = 0; i < abNames.Count; i++)
+            {
+                var bundle = GetBundle(abNames[i]);
+                if (bundle != null)
+                {
+                    var request = bundle.LoadAllAssetsAsync();
+                    yield return request;
+                }
+                assetLoading?.Invoke(i + 1, abNames.Count);
+            }
+            assetLoaded?.Invoke();
+        }
+
+        public string[] GetAllAssetNamesInAB(string abName)
+        {
+            var bundle = GetBundle(abName);
+            return bundle != null ? bundle.GetAllAssetNames() : new string[0];
+        }
+
+        public T LoadAsset<T>(string assetBundleName, string path, string fileExtension) where T : Object
+        {
+            var bundle = GetBundle(assetBundleName);
+            return bundle != null ? bundle.LoadAsset<T>(path + fileExtension) : null;
+        }
+
+        public T LoadAssetSO<T>(string assetBundleName, string path) where T : ScriptableObject
+        {
+            return LoadAsset<T>(assetBundleName, path, UnityResourceFileExtensions.ScriptableObject);
+        }
+
+        public PrefabAsset LoadAssetPrefab(string assetBundleName, string subPath)
+        {
+            CheckPrefabPathValid(assetBundleName, subPath);
+            var prefab = LoadAsset<GameObject>(assetBundleName, subPath, UnityResourceFileExtensions.Prefab);
+            if (prefab == null)
+                return null;
+            SetupWorldRenderersForResT(assetBundleName, prefab);
+            SetupAnimatorUpdateModeUnscaledForUI(assetBundleName, prefab);
+            return new PrefabAsset(prefab, subPath);
+        }
+
+        public PrefabAsset LoadAssetPrefabUI(string subPath)
+        {
+            return LoadAssetPrefab(UnityResourceHelper.UI, subPath);
+        }
+
+        public AsyncOperation LoadAssetPrefabAsync(string assetBundleName, string subPath)
+        {
+            var bundle = GetBundle(assetBundleName);
+            return bundle != null ? bundle.LoadAssetAsync<GameObject>(subPath + UnityResourceFileExtensions.Prefab) : null;
+        }
+
+        public T GetStaticSO<T>(string assetBundleName, string path) where T : ScriptableObject
+        {
+            _soLoader ??= new UnityStaticSOLoader(this);
+            return _soLoader.GetStaticSO<T>(assetBundleName, path);
+        }
+
+        public void CallLoadAssetBundle(IEnumerable<string> assetBundleNames, AssetLoaded assetLoaded, AssetLoading assetLoading = null)
+        {
+            StartCoroutine(LoadBundles(AssetBundleUtil.GetAllLoadABNamesWithDependency(assetBundleNames), assetLoaded, assetLoading));
+        }
+
+        IEnumerator LoadBundles(List<string> abNames, AssetLoaded assetLoaded, AssetLoading assetLoading)
+        {
+            for (int i = 0; i < abNames.Count; i++)
+            {
+                if (!_bundles.TryGetValue(abNames[i], out var loaded) || loaded == null)
+                {
+                    var request = AssetBundle.LoadFromFileAsync(BundlePath(abNames[i]));
+                    yield return request;
+                    _bundles[abNames[i]] = request.assetBundle;
+                }
+                assetLoading?.Invoke(i + 1, abNames.Count);
+            }
+            assetLoaded?.Invoke();
+        }
+
+        public void CallUnloadAssetBundle(IEnumerable<string> assetBundleNames, AssetLoaded assetLoaded)
+        {
+            foreach (var abName in assetBundleNames)
+            {
+                if (_bundles.TryGetValue(abName, out var bundle) && bundle != null)
+                    bundle.Unload(false);
+                _bundles.Remove(abName);
+            }
+            assetLoaded?.Invoke();
+        }
+    }
+}

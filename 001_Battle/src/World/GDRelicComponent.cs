@@ -10,6 +10,6 @@ public class GDRelicComponent : IComponent {
     /// <summary>
     /// Game data for the relic on this entity.
     /// </summary>
-    public Relic Value;
+    public GameData.JsonObject.Relic Value;
 }
 }

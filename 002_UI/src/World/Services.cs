@@ -1,6 +1,4 @@
 using FF.Res;
-using GameModels;
-using GameModels.ActService.UpdatePointActService;
 
 namespace World {
     public class Services {

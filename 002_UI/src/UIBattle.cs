@@ -97,13 +97,13 @@ public class UIBattle : MonoBehaviour, IBtlMgrProxyAnyBattleDefeatedListener, IW
         GameObject diamondIconSlot= valuBoardManager.DiamondIconSlot;
 
         GameObject inventoryIconSlot = sideMenu.FindDeepChild("Inventory");
-        GameObject goodsIconSlot = mainTabPanel.MainTab.GetChestBox;
+        GameObject goodsIconSlot = ((UI.MainLobby.MainLobby)mainTabPanel.MainTab).GetChestBox;
 
         // Reward fly-to targets: account, gold, diamond, inventory side-menu button and the main
         // tab chest.
         takeIdleRewardCtrl.SetLocationObjs(accountIconSlot, goldIconSlot, diamondIconSlot, inventoryIconSlot, goodsIconSlot);
 
-        _progressMapManager = mainTabPanel.MainTab.GetProgressMapManager;
+        _progressMapManager = ((UI.MainLobby.MainLobby)mainTabPanel.MainTab).GetProgressMapManager;
 
         Transform modeTransformParent = transform.gameObject.FindDeepChild("SafeAreaPanel2").transform;
 

@@ -3,7 +3,6 @@
  using System.Linq;
  using FF;
  using GameData;
- using GameData.FileBundle;
  using GameData.JsonObject;
  using UnityEngine;
  using UnityEngine.Assertions;
@@ -17,6 +16,11 @@
      public class UnityGameDataService : GameDataService, ITableSOLoader
      {
          private readonly MonoBehaviour _parentComponent;
+
+         /// <summary>
+         /// The text of the language loaded with the game data.
+         /// </summary>
+         public TextData TextDB { get; private set; }
  
          public UnityGameDataService(bool bUseGameDataFromServer, MonoBehaviour parentComponent) : base(bUseGameDataFromServer)
          {

@@ -18,6 +18,7 @@ namespace Start
         readonly StartContext _startContext;
         bool _calling;
         string _gdHash;
+        GameData.TextData _textData;
 
         public StartInitSystem(Contexts contexts)
         {
@@ -73,7 +74,11 @@ namespace Start
                     if (_startContext.startGDDownloadState.Value == GDDownloadState.Init)
                         DownloadGameData();
                     else if (_startContext.startGDDownloadState.Value == GDDownloadState.Succeed || _startContext.startGDDownloadState.Value == GDDownloadState.SameVersion)
+                    {
+                        Contexts.GameData.SetupCache();
+                        Contexts.Meta.TextService.SetupText(_textData);
                         _startContext.ReplaceStartLaunchState(LaunchState.ABenchmarkDetectingWaiting);
+                    }
                     break;
                 case LaunchState.ABenchmarkDetectingWaiting:
                     if (_startContext.startABDownloadState.Value == ABDownloadState.Prepare)
@@ -135,8 +140,8 @@ namespace Start
         }
 
         /// <summary>
-        /// Fetches the client game data and the text of the current language for the server's hash and
-        /// hands them to the game-data service.
+        /// Fetches the client game data and the text of the current language for the server's hash, and the
+        /// asset-bundle game data of this platform, and hands them to the game-data service.
         /// </summary>
         void DownloadGameData()
         {
@@ -148,15 +153,18 @@ namespace Start
             {
                 GameInst.Downloader.SendTextRequest(_startContext.GetDataTxtUrl(gdHash, langCode), (okTxt, jsonTxt) =>
                 {
-                    _calling = false;
-                    if (!okCli || !okTxt)
+                    GameInst.Downloader.SendTextRequest(_startContext.GetDataABUrl(), (okAB, jsonAB) =>
                     {
-                        _startContext.ReplaceStartGDDownloadState(GDDownloadState.DownloadFailed);
-                        return;
-                    }
-                    var textData = JsonUtility.FromJson<GameData.TextData>(jsonTxt);
-                    Contexts.GameData.SetupGameData(jsonCli, null, textData, gdHash, langCode, (cur, total) => { });
-                    _startContext.ReplaceStartGDDownloadState(GDDownloadState.Succeed);
+                        _calling = false;
+                        if (!okCli || !okTxt || !okAB)
+                        {
+                            _startContext.ReplaceStartGDDownloadState(GDDownloadState.DownloadFailed);
+                            return;
+                        }
+                        _textData = JsonUtility.FromJson<GameData.TextData>(jsonTxt);
+                        // The game-data service generates the tables over the next frames and then sets Succeed.
+                        Contexts.GameData.SetupGameData(jsonCli, jsonAB, _textData, gdHash, langCode, (cur, total) => { });
+                    });
                 });
             });
         }

@@ -2,8 +2,6 @@ using System;
 using UnityEngine;
 using UnityEngine.EventSystems;
 using FF.Events;
-using FF.Message;
-using Com.Mod.Super;
 using FENVOLIA.Unity;
 
 namespace FF
@@ -44,7 +42,7 @@ namespace FF
 			
 			_created = true;
 			
-			Debug.Log("GameInit: Starting MissingHeroes - Time=" + Time.realtimeSinceStartup);
+			UnityEngine.Debug.Log("GameInit: Starting MissingHeroes - Time=" + Time.realtimeSinceStartup);
 		    
 			Input.multiTouchEnabled = false;
 			Application.targetFrameRate = 30;
@@ -53,7 +51,7 @@ namespace FF
 			BetterStreamingAssets.Initialize();
 			global::Build.LoadBuildInfo();
 			
-			Debug.Log("GameInit: Version " + global::Build.FullVer);
+			UnityEngine.Debug.Log("GameInit: Version " + global::Build.FullVer);
 
 			_clientLogReportCount = 0;
 			_errorPopupOpen = false;

@@ -3,7 +3,6 @@
  using Battle;
  using CodeStage.AntiCheat.ObscuredTypes;
  using GameData.JsonObject;
- using Services;
  using Vector2 = System.Numerics.Vector2;
  
  namespace Meta
@@ -149,7 +148,7 @@
                  eid.AddBattleUnitWorldEid(wiUnitE.id.Value);
                  if (gdUnit.id_s != wiUnitE.worldGDUnit.GDUnit.id_s)
                  {
-                     Debug.LogErrorFormat("Battle Unit Entity creation error, GDUnit != WorldUnit: {0}, {1}", gdUnit.id_s, wiUnitE.worldGDUnit.GDUnit.id_s);
+                     UnityEngine.Debug.LogErrorFormat("Battle Unit Entity creation error, GDUnit != WorldUnit: {0}, {1}", gdUnit.id_s, wiUnitE.worldGDUnit.GDUnit.id_s);
                  }
              }
              

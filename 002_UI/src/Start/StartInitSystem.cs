@@ -10,8 +10,9 @@ namespace Start
     /// <summary>
     /// Sets the start context up and drives the launch states up to the title: server mode, location,
     /// server status and game-data hash, game-data and asset download, then the join (account create or
-    /// access, player create) that JoinSystem carries on. One step acts per frame; a step waiting for a
-    /// server answer does nothing until the answer arrives.
+    /// access, player create) that JoinSystem carries on, and the login server's list. After the title
+    /// (LoginSystem) it carries the battle scene's states on to the lobby. One step acts per frame; a step
+    /// waiting for a server answer does nothing until the answer arrives.
     /// </summary>
     public class StartInitSystem : IInitializeSystem, IExecuteSystem
     {
@@ -93,6 +94,24 @@ namespace Start
                 case LaunchState.JOIN:
                     if (_startContext.startJoinState.Value == JoinState.JoinWaiting)
                         _startContext.ReplaceStartLaunchState(LaunchState.CheckingServerList);
+                    break;
+                case LaunchState.BattleSceneReady:
+                case LaunchState.PlayScene:
+                    // The scene controller has started loading the battle scene; its controller moves on when it is in.
+                    _startContext.ReplaceStartLaunchState(LaunchState.ChangeBattleScene);
+                    break;
+                case LaunchState.PendBattleResource:
+                    // The battle scene's root and resource manager are up: the play state, then the battles.
+                    if (GameInst.BattleRoot != null && GameInst.BattleResourceManager != null)
+                    {
+                        _startContext.ReplaceStartLaunchState(LaunchState.PlayGame);
+                        _startContext.ReplaceStartLaunchState(LaunchState.PlayCastle);
+                    }
+                    break;
+                case LaunchState.PlayCastle:
+                    // The lobby UI has started.
+                    if (UIBattle.Instance != null)
+                        _startContext.ReplaceStartLaunchState(LaunchState.MainMenuViewReady);
                     break;
                 case LaunchState.CheckingServerList:
                     if (_startContext.startQueryServerListState.Value == QueryServerListState.Init)

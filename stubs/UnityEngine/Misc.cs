@@ -137,7 +137,8 @@ namespace UnityEngine
         public ReturnType CallStatic<ReturnType>(string methodName, params object[] args) { Debug.Log("AndroidJavaObject: static " + m_className + "." + methodName + "()"); return default; }
         public FieldType Get<FieldType>(string fieldName) => default;
         public void Set<FieldType>(string fieldName, FieldType val) { }
-        public FieldType GetStatic<FieldType>(string fieldName) { Debug.Log("AndroidJavaObject: static " + m_className + "." + fieldName); return default; }
+        // a Java object read from a static field is a bridge object of its own (calls on it are logged too)
+        public FieldType GetStatic<FieldType>(string fieldName) { Debug.Log("AndroidJavaObject: static " + m_className + "." + fieldName); return typeof(FieldType) == typeof(AndroidJavaObject) ? (FieldType)(object)new AndroidJavaObject(m_className + "." + fieldName) : default; }
         public void SetStatic<FieldType>(string fieldName, FieldType val) { }
         public IntPtr GetRawObject() => IntPtr.Zero;
         public void Dispose() { }

@@ -44,6 +44,9 @@ namespace Start
             _startContext.ReplaceStartJoinState(JoinState.Nothing, false);
             _startContext.ReplaceStartLoginState(LoginState.INIT, null);
 
+            // The publisher's SDK bridge is made before the title, which shows its notice when the title is ready.
+            JalsaViaSDKBase.InitNJSDK();
+
             _startContext.SetServerMode(Contexts.Meta.LocalConfigService.LocalConfig.defaultServerMode);
             _startContext.startAccInfoService.accInfoLoad.LoadAccInfo();
         }

@@ -17,11 +17,6 @@
      public class UnityGameDataService : GameDataService, ITableSOLoader
      {
          private readonly MonoBehaviour _parentComponent;
-
-         /// <summary>
-         /// The text of the language loaded with the game data.
-         /// </summary>
-         public TextData TextDB { get; private set; }
  
          public UnityGameDataService(bool bUseGameDataFromServer, MonoBehaviour parentComponent) : base(bUseGameDataFromServer)
          {

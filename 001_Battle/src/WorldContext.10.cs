@@ -14,6 +14,9 @@ using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
 using World;
+using GameLog = FF.GameLog;
+using ShopGachaV4 = FF.Res.ShopGachaV4;
+using AddObjRes = FF.Res.AddValuBase.AddedRes;
 
 public sealed partial class WorldContext : IUnlockState
 {
@@ -200,7 +203,7 @@ public sealed partial class WorldContext : IUnlockState
         {
             // 0-買消耗
             // Composed of both gem and gemF, but code send up by gemF
-            case CrnType.Gem:
+            case CrnType.diamond:
                 {
                     // skipLog is honoured only for the two gem kinds; every other currency is
                     // always logged.
@@ -220,7 +223,7 @@ public sealed partial class WorldContext : IUnlockState
                 }
                 break;
             // 遊戲幣
-            case CrnType.GameMoney:
+            case CrnType.gold:
                 {
                     GameLog.GameLog.Log(new common_gamemoney(delta, crnPreCount, wiChange.logData), false);
                 }

@@ -183,7 +183,7 @@ public partial class WorldContext
             entity = CreateEntity();
             entity.AddWorldEventMgrEventAchieveAsmtID(asmtID);
             entity.AddWorldEventMgrEventAchieveAsmtFinished(false);
-            entity.AddWorldAchieveAsmtState( GameEnums.AsmtState.None, 0, 0 );
+            entity.AddWorldAchieveAsmtState( GameEnums.AsmtState.none, 0, 0 );
         }
         return entity;
     }
@@ -436,7 +436,7 @@ public partial class WorldContext
                 continue;
             }
             
-            if (f.GetFriendConnState() == FF.Types.FrConnState.Connected) {
+            if (f.GetFriendConnState() == GameEnums.FriendConnState.Connected) {
                 count++;
             }
         }
@@ -452,7 +452,7 @@ public partial class WorldContext
             }
 
             var noOfMe = f.GetFriendPlGaUIDNoOfMe();
-            var targetState = noOfMe == 1 ? FF.Types.FrConnState.ReqBy1 : FF.Types.FrConnState.ReqBy2;
+            var targetState = noOfMe == 1 ? GameEnums.FriendConnState.ReqBy1 : GameEnums.FriendConnState.ReqBy2;
 
             if (f.GetFriendConnState() == targetState) {
                 count++;
@@ -472,7 +472,7 @@ public partial class WorldContext
             var noOfMe = f.GetFriendPlGaUIDNoOfMe();
             // This is the reverse of GetFriendCountReqSent: a received request carries the state
             // named for the other user's slot.
-            var targetState = noOfMe == 1 ? FF.Types.FrConnState.ReqBy2 : FF.Types.FrConnState.ReqBy1;
+            var targetState = noOfMe == 1 ? GameEnums.FriendConnState.ReqBy2 : GameEnums.FriendConnState.ReqBy1;
 
             if (f.GetFriendConnState() == targetState) {
                 count++;
@@ -554,7 +554,7 @@ public partial class WorldContext
                 if (res.IsOK) {
                     cbSuccess(res);
                 } else {
-                    cbFailure(res.ErrInfo);
+                    cbFailure(res.fec);
                 }
                 return;
             },
@@ -684,7 +684,7 @@ public partial class WorldContext
             );
     }
 
-    public void CallFriendSendRcvAllPoints(System.Action<FF.Res.FriendSendRcvAllFrPoints> cbSuccess, bool cheatNoCount) {
+    public void CallFriendSendRcvAllPoints(System.Action<FF.Res.FriendSendRcvAllFrPoints> cbSuccess, bool cheatNoCount = false) {
         var param = new FF.Param.FriendSendRcvAllFrPoints();
         Contexts.Start.Server.CallSeqNoAPI<FF.Param.FriendSendRcvAllFrPoints>(
             "friend/sendRcvAllFrPoints",
@@ -804,10 +804,10 @@ public partial class WorldContext
             foreach (var run in menu.Runs) {
                 // Only item costs are counted. Other cost categories add nothing, and a menu whose
                 // two costs are both items adds both repeat counts.
-                if (run.Cost1Valu != null && run.Cost1Valu.Category == FF.Types.Valu.Category.Item) {
+                if (run.Cost1Valu != null && run.Cost1Valu.Category == FF.Types.Valu.Category.ITM) {
                     sum += Contexts.World.GetConsumableRepeatCount(run.Cost1Valu);
                 }
-                if (run.Cost2Valu != null && run.Cost2Valu.Category == FF.Types.Valu.Category.Item) {
+                if (run.Cost2Valu != null && run.Cost2Valu.Category == FF.Types.Valu.Category.ITM) {
                     sum += Contexts.World.GetConsumableRepeatCount(run.Cost2Valu);
                 }
             }

@@ -13,7 +13,6 @@ using UnityEngine;
 using Views.Battle;
 using Views.Config;
 using World;
-using static FF.FFUnityBridge;
 
 /// <summary>
 /// Ready-state setup for the main campaign. It runs on a fresh start or after a reward for wave 1,

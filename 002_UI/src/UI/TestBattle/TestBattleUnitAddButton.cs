@@ -1,11 +1,14 @@
 using GameData.JsonObject;
+using GameEnums;
 using Meta;
 using UnityEngine;
 using UnityEngine.Serialization;
 using UnityEngine.UI;
+using Text = UnityEngine.UI.Text;
 
 namespace UI.TestBattle
 {
+    using Unit = GameData.JsonObject.Unit;
     /// <summary>
     /// List row for one data-table unit; pressing it adds that unit to the test battle on the team
     /// given in SetUnit.
@@ -43,7 +46,7 @@ namespace UI.TestBattle
 
             UnitID.text = dUnit.id_s;
             // Boss enemies also show their ViewID, which tells apart bosses that share a display.
-            if (team == (int)GameEnums.TeamType.ENEMY && dUnit.MonType == GameEnums.MonType.BOSS)
+            if (team == (int)GameEnums.TeamType.Enemy && dUnit.MonType == GameEnums.MonType.M_BOSS)
                 UnitID.text += "(" + dUnit.ViewID + ")";
             
             UnitRarity.text = Contexts.Meta.TextService.Get(dUnit.GradeName.ToTextID());
@@ -61,7 +64,7 @@ namespace UI.TestBattle
         private void OnUnitAddButtonPressed()
         {
             // Team 0 maps to PLAYER and any other value maps to ENEMY.
-            TestBattleHelper.AddUnit(_team == 0 ? GameEnums.TeamType.PLAYER : GameEnums.TeamType.ENEMY, _dUnit.id_s);
+            TestBattleHelper.AddUnit(_team == 0 ? GameEnums.TeamType.User : GameEnums.TeamType.Enemy, _dUnit.id_s);
         }
     }
 }

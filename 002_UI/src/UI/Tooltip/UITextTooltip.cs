@@ -2,6 +2,7 @@ using FF.Types.Valu;
 using GameData.JsonObject;
 using UnityEngine;
 using UnityEngine.UI;
+using Text = UnityEngine.UI.Text;
 
 namespace UI.Tooltip
 {

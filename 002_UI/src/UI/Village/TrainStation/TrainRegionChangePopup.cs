@@ -11,6 +11,7 @@ using UI.Asset;
 using UnityEngine;
 using UnityEngine.UI;
 using Utilities;
+using Text = UnityEngine.UI.Text;
 
 namespace UI.Village.TrainStation
 {
@@ -37,7 +38,7 @@ namespace UI.Village.TrainStation
       this.m_funcOnFinishSelectRegion = funcOnFinishSelectRegion;
       this.m_dicRegionToggles = new Dictionary<GameEnums.Region, RegionChangeButton>(this.m_listRegionToggles.Count);
       RegionChangeButton kRegionButton = (RegionChangeButton) null;
-      GameEnums.Region eRegion = GameEnums.Region.None;
+      GameEnums.Region eRegion = GameEnums.Region.NONE;
       ERegionSelectState eState = ERegionSelectState.NONE;
       string strMenuID = (string) null;
       string strMenuRegion = (string) null;

@@ -14,6 +14,7 @@ using GameEnums;
 using UI.Village.TrainStation;
 using Utilities;
 using ContOpenInst = FF.GameOpera.JsonObject.ContOpenInst;
+using Text = UnityEngine.UI.Text;
 
 namespace UI.Village.TrainStation
 {
@@ -87,7 +88,7 @@ namespace UI.Village.TrainStation
         {
             if (m_kIconImage != null)
             {
-                GameObjectCacheBase.GetGameObjectCache(ContentID.Common).Return(m_kIconImage);
+                FF.GameInst.GameObjectCacheBase.GetGameObjectCache(ContentID.Common).Return(m_kIconImage);
                 m_kIconImage = null;
             }
 
@@ -96,14 +97,14 @@ namespace UI.Village.TrainStation
             switch (kValuObj.Category)
             {
                 case Category.CRN:
-                    m_kIconImage = GameObjectCacheBase.GetGameObjectCache(ContentID.Common).Get(name: "ui_currencythumbnail",
-                        path: Currency.GetThumbnailPath(kValuObj.CRN.type), cbOnComplete: null, report: false);
+                    m_kIconImage = FF.GameInst.GameObjectCacheBase.GetGameObjectCache(ContentID.Common).Get("ui_currencythumbnail",
+                        Currency.GetThumbnailPath(kValuObj.CRN.type));
                     break;
 
                 case Category.ITM:
                     itemData = Contexts.GameData.Get <Item>(kValuObj.ITM.itemID);
-                    m_kIconImage = GameObjectCacheBase.GetGameObjectCache(ContentID.Common).Get(name: "ui_itemthumbnail",
-                        path: itemData.ThumbnailPath ?? "", cbOnComplete: null, report: false);
+                    m_kIconImage = FF.GameInst.GameObjectCacheBase.GetGameObjectCache(ContentID.Common).Get("ui_itemthumbnail",
+                        itemData.ThumbnailPath ?? "");
                     break;
             }
 
@@ -122,7 +123,7 @@ namespace UI.Village.TrainStation
             {
                 case Category.CRN:
                     amount = kValuObj.CRN.amount;
-                    m_kCurrencyAmountText.text = kValuObj.CRN.Type == CrnType.PI_DIA ? FFInteger.FormattedStr(value: amount, type: FFInteger.FormatType.JEWEL) : FFInteger.FormattedStr(amount);
+                    m_kCurrencyAmountText.text = kValuObj.CRN.Type == CrnType.paiddia ? FFInteger.FormattedStr(value: amount, type: FFInteger.FormatType.JEWEL) : FFInteger.FormattedStr(amount);
                     break;
 
                 case Category.ITM:
@@ -139,7 +140,7 @@ namespace UI.Village.TrainStation
             // A region schedule that has rolled over since this button was filled must not be
             // used. The press shows a toast and triggers an event for handlers to refresh their
             // data, and no draw is attempted.
-            if (m_eCurrentTrainType == GameEnums.ETrainType.REGION)
+            if (m_eCurrentTrainType == GameEnums.ETrainType.REGION_TRAIN)
             {
                 if (m_kContOpenInst.openID != Contexts.Start.GetGDGachaRegionOpenForNow().openID)
                 {

@@ -13,7 +13,7 @@ namespace FF.Tutorial.TutorialSections
     {
         protected override bool IsReadyToProceed()
         {
-            var memberEids = GetMemberEids(GameEnums.PartyType.Main);
+            var memberEids = GetMemberEids(GameEnums.PartyType.MainBattle);
 
             // The deck must exceed the party size, so with 4 deck units and 4 members there is
             // nothing to propose and the section is skipped.
@@ -29,7 +29,7 @@ namespace FF.Tutorial.TutorialSections
         {
             // Checks the party being edited rather than the main party, so the player's changes
             // count before they are saved.
-            var memberEids = GetMemberEids(GameEnums.PartyType.PartyEdit);
+            var memberEids = GetMemberEids(GameEnums.PartyType.Default);
 
             // Satisfied once no unit is left to suggest: the deck is used up or every family is
             // already in the party.

@@ -1,11 +1,11 @@
-namespace CALTAVIA.GameLog.LogData.friend {
+namespace FF.GameLog.LogData.friend {
 /// <summary>
 /// Log record for a friend acceptance. It adds a numeric type to the common friend fields.
 /// </summary>
 [System.Serializable]
 public class friend_accept : BaseParam<friend_accept.Data>
 {
-    public friend_accept (int type, string fNid, string fGnid, string rsn)
+    public friend_accept (int type, string fNid, string fGnid, string rsn = "")
     {
         data.type = type;
         data.SetCommonData(fNid, fGnid, rsn);

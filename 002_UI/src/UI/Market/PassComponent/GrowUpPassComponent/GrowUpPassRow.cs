@@ -7,6 +7,7 @@ using FENVOLIA.Backend;
 using GameData.JsonObject;
 using UnityEngine;
 using UnityEngine.UI;
+using Text = UnityEngine.UI.Text;
 
 namespace UI.Market.PassComponent.GrowUpPassComponent
 {
@@ -265,7 +266,7 @@ namespace UI.Market.PassComponent.GrowUpPassComponent
 
             var asmtState = achiCompE.worldAchieveAsmtState.AsmtState;
 
-            if (asmtState != GameEnums.AsmtState.Obtainable)
+            if (asmtState != GameEnums.AsmtState.done)
             {
                 return;
             }
@@ -286,7 +287,7 @@ namespace UI.Market.PassComponent.GrowUpPassComponent
 
             UIOpener.OpenLoadingUI("storybook/finishStoryAsmt");
             
-            Net.server.storybook.finishStoryAsmt(StoryBookID, l3FuncRes => {
+            Contexts.Start.Server.CallSeqNoAPI("storybook/finishStoryAsmt", new FF.Param.StoryFinishAsmt { asmtID = StoryBookID }, l3FuncRes => {
 
                 // The loading UI is closed before checking the result so a failed request does not
                 // leave it open.
@@ -383,15 +384,15 @@ namespace UI.Market.PassComponent.GrowUpPassComponent
             switch (achiCompE.worldAchieveAsmtState.AsmtState)
             {
                 case GameEnums.AsmtState.Waiting:
-                case GameEnums.AsmtState.Doing:
+                case GameEnums.AsmtState.doing:
                     Animator.SetTrigger("Progressing");
                     break;
                 
-                case GameEnums.AsmtState.Obtainable:
+                case GameEnums.AsmtState.done:
                     Animator.SetTrigger("Obtainable");
                     break;
                     
-                case GameEnums.AsmtState.Obtained:
+                case GameEnums.AsmtState.finish:
                     Animator.SetTrigger("Obtained");
                     break;
                     

@@ -103,6 +103,12 @@ namespace Start
                     // The scene controller has started loading the battle scene; its controller moves on when it is in.
                     _startContext.ReplaceStartLaunchState(LaunchState.ChangeBattleScene);
                     break;
+                case LaunchState.ChangeBattleScene:
+                    // BattleSceneController moves on when the scene has loaded; a load that finished before the
+                    // step above (its root is already up) is carried on here.
+                    if (GameInst.BattleRoot != null)
+                        _startContext.ReplaceStartLaunchState(LaunchState.PendBattleResource);
+                    break;
                 case LaunchState.PendBattleResource:
                     // The battle scene's root and resource manager are up: the play state, then the battles.
                     if (GameInst.BattleRoot != null && GameInst.BattleResourceManager != null)

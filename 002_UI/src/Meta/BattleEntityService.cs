@@ -77,9 +77,9 @@
              eid.isBattlePortal = true;
              eid.AddBattleUnitPortalHP(100);
              eid.AddBattleUnitPortalMaxHP(100);
-             battleContext.LogicService.AddBtlUnitSubStatusImmuneToAllCC(eid);
-             battleContext.LogicService.AddBtlUnitSubStatusImmuneToGoodEffects(eid);
-             battleContext.LogicService.AddBtlUnitSubStatusImmuneToBadEffects(eid);
+             battleContext.LogicService.AddBtlUnitSubStatusImmuneToAllCC(eid, float.MaxValue);
+             battleContext.LogicService.AddBtlUnitSubStatusImmuneToGoodEffects(eid, float.MaxValue);
+             battleContext.LogicService.AddBtlUnitSubStatusImmuneToBadEffects(eid, float.MaxValue);
              eid.isBattleUnitScarecrowType = true;
              return CreateUnit(battleContext, eid, unitID, pos, team);
          }

@@ -31,6 +31,11 @@ namespace Start {
         Init, CallingAPI, CallingAPIDone
     }
 
+    public enum LaunchStateTitleImage {
+        Init,
+        Loaded,
+    }
+
     public enum TitleAnimState {
         Init,
         End,
@@ -147,27 +152,29 @@ namespace Start {
         WorldReady,
         EnterPlay,
         Play,
+        // The members below follow the launch flow in order: EntitasSystem and the scene controllers compare
+        // them with < and >= (title waiting, touch, login, world, scene changes, the lobby).
+        LoadConfig = Init,
+        CheckingServerList = PendServerListReady,
+        ChangeLaunchScene2 = PendLocationInfo,
+        PendLaunch2Resource = PendServerStatus,
+        ImgLoaded = PendTitleAnimEnd,
+        GDDownloadDownloading = PendGameData,
+        ABenchmarkDetectingWaiting = PendDownloadAB,
+        ASSBDLoaded = PendLoadB,
+        JOIN = Play + 1,
         StartingWaiting,
-        PlayCastle,
-        ASSBDLoaded,
-        ChangeLaunchScene2,
         Loaded,
         StartSnapshot,
-        ABenchmarkDetectingWaiting,
-        ChangeBattleScene,
-        PendBattleResource,
-        PendLaunch2Resource,
+        PrepareWorld,
         LaunchFinish,
         BattleSceneReady,
-        ImgLoaded,
-        MainMenuViewReady,
-        JOIN,
         PlayScene,
-        LoadConfig,
-        PrepareWorld = WorldReady,
-        GDDownloadDownloading = PendGameData,
-        PlayGame = Play,
-        CheckingServerList = PendServerListReady,
+        ChangeBattleScene,
+        PendBattleResource,
+        PlayGame,
+        PlayCastle,
+        MainMenuViewReady,
     }
 
     /// <summary>

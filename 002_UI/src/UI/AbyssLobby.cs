@@ -4,11 +4,9 @@ using System.Collections.Generic;
 using System.Linq;
 using FF;
 using FF.Res;
-using Dg.CookieMonster;
 using GameData;
 using GameData.JsonObject;
 using Meta;
-using Meta.InventoryData;
 using Sound;
 using UI.DungeonEffectWindowComponents;
 using UI.IconGrids;
@@ -17,6 +15,7 @@ using FENVOLIA.Backend;
 using UnityEngine;
 using UnityEngine.EventSystems;
 using UnityEngine.UI;
+using Text = UnityEngine.UI.Text;
 using Utilities;
 
 namespace UI

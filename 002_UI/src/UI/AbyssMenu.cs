@@ -4,22 +4,20 @@ using System.Linq;
 using Controllers;
 using FF;
 using FF.Res;
-using Dg.CookieMonster;
 using FF.Events;
 using GameData;
 using GameData.JsonObject;
 using Meta;
-using Meta.InventoryData;
 using Sound;
 using UI.Abyss;
 using UI.AbyssMenuComponent;
 using UI.ButtonComponents;
-using up.rentarix.web_lib.sdk;
 using FENVOLIA.Backend;
 using UnityEngine;
 using UnityEngine.Events;
 using UnityEngine.EventSystems;
 using UnityEngine.UI;
+using Text = UnityEngine.UI.Text;
 
 namespace UI
 {

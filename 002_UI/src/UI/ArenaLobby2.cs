@@ -4,7 +4,6 @@ using FF.Res;
 using GameData.JsonObject;
 using Sound;
 using UI.CollectBook;
-using UI.Dialog;
 using UI.IconGrids;
 using UI.Icons;
 using UI.ManageParty;

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using BattleEnums;
 using ButtonComponents;
 using CodeStage.AntiCheat.ObscuredTypes;
 using DG.Tweening;

@@ -1,6 +1,7 @@
 using GameData.JsonObject;
 using UnityEngine;
 using UnityEngine.UI;
+using Text = UnityEngine.UI.Text;
 
 namespace UI
 {

@@ -2,6 +2,7 @@ using GameData.JsonObject;
 using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
+using Text = UnityEngine.UI.Text;
 using Entitas.Unity;
 using System.Linq;
 

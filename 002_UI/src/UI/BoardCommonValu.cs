@@ -1,11 +1,9 @@
 using FF;
-using FF.Stack.MetaState.Meta.Stage.Stg;
 using FF.Types;
 using FF.Types.Valu;
 using GameData.JsonObject;
 using UI.Asset;
 using UI.Inventory;
-using UI.Scroll;
 using UnityEngine;
 using UnityEngine.UI;
 using Utilities;

@@ -6,6 +6,7 @@ using System.Linq;
 using System;
 using UnityEngine;
 using UnityEngine.UI;
+using Text = UnityEngine.UI.Text;
 using Entitas;
 using UI.IconGrids;
 

@@ -1,4 +1,3 @@
-using BattleSkillUnitEnhance;
 using Entitas;
 using FF;
 using FF.GameOpera.JsonObject;
@@ -16,6 +15,7 @@ using UI.ManageParty;
 using UnityEngine;
 using UnityEngine.EventSystems;
 using UnityEngine.UI;
+using Text = UnityEngine.UI.Text;
 using Sound;
 using GameEnums;
 using Utilities;

@@ -1,20 +1,11 @@
 using UI.ButtonComponents;
 using FF;
 using FF.Events;
-using FF.FreeMessage;
 using FF.Types;
 using FF.Types.Valu;
 using GameData.JsonObject;
-using GameData.JsonObject.FieldConditions;
 using GameEnums;
-using VelmeniaFramework.Common;
-using VelmeniaFramework.Common.Events;
-using VelmeniaFramework.Unity.Extension;
-using MatchID;
 using FENVOLIA.Backend;
-using FENVOLIA.Backend.Json;
-using FENVOLIA.Backend.Json.JavaScriptObject;
-using MobileTransaction.iOS;
 using Sirenix.OdinInspector;
 using Sirenix.Utilities;
 using System;
@@ -26,9 +17,9 @@ using UI.IconSlots;
 using UnityEngine;
 using UnityEngine.EventSystems;
 using UnityEngine.UI;
+using Text = UnityEngine.UI.Text;
 using Random = UnityEngine.Random;
 using FF.Res;
-using UI.ButtonComponents.ButtonUsageCases;
 
 namespace UI
 {

@@ -1,7 +1,6 @@
 using UnityEngine;
 using UnityEngine.UI;
 using Valu = FF.Types.Valu;
-using FF.GameInst;
 using Utilities;
 
 namespace UI

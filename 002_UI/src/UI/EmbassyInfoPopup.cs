@@ -5,6 +5,7 @@ using CodeStage.AntiCheat.ObscuredTypes;
 using UnityEngine;
 using UnityEngine.Events;
 using UnityEngine.UI;
+using Text = UnityEngine.UI.Text;
 using GameData.JsonObject;
 using UI.EmbassyInfoPopupComponent;
 

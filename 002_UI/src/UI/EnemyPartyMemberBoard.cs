@@ -1,9 +1,7 @@
 using System.Collections.Generic;
 using FF.Res;
 using UI.Icons;
-using UI.IconComponents;
 using UI.IconGrids;
-using UI.IconGrids.IconGridCells;
 using UnityEngine;
 using UnityEngine.Events;
 using UnityEngine.EventSystems;

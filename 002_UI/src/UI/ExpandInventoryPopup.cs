@@ -1,19 +1,10 @@
 using UI.ButtonComponents;
 using FF;
 using FF.Events;
-using FF.FreeMessage;
 using FF.Types;
 using FF.Types.Valu;
 using GameData.JsonObject;
-using GameData.JsonObject.FieldConditions;
-using VelmeniaFramework.Common;
-using VelmeniaFramework.Common.Events;
-using VelmeniaFramework.Unity.Extension;
-using MatchID;
 using FENVOLIA.Backend;
-using FENVOLIA.Backend.Json;
-using FENVOLIA.Backend.Json.JavaScriptObject;
-using MobileTransaction.iOS;
 using Sirenix.OdinInspector;
 using Sirenix.Utilities;
 using System;
@@ -22,6 +13,7 @@ using UI.IconSlots;
 using UnityEngine;
 using UnityEngine.EventSystems;
 using UnityEngine.UI;
+using Text = UnityEngine.UI.Text;
 using Random = UnityEngine.Random;
 
 namespace UI

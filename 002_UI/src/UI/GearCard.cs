@@ -4,11 +4,11 @@ using FF.Types;
 using FF.Types.Valu;
 using GameData.JsonObject;
 using UI.Blacksmith;
-using UI.Monster;
 using UnityEngine;
 using UnityEngine.EventSystems;
 using UnityEngine.Events;
 using UnityEngine.UI;
+using Text = UnityEngine.UI.Text;
 
 namespace UI
 {

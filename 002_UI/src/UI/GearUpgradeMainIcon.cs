@@ -3,7 +3,6 @@ using FF.Res;
 using System;
 using System.Collections.Generic;
 using UI;
-using UI.Dialog;
 using UI.Icons;
 using UnityEngine;
 using UnityEngine.UI;

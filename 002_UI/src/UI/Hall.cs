@@ -1,7 +1,6 @@
 using UnityEngine;
 using UnityEngine.UI;
 using Meta;
-using Log;
 using FF;
 using FF.Commands;
 using UI.ButtonComponents;

@@ -8,6 +8,7 @@ using Start.ContOpen;
 using UnityEngine;
 using UnityEngine.Events;
 using UnityEngine.UI;
+using Text = UnityEngine.UI.Text;
 using FF.Res;
 using FF.Types.Valu;
 using UI.IconSlotGrids;

@@ -3,16 +3,13 @@ using System.Collections.Generic;
 using FENVOLIA.Backend;
 using FF;
 using FF.Res;
-using FF.Object;
 using FF.GameOpera.JsonObject;
 using FF.Events;
 using FF.Common;
-using FF.GameInst;
 using UnityEngine;
 using UnityEngine.UI;
 using UnityEngine.EventSystems;
 using Sirenix.OdinInspector;
-using UI.CharacterPrint;
 using GameEnums;
 
 namespace UI {

@@ -3,7 +3,6 @@ using FF.Types;
 using FF.Types.Valu;
 using GameData.JsonObject;
 using Meta;
-using UI.Battle.InBattleUIMode;
 using UnityEngine;
 using UnityEngine.Events;
 using UnityEngine.UI;

@@ -1,4 +1,3 @@
-using FF.GameInst;
 using FF.Events;
 using UnityEngine;
 using UnityEngine.UI;

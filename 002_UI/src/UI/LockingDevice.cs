@@ -1,5 +1,4 @@
 using UnityEngine;
-using FF.GameInst;
 using Sirenix.OdinInspector;
 using UnityEngine.UI;
 using UnityEngine.EventSystems;

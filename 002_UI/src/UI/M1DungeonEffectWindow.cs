@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using FF;
 using FF.Res;
-using FF.Res.Shop;
 using FF.GameOpera;
 using FF.GameOpera.JsonObject;
 using FF.Events;

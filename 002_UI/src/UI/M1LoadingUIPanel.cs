@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using UnityEngine;
-using FF.GameInst;
 using Sirenix.OdinInspector;
 using UnityEngine.UI;
 using UnityEngine.EventSystems;

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
 using UnityEngine.EventSystems;
-using FF.GameInst;
 using FF.Events;
 using UI.Tooltip;
 using UI.ButtonComponents;

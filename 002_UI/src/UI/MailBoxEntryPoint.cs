@@ -3,7 +3,6 @@ using FENVOLIA.Backend;
 using DG.Tweening;
 using FF;
 using FF.Res;
-using FF.GameInst;
 using FF.Common;
 using FF.Events;
 using GameEnums;

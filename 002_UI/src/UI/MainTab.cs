@@ -1,6 +1,5 @@
 using UnityEngine;
 using Sirenix.OdinInspector;
-using FF.GameInst;
 using FF.Events;
 
 namespace UI {

@@ -1,7 +1,5 @@
 using UnityEngine;
 using GameEnums;
-using FF.GameInst;
-using UI.VillageLayout;
 using ui;
 using UI.WorldMap;
 using FF.GameOpera.JsonObject;

@@ -1,8 +1,6 @@
 using FENVOLIA.Backend;
 using FF;
 using FF.Res;
-using FF.GameInst;
-using FF.Res.Shop;
 using FF.Events;
 using UnityEngine;
 using UnityEngine.EventSystems;

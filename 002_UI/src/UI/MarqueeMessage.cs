@@ -4,7 +4,6 @@ using DG.Tweening;
 using ActionCmd = System.Linq.Expressions.Expression<System.Action>;
 using UnityEngine;
 using FF;
-using FF.GameInst;
 using Sirenix.OdinInspector;
 using UI;
 using UI.ButtonComponents;

@@ -1,8 +1,6 @@
 using System;
 using CodeStage.AntiCheat.ObscuredTypes;
 using FF.Res;
-using SGF;
-using SGF.Unity;
 using Spine;
 using UnityEngine;
 using Event = Spine.Event;

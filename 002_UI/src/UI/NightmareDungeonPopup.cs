@@ -3,6 +3,7 @@ using UI.IconGrids;
 using UI.NightmareDungeon;
 using UnityEngine;
 using UnityEngine.UI;
+using Text = UnityEngine.UI.Text;
 using System.Collections.Generic;
 using System.Linq;
 using FF.GameOpera.JsonObject;

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using UI.IconGrids;
 using UnityEngine;
 using UnityEngine.UI;
+using Text = UnityEngine.UI.Text;
 
 using FF;
 using FF.GameOpera.JsonObject;

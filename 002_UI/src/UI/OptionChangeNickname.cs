@@ -5,7 +5,6 @@ using FENVOLIA.Backend;
 using FF;
 using FF.GameLog.LogData;
 using Utilities;
-using Backend;
 using Entitas;
 using FF.Res;
 using FF.Types.Valu;

@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using System.Linq;
 using FF;
-using FF.GameInst;
 using FF.GameOpera.JsonObject;
 using FF.Res;
 using UI.Asset;

@@ -2,12 +2,10 @@ using UnityEngine;
 using FF.Events;
 using UnityEngine.EventSystems;
 using FF;
-using Battle.LogicService;
 using System.Collections;
 using UnityEngine.Networking;
 using System.Collections.Generic;
 using System.Linq;
-using FF.Res.Unit;
 using UI.TestBattle;
 
 namespace UI

@@ -3,13 +3,13 @@ using System.Collections.Generic;
 using System.Linq;
 using CodeStage.AntiCheat.ObscuredTypes;
 using FF;
-using FF.World.SRPG;
 using GameData.JsonObject;
 using UI.Icons;
 using UI.Party;
 using UnityEngine;
 using UnityEngine.EventSystems;
 using UnityEngine.UI;
+using Text = UnityEngine.UI.Text;
 
 namespace UI {
     /// <summary>

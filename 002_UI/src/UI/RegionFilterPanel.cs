@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using FF;
-using GameDataEnums;
 using GameEnums;
 using UI.RegionFilterComponent;
 using UnityEngine;

@@ -1,18 +1,17 @@
 using DG.Tweening;
 using UnityEngine;
 using UnityEngine.UI;
+using Text = UnityEngine.UI.Text;
 using System;
 using FF.Res;
 using GameEnums;
 using GameData.JsonObject;
 using Utilities;
 using FF;
-using UI.DarkMode;
 using ButtonComponents;
 using UI.ButtonComponents;
 using UnityEngine.Events;
 using UI.Icons;
-using FF.FriendApproveQ;
 
 namespace UI {
     /// <summary>

@@ -1,12 +1,8 @@
 using System.Collections.Generic;
 using FF;
-using FF.InAppPurchase;
-using FF.Meta;
-using FF.Navigation;
 using FF.Types;
 using GameData.JsonObject;
 using GameEnums;
-using UI.Battle.InBattleUIMode;
 using UI.EffectLayer;
 using UnityEngine;
 using UnityEngine.Events;

@@ -1,6 +1,5 @@
 using System;
 using FF;
-using FF.GameInst;
 using FF.Res;
 using FF.Types.Valu;
 using GameData.JsonObject;

@@ -5,6 +5,7 @@ using FENVOLIA.Backend;
 using UnityEngine;
 using UnityEngine.EventSystems;
 using UnityEngine.UI;
+using Text = UnityEngine.UI.Text;
 using FF;
 using FF.Res;
 using GameData.JsonObject;

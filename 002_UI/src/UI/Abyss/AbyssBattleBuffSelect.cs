@@ -3,6 +3,7 @@ using System.Linq;
 using GameData.JsonObject;
 using UnityEngine;
 using UnityEngine.UI;
+using Text = UnityEngine.UI.Text;
 
 namespace UI.Abyss
 {

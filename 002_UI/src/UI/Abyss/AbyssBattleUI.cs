@@ -2,7 +2,6 @@ using UnityEngine;
 using UnityEngine.UI;
 using DG.Tweening;
 using FF;
-using Battle.LogicService;
 using FENVOLIA.Backend;
 using UI.Abyss;
 using CodeStage.AntiCheat.ObscuredTypes;

@@ -2,6 +2,7 @@ using System.Linq;
 using Sirenix.Utilities;
 using UnityEngine;
 using UnityEngine.UI;
+using Text = UnityEngine.UI.Text;
 using GameData.JsonObject;
 
 namespace UI.AbyssBuffInfoPopupComponent

@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using UnityEngine.EventSystems;
 using UnityEngine;
 using UnityEngine.UI;
+using Text = UnityEngine.UI.Text;
 using FENVOLIA.Backend;
 using FF;
 using FF.Res;

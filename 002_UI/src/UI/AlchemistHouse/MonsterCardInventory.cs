@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using System.Linq;
-using EntitasPrefab.UI.MonsterUpgradeCtr;
 using UI.Boutique;
 using UnityEngine;
 using UnityEngine.UI;

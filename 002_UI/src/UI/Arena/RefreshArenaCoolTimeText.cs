@@ -3,10 +3,8 @@ using UI.EntryBattleTab.Arena;
 using UnityEngine;
 using UnityEngine.UI;
 using Utilities;
-using FENVOLIA.Common.User;
 using FENVOLIA.Backend;
 using UnityEngine.Events;
-using FF.Global;
 using Debug = UnityEngine.Debug;
 
 namespace UI.Arena

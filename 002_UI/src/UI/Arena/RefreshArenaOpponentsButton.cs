@@ -1,13 +1,12 @@
 using GameData.JsonObject;
 using FENVOLIA.Backend;
-using FENVOLIA.Common.User;
 using UI.EntryBattleTab;
 using UI.EntryBattleTab.Arena;
 using UI.UnitCard;
 using UnityEngine;
 using UnityEngine.UI;
+using Text = UnityEngine.UI.Text;
 using Utilities;
-using FF.Global;
 using Debug = UnityEngine.Debug;
 
 namespace UI.Arena

@@ -1,6 +1,5 @@
 using System.Collections;
 using System.Collections.Generic;
-using Battle.LogicService;
 using CodeStage.AntiCheat.ObscuredTypes;
 using FF;
 using FF.Res;

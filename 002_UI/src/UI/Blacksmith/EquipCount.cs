@@ -1,8 +1,8 @@
 using FF;
 using GameData.JsonObject;
-using Main;
 using UnityEngine;
 using UnityEngine.UI;
+using Text = UnityEngine.UI.Text;
 
 namespace UI.Blacksmith
 {

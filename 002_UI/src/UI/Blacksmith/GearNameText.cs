@@ -2,6 +2,7 @@ using GameData.JsonObject;
 using Meta;
 using UnityEngine;
 using UnityEngine.UI;
+using Text = UnityEngine.UI.Text;
 
 namespace UI.Blacksmith
 {

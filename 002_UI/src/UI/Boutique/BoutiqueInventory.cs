@@ -11,7 +11,9 @@ using UI.Unit;
 using UI.UnitCard;
 using UnityEngine;
 using UnityEngine.UI;
+using Text = UnityEngine.UI.Text;
 using UnityEngine.Events;
+using ScrollRect = UnityEngine.UI.ScrollRect;
 
 namespace UI.Boutique
 {

@@ -1,5 +1,4 @@
 using FF;
-using FF.FLog;
 using FENVOLIA.Backend.Chat.TcpFormat.Message;
 using FENVOLIA.Helper;
 using System;
@@ -10,18 +9,12 @@ using GameEnums;
 using UI.BaseAnimationToggleComponents;
 using UI.Icons;
 using UI.Asset;
-using UI.Loading;
 using UnityEngine;
 using UnityEngine.EventSystems;
 using UnityEngine.UI;
-using Utils;
 using FF.Common;
-using FF.Util;
 using FENVOLIA.Backend.Chat;
 using FENVOLIA.Backend.Chat.TcpFormat;
-using FENVOLIA.Backend.Chat.TcpFormat.Intend;
-using UI.FullPopupWindow.UserInfo;
-using FENVOLIA.Helper.Json;
 
 namespace UI.Chat
 {

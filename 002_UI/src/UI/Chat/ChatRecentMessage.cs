@@ -4,11 +4,9 @@ using System.Linq;
 using UI.BaseAnimationToggleComponents;
 using UI.Icons;
 using UI.Asset;
-using UI.Loading;
 using UnityEngine;
 using UnityEngine.EventSystems;
 using UnityEngine.UI;
-using Utils;
 
 namespace UI.Chat
 {

@@ -1,12 +1,8 @@
 using FF;
-using FF.GameInst;
 using GameData.JsonObject;
-using UI.FullPopupWindow.Common;
-using UI.TextTooltipComponent;
 using UnityEngine;
 using UnityEngine.EventSystems;
 using UnityEngine.UI;
-using Utils;
 
 namespace UI.ClashDebuffInfoPopupComponent
 {

@@ -1,4 +1,3 @@
-using FF.UIControlHelper.DynamicInfinityScrollRect;
 using Utilities;
 using GameData.JsonObject;
 using System;

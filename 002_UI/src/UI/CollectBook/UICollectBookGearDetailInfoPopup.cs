@@ -4,6 +4,7 @@ namespace UI.CollectBook
     using System.Collections.Generic;
     using UnityEngine;
     using UnityEngine.UI;
+    using Text = UnityEngine.UI.Text;
     using GameData;
     using GameData.JsonObject;
     using Meta;

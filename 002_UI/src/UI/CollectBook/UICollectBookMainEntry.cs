@@ -4,7 +4,6 @@ using System;
 using System.Collections.Generic;
 using UI.Unit;
 
-using Game.UI;
 namespace UI.CollectBook
 {
     /// <summary>

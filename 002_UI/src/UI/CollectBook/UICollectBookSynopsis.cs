@@ -1,5 +1,4 @@
 using System;
-using Unity.Text;
 using UnityEngine;
 using UnityEngine.UI;
 

@@ -1,4 +1,3 @@
-using Unity.Text;
 using UnityEngine;
 
 namespace UI.CollectBook

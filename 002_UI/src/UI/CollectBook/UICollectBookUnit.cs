@@ -1,8 +1,6 @@
 using UnityEngine;
 using UnityEngine.UI;
 using System.Collections.Generic;
-using Repository;
-using Game.UI;
 using System.Linq;
 using GameData.JsonObject;
 

@@ -1,6 +1,5 @@
 using CodeStage.AntiCheat.ObscuredTypes;
 using FF;
-using FF.Data;
 using FF.Res;
 using GameData.JsonObject;
 using Meta;
@@ -12,10 +11,10 @@ using UI.Badge;
 using UI.Unit;
 using UI.UnitCard;
 using UI.UnitCard.Valu;
-using Unity.Text;
 using UnityEngine;
 using UnityEngine.Events;
 using UnityEngine.UI;
+using Text = UnityEngine.UI.Text;
 using Utilities;
 
 namespace UI.CollectBook

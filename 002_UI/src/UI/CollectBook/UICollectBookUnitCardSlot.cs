@@ -1,4 +1,3 @@
-using Unity.Text;
 using UnityEngine;
 using UI.Badge;
 using System.Collections.Generic;

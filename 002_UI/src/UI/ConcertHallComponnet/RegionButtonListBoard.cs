@@ -1,13 +1,10 @@
 using FF;
-using Providers;
 using UI.Badge;
 using UnityEngine;
 using Event = GameData.JsonObject.Event;
-using FF.Collections;
 using UnityEngine.UI;
 using System.Collections.Generic;
 using UnityEngine.EventSystems;
-using Data.Core;
 using UI.Icons;
 using Controllers;
 

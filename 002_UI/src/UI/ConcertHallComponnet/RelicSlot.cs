@@ -1,11 +1,11 @@
 using UnityEngine;
 using UnityEngine.EventSystems;
 using UnityEngine.UI;
+using Text = UnityEngine.UI.Text;
 using System.Collections.Generic;
 using UI.Badge;
 using UI.ButtonComponents;
 using GameData.JsonObject;
-using GameStrings;
 using UI.Icons;
 using UnityEngine.Serialization;
 

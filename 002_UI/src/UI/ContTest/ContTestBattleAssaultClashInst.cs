@@ -1,21 +1,13 @@
 using System;
 using FF;
-using FF.DataName;
-using FF.FPCalc;
-using FF.GameOpera.DynamicContent.General;
-using FF.GameOpera.DynamicContent.Run;
 using FF.GameOpera.JsonObject;
 using FF.Res;
 using GameData.JsonObject;
-using Log;
 using FENVOLIA.Backend;
-using UI.Room.Assault;
-using UI.Room.Clash;
-using UI.Stage;
 using UnityEngine;
 using UnityEngine.UI;
+using Text = UnityEngine.UI.Text;
 using Utilities;
-using World.Spawning.WaveSource.Param;
 using Random = UnityEngine.Random;
 
 namespace UI.ContTest

@@ -1,21 +1,12 @@
 using System;
 using FF;
-using FF.DataName;
-using FF.GameOpera.DynamicContent.General;
 using FF.GameOpera.JsonObject;
 using FF.Res;
 using GameData.JsonObject;
-using Log;
-using Book;
-using FF.GameOpera.DynamicContent.Run;
-using FF.GameOpera.DynamicContent.Run.Spawn;
-using FF.Internal;
-using UI.Room.Clash;
-using UI.Stage;
 using UnityEngine;
 using UnityEngine.UI;
+using Text = UnityEngine.UI.Text;
 using Utilities;
-using World.Spawning.WaveSource.Param;
 
 namespace UI.ContTest
 {

@@ -2,7 +2,6 @@ using System;
 using System.Linq;
 using Entitas;
 using FF;
-using FF.GameInst;
 using FF.Res;
 using GameData.JsonObject;
 using FENVOLIA.Backend;
@@ -11,6 +10,7 @@ using UnityEngine;
 using UnityEngine.Events;
 using UnityEngine.EventSystems;
 using UnityEngine.UI;
+using Text = UnityEngine.UI.Text;
 using Utilities;
 
 namespace UI.ContTest

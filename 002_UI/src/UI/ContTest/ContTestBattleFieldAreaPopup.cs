@@ -1,4 +1,3 @@
-using FF.GameInst;
 using GameData.JsonObject;
 using UnityEngine;
 

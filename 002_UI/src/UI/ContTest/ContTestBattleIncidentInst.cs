@@ -1,6 +1,5 @@
 using System;
 using FF;
-using FF.GameInst;
 using FF.GameOpera.JsonObject;
 using FF.Res;
 using GameData.JsonObject;
@@ -8,9 +7,11 @@ using Sound;
 using UnityEngine;
 using UnityEngine.EventSystems;
 using UnityEngine.UI;
+using Text = UnityEngine.UI.Text;
 using Utilities;
 using FENVOLIA.Backend;
 using UnityEngine.Events;
+using ContOpen = FF.GameOpera.JsonObject.ContOpen;
 
 namespace UI.ContTest
 {

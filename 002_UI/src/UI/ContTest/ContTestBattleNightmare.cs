@@ -1,6 +1,5 @@
 using FF;
 using FF.Res;
-using FF.Res.RoomMgr;
 using GameEnums;
 using System.Collections.Generic;
 using FENVOLIA.Backend;
@@ -8,6 +7,7 @@ using UI.ContTest;
 using GameData;
 using UnityEngine;
 using UnityEngine.UI;
+using Text = UnityEngine.UI.Text;
 using GameData.JsonObject;
 using FF.GameOpera.JsonObject;
 using FF.Types.Valu;

@@ -1,15 +1,14 @@
 using System.Linq;
-using eGameClip;
 using Entitas;
 using FF;
 using FF.Types;
 using GameData;
 using GameData.JsonObject;
-using UI.Gallery;
 using UI.Icons;
 using Utilities;
 using UnityEngine;
 using UnityEngine.UI;
+using Text = UnityEngine.UI.Text;
 using UnityEngine.Events;
 using UnityEngine.EventSystems;
 using System.Collections.Generic;

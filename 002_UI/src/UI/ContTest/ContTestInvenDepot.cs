@@ -1,17 +1,16 @@
 using System.Linq;
-using eGameClip;
 using Entitas;
 using FF;
 using FF.Types;
 using GameData;
 using GameData.JsonObject;
 using FENVOLIA.Backend;
-using UI.Gallery;
 using UI.Icons;
 using FENVOLIA;
 using Utilities;
 using UnityEngine;
 using UnityEngine.UI;
+using Text = UnityEngine.UI.Text;
 using UnityEngine.Events;
 using UnityEngine.EventSystems;
 using System.Collections.Generic;

@@ -1,11 +1,10 @@
-using eGameClip;
 using FF;
 using GameData;
 using GameData.JsonObject;
-using UI.Gallery;
 using UI.Icons;
 using UnityEngine;
 using UnityEngine.UI;
+using Text = UnityEngine.UI.Text;
 using UnityEngine.Events;
 using UnityEngine.EventSystems;
 

@@ -1,13 +1,12 @@
 using System.Linq;
-using eGameClip;
 using Entitas;
 using FF;
 using GameData;
 using GameData.JsonObject;
-using UI.Gallery;
 using UI.Icons;
 using UnityEngine;
 using UnityEngine.UI;
+using Text = UnityEngine.UI.Text;
 using UnityEngine.Events;
 using UnityEngine.EventSystems;
 using System.Collections.Generic;

@@ -9,6 +9,7 @@ using FENVOLIA.Backend;
 using UnityEngine;
 using UnityEngine.Events;
 using UnityEngine.UI;
+using Text = UnityEngine.UI.Text;
 
 namespace UI.ContTest
 {

@@ -1,5 +1,4 @@
 using System.Collections;
-using Contents;
 using FF;
 using UnityEngine;
 

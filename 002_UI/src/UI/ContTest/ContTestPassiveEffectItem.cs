@@ -1,10 +1,9 @@
 using CodeStage.AntiCheat.ObscuredTypes;
-using Contents;
 using GameData.JsonObject;
 using GameEnums;
-using UI.CommonUI;
 using UnityEngine;
 using UnityEngine.UI;
+using Text = UnityEngine.UI.Text;
 
 using UPEC = GameEnums.PassiveEffectParentType;
 

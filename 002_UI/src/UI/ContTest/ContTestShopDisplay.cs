@@ -1,8 +1,8 @@
 using FF;
-using FF.Res.Shop;
 using GameData.JsonObject;
 using UnityEngine;
 using UnityEngine.UI;
+using Text = UnityEngine.UI.Text;
 
 namespace UI.ContTest
 {

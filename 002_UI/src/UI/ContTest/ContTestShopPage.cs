@@ -1,12 +1,11 @@
 using FF;
 using FF.GameOpera.JsonObject;
 using FF.Res;
-using FF.Res.Shop;
 using GameData.JsonObject;
 using FENVOLIA.Backend;
-using UI.Common.etc;
 using UnityEngine;
 using UnityEngine.UI;
+using Text = UnityEngine.UI.Text;
 using Utilities;
 
 namespace UI.ContTest

@@ -1,11 +1,10 @@
 using System;
 using FF;
 using FF.Res;
-using FF.Res.Shop;
 using GameData.JsonObject;
-using UI.Common.etc;
 using UnityEngine;
 using UnityEngine.UI;
+using Text = UnityEngine.UI.Text;
 
 namespace UI.ContTest
 {

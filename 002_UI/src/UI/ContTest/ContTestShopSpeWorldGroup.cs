@@ -1,6 +1,5 @@
 using FF;
 using FF.Res;
-using FF.Res.Shop;
 using GameData.JsonObject;
 using UnityEngine;
 using UnityEngine.UI;

@@ -1,10 +1,10 @@
 using FF;
 using FF.Res;
-using FF.Res.Shop;
 using GameData.JsonObject;
 using FENVOLIA.Backend;
 using UnityEngine;
 using UnityEngine.UI;
+using Text = UnityEngine.UI.Text;
 
 namespace UI.ContTest
 {

@@ -1,9 +1,9 @@
 using FF.Types.Valu;
-using FF.UI;
 using GameData.JsonObject;
 using FENVOLIA.Backend;
 using UnityEngine;
 using UnityEngine.UI;
+using Text = UnityEngine.UI.Text;
 
 namespace UI.ContTest
 {

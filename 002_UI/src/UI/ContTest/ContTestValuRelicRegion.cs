@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using Entitas;
 using Entitas.Unity;
 using FF.Res;
-using FF.UI;
 using GameData.JsonObject;
 using GameEnums;
 using FENVOLIA.Backend;
@@ -12,6 +11,8 @@ using UnityEngine;
 using UnityEngine.Purchasing;
 using UI;
 using UnityEngine.UI;
+using Region = GameEnums.Region;
+using Text = UnityEngine.UI.Text;
 using Object = System.Object;
 using Unit = FF.Unit;
 

@@ -2,6 +2,7 @@ using GameData.JsonObject;
 using UI.ContTest;
 using UnityEngine;
 using UnityEngine.UI;
+using Text = UnityEngine.UI.Text;
 
 namespace UI.ContTest
 {

@@ -2,13 +2,13 @@ using System;
 using Entitas;
 using FF;
 using FF.Res;
-using FF.UI;
 using GameData.JsonObject;
 using GameEnums;
 using FENVOLIA.Backend;
 using UI;
 using UnityEngine;
 using UnityEngine.UI;
+using Text = UnityEngine.UI.Text;
 
 namespace UI.ContTest
 {

@@ -1,13 +1,13 @@
 using Entitas;
 using FF;
 using FF.Res;
-using FF.UI;
 using GameData.JsonObject;
 using GameEnums;
 using FENVOLIA.Backend;
 using UI;
 using UnityEngine;
 using UnityEngine.UI;
+using Text = UnityEngine.UI.Text;
 using Object = System.Object;
 
 namespace UI.ContTest

@@ -1,6 +1,5 @@
 using Entitas;
 using FF;
-using FF.Funcs;
 using FF.GameOpera.JsonObject;
 using FF.Types.Valu;
 using FF.World;
@@ -9,6 +8,7 @@ using FENVOLIA.Backend;
 using FENVOLIA.Helper;
 using UnityEngine;
 using UnityEngine.UI;
+using Text = UnityEngine.UI.Text;
 using UnityEngine.Assertions;
 
 namespace UI.ContTest

@@ -1,7 +1,5 @@
 using FF;
-using FF.Funcs;
 using FF.GameOpera.JsonObject;
-using FF.Rule;
 using FF.Types.Valu;
 using FF.World;
 using GameData.JsonObject;
@@ -9,6 +7,7 @@ using FENVOLIA.Backend;
 using UI.Icons;
 using UnityEngine;
 using UnityEngine.UI;
+using Text = UnityEngine.UI.Text;
 using UnityEngine.Assertions;
 using FF.World.Market;
 using FENVOLIA.Helper;

@@ -3,9 +3,7 @@ using System.Linq;
 using System.Collections.Generic;
 using Entitas;
 using FF;
-using FF.Funcs;
 using FF.GameOpera.JsonObject;
-using FF.Rule;
 using FF.Types.Valu;
 using FF.World;
 using GameData.JsonObject;
@@ -13,6 +11,7 @@ using FENVOLIA.Backend;
 using FENVOLIA.Helper;
 using UnityEngine;
 using UnityEngine.UI;
+using Text = UnityEngine.UI.Text;
 using UnityEngine.Assertions;
 using Utilities;
 

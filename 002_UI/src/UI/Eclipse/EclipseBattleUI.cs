@@ -6,13 +6,6 @@ using UnityEngine.EventSystems;
 using System.Linq;
 using System.Collections;
 using System.Collections.Generic;
-using FF.Types.Extension;
-using UI.Icons.Extension;
-using GameHUD;
-using UI.ButtonComponents.SelectionTab;
-using Battle.LogicService;
-using GD_Chapter;
-using GD_Stage;
 using FENVOLIA.Backend;
 
 

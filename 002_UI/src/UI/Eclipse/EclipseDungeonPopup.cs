@@ -1,6 +1,5 @@
 using System.Collections;
 using System.Linq;
-using Battle.LogicService;
 using FF;
 using FF.Res;
 using FF.Types.Valu;
@@ -20,6 +19,7 @@ using UI.Icons;
 using UnityEngine;
 using UnityEngine.EventSystems;
 using UnityEngine.UI;
+using Text = UnityEngine.UI.Text;
 using Utilities;
 
 namespace UI.Eclipse {

@@ -1,6 +1,5 @@
 using FF.Types;
 using UI.Unit;
-using UI.Utility;
 using UnityEngine;
 using UnityEngine.UI;
 using Utilities;

@@ -3,7 +3,7 @@ using System.Linq;
 using GameData.JsonObject;
 using UnityEngine;
 using UnityEngine.UI;
-using FF.Global;
+using Text = UnityEngine.UI.Text;
 
 namespace UI.EmbassyComponent
 {

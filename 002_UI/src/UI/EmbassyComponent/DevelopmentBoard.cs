@@ -9,6 +9,7 @@ using UI.ButtonComponents;
 using UI.Asset;
 using UnityEngine;
 using UnityEngine.UI;
+using Text = UnityEngine.UI.Text;
 
 namespace UI.EmbassyComponent
 {

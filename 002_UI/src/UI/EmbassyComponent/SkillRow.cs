@@ -8,8 +8,10 @@ using UI.Badge;
 using UI.Asset;
 using UnityEngine;
 using UnityEngine.UI;
+using Text = UnityEngine.UI.Text;
 using GameData;
 using GameEnums;
+using Region = GameEnums.Region;
 
 namespace UI.EmbassyComponent
 {

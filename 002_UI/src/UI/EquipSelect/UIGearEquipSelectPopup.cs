@@ -4,7 +4,6 @@ using UI.Icons;
 using Utilities;
 using UnityEngine.Events;
 using FF.Types.Valu;
-using FENVOLIA.Backend.FuncHandlers;
 using FENVOLIA.Backend;
 using FF.Res;
 using FENVOLIA;

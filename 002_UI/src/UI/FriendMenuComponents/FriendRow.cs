@@ -8,9 +8,9 @@ using Utilities;
 using System;
 using UnityEngine;
 using UnityEngine.UI;
+using Text = UnityEngine.UI.Text;
 
 using GameData.JsonObject;
-using Sheets;
 
 namespace UI.FriendMenuComponents
 {

@@ -3,7 +3,6 @@ using UnityEngine;
 using UnityEngine.Events;
 using UnityEngine.EventSystems;
 using FF.Types.Valu;
-using FENVOLIA.Backend.FuncHandlers;
 using FENVOLIA.Backend;
 
 namespace UI.GearDetailInfoPopup

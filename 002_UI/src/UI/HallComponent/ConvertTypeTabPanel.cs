@@ -18,7 +18,6 @@ using UnityEngine.EventSystems;
 using System.Collections.Generic;
 using System.Linq;
 using UI.Unit;
-using UI.Temple;
 using System;
 
 namespace UI.HallComponent

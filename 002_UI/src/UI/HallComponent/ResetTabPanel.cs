@@ -8,22 +8,15 @@ namespace UI.HallComponent
     using UnityEngine.EventSystems;
     using UI.IconGrids;
     using UI.Unit;
-    using UI.Temple;
     using Controllers;
 
-    using FFGameLib.Extensions;
-    using FF.Services.GlobalTouchInput.Commands;
     using GameEnums;
     using FF.Common;
-    using FF.Enums;
     using FF.Types;
-    using FF.Services.GlobalTouchInput.Commands.RightClick;
     using CodeStage.AntiCheat.ObscuredTypes;
     using ButtonComponents;
     using static global::ButtonComponents.DarkableButtonComponents;
-    using FF.InventoryObject;
     using FF;
-    using FFGameLib.Misc;
     using FF.GameLog;
     using FF.GameLog.LogData;
     using FENVOLIA.Backend;

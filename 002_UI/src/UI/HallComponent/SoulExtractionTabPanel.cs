@@ -19,6 +19,7 @@ using FF.Types;
 using FF.Types.Valu;
 using GameData.JsonObject;
 using FF.Common;
+using UnitToEnchantItem = FF.Res.UnitToEnchantItem;
 
 namespace UI.HallComponent
 {

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using FF;
-using FF.Res.GroupSpawnBase;
 using UI.Icons;
 using UI.IconSlots;
 using UnityEngine;

@@ -4,7 +4,6 @@ using UnityEngine.EventSystems;
 using UI.Asset;
 using UI.Icons;
 using FF;
-using FF.Res.GroupSpawnBase;
 
 namespace UI.IconSlotGrids
 {

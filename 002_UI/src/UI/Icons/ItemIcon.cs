@@ -4,6 +4,7 @@ using GameEnums;
 using UnityEngine;
 using UnityEngine.EventSystems;
 using UnityEngine.UI;
+using Text = UnityEngine.UI.Text;
 using UI.Asset;
 using UI.Badge;
 using UI.IconGrids;

@@ -2,6 +2,7 @@ using GameData.JsonObject;
 using GameEnums;
 using UnityEngine;
 using UnityEngine.UI;
+using Text = UnityEngine.UI.Text;
 using UI.Asset;
 
 

@@ -2,6 +2,7 @@ using GameData.JsonObject;
 using GameEnums;
 using UnityEngine;
 using UnityEngine.UI;
+using Text = UnityEngine.UI.Text;
 using FF.Types.Valu;
 using UI.Asset;
 using UI.Badge;

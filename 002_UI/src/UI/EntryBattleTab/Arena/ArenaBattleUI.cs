@@ -1,7 +1,6 @@
 using FF;
 using UI.Party;
 using UnityEngine;
-using Utilities.Extensions;
 
 namespace UI.EntryBattleTab.Arena
 {

@@ -5,7 +5,6 @@ using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;
 
-using Sheets;
 using GameData;
 using Utilities;
 using FF;

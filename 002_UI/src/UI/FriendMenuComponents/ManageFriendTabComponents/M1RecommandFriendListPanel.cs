@@ -3,7 +3,6 @@ using UI.ButtonComponents;
 
 using UnityEngine.UI;
 
-using Sheets;
 using GameData;
 using Utilities;
 using FF;

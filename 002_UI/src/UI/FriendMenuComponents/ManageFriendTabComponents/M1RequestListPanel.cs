@@ -3,7 +3,6 @@ using UI.Icons;
 using System.Linq;
 using UnityEngine.UI;
 
-using Sheets;
 using GameData;
 using Utilities;
 using FF;

@@ -5,7 +5,6 @@ using System.Collections.Generic;
 using System.Linq;
 using UI.ButtonComponents;
 using UnityEngine;
-using Utilities.Extensions;
 
 namespace UI.FriendMenuComponents.ManageFriendTabComponents
 {

@@ -4,7 +4,6 @@ using UnityEngine;
 using UnityEngine.EventSystems;
 using UnityEngine.Events;
 
-using NSLocalPush;
 
 using System.Linq;
 using System.Text;
@@ -18,14 +17,12 @@ using FF.Types;
 using FF.Types.Valu;
 using FENVOLIA.Backend;
 using FF.GameLog;
-using FF.GameLog.LogData.currency;
-using FF.GameLog.LogData.equip;
 using Utilities;
 
 using UI.IconGrids;
 using UI.Icons;
 using FF.Res;
-using FF.WebAPIs;
+using Gear = GameData.JsonObject.Gear;
 
 namespace UI.GearDetailInfoPopup.Enchant
 {

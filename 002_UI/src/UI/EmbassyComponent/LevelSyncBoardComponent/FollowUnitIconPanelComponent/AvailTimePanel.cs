@@ -1,4 +1,3 @@
-using UI.Utilities;
 using UnityEngine;
 using UnityEngine.UI;
 

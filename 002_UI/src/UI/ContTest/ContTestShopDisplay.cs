@@ -2,6 +2,7 @@ using FF;
 using GameData.JsonObject;
 using UnityEngine;
 using UnityEngine.UI;
+using static FF.Res.Shop;
 using Text = UnityEngine.UI.Text;
 
 namespace UI.ContTest

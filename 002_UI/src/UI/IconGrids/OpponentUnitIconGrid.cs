@@ -4,6 +4,7 @@ using UI.Icons;
 using UI.IconSlots;
 using UnityEngine;
 using UnityEngine.EventSystems;
+using static FF.Res.GroupSpawnBase;
 
 namespace UI.IconGrids
 {

@@ -4,6 +4,7 @@ using UnityEngine.EventSystems;
 using UI.Asset;
 using UI.Icons;
 using FF;
+using static FF.Res.GroupSpawnBase;
 
 namespace UI.IconSlotGrids
 {

@@ -9,6 +9,7 @@ using Meta;
 
 namespace UI.Abyss
 {
+    using Unit = GameData.JsonObject.Unit;
     /// <summary>
     /// Preview of up to UnitViews.Count units rendered by its own camera into a 1024x1024 texture,
     /// with smoke intro effects and per-abyss backgrounds.

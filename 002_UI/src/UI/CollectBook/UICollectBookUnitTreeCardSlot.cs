@@ -7,6 +7,7 @@ using UnityEngine.UI;
 
 namespace UI.CollectBook
 {
+	using Unit = GameData.JsonObject.Unit;
 	public class UICollectBookUnitTreeCardSlot
 	{
 		private ValuUnitCard m_kUnitTreeCard;

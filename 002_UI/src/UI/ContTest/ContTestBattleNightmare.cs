@@ -15,6 +15,7 @@ using Utilities;
 
 namespace UI.ContTest
 {
+	using Nightmare = FF.Res.RoomMgr.Nightmare;
 	/// <summary>
 	/// Test window for the nightmare mode; it listens for changes to the world nightmare component
 	/// so the text fields redraw whenever any server call replaces it.

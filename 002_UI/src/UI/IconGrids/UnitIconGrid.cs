@@ -6,6 +6,7 @@ using GameData.JsonObject;
 using UI.Icons;
 using UnityEngine.Events;
 using UnityEngine.EventSystems;
+using Gameplay;
 
 namespace UI.IconGrids
 {

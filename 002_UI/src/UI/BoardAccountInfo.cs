@@ -8,7 +8,6 @@ using UnityEngine;
 using UnityEngine.EventSystems;
 using UnityEngine.UI;
 using Utilities;
-using Account = GameData.JsonObject.User.Account;
 
 namespace UI
 {

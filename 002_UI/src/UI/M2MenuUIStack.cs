@@ -6,8 +6,6 @@ using UnityEngine.EventSystems;
 using FF.Events;
 using UI.Tooltip;
 using UI.ButtonComponents;
-using BaseTooltip = UI.Tooltip.BaseTooltip;
-using Tooltip = UI.Tooltip.Tooltip;
 using ui;
 using System;
 

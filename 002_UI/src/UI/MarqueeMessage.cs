@@ -11,7 +11,6 @@ using UnityEngine.UI;
 using FENVOLIA.Backend;
 using ui;
 using UI.Popup;
-using YieldHelpers = System.Collections.Generic.KeyValuePair<System.Collections.Generic.IEnumerator<FF.Chain.YieldInstruction>, FF.Chain.Status>;
 
 
 namespace UI {

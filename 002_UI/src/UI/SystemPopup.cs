@@ -9,7 +9,6 @@ using UI.Popup;
 using UnityEngine;
 using UnityEngine.Events;
 using UnityEngine.UI;
-using Logger = FF.Debug.Logger;
 using System.Linq;
 using Sirenix.Utilities;
 

@@ -10,6 +10,7 @@ using Meta;
 using UnityEngine;
 using UnityEngine.Events;
 using UnityEngine.UI;
+using Res = FF.Res;
 
 namespace UI.Boutique
 {

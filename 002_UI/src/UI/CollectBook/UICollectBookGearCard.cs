@@ -5,7 +5,7 @@ using UnityEngine;
 
 namespace UI.CollectBook
 {
-	public class UICollectBookGearCard : UnitCard.GearCard
+	public class UICollectBookGearCard : UI.GearCard
 	{
 		private Action<GearCardReuseElement> m_funcRetrunReuseObject = null;
 
@@ -14,7 +14,7 @@ namespace UI.CollectBook
 		/// The UI references are taken from a template card, so this card uses the template's
 		/// panels and button.
 		/// </summary>
-		public void Initialize(UnitCard.GearCard kSourceGearCard, Gear kGearData, Action<GearCard> funcOnClickCard, Action<GearCardReuseElement> funcReturnReuseObjects)
+		public void Initialize(UI.GearCard kSourceGearCard, Gear kGearData, Action<GearCard> funcOnClickCard, Action<GearCardReuseElement> funcReturnReuseObjects)
 		{
 			CopyGearCardUIComponent(kSourceGearCard);
 
@@ -40,7 +40,7 @@ namespace UI.CollectBook
 
 		}
 
-        public void InitializeByDetailInfoPopup(UnitCard.GearCard kSourceGearCard, Gear kGearData)
+        public void InitializeByDetailInfoPopup(UI.GearCard kSourceGearCard, Gear kGearData)
         {
             CopyGearCardUIComponent(kSourceGearCard);
 
@@ -169,7 +169,7 @@ namespace UI.CollectBook
 			
 		}
 
-		private void CopyGearCardUIComponent(UnitCard.GearCard SourceGearCard)
+		private void CopyGearCardUIComponent(UI.GearCard SourceGearCard)
 		{
 			//사용할 컴포넌트는 프리팹 복사, 사용하지 않는건 초기화를 안해도됨.
 			ThumbnailPanel = SourceGearCard.ThumbnailPanel;

@@ -1,7 +1,6 @@
 using UnityEngine;
 using UnityEngine.UI;
 using System;
-using static GameDefine;
 using Sirenix.OdinInspector;
 using GameData.JsonObject;
 

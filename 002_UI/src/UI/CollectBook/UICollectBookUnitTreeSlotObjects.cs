@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using LocalizedText = FF.LocalizedText;
 using UI.Badge;
 using UI.UnitCard.Valu;
 using UnityEngine;

@@ -8,7 +8,6 @@ using FENVOLIA.Backend;
 using UnityEngine;
 using UnityEngine.Events;
 using UnityEngine.UI;
-using Type = FF.Types.Unit.Type;
 
 namespace UI.ContTest
 {

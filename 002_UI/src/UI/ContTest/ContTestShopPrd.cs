@@ -4,6 +4,7 @@ using FF.Res;
 using GameData.JsonObject;
 using UnityEngine;
 using UnityEngine.UI;
+using ShopPrd = GameData.JsonObject.ShopPrd;
 using static FF.Res.Shop;
 using Text = UnityEngine.UI.Text;
 

@@ -14,7 +14,6 @@ using UnityEngine.UI;
 using Region = GameEnums.Region;
 using Text = UnityEngine.UI.Text;
 using Object = System.Object;
-using Unit = FF.Unit;
 
 namespace UI.ContTest
 {

@@ -14,6 +14,7 @@ using UnityEngine.UI;
 using Text = UnityEngine.UI.Text;
 using UnityEngine.Assertions;
 using Utilities;
+using VaultCrn = FF.Res.VaultCrn;
 
 namespace UI.ContTest
 {

@@ -7,6 +7,7 @@ using System.Linq;
 using System.Collections;
 using System.Collections.Generic;
 using FENVOLIA.Backend;
+using Res = FF.Res;
 
 
 namespace UI.Eclipse

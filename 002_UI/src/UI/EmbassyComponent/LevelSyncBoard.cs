@@ -14,7 +14,7 @@ using UI.ButtonComponents;
 using UnityEngine;
 using UnityEngine.Events;
 using Utilities;
-using static UI.EmbassyComponent.LevelSyncBoardComponent;
+using UI.EmbassyComponent.LevelSyncBoardComponent;
 
 namespace UI.EmbassyComponent
 {

@@ -15,14 +15,12 @@ namespace UI.HallComponent
     using FF.Types;
     using CodeStage.AntiCheat.ObscuredTypes;
     using ButtonComponents;
-    using static global::ButtonComponents.DarkableButtonComponents;
+    using global::ButtonComponents.DarkableButtonComponents;
     using FF;
     using FF.GameLog;
     using FF.GameLog.LogData;
     using FENVOLIA.Backend;
-    using static FENVOLIA.Helper.GDataHelper;
     using FF.Types.Valu;
-    using static HallComponentHeap;
 
     public partial class ResetTabPanel : MonoBehaviour
     {

@@ -6,6 +6,7 @@ using FF.Res;
 using GameData.JsonObject;
 using UnityEngine;
 using UnityEngine.EventSystems;
+using DarkableButtonComponents = global::ButtonComponents.DarkableButtonComponents;
 
 namespace UI
 {

@@ -8,6 +8,7 @@ using FF;
 using FF.Res;
 using UI.Field;
 using ButtonComponents;
+using DarkableButtonComponents = global::ButtonComponents.DarkableButtonComponents;
 
 namespace UI
 {

@@ -19,6 +19,7 @@ using ButtonComponents;
 using Controllers;
 using Sound;
 using Utilities;
+using DarkableButtonComponents = global::ButtonComponents.DarkableButtonComponents;
 
 namespace UI
 {

@@ -12,6 +12,7 @@ namespace ui
     using UnityEngine.Events;
     using UnityEngine.EventSystems;
     using UI;
+    using BaseAnimationToggleComponents = UI.BaseAnimationToggleComponents;
 
     /// <summary>
     /// Bottom tab bar for the main screen. Each Select method updates the toggle visuals, the

@@ -12,6 +12,7 @@ using Views.Components;
 using Battle;
 using System.Collections.Generic;
 using FF.Events;
+using DarkableButtonComponents = global::ButtonComponents.DarkableButtonComponents;
 
 namespace UI.Abyss
 {

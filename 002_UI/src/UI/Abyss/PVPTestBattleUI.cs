@@ -11,6 +11,7 @@ using Views.Components;
 using Battle;
 using System.Collections.Generic;
 using FF.Events;
+using DarkableButtonComponents = global::ButtonComponents.DarkableButtonComponents;
 
 namespace UI.Abyss
 {

@@ -7,6 +7,7 @@ using System.Linq;
 using UI.EmbassyComponent.SkillBoardComponent;
 using UnityEngine;
 using UnityEngine.UI;
+using DarkableButtonComponents = global::ButtonComponents.DarkableButtonComponents;
 using Text = UnityEngine.UI.Text;
 
 namespace UI.EmbassyComponent

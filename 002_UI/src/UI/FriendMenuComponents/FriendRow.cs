@@ -11,6 +11,7 @@ using UnityEngine.UI;
 using Text = UnityEngine.UI.Text;
 
 using GameData.JsonObject;
+using DarkableButtonComponents = global::ButtonComponents.DarkableButtonComponents;
 
 namespace UI.FriendMenuComponents
 {

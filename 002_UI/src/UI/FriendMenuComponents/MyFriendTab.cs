@@ -11,6 +11,7 @@ using Utilities;
 
 using UnityEngine;
 using UnityEngine.UI;
+using DarkableButtonComponents = global::ButtonComponents.DarkableButtonComponents;
 
 namespace UI.FriendMenuComponents
 {

@@ -12,6 +12,8 @@ namespace UI.Icons
     [DisallowMultipleComponent]
     public class Icon : MonoBehaviour
     {
+        // Asset bundle of the icon parts (frames, backgrounds, marks) that SPAPool loads.
+        protected const string UI_ICON_SPA = "ui_icon";
 
         private bool _isInitialized;
         public bool IsInitialized

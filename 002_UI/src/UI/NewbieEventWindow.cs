@@ -11,6 +11,7 @@ using UnityEngine.EventSystems;
 using Valu = FF.Types.Valu;
 using UnityEngine.UI;
 using Utilities;
+using JsonObject = GameData.JsonObject;
 
 namespace UI
 {

@@ -11,7 +11,6 @@ using UnityEngine.EventSystems;
 using UnityEngine.UI;
 using Utilities;
 
-using static Utilities.GameObjectPool<Entitas.IEntity, UI.Icons.IconFrame>;
 
 namespace UI.Icons
 {

@@ -1,6 +1,7 @@
 using System;
 using UnityEngine;
 using UnityEngine.UI;
+using UIOpener = FF.UIOpener;
 
 namespace UI.CollectBook
 {

@@ -3,6 +3,7 @@ using FF.Res;
 using UI.Icons;
 using UnityEngine;
 using UnityEngine.UI;
+using Utilities;
 
 namespace UI.ContTest
 {

@@ -3,6 +3,7 @@ using UI.Unit;
 using UnityEngine;
 using UnityEngine.UI;
 using Utilities;
+using GameInst = FF.GameInst;
 
 namespace UI.Eclipse
 {

@@ -1,5 +1,6 @@
 using UnityEngine;
 using UnityEngine.UI;
+using Utilities;
 
 namespace UI.EmbassyComponent.LevelSyncBoardComponent.FollowUnitIconPanelComponent
 {

@@ -45,11 +45,11 @@ namespace UI.Arena
         static bool IsRefreshFree()
         {
             var arenaEntity = Contexts.World.GetGroup(WorldMatcher.WorldArenaLastMatchTime).GetSingleEntity();
-            var refreshCoolTime = Contexts.Meta.GD.Get<GameData.JsonObject.Constant>("ARENA_REFRESH_COOL_SECS").GetValue<int>();
+            var refreshCoolTime = Contexts.GetConstant<int>("ARENA_REFRESH_COOL_SECS");
             return (arenaEntity.worldArenaLastMatchTime.Value + refreshCoolTime) <= Contexts.Start.startGameTime.Value;
         }
 
-        static void SendMatchRequest<T_PARAM>(string apiCmd, T_PARAM param, Action<ArenaFindMatch> onResult)
+        static void SendMatchRequest<T_PARAM>(string apiCmd, T_PARAM param, Action<ArenaFindMatch> onResult) where T_PARAM : FuncParam
         {
             UIOpener.OpenLoadingUI(apiCmd);
             Contexts.Start.Server.CallSeqNoAPI(apiCmd, param, l3FuncRes =>

@@ -162,7 +162,7 @@ namespace UI.IconSlotGrids
             }           
 
             ColdGearID cgidColdGear = null;
-            int nIngredientID = 0;        
+            string nIngredientID = null;        
 
             if(isColdGerMaterial)
             {                
@@ -201,7 +201,7 @@ namespace UI.IconSlotGrids
             bool bGearMaxUpgrade = m_kMaterialContiner.IsGearMaxUpgrade;
 
             ColdGearID cgidColdGear = isColdGear ? material.worldArmoryColdGearIDObj.CGIDObj : null;
-            int nIngredientID = isColdGear ? 0 : material.worldInvenItemID.Value;
+            string nIngredientID = isColdGear ? null : material.worldInvenItemID.Value;
 
             UI.Icons.Icon OriginIcon = _iconSlots[nIndex].Icon;
 
@@ -262,7 +262,7 @@ namespace UI.IconSlotGrids
             int nChangeInfoCount = isColdGear ? material.worldArmoryColdGearCount.Value : material.worldInvenItemCount.Value;
 
             ColdGearID cgidColdGear = isColdGear ? material.worldArmoryColdGearIDObj.CGIDObj : null;
-            int nIngredientID = isColdGear ? 0 : material.worldInvenItemID.Value;
+            string nIngredientID = isColdGear ? null : material.worldInvenItemID.Value;
 
             UI.Icons.Icon OriginIcon = _iconSlots[nIndex].Icon;
 

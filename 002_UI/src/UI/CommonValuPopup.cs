@@ -20,6 +20,8 @@ using UnityEngine.UI;
 using Text = UnityEngine.UI.Text;
 using Random = UnityEngine.Random;
 using FF.Res;
+using Relic = GameData.JsonObject.Relic;
+using Gear = GameData.JsonObject.Gear;
 
 namespace UI
 {

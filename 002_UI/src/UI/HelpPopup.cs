@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using GameData.JsonObject;
 using UnityEngine;
 using UnityEngine.UI;
+using Text = UnityEngine.UI.Text;
 
 namespace UI
 {

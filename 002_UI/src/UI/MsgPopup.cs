@@ -11,6 +11,7 @@ using System;
 using UnityEngine;
 using UnityEngine.EventSystems;
 using UnityEngine.UI;
+using Text = UnityEngine.UI.Text;
 using Random = UnityEngine.Random;
 
 namespace UI

@@ -25,7 +25,6 @@ namespace UI
                 {
                     var res = FuncHelper.FuncResFromL3Res<FF.Res.AccountConnAccess>(l3FuncRes);
                     Contexts.Start.startAccInfoService.accInfoLoad.SetAccInfoAndSave(res.account);
-                    Contexts.Start.SetAccountConnect(res.account);
                     Contexts.Start.BackToTitle();
                 }
             });

@@ -8,6 +8,7 @@ using GameEnums;
 using Meta;
 using UnityEngine;
 using Utilities;
+using Relic = GameData.JsonObject.Relic;
 
 #pragma warning disable CS0618 // Type or member is obsolete
 

@@ -3,6 +3,7 @@ using FF.Res;
 using GameData.JsonObject;
 using UnityEngine;
 using UnityEngine.UI;
+using Text = UnityEngine.UI.Text;
 
 namespace UI.ContTest
 {

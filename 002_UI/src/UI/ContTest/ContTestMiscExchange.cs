@@ -3,6 +3,7 @@ using GameData.JsonObject;
 using FENVOLIA.Backend;
 using UnityEngine;
 using UnityEngine.UI;
+using Text = UnityEngine.UI.Text;
 
 namespace UI.ContTest
 {

@@ -4,6 +4,7 @@ using GameData.JsonObject;
 using GameEnums;
 using UnityEngine;
 using UnityEngine.UI;
+using Text = UnityEngine.UI.Text;
 
 namespace UI.ContTest
 {

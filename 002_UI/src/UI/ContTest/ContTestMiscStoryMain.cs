@@ -3,6 +3,7 @@ using GameData.JsonObject;
 using ResInfo;
 using UnityEngine;
 using UnityEngine.UI;
+using Text = UnityEngine.UI.Text;
 
 namespace UI.ContTest
 {

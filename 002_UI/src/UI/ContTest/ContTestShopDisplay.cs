@@ -2,6 +2,7 @@ using FF;
 using GameData.JsonObject;
 using UnityEngine;
 using UnityEngine.UI;
+using ShopPrd = GameData.JsonObject.ShopPrd;
 using static FF.Res.Shop;
 using Text = UnityEngine.UI.Text;
 

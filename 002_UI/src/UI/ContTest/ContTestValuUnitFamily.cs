@@ -6,6 +6,7 @@ using GameEnums;
 using UI.ContTest;
 using UnityEngine;
 using UnityEngine.UI;
+using Text = UnityEngine.UI.Text;
 
 namespace UI.ContTest
 {

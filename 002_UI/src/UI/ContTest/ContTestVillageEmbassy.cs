@@ -9,6 +9,7 @@ using FENVOLIA.Backend;
 using UI;
 using UnityEngine;
 using UnityEngine.UI;
+using Region = GameEnums.Region;
 using Text = UnityEngine.UI.Text;
 
 namespace UI.ContTest

@@ -5,6 +5,7 @@ using GameData.JsonObject;
 using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
+using Text = UnityEngine.UI.Text;
 using UnityEngine.Assertions;
 
 namespace UI.ContTest

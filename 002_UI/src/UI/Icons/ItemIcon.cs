@@ -11,6 +11,7 @@ using UI.IconGrids;
 using UI.IconInfos;
 using FF.Types.Valu;
 using UI.GearUpgrade;
+using Region = GameEnums.Region;
 
 
 namespace UI.Icons

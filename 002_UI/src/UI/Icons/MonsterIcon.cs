@@ -4,6 +4,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Text = UnityEngine.UI.Text;
 using UI.Asset;
+using Region = GameEnums.Region;
 
 
 namespace UI.Icons

@@ -3,14 +3,10 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Numerics;
 using CodeStage.AntiCheat.ObscuredTypes;
-using FF.Battle;
-using FF.Entity;
 using Entitas;
 using FF.EntityView.BattleView;
-using FF.GameData;
-using FFEntitasGenExtension;
 using GameData.JsonObject;
-using GameEnums;
+using static GameEnums;
 using Utilities;
 
 namespace Battle

@@ -1,3 +1,4 @@
+using static FF.GameInst;
 using UnityEngine;
 
 namespace UI

@@ -1,3 +1,4 @@
+using static FF.GameInst;
 using FF.Events;
 using UnityEngine;
 using UnityEngine.UI;

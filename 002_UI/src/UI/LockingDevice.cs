@@ -1,4 +1,5 @@
 using UnityEngine;
+using static FF.GameInst;
 using Sirenix.OdinInspector;
 using UnityEngine.UI;
 using UnityEngine.EventSystems;

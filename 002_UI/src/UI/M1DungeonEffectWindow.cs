@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using FF;
 using FF.Res;
+using static FF.Res.Shop;
 using FF.GameOpera;
 using FF.GameOpera.JsonObject;
 using FF.Events;

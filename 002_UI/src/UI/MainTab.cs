@@ -1,5 +1,6 @@
 using UnityEngine;
 using Sirenix.OdinInspector;
+using static FF.GameInst;
 using FF.Events;
 
 namespace UI {

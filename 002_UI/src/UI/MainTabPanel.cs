@@ -1,5 +1,6 @@
 using UnityEngine;
 using GameEnums;
+using static FF.GameInst;
 using ui;
 using UI.WorldMap;
 using FF.GameOpera.JsonObject;

@@ -2,10 +2,12 @@ using UnityEngine;
 using FF.Events;
 using UnityEngine.EventSystems;
 using FF;
+using static Battle.LogicService;
 using System.Collections;
 using UnityEngine.Networking;
 using System.Collections.Generic;
 using System.Linq;
+using static FF.Res.Unit;
 using UI.TestBattle;
 
 namespace UI

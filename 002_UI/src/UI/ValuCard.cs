@@ -1,5 +1,6 @@
 using System;
 using FF;
+using static FF.GameInst;
 using FF.Res;
 using FF.Types.Valu;
 using GameData.JsonObject;

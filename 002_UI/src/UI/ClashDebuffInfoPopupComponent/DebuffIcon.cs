@@ -1,4 +1,5 @@
 using FF;
+using static FF.GameInst;
 using GameData.JsonObject;
 using UnityEngine;
 using UnityEngine.EventSystems;

@@ -1,3 +1,4 @@
+using static FF.GameInst;
 using GameData.JsonObject;
 using UnityEngine;
 

@@ -1,5 +1,6 @@
 using FF;
 using FF.Res;
+using static FF.Res.Shop;
 using GameData.JsonObject;
 using UnityEngine;
 using UnityEngine.UI;

@@ -1,25 +1,20 @@
-using Constants;
 using DG.Tweening;
 using FF;
-using FF.Bluebs;
-using FF.GameData;
 using FF.GameInst;
 using FF.Res.Market;
 using FF.Types;
-using FF.Types.Valu;
-using FF.World.Market;
+using static FF.Types.Valu;
+using static FF.World.Market;
 using GameData.JsonObject;
 using GameEnums;
 using Meta;
 using System;
 using UI.ButtonComponents;
 using UI.Icons;
-using UI.MapBlocks;
 using UnityEngine;
 using UnityEngine.EventSystems;
 using UnityEngine.UI;
 using Utilities;
-using UI.MayiHanduBridges;
 using ButtonComponents;
 
 namespace UI.Village.Market

@@ -1,10 +1,9 @@
-using FF.Battle.Units;
 using Sirenix.OdinInspector;
 using UnityEngine;
 using UnityEngine.UI;
 using FF.Data;
 using FF.EntityView.BattleView;
-using GameEnums;
+using static GameEnums;
 using Spine;
 using Spine.Unity;
 using Views.Effect;

@@ -9,7 +9,6 @@ using FF.Events;
 using FF.Res;
 using FF.Types;
 using FF.Types.Valu;
-using FF.UI;
 using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 using Snd = Controllers.AudioController;

@@ -7,8 +7,6 @@ using FF.GameOpera.JsonObject;
 using FF.Events;
 using FF.Common;
 using UnityEngine;
-using FF.GameInst;
-using static UnityEngine;
 using UnityEngine.UI;
 using UnityEngine.EventSystems;
 using Sirenix.OdinInspector;

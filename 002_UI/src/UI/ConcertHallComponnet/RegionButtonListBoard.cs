@@ -1,7 +1,6 @@
 using FF;
 using UI.Badge;
 using UnityEngine;
-using Event = GameData.JsonObject.Event;
 using UnityEngine.UI;
 using System.Collections.Generic;
 using UnityEngine.EventSystems;

@@ -3,7 +3,6 @@ using FF;
 using FF.GameOpera.JsonObject;
 using FF.Res;
 using GameData.JsonObject;
-using Log;
 using UnityEngine;
 using UnityEngine.UI;
 using Text = UnityEngine.UI.Text;

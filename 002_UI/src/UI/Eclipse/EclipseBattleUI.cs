@@ -6,7 +6,6 @@ using UnityEngine.EventSystems;
 using System.Linq;
 using System.Collections;
 using System.Collections.Generic;
-using Battle.LogicService;
 using FENVOLIA.Backend;
 using Res = FF.Res;
 

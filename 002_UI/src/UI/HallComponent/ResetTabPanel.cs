@@ -16,7 +16,6 @@ namespace UI.HallComponent
     using CodeStage.AntiCheat.ObscuredTypes;
     using ButtonComponents;
     using global::ButtonComponents.DarkableButtonComponents;
-    using static global::ButtonComponents.DarkableButtonComponents;
     using FF;
     using FF.GameLog;
     using FF.GameLog.LogData;

@@ -22,6 +22,7 @@ using Utilities;
 using UI.IconGrids;
 using UI.Icons;
 using FF.Res;
+using equip_enchant = CALTAVIA.GameLog.LogData.equip.equip_enchant;
 using Gear = GameData.JsonObject.Gear;
 
 namespace UI.GearDetailInfoPopup.Enchant

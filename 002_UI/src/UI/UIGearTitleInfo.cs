@@ -5,6 +5,7 @@ using Utilities;
 using GameData.JsonObject;
 using FF.Types;
 using FF.Types.Valu;
+using GradeColorList = ResInfo.GradeColorList;
 
 namespace UI
 {

@@ -1,6 +1,5 @@
 using FF;
 using FF.GameOpera.JsonObject;
-using static FF.Res.Market;
 using FF.World;
 using GameData.JsonObject;
 using System.Collections.Generic;

@@ -64,3 +64,30 @@ namespace UI.ContTest
         }
     }
 }
+
+namespace UI.ContTest
+{
+	/// <summary>
+	/// Adds the button's count of the row's item with the consumable test cheat
+	/// ("player/testAddValuablePre").
+	/// </summary>
+	public partial class ContTestValuItemPopupItem
+	{
+		void OnItemAddButtonPressed(ContTestButtonParams prms)
+		{
+			Contexts.World.CallTestAddValuablePre(FF.Types.Valu.ValuObj.CreateValuITM(_dItem.id, prms.Ints["count"]));
+		}
+	}
+
+	/// <summary>
+	/// Adds the button's amount of the button's currency with the consumable test cheat.
+	/// </summary>
+	public partial class ContTestValuCurrencyRow
+	{
+		void OnAddCurrencyButtonPressed(ContTestButtonParams prms)
+		{
+			var crnT = (CrnType) System.Enum.Parse(typeof(CrnType), prms.Strs["crnT"]);
+			Contexts.World.CallTestAddValuablePre(FF.Types.Valu.ValuObj.CreateValuCRN(crnT, prms.Ints["amount"]));
+		}
+	}
+}

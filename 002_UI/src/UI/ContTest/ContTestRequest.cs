@@ -91,3 +91,75 @@ namespace UI.ContTest
 		}
 	}
 }
+
+namespace UI.ContTest
+{
+	/// <summary>
+	/// Moves the player's game time by deltaSec with "player/testSetTimeSlip"; once the server
+	/// accepts, the local time slip moves by the same amount.
+	/// </summary>
+	public partial class ContTestSystemTimeSlip
+	{
+		private void AddSlip(double deltaSec)
+		{
+			ContTestRequest.Send("player/testSetTimeSlip", new FF.Param.PlayerTestSetTimeSlip() { deltaSec = deltaSec }, res =>
+			{
+				Contexts.Start.ReplaceStartUserTimeSlip(Contexts.Start.startUserTimeSlip.Value + deltaSec);
+			});
+		}
+	}
+}
+
+namespace UI.ContTest
+{
+    /// <summary>
+    /// Starts the assault or clash of the open instance; the L3Ret_* handlers close the loading
+    /// UI, apply the answer and hand it to the callback. silent leaves the loading UI closed.
+    /// </summary>
+    public partial class ContTestBattleAssaultClashInst
+    {
+        private void CallStartPlayAssault(bool silent, System.Action<FF.Res.TDACStartAssault> callback)
+        {
+            var prmFunc = new FF.Param.TDACStartAssault() { openID = _openID };
+            if (!silent) UIOpener.OpenLoadingUI("tdAssaultClash/startAssault");
+            Contexts.Start.Server.CallSeqNoAPI("tdAssaultClash/startAssault", prmFunc,
+                l3FuncRes => L3Ret_TDACStartAssault(l3FuncRes, prmFunc, callback));
+        }
+
+        private void CallStartPlayClash(bool silent, System.Action<FF.Res.TDACStartClash> callback)
+        {
+            var prmFunc = new FF.Param.TDACStartClash() { openID = _openID };
+            if (!silent) UIOpener.OpenLoadingUI("tdAssaultClash/startClash");
+            Contexts.Start.Server.CallSeqNoAPI("tdAssaultClash/startClash", prmFunc,
+                l3FuncRes => L3Ret_TDACStartClash(l3FuncRes, prmFunc, callback));
+        }
+    }
+}
+
+namespace UI.ContTest
+{
+    /// <summary>
+    /// Test gacha: "shop/gachaV4" for the run with the cost step that applies now and the open
+    /// region/pickup instances, and "gacha/setPickupUnitID" for the pickup unit.
+    /// </summary>
+    public partial class ContTestVillageStationGachaMenu
+    {
+        private void CallGachaAPI(GameData.JsonObject.GachaRun run)
+        {
+            var param = new FF.Param.ShopGachaV4()
+            {
+                menuID = run.menuID,
+                pickCount = run.pickCount,
+                costNo = Contexts.World.GetCurrentCostNoForGacha(run),
+                regionOpenID = _coInstRegionOpen?.openID,
+                pickupOpenID = _coInstPickupLimit?.openID,
+            };
+            ContTestRequest.Send("shop/gachaV4", param, res => UpdateOpenStatus());
+        }
+
+        private void CallPickupUnitAPI(string unitID)
+        {
+            ContTestRequest.Send("gacha/setPickupUnitID", new FF.Param.GachaSetPickupUnitID() { unitID = unitID }, res => UpdateOpenStatus());
+        }
+    }
+}

@@ -163,3 +163,64 @@ namespace UI.ContTest
         }
     }
 }
+
+namespace UI.ContTest
+{
+    /// <summary>
+    /// "market/refreshSet" for the set's instance open now; it is free when the set's stored open
+    /// id is older than that instance (the timer shows "FREE NOW"). The product list is redrawn
+    /// after the answer.
+    /// </summary>
+    public partial class ContTestVillageMarketSetPopup
+    {
+        private void OnMarketRefreshButtonPressed()
+        {
+            var coInst = Contexts.World.GetMarketSetCOInstNow(_msID);
+            if (coInst == null)
+            {
+                UIOpener.OpenToastMessage("EXPIRED");
+                return;
+            }
+
+            string currOpenID = Contexts.World.GetMarketSetEntity(_msID).worldMarketSetOpenID.Value;
+            var param = new FF.Param.MarketRefreshSet() { openID = coInst.openID, free = currOpenID != coInst.openID };
+            ContTestRequest.Send("market/refreshSet", param, res => UpdatePrdList());
+        }
+    }
+
+    /// <summary>
+    /// "market/buyPrd" for this row's product.
+    /// </summary>
+    public partial class ContTestVillageMarketPrd
+    {
+        private void OnMarketPrdBuyButtonPressed()
+        {
+            ContTestRequest.Send("market/buyPrd", new FF.Param.MarketBuyPrd() { guid = _mpGuid });
+        }
+    }
+}
+
+namespace UI.ContTest
+{
+    /// <summary>
+    /// Grants the button's shop product with the test purchase cheat "player/testBuyShopPrd".
+    /// </summary>
+    public partial class ContTestValuShop
+    {
+        private void OnShopProductButtonPressed(ContTestButtonParams prms)
+        {
+            ContTestRequest.Send("player/testBuyShopPrd", new FF.Param.PlayerTestBuyShopPrd() { shopPrdID = prms.Strs["productID"] });
+        }
+    }
+
+    /// <summary>
+    /// "exchange/exchange" for the button's exchange record.
+    /// </summary>
+    public partial class ContTestMiscExchange
+    {
+        private void OnExchangeButtonPressed(ContTestButtonParams prms)
+        {
+            ContTestRequest.Send("exchange/exchange", new FF.Param.ExchangeExchange() { exchangeID = prms.Strs["exID"] });
+        }
+    }
+}

@@ -273,7 +273,7 @@ namespace UI
 
         protected void UpdateAbyssFloorView()
         {
-            var monsters = new List<Unit>();
+            var monsters = new List<GameData.JsonObject.Unit>();
             if (!_isLastAbyssCleared && !_isLastFloorCleared)
             {
                 var jsonAbyss = Contexts.GameData.GetList<RoomAbyss>().Where(item => item.abyssNo == _abyssNumber).FirstOrDefault();

@@ -115,7 +115,7 @@ namespace UI
                 _instIDPrefix, openedTime);
             _openID = contOpenInst.openID;
             var roomID = contOpenInst.oContOpen.cmTypeID;
-            var room = Contexts.GameData.Get<Room>(roomID);
+            var room = Contexts.GameData.Get<GameData.JsonObject.Room>(roomID);
 
             //opponent
             var roomStages =

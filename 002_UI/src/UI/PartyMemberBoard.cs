@@ -125,7 +125,7 @@ namespace UI {
         void UpdateIcon(int index){
             var icon = MemberIcons[index];
             if( icon != null && !string.IsNullOrEmpty(icon.UnitID)){
-                var gdUnit = Contexts.GameData.Get<Unit>(icon.UnitID);
+                var gdUnit = Contexts.GameData.Get<GameData.JsonObject.Unit>(icon.UnitID);
                 // A banned mark is set only on icons that carry a unit ID.
                 icon.SetActiveBannedMark( gdUnit.family_s == _bannedFamily );
             }

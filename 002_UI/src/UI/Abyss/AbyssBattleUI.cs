@@ -49,7 +49,7 @@ namespace UI.Abyss
             // Abyss rooms always show a single wave, so the wave text is fixed at 1/1.
             WaveText.SetText(Contexts.Meta.TextService.Get("BATTLE_WAVE_TEXT", "1/1"));
 
-            GiveUpButton.SetButtonState(ButtonComponents.DarkableButtonComponents.ButtonState.Normal, false);
+            GiveUpButton.SetButtonState(global::ButtonComponents.DarkableButtonComponents.ButtonState.Normal, false);
         }
 
         /// <summary>
@@ -160,7 +160,7 @@ namespace UI.Abyss
         public override void OnAndroidBackButton()
         {
             //GiveUp 버튼이 있다면 항복 버튼 처럼 동작시킨다.
-            if(GiveUpButton.State == ButtonComponents.DarkableButtonComponents.ButtonState.Normal &&
+            if(GiveUpButton.State == global::ButtonComponents.DarkableButtonComponents.ButtonState.Normal &&
                 GiveUpButton.gameObject.activeSelf)
             {
                 OnClickGiveUpButton();

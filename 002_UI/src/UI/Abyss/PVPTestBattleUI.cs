@@ -35,7 +35,7 @@ namespace UI.Abyss
             // The result is unused; the call only fetches the battle manager context by name.
             Contexts.BattleManager(_battleName);
 
-            GiveUpButton.SetButtonState(ButtonComponents.DarkableButtonComponents.ButtonState.Normal, false);
+            GiveUpButton.SetButtonState(global::ButtonComponents.DarkableButtonComponents.ButtonState.Normal, false);
         }
 
         private void HandleAbyssBattleFinishedResp()
@@ -53,7 +53,7 @@ namespace UI.Abyss
         public override void OnAndroidBackButton()
         {
             //GiveUp 버튼이 있다면 항복 버튼 처럼 동작시킨다.
-            if(GiveUpButton.State == ButtonComponents.DarkableButtonComponents.ButtonState.Normal &&
+            if(GiveUpButton.State == global::ButtonComponents.DarkableButtonComponents.ButtonState.Normal &&
                 GiveUpButton.gameObject.activeSelf)
             {
                 OnClickGiveUpButton();

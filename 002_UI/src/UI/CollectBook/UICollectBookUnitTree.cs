@@ -11,6 +11,7 @@ using UnityEngine.UI;
 
 namespace UI.CollectBook
 {
+	using Unit = GameData.JsonObject.Unit;
 	//collectBookType : UnitTree  콜렉션 UI 시나리오 
 	public class UICollectBookUnitTree : UICollectBook
 	{

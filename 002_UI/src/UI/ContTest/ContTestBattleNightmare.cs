@@ -16,6 +16,7 @@ using Utilities;
 
 namespace UI.ContTest
 {
+	using Room = GameData.JsonObject.Room;
 	using Nightmare = FF.Res.RoomMgr.Nightmare;
 	/// <summary>
 	/// Test window for the nightmare mode; it listens for changes to the world nightmare component

@@ -14,6 +14,7 @@ using Text = UnityEngine.UI.Text;
 
 namespace UI.ContTest
 {
+    using Unit = GameData.JsonObject.Unit;
     public class ContTestVillageEmbassy : ContTestWindowBase, IWorldAnyVaultUnitForERPsListener
     {
         public Text UnitForERPInfo;

@@ -18,6 +18,7 @@ using VaultCrn = FF.Res.VaultCrn;
 
 namespace UI.ContTest
 {
+    using Unit = GameData.JsonObject.Unit;
     public partial class ContTestVillageStationGachaMenu : MonoBehaviour,
         IWorldAnyVaultValueListener, IWorldInvenAnyItemCountListener,
         IWorldGachaAnyRegionOpenListener, IWorldGachaAnyPickupListener,

@@ -7,6 +7,7 @@ using Utilities;
 
 namespace UI.GearDetailInfoPopup
 {
+    using Unit = GameData.JsonObject.Unit;
     /// <summary>
     /// Shows the gear icon in the popup; the icon comes from IconPool and goes back to the pool in
     /// OnDestroy.

@@ -9,6 +9,7 @@ using Region = GameEnums.Region;
 
 namespace UI.Icons
 {
+	using Unit = GameData.JsonObject.Unit;
 	/// <summary>
 	/// Monster icon showing thumbnail, level text, a frame grouped by monster type, and a region
 	/// badge.

@@ -10,6 +10,7 @@ using UI.Badge;
 
 namespace UI.Icons
 {
+	using Unit = GameData.JsonObject.Unit;
 	/// <summary>
 	/// Unit icon showing rarity frame, transcend stars, region badge, level and selection marks.
 	/// </summary>

@@ -224,3 +224,55 @@ namespace UI.ContTest
         }
     }
 }
+
+namespace UI.ContTest
+{
+    /// <summary>
+    /// Adds one non-consumable valuable (unit, relic, gear) with the test cheat
+    /// "player/testAddValuable", sent as the valuable's text like the consumable cheat.
+    /// </summary>
+    public static class ContTestAddValuable
+    {
+        public static void Send(FF.Types.Valu.ValuObj valuObj)
+        {
+            ContTestRequest.Send("player/testAddValuable", new FF.Param.PlayerTestAddValuable() { valuTxt = valuObj.ToString(), repeat = 1 },
+                res => UIOpener.OpenToastMessage($"[TEST] added {valuObj}"));
+        }
+    }
+
+    public partial class ContTestValuRelicButton
+    {
+        private void OnRelicAddButtonPressed()
+        {
+            ContTestAddValuable.Send(FF.Types.Valu.ValuObj.CreateValuRLC(_dRelic.id));
+        }
+    }
+
+    public partial class ContTestValuUnitAddButton
+    {
+        private void OnUnitAddButtonPressed()
+        {
+            ContTestAddValuable.Send(FF.Types.Valu.ValuObj.CreateValuUNT((string)_dUnit.id_s));
+        }
+    }
+
+    public partial class ContTestValuGearGearGrade
+    {
+        private void OnGearAddButtonPressed(string gearID)
+        {
+            ContTestAddValuable.Send(FF.Types.Valu.ValuObj.CreateValuGER(gearID, 1));
+        }
+    }
+
+    /// <summary>
+    /// Grants every unit of the button's family with "player/cheat_addAllUnits".
+    /// </summary>
+    public partial class ContTestValuUnitFamRow
+    {
+        private void OnFamilyAddAllButtonPressed(ContTestButtonParams prms)
+        {
+            var param = new FF.Param.PlayerCheatAddAllUnits() { missingOnly = false, topGradeOnly = false, family = prms.Strs["familyID"] };
+            ContTestRequest.Send("player/cheat_addAllUnits", param);
+        }
+    }
+}

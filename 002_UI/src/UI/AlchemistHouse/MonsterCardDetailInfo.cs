@@ -139,7 +139,7 @@ namespace UI.AlchemistHouse
                 // Rows past the text count are hidden, so extra rows never show stale text.
                 for (int i = 0; i < MonsterAbilityPanel.AbilityRowList.Count; i++)
 				{
-					MonsterAbilityPanel.AbilityRow abilityRow = MonsterAbilityPanel.AbilityRowList[i];
+					var abilityRow = MonsterAbilityPanel.AbilityRowList[i];
 					abilityRow.Panel.SetActive(i < equipAbilityText.Count);
 
 					if (i < equipAbilityText.Count)

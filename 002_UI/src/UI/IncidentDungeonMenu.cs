@@ -28,7 +28,7 @@ namespace UI {
 
         protected override void Start() {
             base.Start();
-            EventManager.StartListening<IWorldIncidentEventHandler>(this.gameObject);
+            GameInst.EventManager.StartListening<IWorldIncidentEventHandler>(this.gameObject);
 
             RefreshUI(false);
         }
@@ -167,7 +167,7 @@ namespace UI {
 
         protected override void OnDestroy() {
             base.OnDestroy();
-            EventManager.StopListening<IWorldIncidentEventHandler>(this.gameObject);
+            GameInst.EventManager.StopListening<IWorldIncidentEventHandler>(this.gameObject);
             _openIDDic = null;
         }
     }

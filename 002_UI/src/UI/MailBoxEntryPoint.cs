@@ -25,7 +25,7 @@ namespace UI {
         void Start() {
             this.AnimationButton.onClick.AddListener(OnClick);
             panel.SetActive(IsRequiredTutorialFinished());
-            EventManager.StartListening<IValuBoardEventHandler>(this.gameObject);
+            GameInst.EventManager.StartListening<IValuBoardEventHandler>(this.gameObject);
         }
 
         /// <summary>
@@ -37,7 +37,7 @@ namespace UI {
         }
 
         void OnDestroy() {
-            EventManager.StopListening<IValuBoardEventHandler>(this.gameObject);
+            GameInst.EventManager.StopListening<IValuBoardEventHandler>(this.gameObject);
         }
 
         void IValuBoardEventHandler.DisableTouch() {

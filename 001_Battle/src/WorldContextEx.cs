@@ -13,6 +13,7 @@ using CodeStage.AntiCheat.ObscuredTypes;
 using static FF.Res.RoomMgr;
 using FF.Backend;
 using FF.Param;
+using Region = GameEnums.Region;
 
 public sealed partial class WorldContext
 {
@@ -377,17 +378,15 @@ public sealed partial class WorldContext
         // Embassy
         if (Contexts.GameData.Get<RewardBuffSource>("EMBASSY") != null)
         {
-            var list = Contexts.World.GetEmbassyPassiveEffectsActive(Region.Corn, effType, PsvEffContentType.RoomReward);
-            list = FF.World.PsvEffEx.FilterPassiveEffectReward(list, rewFeat);
-            result["EMBASSY"] = list;
+            var list = Contexts.World.GetEmbassyPassiveEffectsActive(Region.Corn, effType, PsvEffContentType.ROOM);
+            result["EMBASSY"] = FF.World.PsvEffEx.FilterPassiveEffectReward(list, rewFeat);
         } // if
 
         // UnitHashtag
         if (Contexts.GameData.Get<RewardBuffSource>("UNIT_HASHTAG") != null)
         {
-            var list = Contexts.World.GetUnitHashtagPassiveEffectsActive(Region.Corn, effType, PsvEffContentType.RoomReward);
-            list = FF.World.PsvEffEx.FilterPassiveEffectReward(list, rewFeat);
-            result["UNIT_HASHTAG"] = list;
+            var list = Contexts.World.GetUnitHashtagPassiveEffectsActive(Region.Corn, effType, PsvEffContentType.ROOM);
+            result["UNIT_HASHTAG"] = FF.World.PsvEffEx.FilterPassiveEffectReward(list, rewFeat);
         } // if
 
         return result;
@@ -483,7 +482,7 @@ public sealed partial class WorldContext
     public List<ValuObj> CalcRewardAddedByAddRewardValuBuff(string rewTypePrefix, IEnumerable<string /*valuType*/> valuTypeSuffixs)
     {
         DictRewardBuffsBySource valuBuffBySource =
-           Contexts.World.CalcRewardBuffs(PsvEffRewardFeature.AddRewardValu);
+           Contexts.World.CalcRewardBuffs(PsvEffRewardFeature.ADD_REWARD_VALU);
 
         return GetRewardAddedByBuff(valuBuffBySource, rewTypePrefix, valuTypeSuffixs);
     }
@@ -548,7 +547,7 @@ public sealed partial class WorldContext
     public FF.GameOpera.JsonObject.ContOpenInst GetNightmareInstForNow()
     {
         double currServerTime = Contexts.Start.startGameTime.Value;
-        var list = Contexts.Start.GetOpenInstsFromData(FF.GameOpera.JsonObject.ContOpenFeat.Nightmare, currServerTime);
+        var list = Contexts.Start.GetOpenInstsFromData(FF.GameOpera.JsonObject.ContOpenFeat.GDNightmare, currServerTime);
         if (list.Count < 1)
             return null;
 

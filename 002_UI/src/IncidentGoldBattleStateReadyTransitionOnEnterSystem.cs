@@ -10,7 +10,6 @@ using GameData.JsonObject;
 using World;
 using Views.Battle;
 using Views.Config;
-using static FF.FFUnityBridge;
 
 /// <summary>
 /// Ready-state setup for the gold event battle. It reuses the shared room-type flow and swaps in

@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using Entitas;
 using FF;
 using FF.Res;
@@ -36,5 +37,34 @@ public class MainBattleStateVictoryTransitionOnExitSystem : ReactiveSystem<Battl
         return entity.hasBtlMgrStateTransition
             && entity.btlMgrStateTransition.TransitFrom == GameEnums.BattleState.VICTORY
             && entity.btlMgrStateTransition.TransitDelay <= 0;
+    }
+
+    /// <summary>
+    /// Reports the won zone ("field/finishBattle", the command the field and shop handlers wait
+    /// for); on success the changes and the next zone are applied before the battle finishes, and
+    /// the reply is posted as a server response.
+    /// </summary>
+    protected override void Execute(List<BattleManagerEntity> entities)
+    {
+        string apiCmd = "field/finishBattle";
+        var param = new FF.Param.FieldFinishBattle
+        {
+            zoneToTry = Contexts.World.worldMainDungeonZone.Zone,
+            win = true,
+            skipped = false,
+        };
+        Contexts.Start.Server.CallSeqNoAPI(apiCmd, param, (l3FuncRes) =>
+        {
+            // On a failed response nothing is applied and BattleFinish is not called, so the
+            // battle stays open.
+            if (l3FuncRes.IsOK())
+            {
+                FieldFinishBattle res = FuncHelper.FuncResFromL3Res<FieldFinishBattle>(l3FuncRes);
+                Contexts.World.ApplyChanges(res);
+                Contexts.World.ReplaceWorldMainDungeonZone(res.nextZone);
+                _battleManagerContext.BattleFinish(apiCmd, res);
+                Contexts.World.CreateEntity().AddWorldProxyServerResp(apiCmd, res);
+            }
+        });
     }
 }

@@ -72,7 +72,7 @@ namespace UI.Icons
 
 		public void InitWithValu(ValuObj valuObj)
 		{
-			if (valuObj.Category != Category.UNIT)
+			if (valuObj.Category != Category.UNT)
 			{
 				throw new FFException(string.Format("setting {0} with {1}", GetType(), valuObj));
 			}
@@ -86,7 +86,7 @@ namespace UI.Icons
 		{
             AssertInitialized();
 
-			if (valuObj.Category != Category.UNIT)
+			if (valuObj.Category != Category.UNT)
 			{
 				throw new FFException(string.Format("setting {0} with {1}", GetType(), valuObj));
 			}

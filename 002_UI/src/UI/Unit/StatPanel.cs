@@ -4,6 +4,7 @@ using GameData.JsonObject;
 using GameEnums;
 using Utilities;
 using CodeStage.AntiCheat.ObscuredTypes;
+using Text = UnityEngine.UI.Text;
 
 namespace UI.Unit
 {
@@ -33,7 +34,7 @@ namespace UI.Unit
         /// Defaults to the player party; set PartyID before the entity is assigned so the correct
         /// stat entity is chosen.
         /// </summary>
-        private string _partyID = PartyType.Player.ToString();
+        private string _partyID = PartyType.Default.ToString();
 
         // Cached
         private Meta.IUnityAssetService _assetService;

@@ -5,7 +5,6 @@ namespace UI.Shop.MarketTab_02
     using System.Collections.Generic;
     using UnityEngine;
     using UnityEngine.Events;
-    using Backend;
     using FENVOLIA.Backend;
     using FF;
     using FF.Res;
@@ -19,7 +18,6 @@ namespace UI.Shop.MarketTab_02
     using OBDEZA.IAP;
     using UI.Shop;
     using UnityEngine.Purchasing;
-    using FF.GameLog.LogData.shop;
 
     public partial class M1ProductInfo : ProductInfo, IMHIAPStorePurchaseListener
     {
@@ -139,12 +137,12 @@ namespace UI.Shop.MarketTab_02
             // subscription lookup. Any missing link in the chain ends the check quietly.
             if(_gdShopPrd.priceFree == true) return;
 
-            var rewardVarchar = _gdShopPrd.arrValus.Where(reward => reward.Category == Category.ITEM).FirstOrDefault();
+            var rewardVarchar = _gdShopPrd.arrValus.Where(reward => reward.Category == Category.ITM).FirstOrDefault();
             if(rewardVarchar == null) return;
                 
             var gdShopSubscrItem = Contexts.GameData.Get<GameData.JsonObject.Item>(rewardVarchar.ITM.itemID);
             if(gdShopSubscrItem == null) return;
-            if(gdShopSubscrItem.Category != GameEnums.ItemCategory.SUBSCR) return;
+            if(gdShopSubscrItem.Category != GameEnums.ItemCategory.subscr) return;
 
             var item = Contexts.GameData.Get<ShopSubscr>(gdShopSubscrItem.SubsSubscrID);                
             if(item == null) return;

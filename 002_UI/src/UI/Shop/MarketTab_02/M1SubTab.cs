@@ -7,7 +7,6 @@ namespace UI.Shop.MarketTab_02
     using FF.Types;
     using GameData.JsonObject;
     using GameEnums;
-    using Backend;
 
 
     /// <summary>

@@ -7,6 +7,7 @@ using FF.Types.Valu;
 using Meta;
 using UnityEngine;
 using Region = GameEnums.Region;
+using DarkableButtonComponents = global::ButtonComponents.DarkableButtonComponents;
 
 namespace UI.Village.TrainStation
 {
@@ -83,7 +84,7 @@ public class TrainRegionChangeConfirmPopup : T2MenuUI
     private void SetCostText(long lCost)
     {
         // Always shown as crystals, whatever currency the cost entry uses.
-        m_kCostBoard.SetCost(CrnType.CRYSTAL, lCost);
+        m_kCostBoard.SetCost(CrnType.crystal, lCost);
     }
 
     public void OnClickConfirmButton()

@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using UI.Village.TrainStation;
 using FF;
 using static FF.GameInst;
-using FF.GameLog.LogData.gacha;
 using Utilities;
 using FF.Param;
 using FF.Res;
@@ -97,14 +96,14 @@ namespace UI.Village.TrainStation
             
             switch (m_eTrainType)
             {
-                case GameEnums.ETrainType.BASIC:
+                case GameEnums.ETrainType.NORMAL_TRAIN:
                 case GameEnums.ETrainType.BASIC_SEASONAL:
                     eRet = HasConsumable();
                     break;
-                case GameEnums.ETrainType.REGION:
+                case GameEnums.ETrainType.REGION_TRAIN:
                     eRet = CheckPossibleStartGachaByRegionTrain();
                     break;
-                case GameEnums.ETrainType.PICKUP:
+                case GameEnums.ETrainType.PICKUP_TRAIN:
                     eRet = CheckPossibleStartGachaByPickupTrain();
                     break;
             }
@@ -175,7 +174,7 @@ namespace UI.Village.TrainStation
                 // cost never reads CRN.
                 if (Contexts.World.IsUnlocked("cashshop_open") &&
                     m_kCostValuObj.Category == Category.CRN &&
-                    m_kCostValuObj.CRN.Type == CrnType.PI_DIA)
+                    m_kCostValuObj.CRN.Type == CrnType.paiddia)
                 {
                     UIOpener.OpenMessageBox(
                         "POPUP_LACK_DIA_TITLE"
@@ -360,7 +359,7 @@ namespace UI.Village.TrainStation
                     onClose = (sender, args) =>
                     {
                         gachaScreen.CloseEvent -= onClose;
-                        m_kTrainStationAnimator.SetState(TrainStationAnimatorState.EmptyPlatform, m_eTrainType, forceUpdate: true);
+                        m_kTrainStationAnimator.SetState(TrainStationAnimatorState.EmptyPlatform, m_eTrainType, true);
                     };
                     gachaScreen.CloseEvent += onClose;
                 });
@@ -376,7 +375,7 @@ namespace UI.Village.TrainStation
             ShopGachaV4 prmFunc = null;
             switch (m_eTrainType)
             {
-                case GameEnums.ETrainType.BASIC:
+                case GameEnums.ETrainType.NORMAL_TRAIN:
                 case GameEnums.ETrainType.BASIC_SEASONAL:
                     prmFunc = new ShopGachaV4
                     {
@@ -385,7 +384,7 @@ namespace UI.Village.TrainStation
                         costNo = m_nCostNo,
                     };
                     break;
-                case GameEnums.ETrainType.REGION:
+                case GameEnums.ETrainType.REGION_TRAIN:
                     prmFunc = new ShopGachaV4
                     {
                         menuID = m_kGachaMenu.id,
@@ -394,7 +393,7 @@ namespace UI.Village.TrainStation
                         regionOpenID = m_kContOpenInst.openID
                     };
                     break;
-                case GameEnums.ETrainType.PICKUP:
+                case GameEnums.ETrainType.PICKUP_TRAIN:
                     prmFunc = new ShopGachaV4
                     {
                         menuID = m_kGachaMenu.id,
@@ -417,7 +416,7 @@ namespace UI.Village.TrainStation
             UIOpener.OpenLoadingUI("gacha/gachaV4");
 
             var prmFunc = CreateParamFunc();
-            Contexts.FuncService.ShopGacha(prmFunc,
+            Contexts.Start.Server.CallSeqNoAPI("gacha/gachaV4", prmFunc,
                 delegate(L3FuncRes l3FuncRes)
                 {
                     FF.Res.ShopGachaV4 funcRes1 = FuncHelper.FuncResFromL3Res<FF.Res.ShopGachaV4>(l3FuncRes);
@@ -426,7 +425,7 @@ namespace UI.Village.TrainStation
                         // Server changes are applied to world state before logging and animation,
                         // so the cost shown next reflects the spent currency.
                         Contexts.World.ApplyChanges((FuncResBase)funcRes1);
-                        if (m_eTrainType == GameEnums.ETrainType.PICKUP)
+                        if (m_eTrainType == GameEnums.ETrainType.PICKUP_TRAIN)
                         {
                             FF.GameLog.GameLog.Log(new pickup_data(m_kGachaRun, prmFunc.costNo, funcRes1.addValuResults));
                         }
@@ -445,7 +444,7 @@ namespace UI.Village.TrainStation
                             List<string> recvIDs = new List<string>();
                             foreach (AddValuResult addValuResult in funcRes1.addValuResults)
                             {
-                                recvIDs.Add(addValuResult.valu.PRT.id);
+                                recvIDs.Add(addValuResult.valuObj.PRT.id);
                             }
 
                             GachaOverMaxRecruit.Instance.Execute(recvIDs);
@@ -461,11 +460,11 @@ namespace UI.Village.TrainStation
         {
             switch (m_eTrainType)
             {
-                case GameEnums.ETrainType.BASIC:
+                case GameEnums.ETrainType.NORMAL_TRAIN:
                     UIOpener.OpenToastMessage("TOASTMSG_NOT_ENOUGH_FREE_GACHA_PASS");
                     break;
-                case GameEnums.ETrainType.REGION:
-                case GameEnums.ETrainType.PICKUP:
+                case GameEnums.ETrainType.REGION_TRAIN:
+                case GameEnums.ETrainType.PICKUP_TRAIN:
                     UIOpener.OpenToastMessage("TOASTMSG_NOT_ENOUGH_GACHA_PASS");
                     break;
             }

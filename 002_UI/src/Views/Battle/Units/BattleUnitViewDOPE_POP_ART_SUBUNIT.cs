@@ -1,7 +1,7 @@
 using Sirenix.OdinInspector;
 using UnityEngine;
-using FF.EntityView.BattleView;
-using static Views.Effect;
+using static FF.EntityView.BattleView;
+using Views.Effect;
 
 namespace Views.Battle.Units
 {

@@ -2,7 +2,6 @@ using System;
 using DG.Tweening;
 using Entitas;
 using static FF.EntityView.BattleView;
-using FF.EntityView.BattleView.StateMachineBehaviour;
 using Views.ActiveSkill;
 using Random = UnityEngine.Random;
 
@@ -39,7 +38,7 @@ namespace Views.Battle.Units {
                     5f);
             });
 
-            unitSpineEventHandler.AddEventHandler(GameEnums.UnitSpineEvent.SKILL_BEGIN, () => {
+            unitSpineEventHandler.AddEventHandler(GameEnums.UnitSpineEvent.SE_SkillBegin, () => {
                 string assetBundlePath = "Skill/orgel_angel_sound_wave_4";
                 string assetName = "Skill/orgel_angel_sound_wave_4"; // ORGEL는 에셋 번들 이름과 에셋 이름이 같음
                 AddBodyEffect(assetBundlePath, assetName,
@@ -90,7 +89,7 @@ namespace Views.Battle.Units {
                     5f);
             });
 
-            unitSpineEventHandler.AddEventHandler(GameEnums.UnitSpineEvent.SKILL_BEGIN, () => {
+            unitSpineEventHandler.AddEventHandler(GameEnums.UnitSpineEvent.SE_SkillBegin, () => {
                 var assetBundlePath = GetUnitSkinViewEffectForAction("SE_SkillBegin");
                 string assetName = assetBundlePath; // ORGEL는 에셋 번들 이름과 에셋 이름이 같음
                 AddBodyEffect(assetBundlePath, assetName,
@@ -159,7 +158,7 @@ namespace Views.Battle.Units {
                     5f);
             });
 
-            unitSpineEventHandler.AddEventHandler(GameEnums.UnitSpineEvent.SKILL_BEGIN, () => {
+            unitSpineEventHandler.AddEventHandler(GameEnums.UnitSpineEvent.SE_SkillBegin, () => {
                 var assetBundlePath = GetUnitSkinViewEffectForAction("SE_SkillBegin");
                 string assetName = assetBundlePath; // ORGEL는 에셋 번들 이름과 에셋 이름이 같음
                 AddBodyEffect(assetBundlePath, assetName,
@@ -220,7 +219,7 @@ namespace Views.Battle.Units {
                     5f);
             });
 
-            unitSpineEventHandler.AddEventHandler(GameEnums.UnitSpineEvent.SKILL_BEGIN, () => {
+            unitSpineEventHandler.AddEventHandler(GameEnums.UnitSpineEvent.SE_SkillBegin, () => {
                 var assetBundlePath = GetUnitSkinViewEffectForAction("SE_SkillBegin");
                 string assetName = assetBundlePath; // ORGEL는 에셋 번들 이름과 에셋 이름이 같음
                 AddBodyEffect(assetBundlePath, assetName,
@@ -372,7 +371,7 @@ namespace Views.Battle.Units {
                     5f);
             });
 
-            unitSpineEventHandler.AddEventHandler(GameEnums.UnitSpineEvent.SKILL_BEGIN, () => {
+            unitSpineEventHandler.AddEventHandler(GameEnums.UnitSpineEvent.SE_SkillBegin, () => {
                 var assetBundlePath = GetUnitSkinViewEffectForAction("SE_SkillBegin");
                 string assetName = assetBundlePath; // ORGEL는 에셋 번들 이름과 에셋 이름이 같음
                 AddBodyEffect(assetBundlePath, assetName,

@@ -1,13 +1,13 @@
 using System.Collections.Generic;
 
-namespace CALTAVIA.GameLog.LogData.friend {
+namespace FF.GameLog.LogData.friend {
 /// <summary>
 /// Log record for sending friend gifts. Recipients are appended one at a time.
 /// </summary>
 [System.Serializable]
 public class friend_gift : BaseParam<friend_gift.Data>
 {
-    public friend_gift (int amt, string rsn)
+    public friend_gift (int amt, string rsn = "")
     {
         data.amt = amt;
         data.rsn = rsn;

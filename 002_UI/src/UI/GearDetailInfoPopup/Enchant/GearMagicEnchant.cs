@@ -22,7 +22,7 @@ using Utilities;
 using UI.IconGrids;
 using UI.Icons;
 using FF.Res;
-using equip_enchant = CALTAVIA.GameLog.LogData.equip.equip_enchant;
+using FF.GameLog.LogData.equip;
 using Gear = GameData.JsonObject.Gear;
 
 namespace UI.GearDetailInfoPopup.Enchant

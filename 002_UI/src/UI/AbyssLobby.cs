@@ -15,6 +15,7 @@ using FENVOLIA.Backend;
 using UnityEngine;
 using UnityEngine.EventSystems;
 using UnityEngine.UI;
+using Text = UnityEngine.UI.Text;
 using Utilities;
 
 namespace UI

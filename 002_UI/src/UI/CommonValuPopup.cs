@@ -17,8 +17,11 @@ using UI.IconSlots;
 using UnityEngine;
 using UnityEngine.EventSystems;
 using UnityEngine.UI;
+using Text = UnityEngine.UI.Text;
 using Random = UnityEngine.Random;
 using FF.Res;
+using Relic = GameData.JsonObject.Relic;
+using Gear = GameData.JsonObject.Gear;
 
 namespace UI
 {

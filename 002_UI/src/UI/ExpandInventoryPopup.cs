@@ -13,6 +13,7 @@ using UI.IconSlots;
 using UnityEngine;
 using UnityEngine.EventSystems;
 using UnityEngine.UI;
+using Text = UnityEngine.UI.Text;
 using Random = UnityEngine.Random;
 
 namespace UI

@@ -8,6 +8,7 @@ using Start.ContOpen;
 using UnityEngine;
 using UnityEngine.Events;
 using UnityEngine.UI;
+using Text = UnityEngine.UI.Text;
 using FF.Res;
 using FF.Types.Valu;
 using UI.IconSlotGrids;
@@ -18,6 +19,7 @@ using ButtonComponents;
 using Controllers;
 using Sound;
 using Utilities;
+using DarkableButtonComponents = global::ButtonComponents.DarkableButtonComponents;
 
 namespace UI
 {
@@ -113,7 +115,7 @@ namespace UI
                 _instIDPrefix, openedTime);
             _openID = contOpenInst.openID;
             var roomID = contOpenInst.oContOpen.cmTypeID;
-            var room = Contexts.GameData.Get<Room>(roomID);
+            var room = Contexts.GameData.Get<GameData.JsonObject.Room>(roomID);
 
             //opponent
             var roomStages =

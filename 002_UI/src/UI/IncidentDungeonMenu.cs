@@ -6,7 +6,6 @@ using FF.Res;
 using FF.GameOpera.JsonObject;
 using FF.Events;
 using FF.Common;
-using static FF.GameInst;
 using UnityEngine;
 using UnityEngine.UI;
 using UnityEngine.EventSystems;
@@ -29,7 +28,7 @@ namespace UI {
 
         protected override void Start() {
             base.Start();
-            EventManager.StartListening<IWorldIncidentEventHandler>(this.gameObject);
+            GameInst.EventManager.StartListening<IWorldIncidentEventHandler>(this.gameObject);
 
             RefreshUI(false);
         }
@@ -168,7 +167,7 @@ namespace UI {
 
         protected override void OnDestroy() {
             base.OnDestroy();
-            EventManager.StopListening<IWorldIncidentEventHandler>(this.gameObject);
+            GameInst.EventManager.StopListening<IWorldIncidentEventHandler>(this.gameObject);
             _openIDDic = null;
         }
     }

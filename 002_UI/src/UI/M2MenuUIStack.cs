@@ -7,8 +7,6 @@ using static FF.GameInst;
 using FF.Events;
 using UI.Tooltip;
 using UI.ButtonComponents;
-using BaseTooltip = UI.Tooltip.BaseTooltip;
-using Tooltip = UI.Tooltip.Tooltip;
 using ui;
 using System;
 

@@ -5,6 +5,7 @@ using UI.EntryBattleTab.Arena;
 using UI.UnitCard;
 using UnityEngine;
 using UnityEngine.UI;
+using Text = UnityEngine.UI.Text;
 using Utilities;
 using Debug = UnityEngine.Debug;
 

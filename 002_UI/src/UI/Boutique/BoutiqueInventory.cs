@@ -11,8 +11,9 @@ using UI.Unit;
 using UI.UnitCard;
 using UnityEngine;
 using UnityEngine.UI;
-using ScrollRect = UnityEngine.UI.ScrollRect;
+using Text = UnityEngine.UI.Text;
 using UnityEngine.Events;
+using ScrollRect = UnityEngine.UI.ScrollRect;
 
 namespace UI.Boutique
 {

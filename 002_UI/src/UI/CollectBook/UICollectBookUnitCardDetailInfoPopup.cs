@@ -1,6 +1,5 @@
 using CodeStage.AntiCheat.ObscuredTypes;
 using FF;
-using FF.Data;
 using FF.Res;
 using GameData.JsonObject;
 using Meta;
@@ -15,6 +14,7 @@ using UI.UnitCard.Valu;
 using UnityEngine;
 using UnityEngine.Events;
 using UnityEngine.UI;
+using Text = UnityEngine.UI.Text;
 using Utilities;
 
 namespace UI.CollectBook

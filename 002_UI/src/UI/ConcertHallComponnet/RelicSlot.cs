@@ -1,6 +1,7 @@
 using UnityEngine;
 using UnityEngine.EventSystems;
 using UnityEngine.UI;
+using Text = UnityEngine.UI.Text;
 using System.Collections.Generic;
 using UI.Badge;
 using UI.ButtonComponents;

@@ -3,10 +3,10 @@ using FF;
 using FF.GameOpera.JsonObject;
 using FF.Res;
 using GameData.JsonObject;
-using Log;
 using FENVOLIA.Backend;
 using UnityEngine;
 using UnityEngine.UI;
+using Text = UnityEngine.UI.Text;
 using Utilities;
 using Random = UnityEngine.Random;
 

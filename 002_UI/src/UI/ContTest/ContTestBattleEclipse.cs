@@ -3,9 +3,9 @@ using FF;
 using FF.GameOpera.JsonObject;
 using FF.Res;
 using GameData.JsonObject;
-using Log;
 using UnityEngine;
 using UnityEngine.UI;
+using Text = UnityEngine.UI.Text;
 using Utilities;
 
 namespace UI.ContTest

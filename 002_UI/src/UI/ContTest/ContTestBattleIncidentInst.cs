@@ -8,9 +8,11 @@ using Sound;
 using UnityEngine;
 using UnityEngine.EventSystems;
 using UnityEngine.UI;
+using Text = UnityEngine.UI.Text;
 using Utilities;
 using FENVOLIA.Backend;
 using UnityEngine.Events;
+using ContOpen = FF.GameOpera.JsonObject.ContOpen;
 
 namespace UI.ContTest
 {

@@ -8,6 +8,7 @@ using UI.ContTest;
 using GameData;
 using UnityEngine;
 using UnityEngine.UI;
+using Text = UnityEngine.UI.Text;
 using GameData.JsonObject;
 using FF.GameOpera.JsonObject;
 using FF.Types.Valu;
@@ -15,6 +16,8 @@ using Utilities;
 
 namespace UI.ContTest
 {
+	using Room = GameData.JsonObject.Room;
+	using Nightmare = FF.Res.RoomMgr.Nightmare;
 	/// <summary>
 	/// Test window for the nightmare mode; it listens for changes to the world nightmare component
 	/// so the text fields redraw whenever any server call replaces it.

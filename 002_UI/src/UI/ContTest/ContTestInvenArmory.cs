@@ -8,6 +8,7 @@ using UI.Icons;
 using Utilities;
 using UnityEngine;
 using UnityEngine.UI;
+using Text = UnityEngine.UI.Text;
 using UnityEngine.Events;
 using UnityEngine.EventSystems;
 using System.Collections.Generic;

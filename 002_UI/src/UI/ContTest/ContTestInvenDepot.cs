@@ -10,6 +10,7 @@ using FENVOLIA;
 using Utilities;
 using UnityEngine;
 using UnityEngine.UI;
+using Text = UnityEngine.UI.Text;
 using UnityEngine.Events;
 using UnityEngine.EventSystems;
 using System.Collections.Generic;

@@ -4,6 +4,7 @@ using GameData.JsonObject;
 using UI.Icons;
 using UnityEngine;
 using UnityEngine.UI;
+using Text = UnityEngine.UI.Text;
 using UnityEngine.Events;
 using UnityEngine.EventSystems;
 

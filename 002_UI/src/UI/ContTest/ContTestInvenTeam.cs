@@ -6,6 +6,7 @@ using GameData.JsonObject;
 using UI.Icons;
 using UnityEngine;
 using UnityEngine.UI;
+using Text = UnityEngine.UI.Text;
 using UnityEngine.Events;
 using UnityEngine.EventSystems;
 using System.Collections.Generic;

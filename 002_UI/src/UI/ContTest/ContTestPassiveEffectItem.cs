@@ -3,6 +3,7 @@ using GameData.JsonObject;
 using GameEnums;
 using UnityEngine;
 using UnityEngine.UI;
+using Text = UnityEngine.UI.Text;
 
 using UPEC = GameEnums.PassiveEffectParentType;
 

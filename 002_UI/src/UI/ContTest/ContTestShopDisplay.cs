@@ -1,8 +1,10 @@
 using FF;
-using static FF.Res.Shop;
 using GameData.JsonObject;
 using UnityEngine;
 using UnityEngine.UI;
+using ShopPrd = GameData.JsonObject.ShopPrd;
+using static FF.Res.Shop;
+using Text = UnityEngine.UI.Text;
 
 namespace UI.ContTest
 {

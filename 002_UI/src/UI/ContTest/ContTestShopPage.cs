@@ -6,6 +6,7 @@ using GameData.JsonObject;
 using FENVOLIA.Backend;
 using UnityEngine;
 using UnityEngine.UI;
+using Text = UnityEngine.UI.Text;
 using Utilities;
 
 namespace UI.ContTest

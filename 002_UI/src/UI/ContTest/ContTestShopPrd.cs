@@ -1,10 +1,12 @@
 using System;
 using FF;
 using FF.Res;
-using static FF.Res.Shop;
 using GameData.JsonObject;
 using UnityEngine;
 using UnityEngine.UI;
+using ShopPrd = GameData.JsonObject.ShopPrd;
+using static FF.Res.Shop;
+using Text = UnityEngine.UI.Text;
 
 namespace UI.ContTest
 {

@@ -1,10 +1,11 @@
 using FF;
 using FF.Res;
-using static FF.Res.Shop;
 using GameData.JsonObject;
 using FENVOLIA.Backend;
 using UnityEngine;
 using UnityEngine.UI;
+using static FF.Res.Shop;
+using Text = UnityEngine.UI.Text;
 
 namespace UI.ContTest
 {

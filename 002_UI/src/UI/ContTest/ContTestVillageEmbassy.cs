@@ -3,16 +3,18 @@ using System.Collections.Generic;
 using Entitas;
 using FF;
 using FF.Res;
-using FF.UI;
 using GameData.JsonObject;
 using GameEnums;
 using FENVOLIA.Backend;
 using UI;
 using UnityEngine;
 using UnityEngine.UI;
+using Region = GameEnums.Region;
+using Text = UnityEngine.UI.Text;
 
 namespace UI.ContTest
 {
+    using Unit = GameData.JsonObject.Unit;
     public class ContTestVillageEmbassy : ContTestWindowBase, IWorldAnyVaultUnitForERPsListener
     {
         public Text UnitForERPInfo;

@@ -8,6 +8,7 @@ using FENVOLIA.Backend;
 using FENVOLIA.Helper;
 using UnityEngine;
 using UnityEngine.UI;
+using Text = UnityEngine.UI.Text;
 using UnityEngine.Assertions;
 
 namespace UI.ContTest

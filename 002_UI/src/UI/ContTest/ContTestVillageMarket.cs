@@ -1,11 +1,11 @@
 using FF;
 using FF.GameOpera.JsonObject;
-using static FF.Res.Market;
 using FF.World;
 using GameData.JsonObject;
 using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
+using Text = UnityEngine.UI.Text;
 using UnityEngine.Assertions;
 
 namespace UI.ContTest

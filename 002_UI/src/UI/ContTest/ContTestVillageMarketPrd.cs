@@ -7,6 +7,7 @@ using FENVOLIA.Backend;
 using UI.Icons;
 using UnityEngine;
 using UnityEngine.UI;
+using Text = UnityEngine.UI.Text;
 using UnityEngine.Assertions;
 using FF.World.Market;
 using FENVOLIA.Helper;

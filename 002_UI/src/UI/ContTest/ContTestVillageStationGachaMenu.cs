@@ -11,11 +11,14 @@ using FENVOLIA.Backend;
 using FENVOLIA.Helper;
 using UnityEngine;
 using UnityEngine.UI;
+using Text = UnityEngine.UI.Text;
 using UnityEngine.Assertions;
 using Utilities;
+using VaultCrn = FF.Res.VaultCrn;
 
 namespace UI.ContTest
 {
+    using Unit = GameData.JsonObject.Unit;
     public partial class ContTestVillageStationGachaMenu : MonoBehaviour,
         IWorldAnyVaultValueListener, IWorldInvenAnyItemCountListener,
         IWorldGachaAnyRegionOpenListener, IWorldGachaAnyPickupListener,

@@ -6,8 +6,8 @@ using UnityEngine.EventSystems;
 using System.Linq;
 using System.Collections;
 using System.Collections.Generic;
-using static Battle.LogicService;
 using FENVOLIA.Backend;
+using Res = FF.Res;
 
 
 namespace UI.Eclipse

@@ -8,8 +8,10 @@ using Utilities;
 using System;
 using UnityEngine;
 using UnityEngine.UI;
+using Text = UnityEngine.UI.Text;
 
 using GameData.JsonObject;
+using DarkableButtonComponents = global::ButtonComponents.DarkableButtonComponents;
 
 namespace UI.FriendMenuComponents
 {

@@ -8,7 +8,6 @@ namespace UI.HallComponent
     using UnityEngine.EventSystems;
     using UI.IconGrids;
     using UI.Unit;
-    using UI.Temple;
     using Controllers;
 
     using GameEnums;
@@ -21,9 +20,7 @@ namespace UI.HallComponent
     using FF.GameLog;
     using FF.GameLog.LogData;
     using FENVOLIA.Backend;
-    using static FENVOLIA.Helper.GDataHelper;
     using FF.Types.Valu;
-    using static HallComponentHeap;
 
     public partial class ResetTabPanel : MonoBehaviour
     {

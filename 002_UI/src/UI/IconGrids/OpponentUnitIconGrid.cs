@@ -1,10 +1,10 @@
 using System.Collections.Generic;
 using FF;
-using static FF.Res.GroupSpawnBase;
 using UI.Icons;
 using UI.IconSlots;
 using UnityEngine;
 using UnityEngine.EventSystems;
+using static FF.Res.GroupSpawnBase;
 
 namespace UI.IconGrids
 {

@@ -2,11 +2,11 @@ using System.Collections.Generic;
 using System.Linq;
 using FF;
 using FF.Types;
-using Gameplay;
 using GameData.JsonObject;
 using UI.Icons;
 using UnityEngine.Events;
 using UnityEngine.EventSystems;
+using Gameplay;
 
 namespace UI.IconGrids
 {

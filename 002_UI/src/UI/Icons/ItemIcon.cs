@@ -4,12 +4,14 @@ using GameEnums;
 using UnityEngine;
 using UnityEngine.EventSystems;
 using UnityEngine.UI;
+using Text = UnityEngine.UI.Text;
 using UI.Asset;
 using UI.Badge;
 using UI.IconGrids;
 using UI.IconInfos;
 using FF.Types.Valu;
 using UI.GearUpgrade;
+using Region = GameEnums.Region;
 
 
 namespace UI.Icons

@@ -2,11 +2,14 @@ using GameData.JsonObject;
 using GameEnums;
 using UnityEngine;
 using UnityEngine.UI;
+using Text = UnityEngine.UI.Text;
 using UI.Asset;
+using Region = GameEnums.Region;
 
 
 namespace UI.Icons
 {
+	using Unit = GameData.JsonObject.Unit;
 	/// <summary>
 	/// Monster icon showing thumbnail, level text, a frame grouped by monster type, and a region
 	/// badge.

@@ -2,6 +2,7 @@ using GameData.JsonObject;
 using GameEnums;
 using UnityEngine;
 using UnityEngine.UI;
+using Text = UnityEngine.UI.Text;
 using FF.Types.Valu;
 using UI.Asset;
 using UI.Badge;
@@ -9,6 +10,7 @@ using UI.Badge;
 
 namespace UI.Icons
 {
+	using Unit = GameData.JsonObject.Unit;
 	/// <summary>
 	/// Unit icon showing rarity frame, transcend stars, region badge, level and selection marks.
 	/// </summary>

@@ -22,6 +22,8 @@ using Utilities;
 using UI.IconGrids;
 using UI.Icons;
 using FF.Res;
+using FF.GameLog.LogData.equip;
+using Gear = GameData.JsonObject.Gear;
 
 namespace UI.GearDetailInfoPopup.Enchant
 {
@@ -149,7 +151,7 @@ public class GearMagicEnchant : T1MenuUI, IWorldInvenAnyItemCountListener
     {
         if ( m_kBeforeEquipMCItemIcon != null )
         {
-            UI.Icons.IconPool.Instance.Return( m_kBeforeEquipMCItemIcon );
+            UI.Icons.IconPool.Return( m_kBeforeEquipMCItemIcon );
             m_kBeforeEquipMCItemIcon = null;
         }
 
@@ -170,7 +172,7 @@ public class GearMagicEnchant : T1MenuUI, IWorldInvenAnyItemCountListener
     {
         if( m_kAfterEquipMCItemIcon != null )
         {
-            UI.Icons.IconPool.Instance.Return( m_kAfterEquipMCItemIcon );
+            UI.Icons.IconPool.Return( m_kAfterEquipMCItemIcon );
             m_kAfterEquipMCItemIcon = null;
         }
 
@@ -448,17 +450,17 @@ public class GearMagicEnchant : T1MenuUI, IWorldInvenAnyItemCountListener
 	{
         if ( m_kGearIcon != null )
         {
-            UI.Icons.IconPool.Instance.Return( m_kGearIcon );
+            UI.Icons.IconPool.Return( m_kGearIcon );
             m_kGearIcon = null;
         }
         if ( m_kBeforeEquipMCItemIcon != null )
         {
-            UI.Icons.IconPool.Instance.Return( m_kBeforeEquipMCItemIcon );
+            UI.Icons.IconPool.Return( m_kBeforeEquipMCItemIcon );
             m_kBeforeEquipMCItemIcon = null;
         }
         if ( m_kAfterEquipMCItemIcon != null )
         {
-            UI.Icons.IconPool.Instance.Return( m_kAfterEquipMCItemIcon );
+            UI.Icons.IconPool.Return( m_kAfterEquipMCItemIcon );
             m_kAfterEquipMCItemIcon = null;
         }
         if ( m_kIconGrid != null )
@@ -494,17 +496,17 @@ public class GearMagicEnchant : T1MenuUI, IWorldInvenAnyItemCountListener
 
         if( m_kGearIcon != null )
         {
-            UI.Icons.IconPool.Instance.Return( m_kGearIcon );
+            UI.Icons.IconPool.Return( m_kGearIcon );
             m_kGearIcon = null;
         }
         if( m_kBeforeEquipMCItemIcon != null )
         {
-            UI.Icons.IconPool.Instance.Return( m_kBeforeEquipMCItemIcon );
+            UI.Icons.IconPool.Return( m_kBeforeEquipMCItemIcon );
             m_kBeforeEquipMCItemIcon = null;
         }
         if( m_kAfterEquipMCItemIcon != null )
         {
-            UI.Icons.IconPool.Instance.Return( m_kAfterEquipMCItemIcon );
+            UI.Icons.IconPool.Return( m_kAfterEquipMCItemIcon );
             m_kAfterEquipMCItemIcon = null;
         }
 		
@@ -582,7 +584,7 @@ public class GearMagicEnchant : T1MenuUI, IWorldInvenAnyItemCountListener
     {
         if ( m_kGearIcon != null )
         {
-            UI.Icons.IconPool.Instance.Return( m_kGearIcon );
+            UI.Icons.IconPool.Return( m_kGearIcon );
             m_kGearIcon = null;
         }
 

@@ -1,6 +1,6 @@
-using UI.Utilities;
 using UnityEngine;
 using UnityEngine.UI;
+using Utilities;
 
 namespace UI.EmbassyComponent.LevelSyncBoardComponent.FollowUnitIconPanelComponent
 {

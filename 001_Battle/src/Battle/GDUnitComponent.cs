@@ -9,6 +9,6 @@ namespace Battle
     [Battle]
     public class GDUnitComponent : Entitas.IComponent
     {
-        public Unit GDUnit;
+        public GameData.JsonObject.Unit GDUnit;
     }
 }

@@ -7,10 +7,7 @@ using GameData.JsonObject;
 using GameEnums;
 using Utilities;
 using Entitas;
-using FENVOLIA.Data;
-using FENVOLIA.Gameplay;
 using FENVOLIA.Helper;
-using FENVOLIA.Logger;
 using Views.Effect;
 
 namespace Battle

@@ -318,7 +318,7 @@ namespace Battle
         /// range plus both body radii away. For example, with target X 10, plant range 3 and
         /// corrected distance 1, a caster facing left gets X 14.
         /// </summary>
-        private Vector2 GetNKAHOPlantSummonPosByTargetUnit(BattleEntity nkahoUnitE, BattleEntity targetE, Unit gdPlantUnit)
+        private Vector2 GetNKAHOPlantSummonPosByTargetUnit(BattleEntity nkahoUnitE, BattleEntity targetE, GameData.JsonObject.Unit gdPlantUnit)
         {
 
             // The body radii are added so the plant does not overlap the target before the spacing
@@ -338,7 +338,7 @@ namespace Battle
         /// X 20 facing right puts the plant at X 17. A plant with longer range than the caster is
         /// placed in front of it.
         /// </summary>
-        private Vector2 GetNKAHOPlantSummonPosByNKAHOPos(BattleEntity nkahoUnitE, Unit gdPlantUnit)
+        private Vector2 GetNKAHOPlantSummonPosByNKAHOPos(BattleEntity nkahoUnitE, GameData.JsonObject.Unit gdPlantUnit)
         {
             float dis = nkahoUnitE.battleGDUnit.GDUnit.atkRange_s - gdPlantUnit.atkRange_s;
             float plantSummonXPos = nkahoUnitE.position.Value.X + (nkahoUnitE.battleFaceDir.Value == DirX.Left ? dis : -dis);

@@ -5,9 +5,8 @@ using CodeStage.AntiCheat.ObscuredTypes;
 using Entitas;
 using GameData.JsonObject;
 using FENVOLIA.Helper;
-using DordeVia.Data.Cms;
 using Views.Config;
-using static GameEnums;
+using GameEnums;
 
 
 namespace Battle
@@ -380,7 +379,7 @@ namespace Battle
         /// Uses up one hit of the owner's protector and returns true when the hit was blocked,
         /// false when there is no active protector.
         /// </summary>
-        public bool DamageProtector(Unit gdAttackerUnit, BattleEntity ownerE)
+        public bool DamageProtector(GameData.JsonObject.Unit gdAttackerUnit, BattleEntity ownerE)
         {
             BattleEntity protectorE = GetProtector(ownerE);
 

@@ -3,8 +3,7 @@ using System.Linq;
 using CodeStage.AntiCheat.ObscuredTypes;
 using GameData;
 using GameData.JsonObject;
-using static GameEnums;
-using Views.ActiveSkill;
+using GameEnums;
 using Entitas;
 
 namespace Battle

@@ -1,7 +1,6 @@
 using System.Collections.Generic;
-using FFEntitasBase._FFCore;
 using GameData;
-using Views.SpineInfo;
+using static Views.SpineInfo;
 
 namespace Battle
 {

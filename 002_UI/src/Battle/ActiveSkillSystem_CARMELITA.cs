@@ -1,12 +1,10 @@
 using System.Collections.Generic;
 using System.Linq;
 using System.Numerics;
-using FFEntitasBase._FFCore;
 using GameData;
 using GameData.JsonObject;
 using GameEnums;
 using FENVOLIA.Helper;
-using Views.ActiveSkill;
 using Views.Effect;
 
 namespace Battle

@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using Entitas;
 using GameData.JsonObject;
-using Views.ActiveSkill;
 
 namespace Battle
 {

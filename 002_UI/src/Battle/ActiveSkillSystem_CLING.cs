@@ -1,10 +1,8 @@
 using System.Collections.Generic;
-using FFEntitasBase._FFCore;
 using GameData;
 using GameData.JsonObject;
 using GameEnums;
-using Views.ActiveSkill;
-using Views.SpineInfo;
+using static Views.SpineInfo;
 
 namespace Battle
 {

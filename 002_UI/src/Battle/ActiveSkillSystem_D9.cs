@@ -1,9 +1,7 @@
 using System.Collections.Generic;
-using FFEntitasBase._FFCore;
 using GameData;
 using GameData.JsonObject;
 using GameEnums;
-using Views.ActiveSkill;
 using Views.Effect;
 
 namespace Battle

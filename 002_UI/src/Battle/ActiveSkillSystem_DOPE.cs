@@ -1,10 +1,8 @@
 using System.Collections.Generic;
 using System.Numerics;
-using FFEntitasBase._FFCore;
 using GameData;
 using GameData.JsonObject;
 using GameEnums;
-using Views.ActiveSkill;
 
 namespace Battle
 {

@@ -1,7 +1,5 @@
-using FFEntitasBase._FFCore;
 using GameData;
 using FENVOLIA.Helper;
-using Views.ActiveSkill;
 using Views.Effect;
 
 namespace Battle

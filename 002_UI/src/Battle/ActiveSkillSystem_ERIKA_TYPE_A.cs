@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using Battle.ActiveSkill;
-using FFEntitasBase._FFCore;
 using GameData;
 using GameData.JsonObject;
 using GameEnums;

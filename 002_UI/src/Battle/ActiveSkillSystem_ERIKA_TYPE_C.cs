@@ -1,16 +1,13 @@
 using System.Collections.Generic;
-using Debug = FENVOLIA.Debug;
 using Entitas;
 
-using static GameEnums;
-using static GameData.JsonObject;
-using static GameDefineConstants;
+using GameEnums;
+using GameData.JsonObject;
 using static UnityEngine.RectTransform;
-using FENVOLIA.Extensions;
 using DG.Tweening;
 using CodeStage.AntiCheat.ObscuredTypes;
 using UnityEngine;
-using FENVOLIA.Helper.Extensions;
+using static FENVOLIA.Helper.Extensions;
 using Views.Effect;
 
 namespace Battle

@@ -1,11 +1,9 @@
 using System;
 using System.Collections.Generic;
-using CombatLib;
 using Sirenix.OdinInspector;
 using Entitas;
 using FENVOLIA.Helper;
 using Views.Effect;
-using Views.ActiveSkill;
 
 namespace Battle
 {

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using CombatLib;
 using Sirenix.OdinInspector;
 using Entitas;
 

@@ -1,11 +1,9 @@
 using System;
 using System.Collections.Generic;
-using CombatLib;
 using Sirenix.OdinInspector;
 using Entitas;
 using System.Numerics;
-using Views.ActiveSkill;
-using Views.SpineInfo;
+using static Views.SpineInfo;
 
 namespace Battle
 {

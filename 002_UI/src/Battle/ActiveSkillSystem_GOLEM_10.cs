@@ -1,8 +1,7 @@
 using System.Collections.Generic;
-using CombatLib;
 using Sirenix.OdinInspector;
 using Entitas;
-using Views.SpineInfo;
+using static Views.SpineInfo;
 
 namespace Battle
 {

@@ -1,16 +1,12 @@
 using System;
 using System.Linq;
 using System.Collections.Generic;
-using Debug = FENVOLIA.Debug;
 using Entitas;
 
-using static GameEnums;
-using static GameData.JsonObject;
-using static GameDefineConstants;
-using FENVOLIA.Extensions;
+using GameEnums;
+using GameData.JsonObject;
 using CodeStage.AntiCheat.ObscuredTypes;
 using Views;
-using Views.ActiveSkill;
 
 namespace Battle
 {

@@ -3,12 +3,9 @@ using System.Collections.Generic;
 
 using Entitas;
 
-using static GameEnums;
-using static GameData.JsonObject;
-using static GameDefineConstants;
-using FENVOLIA.Extensions;
+using GameEnums;
+using GameData.JsonObject;
 using Views;
-using Views.ActiveSkill;
 
 namespace Battle
 {

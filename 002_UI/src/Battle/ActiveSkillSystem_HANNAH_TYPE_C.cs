@@ -1,13 +1,9 @@
 using System.Collections.Generic;
-using Debug = FENVOLIA.Debug;
 using Entitas;
 
-using static GameEnums;
-using static GameData.JsonObject;
-using static GameDefineConstants;
-using FENVOLIA.Extensions;
+using GameEnums;
+using GameData.JsonObject;
 using Views;
-using Views.ActiveSkill;
 
 namespace Battle
 {

@@ -1,14 +1,11 @@
 using System.Collections.Generic;
-using Debug = FENVOLIA.Debug;
 using Entitas;
 
-using static GameEnums;
-using static GameData.JsonObject;
-using static GameDefineConstants;
-using FENVOLIA.Extensions;
+using GameEnums;
+using GameData.JsonObject;
 using TimeEvent = Views.SpineInfo.EventT;
 using CodeStage.AntiCheat.ObscuredTypes;
-using FENVOLIA.Helper.Extensions;
+using static FENVOLIA.Helper.Extensions;
 using UnityEngine;
 using Views;
 

@@ -1,9 +1,7 @@
 using System.Collections.Generic;
-using CombatLib;
 using Sirenix.OdinInspector;
 using Entitas;
 using FENVOLIA.Helper;
-using Views.ActiveSkill;
 
 namespace Battle
 {

@@ -4,11 +4,9 @@ using GameEnums;
 using DG.Tweening;
 using FENVOLIA.Helper;
 using Battle.View;
-using Battle.Helper;
 using GameData.JsonObject;
 using GameData;
 using ObscuredTypes = CodeStage.AntiCheat.ObscuredTypes;
-using GameData.Shared;
 using Views.Effect;
 
 

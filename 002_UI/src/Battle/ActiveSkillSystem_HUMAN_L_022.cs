@@ -1,14 +1,11 @@
 using System.Collections.Generic;
 using Views;
-using Views.ActiveSkill;
 using GameEnums;
 using DG.Tweening;
 using FENVOLIA.Helper;
 using Battle.View;
-using Battle.Helper;
 using GameData.JsonObject;
 using GameData;
-using GameData.Shared;
 using ObscuredTypes = CodeStage.AntiCheat.ObscuredTypes;
 using System.Linq;
 using Views.Effect;

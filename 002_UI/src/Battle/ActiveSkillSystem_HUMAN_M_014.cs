@@ -4,7 +4,6 @@ using GameEnums;
 using DG.Tweening;
 using FENVOLIA.Helper;
 using Battle.View;
-using Battle.Helper;
 using GameData.JsonObject;
 using GameData;
 using ObscuredTypes = CodeStage.AntiCheat.ObscuredTypes;

@@ -1,11 +1,9 @@
 using System.Collections.Generic;
 using Views;
-using Views.ActiveSkill;
 using GameEnums;
 using DG.Tweening;
 using FENVOLIA.Helper;
 using Battle.View;
-using Battle.Helper;
 using GameData.JsonObject;
 
 

@@ -3,11 +3,10 @@ using Entitas;
 using GameEnums;
 using System.Collections.Generic;
 using Battle.ActiveSkill;
-using Views.SpineInfo;
+using static Views.SpineInfo;
 
 namespace Battle
 {
-	using UM;
 
     public class ActiveSkillSystem_SHADOW_R_3_NO_1 : ActiveSkillSystemBase
 	{

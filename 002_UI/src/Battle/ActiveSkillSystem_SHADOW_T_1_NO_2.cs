@@ -3,13 +3,9 @@ using Entitas;
 using GameEnums;
 using System.Collections.Generic;
 using System.Linq;
-using BattleSimulation;
-using Extensions;
-using GameDataEditor;
 using FENVOLIA.Helper;
-using Views.ActiveSkill;
 using Views.Effect;
-using Views.SpineInfo;
+using static Views.SpineInfo;
 
 namespace Battle
 {

@@ -2,9 +2,7 @@ using CodeStage.AntiCheat.ObscuredTypes;
 using Entitas;
 using GameEnums;
 using System.Collections.Generic;
-using Extensions;
 using FENVOLIA.Helper;
-using Views.ActiveSkill;
 using Views.Effect;
 
 namespace Battle

@@ -3,13 +3,10 @@ using Entitas;
 using GameEnums;
 using System.Collections.Generic;
 using System.Numerics;
-using Extensions;
-using Views.ActiveSkill;
-using Views.SpineInfo;
+using static Views.SpineInfo;
 
 namespace Battle
 {
-	using UM;
     
     public class ActiveSkillSystem_SHADOW_T_3_NO_1 : ActiveSkillSystemBase
 	{

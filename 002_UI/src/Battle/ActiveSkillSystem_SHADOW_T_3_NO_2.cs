@@ -3,12 +3,9 @@ using Entitas;
 using GameEnums;
 using System.Collections.Generic;
 using System.Numerics;
-using Extensions;
-using Views.ActiveSkill;
 
 namespace Battle
 {
-	using UM;
 
     public class ActiveSkillSystem_SHADOW_T_3_NO_2 : ActiveSkillSystemBase
 	{

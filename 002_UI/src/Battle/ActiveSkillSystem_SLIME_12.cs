@@ -8,7 +8,6 @@ using GameData.JsonObject;
 
 using System.Numerics;
 using CodeStage.AntiCheat.ObscuredTypes;
-using Views.ActiveSkill;
 
 namespace Battle
 {

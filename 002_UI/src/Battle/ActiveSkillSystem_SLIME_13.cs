@@ -10,7 +10,6 @@ using GameData.JsonObject;
 using System.Numerics;
 using CodeStage.AntiCheat.ObscuredTypes;
 using FENVOLIA.Helper;
-using Views.ActiveSkill;
 using Views.Effect;
 
 namespace Battle

@@ -9,7 +9,6 @@ using GameData.JsonObject;
 using System.Numerics;
 using CodeStage.AntiCheat.ObscuredTypes;
 using Meta;
-using Views.ActiveSkill;
 
 namespace Battle
 {

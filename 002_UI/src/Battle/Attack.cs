@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using BattleState;
 using Entitas;
 using GameData.JsonObject;
 using GameEnums;

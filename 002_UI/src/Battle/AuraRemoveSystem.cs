@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using CodeStage.AntiCheat.ObscuredTypes;
 using Entitas;
-using static GameEnums;
+using GameEnums;
 
 namespace Battle
 {

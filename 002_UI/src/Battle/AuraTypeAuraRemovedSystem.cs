@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using System.Linq;
 using Entitas;
-using static GameEnums;
+using GameEnums;
 
 namespace Battle
 {

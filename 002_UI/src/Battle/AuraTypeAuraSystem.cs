@@ -3,7 +3,7 @@ using System.Linq;
 using CodeStage.AntiCheat.ObscuredTypes;
 using Entitas;
 using UnityEngine;
-using static GameEnums;
+using GameEnums;
 
 namespace Battle
 {

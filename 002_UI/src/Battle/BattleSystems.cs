@@ -3,7 +3,6 @@ using Battle.Leonidas;
 using Battle.Morihwa;
 using Battle.Systems;
 using Battle.Yusna;
-using FFCommon;
 using UnityEngine;
 
 namespace Battle

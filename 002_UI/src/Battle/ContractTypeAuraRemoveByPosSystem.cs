@@ -1,6 +1,6 @@
 using CodeStage.AntiCheat.ObscuredTypes;
 using Entitas;
-using static GameEnums;
+using GameEnums;
 
 namespace Battle
 {

@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using System.Linq;
 using System.Numerics;
-using BattleState;
 using CodeStage.AntiCheat.ObscuredTypes;
 using Entitas;
 using GameData.JsonObject;
@@ -82,7 +81,7 @@ namespace Battle
         protected BattleManagerContext _battleManagerContext;
         protected IGroup<BattleEntity> _units;
 
-        protected GlobalSkill
+        protected GameData.JsonObject.GlobalSkill
             _gdSkill;
 
         protected string _skillID = "A_NULL";

@@ -17,7 +17,7 @@ namespace Battle
     /// </summary>
     public abstract class UnitCombatStateAttackSystemBase : IExecuteSystem
     {
-        protected const UnitCombatState CUR_STATE = UnitCombatState.ATTACK;
+        protected const GameEnums.UnitCombatState CUR_STATE = GameEnums.UnitCombatState.ATTACK;
 
         protected BattleContext _battleContext;
         protected BattleManagerContext _battleManagerContext;
@@ -51,7 +51,7 @@ namespace Battle
             // while its timers are ready.
             if (_battleContext.LogicService.IsBtlUnitDisabled(unitE))
             {
-                unitE.ReplaceBattleUnitCombatStateTransition(CUR_STATE, UnitCombatState.DISABLED);
+                unitE.ReplaceBattleUnitCombatStateTransition(CUR_STATE, GameEnums.UnitCombatState.DISABLED);
                 return;
             }
 
@@ -59,7 +59,7 @@ namespace Battle
             // attacking.
             if (_battleContext.LogicService.IsBtlUnitCCFear(unitE))
             {
-                unitE.ReplaceBattleUnitCombatStateTransition(CUR_STATE, UnitCombatState.MOVE);
+                unitE.ReplaceBattleUnitCombatStateTransition(CUR_STATE, GameEnums.UnitCombatState.MOVE);
                 return;
             }
 
@@ -144,7 +144,7 @@ namespace Battle
 
         protected void TransitToBattleMoveState(BattleEntity e)
         {
-            e.ReplaceBattleUnitCombatStateTransition(CUR_STATE, UnitCombatState.MOVE);
+            e.ReplaceBattleUnitCombatStateTransition(CUR_STATE, GameEnums.UnitCombatState.MOVE);
         }
 
         /// <summary>

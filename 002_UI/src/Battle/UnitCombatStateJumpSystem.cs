@@ -8,7 +8,7 @@ namespace Battle
     {
         private readonly BattleContext _battleContext;
         private IGroup<BattleEntity> _jumpStateUnits;
-        private const UnitCombatState CUR_STATE = UnitCombatState.JUMP;  
+        private const GameEnums.UnitCombatState CUR_STATE = GameEnums.UnitCombatState.JUMP;  
         private readonly List<BattleEntity> _buffer = new List<BattleEntity>();
 
         public UnitCombatStateJumpSystem(BattleContext battleContext)
@@ -41,7 +41,7 @@ namespace Battle
         {
             if (_battleContext.LogicService.IsBtlUnitDisabled(unitE))
             {
-                unitE.ReplaceBattleUnitCombatStateTransition(CUR_STATE, UnitCombatState.DISABLED);
+                unitE.ReplaceBattleUnitCombatStateTransition(CUR_STATE, GameEnums.UnitCombatState.DISABLED);
             }
             else if (unitE.isBattleUnitJumped &&
                 unitE.isBattleUnitLanded && (float)unitE.battleUnitTimerJumpDelay.Value <= 0)
@@ -60,11 +60,11 @@ namespace Battle
                 if (unitE.isBattleUnitAggroLocked
                     && _battleContext.LogicService.IsTargetInAtkRange(unitE, unitE.battleUnitAggroEid.Value))
                 {
-                    unitE.ReplaceBattleUnitCombatStateTransition(CUR_STATE, UnitCombatState.ATTACK);
+                    unitE.ReplaceBattleUnitCombatStateTransition(CUR_STATE, GameEnums.UnitCombatState.ATTACK);
                 }
                 else
                 {
-                    unitE.ReplaceBattleUnitCombatStateTransition(CUR_STATE, UnitCombatState.MOVE);
+                    unitE.ReplaceBattleUnitCombatStateTransition(CUR_STATE, GameEnums.UnitCombatState.MOVE);
                 }
             }
         }

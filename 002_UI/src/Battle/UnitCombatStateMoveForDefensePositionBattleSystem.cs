@@ -9,7 +9,7 @@ namespace Battle
     {
         private readonly BattleContext _battleContext;
         private IGroup<BattleEntity> _moveStateUnits;
-        private const UnitCombatState CUR_STATE = UnitCombatState.MOVE;   
+        private const GameEnums.UnitCombatState CUR_STATE = GameEnums.UnitCombatState.MOVE;   
         private readonly List<BattleEntity> _buffer = new List<BattleEntity>();
 
         public UnitCombatStateMoveForDefensePositionBattleSystem(BattleContext battleContext)
@@ -48,7 +48,7 @@ namespace Battle
             // With no RIVAL unit in combat, every non-RIVAL mover switches to DEFENSE_POSITION.
             if (targetRIVAL == false)
             {
-                unitE.ReplaceBattleUnitCombatStateTransition(CUR_STATE, UnitCombatState.DEFENSE_POSITION);
+                unitE.ReplaceBattleUnitCombatStateTransition(CUR_STATE, GameEnums.UnitCombatState.DEFENSE_POSITION);
 
                 // 살드의 D.O.P.E. 처리
                 if (unitE.battleGDUnit.GDUnit.LogicGroup == UnitLogicGroup.ATK_DOPESALD)
@@ -56,7 +56,7 @@ namespace Battle
                     // DOPESALD units are assumed to always have a DOPE sub-unit. It moves with its
                     // parent so the pair stays in the same state.
                     var saldDope = _battleContext.GetEntityWithId(unitE.battleSubUnitDOPEEid.Value);
-                    saldDope.ReplaceBattleUnitCombatStateTransition(CUR_STATE, UnitCombatState.DEFENSE_POSITION);
+                    saldDope.ReplaceBattleUnitCombatStateTransition(CUR_STATE, GameEnums.UnitCombatState.DEFENSE_POSITION);
                 }
             }
         }

@@ -15,7 +15,7 @@ namespace Battle
     {
         private readonly BattleContext _battleContext;
         private IGroup<BattleEntity> _moveStateUnits;
-        private const UnitCombatState CUR_STATE = UnitCombatState.MOVE;   
+        private const GameEnums.UnitCombatState CUR_STATE = GameEnums.UnitCombatState.MOVE;   
         private readonly List<BattleEntity> _buffer = new List<BattleEntity>();
 
         public UnitCombatStateMoveSystem(BattleContext battleContext)
@@ -48,13 +48,13 @@ namespace Battle
             // Disable is checked first so a stunned unit neither attacks nor moves.
             if (_battleContext.LogicService.IsBtlUnitDisabled(unitE))
             {
-                unitE.ReplaceBattleUnitCombatStateTransition(CUR_STATE, UnitCombatState.DISABLED);
+                unitE.ReplaceBattleUnitCombatStateTransition(CUR_STATE, GameEnums.UnitCombatState.DISABLED);
                 return;
             }
             else if (unitE.isBattleUnitAggroLocked
                 && _battleContext.LogicService.IsTargetInAtkRange(unitE, unitE.battleUnitAggroEid.Value))
             {
-                unitE.ReplaceBattleUnitCombatStateTransition(CUR_STATE, UnitCombatState.ATTACK);
+                unitE.ReplaceBattleUnitCombatStateTransition(CUR_STATE, GameEnums.UnitCombatState.ATTACK);
 
                 // 암살자는 첫 공격 전 순간이동
                 if (unitE.hasBattleUnitTimerAssassinUnitFirstWarpDelay
@@ -75,7 +75,7 @@ namespace Battle
     {
         private readonly BattleContext _battleContext;
         private IGroup<BattleEntity> _moveStateUnits;
-        private const UnitCombatState CUR_STATE = UnitCombatState.MOVE;   
+        private const GameEnums.UnitCombatState CUR_STATE = GameEnums.UnitCombatState.MOVE;   
         private readonly List<BattleEntity> _buffer = new List<BattleEntity>();
 
         public SubUnitDOPECombatStateMoveSystem(BattleContext battleContext)
@@ -105,11 +105,11 @@ namespace Battle
             var parent = _battleContext.GetEntityWithId(unitE.battleParentUnitDOPEEid.Value);
 
             if (parent.hasBattleUnitCombatStateTransition
-                && parent.battleUnitCombatStateTransition.TransitFrom == UnitCombatState.MOVE
-                && parent.battleUnitCombatStateTransition.TransitTo == UnitCombatState.ATTACK)
+                && parent.battleUnitCombatStateTransition.TransitFrom == GameEnums.UnitCombatState.MOVE
+                && parent.battleUnitCombatStateTransition.TransitTo == GameEnums.UnitCombatState.ATTACK)
             {
                 unitE.ReplaceBattleUnitCombatStateTransition(
-                    CUR_STATE, UnitCombatState.ATTACK);
+                    CUR_STATE, GameEnums.UnitCombatState.ATTACK);
             }
         }
     }
@@ -134,7 +134,7 @@ namespace Battle
         {
             return 
                 entity.hasBattleUnitCombatStateTransition
-                && entity.battleUnitCombatStateTransition.TransitTo == UnitCombatState.MOVE
+                && entity.battleUnitCombatStateTransition.TransitTo == GameEnums.UnitCombatState.MOVE
                 && entity.isBattleUnit
                 && entity.battleGDUnit.GDUnit.LogicGroup != UnitLogicGroup.UTIL_STATIC;
         }
@@ -164,7 +164,7 @@ namespace Battle
         {
             return 
                 entity.hasBattleUnitCombatStateTransition
-                && entity.battleUnitCombatStateTransition.TransitFrom == UnitCombatState.MOVE
+                && entity.battleUnitCombatStateTransition.TransitFrom == GameEnums.UnitCombatState.MOVE
                 && entity.isBattleUnit;
         }
 
@@ -195,7 +195,7 @@ namespace Battle
         {
             return 
                 entity.hasBattleUnitCombatStateTransition
-                && entity.battleUnitCombatStateTransition.TransitTo == UnitCombatState.MOVE
+                && entity.battleUnitCombatStateTransition.TransitTo == GameEnums.UnitCombatState.MOVE
                 && entity.isBattleSubUnitDOPE;
         }
 
@@ -224,7 +224,7 @@ namespace Battle
         {
             return 
                 entity.hasBattleUnitCombatStateTransition
-                && entity.battleUnitCombatStateTransition.TransitFrom == UnitCombatState.MOVE
+                && entity.battleUnitCombatStateTransition.TransitFrom == GameEnums.UnitCombatState.MOVE
                 && entity.isBattleSubUnitDOPE;
         }
 

@@ -14,7 +14,7 @@ namespace Battle
         /// must not run re-entrantly.
         /// </summary>
         readonly List<BattleEntity> _buffer = new List<BattleEntity>();
-        const UnitCombatState CUR_STATE = UnitCombatState.Scarecrow;
+        const GameEnums.UnitCombatState CUR_STATE = GameEnums.UnitCombatState.Scarecrow;
 
         readonly BattleContext _battleContext;
         IGroup<BattleEntity> _scarecrowStateUnits;
@@ -57,7 +57,7 @@ namespace Battle
             {
                 // The transition component is read by the reactive enter/exit systems, which clear
                 // the scarecrow flag and set the combat one.
-                unitE.ReplaceBattleUnitCombatStateTransition(CUR_STATE, UnitCombatState.Combat);
+                unitE.ReplaceBattleUnitCombatStateTransition(CUR_STATE, GameEnums.UnitCombatState.Combat);
             }
         }
     }
@@ -85,7 +85,7 @@ namespace Battle
         {
             // The isBattleUnit check keeps DOPE sub-units, which share the transition component,
             // out of this state.
-            return entity.hasBattleUnitCombatStateTransition && entity.battleUnitCombatStateTransition.TransitTo == UnitCombatState.Scarecrow && entity.isBattleUnit;
+            return entity.hasBattleUnitCombatStateTransition && entity.battleUnitCombatStateTransition.TransitTo == GameEnums.UnitCombatState.Scarecrow && entity.isBattleUnit;
         }
 
         protected override void Execute(List<BattleEntity> entities)
@@ -115,7 +115,7 @@ namespace Battle
         {
             // Keyed on TransitFrom, so one transition can clear the old flag here while another
             // system sets the new one.
-            return entity.hasBattleUnitCombatStateTransition && entity.battleUnitCombatStateTransition.TransitFrom == UnitCombatState.Scarecrow && entity.isBattleUnit;
+            return entity.hasBattleUnitCombatStateTransition && entity.battleUnitCombatStateTransition.TransitFrom == GameEnums.UnitCombatState.Scarecrow && entity.isBattleUnit;
         }
 
         protected override void Execute(List<BattleEntity> entities)

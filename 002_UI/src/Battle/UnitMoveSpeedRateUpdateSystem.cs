@@ -3,8 +3,6 @@ using System.Linq;
 using CodeStage.AntiCheat.ObscuredTypes;
 using Entitas;
 using GameEnums;
-using GameEvent;
-using GameEvent.BattleEvent;
 
 namespace Battle
 {

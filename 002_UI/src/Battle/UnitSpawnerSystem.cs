@@ -3,7 +3,6 @@ using System.Linq;
 using CodeStage.AntiCheat.ObscuredTypes;
 using Entitas;
 using GameData.JsonObject;
-using GameData.Static;
 using GameEnums;
 
 namespace Battle

@@ -1,13 +1,10 @@
 using System.Collections.Generic;
 using System.Linq;
 using Entitas;
-using Manager.Simple;
-using FENVOLIA.Contexts;
 using FENVOLIA.Helper;
 using UnityEngine;
 using Battle.Systems;
 using GameData.JsonObject;
-using Views.ActiveSkill;
 using UMath = UnityEngine.Mathf;
 using Views.Effect;
 

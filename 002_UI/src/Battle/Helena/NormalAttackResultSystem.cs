@@ -1,12 +1,8 @@
 using Entitas;
 using UnityEngine;
-using FF.BattleData;
 using FF;
-using FF.BattleData.Unit.BattleBuff;
-using Extensions;
 using GameEnums;
 using System.Collections.Generic;
-using FF.Logic.System.AttackStage.Attack.NewStructure;
 
 namespace Battle.Helena
 {

@@ -1,9 +1,6 @@
 using Entitas;
 using UnityEngine;
-using FF.BattleData;
 using FF;
-using FF.BattleData.Unit.BattleBuff;
-using Extensions;
 using GameEnums;
 using System.Collections.Generic;
 using System.Linq;

@@ -1,9 +1,6 @@
 using Entitas;
 using UnityEngine;
-using FF.BattleData;
 using FF;
-using FF.BattleData.Unit.BattleBuff;
-using Extensions;
 using System.Collections.Generic;
 
 namespace Battle.Hill

@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using Entitas;
 using GameEnums;
-using Views.ActiveSkill;
 
 namespace Battle.Morihwa
 {

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using Entitas;
-using FENVOLIA.Contexts;
 using Views.Config;
 using UMath = UnityEngine.Mathf;
 

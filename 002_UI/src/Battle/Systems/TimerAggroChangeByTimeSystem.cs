@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using Entitas;
-using FENVOLIA.Contexts;
 
 namespace Battle.Systems
 {

@@ -7,6 +7,7 @@ using GameData.JsonObject;
 using FENVOLIA.Helper;
 using Views.Config;
 using GameEnums;
+using BattleName = GameEnums.PartyType;
 
 
 namespace Battle

@@ -31,7 +31,7 @@ namespace Battle
         {
             return
                 entity.hasBattleUnitCombatStateTransition
-                && entity.battleUnitCombatStateTransition.TransitTo == UnitCombatState.ATTACK;
+                && entity.battleUnitCombatStateTransition.TransitTo == GameEnums.UnitCombatState.ATTACK;
         }
 
         protected override void Execute(List<BattleEntity> entities)

@@ -30,7 +30,7 @@ namespace Battle
         {
             return
                 entity.hasBattleUnitCombatStateTransition
-                && entity.battleUnitCombatStateTransition.TransitFrom == UnitCombatState.ATTACK;
+                && entity.battleUnitCombatStateTransition.TransitFrom == GameEnums.UnitCombatState.ATTACK;
         }
 
         protected override void Execute(List<BattleEntity> entities)

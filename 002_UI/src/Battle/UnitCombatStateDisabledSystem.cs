@@ -36,7 +36,7 @@ namespace Battle
         private void Process(BattleEntity unitE)
         {
             if (!_battleContext.LogicService.IsBtlUnitDisabled(unitE))
-                unitE.ReplaceBattleUnitCombatStateTransition(UnitCombatState.DISABLED, UnitCombatState.MOVE);
+                unitE.ReplaceBattleUnitCombatStateTransition(GameEnums.UnitCombatState.DISABLED, GameEnums.UnitCombatState.MOVE);
         }
     }
 }

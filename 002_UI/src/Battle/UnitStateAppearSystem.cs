@@ -64,11 +64,11 @@ namespace Battle
 
             // The unit-state and combat sub-state transitions are set together so both reactive
             // chains fire in the same frame.
-            e.ReplaceBattleUnitStateTransition(UnitState.Appear, UnitState.Combat);
+            e.ReplaceBattleUnitStateTransition(GameEnums.UnitState.Appear, GameEnums.UnitState.Combat);
             if (e.isBattleUnitScarecrowType)
             {
                 // Scarecrow-type units skip normal combat and enter the scarecrow sub-state.
-                e.ReplaceBattleUnitCombatStateTransition(UnitCombatState.None, UnitCombatState.Scarecrow);
+                e.ReplaceBattleUnitCombatStateTransition(GameEnums.UnitCombatState.None, GameEnums.UnitCombatState.Scarecrow);
                 return;
             }
             // Battle modes are matched by name string, so renaming a battle changes which branch
@@ -79,11 +79,11 @@ namespace Battle
                 if(e.battleTeam.Value == TeamType.Ally && !_battleContext.LogicService.IsTokenUnit(e))
                 {
                     // Assault、IncidentEssence 战斗的时候，Ally 阵营中非召唤的单位进入战斗待机状态
-                    e.ReplaceBattleUnitCombatStateTransition(UnitCombatState.None, UnitCombatState.CombatIdle);
+                    e.ReplaceBattleUnitCombatStateTransition(GameEnums.UnitCombatState.None, GameEnums.UnitCombatState.CombatIdle);
                     return;
                 }
             }
-            e.ReplaceBattleUnitCombatStateTransition(UnitCombatState.None, UnitCombatState.Combat);
+            e.ReplaceBattleUnitCombatStateTransition(GameEnums.UnitCombatState.None, GameEnums.UnitCombatState.Combat);
         }
     }
 
@@ -122,14 +122,14 @@ namespace Battle
         {
             // Sub-units have no appear timer or test-battle wait; they transition on the first
             // frame they are seen.
-            e.ReplaceBattleUnitStateTransition(UnitState.Appear, UnitState.Combat);
+            e.ReplaceBattleUnitStateTransition(GameEnums.UnitState.Appear, GameEnums.UnitState.Combat);
             if(_battleContext.battleName.Value == "IncidentEssenceBattle" || _battleContext.battleName.Value == "AssaultBattle")
             {
                 // Assault、IncidentEssence 战斗的时候，子单位进入战斗待机状态
-                e.ReplaceBattleUnitCombatStateTransition(UnitCombatState.None, UnitCombatState.CombatIdle);
+                e.ReplaceBattleUnitCombatStateTransition(GameEnums.UnitCombatState.None, GameEnums.UnitCombatState.CombatIdle);
                 return;
             }
-            e.ReplaceBattleUnitCombatStateTransition(UnitCombatState.None, UnitCombatState.Combat);
+            e.ReplaceBattleUnitCombatStateTransition(GameEnums.UnitCombatState.None, GameEnums.UnitCombatState.Combat);
         }
     }
 
@@ -156,7 +156,7 @@ namespace Battle
         {
             // Requires isBattleUnit so DOPE sub-units are handled by their own enter system
             // instead.
-            return entity.hasBattleUnitStateTransition && entity.battleUnitStateTransition.TransitTo == UnitState.Appear && entity.isBattleUnit;
+            return entity.hasBattleUnitStateTransition && entity.battleUnitStateTransition.TransitTo == GameEnums.UnitState.Appear && entity.isBattleUnit;
         }
 
         protected override void Execute(List<BattleEntity> entities)
@@ -193,7 +193,7 @@ namespace Battle
         protected override bool Filter(BattleEntity entity)
         {
             // Clears the appear flag when leaving Appear, whatever the destination state.
-            return entity.hasBattleUnitStateTransition && entity.battleUnitStateTransition.TransitFrom == UnitState.Appear && entity.isBattleUnit;
+            return entity.hasBattleUnitStateTransition && entity.battleUnitStateTransition.TransitFrom == GameEnums.UnitState.Appear && entity.isBattleUnit;
         }
 
         protected override void Execute(List<BattleEntity> entities)
@@ -225,7 +225,7 @@ namespace Battle
         protected override bool Filter(BattleEntity entity)
         {
             // Same as the unit enter rule but restricted to DOPE sub-units.
-            return entity.hasBattleUnitStateTransition && entity.battleUnitStateTransition.TransitTo == UnitState.Appear && entity.isBattleSubUnitDOPE;
+            return entity.hasBattleUnitStateTransition && entity.battleUnitStateTransition.TransitTo == GameEnums.UnitState.Appear && entity.isBattleSubUnitDOPE;
         }
 
         protected override void Execute(List<BattleEntity> entities)
@@ -255,7 +255,7 @@ namespace Battle
 
         protected override bool Filter(BattleEntity entity)
         {
-            return entity.hasBattleUnitStateTransition && entity.battleUnitStateTransition.TransitFrom == UnitState.Appear && entity.isBattleSubUnitDOPE;
+            return entity.hasBattleUnitStateTransition && entity.battleUnitStateTransition.TransitFrom == GameEnums.UnitState.Appear && entity.isBattleSubUnitDOPE;
         }
 
         protected override void Execute(List<BattleEntity> entities)

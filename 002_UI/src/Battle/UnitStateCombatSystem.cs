@@ -49,19 +49,19 @@ namespace Battle
         protected void TransitToDeadState(BattleEntity e)
         {
             RemoveSubStates(e);
-            e.ReplaceBattleUnitStateTransition(UnitState.Combat, UnitState.Dead);
+            e.ReplaceBattleUnitStateTransition(GameEnums.UnitState.Combat, GameEnums.UnitState.Dead);
         }
 
         protected void TransitToVictoryState(BattleEntity e)
         {
             RemoveSubStates(e);
-            e.ReplaceBattleUnitStateTransition(UnitState.Combat, UnitState.Victory);
+            e.ReplaceBattleUnitStateTransition(GameEnums.UnitState.Combat, GameEnums.UnitState.Victory);
         }
 
         protected void TransitToRetreatState(BattleEntity e)
         {
             RemoveSubStates(e);
-            e.ReplaceBattleUnitStateTransition(UnitState.Combat, UnitState.Retreat);
+            e.ReplaceBattleUnitStateTransition(GameEnums.UnitState.Combat, GameEnums.UnitState.Retreat);
         }
 
         /// <summary>
@@ -170,22 +170,22 @@ namespace Battle
 
             // The sub-unit copies only transitions the parent makes out of Combat, and only in the
             // frame the parent's transition exists.
-            if (parentUnitE.hasBattleUnitStateTransition && parentUnitE.battleUnitStateTransition.TransitFrom == UnitState.Combat)
+            if (parentUnitE.hasBattleUnitStateTransition && parentUnitE.battleUnitStateTransition.TransitFrom == GameEnums.UnitState.Combat)
             {
                 switch (parentUnitE.battleUnitStateTransition.TransitTo)
                 {
-                    case UnitState.None:
-                    case UnitState.Appear:
+                    case GameEnums.UnitState.None:
+                    case GameEnums.UnitState.Appear:
                         break;
-                    case UnitState.Combat:
+                    case GameEnums.UnitState.Combat:
                         break;
-                    case UnitState.Dead:
+                    case GameEnums.UnitState.Dead:
                         TransitToDeadState(e);
                         break;
-                    case UnitState.Victory:
+                    case GameEnums.UnitState.Victory:
                         TransitToVictoryState(e);
                         break;
-                    case UnitState.Retreat:
+                    case GameEnums.UnitState.Retreat:
                         TransitToRetreatState(e);
                         break;
                     default:

@@ -88,7 +88,7 @@ namespace Battle
                     // 對己方單位 - 前排範圍內隨機
                     var teamUnitListTwo =
                         GetTargetableUnitsOfTeam(ownerTeam).Where(unitE =>
-                            unitE.battleGDUnit.GDUnit.Region == Region.FRONT);
+                            unitE.battleGDUnit.GDUnit.Region == GameEnums.Region.FRONT);
                     // The row filter runs before the range filter. Only front-row allies in range
                     // can be drawn.
                     var filteredListTwo = GetFilteredTargetUnitsByRange(gdPsvEff, teamUnitListTwo, positionX, faceDir);
@@ -100,7 +100,7 @@ namespace Battle
                     // 對己方單位 - 中排範圍內隨機
                     var teamUnitListFour =
                         GetTargetableUnitsOfTeam(ownerTeam).Where(unitE =>
-                            unitE.battleGDUnit.GDUnit.Region == Region.MID);
+                            unitE.battleGDUnit.GDUnit.Region == GameEnums.Region.MID);
                     var filteredListFour = GetFilteredTargetUnitsByRange(gdPsvEff, teamUnitListFour, positionX, faceDir);
 
                     return Contexts.Meta.RandomService.GetRandomElements(_currentBattleContext.battleName.Value, filteredListFour, applyNum).ToList();
@@ -110,7 +110,7 @@ namespace Battle
                     // 對己方單位 - 後排範圍內隨機
                     var teamUnitListFive =
                         GetTargetableUnitsOfTeam(ownerTeam).Where(unitE =>
-                            unitE.battleGDUnit.GDUnit.Region == Region.BACK);
+                            unitE.battleGDUnit.GDUnit.Region == GameEnums.Region.BACK);
                     var filteredListFive = GetFilteredTargetUnitsByRange(gdPsvEff, teamUnitListFive, positionX, faceDir);
 
                     return Contexts.Meta.RandomService.GetRandomElements(_currentBattleContext.battleName.Value, filteredListFive, applyNum).ToList();
@@ -119,7 +119,7 @@ namespace Battle
                     // 對己方單位 - C位範圍內隨機
                     var teamUnitListSix =
                         GetTargetableUnitsOfTeam(ownerTeam).Where(unitE =>
-                            unitE.battleGDUnit.GDUnit.Region == Region.CENTER_DPS);
+                            unitE.battleGDUnit.GDUnit.Region == GameEnums.Region.CENTER_DPS);
                     var filteredListSix = GetFilteredTargetUnitsByRange(gdPsvEff, teamUnitListSix, positionX, faceDir);
 
                     return Contexts.Meta.RandomService.GetRandomElements(_currentBattleContext.battleName.Value, filteredListSix, applyNum).ToList();
@@ -128,7 +128,7 @@ namespace Battle
                     // 對己方單位 - A位範圍內隨機
                     var teamUnitListSeven =
                         GetTargetableUnitsOfTeam(ownerTeam).Where(unitE =>
-                            unitE.battleGDUnit.GDUnit.Region == Region.LEFT_SOLIDER);
+                            unitE.battleGDUnit.GDUnit.Region == GameEnums.Region.LEFT_SOLIDER);
                     var filteredListSeven = GetFilteredTargetUnitsByRange(gdPsvEff, teamUnitListSeven, positionX, faceDir);
 
                     return Contexts.Meta.RandomService.GetRandomElements(_currentBattleContext.battleName.Value, filteredListSeven, applyNum).ToList();
@@ -137,7 +137,7 @@ namespace Battle
                     // 對己方單位 - B位範圍內隨機
                     var teamUnitListEight =
                         GetTargetableUnitsOfTeam(ownerTeam).Where(unitE =>
-                            unitE.battleGDUnit.GDUnit.Region == Region.RIGHT_SUPPORT);
+                            unitE.battleGDUnit.GDUnit.Region == GameEnums.Region.RIGHT_SUPPORT);
                     var filteredListEight = GetFilteredTargetUnitsByRange(gdPsvEff, teamUnitListEight, positionX, faceDir);
 
                     return Contexts.Meta.RandomService.GetRandomElements(_currentBattleContext.battleName.Value, filteredListEight, applyNum).ToList();

@@ -444,8 +444,8 @@ namespace Battle
             // The heal is floored to a whole number before it is sent to the proxy.
             _currentBattleContext.CreateEntity().AddBattleProxyHeal(
                 healValue.FloorToLong(),
-                targetID: targetE.id.Value,
-                sourceAID: attackerInfo.GDUnit.id_s
+                targetE.id.Value,
+                attackerInfo.GDUnit.id_s
             );
 
             if (!hideHealEffect)

@@ -141,7 +141,7 @@ namespace Battle
                     healE.AddBattleProxyHeal(dmgRestoreAmt, targetEid, targetE.battleGDUnit.GDUnit.id_s);
 
                     var healViewE = _currentBattleContext.CreateEntity();
-                    healViewE.AddBattleViewUnitBodyEffect(targetEid, "heal_1", "heal_1");
+                    healViewE.AddBattleViewUnitBodyEffect(targetEid, "heal_1", "heal_1", FF.EntityView.BattleView.BodyEffectClearType.ByBattleEnd, 3.0F);
                 }
             }
         }
@@ -242,7 +242,7 @@ namespace Battle
             // System.Random, outside the battle's seeded RandomService, so the pick has no effect
             // on battle logic.
             var rand = new Random();
-            soundE.AddBattleSoundEffect("CARD_CHANGE_" + rand.Next(0, 4));
+            soundE.AddBattleSoundEffect("CARD_CHANGE_" + rand.Next(0, 4), 0f);
         }
 
         public void UpdateInFieldUnitsEntity(int worldUnitEid, int slotIdx, TeamType team)

@@ -353,7 +353,7 @@ namespace Battle
         /// </summary>
         public void SummonNkahoPlant(BattleEntity nkahoUnitE, string plantUnitID, float lifetime, BattleEntity targetE, bool isEnlargeWhenSummon)
         {
-            Unit gdPlantUnit = Contexts.GameData.GetUnit(plantUnitID);
+            GameData.JsonObject.Unit gdPlantUnit = Contexts.GameData.GetUnit(plantUnitID);
             Vector2 plantSummonPos = targetE == null ? GetNKAHOPlantSummonPosByNKAHOPos(nkahoUnitE, gdPlantUnit) : GetNKAHOPlantSummonPosByTargetUnit(nkahoUnitE, targetE, gdPlantUnit);
             SummonNkahoPlantWithPosition(nkahoUnitE, plantUnitID, lifetime, isEnlargeWhenSummon, plantSummonPos);
         }

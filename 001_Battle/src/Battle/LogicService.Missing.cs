@@ -227,4 +227,708 @@ namespace Battle
 
         #endregion
     }
+
+    public partial class LogicService
+    {
+        #region Damage, heal and buffs
+
+        /// <summary>Critical when the attack is always critical, or by the attacker's critical rate less the target's resistance.</summary>
+        public bool CalcIsCritical(BattleEntity attackE, BattleEntity targetE)
+        {
+            if (attackE.isBattleAttackAlwaysCritical) return true;
+            if (!attackE.hasBattleAttackerInfo) return false;
+            float rate = attackE.battleAttackerInfo.FinalCriRate;
+            if (targetE != null && targetE.hasBattleUnitPassiveEffectCrirDecrease) rate -= targetE.battleUnitPassiveEffectCrirDecrease.Value;
+            return rate > 0f && Contexts.Meta.RandomService.Float(_currentBattleContext.battleName.Value, 0f, 100f) < rate;
+        }
+
+        /// <summary>Power before defense; a critical hit multiplies it by the critical damage percent.</summary>
+        public float CalcGivenDamage(float power, float criDmgPct, bool isCritical)
+        {
+            return isCritical ? power * Math.Max(100f, criDmgPct) / 100f : power;
+        }
+
+        /// <summary>Defense reduces damage by def/(def+100); ignore-def and penetration lower the defense, amplify adds percent, the flat reduction is taken last.</summary>
+        float CalcFinalDamage(float given, float divider, bool isIgnoreDef, float ignoreDefPct, float pene, float ampPct, float def, float dmgReduce)
+        {
+            float effDef = isIgnoreDef ? 0f : Math.Max(0f, def * (1f - ignoreDefPct / 100f) - pene);
+            float dmg = given * 100f / (100f + effDef) * (1f + ampPct / 100f) / Math.Max(1f, divider);
+            return Math.Max(0f, dmg - dmgReduce);
+        }
+
+        public long CalcFinalAttackDamage(BattleEntity targetE, float givenAD, float divider, bool isIgnoreDef, float ignoreDefPct, float pene, float ampPct)
+        {
+            if (givenAD <= 0f) return 0;
+            return (long)CalcFinalDamage(givenAD, divider, isIgnoreDef, ignoreDefPct, pene, ampPct,
+                targetE.hasBattleFinalStatADDef ? (float)targetE.battleFinalStatADDef.Value : 0f,
+                targetE.hasBattleFinalStatADDmgReduce ? (float)targetE.battleFinalStatADDmgReduce.Value : 0f);
+        }
+
+        public long CalcFinalAbilityPower(BattleEntity targetE, float givenAP, float divider, bool isIgnoreDef, float ignoreDefPct, float pene, float ampPct)
+        {
+            if (givenAP <= 0f) return 0;
+            return (long)CalcFinalDamage(givenAP, divider, isIgnoreDef, ignoreDefPct, pene, ampPct,
+                targetE.hasBattleFinalStatAPDef ? (float)targetE.battleFinalStatAPDef.Value : 0f,
+                targetE.hasBattleFinalStatAPDmgReduce ? (float)targetE.battleFinalStatAPDmgReduce.Value : 0f);
+        }
+
+        /// <summary>A damage proxy that DamageSystem applies to the target.</summary>
+        public BattleEntity CreateBattleProxyDamage(long ad, long ap, string attackerUnitID, TeamType attackerTeam, int targetEid, bool isCritical, int incidentGroupIndex = -1)
+        {
+            var proxyE = _currentBattleContext.CreateEntity();
+            proxyE.AddBattleProxyDamage(ad, ap, attackerTeam, attackerUnitID, targetEid, isCritical);
+            if (incidentGroupIndex >= 0) proxyE.AddBattleProxyDamageIncidentGroupIndex(incidentGroupIndex);
+            return proxyE;
+        }
+
+        /// <summary>Damage that skips defense: a damage proxy marked as true damage.</summary>
+        public void ProcessTrueDmg(BattleEntity targetE, float dmg, string attackerUnitID, TeamType attackerTeam, int incidentGroupIndex = -1)
+        {
+            var proxyE = CreateBattleProxyDamage((long)dmg, 0, attackerUnitID, attackerTeam, targetE.id.Value, false, incidentGroupIndex);
+            proxyE.isBattleProxyTrueDamage = true;
+        }
+
+        /// <summary>Life steal: the attacker heals the vamp percent of the damage it dealt.</summary>
+        public void ProcessVampByAttackEntity(BattleEntity attackE, long finalAD, long finalAP)
+        {
+            if (!attackE.hasBattleAttackVamp || !attackE.hasBattleAttackerInfo) return;
+            var attackerE = _currentBattleContext.GetEntityWithId(attackE.battleAttackerInfo.Eid);
+            if (attackerE == null || !IsBtlUnitInCombat(attackerE)) return;
+            long heal = (long)(finalAD * attackE.battleAttackVamp.ADPct / 100f + finalAP * attackE.battleAttackVamp.APPct / 100f);
+            if (heal > 0) HealUnit(attackE.battleAttackerInfo.GDUnit.id_s, attackerE, heal, null);
+        }
+
+        /// <summary>A heal proxy that HealSystem applies; nothing for units immune to heal.</summary>
+        public void HealUnit(string healerUnitID, BattleEntity targetE, float amount, string effPrefab = null)
+        {
+            if (targetE == null || amount <= 0f || IsBtlUnitImmuneToHeal(targetE)) return;
+            var proxyE = _currentBattleContext.CreateEntity();
+            proxyE.AddBattleProxyHeal((long)amount, targetE.id.Value, healerUnitID);
+            if (!string.IsNullOrEmpty(effPrefab)) targetE.ReplaceBattleSoundEffect(effPrefab, 0f);
+        }
+
+        /// <summary>Dodge roll for a hit: false when the target dodged (the hit is lost), true when it lands.</summary>
+        public bool ProcessHitDodge(BattleEntity targetE, BattleEntity attackE)
+        {
+            if (!attackE.hasBattleAttackerInfo || targetE.isBattleTestFreezeDodge) return true;
+            var info = attackE.battleAttackerInfo;
+            float dod = (targetE.hasBattleFinalStatADDod ? (float)targetE.battleFinalStatADDod.Value : 0f) - info.FinalADHit;
+            if (dod <= 0f || Contexts.Meta.RandomService.Float(_currentBattleContext.battleName.Value, 0f, 100f) >= dod) return true;
+            attackE.isBattleAttackDodged = true;
+            targetE.isBattleEventUnitDodge = true;
+            return false;
+        }
+
+        public void GetActiveSkillData(UnitActiveSkillEffect gdEffect, out string buffName, out ActiveSkillEffectType buffType, out EffectTarget target,
+            out StatTypeEnum statTypeEnum, out StatApplyTypeEnum statApplyTypeEnum, out float duration, out float value, out float durationIncPerLv,
+            out float valueIncPerLv, out string effPrefab, out string psvEffId, out bool isGoodEffect, out bool isPermanent)
+        {
+            buffName = gdEffect.id_s;
+            buffType = gdEffect.Type;
+            target = gdEffect.Target;
+            statTypeEnum = string.IsNullOrEmpty(gdEffect.stat_s) ? StatTypeEnum.NULL_VAL : (StatTypeEnum)Enum.Parse(typeof(StatTypeEnum), gdEffect.stat_s);
+            statApplyTypeEnum = string.IsNullOrEmpty(gdEffect.applyType_s) ? StatApplyTypeEnum.NULL_VAL : (StatApplyTypeEnum)Enum.Parse(typeof(StatApplyTypeEnum), gdEffect.applyType_s);
+            duration = gdEffect.duration_s;
+            value = gdEffect.value_s;
+            // The game data has no per-level growth for skill effects.
+            durationIncPerLv = 0f;
+            valueIncPerLv = 0f;
+            effPrefab = gdEffect.effPrefab;
+            psvEffId = gdEffect.psvEffID_s;
+            isGoodEffect = gdEffect.isGoodEffect_s;
+            isPermanent = gdEffect.permanent_s;
+        }
+
+        /// <summary>
+        /// Puts one active-skill effect on the target: damage over time, heal over time, shield, protector,
+        /// or a stat buff/debuff whose final stat is recomputed at once. Units immune to good/bad effects get nothing.
+        /// </summary>
+        public BattleEntity CreateBuffInst(string effectID, ActiveSkillEffectType buffType, StatTypeEnum statTypeEnum, StatApplyTypeEnum statApplyTypeEnum,
+            float duration, float value, string effPrefab, string psvEffID,
+            float attackerFinalAD, float attackerFinalAP, long attackerFinalHP, float attackerFinalADIgnoreDef, float attackerFinalAPIgnoreDef,
+            float attackerFinalADPene, float attackerFinalAPPene, float attackerFinalADAmp, float attackerFinalAPAmp, float adRate, float apRate,
+            bool isGoodEffect, bool isPermanent, string attackerUnitID, TeamType attackerTeam, BattleEntity targetUnitE, int auraEid)
+        {
+            if (targetUnitE == null || !IsBtlUnitInCombat(targetUnitE)) return null;
+            if (isGoodEffect ? IsBtlUnitImmuneToGoodEffects(targetUnitE) : IsBtlUnitImmuneToBadEffects(targetUnitE)) return null;
+
+            var instE = _currentBattleContext.CreateEntity();
+            instE.isBattleActiveSkillEffectInst = true;
+            instE.isBattleActiveSkillIsGoodEffect = isGoodEffect;
+            instE.isBattleActiveSkillPermanent = isPermanent;
+            instE.AddBattleOwnerUnitEID(targetUnitE.id.Value);
+            if (auraEid >= 0) instE.AddBattleAuraEid(auraEid);
+
+            switch (buffType)
+            {
+                case ActiveSkillEffectType.DOT_DMG:
+                case ActiveSkillEffectType.DOT_DMG_POISON:
+                case ActiveSkillEffectType.DOT_DMG_BLEED:
+                case ActiveSkillEffectType.DOT_DMG_BURN:
+                    instE.AddBattleActiveSkillDotDamage(targetUnitE.id.Value, effectID, buffType, duration, value, adRate, apRate,
+                        attackerFinalADIgnoreDef, attackerFinalAPIgnoreDef, attackerFinalADPene, attackerFinalAPPene, attackerFinalADAmp, attackerFinalAPAmp,
+                        effPrefab, attackerTeam, attackerUnitID, false);
+                    break;
+                case ActiveSkillEffectType.DOT_HEAL:
+                    instE.AddBattleActiveSkillDotHeal(targetUnitE.id.Value, effectID, duration,
+                        (long)(value + attackerFinalAD * adRate + attackerFinalAP * apRate), effPrefab, attackerUnitID);
+                    break;
+                case ActiveSkillEffectType.SHIELD:
+                    instE.Destroy();
+                    return GenerateShield(targetUnitE, (long)(value + attackerFinalAD * adRate + attackerFinalAP * apRate + attackerFinalHP * 0), duration, effPrefab);
+                case ActiveSkillEffectType.PROTECTOR:
+                    instE.Destroy();
+                    return GenerateProtector(targetUnitE, (int)value, duration);
+                default:
+                    instE.AddBattleActiveSkillBuffDebuffInst(targetUnitE.id.Value, effectID, buffType, statTypeEnum, statApplyTypeEnum, duration, value, effPrefab);
+                    UpdateStatByActiveSkillBuff(targetUnitE, statTypeEnum);
+                    break;
+            }
+            return instE;
+        }
+
+        /// <summary>Removes one buff/debuff instance and recomputes the stat it changed.</summary>
+        public void RemoveSkillBuffInstE(BattleEntity instE)
+        {
+            if (instE == null || instE.isBattleDestroyed) return;
+            instE.isBattleDestroyed = true;
+            if (instE.hasBattleActiveSkillBuffDebuffInst)
+            {
+                var inst = instE.battleActiveSkillBuffDebuffInst;
+                instE.RemoveBattleActiveSkillBuffDebuffInst();
+                UpdateStatByActiveSkillBuff(_currentBattleContext.GetEntityWithId(inst.OwnerEID), inst.statTypeEnum);
+            }
+        }
+
+        /// <summary>The active-skill effect instances on a unit (not yet destroyed).</summary>
+        List<BattleEntity> GetEffectInstEsOfUnit(BattleEntity unitE)
+        {
+            return _currentBattleContext.GetGroup(BattleMatcher.AllOf(BattleMatcher.BattleActiveSkillEffectInst, BattleMatcher.BattleOwnerUnitEID)).GetEntities()
+                .Where(e => !e.isBattleDestroyed && e.battleOwnerUnitEID.Value == unitE.id.Value && !e.isBattleActiveSkillPermanent).ToList();
+        }
+
+        /// <summary>Dispel removes the good effects (true) or the bad ones (false); true when anything was removed.</summary>
+        public bool DispelUnit(BattleEntity unitE, bool goodEffects)
+        {
+            if (unitE == null || IsBtlUnitImmuneToRcvyDsp(unitE)) return false;
+            var instEs = GetEffectInstEsOfUnit(unitE).Where(e => e.isBattleActiveSkillIsGoodEffect == goodEffects).ToList();
+            foreach (var instE in instEs) RemoveSkillBuffInstE(instE);
+            if (instEs.Count > 0) unitE.ReplaceBattleViewDispelHappened(DispelType.DISPEL_ALL);
+            return instEs.Count > 0;
+        }
+
+        /// <summary>Recovery removes all bad effects and crowd control; true when anything was removed.</summary>
+        public bool RecoveryUnit(BattleEntity unitE)
+        {
+            if (unitE == null || IsBtlUnitImmuneToRcvyDsp(unitE)) return false;
+            bool hadCC = GetUnitTotalCCCount(unitE) > 0;
+            bool removed = DispelUnit(unitE, false);
+            RemoveAllCCsWithoutBanish(unitE);
+            if (removed || hadCC) unitE.ReplaceBattleViewRecoveryHappened(RecoveryType.RECOVERY_ALL);
+            return removed || hadCC;
+        }
+
+        /// <summary>Recovery of a single bad effect (the oldest one); true when one was removed.</summary>
+        public bool RecoveryUnitFor1Effect(BattleEntity unitE)
+        {
+            if (unitE == null || IsBtlUnitImmuneToRcvyDsp(unitE)) return false;
+            var instE = GetEffectInstEsOfUnit(unitE).Where(e => !e.isBattleActiveSkillIsGoodEffect).OrderBy(e => e.creationIndex).FirstOrDefault();
+            if (instE == null) return false;
+            RemoveSkillBuffInstE(instE);
+            unitE.ReplaceBattleViewRecoveryHappened(RecoveryType.RECOVERY_ONE);
+            return true;
+        }
+
+        /// <summary>Removes the damage-over-time effects of the kind the resist effect names; true when any was removed.</summary>
+        public bool RecoveryUnitDotDmg(BattleEntity unitE, ActiveSkillEffectType resistType)
+        {
+            var dotType = resistType == ActiveSkillEffectType.DOT_REMOVE_POISON ? ActiveSkillEffectType.DOT_DMG_POISON
+                : resistType == ActiveSkillEffectType.DOT_REMOVE_BURN ? ActiveSkillEffectType.DOT_DMG_BURN
+                : resistType == ActiveSkillEffectType.DOT_REMOVE_BLEED ? ActiveSkillEffectType.DOT_DMG_BLEED : ActiveSkillEffectType.DOT_DMG;
+            var dotEs = _currentBattleContext.GetEntitiesWithBattleActiveSkillDotDamage(unitE.id.Value)
+                .Where(e => !e.isBattleDestroyed && e.battleActiveSkillDotDamage.EffectType == dotType).ToList();
+            foreach (var e in dotEs) e.isBattleDestroyed = true;
+            return dotEs.Count > 0;
+        }
+
+        /// <summary>A hit wakes a sleeping unit and counts toward puppet release.</summary>
+        public void RecoveryByHit(BattleEntity unitE)
+        {
+            if (unitE.hasBattleUnitStatusSleep) RemoveSleep(unitE);
+            if (unitE.hasBattleUnitPuppetAccumAtkCount) unitE.ReplaceBattleUnitPuppetAccumAtkCount(unitE.battleUnitPuppetAccumAtkCount.Value + 1);
+        }
+
+        #endregion
+    }
+
+    public partial class LogicService
+    {
+        #region Targeting
+
+        /// <summary>Candidates within the passive effect's range from positionX: a circle around it, or in front of it along faceDir.</summary>
+        public List<BattleEntity> GetFilteredTargetUnitsByRange(PassiveEffect gdPsvEff, IEnumerable<BattleEntity> candidates, float positionX, DirX faceDir)
+        {
+            float range = gdPsvEff.rangeValue_s;
+            if (range <= 0f) return candidates.ToList();
+            if (gdPsvEff.RangeType == PsvEffRangeType.FRONT)
+            {
+                return candidates.Where(e => faceDir == DirX.Left
+                    ? e.position.Value.X <= positionX && e.position.Value.X >= positionX - range
+                    : e.position.Value.X >= positionX && e.position.Value.X <= positionX + range).ToList();
+            }
+            return candidates.Where(e => Math.Abs(e.position.Value.X - positionX) <= range).ToList();
+        }
+
+        static float StatOf(BattleEntity e, Func<BattleEntity, bool> has, Func<BattleEntity, float> get)
+        {
+            return has(e) ? get(e) : 0f;
+        }
+
+        /// <summary>Picks one unit of the candidates by the AI's second target type; the first type only names the battle scope.</summary>
+        public BattleEntity GetTargetByAITargetType(UnitAIFirstTargetType firstType, UnitAISecondTargetType secondType, List<BattleEntity> candidates, BattleEntity unitE = null)
+        {
+            if (candidates == null || candidates.Count == 0) return null;
+            Func<BattleEntity, float> dist = e => unitE == null ? 0f : Math.Abs(e.position.Value.X - unitE.position.Value.X);
+            switch (secondType)
+            {
+                case UnitAISecondTargetType.MOST_HP: return candidates.OrderByDescending(e => (long)e.battleCurHP.Value).First();
+                case UnitAISecondTargetType.LEAST_HP: return candidates.OrderBy(e => (long)e.battleCurHP.Value).First();
+                case UnitAISecondTargetType.MOST_MAX_HP: return candidates.OrderByDescending(e => StatOf(e, x => x.hasBattleFinalStatHP, x => x.battleFinalStatHP.Value)).First();
+                case UnitAISecondTargetType.LEAST_MAX_HP: return candidates.OrderBy(e => StatOf(e, x => x.hasBattleFinalStatHP, x => x.battleFinalStatHP.Value)).First();
+                case UnitAISecondTargetType.MOST_CUR_HP_RATE: return candidates.OrderBy(GetBattleUnitHPRate).First();
+                case UnitAISecondTargetType.LEAST_CUR_HP_RATE: return candidates.OrderByDescending(GetBattleUnitHPRate).First();
+                case UnitAISecondTargetType.MOST_AD: return candidates.OrderByDescending(e => StatOf(e, x => x.hasBattleFinalStatAD, x => x.battleFinalStatAD.Value)).First();
+                case UnitAISecondTargetType.LEAST_AD: return candidates.OrderBy(e => StatOf(e, x => x.hasBattleFinalStatAD, x => x.battleFinalStatAD.Value)).First();
+                case UnitAISecondTargetType.MOST_AP: return candidates.OrderByDescending(e => StatOf(e, x => x.hasBattleFinalStatAP, x => x.battleFinalStatAP.Value)).First();
+                case UnitAISecondTargetType.LEAST_AP: return candidates.OrderBy(e => StatOf(e, x => x.hasBattleFinalStatAP, x => x.battleFinalStatAP.Value)).First();
+                case UnitAISecondTargetType.MOST_AD_OR_AP:
+                case UnitAISecondTargetType.MOST_PWR: return candidates.OrderByDescending(e => StatOf(e, x => x.hasBattleFinalStatAD, x => x.battleFinalStatAD.Value) + StatOf(e, x => x.hasBattleFinalStatAP, x => x.battleFinalStatAP.Value)).First();
+                case UnitAISecondTargetType.LEAST_PWR: return candidates.OrderBy(e => StatOf(e, x => x.hasBattleFinalStatAD, x => x.battleFinalStatAD.Value) + StatOf(e, x => x.hasBattleFinalStatAP, x => x.battleFinalStatAP.Value)).First();
+                case UnitAISecondTargetType.MOST_AD_DEF: return candidates.OrderByDescending(e => StatOf(e, x => x.hasBattleFinalStatADDef, x => x.battleFinalStatADDef.Value)).First();
+                case UnitAISecondTargetType.LEAST_AD_DEF: return candidates.OrderBy(e => StatOf(e, x => x.hasBattleFinalStatADDef, x => x.battleFinalStatADDef.Value)).First();
+                case UnitAISecondTargetType.MOST_AP_DEF: return candidates.OrderByDescending(e => StatOf(e, x => x.hasBattleFinalStatAPDef, x => x.battleFinalStatAPDef.Value)).First();
+                case UnitAISecondTargetType.LEAST_AP_DEF: return candidates.OrderBy(e => StatOf(e, x => x.hasBattleFinalStatAPDef, x => x.battleFinalStatAPDef.Value)).First();
+                case UnitAISecondTargetType.MOST_AD_DOD: return candidates.OrderByDescending(e => StatOf(e, x => x.hasBattleFinalStatADDod, x => x.battleFinalStatADDod.Value)).First();
+                case UnitAISecondTargetType.LEAST_AD_DOD: return candidates.OrderBy(e => StatOf(e, x => x.hasBattleFinalStatADDod, x => x.battleFinalStatADDod.Value)).First();
+                case UnitAISecondTargetType.MOST_AP_DOD: return candidates.OrderByDescending(e => StatOf(e, x => x.hasBattleFinalStatAPDod, x => x.battleFinalStatAPDod.Value)).First();
+                case UnitAISecondTargetType.LEAST_AP_DOD: return candidates.OrderBy(e => StatOf(e, x => x.hasBattleFinalStatAPDod, x => x.battleFinalStatAPDod.Value)).First();
+                case UnitAISecondTargetType.BIGGEST: return candidates.OrderByDescending(e => StatOf(e, x => x.hasBattleUnitPropertyRadius, x => x.battleUnitPropertyRadius.Value)).First();
+                case UnitAISecondTargetType.FARTHEST:
+                case UnitAISecondTargetType.MAX_POSITION_RANGE_DISTANCE:
+                case UnitAISecondTargetType.MAX_TARGET_POSITION_RANGE_DISTANCE: return candidates.OrderByDescending(dist).First();
+                case UnitAISecondTargetType.RANDOM: return Contexts.Meta.RandomService.Element(_currentBattleContext.battleName.Value, candidates);
+                case UnitAISecondTargetType.FRONT_UNIT:
+                    return candidates[0].battleTeam.Value == TeamType.Left ? candidates.OrderByDescending(e => e.position.Value.X).First() : candidates.OrderBy(e => e.position.Value.X).First();
+                case UnitAISecondTargetType.BACK_UNIT:
+                    return candidates[0].battleTeam.Value == TeamType.Left ? candidates.OrderBy(e => e.position.Value.X).First() : candidates.OrderByDescending(e => e.position.Value.X).First();
+                case UnitAISecondTargetType.LAST_CAST_ABILITY_ENEMY:
+                    return candidates.Where(e => e.isBattleUnitUsingSkill).OrderByDescending(e => e.creationIndex).FirstOrDefault() ?? candidates.OrderBy(dist).First();
+                default: return candidates.OrderBy(dist).First();
+            }
+        }
+
+        /// <summary>A target for a skill: the search type and its order are named by the skill's strings (UnitAISecondTargetType, "ASC"/"DESC").</summary>
+        public BattleEntity GetTargetUnitByAISearchType(IEnumerable<BattleEntity> units, int selfEid, string searchType, string order, string skillID)
+        {
+            var candidates = units.Where(e => e.id.Value != selfEid || selfEid < 0).ToList();
+            if (candidates.Count == 0) return null;
+            if (!Enum.TryParse(searchType, out UnitAISecondTargetType secondType)) secondType = UnitAISecondTargetType.LEAST_CUR_HP_RATE;
+            var selfE = selfEid >= 0 ? _currentBattleContext.GetEntityWithId(selfEid) : null;
+            var picked = GetTargetByAITargetType(UnitAIFirstTargetType.BATTLE, secondType, candidates, selfE);
+            return picked;
+        }
+
+        #endregion
+
+        #region Attack entities
+
+        /// <summary>The attacker's stats as they are when the attack is made.</summary>
+        public AttackerInfoComponent BuildAttackerInfo(BattleEntity unitE)
+        {
+            var gdUnit = unitE.hasBattleGDUnit ? unitE.battleGDUnit.GDUnit : null;
+            return new AttackerInfoComponent
+            {
+                Eid = unitE.id.Value,
+                WorldEid = unitE.hasBattleUnitWorldEid ? unitE.battleUnitWorldEid.Value : -1,
+                GDUnit = gdUnit,
+                currentActiveSkillIDs = unitE.hasBattleActiveSkillCurrentID ? unitE.battleActiveSkillCurrentID.IDs : new List<string>(),
+                FinalAD = unitE.hasBattleFinalStatAD ? unitE.battleFinalStatAD.Value : 0f,
+                FinalAP = unitE.hasBattleFinalStatAP ? unitE.battleFinalStatAP.Value : 0f,
+                FinalHP = unitE.hasBattleFinalStatHP ? unitE.battleFinalStatHP.Value : 0L,
+                FinalCriRate = unitE.hasBattleFinalStatCriRate ? unitE.battleFinalStatCriRate.Value : 0f,
+                FinalCriDmg = unitE.hasBattleFinalStatCriDmg ? unitE.battleFinalStatCriDmg.Value : 0f,
+                FinalADHit = unitE.hasBattleFinalStatADHit ? unitE.battleFinalStatADHit.Value : 0f,
+                FinalAPHit = unitE.hasBattleFinalStatAPHit ? unitE.battleFinalStatAPHit.Value : 0f,
+                FinalADPene = unitE.hasBattleFinalStatADPene ? unitE.battleFinalStatADPene.Value : 0f,
+                FinalAPPene = unitE.hasBattleFinalStatAPPene ? unitE.battleFinalStatAPPene.Value : 0f,
+                FinalADIgnoreDef = unitE.hasBattleFinalStatADIgnoreDef ? unitE.battleFinalStatADIgnoreDef.Value : 0f,
+                FinalAPIgnoreDef = unitE.hasBattleFinalStatAPIgnoreDef ? unitE.battleFinalStatAPIgnoreDef.Value : 0f,
+                FinalADAmp = unitE.hasBattleFinalStatADAmp ? unitE.battleFinalStatADAmp.Value : 0f,
+                FinalAPAmp = unitE.hasBattleFinalStatAPAmp ? unitE.battleFinalStatAPAmp.Value : 0f,
+                ADRate = gdUnit != null ? gdUnit.ad_rate_s : 1f,
+                APRate = gdUnit != null ? gdUnit.ap_rate_s : 1f,
+                Team = unitE.battleTeam.Value,
+                UnitArtInfo = unitE.hasBattleUnitArtInfo ? unitE.battleUnitArtInfo.Value : null,
+                LastPosition = unitE.position.Value,
+                LastFaceDir = unitE.hasBattleFaceDir ? unitE.battleFaceDir.Value : DirX.Right,
+                IncidentGroupIndex = unitE.hasBattleUnitIncidentDefGroupIndex ? (int)unitE.battleUnitIncidentDefGroupIndex.Value : -1,
+            };
+        }
+
+        /// <summary>An attack entity: the attacker's info, its target, its group, mode and the delay before it lands.</summary>
+        BattleEntity CreateAttackEntityBase(AttackerInfoComponent info, BattleEntity targetE, Vector2 targetPos, int attackGroupEid, float delay, AttackMode attackMode)
+        {
+            var e = _currentBattleContext.CreateEntity();
+            e.AddBattleAttackerInfo(info.Eid, info.WorldEid, info.GDUnit, info.currentActiveSkillIDs, info.FinalAD, info.FinalAP, info.FinalHP,
+                info.FinalCriRate, info.FinalCriDmg, info.FinalADHit, info.FinalAPHit, info.FinalADPene, info.FinalAPPene, info.FinalADIgnoreDef,
+                info.FinalAPIgnoreDef, info.FinalADAmp, info.FinalAPAmp, info.ADRate, info.APRate, info.Team, info.UnitArtInfo, info.LastPosition,
+                info.LastFaceDir, info.IncidentGroupIndex);
+            e.AddBattleTargetInfo(targetE != null ? targetE.id.Value : -1, targetE != null ? targetE.position.Value : targetPos);
+            if (attackGroupEid >= 0) e.AddBattleAttackGroupEid(attackGroupEid);
+            e.AddBattleAttackMode(attackMode);
+            e.AddBattleFaceDir(info.LastFaceDir);
+            e.AddPosition(info.LastPosition);
+            e.AddBattleTimerPreAtkDelay(delay, false);
+            return e;
+        }
+
+        /// <summary>A group that the attacks of one action share; the suspend flag says when its attacks are dropped.</summary>
+        public BattleEntity CreateAttackGroupEntity(int attackerEid, AttackSuspendFlag attackSuspendFlag = AttackSuspendFlag.None)
+        {
+            var groupE = _currentBattleContext.CreateEntity();
+            groupE.AddBattleAttackGroup(attackerEid, attackSuspendFlag);
+            return groupE;
+        }
+
+        /// <summary>The attack resolves through the attack action record with this id.</summary>
+        public void AddAttackAction(BattleEntity attackE, string attackActionID)
+        {
+            if (attackE == null || string.IsNullOrEmpty(attackActionID)) return;
+            attackE.ReplaceBattleAttackActionID(attackActionID);
+        }
+
+        public BattleEntity CreateMeleeAttackEntity(BattleEntity attackerE, BattleEntity targetE, int attackGroupEid, float delay = 0f,
+            AttackMode attackMode = AttackMode.Normal, int atkMaxCnt = 1, bool isMainAttack = false)
+        {
+            var e = CreateAttackEntityBase(BuildAttackerInfo(attackerE), targetE, targetE.position.Value, attackGroupEid, delay, attackMode);
+            e.isBattleMeleeAttack = true;
+            e.isBattleMainAttack = isMainAttack;
+            return e;
+        }
+
+        public BattleEntity CreateFollowFireAttackEntity(BattleEntity attackerE, BattleEntity targetE, int attackGroupEid, float delay = 0f,
+            AttackMode attackMode = AttackMode.Normal, int atkMaxCnt = 1, bool invokedByActiveSkill = false, string customEffectId = null)
+        {
+            return CreateFollowFireAttackEntity(BuildAttackerInfo(attackerE), targetE, attackGroupEid, delay, attackMode, atkMaxCnt, invokedByActiveSkill, customEffectId);
+        }
+
+        /// <summary>A projectile that follows its target and hits it.</summary>
+        public BattleEntity CreateFollowFireAttackEntity(AttackerInfoComponent attackerInfo, BattleEntity targetE, int attackGroupEid, float delay = 0f,
+            AttackMode attackMode = AttackMode.Normal, int atkMaxCnt = 1, bool invokedByActiveSkill = false, string customEffectId = null)
+        {
+            var e = CreateAttackEntityBase(attackerInfo, targetE, targetE.position.Value, attackGroupEid, delay, attackMode);
+            e.AddBattleFollowFireAttack(false, new UnityEngine.Vector2(targetE.position.Value.X, targetE.position.Value.Y));
+            if (!string.IsNullOrEmpty(customEffectId)) e.AddBattleAttackCustomFollowFireProjectile(customEffectId);
+            return e;
+        }
+
+        /// <summary>A splash attack landing at a position; every opponent within the radius is hit.</summary>
+        public BattleEntity CreateSplashAttackEntityByPos(BattleEntity attackerE, int attackGroupEid, Vector2 pos, float valueA, float delayTime = 0f,
+            AttackMode attackMode = AttackMode.Normal, int atkMaxCnt = 1, float yRadius = 0f, bool isMainAttack = false, bool invokedByActiveSkill = false)
+        {
+            var e = CreateAttackEntityBase(BuildAttackerInfo(attackerE), null, pos, attackGroupEid, delayTime, attackMode);
+            e.AddBattleSplashAttack(valueA, yRadius);
+            e.isBattleMainAttack = isMainAttack;
+            return e;
+        }
+
+        /// <summary>A splash attack centred on a target unit.</summary>
+        public BattleEntity CreateSplashAttackEntityByTarget(BattleEntity attackerE, BattleEntity targetE, int attackGroupEid, float radius, float delay = 0f,
+            AttackMode attackMode = AttackMode.Normal, bool isPenetrated = false, int _nOfTargets = 1, float yRadius = 0f, bool isMainAttack = false)
+        {
+            var e = CreateAttackEntityBase(BuildAttackerInfo(attackerE), targetE, targetE.position.Value, attackGroupEid, delay, attackMode);
+            e.AddBattleSplashAttack(radius, yRadius);
+            e.isBattleMainAttack = isMainAttack;
+            return e;
+        }
+
+        /// <summary>An area effect at a position for the units the effect target names (the value is the radius).</summary>
+        public BattleEntity CreateArealEffectByPos(BattleEntity attackerE, int attackGroupEid, Vector2 pos, EffectTarget effectTarget, float radius,
+            float delay = 0f, AttackMode attackMode = AttackMode.Normal, bool isMainAttack = false)
+        {
+            var e = CreateAttackEntityBase(BuildAttackerInfo(attackerE), null, pos, attackGroupEid, delay, attackMode);
+            e.AddBattleArealEffect(effectTarget, radius);
+            e.isBattleMainAttack = isMainAttack;
+            return e;
+        }
+
+        /// <summary>An attack moving from a position along X that hits each unit it passes once, up to the target count.</summary>
+        public BattleEntity CreatePenetrationAttackEntity(BattleEntity attackerE, int attackGroupEid, Vector2 startPos, float atkPosX, float atkMultiHitTime,
+            float delay = 0f, AttackMode attackMode = AttackMode.Normal, int penetrationTargetCount = 1, bool isMainAttack = false)
+        {
+            return CreatePenetrationAttackEntity(BuildAttackerInfo(attackerE), attackGroupEid, startPos, atkPosX, atkMultiHitTime, delay, attackMode, penetrationTargetCount, isMainAttack);
+        }
+
+        public BattleEntity CreatePenetrationAttackEntity(BattleEntity attackerE, int attackGroupEid, Vector2 startPos, Vector2 dirVec, float distance,
+            float delay = 0f, AttackMode attackMode = AttackMode.Normal, int penetrationTargetCount = 1, bool isMainAttack = false)
+        {
+            return CreatePenetrationAttackEntity(BuildAttackerInfo(attackerE), attackGroupEid, startPos, dirVec.X * distance, distance, delay, attackMode, penetrationTargetCount, isMainAttack);
+        }
+
+        public BattleEntity CreatePenetrationAttackEntity(AttackerInfoComponent attackerInfo, int attackGroupEid, Vector2 startPos, float speed, float distance,
+            float delay = 0f, AttackMode attackMode = AttackMode.Normal, int penetrationTargetCount = 1, bool isMainAttack = false)
+        {
+            var e = CreateAttackEntityBase(attackerInfo, null, startPos, attackGroupEid, delay, attackMode);
+            e.ReplacePosition(startPos);
+            e.AddBattlePenetrationAttack(new HashSet<int>());
+            e.AddBattlePeneAttackDistance(startPos.X, Math.Abs(distance), speed);
+            e.AddSpeed(speed);
+            e.isBattleMainAttack = isMainAttack;
+            return e;
+        }
+
+        /// <summary>A heal projectile flying in a curve to an ally.</summary>
+        public BattleEntity CreateCurveHealEntity(AttackerInfoComponent attackerInfo, BattleEntity targetE, int attackGroupEid, float delay,
+            AttackMode attackMode, float flyingTime, string prefabPath = null)
+        {
+            var e = CreateAttackEntityBase(attackerInfo, targetE, targetE.position.Value, attackGroupEid, delay, attackMode);
+            e.isBattleHeal = true;
+            e.AddBattleCurveFireHeal(flyingTime);
+            if (!string.IsNullOrEmpty(prefabPath)) e.AddBattleAttackCustomFollowFireProjectile(prefabPath);
+            return e;
+        }
+
+        public BattleEntity CreateCurveHealEntity(BattleEntity healerE, BattleEntity targetE, int attackGroupEid, float delay,
+            AttackMode attackMode = AttackMode.Skill, float flyingTime = 0.5f, string prefabPath = null)
+        {
+            return CreateCurveHealEntity(BuildAttackerInfo(healerE), targetE, attackGroupEid, delay, attackMode, flyingTime, prefabPath);
+        }
+
+        /// <summary>A missile thrown in a curve at a target, drawn with the given projectile.</summary>
+        public BattleEntity CreateCurveFireAttackEntityWithCustomProjectile(BattleEntity attackerE, BattleEntity targetE, int attackGroupEid, float delay,
+            AttackMode attackMode, string projectileID, int atkMaxCnt = 1, bool isMainAttack = false)
+        {
+            var e = CreateAttackEntityBase(BuildAttackerInfo(attackerE), targetE, targetE.position.Value, attackGroupEid, delay, attackMode);
+            e.AddBattleCurveFireAttack(Math.Max(0.1f, Math.Abs(targetE.position.Value.X - attackerE.position.Value.X) / 10f));
+            if (!string.IsNullOrEmpty(projectileID)) e.AddBattleAttackCustomFollowFireProjectile(projectileID);
+            e.isBattleMainAttack = isMainAttack;
+            return e;
+        }
+
+        /// <summary>A missile thrown in a curve at a position.</summary>
+        public BattleEntity CreateCurveFireAttackEntityWithCustomPositionAndProjectile(BattleEntity attackerE, Vector2 targetPos, int attackGroupEid, float delay,
+            AttackMode attackMode, string projectileID, int atkMaxCnt = 1, bool isMainAttack = false)
+        {
+            var e = CreateAttackEntityBase(BuildAttackerInfo(attackerE), null, targetPos, attackGroupEid, delay, attackMode);
+            e.AddBattleCurveFireAttack(Math.Max(0.1f, Math.Abs(targetPos.X - attackerE.position.Value.X) / 10f));
+            if (!string.IsNullOrEmpty(projectileID)) e.AddBattleAttackCustomFollowFireProjectile(projectileID);
+            e.isBattleMainAttack = isMainAttack;
+            return e;
+        }
+
+        /// <summary>HELENA's chained attack: a following projectile that carries its order in the chain.</summary>
+        public BattleEntity CreateAttackEntity_HELENA(BattleEntity attackerE, BattleEntity targetE, int attackGroupEid, float delay, AttackMode attackMode, int maxOrder, int order)
+        {
+            if (order >= maxOrder) return null;
+            var e = CreateFollowFireAttackEntity(attackerE, targetE, attackGroupEid, delay, attackMode);
+            e.AddBattleHelenaAttack(order);
+            return e;
+        }
+
+        /// <summary>CARMELITA's heal: a heal landing on the most hurt allies, up to the target count.</summary>
+        public List<BattleEntity> CreateHealEntity_CARMELITA(BattleEntity healerE, int attackGroupEid, float delay, AttackMode attackMode, int targetCount)
+        {
+            return GetTargetableUnitsOfTeam(healerE.battleTeam.Value).OrderBy(GetBattleUnitHPRate).Take(targetCount)
+                .Select(targetE =>
+                {
+                    var e = CreateAttackEntityBase(BuildAttackerInfo(healerE), targetE, targetE.position.Value, attackGroupEid, delay, attackMode);
+                    e.isBattleHeal = true;
+                    e.isBattleCarmelitaHeal = true;
+                    return e;
+                }).ToList();
+        }
+
+        /// <summary>HILL's stun splash around a position.</summary>
+        public BattleEntity CreateHILLStunSplashAttack(BattleEntity attackerE, int attackGroupEid, Vector2 pos, float radius, float stunTime, AttackMode attackMode, float delay)
+        {
+            var e = CreateAttackEntityBase(BuildAttackerInfo(attackerE), null, pos, attackGroupEid, delay, attackMode);
+            e.AddBattleHILLStunSplashAttack(radius);
+            e.AddBattleAttackStun(100f, stunTime);
+            return e;
+        }
+
+        /// <summary>D9's return marker: where the digging unit comes back to.</summary>
+        public BattleEntity CreateD9ReturnPositionEntity(BattleEntity d9UnitE, BattleEntity ownerUnitE, string effectID)
+        {
+            var e = _currentBattleContext.CreateEntity();
+            e.AddBattleUnitD9ReturnPosition(d9UnitE.id.Value, ownerUnitE.id.Value);
+            e.AddPosition(ownerUnitE.position.Value);
+            if (!string.IsNullOrEmpty(effectID)) e.AddBattleAttackCustomFollowFireProjectile(effectID);
+            return e;
+        }
+
+        /// <summary>BEATRICE's anchor: thrown at the target, stays, and comes back to her.</summary>
+        public BattleEntity CreateBEATRICEAnchorAttack(BattleEntity attackerE, BattleEntity targetE, int attackGroupEid, float delay, float stayDelay, float extraLength)
+        {
+            var e = CreateAttackEntityBase(BuildAttackerInfo(attackerE), targetE, targetE.position.Value, attackGroupEid, delay, AttackMode.Skill);
+            e.AddBattleBEATRICEAnchorAttack(new UnityEngine.Vector2(targetE.position.Value.X, targetE.position.Value.Y),
+                new UnityEngine.Vector2(attackerE.position.Value.X, attackerE.position.Value.Y), stayDelay, extraLength);
+            return e;
+        }
+
+        /// <summary>The attack also applies an active-effect set (with overrides of duration and value).</summary>
+        public void AppendActiveEffects(BattleEntity attackE, BattleEntity ownerE, string effectSetID, List<Battle.ActiveSkill.ActiveEffectOverride> overrides = null)
+        {
+            var effects = Contexts.Meta.GD.GetList<UnitActiveSkillEffect>(effectSetID);
+            if (effects == null) return;
+            var info = attackE.hasBattleAttackerInfo ? attackE.battleAttackerInfo : BuildAttackerInfo(ownerE);
+            var dataEids = attackE.hasBattleAttackBuffDataLink ? attackE.battleAttackBuffDataLink.DataEids : new List<int>();
+            int i = 0;
+            foreach (var gdEffect in effects)
+            {
+                GetActiveSkillData(gdEffect, out var buffName, out var buffType, out var target, out var statTypeEnum, out var statApplyTypeEnum,
+                    out var duration, out var value, out var durationIncPerLv, out var valueIncPerLv, out var effPrefab, out var psvEffId,
+                    out var isGoodEffect, out var isPermanent);
+                if (overrides != null && i < overrides.Count)
+                {
+                    duration = overrides[i].NewDuration;
+                    value = value * overrides[i].NewValuePct / 100f;
+                }
+                i++;
+                var dataE = _currentBattleContext.CreateEntity();
+                dataE.AddBattleAttackBuffData(buffName, buffType, target, statTypeEnum, statApplyTypeEnum, duration, value, effPrefab, psvEffId,
+                    info.FinalAD, info.FinalAP, info.FinalHP, info.FinalADIgnoreDef, info.FinalAPIgnoreDef, info.FinalADPene, info.FinalAPPene,
+                    info.FinalADAmp, info.FinalAPAmp, info.ADRate, info.APRate, isGoodEffect, isPermanent);
+                dataEids.Add(dataE.id.Value);
+            }
+            attackE.ReplaceBattleAttackBuffDataLink(dataEids);
+            attackE.isBattleAttackTriggerActiveSkillBuff = true;
+        }
+
+        /// <summary>Applies each effect of an active-effect set to the target as the attacker's buff/debuff.</summary>
+        public void ActivateActiveSkillBuffs(string effectSetID, AttackerInfoComponent attackerInfo, BattleEntity targetE,
+            List<Battle.ActiveSkill.ActiveEffectOverride> overrides, int auraEid = -1, float addon = 0f)
+        {
+            if (string.IsNullOrEmpty(effectSetID) || targetE == null) return;
+            var effects = Contexts.Meta.GD.GetList<UnitActiveSkillEffect>(effectSetID);
+            if (effects == null) return;
+            int i = 0;
+            foreach (var gdEffect in effects)
+            {
+                GetActiveSkillData(gdEffect, out var buffName, out var buffType, out var target, out var statTypeEnum, out var statApplyTypeEnum,
+                    out var duration, out var value, out var durationIncPerLv, out var valueIncPerLv, out var effPrefab, out var psvEffId,
+                    out var isGoodEffect, out var isPermanent);
+                if (overrides != null && i < overrides.Count)
+                {
+                    duration = overrides[i].NewDuration;
+                    value = value * overrides[i].NewValuePct / 100f;
+                }
+                i++;
+                CreateBuffInst(buffName, buffType, statTypeEnum, statApplyTypeEnum, duration, value + addon, effPrefab, psvEffId,
+                    attackerInfo.FinalAD, attackerInfo.FinalAP, attackerInfo.FinalHP, attackerInfo.FinalADIgnoreDef, attackerInfo.FinalAPIgnoreDef,
+                    attackerInfo.FinalADPene, attackerInfo.FinalAPPene, attackerInfo.FinalADAmp, attackerInfo.FinalAPAmp, attackerInfo.ADRate, attackerInfo.APRate,
+                    isGoodEffect, isPermanent, attackerInfo.GDUnit != null ? (string)attackerInfo.GDUnit.id_s : null, attackerInfo.Team, targetE, auraEid);
+            }
+        }
+
+        public void ActivateActiveSkillBuffs(string effectSetID, BattleEntity casterE, BattleEntity targetE,
+            List<Battle.ActiveSkill.ActiveEffectOverride> overrides, int auraEid = -1, float addon = 0f)
+        {
+            ActivateActiveSkillBuffs(effectSetID, BuildAttackerInfo(casterE), targetE, overrides, auraEid, addon);
+        }
+
+        /// <summary>An attack lands only while its group has not been suspended by what its flags name.</summary>
+        public bool IsAttackActivationAvail(BattleEntity attackE)
+        {
+            if (attackE.isBattleDestroyed) return false;
+            if (!attackE.hasBattleAttackGroupEid) return true;
+            var groupE = _currentBattleContext.GetEntityWithId(attackE.battleAttackGroupEid.Value);
+            if (groupE == null || !groupE.hasBattleAttackGroup) return true;
+            var flag = groupE.battleAttackGroup.AttackSuspendFlag;
+            var attackerE = _currentBattleContext.GetEntityWithId(groupE.battleAttackGroup.AttackerEid);
+            if ((flag & AttackSuspendFlag.AttackerNotInCombat) != 0 && (attackerE == null || !IsBtlUnitInCombat(attackerE))) return false;
+            if ((flag & AttackSuspendFlag.AttackerDisabled) != 0 && attackerE != null && IsBtlUnitDisabled(attackerE)) return false;
+            if ((flag & AttackSuspendFlag.TargetNotInCombat) != 0 && attackE.hasBattleTargetInfo)
+            {
+                var targetE = _currentBattleContext.GetEntityWithId(attackE.battleTargetInfo.Eid);
+                if (targetE == null || !IsBtlUnitInCombat(targetE)) return false;
+            }
+            return true;
+        }
+
+        /// <summary>Switches on the logic entities that the attack carries.</summary>
+        public void ActivateAttackLogicExtension(BattleEntity attackE)
+        {
+            if (!attackE.hasBattleAttackLogicExtension) return;
+            foreach (var eid in attackE.battleAttackLogicExtension.LogicEids)
+            {
+                var logicE = _currentBattleContext.GetEntityWithId(eid);
+                if (logicE != null && logicE.hasBattleTimerPreAtkDelay) logicE.ReplaceBattleTimerPreAtkDelay(0f, true);
+            }
+        }
+
+        /// <summary>The attack's target if it is still in combat, else null.</summary>
+        public BattleEntity GetAttackTargetEntityForAttackResult(BattleEntity attackE)
+        {
+            if (!attackE.hasBattleTargetInfo) return null;
+            var targetE = _currentBattleContext.GetEntityWithId(attackE.battleTargetInfo.Eid);
+            return targetE != null && IsBtlUnitInCombat(targetE) ? targetE : null;
+        }
+
+        /// <summary>One hit on one target: the attack action's features when it has one, else dodge, damage and area effects.</summary>
+        public void ProcessSingleAttackResult(BattleEntity attackE, BattleEntity targetE)
+        {
+            if (targetE == null || !IsBtlUnitInCombat(targetE)) return;
+            if (attackE.hasBattleAttackActionID)
+            {
+                ProcessAttackActionFeaturesToTarget(attackE, targetE, true);
+                return;
+            }
+            if (!ProcessHitDodge(targetE, attackE)) return;
+            ProcessDamageByAttackEntity(attackE, targetE);
+            ProcessAllArealEffects(attackE, targetE);
+            RecoveryByHit(targetE);
+        }
+
+        /// <summary>A splash: every opponent within the radii of the position takes a single hit.</summary>
+        public void ProcessSplashAttackResult(BattleEntity attackE, float radius, float yRadius, Vector2 targetPos)
+        {
+            var team = attackE.battleAttackerInfo.Team;
+            foreach (var unitE in _units.GetEntities().Where(e => e.battleTeam.Value != team && IsBtlUnitTargetableByOppTeam(e)).ToList())
+            {
+                float dx = unitE.position.Value.X - targetPos.X, dy = unitE.position.Value.Y - targetPos.Y;
+                if (Math.Abs(dx) > radius + (unitE.hasBattleUnitPropertyRadius ? (float)unitE.battleUnitPropertyRadius.Value : 0f)) continue;
+                if (yRadius > 0f && Math.Abs(dy) > yRadius) continue;
+                ProcessSingleAttackResult(attackE, unitE);
+            }
+        }
+
+        public void DestoryAttackEntity(BattleEntity attackE)
+        {
+            attackE.isBattleDestroyed = true;
+        }
+
+        /// <summary>Drops the attacks that the unit has made and not yet landed.</summary>
+        public void CancelAttack(BattleEntity attackerE)
+        {
+            foreach (var attackE in _currentBattleContext.GetEntitiesWithBattleAttackerInfo(attackerE.id.Value).ToList())
+            {
+                if (attackE.hasBattleTimerPreAtkDelay && !attackE.battleTimerPreAtkDelay.Activated && attackE.battleTimerPreAtkDelay.Value > 0f)
+                    attackE.isBattleDestroyed = true;
+            }
+        }
+
+        /// <summary>Stops the unit's current attack and skill sequence.</summary>
+        public void ResetActions(BattleEntity unitE)
+        {
+            CancelAttack(unitE);
+            if (unitE.hasBattleUnitAttackSequence) unitE.RemoveBattleUnitAttackSequence();
+            if (unitE.hasBattleTimerUnitAtkDelay) unitE.RemoveBattleTimerUnitAtkDelay();
+            if (unitE.hasBattleTimerUnitSkillDelay) unitE.RemoveBattleTimerUnitSkillDelay();
+            unitE.isBattleUnitUsingSkill = false;
+            unitE.isBattleUnitUsingNormalAttack = false;
+        }
+
+        #endregion
+    }
 }

@@ -682,7 +682,6 @@ namespace Battle
             e.ReplacePosition(startPos);
             e.AddBattlePenetrationAttack(new HashSet<int>());
             e.AddBattlePeneAttackDistance(startPos.X, Math.Abs(distance), speed);
-            e.AddSpeed(speed);
             e.isBattleMainAttack = isMainAttack;
             return e;
         }
@@ -927,6 +926,264 @@ namespace Battle
             if (unitE.hasBattleTimerUnitSkillDelay) unitE.RemoveBattleTimerUnitSkillDelay();
             unitE.isBattleUnitUsingSkill = false;
             unitE.isBattleUnitUsingNormalAttack = false;
+        }
+
+        #endregion
+    }
+
+    public partial class LogicService
+    {
+        #region CC, push and skills
+
+        /// <summary>Rolls the chance (percent) and, unless the unit is immune, leaves a CC proxy that CCSystem applies.</summary>
+        public bool GenerateCCProxy(CCType ccType, float chancePct, float duration, BattleEntity targetE, int casterEid = -1,
+            Tuple<float, float, float, float> casterStats = null)
+        {
+            if (targetE == null || !IsBtlUnitInCombat(targetE) || duration <= 0f) return false;
+            if (chancePct < 100f && Contexts.Meta.RandomService.Float(_currentBattleContext.battleName.Value, 0f, 100f) >= chancePct) return false;
+            if (IsBtlUnitImmuneToAllCC(targetE) || IsBtlUnitImmuneToCC(targetE, ccType))
+            {
+                targetE.ReplaceBattleEventUnitImmuneCC(ccType);
+                return false;
+            }
+            var proxyE = _currentBattleContext.CreateEntity();
+            proxyE.AddBattleProxyCC(targetE.id.Value, ccType, duration);
+            if (casterEid >= 0) proxyE.AddBattleProxyCCCastUnitEid(casterEid);
+            if (casterStats != null && ccType == CCType.CURSE)
+                proxyE.AddBattleProxyCurseCastUnitData(casterStats.Item1, casterStats.Item2, casterStats.Item3, casterStats.Item4);
+            return true;
+        }
+
+        /// <summary>Each CC that the attack carries is rolled on the target.</summary>
+        public void ProcessCCByAttackEntity(BattleEntity attackE, BattleEntity targetE)
+        {
+            int casterEid = attackE.hasBattleAttackerInfo ? attackE.battleAttackerInfo.Eid : -1;
+            Tuple<float, float, float, float> stats = attackE.hasBattleAttackerInfo
+                ? new Tuple<float, float, float, float>(attackE.battleAttackerInfo.FinalAD, attackE.battleAttackerInfo.FinalAP, attackE.battleAttackerInfo.ADRate, attackE.battleAttackerInfo.APRate)
+                : null;
+            if (attackE.hasBattleAttackStun) GenerateCCProxy(CCType.STUN, Math.Max(0f, attackE.battleAttackStun.Pct - GetStunDecreasePct(targetE.id.Value)), attackE.battleAttackStun.Duration, targetE, casterEid, stats);
+            if (attackE.hasBattleAttackAirborne) GenerateCCProxy(CCType.AIRBORNE, attackE.battleAttackAirborne.Pct, attackE.battleAttackAirborne.Duration, targetE, casterEid, stats);
+            if (attackE.hasBattleAttackBanish) GenerateCCProxy(CCType.BANISH, attackE.battleAttackBanish.Pct, attackE.battleAttackBanish.Duration, targetE, casterEid, stats);
+            if (attackE.hasBattleAttackCharm) GenerateCCProxy(CCType.CHARM, attackE.battleAttackCharm.Pct, attackE.battleAttackCharm.Duration, targetE, casterEid, stats);
+            if (attackE.hasBattleAttackCurse) GenerateCCProxy(CCType.CURSE, attackE.battleAttackCurse.Pct, attackE.battleAttackCurse.Duration, targetE, casterEid, stats);
+            if (attackE.hasBattleAttackDisarm) GenerateCCProxy(CCType.DISARM, attackE.battleAttackDisarm.Pct, attackE.battleAttackDisarm.Duration, targetE, casterEid, stats);
+            if (attackE.hasBattleAttackEnlarge) GenerateCCProxy(CCType.ENLARGE, attackE.battleAttackEnlarge.Pct, attackE.battleAttackEnlarge.Duration, targetE, casterEid, stats);
+            if (attackE.hasBattleAttackFear) GenerateCCProxy(CCType.FEAR, attackE.battleAttackFear.Pct, attackE.battleAttackFear.Duration, targetE, casterEid, stats);
+            if (attackE.hasBattleAttackPuppet) GenerateCCProxy(CCType.PUPPET, attackE.battleAttackPuppet.Pct, attackE.battleAttackPuppet.Duration, targetE, casterEid, stats);
+            if (attackE.hasBattleAttackShackle) GenerateCCProxy(CCType.SHACKLE, attackE.battleAttackShackle.Pct, attackE.battleAttackShackle.Duration, targetE, casterEid, stats);
+            if (attackE.hasBattleAttackShrink) GenerateCCProxy(CCType.SHRINK, attackE.battleAttackShrink.Pct, attackE.battleAttackShrink.Duration, targetE, casterEid, stats);
+            if (attackE.hasBattleAttackSilence) GenerateCCProxy(CCType.SILENCE, attackE.battleAttackSilence.Pct, attackE.battleAttackSilence.Duration, targetE, casterEid, stats);
+            if (attackE.hasBattleAttackSleep) GenerateCCProxy(CCType.SLEEP, attackE.battleAttackSleep.Pct, attackE.battleAttackSleep.Duration, targetE, casterEid, stats);
+            if (attackE.hasBattleAttackTaunt) GenerateCCProxy(CCType.TAUNT, attackE.battleAttackTaunt.Pct, attackE.battleAttackTaunt.Duration, targetE, casterEid, stats);
+            if (attackE.hasBattleAttackHILLStun) GenerateCCProxy(CCType.HILL_STUN, 100f, attackE.battleAttackHILLStun.Duration, targetE, attackE.battleAttackHILLStun.HILLEid, stats);
+        }
+
+        /// <summary>Pushes the target away from the attacker by the distance over the time.</summary>
+        public void ProcessNormalPush(BattleEntity attackE, BattleEntity targetE, float time, float distance)
+        {
+            if (targetE == null || time <= 0f || IsBtlUnitCCBanished(targetE) || targetE.hasBattleUnitStatusSuperArmor) return;
+            var fromX = attackE.hasBattleAttackerInfo ? attackE.battleAttackerInfo.LastPosition.X : attackE.position.Value.X;
+            float dir = targetE.position.Value.X >= fromX ? 1f : -1f;
+            var proxyE = _currentBattleContext.CreateEntity();
+            proxyE.AddBattleProxyPush(targetE.id.Value, time, dir * distance / time);
+        }
+
+        /// <summary>The unit dashes to a position within the duration.</summary>
+        public void ProcessUnitDash(BattleEntity unitE, Vector2 targetPos, float duration)
+        {
+            if (duration <= 0f) { unitE.ReplacePosition(new Vector2(targetPos.X, unitE.position.Value.Y)); return; }
+            var proxyE = _currentBattleContext.CreateEntity();
+            proxyE.AddBattleProxyPush(unitE.id.Value, duration, (targetPos.X - unitE.position.Value.X) / duration);
+        }
+
+        /// <summary>The unit's active skill is ready: it has one, its cooltime has run out, and nothing forbids skills.</summary>
+        public bool IsActiveSkillTriggered(BattleEntity unitE)
+        {
+            return unitE.hasBattleActiveSkillCurrentID && unitE.battleActiveSkillCurrentID.IDs.Count > 0
+                && unitE.hasBattleActiveSkillCooltime && unitE.battleActiveSkillCooltime.Value <= 0f
+                && !unitE.isBattleTestUnitFreezeSkillAttack
+                && !IsBtlUnitSkillAttackForbidden(unitE);
+        }
+
+        /// <summary>A skill with a cooltime is ready (whatever forbids it now).</summary>
+        public bool IsCooltimeTypeSkillTriggered(BattleEntity unitE)
+        {
+            return unitE.hasBattleActiveSkillCurrentID && unitE.battleActiveSkillCurrentID.IDs.Count > 0
+                && unitE.hasBattleActiveSkillCooltime && unitE.battleActiveSkillCooltime.Value <= 0f;
+        }
+
+        /// <summary>The skill entity that the skill systems pick up; the cooltime starts again.</summary>
+        public BattleEntity CreateActiveSkillTriggeredEntity(BattleEntity unitE, BattleEntity targetE, int skillIndex)
+        {
+            var ids = unitE.battleActiveSkillCurrentID.IDs;
+            var skillID = ids[Math.Min(Math.Max(0, skillIndex), ids.Count - 1)];
+            var skillE = _currentBattleContext.CreateEntity();
+            skillE.AddBattleActiveSkillTriggered(unitE.id.Value, skillID);
+            if (targetE != null) skillE.AddBattleTargetInfo(targetE.id.Value, targetE.position.Value);
+            var delays = unitE.hasBattleUnitPropertyPreSkillDelay ? unitE.battleUnitPropertyPreSkillDelay.DelayList : null;
+            skillE.AddBattleTimerPreSkillDelay(delays != null && delays.Count > 0 ? (float)delays[Math.Min(Math.Max(0, skillIndex), delays.Count - 1)] : 0f);
+            unitE.ReplaceBattleActiveSkillCooltime(unitE.hasBattleFinalStatCooltime ? unitE.battleFinalStatCooltime.Value : 0f);
+            unitE.isBattleUnitUsingSkill = true;
+            return skillE;
+        }
+
+        #endregion
+
+        #region Units: spawn, move, remove
+
+        /// <summary>The party this battle plays with, for a team: the user's party for the left team, the enemy party for the right.</summary>
+        WorldEntity GetPartyOfTeam(TeamType team)
+        {
+            string partyID = _currentBattleManagerContext.btlMgrPartyType.Value.ToString();
+            return team == TeamType.Left ? Contexts.WorldInstService.GetUserParty(partyID) : Contexts.WorldInstService.GetEnemyParty(partyID);
+        }
+
+        /// <summary>The spawn list of a playable team: its in-field units (else its party's units), each at the spawner's spawn position.</summary>
+        public void GenerateSpawnListForPlayableUnit(BattleEntity spawnerE)
+        {
+            var team = spawnerE.battleTeam.Value;
+            List<int> worldEids = null;
+            var inFieldE = GetInFieldUnitsEntity(team);
+            if (inFieldE != null && inFieldE.battleDeckInFieldUnits.WorldEids.Any(eid => eid >= 0))
+                worldEids = inFieldE.battleDeckInFieldUnits.WorldEids.Where(eid => eid >= 0).ToList();
+            else
+            {
+                var partyE = GetPartyOfTeam(team);
+                worldEids = partyE != null ? partyE.worldPartyUnitEids.Value.Where(eid => eid >= 0).ToList() : new List<int>();
+            }
+            var list = worldEids.Select(eid => new UnitSpawnData(eid, false, GetGenPos(_currentBattleContext.battleName.Value, spawnerE))).ToList();
+            spawnerE.ReplaceBattleUnitSpawnList(list);
+        }
+
+        /// <summary>Creates the battle unit of one spawn entry on the spawner's team.</summary>
+        public BattleEntity SpawnUnit(UnitSpawnData data, BattleEntity spawnerE)
+        {
+            var worldE = Contexts.World.GetEntityWithId(data.WorldEid);
+            if (worldE == null || !worldE.hasWorldGDUnit) return null;
+            string unitID = worldE.worldGDUnit.GDUnit.id_s;
+            var unitE = spawnerE.battleTeam.Value == TeamType.Left
+                ? Contexts.Meta.EntityService.CreateUserUnit(_currentBattleContext, unitID, data.GenPos, worldE)
+                : Contexts.Meta.EntityService.CreateEnemyUnit(_currentBattleContext, unitID, data.GenPos, data.IsBoss, worldE);
+            if (unitE == null) return null;
+            if (data.CustomHP >= 0) unitE.ReplaceBattleCurHP(data.CustomHP);
+            if (data.IsBoss) _currentBattleManagerContext.ReplaceBtlMgrStageBossAppeared(unitE.id.Value);
+            return unitE;
+        }
+
+        /// <summary>Removes a unit from the battle with what belongs to it (its statuses and effect instances).</summary>
+        public void DestroyBattleUnit(BattleEntity unitE)
+        {
+            RemoveBtlUnitAllSubStatus(unitE);
+            foreach (var instE in _currentBattleContext.GetEntitiesWithBattleActiveSkillBuffDebuffInst(unitE.id.Value).ToList()) instE.isBattleDestroyed = true;
+            foreach (var instE in _currentBattleContext.GetEntitiesWithBattleActiveSkillDotDamage(unitE.id.Value).ToList()) instE.isBattleDestroyed = true;
+            foreach (var instE in _currentBattleContext.GetEntitiesWithBattleUnitPassiveEffectOwnerEid(unitE.id.Value).ToList()) instE.isBattleDestroyed = true;
+            unitE.isBattleDestroyed = true;
+        }
+
+        /// <summary>Walks toward the move target (or the opposite side) at the final move speed; stops in attack range or when moving is forbidden.</summary>
+        public void ProcessMoveLogicByMoveType(BattleEntity unitE)
+        {
+            var targetE = unitE.hasBattleUnitMoveTargetEid ? _currentBattleContext.GetEntityWithId(unitE.battleUnitMoveTargetEid.Value) : null;
+            if (IsBtlUnitMoveForbidden(unitE) || unitE.isBattleTestUnitFreezeMove || (targetE != null && IsTargetInAtkRange(unitE, targetE)))
+            {
+                StopUnit(unitE);
+                return;
+            }
+            float dir = targetE != null ? Math.Sign(targetE.position.Value.X - unitE.position.Value.X) : (unitE.battleTeam.Value == TeamType.Left ? 1f : -1f);
+            if (dir == 0f) dir = unitE.battleTeam.Value == TeamType.Left ? 1f : -1f;
+            float speed = unitE.hasBattleFinalStatMoveSpeed ? (float)unitE.battleFinalStatMoveSpeed.Value : 0f;
+            if (unitE.hasBattleUnitMoveSpeedRate) speed *= unitE.battleUnitMoveSpeedRate.Value;
+            if (unitE.battleGDUnit.GDUnit.moveType == UnitMoveType.ASSASSIN && targetE == null) speed *= 2f;
+            unitE.ReplaceSpeed(dir * speed);
+            var faceDir = dir > 0 ? DirX.Right : DirX.Left;
+            if (!unitE.hasBattleFaceDir || unitE.battleFaceDir.Value != faceDir) unitE.ReplaceBattleFaceDir(faceDir);
+        }
+
+        /// <summary>An assassin appears behind its target (on the target's far side, at the attack reach).</summary>
+        public void DoAssassinWarp(BattleEntity unitE)
+        {
+            var targetE = _currentBattleContext.GetEntityWithId(unitE.battleUnitAggroEid.Value);
+            if (targetE == null) return;
+            var from = unitE.position.Value;
+            float side = targetE.battleTeam.Value == TeamType.Left ? -1f : 1f;
+            float reach = ApplyUnitDistCorrection((float)unitE.battleUnitPropertyRadius.Value + (float)targetE.battleUnitPropertyRadius.Value);
+            var to = new Vector2(LimitXPosBySpawners(targetE.position.Value.X + side * reach), from.Y);
+            unitE.ReplacePosition(to);
+            unitE.ReplaceBattleFaceDir(side > 0 ? DirX.Left : DirX.Right);
+            unitE.ReplaceBattleEventUnitAssassinMoved(from, to);
+        }
+
+        /// <summary>The two fronts have come within the longest attack range of the field.</summary>
+        public bool IsSlotPointMoveThresholdMet()
+        {
+            var left = GetSpearheadUnit(TeamType.Left);
+            var right = GetSpearheadUnit(TeamType.Right);
+            if (left == null || right == null) return false;
+            float maxRange = _units.GetEntities().Where(e => e.hasBattleFinalStatAtkRange).Select(e => (float)e.battleFinalStatAtkRange.Value).DefaultIfEmpty(0f).Max();
+            return Math.Abs(right.position.Value.X - left.position.Value.X) <= maxRange;
+        }
+
+        #endregion
+
+        #region Passive effects
+
+        /// <summary>A passive effect instance of a unit, for the effect systems: its data, owner, and trigger when it has one.</summary>
+        public BattleEntity CreatePassiveEffectEntity(PassiveEffect gdPsvEff, PassiveEffectType type, BattleEntity ownerUnitE, WorldEntity sourceE,
+            int auraEid, bool isOFD, bool isGlobal, HashSet<ObscuredInt> triggerUnitWorldEids)
+        {
+            var instE = _currentBattleContext.CreateEntity();
+            instE.AddBattleUnitPassiveEffectData(gdPsvEff);
+            instE.AddBattleUnitPassiveEffectOwnerEid(ownerUnitE.id.Value);
+            if (ownerUnitE.hasBattleUnitWorldEid) instE.AddBattleUnitPassiveEffectOwnerWorldEid(ownerUnitE.battleUnitWorldEid.Value);
+            instE.AddBattleUnitPassiveEffectOwnerPartyTeam(ownerUnitE.battleTeam.Value);
+            if (type == PassiveEffectType.TRIGGER && gdPsvEff is PassiveEffect_TRIGGER gdTrigger)
+            {
+                instE.AddBattleUnitPassiveEffectTrigger(gdTrigger.ConditionType, gdTrigger);
+                instE.AddBattleUnitPassiveEffectTriggerCount(0);
+                if (triggerUnitWorldEids != null) instE.AddBattleUnitPassiveEffectTriggerUnitWorldEid(triggerUnitWorldEids);
+            }
+            if (auraEid >= 0) instE.AddBattleAuraEid(auraEid);
+            return instE;
+        }
+
+        /// <summary>Fires a trigger passive effect once: its effect set is applied to its owner.</summary>
+        public void ProcessPassiveEffect_TRIGGER(BattleEntity instE, BattleEntity targetE)
+        {
+            if (!instE.hasBattleUnitPassiveEffectTrigger) return;
+            var ownerE = _currentBattleContext.GetEntityWithId(instE.battleUnitPassiveEffectOwnerEid.Value);
+            if (ownerE == null || !IsBtlUnitInCombat(ownerE)) return;
+            var gd = instE.battleUnitPassiveEffectTrigger.Data;
+            ActivateActiveSkillBuffs(gd.activeEffectSetID_s, ownerE, targetE ?? ownerE, null);
+            if (instE.hasBattleUnitPassiveEffectTriggerCount)
+                instE.ReplaceBattleUnitPassiveEffectTriggerCount(instE.battleUnitPassiveEffectTriggerCount.Value + 1);
+        }
+
+        /// <summary>A unit of the team died: the trigger passive effects that count deaths count one more.</summary>
+        public void IncreasePsvEffTriggerUnitDeadCount(TeamType team)
+        {
+            foreach (var instE in _currentBattleContext.GetGroup(BattleMatcher.AllOf(BattleMatcher.BattleUnitPassiveEffectTrigger, BattleMatcher.BattleUnitPassiveEffectOwnerPartyTeam)).GetEntities())
+            {
+                var condition = instE.battleUnitPassiveEffectTrigger.ConditionType;
+                bool sameTeam = instE.battleUnitPassiveEffectOwnerPartyTeam.Value == team;
+                if (!(condition == PsvEff_TRIGGER_ConditionType.ALLY_DEAD && sameTeam) && !(condition == PsvEff_TRIGGER_ConditionType.ENEMY_DEAD && !sameTeam)) continue;
+                instE.ReplaceBattleUnitPassiveEffectTriggerCount(instE.hasBattleUnitPassiveEffectTriggerCount ? instE.battleUnitPassiveEffectTriggerCount.Value + 1 : 1);
+            }
+        }
+
+        /// <summary>The unit's trigger counts and timers are kept on its deck entry, so they go on when it joins again.</summary>
+        public void CopyTriggerDataFromUnitToDeck(BattleEntity battleUnitE, BattleEntity battleDeckUnitE)
+        {
+            var counts = new Dictionary<PassiveEffect_TRIGGER, ObscuredInt>();
+            var timers = new Dictionary<PassiveEffect_TRIGGER, ObscuredFloat>();
+            foreach (var instE in _currentBattleContext.GetEntitiesWithBattleUnitPassiveEffectOwnerEid(battleUnitE.id.Value))
+            {
+                if (!instE.hasBattleUnitPassiveEffectTrigger) continue;
+                var gd = instE.battleUnitPassiveEffectTrigger.Data;
+                if (instE.hasBattleUnitPassiveEffectTriggerCount) counts[gd] = instE.battleUnitPassiveEffectTriggerCount.Value;
+                if (instE.hasBattleUnitPassiveEffectTriggerTimer) timers[gd] = instE.battleUnitPassiveEffectTriggerTimer.Value;
+            }
+            battleDeckUnitE.ReplaceBattleUnitPassiveEffectTriggerCountStash(counts);
+            battleDeckUnitE.ReplaceBattleUnitPassiveEffectTriggerTimerStash(timers);
         }
 
         #endregion

@@ -816,7 +816,7 @@ namespace Battle
             var passiveEs = GetPsvEffInstEsForUnit(unitE);
             var battleName = _currentBattleContext.battleName.Value;
             var immuneEsForCCType = passiveEs.Where(e =>
-                e.battleUnitPassiveEffectImmuneTo.ImmuneTo == GetImmuneTypeByCCType(ccType));
+                e.battleUnitPassiveEffectImmuneTo.ImmuneType == GetImmuneTypeByCCType(ccType));
 
             if (immuneEsForCCType.Any())
             {
@@ -840,7 +840,7 @@ namespace Battle
             var passiveEs = GetPsvEffInstEsForUnit(unitE);
             var battleName = _currentBattleContext.battleName.Value;
             var immuneEsForCCType = passiveEs.Where(e =>
-                e.battleUnitPassiveEffectImmuneTo.ImmuneTo == ImmuneType.Dot);
+                e.battleUnitPassiveEffectImmuneTo.ImmuneType == ImmuneType.Dot);
 
             if (immuneEsForCCType.Any())
             {

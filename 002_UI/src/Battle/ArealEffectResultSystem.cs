@@ -97,7 +97,7 @@ namespace Battle
                                     
                                     _battleContext.LogicService.ProcessAllArealEffects(entityRETR, unit);
                                     _battleContext.LogicService.ProcessActiveSkillBuffByAttackEntity(entityRETR, unit);
-                                    _battleContext.LogicService.ProcessAttackActionFeaturesToTarget(entityRETR, unit);
+                                    _battleContext.LogicService.ProcessAttackActionFeaturesToTarget(entityRETR, unit, false);
                                 }
                             }
                         }

@@ -213,10 +213,11 @@ namespace Battle
             return (unitE != null && unitE.hasBattleFinalStatCridRes ? (float)unitE.battleFinalStatCridRes.Value : 0f) + fromPsv;
         }
 
-        /// <summary>An immunity's summed chance is capped at 100 percent.</summary>
-        public float ApplyImmuneToCCTypeChance(float chancePct)
+        /// <summary>Rolls an immunity's summed chance (percent, capped at 100): true when the unit resists.</summary>
+        public bool ApplyImmuneToCCTypeChance(float chancePct)
         {
-            return Math.Min(100f, Math.Max(0f, chancePct));
+            float chance = Math.Min(100f, Math.Max(0f, chancePct));
+            return chance >= 100f || (chance > 0f && Contexts.Meta.RandomService.Float(_currentBattleContext.battleName.Value, 0f, 100f) < chance);
         }
 
         public List<BattleEntity> GetOFDPassiveEffectInstEs(IMatcher<BattleEntity> matcher)
@@ -273,10 +274,11 @@ namespace Battle
         }
 
         /// <summary>A damage proxy that DamageSystem applies to the target.</summary>
-        public BattleEntity CreateBattleProxyDamage(long ad, long ap, string attackerUnitID, TeamType attackerTeam, int targetEid, bool isCritical, int incidentGroupIndex = -1)
+        public BattleEntity CreateBattleProxyDamage(long ad, long ap, string attackerUnitID, TeamType attackerTeam, int targetEid, bool isCritical, int incidentGroupIndex = -1, bool isTrueDamage = false)
         {
             var proxyE = _currentBattleContext.CreateEntity();
             proxyE.AddBattleProxyDamage(ad, ap, attackerTeam, attackerUnitID, targetEid, isCritical);
+            proxyE.isBattleProxyTrueDamage = isTrueDamage;
             if (incidentGroupIndex >= 0) proxyE.AddBattleProxyDamageIncidentGroupIndex(incidentGroupIndex);
             return proxyE;
         }
@@ -652,6 +654,13 @@ namespace Battle
             return e;
         }
 
+        /// <summary>The same splash, called with the candidate-refresh flag and the hit count by name.</summary>
+        public BattleEntity CreateSplashAttackEntityByTarget(BattleEntity attackerE, BattleEntity targetE, int attackGroupEid, float radius, float delay,
+            AttackMode attackMode, bool isTargetCandidatesRefreshedOnEachUpdate, int atkMaxCnt)
+        {
+            return CreateSplashAttackEntityByTarget(attackerE, targetE, attackGroupEid, radius, delay, attackMode, isTargetCandidatesRefreshedOnEachUpdate, atkMaxCnt, 0f, false);
+        }
+
         /// <summary>An area effect at a position for the units the effect target names (the value is the radius).</summary>
         public BattleEntity CreateArealEffectByPos(BattleEntity attackerE, int attackGroupEid, Vector2 pos, EffectTarget effectTarget, float radius,
             float delay = 0f, AttackMode attackMode = AttackMode.Normal, bool isMainAttack = false)
@@ -734,17 +743,14 @@ namespace Battle
             return e;
         }
 
-        /// <summary>CARMELITA's heal: a heal landing on the most hurt allies, up to the target count.</summary>
-        public List<BattleEntity> CreateHealEntity_CARMELITA(BattleEntity healerE, int attackGroupEid, float delay, AttackMode attackMode, int targetCount)
+        /// <summary>CARMELITA's heal: a heal missile whose ally target is chosen when it fires (HealMissileActivationSystem), aimed first at the most hurt of the targetCount candidates.</summary>
+        public BattleEntity CreateHealEntity_CARMELITA(BattleEntity healerE, int attackGroupEid, float delay, AttackMode attackMode, int targetCount)
         {
-            return GetTargetableUnitsOfTeam(healerE.battleTeam.Value).OrderBy(GetBattleUnitHPRate).Take(targetCount)
-                .Select(targetE =>
-                {
-                    var e = CreateAttackEntityBase(BuildAttackerInfo(healerE), targetE, targetE.position.Value, attackGroupEid, delay, attackMode);
-                    e.isBattleHeal = true;
-                    e.isBattleCarmelitaHeal = true;
-                    return e;
-                }).ToList();
+            var targetE = GetTargetableUnitsOfTeam(healerE.battleTeam.Value).OrderBy(GetBattleUnitHPRate).Take(Math.Max(1, targetCount)).FirstOrDefault();
+            var e = CreateAttackEntityBase(BuildAttackerInfo(healerE), targetE, targetE != null ? targetE.position.Value : healerE.position.Value, attackGroupEid, delay, attackMode);
+            e.isBattleHeal = true;
+            e.isBattleCarmelitaHeal = true;
+            return e;
         }
 
         /// <summary>HILL's stun splash around a position.</summary>
@@ -831,7 +837,7 @@ namespace Battle
         }
 
         public void ActivateActiveSkillBuffs(string effectSetID, BattleEntity casterE, BattleEntity targetE,
-            List<Battle.ActiveSkill.ActiveEffectOverride> overrides, int auraEid = -1, float addon = 0f)
+            List<Battle.ActiveSkill.ActiveEffectOverride> overrides = null, int auraEid = -1, float addon = 0f)
         {
             ActivateActiveSkillBuffs(effectSetID, BuildAttackerInfo(casterE), targetE, overrides, auraEid, addon);
         }

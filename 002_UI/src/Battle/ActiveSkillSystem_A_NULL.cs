@@ -91,7 +91,7 @@ namespace Battle
                 // Only non-monster-type animations get a proxy pause, and never in idle battle.
                 if (!skillOwnerE.battleGDUnit.GDUnit.IsMonsterTypeAnim())
                 {
-                    if (_battleContext.battleName.Value != BattleName.IdleBattle.ToString())
+                    if (_battleContext.battleName.Value != BattlePartyType.IdleBattle.ToString())
                         _battleManagerContext.CreateEntity().AddBtlMgrProxyPauseBySkill(false, false, skillOwnerE.id.Value);
                 }
 

@@ -29,7 +29,7 @@ namespace Battle
                         UnitActiveSkill skillJsonData = _gdSkillDic[skillID];
                         
                         // 组合模式攻击
-                        BattleEntity group = _battleContext.LogicService.CreateAttackGroupEntity(owner.id.Value, GameEnums.AttackSuspendFlag.ATTACKER_AND_TARGET);
+                        BattleEntity group = _battleContext.LogicService.CreateAttackGroupEntity(owner.id.Value, Battle.AttackSuspendFlag.ATTACKER_AND_TARGET);
                         var attack = _battleContext.LogicService.CreateFollowFireAttackEntity(owner, target, group.id.Value, 0, GameEnums.AttackMode.REMOTE, 1, true, SkinViewEffectSO.GetStatic(owner.battleGDUnit.GDUnit.PrefabGroup).GetEffectIDForSkin(owner.battleGDUnit.GDUnit.ViewID,"MISSILE_ID"));
                         // The flat skill bonus is zero, so damage comes only from the max-HP share
                         // below.

@@ -62,7 +62,7 @@ namespace Battle
                 var valueA = (float)jsonActiveSkill.valueA_s / 100; // 普通攻擊 X% 傷害
                 // The hit is delayed by the full untargetable window, so the caster is never
                 // targetable while the strike is in flight.
-                var skillAtkforceUp = ProcessSimpleMeleeAttackToOneTargetType(ownUnitEntity, tgtUnitEntity, valueA, delayTime: nonTargetTime, hitEffectType: UnitHitEffectType.Ranged);
+                var skillAtkforceUp = ProcessSimpleMeleeAttackToOneTargetType(ownUnitEntity, tgtUnitEntity, valueA, null, preDelay: nonTargetTime, unitHitEffectType: UnitHitEffectType.Ranged);
                
 
                 // 附加屬性

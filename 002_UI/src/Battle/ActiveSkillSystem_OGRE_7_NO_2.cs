@@ -43,7 +43,7 @@ namespace Battle
                         // The same list is passed as both hit-effect arguments, so both play the
                         // skin's "DEBUFF_EFF" effect.
                         var hitEffects = new List<string>(){ skinViewEffectSO.GetEffectIDForSkin(owner.battleGDUnit.GDUnit.ViewID,"DEBUFF_EFF") };
-                        attack.ReplaceBattleAttackUnitHitEffect(hitEffects, hitEffects, GameEnums.UnitHitEffectType.UNIT_HIT_MANUAL);
+                        attack.ReplaceBattleAttackUnitHitEffect(hitEffects, hitEffects, Battle.UnitHitEffectType.UNIT_HIT_MANUAL);
                         
                         _battleContext.LogicService.AddAttackAction(attack, skillJsonData.attackActionA_s);
                     }

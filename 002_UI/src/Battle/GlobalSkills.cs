@@ -100,7 +100,7 @@ namespace Battle
             _units = _battleContext.GetGroup(BattleMatcher.BattleUnit);
 
             _skillID = skillID;
-            _gdSkill = Contexts.Meta.GD.Get<GlobalSkill>(_skillID);
+            _gdSkill = Contexts.Meta.GD.Get<GameData.JsonObject.GlobalSkill>(_skillID);
         }
 
         #region Entitas Functions

@@ -288,3 +288,15 @@ namespace Battle
         }
     }
 }
+
+namespace Battle
+{
+    /// <summary>
+    /// Zone numbers of the battle waves that the attack state checks for its tutorial events.
+    /// </summary>
+    public static class E_BtlWaveZoneType
+    {
+        public const int TUTORIAL = 0;
+        public const int CHAPTER1 = 1;
+    }
+}

@@ -82,7 +82,7 @@ namespace Battle.Carmelita
                 
                 entity.AddBattleTargetInfo(targetUnit.id.Value, targetUnit.position.Value);
 
-                Unit gdUnit = entity.battleAttackerInfo.GDUnit;
+                GameData.JsonObject.Unit gdUnit = entity.battleAttackerInfo.GDUnit;
                 
                 string audioID = SkinViewEffectSO
                     .GetStatic(gdUnit.PrefabGroup)

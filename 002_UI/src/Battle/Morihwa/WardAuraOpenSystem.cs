@@ -32,7 +32,7 @@ namespace Battle.Morihwa
             foreach (var entity in entities) {
                 ObscuredString wardOwnerUnitID = entity.battleWard.OwnerUnitID;
                 ObscuredInt dishIndex = entity.battleUnitMORIHWADishIndex.Value;
-                Unit ownerUnit = Contexts.GameData.GetUnit(wardOwnerUnitID);
+                GameData.JsonObject.Unit ownerUnit = Contexts.GameData.GetUnit(wardOwnerUnitID);
                 UnitActionValue mInf = Contexts.GameData.GetUnitActionValue(ownerUnit);
                 Vector2 centerPos = entity.position.Value;
                 ObscuredFloat attackTickADamageRatio = mInf.valueK_s;

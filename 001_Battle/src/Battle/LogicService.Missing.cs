@@ -1194,4 +1194,25 @@ namespace Battle
 
         #endregion
     }
+
+    public partial class LogicService
+    {
+        /// <summary>Ends HILL's stun on one unit and lifts what it forbade.</summary>
+        public void RemoveHILLStun(BattleEntity unitE)
+        {
+            if (!unitE.hasBattleUnitStatusHILLStun) return;
+            unitE.RemoveBattleUnitStatusHILLStun();
+            if (!IsBtlUnitHasAnyNormalAttackForbiddenCC(unitE)) unitE.isBattleUnitNormalAttackForbidden = false;
+            if (!IsBtlUnitHasAnySkillAttackForbiddenCC(unitE)) unitE.ReplaceBattleUnitSkillAttackForbidden(false);
+        }
+
+        /// <summary>HILL lets go: every unit held by this HILL's stun is released.</summary>
+        public void HILL_ReleaseStun(BattleEntity hillE)
+        {
+            foreach (var unitE in _currentBattleContext.GetGroup(BattleMatcher.BattleUnitStatusHILLStun).GetEntities())
+            {
+                if (unitE.battleUnitStatusHILLStun.HILLEid == hillE.id.Value) RemoveHILLStun(unitE);
+            }
+        }
+    }
 }

@@ -748,6 +748,8 @@ namespace Battle
         {
             var targetE = GetTargetableUnitsOfTeam(healerE.battleTeam.Value).OrderBy(GetBattleUnitHPRate).Take(Math.Max(1, targetCount)).FirstOrDefault();
             var e = CreateAttackEntityBase(BuildAttackerInfo(healerE), targetE, targetE != null ? targetE.position.Value : healerE.position.Value, attackGroupEid, delay, attackMode);
+            // HealMissileActivationSystem picks the target when the missile fires.
+            e.RemoveBattleTargetInfo();
             e.isBattleHeal = true;
             e.isBattleCarmelitaHeal = true;
             return e;
@@ -776,6 +778,9 @@ namespace Battle
         public BattleEntity CreateBEATRICEAnchorAttack(BattleEntity attackerE, BattleEntity targetE, int attackGroupEid, float delay, float stayDelay, float extraLength)
         {
             var e = CreateAttackEntityBase(BuildAttackerInfo(attackerE), targetE, targetE.position.Value, attackGroupEid, delay, AttackMode.Skill);
+            // BEATRICEAnchorActivationSystem sets the facing when the anchor is thrown.
+            e.RemoveBattleFaceDir();
+            e.AddBattleBEATRICEAnchorAttackState(BEATRICEAnchorAttackState.PREPARE);
             e.AddBattleBEATRICEAnchorAttack(new UnityEngine.Vector2(targetE.position.Value.X, targetE.position.Value.Y),
                 new UnityEngine.Vector2(attackerE.position.Value.X, attackerE.position.Value.Y), stayDelay, extraLength);
             return e;

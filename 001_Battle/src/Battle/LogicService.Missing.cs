@@ -1151,6 +1151,8 @@ namespace Battle
             {
                 instE.AddBattleUnitPassiveEffectTrigger(gdTrigger.ConditionType, gdTrigger);
                 instE.AddBattleUnitPassiveEffectTriggerCount(0);
+                if (gdTrigger.ConditionType == PsvEff_TRIGGER_ConditionType.AFTER_TIME || gdTrigger.ConditionType == PsvEff_TRIGGER_ConditionType.TIME_LOOP)
+                    instE.AddBattleUnitPassiveEffectTriggerTimer(gdTrigger.conditionValue_s);
                 if (triggerUnitWorldEids != null) instE.AddBattleUnitPassiveEffectTriggerUnitWorldEid(triggerUnitWorldEids);
             }
             if (auraEid >= 0) instE.AddBattleAuraEid(auraEid);
@@ -1165,8 +1167,6 @@ namespace Battle
             if (ownerE == null || !IsBtlUnitInCombat(ownerE)) return;
             var gd = instE.battleUnitPassiveEffectTrigger.Data;
             ActivateActiveSkillBuffs(gd.activeEffectSetID_s, ownerE, targetE ?? ownerE, null);
-            if (instE.hasBattleUnitPassiveEffectTriggerCount)
-                instE.ReplaceBattleUnitPassiveEffectTriggerCount(instE.battleUnitPassiveEffectTriggerCount.Value + 1);
         }
 
         /// <summary>A unit of the team died: the trigger passive effects that count deaths count one more.</summary>

@@ -4,6 +4,7 @@ using CodeStage.AntiCheat.ObscuredTypes;
 using GameData;
 using GameData.JsonObject;
 using GameEnums;
+using Views.ActiveSkill;
 using Entitas;
 
 namespace Battle

@@ -5,6 +5,7 @@ using GameData;
 using GameData.JsonObject;
 using GameEnums;
 using FENVOLIA.Helper;
+using Views.ActiveSkill;
 using Views.Effect;
 
 namespace Battle

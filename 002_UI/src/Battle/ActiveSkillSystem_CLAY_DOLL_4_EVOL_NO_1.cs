@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using Entitas;
 using GameData.JsonObject;
+using Views.ActiveSkill;
 
 namespace Battle
 {

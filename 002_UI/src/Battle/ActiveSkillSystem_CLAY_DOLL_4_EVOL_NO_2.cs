@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using CodeStage.AntiCheat.ObscuredTypes;
 using Entitas;
 using GameData.JsonObject;
+using Views.ActiveSkill;
 
 namespace Battle
 {

@@ -1,3 +1,4 @@
+using Views.ActiveSkill;
 using System.Collections.Generic;
 using GameData;
 using GameData.JsonObject;

@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using GameData;
 using GameData.JsonObject;
 using GameEnums;
+using Views.ActiveSkill;
 using Views.Effect;
 
 namespace Battle

@@ -3,6 +3,7 @@ using System.Numerics;
 using GameData;
 using GameData.JsonObject;
 using GameEnums;
+using Views.ActiveSkill;
 
 namespace Battle
 {

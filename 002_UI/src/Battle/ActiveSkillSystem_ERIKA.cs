@@ -1,5 +1,6 @@
 using GameData;
 using FENVOLIA.Helper;
+using Views.ActiveSkill;
 using Views.Effect;
 
 namespace Battle

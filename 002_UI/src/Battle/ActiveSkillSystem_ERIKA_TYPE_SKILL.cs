@@ -4,6 +4,7 @@ using Sirenix.OdinInspector;
 using Entitas;
 using FENVOLIA.Helper;
 using Views.Effect;
+using Views.ActiveSkill;
 
 namespace Battle
 {

@@ -1,3 +1,4 @@
+using Views.ActiveSkill;
 using System;
 using System.Collections.Generic;
 using Sirenix.OdinInspector;

@@ -2,6 +2,7 @@ using System;
 using System.Linq;
 using System.Collections.Generic;
 using Entitas;
+using Views.ActiveSkill;
 
 using GameEnums;
 using GameData.JsonObject;

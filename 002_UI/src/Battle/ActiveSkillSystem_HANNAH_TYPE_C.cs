@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using Entitas;
+using Views.ActiveSkill;
 
 using GameEnums;
 using GameData.JsonObject;

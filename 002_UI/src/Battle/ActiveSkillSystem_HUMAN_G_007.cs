@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using Sirenix.OdinInspector;
 using Entitas;
 using FENVOLIA.Helper;
+using Views.ActiveSkill;
 
 namespace Battle
 {

@@ -1,3 +1,4 @@
+using Views.ActiveSkill;
 using System.Collections.Generic;
 using Sirenix.OdinInspector;
 using Entitas;

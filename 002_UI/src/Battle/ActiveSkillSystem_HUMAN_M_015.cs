@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using Views;
+using Views.ActiveSkill;
 using GameEnums;
 using DG.Tweening;
 using FENVOLIA.Helper;

@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using CodeStage.AntiCheat.ObscuredTypes;
 using Entitas;
 using FENVOLIA.Helper;
+using Views.ActiveSkill;
 using Views.Effect;
 
 namespace Battle

@@ -4,6 +4,7 @@ using GameEnums;
 using System.Collections.Generic;
 using System.Linq;
 using FENVOLIA.Helper;
+using Views.ActiveSkill;
 using Views.Effect;
 using static Views.SpineInfo;
 

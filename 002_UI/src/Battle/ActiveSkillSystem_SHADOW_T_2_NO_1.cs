@@ -3,6 +3,7 @@ using Entitas;
 using GameEnums;
 using System.Collections.Generic;
 using FENVOLIA.Helper;
+using Views.ActiveSkill;
 using Views.Effect;
 
 namespace Battle

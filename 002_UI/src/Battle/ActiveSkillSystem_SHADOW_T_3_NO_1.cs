@@ -1,3 +1,4 @@
+using Views.ActiveSkill;
 using CodeStage.AntiCheat.ObscuredTypes;
 using Entitas;
 using GameEnums;

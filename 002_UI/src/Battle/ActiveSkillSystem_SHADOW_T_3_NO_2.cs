@@ -3,6 +3,7 @@ using Entitas;
 using GameEnums;
 using System.Collections.Generic;
 using System.Numerics;
+using Views.ActiveSkill;
 
 namespace Battle
 {

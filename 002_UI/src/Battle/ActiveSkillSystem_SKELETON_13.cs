@@ -4,6 +4,7 @@ using GameEnums;
 using UnityEngine;
 using GameData;
 using GameData.JsonObject;
+using Views.ActiveSkill;
 
 using System.Numerics;
 using CodeStage.AntiCheat.ObscuredTypes;

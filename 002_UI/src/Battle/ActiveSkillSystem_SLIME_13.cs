@@ -10,6 +10,7 @@ using GameData.JsonObject;
 using System.Numerics;
 using CodeStage.AntiCheat.ObscuredTypes;
 using FENVOLIA.Helper;
+using Views.ActiveSkill;
 using Views.Effect;
 
 namespace Battle

@@ -5,6 +5,7 @@ using FENVOLIA.Helper;
 using UnityEngine;
 using Battle.Systems;
 using GameData.JsonObject;
+using Views.ActiveSkill;
 using UMath = UnityEngine.Mathf;
 using Views.Effect;
 

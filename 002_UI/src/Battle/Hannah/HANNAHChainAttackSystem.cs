@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using Entitas;
 using System.Linq;
 using GameData.JsonObject;
+using Views.ActiveSkill;
 
 namespace Battle.Hannah
 {

@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using Entitas;
 using GameEnums;
+using Views.ActiveSkill;
 
 namespace Battle.Morihwa
 {

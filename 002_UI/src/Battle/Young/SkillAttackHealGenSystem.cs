@@ -4,6 +4,7 @@ using Entitas;
 using GameData.JsonObject;
 using GameEnums;
 using UnityEngine;
+using Views.ActiveSkill;
 using Views.Battle.Missiles;
 
 namespace Battle.Young

@@ -706,10 +706,11 @@ namespace Battle
             return e;
         }
 
+        /// <summary>The same from a healer unit; an invisible heal flies without a projectile to show.</summary>
         public BattleEntity CreateCurveHealEntity(BattleEntity healerE, BattleEntity targetE, int attackGroupEid, float delay,
-            AttackMode attackMode = AttackMode.Skill, float flyingTime = 0.5f, string prefabPath = null)
+            AttackMode attackMode = AttackMode.Skill, float flyingTime = 0.5f, string prefabPath = null, bool isVisible = true)
         {
-            return CreateCurveHealEntity(BuildAttackerInfo(healerE), targetE, attackGroupEid, delay, attackMode, flyingTime, prefabPath);
+            return CreateCurveHealEntity(BuildAttackerInfo(healerE), targetE, attackGroupEid, delay, attackMode, flyingTime, isVisible ? prefabPath : null);
         }
 
         /// <summary>A missile thrown in a curve at a target, drawn with the given projectile.</summary>

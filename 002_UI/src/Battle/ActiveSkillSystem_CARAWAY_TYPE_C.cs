@@ -25,8 +25,8 @@ namespace Battle
                 
                 // This is the gap between the "contract" Spine event and the type C skill event.
                 // For example, 1.5 s minus 0.9 s gives 0.6 s before the next attack step.
-                float skillContractTimeDiff = skillOwnerE.battleUnitPropertySpineInfo.Value.TryGet(SpineInfo.EventT.Folder, "contract").EventTime - skillOwnerE.battleUnitPropertySpineInfo.Value.SkillTypeCEventTime;
-                skillOwnerE.ReplaceBattleUnitAttackSequence(0, skillContractTimeDiff);
+                float skillContractTimeDiff = skillOwnerE.battleUnitPropertySpineInfo.Value.TryGet(Views.SpineInfo.EventT.Folder, "contract").EventTime - skillOwnerE.battleUnitPropertySpineInfo.Value.SkillTypeCEventTime;
+                skillOwnerE.ReplaceBattleUnitAttackSequence(0, skillContractTimeDiff, true);
             }
         }
     }

@@ -83,7 +83,7 @@ namespace Battle
 
                     // A random side is chosen. The one-unit X offset toward that side and the
                     // small Y drop put the heal marker beside the target, not on it.
-                    DirX hpDirX = Contexts.Meta.RandomService.Bool(_battleName) ? DirX.Right : DirX.Left;
+                    DirX hpDirX = Contexts.Meta.RandomService.Bool(_battleName, 0.5f) ? DirX.Right : DirX.Left;
                     Vector2 posOffset = targetUnit.position.Value;
                     posOffset.X += hpDirX == DirX.Right ? 1f : -1f;
                     posOffset.Y -= 0.05f;
@@ -123,7 +123,7 @@ namespace Battle
                         LifeTime = 0f,
                     };
                     effectData.Initialize(_battleName);
-                    effE.AddBattleViewEffectData(effectData, randomDelay);
+                    effE.AddBattleViewEffectData(effectData, randomDelay, false);
                 }
             }
             

@@ -51,8 +51,8 @@ namespace Battle
 
                 // The second hit waits for the Spine gap between "skill_1" and "skill_atk_2" so it
                 // matches the animation. For example, 1.2 s minus 0.4 s gives 0.8 s.
-                var contractTime = skillOwnerE.battleUnitPropertySpineInfo.Value.TryGet(SpineInfo.EventT.Folder, "skill_atk_2").EventTime
-                                   - skillOwnerE.battleUnitPropertySpineInfo.Value.TryGet(SpineInfo.EventT.Folder, "skill_1").EventTime;
+                var contractTime = skillOwnerE.battleUnitPropertySpineInfo.Value.TryGet(Views.SpineInfo.EventT.Folder, "skill_atk_2").EventTime
+                                   - skillOwnerE.battleUnitPropertySpineInfo.Value.TryGet(Views.SpineInfo.EventT.Folder, "skill_1").EventTime;
                 var secondAtk = _battleContext.LogicService.CreateFollowFireAttackEntity(skillOwnerE, enemyUnitE,
                     attackGroupE.id.Value, contractTime, AttackMode.Order, 1, true, 
                     skillSO.GetEffectIDForSkin(skillOwnerE.battleGDUnit.GDUnit.ViewID, "CLOCK_HANDS_2"));

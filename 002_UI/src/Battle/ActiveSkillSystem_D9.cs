@@ -60,7 +60,7 @@ namespace Battle
                 // The second attack is handed to the owner's attack sequence, which runs it after
                 // 1.6 s.
                 skillOwnerE.ReplaceBattleUnitAttackSequence(0, 
-                    SECOND_ATK_DELAY);
+                    SECOND_ATK_DELAY, true);
                 // The target ID is always stored. If the target has left combat, the owner's own
                 // position is used instead of the target's.
                 skillOwnerE.ReplaceBattleUnitAttackSequenceD9TargetUnit(targetUnitE.id.Value,

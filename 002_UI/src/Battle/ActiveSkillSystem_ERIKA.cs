@@ -34,7 +34,7 @@ namespace Battle
             effectGroupData.FaceDir = skillOwnerE.battleFaceDir.Value;
             effectGroupData.behaviorData.Direction = skillOwnerE.battleFaceDir.Value;
             var effGroupE = _battleContext.CreateEntity();
-            effGroupE.AddBattleViewEffectGroup(effectGroupData);   
+            effGroupE.AddBattleViewEffectGroup(effectGroupData, false);   
             
             // 生掌效果
             var gdUnit = skillOwnerE.battleGDUnit.GDUnit;
@@ -55,7 +55,7 @@ namespace Battle
                 LifeTime = 5f
             };
             aSkillEffData.Initialize(_battleName);
-            aSkillEffEntity.AddBattleViewEffectData(aSkillEffData, DUST_EFF_TIME);
+            aSkillEffEntity.AddBattleViewEffectData(aSkillEffData, DUST_EFF_TIME, false);
             
             // 清掃效果
             var bSkillEffectEditData = skillEffectSO.effectDatas[1];
@@ -72,7 +72,7 @@ namespace Battle
                 LifeTime = 5f
             };
             bSkillEffData.Initialize(_battleName);
-            bSkillEffEntity.AddBattleViewEffectData(bSkillEffData, CLEAN_EFF_TIME);
+            bSkillEffEntity.AddBattleViewEffectData(bSkillEffData, CLEAN_EFF_TIME, false);
         }
     }
 }

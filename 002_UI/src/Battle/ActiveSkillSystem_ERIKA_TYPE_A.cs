@@ -42,7 +42,7 @@ namespace Battle
                     CLEAN_EFF_TIME - DUST_EFF_TIME);
 
                 var effectGroupData = Contexts.Meta.ViewConstantService.GenerateEffectGroupData(
-                    skillOwnerE.battleGDUnit.GDUnit, gdEffectGroupIndex: 0);
+                    skillOwnerE.battleGDUnit.GDUnit, dataIdx: 0);
                 // Y comes either from the owner's ground position or from the spawner line,
                 // depending on the effect group's base type.
                 var effSkillTargetPos = new System.Numerics.Vector2(skillOwnerE.position.Value.X,

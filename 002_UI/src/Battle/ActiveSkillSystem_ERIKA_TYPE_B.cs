@@ -40,7 +40,7 @@ namespace Battle
                     CLEAN_EFF_TIME - DUST_EFF_TIME);
                 
                 var effectGroupData = Contexts.Meta.ViewConstantService.GenerateEffectGroupData(
-                    skillOwnerE.battleGDUnit.GDUnit, gdEffectGroupIndex: 0);
+                    skillOwnerE.battleGDUnit.GDUnit, dataIdx: 0);
                 var effSkillTargetPos = new System.Numerics.Vector2(skillOwnerE.position.Value.X,
                     effectGroupData.yPosBaseType == EffectPosBaseType.GroundDisplay ? 
                         skillOwnerE.position.Value.Y : 

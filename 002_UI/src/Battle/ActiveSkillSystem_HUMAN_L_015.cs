@@ -74,7 +74,7 @@ namespace Battle
                 var specificHitEffect = SkinViewEffectSO.GetStatic(ownUnitEntity.battleGDUnit.GDUnit.PrefabGroup).GetEffectIDForSkin(ownUnitEntity.battleGDUnit.GDUnit.ViewID, "HIT_EFF");
                 // The same skin hit effect is used for both the normal hit list and the second hit
                 // list.
-                atkEntity.ReplaceBattleAttackUnitHitEffect(new List<string> {specificHitEffect}, new List<string> {specificHitEffect});
+                atkEntity.ReplaceBattleAttackUnitHitEffect(new List<string> {specificHitEffect}, new List<string> {specificHitEffect}, UnitHitEffectType.Single);
             }
         }
     }

@@ -109,7 +109,7 @@ namespace Battle
                     };
                     // Initialize must run before the effect data is attached to the entity.
                     effectData.Initialize(_battleName);
-                    attEffect.AddBattleViewEffectData(effectData, delay);
+                    attEffect.AddBattleViewEffectData(effectData, delay, false);
                 }
                 #endregion
             }

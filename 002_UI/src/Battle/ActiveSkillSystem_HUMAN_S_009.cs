@@ -72,7 +72,7 @@ namespace Battle
                 // 特效/音效 View
                 var specificHitEffect = SkinViewEffectSO.GetStatic(ownUnitEntity.battleGDUnit.GDUnit.PrefabGroup).GetEffectIDForSkin(ownUnitEntity.battleGDUnit.GDUnit.ViewID, "HIT_EFF");
                 // The same skin hit effect is used for both hit lists.
-                attackEntity.ReplaceBattleAttackUnitHitEffect(new List<string> {specificHitEffect}, new List<string> {specificHitEffect});
+                attackEntity.ReplaceBattleAttackUnitHitEffect(new List<string> {specificHitEffect}, new List<string> {specificHitEffect}, UnitHitEffectType.Single);
                 // 核心攻擊初步判定命中才播發附加效果特效+判定
                 attackEntity.isBattleMainAttack = true;
 

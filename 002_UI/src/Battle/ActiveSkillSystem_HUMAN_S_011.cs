@@ -70,7 +70,7 @@ namespace Battle
                 atkEntity.AddBattleActiveSkillBonus(valueA); // 特效技能傷害加成
 
                 // 特效/音效 View
-                atkEntity.ReplaceBattleAttackUnitHitEffect(new List<string>() { "damage_001", "damage_002" }, new List<string>() { "damage_critical", });
+                atkEntity.ReplaceBattleAttackUnitHitEffect(new List<string>() { "damage_001", "damage_002" }, new List<string>() { "damage_critical", }, UnitHitEffectType.Single);
 
 
                 // The view position, facing and behaviour direction are all set before the effect
@@ -79,7 +79,7 @@ namespace Battle
                 viewConstant.FaceDir = ownUnitEntity.battleFaceDir.Value;
                 viewConstant.behaviorData.Direction = ownUnitEntity.battleFaceDir.Value;
 
-                _battleContext.CreateEntity().AddBattleViewEffectGroup(viewConstant);
+                _battleContext.CreateEntity().AddBattleViewEffectGroup(viewConstant, false);
             }
         }
     }

@@ -63,7 +63,7 @@ namespace Battle
 						effectData.Pos = effectPos.ToUnityVector();
 						effectData.FaceDir = owner.battleFaceDir.Value;
 						effectData.behaviorData.Direction = owner.battleFaceDir.Value;
-						_battleContext.CreateEntity().AddBattleViewEffectGroup(effectData);
+						_battleContext.CreateEntity().AddBattleViewEffectGroup(effectData, false);
 					}
 				}
 			}

@@ -40,7 +40,7 @@ namespace Battle
 						// attack action from skill data.
 						ProcessSimpleMeleeAttackToOneTargetType(ownerEntity, targetEntity,
 								0, attackActionId, AttackMode.GENERAL, 0f, UnitHitEffectType.BTL_ENTITY_POS)
-							.AddBattleNoDamageAttack();
+							.AddBattleNoDamageAttack(false);
 					}
 				}
 			}

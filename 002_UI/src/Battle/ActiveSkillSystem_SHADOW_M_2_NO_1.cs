@@ -63,7 +63,7 @@ namespace Battle
                                 GameEnums.AttackMode.ATTACK, isPenetrated: false, _nOfTargets: nOfFrames);
 
                         attackEntity.AddBattleActiveSkillBonus(atkBonus);
-                        attackEntity.ReplaceBattleAttackUnitHitEffect(hitEffectIds, hitEffectIds);
+                        attackEntity.ReplaceBattleAttackUnitHitEffect(hitEffectIds, hitEffectIds, UnitHitEffectType.Single);
                         attackEntity.AddBattleAttackStun(100, skillStun);
                     }
                 }

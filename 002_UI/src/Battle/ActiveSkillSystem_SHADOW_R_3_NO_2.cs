@@ -83,7 +83,7 @@ namespace Battle
                         effectGroupData.FaceDir = ownerE.battleFaceDir.Value;
                         effectGroupData.behaviorData.Direction = ownerE.battleFaceDir.Value;
 						var effGroupE = _battleContext.CreateEntity();
-						effGroupE.AddBattleViewEffectGroup(effectGroupData);
+						effGroupE.AddBattleViewEffectGroup(effectGroupData, false);
 					}
 				}
 		}	

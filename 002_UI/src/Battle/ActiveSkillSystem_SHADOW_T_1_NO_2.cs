@@ -67,7 +67,7 @@ namespace Battle
 							effectData.Initialize(_battleName);
 							// The stone effect shows at the marking time, before the delayed hit
 							// lands.
-							vfxE.AddBattleViewEffectData(effectData, targetingDelay);
+							vfxE.AddBattleViewEffectData(effectData, targetingDelay, false);
 						}
 						// Resets the owner's attack sequence with a 1.5 s value after all hits are
 						// queued.

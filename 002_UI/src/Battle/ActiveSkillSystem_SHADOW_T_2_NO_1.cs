@@ -76,7 +76,7 @@ namespace Battle
 							effectData.Initialize(_battleName);
 							// The fire effect appears at the attack delay (0, 0.27, 0.54 s).
 							// Damage lands 0.54 s after each one, at 0.54, 0.81 and 1.08 s.
-							vfxE.AddBattleViewEffectData(effectData, atkDelay);
+							vfxE.AddBattleViewEffectData(effectData, atkDelay, false);
 						}
 					}
 				}

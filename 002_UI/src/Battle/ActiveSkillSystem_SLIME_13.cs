@@ -48,7 +48,7 @@ namespace Battle
 						UnitActiveSkill skillData = _gdSkillDic[SKILL_KEY];
 
 						float attackCoeff = (float)skillData.valueA_s / 100.0f;
-						string splashEffectId = SkinViewEffectSO.GetStatic(owner.battleGDUnit.GDUnit.PrefabGroup).GetEffectIDForSkin(owner.battleGDUnit.GDUnit.ViewID, UnitActiveSkill.SkinViewEffectType.METEOR);
+						string splashEffectId = SkinViewEffectSO.GetStatic(owner.battleGDUnit.GDUnit.PrefabGroup).GetEffectIDForSkin(owner.battleGDUnit.GDUnit.ViewID, "METEOR");
 
 						// valueB_s is used as the splash range as it stands, without the /100
 						// scaling.
@@ -86,7 +86,7 @@ namespace Battle
 							effectData.Initialize(_battleName);
 							// The visual is delayed by the meteor's offset only. The damage adds
 							// ACTUAL_DMG_DELAY on top.
-							splashEffect.AddBattleViewEffectData(effectData, delay);
+							splashEffect.AddBattleViewEffectData(effectData, delay, false);
 						}
 					}
 				}

@@ -41,7 +41,7 @@ namespace Battle
 						// position.
 						ProcessSimpleMeleeAttackToOneTargetType(ownerEntity, targetEntity,
 								0, attackActionId, AttackMode.GENERAL, 0f, UnitHitEffectType.BTL_ENTITY_CENTER)
-							.AddBattleNoDamageAttack();
+							.AddBattleNoDamageAttack(false);
 					}
 				}
 			}

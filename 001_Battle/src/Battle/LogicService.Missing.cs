@@ -1221,4 +1221,357 @@ namespace Battle
             }
         }
     }
+
+    public partial class LogicService
+    {
+        #region Unit stats on creation
+
+        /// <summary>
+        /// A new unit's base stats: its party's UI stats of this battle when it has a world unit, its parent's when it
+        /// is a token, else (or for a stat those lack) its game-data stats; then its final stats from them.
+        /// </summary>
+        public void InitializeBattleStats(BattleEntity unitE)
+        {
+            WorldEntity statE = null;
+            if (unitE.hasBattleUnitWorldEid)
+            {
+                int worldEid = unitE.battleUnitWorldEid.Value;
+                statE = Contexts.World.GetGroup(WorldMatcher.WorldUIStatInfo).GetEntities()
+                    .FirstOrDefault(e => e.worldUIStatInfo.OwnerUnitEID == worldEid && IsMatchingPartyIDForBattle(e.worldUIStatInfo.PartyID));
+            }
+            if (statE != null)
+            {
+                if (statE.hasWorldUIStatAD) unitE.ReplaceBattleBaseStatAD(statE.worldUIStatAD.Value);
+                if (statE.hasWorldUIStatADAmp) unitE.ReplaceBattleBaseStatADAmp(statE.worldUIStatADAmp.Value);
+                if (statE.hasWorldUIStatADDef) unitE.ReplaceBattleBaseStatADDef(statE.worldUIStatADDef.Value);
+                if (statE.hasWorldUIStatADDmgReduce) unitE.ReplaceBattleBaseStatADDmgReduce(statE.worldUIStatADDmgReduce.Value);
+                if (statE.hasWorldUIStatADDod) unitE.ReplaceBattleBaseStatADDod(statE.worldUIStatADDod.Value);
+                if (statE.hasWorldUIStatADHit) unitE.ReplaceBattleBaseStatADHit(statE.worldUIStatADHit.Value);
+                if (statE.hasWorldUIStatADIgnoreDef) unitE.ReplaceBattleBaseStatADIgnoreDef(statE.worldUIStatADIgnoreDef.Value);
+                if (statE.hasWorldUIStatADPene) unitE.ReplaceBattleBaseStatADPene(statE.worldUIStatADPene.Value);
+                if (statE.hasWorldUIStatADRes) unitE.ReplaceBattleBaseStatADRes(statE.worldUIStatADRes.Value);
+                if (statE.hasWorldUIStatAP) unitE.ReplaceBattleBaseStatAP(statE.worldUIStatAP.Value);
+                if (statE.hasWorldUIStatAPAmp) unitE.ReplaceBattleBaseStatAPAmp(statE.worldUIStatAPAmp.Value);
+                if (statE.hasWorldUIStatAPDef) unitE.ReplaceBattleBaseStatAPDef(statE.worldUIStatAPDef.Value);
+                if (statE.hasWorldUIStatAPDmgReduce) unitE.ReplaceBattleBaseStatAPDmgReduce(statE.worldUIStatAPDmgReduce.Value);
+                if (statE.hasWorldUIStatAPDod) unitE.ReplaceBattleBaseStatAPDod(statE.worldUIStatAPDod.Value);
+                if (statE.hasWorldUIStatAPHit) unitE.ReplaceBattleBaseStatAPHit(statE.worldUIStatAPHit.Value);
+                if (statE.hasWorldUIStatAPIgnoreDef) unitE.ReplaceBattleBaseStatAPIgnoreDef(statE.worldUIStatAPIgnoreDef.Value);
+                if (statE.hasWorldUIStatAPPene) unitE.ReplaceBattleBaseStatAPPene(statE.worldUIStatAPPene.Value);
+                if (statE.hasWorldUIStatAPRes) unitE.ReplaceBattleBaseStatAPRes(statE.worldUIStatAPRes.Value);
+                if (statE.hasWorldUIStatAtkDelay) unitE.ReplaceBattleBaseStatAtkDelay(statE.worldUIStatAtkDelay.Value);
+                if (statE.hasWorldUIStatAtkRange) unitE.ReplaceBattleBaseStatAtkRange(statE.worldUIStatAtkRange.Value);
+                if (statE.hasWorldUIStatCooltime) unitE.ReplaceBattleBaseStatCooltime(statE.worldUIStatCooltime.Value);
+                if (statE.hasWorldUIStatCriDmg) unitE.ReplaceBattleBaseStatCriDmg(statE.worldUIStatCriDmg.Value);
+                if (statE.hasWorldUIStatCriRate) unitE.ReplaceBattleBaseStatCriRate(statE.worldUIStatCriRate.Value);
+                if (statE.hasWorldUIStatCridRes) unitE.ReplaceBattleBaseStatCridRes(statE.worldUIStatCridRes.Value);
+                if (statE.hasWorldUIStatHPRestore) unitE.ReplaceBattleBaseStatHPRestore(statE.worldUIStatHPRestore.Value);
+                if (statE.hasWorldUIStatHealInc) unitE.ReplaceBattleBaseStatHealInc(statE.worldUIStatHealInc.Value);
+                if (statE.hasWorldUIStatMoveSpeed) unitE.ReplaceBattleBaseStatMoveSpeed(statE.worldUIStatMoveSpeed.Value);
+                if (statE.hasWorldUIStatHP) unitE.ReplaceBattleBaseStatHP(statE.worldUIStatHP.Value);
+            }
+            var parentE = unitE.hasBattleUnitTokenParentEid ? _currentBattleContext.GetEntityWithId(unitE.battleUnitTokenParentEid.Value) : null;
+            if (statE == null && parentE != null)
+            {
+                if (parentE.hasBattleBaseStatAD) unitE.ReplaceBattleBaseStatAD(parentE.battleBaseStatAD.Value);
+                if (parentE.hasBattleBaseStatADAmp) unitE.ReplaceBattleBaseStatADAmp(parentE.battleBaseStatADAmp.Value);
+                if (parentE.hasBattleBaseStatADDef) unitE.ReplaceBattleBaseStatADDef(parentE.battleBaseStatADDef.Value);
+                if (parentE.hasBattleBaseStatADDmgReduce) unitE.ReplaceBattleBaseStatADDmgReduce(parentE.battleBaseStatADDmgReduce.Value);
+                if (parentE.hasBattleBaseStatADDod) unitE.ReplaceBattleBaseStatADDod(parentE.battleBaseStatADDod.Value);
+                if (parentE.hasBattleBaseStatADHit) unitE.ReplaceBattleBaseStatADHit(parentE.battleBaseStatADHit.Value);
+                if (parentE.hasBattleBaseStatADIgnoreDef) unitE.ReplaceBattleBaseStatADIgnoreDef(parentE.battleBaseStatADIgnoreDef.Value);
+                if (parentE.hasBattleBaseStatADPene) unitE.ReplaceBattleBaseStatADPene(parentE.battleBaseStatADPene.Value);
+                if (parentE.hasBattleBaseStatADRes) unitE.ReplaceBattleBaseStatADRes(parentE.battleBaseStatADRes.Value);
+                if (parentE.hasBattleBaseStatAP) unitE.ReplaceBattleBaseStatAP(parentE.battleBaseStatAP.Value);
+                if (parentE.hasBattleBaseStatAPAmp) unitE.ReplaceBattleBaseStatAPAmp(parentE.battleBaseStatAPAmp.Value);
+                if (parentE.hasBattleBaseStatAPDef) unitE.ReplaceBattleBaseStatAPDef(parentE.battleBaseStatAPDef.Value);
+                if (parentE.hasBattleBaseStatAPDmgReduce) unitE.ReplaceBattleBaseStatAPDmgReduce(parentE.battleBaseStatAPDmgReduce.Value);
+                if (parentE.hasBattleBaseStatAPDod) unitE.ReplaceBattleBaseStatAPDod(parentE.battleBaseStatAPDod.Value);
+                if (parentE.hasBattleBaseStatAPHit) unitE.ReplaceBattleBaseStatAPHit(parentE.battleBaseStatAPHit.Value);
+                if (parentE.hasBattleBaseStatAPIgnoreDef) unitE.ReplaceBattleBaseStatAPIgnoreDef(parentE.battleBaseStatAPIgnoreDef.Value);
+                if (parentE.hasBattleBaseStatAPPene) unitE.ReplaceBattleBaseStatAPPene(parentE.battleBaseStatAPPene.Value);
+                if (parentE.hasBattleBaseStatAPRes) unitE.ReplaceBattleBaseStatAPRes(parentE.battleBaseStatAPRes.Value);
+                if (parentE.hasBattleBaseStatAtkDelay) unitE.ReplaceBattleBaseStatAtkDelay(parentE.battleBaseStatAtkDelay.Value);
+                if (parentE.hasBattleBaseStatAtkRange) unitE.ReplaceBattleBaseStatAtkRange(parentE.battleBaseStatAtkRange.Value);
+                if (parentE.hasBattleBaseStatCooltime) unitE.ReplaceBattleBaseStatCooltime(parentE.battleBaseStatCooltime.Value);
+                if (parentE.hasBattleBaseStatCriDmg) unitE.ReplaceBattleBaseStatCriDmg(parentE.battleBaseStatCriDmg.Value);
+                if (parentE.hasBattleBaseStatCriRate) unitE.ReplaceBattleBaseStatCriRate(parentE.battleBaseStatCriRate.Value);
+                if (parentE.hasBattleBaseStatCridRes) unitE.ReplaceBattleBaseStatCridRes(parentE.battleBaseStatCridRes.Value);
+                if (parentE.hasBattleBaseStatHPRestore) unitE.ReplaceBattleBaseStatHPRestore(parentE.battleBaseStatHPRestore.Value);
+                if (parentE.hasBattleBaseStatHealInc) unitE.ReplaceBattleBaseStatHealInc(parentE.battleBaseStatHealInc.Value);
+                if (parentE.hasBattleBaseStatMoveSpeed) unitE.ReplaceBattleBaseStatMoveSpeed(parentE.battleBaseStatMoveSpeed.Value);
+                if (parentE.hasBattleBaseStatHP) unitE.ReplaceBattleBaseStatHP(parentE.battleBaseStatHP.Value);
+            }
+            var stat = unitE.hasBattleGDUnit ? unitE.battleGDUnit.GDUnit.UnitStat : null;
+            if (stat != null)
+            {
+                if (!unitE.hasBattleBaseStatAD) unitE.ReplaceBattleBaseStatAD(stat.ad_s);
+                if (!unitE.hasBattleBaseStatADDef) unitE.ReplaceBattleBaseStatADDef(stat.ad_def_s);
+                if (!unitE.hasBattleBaseStatADDod) unitE.ReplaceBattleBaseStatADDod(stat.ad_dod_s);
+                if (!unitE.hasBattleBaseStatADHit) unitE.ReplaceBattleBaseStatADHit(stat.ad_hit_s);
+                if (!unitE.hasBattleBaseStatAP) unitE.ReplaceBattleBaseStatAP(stat.ap_s);
+                if (!unitE.hasBattleBaseStatAPDef) unitE.ReplaceBattleBaseStatAPDef(stat.ap_def_s);
+                if (!unitE.hasBattleBaseStatAPDod) unitE.ReplaceBattleBaseStatAPDod(stat.ap_dod_s);
+                if (!unitE.hasBattleBaseStatAPHit) unitE.ReplaceBattleBaseStatAPHit(stat.ap_hit_s);
+                if (!unitE.hasBattleBaseStatAtkDelay) unitE.ReplaceBattleBaseStatAtkDelay(stat.atkDelay_s);
+                if (!unitE.hasBattleBaseStatAtkRange) unitE.ReplaceBattleBaseStatAtkRange(stat.atkRange_s);
+                if (!unitE.hasBattleBaseStatCooltime) unitE.ReplaceBattleBaseStatCooltime(stat.skillCooltime_s);
+                if (!unitE.hasBattleBaseStatCriDmg) unitE.ReplaceBattleBaseStatCriDmg(stat.criDmg_s);
+                if (!unitE.hasBattleBaseStatCriRate) unitE.ReplaceBattleBaseStatCriRate(stat.criRate_s);
+                if (!unitE.hasBattleBaseStatHPRestore) unitE.ReplaceBattleBaseStatHPRestore(stat.hp_restore_s);
+                if (!unitE.hasBattleBaseStatMoveSpeed) unitE.ReplaceBattleBaseStatMoveSpeed(stat.speed_s);
+                if (!unitE.hasBattleBaseStatHP) unitE.ReplaceBattleBaseStatHP(stat.hp_s);
+            }
+            if (unitE.hasBattleBaseStatAD) unitE.ReplaceBattleFinalStatAD(CalcFinalAD(unitE));
+            if (unitE.hasBattleBaseStatADAmp) unitE.ReplaceBattleFinalStatADAmp(CalcFinalADAmp(unitE));
+            if (unitE.hasBattleBaseStatADDef) unitE.ReplaceBattleFinalStatADDef(CalcFinalADDef(unitE));
+            if (unitE.hasBattleBaseStatADDmgReduce) unitE.ReplaceBattleFinalStatADDmgReduce(CalcFinalADDmgReduce(unitE));
+            if (unitE.hasBattleBaseStatADDod) unitE.ReplaceBattleFinalStatADDod(CalcFinalADDod(unitE));
+            if (unitE.hasBattleBaseStatADHit) unitE.ReplaceBattleFinalStatADHit(CalcFinalADHit(unitE));
+            if (unitE.hasBattleBaseStatADIgnoreDef) unitE.ReplaceBattleFinalStatADIgnoreDef(CalcFinalADIgnoreDef(unitE));
+            if (unitE.hasBattleBaseStatADPene) unitE.ReplaceBattleFinalStatADPene(CalcFinalADPene(unitE));
+            if (unitE.hasBattleBaseStatADRes) unitE.ReplaceBattleFinalStatADRes(CalcFinalADRes(unitE));
+            if (unitE.hasBattleBaseStatAP) unitE.ReplaceBattleFinalStatAP(CalcFinalAP(unitE));
+            if (unitE.hasBattleBaseStatAPAmp) unitE.ReplaceBattleFinalStatAPAmp(CalcFinalAPAmp(unitE));
+            if (unitE.hasBattleBaseStatAPDef) unitE.ReplaceBattleFinalStatAPDef(CalcFinalAPDef(unitE));
+            if (unitE.hasBattleBaseStatAPDmgReduce) unitE.ReplaceBattleFinalStatAPDmgReduce(CalcFinalAPDmgReduce(unitE));
+            if (unitE.hasBattleBaseStatAPDod) unitE.ReplaceBattleFinalStatAPDod(CalcFinalAPDod(unitE));
+            if (unitE.hasBattleBaseStatAPHit) unitE.ReplaceBattleFinalStatAPHit(CalcFinalAPHit(unitE));
+            if (unitE.hasBattleBaseStatAPIgnoreDef) unitE.ReplaceBattleFinalStatAPIgnoreDef(CalcFinalAPIgnoreDef(unitE));
+            if (unitE.hasBattleBaseStatAPPene) unitE.ReplaceBattleFinalStatAPPene(CalcFinalAPPene(unitE));
+            if (unitE.hasBattleBaseStatAPRes) unitE.ReplaceBattleFinalStatAPRes(CalcFinalAPRes(unitE));
+            if (unitE.hasBattleBaseStatAtkDelay) unitE.ReplaceBattleFinalStatAtkDelay(CalcFinalAtkDelay(unitE));
+            if (unitE.hasBattleBaseStatAtkRange) unitE.ReplaceBattleFinalStatAtkRange(CalcFinalAtkRange(unitE));
+            if (unitE.hasBattleBaseStatCooltime) unitE.ReplaceBattleFinalStatCooltime(CalcFinalCooltime(unitE));
+            if (unitE.hasBattleBaseStatCriDmg) unitE.ReplaceBattleFinalStatCriDmg(CalcFinalCriDmg(unitE));
+            if (unitE.hasBattleBaseStatCriRate) unitE.ReplaceBattleFinalStatCriRate(CalcFinalCriRate(unitE));
+            if (unitE.hasBattleBaseStatCridRes) unitE.ReplaceBattleFinalStatCridRes(CalcFinalCridRes(unitE));
+            if (unitE.hasBattleBaseStatHPRestore) unitE.ReplaceBattleFinalStatHPRestore(CalcFinalHPRestore(unitE));
+            if (unitE.hasBattleBaseStatHealInc) unitE.ReplaceBattleFinalStatHealInc(CalcFinalHealInc(unitE));
+            if (unitE.hasBattleBaseStatMoveSpeed) unitE.ReplaceBattleFinalStatMoveSpeed(CalcFinalMoveSpeed(unitE));
+            unitE.ReplaceBattleFinalStatHP(CalcFinalHP(unitE));
+            // The creator sets current HP and the skill cooltime from these final stats.
+            if (!unitE.hasBattleFinalStatCooltime) unitE.ReplaceBattleFinalStatCooltime(0f);
+        }
+
+        #endregion
+
+        #region Preloading unit views
+
+        Dictionary<string, int> CountUnitIDs(IEnumerable<string> unitIDs)
+        {
+            var counts = new Dictionary<string, int>();
+            foreach (var id in unitIDs.Where(id => !string.IsNullOrEmpty(id)))
+                counts[id] = counts.TryGetValue(id, out var n) ? n + 1 : 1;
+            return counts;
+        }
+
+        IEnumerable<string> UnitIDsOfParty(WorldEntity partyE)
+        {
+            if (partyE == null) return Enumerable.Empty<string>();
+            return partyE.worldPartyUnitEids.Value.Where(eid => eid >= 0).Select(eid => Contexts.World.GetEntityWithId(eid))
+                .Where(e => e != null && e.hasWorldGDUnit).Select(e => (string)e.worldGDUnit.GDUnit.id_s);
+        }
+
+        /// <summary>Asks the view service to load the views of the user's party and of the given enemy units.</summary>
+        public void PreloadAllUnits(IEnumerable<string> enemyUnitIDs, string partyID, string battleName, bool hideLoadingWindow = false)
+        {
+            var ids = UnitIDsOfParty(Contexts.WorldInstService.GetUserParty(partyID)).Concat(enemyUnitIDs);
+            Contexts.Meta.ViewService.PreloadUnits(CountUnitIDs(ids), battleName, hideLoadingWindow);
+        }
+
+        /// <summary>The same for the units of a wave.</summary>
+        public void PreloadAllUnits(FF.Res.WaveSpawn waveSpawn, string partyID, string battleName, bool hideLoadingWindow = false)
+        {
+            PreloadAllUnits(waveSpawn.GetAllUnitInfos(false).Select(info => info.UnitID), partyID, battleName, hideLoadingWindow);
+        }
+
+        public void PreloadUserUnits(string partyID, string battleName, bool hideLoadingWindow = false)
+        {
+            Contexts.Meta.ViewService.PreloadUnits(CountUnitIDs(UnitIDsOfParty(Contexts.WorldInstService.GetUserParty(partyID))), battleName, hideLoadingWindow);
+        }
+
+        public void PreloadEnemyUnits(IEnumerable<string> unitIDs, string battleName, bool hideLoadingWindow = false)
+        {
+            Contexts.Meta.ViewService.PreloadUnits(CountUnitIDs(unitIDs), battleName, hideLoadingWindow);
+        }
+
+        public void PreloadPVPEnemyUnits(string partyID, string battleName, bool hideLoadingWindow = false)
+        {
+            Contexts.Meta.ViewService.PreloadUnits(CountUnitIDs(UnitIDsOfParty(Contexts.WorldInstService.GetEnemyParty(partyID))), battleName, hideLoadingWindow);
+        }
+
+        #endregion
+
+        #region Statistics, spawners, stash
+
+        /// <summary>One statistics entry (deal, heal, skill count from zero) per unit of the team, replacing the old ones.</summary>
+        public void ResetAndCreateUnitStatisticsEntities(IEnumerable<int> worldEids, TeamType team)
+        {
+            foreach (var e in _currentBattleContext.GetGroup(BattleMatcher.BattleStatisticsUnitID).GetEntities())
+                if (!e.hasBattleTeam || e.battleTeam.Value == team) e.Destroy();
+            foreach (var eid in worldEids)
+            {
+                var worldE = Contexts.World.GetEntityWithId(eid);
+                if (worldE == null || !worldE.hasWorldGDUnit) continue;
+                var statE = _currentBattleContext.CreateEntity();
+                statE.AddBattleStatisticsUnitID(worldE.worldGDUnit.GDUnit.id_s, worldE.hasWorldUnitGuid ? (string)worldE.worldUnitGuid.Value : eid.ToString());
+                statE.AddBattleTeam(team);
+                statE.AddBattleStatisticsDeal(0);
+                statE.AddBattleStatisticsHeal(0);
+                statE.AddBattleStatisticsSkillCount(0);
+                statE.isDontDestroyOnReset = true;
+            }
+        }
+
+        /// <summary>The damage each unit dealt (by its guid), and the statistics entries are removed.</summary>
+        public Dictionary<string, long> GetUnitStatisticsAndRemoveEntity()
+        {
+            var result = new Dictionary<string, long>();
+            foreach (var e in _currentBattleContext.GetGroup(BattleMatcher.BattleStatisticsUnitID).GetEntities())
+            {
+                result[e.battleStatisticsUnitID.Guid] = e.hasBattleStatisticsDeal ? (long)e.battleStatisticsDeal.Value : 0L;
+                e.Destroy();
+            }
+            return result;
+        }
+
+        /// <summary>A spawner starts spawning at once.</summary>
+        public void ActivateSpawner(BattleEntity spawnerE)
+        {
+            if (!spawnerE.hasTimer) spawnerE.AddTimer(0f);
+        }
+
+        /// <summary>Every spawner stops: its timer and what it had left to spawn are dropped.</summary>
+        public void DeactivateAllSpawners()
+        {
+            foreach (var spawnerE in _currentBattleContext.GetGroup(BattleMatcher.BattleUnitSpawner).GetEntities())
+            {
+                if (spawnerE.hasTimer) spawnerE.RemoveComponent(BattleComponentsLookup.Timer);
+                if (spawnerE.hasBattleUnitSpawnList) spawnerE.ReplaceBattleUnitSpawnList(new List<UnitSpawnData>());
+            }
+        }
+
+        /// <summary>The HP, skill cooltime and active effects of the units on the field are kept for the next battle part.</summary>
+        public void StashUnitDataForNextBattle()
+        {
+            var dicHP = new Dictionary<int, ObscuredLong>();
+            var dicCool = new Dictionary<int, ObscuredFloat>();
+            var dicAE = new Dictionary<int, List<AEStashData>>();
+            foreach (var unitE in _units.GetEntities().Where(e => e.hasBattleUnitWorldEid && IsBtlUnitInCombat(e)))
+            {
+                int eid = unitE.battleUnitWorldEid.Value;
+                dicHP[eid] = unitE.battleCurHP.Value;
+                if (unitE.hasBattleActiveSkillCooltime) dicCool[eid] = unitE.battleActiveSkillCooltime.Value;
+                dicAE[eid] = _currentBattleContext.GetEntitiesWithBattleActiveSkillBuffDebuffInst(unitE.id.Value).Where(e => !e.isBattleDestroyed)
+                    .Select(e => new AEStashData
+                    {
+                        EffectID = e.battleActiveSkillBuffDebuffInst.EffectID,
+                        AEType = e.battleActiveSkillBuffDebuffInst.BuffType,
+                        RemainDuration = e.battleActiveSkillBuffDebuffInst.Duration,
+                        PrefabPath = e.battleActiveSkillBuffDebuffInst.EffPrefab,
+                        IsGoodEffect = e.isBattleActiveSkillIsGoodEffect,
+                        Permanent = e.isBattleActiveSkillPermanent,
+                    }).ToList();
+            }
+            _currentBattleContext.ReplaceBattleUnitStatStash(dicHP, dicCool, dicAE);
+        }
+
+        /// <summary>The battle goes back to its first part: what was kept from earlier parts is dropped.</summary>
+        public void BackToFirstPartOnLoad()
+        {
+            _currentBattleContext.ReplaceBattleUnitStatStash(new Dictionary<int, ObscuredLong>(), new Dictionary<int, ObscuredFloat>(), new Dictionary<int, List<AEStashData>>());
+        }
+
+        /// <summary>Every area effect still waiting is removed.</summary>
+        public void DestroyAllAreaEffect()
+        {
+            foreach (var e in _currentBattleContext.GetGroup(BattleMatcher.BattleArealEffect).GetEntities())
+                e.isBattleDestroyed = true;
+        }
+
+        /// <summary>Every damage-restore instance (CARAWAY's) is removed at once.</summary>
+        public void ForceRemoveAllCarawayDmgRestoreInsts()
+        {
+            foreach (var e in _currentBattleContext.GetGroup(BattleMatcher.BattleActiveSkillDmgRestore).GetEntities())
+                e.isBattleDestroyed = true;
+        }
+
+        /// <summary>ERIKA stops her dash sequence and whatever she was doing.</summary>
+        public void ERIKA_ResetActions(BattleEntity unitE)
+        {
+            ResetActions(unitE);
+            StopUnit(unitE);
+            unitE.isBattleDisableSteering = false;
+            if (unitE.hasBattleUnitJumpSpeed) unitE.RemoveBattleUnitJumpSpeed();
+            if (unitE.hasBattleUnitERIKANormalAttackTarget) unitE.RemoveBattleUnitERIKANormalAttackTarget();
+        }
+
+        #endregion
+
+        #region Trigger data on deck units, global passive effects
+
+        /// <summary>The deck entry forgets the trigger counts and timers it kept.</summary>
+        public void RemoveTriggerDataFromDeckUnit(BattleEntity battleDeckUnitE)
+        {
+            if (battleDeckUnitE.hasBattleUnitPassiveEffectTriggerCountStash) battleDeckUnitE.RemoveBattleUnitPassiveEffectTriggerCountStash();
+            if (battleDeckUnitE.hasBattleUnitPassiveEffectTriggerTimerStash) battleDeckUnitE.RemoveBattleUnitPassiveEffectTriggerTimerStash();
+        }
+
+        /// <summary>A unit joining again takes back the trigger counts and timers its deck entry kept.</summary>
+        public void CopyTriggerDataFromDeckToUnit(BattleEntity battleDeckUnitE, BattleEntity battleUnitE)
+        {
+            var counts = battleDeckUnitE.hasBattleUnitPassiveEffectTriggerCountStash ? battleDeckUnitE.battleUnitPassiveEffectTriggerCountStash.Dic : null;
+            var timers = battleDeckUnitE.hasBattleUnitPassiveEffectTriggerTimerStash ? battleDeckUnitE.battleUnitPassiveEffectTriggerTimerStash.Dic : null;
+            foreach (var instE in _currentBattleContext.GetEntitiesWithBattleUnitPassiveEffectOwnerEid(battleUnitE.id.Value).ToList())
+            {
+                if (!instE.hasBattleUnitPassiveEffectTrigger) continue;
+                var gd = instE.battleUnitPassiveEffectTrigger.Data;
+                if (counts != null && counts.TryGetValue(gd, out var count)) instE.ReplaceBattleUnitPassiveEffectTriggerCount(count);
+                if (timers != null && timers.TryGetValue(gd, out var timer)) instE.ReplaceBattleUnitPassiveEffectTriggerTimer(timer);
+            }
+        }
+
+        /// <summary>A passive effect that applies to a whole team (no owner unit).</summary>
+        BattleEntity CreateGlobalPassiveEffectEntity(PassiveEffect gdPsvEff, PassiveEffectType type, TeamType team)
+        {
+            var instE = _currentBattleContext.CreateEntity();
+            instE.AddBattleUnitPassiveEffectData(gdPsvEff);
+            instE.AddBattleUnitPassiveEffectOwnerPartyTeam(team);
+            instE.isBattleUnitPassiveEffectGlobalApplyType = true;
+            if (type == PassiveEffectType.TRIGGER && gdPsvEff is PassiveEffect_TRIGGER gdTrigger)
+            {
+                instE.AddBattleUnitPassiveEffectTrigger(gdTrigger.ConditionType, gdTrigger);
+                instE.AddBattleUnitPassiveEffectTriggerCount(0);
+            }
+            return instE;
+        }
+
+        /// <summary>The team-wide passive effects of the party's units (the global-use ones), for this battle's party.</summary>
+        public void InitializeGlobalApplyTypePassiveEffects(WorldEntity partyE, string partyID, TeamType team)
+        {
+            foreach (var instE in _currentBattleContext.GetGroup(BattleMatcher.BattleUnitPassiveEffectGlobalApplyType).GetEntities())
+                if (instE.battleUnitPassiveEffectOwnerPartyTeam.Value == team) instE.isBattleDestroyed = true;
+            if (partyE == null) return;
+            foreach (var eid in partyE.worldPartyUnitEids.Value.Where(eid => eid >= 0))
+            {
+                foreach (var psvE in Contexts.World.GetEntitiesWithWorldPassiveEffectInstOwnerEid(eid))
+                {
+                    if (psvE.isWorldDestroyed || !psvE.worldPassiveEffectData.Data.IsGlobalUseType()) continue;
+                    if (psvE.hasWorldPassiveEffectPartyInfo && psvE.worldPassiveEffectPartyInfo.PartyID != partyID) continue;
+                    CreateGlobalPassiveEffectEntity(psvE.worldPassiveEffectData.Data, psvE.worldPassiveEffectData.Type, team);
+                }
+            }
+        }
+
+        /// <summary>Team-wide passive effects from world instances, grouped by their type.</summary>
+        public void CreateGlobalApplyTypePassiveEffects(IEnumerable<IGrouping<PassiveEffectType, WorldEntity>> groups, TeamType team)
+        {
+            foreach (var group in groups)
+                foreach (var psvE in group)
+                    CreateGlobalPassiveEffectEntity(psvE.worldPassiveEffectData.Data, group.Key, team);
+        }
+
+        #endregion
+    }
 }

@@ -59,6 +59,12 @@ namespace Battle
                 if (newHP != curHP)
                     targetE.ReplaceBattleCurHP(newHP);
 
+                // The attacker's statistics entry counts the damage dealt.
+                var statE = _battleContext.GetGroup(BattleMatcher.BattleStatisticsUnitID).AsEnumerable()
+                    .FirstOrDefault(st => st.battleStatisticsUnitID.Value == proxy.AttackerUnitID && (!st.hasBattleTeam || st.battleTeam.Value == proxy.AttackerUnitTeam));
+                if (statE != null && curHP > newHP)
+                    statE.ReplaceBattleStatisticsDeal((statE.hasBattleStatisticsDeal ? (long)statE.battleStatisticsDeal.Value : 0L) + (curHP - newHP));
+
                 if (!_battleContext.isBattleTestConfigSuppressBattleViewDamageNum)
                 {
                     var numE = _battleContext.CreateEntity();

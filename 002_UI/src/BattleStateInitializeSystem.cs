@@ -1,5 +1,4 @@
 using Entitas;
-using Logic.Entitas;
 using UnityEngine;
 
 /// <summary>

@@ -1,6 +1,5 @@
 using Entitas;
 using System.Collections.Generic;
-using UnitSettingsVO = FF.Res.UnitSettings;
 using CodeStage.AntiCheat.ObscuredTypes;
 using Utilities;
 using FF;

@@ -1,9 +1,7 @@
 using Entitas;
 using System.Collections.Generic;
 using UnityEngine;
-using UnitSettingsVO = FF.Res.UnitSettings;
 using CodeStage.AntiCheat.ObscuredTypes;
-using Constants = Contexts.Constants;
 
 /// <summary>
 /// Sets the Restart flag once the restart transition's delay has run out.

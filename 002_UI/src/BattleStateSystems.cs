@@ -16,73 +16,73 @@ public class BattleStateSystems : Feature
         // switches, leaving only the shared delay, time-limit and cleanup systems.
         switch (battleManagerContext.battleName.Value)
         {
-            case BattleManager.mainBattleName:
+            case GameConsts.BattleNameConst.MainBattleName:
                 Add(new MainBattleStateInitializeSystem(battleManagerContext));
                 Add(new MainBattleBackgroundSettingSystem(battleManagerContext));
                 Add(new RestartSystem(battleManagerContext));
                 break;
-            case BattleManager.idleBattleName:
+            case GameConsts.BattleNameConst.IdleBattleName:
                 Add(new IdleBattleStateInitializeSystem(battleManagerContext));
                 Add(new IdleBattleBackgroundSettingSystem(battleManagerContext));
                 Add(new RestartSystem(battleManagerContext));
                 break;
-            case BattleManager.incidentGoldBattleName:
+            case GameConsts.BattleNameConst.IncidentGoldBattleName:
                 Add(new IncidentGoldBattleStateInitializeSystem(battleManagerContext));
                 Add(new IncidentBattleBackgroundSettingSystem(battleManagerContext));
                 Add(new RestartSystem(battleManagerContext));
                 break;
-                case BattleManager.incidentCrystalBattleName:
+                case GameConsts.BattleNameConst.IncidentCrystalBattleName:
                     Add(new IncidentCrystalBattleStateInitializeSystem(battleManagerContext));
                     Add(new IncidentBattleBackgroundSettingSystem(battleManagerContext));
                     Add(new RestartSystem(battleManagerContext));
                     break;
-            case BattleManager.incidentEssenceBattleName:
+            case GameConsts.BattleNameConst.IncidentEssenceBattleName:
                 Add(new IncidentEssenceBattleStateInitializeSystem(battleManagerContext));
                 Add(new IncidentBattleBackgroundSettingSystem(battleManagerContext));
                 Add(new RestartSystem(battleManagerContext));
                 break;
             // Arena, room and eclipse register no RestartSystem in this stage. Every other listed
             // mode adds one right after its background system.
-            case BattleManager.arenaBattleName:
+            case GameConsts.BattleNameConst.ArenaBattleName:
                 Add(new ArenaBattleStateInitializeSystem(battleManagerContext));
                 Add(new ArenaBattleBackgroundSettingSystem(battleManagerContext));
                 break;
             // The room mode appears only in this switch. It has no case in the state or transition
             // switches, so it gets only the shared systems after its initialization.
-            case BattleManager.roomBattleName:
+            case GameConsts.BattleNameConst.RoomBattleName:
                 Add(new RoomBattleStateInitializeSystem(battleManagerContext));
                 Add(new RoomBattleBackgroundSettingSystem(battleManagerContext));
                 break;
-            case BattleManager.eclipseBattleName:
+            case GameConsts.BattleNameConst.EclipseBattleName:
                 Add(new EclipseBattleStateInitializeSystem(battleManagerContext));
                 Add(new EclipseBattleBackgroundSettingSystem(battleManagerContext));
                 break;
-            case BattleManager.clashBattleName:
+            case GameConsts.BattleNameConst.ClashBattleName:
                 Add(new ClashBattleStateInitializeSystem(battleManagerContext));
                 Add(new ClashBattleBackgroundSettingSystem(battleManagerContext));
                 Add(new RestartSystem(battleManagerContext));
                 break;
-            case BattleManager.assaultBattleName:
+            case GameConsts.BattleNameConst.AssaultBattleName:
                 Add(new AssaultBattleStateInitializeSystem(battleManagerContext));
                 Add(new AssaultBattleBackgroundSettingSystem(battleManagerContext));
                 Add(new RestartSystem(battleManagerContext));
                 break;
-					case BattleManager.abyssBattleName:
+					case GameConsts.BattleNameConst.AbyssBattleName:
 						Add(new AbyssBattleStateInitializeSystem(battleManagerContext));
 						Add(new AbyssBattleBackgroundSettingSystem(battleManagerContext));
 						Add(new RestartSystem(battleManagerContext));
 						break;
-					case BattleManager.nightmareBattleName:
+					case GameConsts.BattleNameConst.NightmareBattleName:
 						Add(new NightmareBattleStateInitializeSystem(battleManagerContext));
 						Add(new NightmareBattleBackgroundSettingSystem(battleManagerContext));
 						Add(new RestartSystem(battleManagerContext));
 						break;
-            case BattleManager.testBattleName:
+            case GameConsts.BattleNameConst.TestBattleName:
                 Add(new TestBattleStateInitializeSystem(battleManagerContext));
                 Add(new TestBattleBackgroundSettingSystem(battleManagerContext));
                 Add(new RestartSystem(battleManagerContext));
                 break;            
-            case BattleManager.pvpTestBattleName:
+            case GameConsts.BattleNameConst.PVPTestBattleName:
                 Add(new TestBattleStateInitializeSystem(battleManagerContext));
                 Add(new TestBattleBackgroundSettingSystem(battleManagerContext));
                 Add(new RestartSystem(battleManagerContext));
@@ -99,7 +99,7 @@ public class BattleStateSystems : Feature
         {
             // Only the main battle registers a Prepare state and a Teardown system of its own.
             // Most other modes share RoomTypeBattleStateTeardownSystem here.
-            case BattleManager.mainBattleName:
+            case GameConsts.BattleNameConst.MainBattleName:
                 Add(new MainBattleStatePrepareSystem(battleManagerContext));
                 Add(new MainBattleStateReadySystem(battleManagerContext));
                 Add(new MainBattleStateCombatSystem(battleManagerContext));
@@ -110,7 +110,7 @@ public class BattleStateSystems : Feature
                 break;
             // The idle mode registers no victory or defeat state systems. Its pipeline is limited
             // to ready, combat, restart and teardown.
-            case BattleManager.idleBattleName:
+            case GameConsts.BattleNameConst.IdleBattleName:
                 Add(new IdleBattleStateReadySystem(battleManagerContext));
                 Add(new IdleBattleStateCombatSystem(battleManagerContext));
                 Add(new BattleStateRestartSystem(battleManagerContext));
@@ -118,14 +118,14 @@ public class BattleStateSystems : Feature
                 break;
             // The arena mode has no restart state or restart transition systems in any of the
             // three switches.
-            case BattleManager.arenaBattleName:
+            case GameConsts.BattleNameConst.ArenaBattleName:
                 Add(new ArenaBattleStateReadySystem(battleManagerContext));
                 Add(new ArenaBattleStateCombatSystem(battleManagerContext));
                 Add(new ArenaBattleStateVictorySystem(battleManagerContext));
                 Add(new ArenaBattleStateDefeatSystem(battleManagerContext));
                 Add(new RoomTypeBattleStateTeardownSystem(battleManagerContext));
                 break;
-            case BattleManager.incidentGoldBattleName:
+            case GameConsts.BattleNameConst.IncidentGoldBattleName:
                 Add(new IncidentBattleStateReadySystem(battleManagerContext));
                 Add(new IncidentGoldBattleStateCombatSystem(battleManagerContext));
                 Add(new IncidentBattleStateVictorySystem(battleManagerContext));
@@ -133,7 +133,7 @@ public class BattleStateSystems : Feature
                 Add(new BattleStateRestartSystem(battleManagerContext));
                 Add(new RoomTypeBattleStateTeardownSystem(battleManagerContext));
                 break;
-                case BattleManager.incidentCrystalBattleName:
+                case GameConsts.BattleNameConst.IncidentCrystalBattleName:
                     Add(new IncidentBattleStateReadySystem(battleManagerContext));
                     Add(new IncidentCrystalBattleStateCombatSystem(battleManagerContext));
                     Add(new IncidentBattleStateVictorySystem(battleManagerContext));
@@ -141,7 +141,7 @@ public class BattleStateSystems : Feature
                     Add(new BattleStateRestartSystem(battleManagerContext));
                     Add(new RoomTypeBattleStateTeardownSystem(battleManagerContext));
                     break;
-            case BattleManager.incidentEssenceBattleName:
+            case GameConsts.BattleNameConst.IncidentEssenceBattleName:
                 Add(new IncidentBattleStateReadySystem(battleManagerContext));
                 Add(new IncidentEssenceBattleStateCombatSystem(battleManagerContext));
                 Add(new IncidentBattleStateVictorySystem(battleManagerContext));
@@ -152,7 +152,7 @@ public class BattleStateSystems : Feature
             // The eclipse mode registers BattleStateContinueSystem here instead of
             // BattleStateRestartSystem. Its transition case below still adds the restart exit and
             // enter transitions.
-            case BattleManager.eclipseBattleName:
+            case GameConsts.BattleNameConst.EclipseBattleName:
                 Add(new EclipseBattleStateReadySystem(battleManagerContext));
                 Add(new EclipseBattleStateCombatSystem(battleManagerContext));
                 Add(new EclipseBattleStateVictorySystem(battleManagerContext));
@@ -160,7 +160,7 @@ public class BattleStateSystems : Feature
                 Add(new BattleStateContinueSystem(battleManagerContext));
                 Add(new RoomTypeBattleStateTeardownSystem(battleManagerContext));
                 break;
-            case BattleManager.clashBattleName:
+            case GameConsts.BattleNameConst.ClashBattleName:
                 Add(new ClashBattleStateReadySystem(battleManagerContext));
                 Add(new ClashBattleStateCombatSystem(battleManagerContext));
                 Add(new ClashBattleStateVictorySystem(battleManagerContext));
@@ -168,7 +168,7 @@ public class BattleStateSystems : Feature
                 Add(new BattleStateRestartSystem(battleManagerContext));
                 Add(new RoomTypeBattleStateTeardownSystem(battleManagerContext));
                 break;
-            case BattleManager.assaultBattleName:
+            case GameConsts.BattleNameConst.AssaultBattleName:
                 Add(new AssaultBattleStateReadySystem(battleManagerContext));
                 Add(new AssaultBattleStateCombatSystem(battleManagerContext));
                 Add(new AssaultBattleStateVictorySystem(battleManagerContext));
@@ -178,7 +178,7 @@ public class BattleStateSystems : Feature
                 break;
 					// The abyss mode uses its own AbyssBattleStateTeardownSystem instead of the
 					// shared room-type teardown.
-					case BattleManager.abyssBattleName:
+					case GameConsts.BattleNameConst.AbyssBattleName:
 						Add(new AbyssBattleStateReadySystem(battleManagerContext));
 						Add(new AbyssBattleStateCombatSystem(battleManagerContext));
 						Add(new AbyssBattleStateVictorySystem(battleManagerContext));
@@ -186,7 +186,7 @@ public class BattleStateSystems : Feature
 						Add(new BattleStateRestartSystem(battleManagerContext));
 						Add(new AbyssBattleStateTeardownSystem(battleManagerContext));
 						break;
-					case BattleManager.nightmareBattleName:
+					case GameConsts.BattleNameConst.NightmareBattleName:
 						Add(new NightmareBattleStateReadySystem(battleManagerContext));
 						Add(new NightmareBattleStateCombatSystem(battleManagerContext));
 						Add(new NightmareBattleStateVictorySystem(battleManagerContext));
@@ -196,14 +196,14 @@ public class BattleStateSystems : Feature
 						break;
 			    // The plain test mode registers only ready, restart and teardown systems, using
 			    // the test-specific restart system.
-			    case BattleManager.testBattleName:
+			    case GameConsts.BattleNameConst.TestBattleName:
 				    Add(new TestBattleStateReadySystem(battleManagerContext));
 				    Add(new TestBattleStateRestartSystem(battleManagerContext));
 				    Add(new TestBattleStateTeardownSystem(battleManagerContext));
 				    break;
 			    // The PvP test mode reuses the abyss combat state system with its own PvP victory
 			    // and defeat systems.
-			    case BattleManager.pvpTestBattleName:
+			    case GameConsts.BattleNameConst.PVPTestBattleName:
                     Add(new TestBattleStateReadySystem(battleManagerContext));
 				    // This is the same combat system type registered for the abyss mode.
 				    Add(new AbyssBattleStateCombatSystem(battleManagerContext));
@@ -225,7 +225,7 @@ public class BattleStateSystems : Feature
             // The main battle is the only mode with Prepare and Story transitions. Story's exit
             // and enter transitions sit next to Prepare's, so the story step falls between prepare
             // and combat in the ordering.
-            case BattleManager.mainBattleName:
+            case GameConsts.BattleNameConst.MainBattleName:
                 Add(new BattleStatePrepareTransitionOnExitSystem(battleManagerContext));
                 Add(new BattleStateStoryTransitionOnExitSystem(battleManagerContext));
                 Add(new MainBattleStateVictoryTransitionOnExitSystem(battleManagerContext));
@@ -243,7 +243,7 @@ public class BattleStateSystems : Feature
                 break;
             // The idle mode adds no victory or defeat transitions, matching its state systems
             // above.
-            case BattleManager.idleBattleName:
+            case GameConsts.BattleNameConst.IdleBattleName:
                 Add(new BattleStateRestartTransitionOnExitSystem(battleManagerContext));
                 
                 Add(new IdleBattleStateReadyTransitionOnEnterSystem(battleManagerContext));
@@ -251,7 +251,7 @@ public class BattleStateSystems : Feature
                 Add(new BattleStateRestartTransitionOnEnterSystem(battleManagerContext));
                 Add(new BattleStateTeardownTransitionOnEnterSystem(battleManagerContext));
                 break;
-            case BattleManager.arenaBattleName:
+            case GameConsts.BattleNameConst.ArenaBattleName:
                 Add(new ArenaBattleStateVictoryTransitionOnExitSystem(battleManagerContext));
                 Add(new ArenaBattleStateDefeatTransitionOnExitSystem(battleManagerContext));
                 
@@ -261,7 +261,7 @@ public class BattleStateSystems : Feature
                 Add(new ArenaBattleStateDefeatTransitionOnEnterSystem(battleManagerContext));
                 Add(new BattleStateTeardownTransitionOnEnterSystem(battleManagerContext));
                 break;
-            case BattleManager.incidentGoldBattleName:
+            case GameConsts.BattleNameConst.IncidentGoldBattleName:
                 Add(new IncidentBattleStateVictoryTransitionOnExitSystem(battleManagerContext));
                 Add(new IncidentBattleStateDefeatTransitionOnExitSystem(battleManagerContext));
                 Add(new BattleStateRestartTransitionOnExitSystem(battleManagerContext));
@@ -273,7 +273,7 @@ public class BattleStateSystems : Feature
                 Add(new BattleStateRestartTransitionOnEnterSystem(battleManagerContext));
                 Add(new BattleStateTeardownTransitionOnEnterSystem(battleManagerContext));
                 break;
-                case BattleManager.incidentCrystalBattleName:
+                case GameConsts.BattleNameConst.IncidentCrystalBattleName:
                     Add(new IncidentBattleStateVictoryTransitionOnExitSystem(battleManagerContext));
                     Add(new IncidentBattleStateDefeatTransitionOnExitSystem(battleManagerContext));
                     Add(new BattleStateRestartTransitionOnExitSystem(battleManagerContext));
@@ -285,7 +285,7 @@ public class BattleStateSystems : Feature
                     Add(new BattleStateRestartTransitionOnEnterSystem(battleManagerContext));
                     Add(new BattleStateTeardownTransitionOnEnterSystem(battleManagerContext));
                     break;
-            case BattleManager.incidentEssenceBattleName:
+            case GameConsts.BattleNameConst.IncidentEssenceBattleName:
                 Add(new IncidentBattleStateVictoryTransitionOnExitSystem(battleManagerContext));
                 Add(new IncidentBattleStateDefeatTransitionOnExitSystem(battleManagerContext));
                 Add(new BattleStateRestartTransitionOnExitSystem(battleManagerContext));
@@ -297,7 +297,7 @@ public class BattleStateSystems : Feature
                 Add(new BattleStateRestartTransitionOnEnterSystem(battleManagerContext));
                 Add(new BattleStateTeardownTransitionOnEnterSystem(battleManagerContext));
                 break;
-            case BattleManager.clashBattleName:
+            case GameConsts.BattleNameConst.ClashBattleName:
                 Add(new ClashBattleStateVictoryTransitionOnExitSystem(battleManagerContext));
                 Add(new ClashBattleStateDefeatTransitionOnExitSystem(battleManagerContext));
                 Add(new BattleStateRestartTransitionOnExitSystem(battleManagerContext));
@@ -309,7 +309,7 @@ public class BattleStateSystems : Feature
                 Add(new BattleStateRestartTransitionOnEnterSystem(battleManagerContext));
                 Add(new BattleStateTeardownTransitionOnEnterSystem(battleManagerContext));
                 break;
-            case BattleManager.assaultBattleName:
+            case GameConsts.BattleNameConst.AssaultBattleName:
                 Add(new AssaultBattleStateVictoryTransitionOnExitSystem(battleManagerContext));
                 Add(new AssaultBattleStateDefeatTransitionOnExitSystem(battleManagerContext));
                 Add(new BattleStateRestartTransitionOnExitSystem(battleManagerContext));
@@ -321,7 +321,7 @@ public class BattleStateSystems : Feature
                 Add(new BattleStateRestartTransitionOnEnterSystem(battleManagerContext));
                 Add(new BattleStateTeardownTransitionOnEnterSystem(battleManagerContext));
                 break;
-					case BattleManager.abyssBattleName:
+					case GameConsts.BattleNameConst.AbyssBattleName:
 						Add(new AbyssBattleStateVictoryTransitionOnExitSystem(battleManagerContext));
 						Add(new AbyssBattleStateDefeatTransitionOnExitSystem(battleManagerContext));
 						Add(new BattleStateRestartTransitionOnExitSystem(battleManagerContext));
@@ -333,7 +333,7 @@ public class BattleStateSystems : Feature
 						Add(new BattleStateRestartTransitionOnEnterSystem(battleManagerContext));
 						Add(new BattleStateTeardownTransitionOnEnterSystem(battleManagerContext));
 						break;
-					case BattleManager.nightmareBattleName:
+					case GameConsts.BattleNameConst.NightmareBattleName:
 						Add(new NightmareBattleStateVictoryTransitionOnExitSystem(battleManagerContext));
 						Add(new NightmareBattleStateDefeatTransitionOnExitSystem(battleManagerContext));
 						Add(new BattleStateRestartTransitionOnExitSystem(battleManagerContext));
@@ -348,7 +348,7 @@ public class BattleStateSystems : Feature
 						// The eclipse case is listed after nightmare here, unlike in the earlier
 						// switches. Case order in a switch does not affect which systems are
 						// added.
-						case BattleManager.eclipseBattleName:
+						case GameConsts.BattleNameConst.EclipseBattleName:
 						Add(new EclipseBattleStateVictoryTransitionOnExitSystem(battleManagerContext));
 						Add(new EclipseBattleStateDefeatTransitionOnExitSystem(battleManagerContext));
 						Add(new BattleStateRestartTransitionOnExitSystem(battleManagerContext));
@@ -362,7 +362,7 @@ public class BattleStateSystems : Feature
 						break;
 			    // The test mode borrows the main battle's restart exit and enter transitions, and
 			    // uses the Base variant of the test ready-enter system.
-			    case BattleManager.testBattleName:
+			    case GameConsts.BattleNameConst.TestBattleName:
 				    Add(new MainBattleStateRestartTransitionOnExitSystem(battleManagerContext));
 				    Add(new TestBattleStateReadyTransitionOnEnterSystemBase(battleManagerContext));
 				    Add(new MainBattleStateRestartTransitionOnEnterSystem(battleManagerContext));
@@ -371,7 +371,7 @@ public class BattleStateSystems : Feature
 				    break;
 			    // The PvP test mode also reuses the main battle's restart transitions, combined
 			    // with PvP-specific ready, victory and defeat transitions.
-			    case BattleManager.pvpTestBattleName:
+			    case GameConsts.BattleNameConst.PVPTestBattleName:
 				    Add(new PVPTestBattleStateVictoryTransitionOnExitSystem(battleManagerContext));
 				    Add(new PVPTestBattleStateDefeatTransitionOnExitSystem(battleManagerContext));
 				    Add(new MainBattleStateRestartTransitionOnExitSystem(battleManagerContext));

@@ -1,8 +1,6 @@
 using Entitas;
 using UnityEngine;
-using UnitSettingsVO = FF.Res.UnitSettings;
 using CodeStage.AntiCheat.ObscuredTypes;
-using Constants = Contexts.Constants;
 
 
 /// <summary>

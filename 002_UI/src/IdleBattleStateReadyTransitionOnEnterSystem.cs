@@ -5,22 +5,14 @@ using CodeStage.AntiCheat.ObscuredTypes;
 using Debug = UnityEngine.Debug;
 using Entitas;
 using CALTAVIA;
-using CALTAVIA.GamePlay.Systems;
-using CALTAVIA.Res;
-using CALTAVIA.Res.Config;
 using UnityEngine;
 using Battle;
-using Battle.LogicService;
-using Debuff;
-using CALTAVIA.Editor;
-using CALTAVIA.MainGame.Battle.Entitas;
-using GoogleSheet;
+using static Battle.LogicService;
 using UnityEngine.Assertions;
 using Utilities;
+using FF;
+using FF.Res;
 
-using Constraint = GameData.JsonObject.SummonerClassConstraint;
-using Stat = GameData.JsonObject.Stat;
-using CALTAVIA.GamePlay.Systems.BattleStage;
 using numberMicro = System.Double;
 
 /// <summary>
@@ -208,7 +200,7 @@ public class IdleBattleStateReadyTransitionOnEnterSystem : BattleStateReadyTrans
         foreach(var unitInfo in unitInfos) {
             // Enemy level is the wave level scaled by MobLevelRate, floored at 1. Example: level
             // 10 with rate 0.5 gives 5; level 1 with rate 0.5 still gives 1.
-            var entityInst = Contexts.WorldInstService.CreateWorldInstEnemyUnit(unitInfo.UnitID, Math.Max( 1, FFInteger.FloatMulti( unitInfo.Level, mobLevelRate )), "Idle");
+            var entityInst = Contexts.WorldInstService.CreateWorldInstEnemyUnit(unitInfo.UnitID, Math.Max( 1, (int)FFInteger.FloatMulti( unitInfo.Level, mobLevelRate )), "Idle");
             Contexts.WorldInstService.JoinEnemyParty( entityInst, "Idle" );
         }
         

@@ -67,7 +67,7 @@ public class RestartSystem
         RestartReason reason)
     {
         stateEntity.ReplaceBtlMgrStateTransition(
-            curState, BattleState.RestartPrepare, transitDelay: 0.0f
+            curState, BattleState.RestartPrepare, 0.0f
         );
     }
 }

@@ -1,9 +1,8 @@
 using System;
 using FF;
 using FF.Res;
-using FF.Res.Shop;
+using static FF.Res.Shop;
 using GameData.JsonObject;
-using UI.Common.etc;
 using UnityEngine;
 using UnityEngine.UI;
 

@@ -49,9 +49,13 @@ namespace Battle
                 {
                     if (logic.HasShield(targetE))
                         dmg = logic.DamageShield(targetE, dmg);
-                    var gdAttacker = Contexts.GameData.GetUnit(proxy.AttackerUnitID);
-                    if (dmg > 0 && gdAttacker != null && logic.DamageProtector(gdAttacker, targetE))
-                        dmg = 0;
+                    // A protector blocks the whole hit; the attacker's game data is only looked up when there is one.
+                    if (dmg > 0 && _battleContext.GetEntitiesWithBattleProtectorInst(targetE.id.Value).Any(p => !p.isBattleDestroyed))
+                    {
+                        var gdAttacker = Contexts.GameData.GetUnit(proxy.AttackerUnitID);
+                        if (gdAttacker != null && logic.DamageProtector(gdAttacker, targetE))
+                            dmg = 0;
+                    }
                 }
 
                 long curHP = targetE.battleCurHP.Value;

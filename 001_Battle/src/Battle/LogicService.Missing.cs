@@ -453,11 +453,10 @@ namespace Battle
             return dotEs.Count > 0;
         }
 
-        /// <summary>A hit wakes a sleeping unit and counts toward puppet release.</summary>
+        /// <summary>A hit that does not go through the damage step still counts toward waking a sleeping unit and releasing a puppet.</summary>
         public void RecoveryByHit(BattleEntity unitE)
         {
-            if (unitE.hasBattleUnitStatusSleep) RemoveSleep(unitE);
-            if (unitE.hasBattleUnitPuppetAccumAtkCount) unitE.ReplaceBattleUnitPuppetAccumAtkCount(unitE.battleUnitPuppetAccumAtkCount.Value + 1);
+            ProcessAtkCountLogic(unitE);
         }
 
         #endregion
@@ -898,7 +897,6 @@ namespace Battle
             if (!ProcessHitDodge(targetE, attackE)) return;
             ProcessDamageByAttackEntity(attackE, targetE);
             ProcessAllArealEffects(attackE, targetE);
-            RecoveryByHit(targetE);
         }
 
         /// <summary>A splash: every opponent within the radii of the position takes a single hit.</summary>

@@ -176,11 +176,17 @@ namespace Battle
                     case CCType.BANISH: if (!unitE.hasBattleUnitStatusBanish || unitE.battleUnitStatusBanish.Duration < d) unitE.ReplaceBattleUnitStatusBanish(d); break;
                     case CCType.AIRBORNE: if (!unitE.hasBattleUnitStatusAirborne || unitE.battleUnitStatusAirborne.Duration < d) unitE.ReplaceBattleUnitStatusAirborne(d); break;
                     case CCType.DISARM: if (!unitE.hasBattleUnitStatusDisarm || unitE.battleUnitStatusDisarm.Duration < d) unitE.ReplaceBattleUnitStatusDisarm(d); break;
-                    case CCType.SLEEP: if (!unitE.hasBattleUnitStatusSleep || unitE.battleUnitStatusSleep.Duration < d) unitE.ReplaceBattleUnitStatusSleep(d); break;
+                    case CCType.SLEEP:
+                        if (!unitE.hasBattleUnitStatusSleep) unitE.ReplaceBattleUnitSleepAccumAtkCount(0);
+                        if (!unitE.hasBattleUnitStatusSleep || unitE.battleUnitStatusSleep.Duration < d) unitE.ReplaceBattleUnitStatusSleep(d);
+                        break;
                     case CCType.SHRINK: if (!unitE.hasBattleUnitStatusShrink || unitE.battleUnitStatusShrink.Duration < d) unitE.ReplaceBattleUnitStatusShrink(d); break;
                     case CCType.ENLARGE: if (!unitE.hasBattleUnitStatusEnlarge || unitE.battleUnitStatusEnlarge.Duration < d) unitE.ReplaceBattleUnitStatusEnlarge(d); break;
                     case CCType.CHARM: if (!unitE.hasBattleUnitStatusCharm || unitE.battleUnitStatusCharm.Duration < d) unitE.ReplaceBattleUnitStatusCharm(d); break;
-                    case CCType.PUPPET: if (!unitE.hasBattleUnitStatusPuppet || unitE.battleUnitStatusPuppet.Duration < d) unitE.ReplaceBattleUnitStatusPuppet(d); break;
+                    case CCType.PUPPET:
+                        if (!unitE.hasBattleUnitStatusPuppet) unitE.ReplaceBattleUnitPuppetAccumAtkCount(0);
+                        if (!unitE.hasBattleUnitStatusPuppet || unitE.battleUnitStatusPuppet.Duration < d) unitE.ReplaceBattleUnitStatusPuppet(d);
+                        break;
                     case CCType.FEAR: if (!unitE.hasBattleUnitStatusFear || unitE.battleUnitStatusFear.Duration < d) unitE.ReplaceBattleUnitStatusFear(d, caster); break;
                     case CCType.TAUNT: if (!unitE.hasBattleUnitStatusTaunt || unitE.battleUnitStatusTaunt.Duration < d) unitE.ReplaceBattleUnitStatusTaunt(d, caster); break;
                     case CCType.SILENCE: if (!unitE.hasBattleUnitStatusSilence || unitE.battleUnitStatusSilence.Duration < d) unitE.ReplaceBattleUnitStatusSilence(d); break;
@@ -312,6 +318,7 @@ namespace Battle
         protected override bool Filter(BattleEntity entity)
         {
             return entity.hasBattleUnitStatusSleep && entity.hasBattleUnitSleepAccumAtkCount
+                && entity.battleUnitSleepAccumAtkCount.Value > 0
                 && entity.battleUnitSleepAccumAtkCount.Value >= Contexts.GetConstant<int>("SLEEP_REMOVE_ATK_COUNT");
         }
 
@@ -341,6 +348,7 @@ namespace Battle
         protected override bool Filter(BattleEntity entity)
         {
             return entity.hasBattleUnitStatusPuppet && entity.hasBattleUnitPuppetAccumAtkCount
+                && entity.battleUnitPuppetAccumAtkCount.Value > 0
                 && entity.battleUnitPuppetAccumAtkCount.Value >= Contexts.GetConstant<int>("PUPPET_REMOVE_ATK_COUNT");
         }
 

@@ -377,7 +377,7 @@ namespace Battle
                     break;
                 case ActiveSkillEffectType.SHIELD:
                     instE.Destroy();
-                    return GenerateShield(targetUnitE, (long)(value + attackerFinalAD * adRate + attackerFinalAP * apRate + attackerFinalHP * 0), duration, effPrefab);
+                    return GenerateShield(targetUnitE, (long)(value + attackerFinalAD * adRate + attackerFinalAP * apRate), duration, effPrefab);
                 case ActiveSkillEffectType.PROTECTOR:
                     instE.Destroy();
                     return GenerateProtector(targetUnitE, (int)value, duration);

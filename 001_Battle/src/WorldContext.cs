@@ -20,9 +20,10 @@ using FENVOLIA.Helper;
 using GameEnums;
 using FF.GameOpera.JsonObject;
 using GameData;
-using FF.Res.ContOpen;
+using static FF.Res.ContOpen;
 using FF.Types.Valu;
 using static FF.Res.Embassy;
+using Region = GameEnums.Region;
 
 public sealed partial class WorldContext : Entitas.Context<WorldEntity>, GameData.JsonObject.IUnlockState
 {
@@ -129,7 +130,7 @@ public sealed partial class WorldContext : Entitas.Context<WorldEntity>, GameDat
 
         var instsList = new List<FF.GameOpera.JsonObject.ContOpenInst>();
         var instsDic = new Dictionary<string, FF.GameOpera.JsonObject.ContOpenInst>();
-        var openInsts = Contexts.Start.GetOpenInstsFromData(ContOpenFeat.Asmt_v2, gameTime);
+        var openInsts = Contexts.Start.GetOpenInstsFromData(ContOpenFeat.AsmtV2, gameTime);
         // Instances whose ID starts with "test" are left out of the quest list.
         openInsts = openInsts.FindAll(coI => !coI.oContOpen.instID.StartsWith("test"));
         foreach (var coInst in openInsts)
@@ -144,7 +145,7 @@ public sealed partial class WorldContext : Entitas.Context<WorldEntity>, GameDat
                 instsList.Add(coInst);
                 var coInstE = this.GetCOInstEntity(coInst.openID);
 
-                if (asmtData.Type == AsmtType.Mission)
+                if (asmtData.Type == AsmtType.single)
                 {
                     var currCnt = (coInstE.hasWorldContOpenAsmtMisCnt)
                         ? (coInstE.worldContOpenAsmtMisCnt.Value) : 0;
@@ -164,32 +165,32 @@ public sealed partial class WorldContext : Entitas.Context<WorldEntity>, GameDat
     {
         if (Contexts.World.hasWorldQuestInsts == false)
         {
-            return new CurrAsmtState(AsmtState.None, 0, 0);
+            return new CurrAsmtState(AsmtState.none, 0, 0);
         }
 
         var coInstsComp = Contexts.World.worldQuestInsts;
         var openID = coInstE.worldContOpenOpenID.Value;
         if (coInstsComp.coInstsDic.ContainsKey(openID) == false)
         {
-            return new CurrAsmtState(AsmtState.None, 0, 0);
+            return new CurrAsmtState(AsmtState.none, 0, 0);
         }
 
         var coInst = coInstsComp.coInstsDic[openID];
         var asmt = Contexts.GameData.Get<Asmt>(coInst.oContOpen.cmTypeID);
         if (asmt == null)
         {
-            return new CurrAsmtState(AsmtState.None, 0, 0);
+            return new CurrAsmtState(AsmtState.none, 0, 0);
         }
 
         if (coInstE.worldContOpenPlayCount.Value >= coInst.oContOpen.cmPlayCnt)
         {
-            return new CurrAsmtState(AsmtState.Done, 0, 0);
+            return new CurrAsmtState(AsmtState.finish, 0, 0);
         }
 
         long currCnt = 0;
         long maxCnt = 0;
         // Non-mission types keep 0 of 0, which falls through to Performed.
-        if (asmt.Type == AsmtType.Mission)
+        if (asmt.Type == AsmtType.single)
         {
             currCnt = coInstE.GetContOpenAsmtMisCnt();
             maxCnt = asmt.Mission.RVInt;
@@ -197,11 +198,11 @@ public sealed partial class WorldContext : Entitas.Context<WorldEntity>, GameDat
 
         if (currCnt >= maxCnt)
         {
-            return new CurrAsmtState(AsmtState.Performed, currCnt, maxCnt);
+            return new CurrAsmtState(AsmtState.done, currCnt, maxCnt);
         }
         else
         {
-            return new CurrAsmtState(AsmtState.Ongoing, currCnt, maxCnt);
+            return new CurrAsmtState(AsmtState.doing, currCnt, maxCnt);
         }
     }
 
@@ -255,7 +256,7 @@ public sealed partial class WorldContext : Entitas.Context<WorldEntity>, GameDat
         #region bonus, by passive effect
         var addVals = new List<ValuObj>();
         {
-            var rewBonuses = Contexts.World.CalcRewardBuffs(PsvEffRewardFeature.Asmt);
+            var rewBonuses = Contexts.World.CalcRewardBuffs(PsvEffRewardFeature.ASMT_QUEST_BONUS);
 
             foreach (var tmpPeID in rewBonuses.Keys)
             {
@@ -302,7 +303,7 @@ public sealed partial class WorldContext : Entitas.Context<WorldEntity>, GameDat
             aaE = this.CreateEntity();
             aaE.AddWorldAchieveGroupID(groupID);
             aaE.AddWorldAchieveLastRewardNo(0);
-            aaE.AddWorldAchieveAsmtState(AsmtState.Ongoing, 0, 0);
+            aaE.AddWorldAchieveAsmtState(AsmtState.doing, 0, 0);
         }
 
         return aaE;
@@ -339,7 +340,7 @@ public sealed partial class WorldContext : Entitas.Context<WorldEntity>, GameDat
     public void UpdateAchievementState(WorldEntity achiCompE)
     {
         // asmtState가 done이면 즉각 리턴
-        if (achiCompE.worldAchieveAsmtState.AsmtState == AsmtState.Done)
+        if (achiCompE.worldAchieveAsmtState.AsmtState == AsmtState.finish)
         {
             return;
         }
@@ -357,7 +358,7 @@ public sealed partial class WorldContext : Entitas.Context<WorldEntity>, GameDat
         // No Asmt row for the next number means the group has no further rewards, so it is Done.
         if (dAsmt == null)
         {
-            asmtState = AsmtState.Done;
+            asmtState = AsmtState.finish;
             currCnt = 0;
             maxCnt = 0;
         }
@@ -365,7 +366,7 @@ public sealed partial class WorldContext : Entitas.Context<WorldEntity>, GameDat
         {
             if (IsAsmtLockedByUnlockID(dAsmt))
             {
-                asmtState = AsmtState.Locked;
+                asmtState = AsmtState.locked;
                 currCnt = 0;
                 maxCnt = 0;
             }
@@ -373,7 +374,7 @@ public sealed partial class WorldContext : Entitas.Context<WorldEntity>, GameDat
             {
                 bool isLegacyData = false;
                 int startVal = 0;
-                if (dAsmt.Type == AsmtType.Story)
+                if (dAsmt.Type == AsmtType.storybook)
                 {
                     var chpt = Contexts.GameData.Get<StoryChapter>(dAsmt.id);
 
@@ -400,7 +401,7 @@ public sealed partial class WorldContext : Entitas.Context<WorldEntity>, GameDat
 
                 // For multi-mission feat totals, progress is the number of missions whose
                 // condition currently holds, out of the mission count.
-                if (dAsmt.Type == AsmtType.FeatTotal && dAsmt.IsFeatSingleMission == false)
+                if (dAsmt.Type == AsmtType.featachi && dAsmt.IsFeatSingleMission == false)
                 {
                     foreach (var mission in dAsmt.FeatMissions)
                     {
@@ -416,7 +417,7 @@ public sealed partial class WorldContext : Entitas.Context<WorldEntity>, GameDat
                 {
                     // FeatTotal with a single mission reads its one mission; every other type
                     // reads the main mission object.
-                    var missionObj = (dAsmt.Type == AsmtType.FeatTotal)
+                    var missionObj = (dAsmt.Type == AsmtType.featachi)
                         ? (dAsmt.FeatSingleMission) : (dAsmt.Mission.obj);
 
                     worldVal = Contexts.World.GetWSInt(missionObj.cond.lv);
@@ -427,14 +428,14 @@ public sealed partial class WorldContext : Entitas.Context<WorldEntity>, GameDat
                 // meets maxCnt.
                 if (isLegacyData == false && (worldVal + startVal) >= maxCnt)
                 {
-                    asmtState = AsmtState.Performed;
+                    asmtState = AsmtState.done;
                     // Progress is clamped to maxCnt once performed, so the display never shows
                     // more than the target.
                     currCnt = maxCnt;
                 }
                 else
                 {
-                    asmtState = AsmtState.Ongoing;
+                    asmtState = AsmtState.doing;
                     currCnt = worldVal + startVal;
                 }
             }
@@ -470,13 +471,13 @@ public sealed partial class WorldContext : Entitas.Context<WorldEntity>, GameDat
         // counter.
         if (Contexts.World.CheckWSCond(evtAsmt.Mission.obj.cond, 0))
         {
-            asmtState = AsmtState.Performed;
+            asmtState = AsmtState.done;
             currCnt = evtAsmt.Mission.RVInt;
             maxCnt = evtAsmt.Mission.RVInt;
         }
         else
         {
-            asmtState = AsmtState.Ongoing;
+            asmtState = AsmtState.doing;
             currCnt = Contexts.World.GetWSInt(evtAsmt.Mission.LV);
             maxCnt = evtAsmt.Mission.RVInt;
         }
@@ -883,7 +884,7 @@ public sealed partial class WorldContext : Entitas.Context<WorldEntity>, GameDat
         {
             var region_id = tmpE.worldEmbassySkillKey.Region;
             // Region.None matches every region.
-            if (region != Region.None && region_id != region.ToString())
+            if (region != Region.NONE && region_id != region.ToString())
                 continue;
 
             var skill_id = tmpE.worldEmbassySkillKey.Skill;
@@ -897,9 +898,9 @@ public sealed partial class WorldContext : Entitas.Context<WorldEntity>, GameDat
             foreach(var tmpEff in foundEffs)
             {
                 // A None filter value matches every effect type or content type.
-                if(effType == PassiveEffectType.None || tmpEff.PassiveEffectType == effType)
+                if(effType == PassiveEffectType.NULL_VAL || tmpEff.PassiveEffectType == effType)
                 {
-                    if(contentType == PsvEffContentType.None || tmpEff.ContentType== contentType)
+                    if(contentType == PsvEffContentType.ANY || tmpEff.ContentType== contentType)
                     {
                         resList.Add(tmpEff);
                     }

@@ -1,3 +1,5 @@
+using GroupSpawnBase = FF.Res.GroupSpawnBase;
+using GameInst = FF.GameInst;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -10,8 +12,6 @@ using Battle;
 using static Battle.LogicService;
 using UnityEngine.Assertions;
 using Utilities;
-using FF;
-using FF.Res;
 
 using numberMicro = System.Double;
 

@@ -1,3 +1,4 @@
+using UISelectableComponent = UI.UISelectableComponent;
 using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.Events;
@@ -99,7 +100,7 @@ public abstract class UIComponentSfxHelper : MonoBehaviour
         UnlockContentsType eUnlockContentType = m_dicUIComponents[nComponentID].UnlockContentType;
         bool bResult = false;
 
-        if (eUnlockContentType == UnlockContentsType.None)
+        if (eUnlockContentType == UnlockContentsType.NONE)
         {
             bResult = true;
         }

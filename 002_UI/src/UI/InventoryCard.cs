@@ -47,7 +47,7 @@ namespace UI
                 return;
             }
 
-            if (valuObj.Category == Category.Item)
+            if (valuObj.Category == Category.ITM)
             {
                 Item item = Contexts.GameData.GetItem(valuObj.ITM.itemID);
 

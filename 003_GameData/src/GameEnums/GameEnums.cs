@@ -14,8 +14,6 @@ namespace GameEnums
         RANGE,
         NULL_VAL,
         SingleTarget,
-        FollowAttack = FOLLOW_ATK,
-        AreaTarget = RANGE,
     }
 
     public enum ActiveSkillEffectType
@@ -51,13 +49,6 @@ namespace GameEnums
         Destroy,
         Kill,
         Fatal,
-        Dot = DOT_DMG,
-        DoT = DOT_DMG,
-        Burn = DOT_DMG_BURN,
-        Poison = DOT_DMG_POISON,
-        DOT_RESIST_HEMORRHAGE = DOT_REMOVE_BLEED,
-        DOT_RESIST_BURN = DOT_REMOVE_BURN,
-        DOT_RESIST_POISON = DOT_REMOVE_POISON,
     };
 
     /// <summary>
@@ -73,22 +64,6 @@ namespace GameEnums
         Nxt,
         Pending,
         Waiting,
-        Ongoing = doing,
-        Clear = done,
-        None = none,
-        Done = finish,
-        Complete = done,
-        Lock = locked,
-        Performed = done,
-        Doing = doing,
-        Obtainable = done,
-        CLEAR = done,
-        Locked = locked,
-        Obtained = finish,
-        NONE = none,
-        COMPLETED = finish,
-        ONGOING = doing,
-        Finished = finish,
     }
 
     public enum AsmtType
@@ -106,16 +81,6 @@ namespace GameEnums
         GREAT_ACHIEVEMENT,
         Limit,
         SPAchievement,
-        Mission = single,
-        FeatTotal = featachi,
-        STORY = storybook,
-        Feat = featachi,
-        Story = storybook,
-        NEWBIE = nbachi,
-        ACHIEVEMENT = achieve,
-        Achievement = achieve,
-        NoviceAchievement = nbachi,
-        StoryBook = storybook,
     }
 
     public enum AttackActionType
@@ -124,9 +89,6 @@ namespace GameEnums
         SPLASH,
         PENETRATION,
         NULL_VAL,
-        Single = SINGLE,
-        Splash = SPLASH,
-        Penetration = PENETRATION,
     }
 
     public enum AttackMode
@@ -190,10 +152,6 @@ namespace GameEnums
         /// The first three drops are 0 to 2. Custom drops are set apart at 999.
         /// </summary>
         DropCustom = 999,
-        Gold = DropGold,
-        Custom = DropCustom,
-        Crystal = DropCrystal,
-        Essence = DropEssence,
     }
 
     /// <summary>
@@ -309,27 +267,11 @@ namespace GameEnums
         REVERSAL_EXCEPT_ONE,
         SLEEP_EXCEPT_ONE,
         UNTOUCHABLE,
-        Stun = STUN,
-        Root = SHACKLE,
-        Airbound = AIRBORNE,
-        Disarm = DISARM,
-        Sleep = SLEEP,
-        Charm = CHARM,
-        Puppertmaster = PUPPET,
-        Fear = FEAR,
-        Taunt = TAUNT,
-        Silence = SILENCE,
-        PullIn = GRABBED,
-        Knockback = PUSH,
-        NORMAL_STUN = STUN,
     }
 
     public enum ConnType
     {
         FB, GG, GC, AP, 
-        Google = GG,
-        Facebook = FB,
-        Apple = AP,
     }
 
     public enum DirX
@@ -395,7 +337,6 @@ namespace GameEnums
 
         [System.ComponentModel.Description("Inventory")]
         INVENTORY,
-        MISSION,
     }
 
     public enum EMenuMovementState
@@ -431,20 +372,6 @@ namespace GameEnums
         Event,
         Unit,
         ProductArtifact,
-        Empty = NONE,
-        REGION = REGION_TRAIN,
-        PICKUP = PICKUP_TRAIN,
-        BASIC = NORMAL_TRAIN,
-        None = NONE,
-        Common = NORMAL_TRAIN,
-        Regional = REGION_TRAIN,
-        normal = NORMAL_TRAIN,
-        express = EXPRESS,
-        support = Support,
-        ETrainType_Normal = NORMAL_TRAIN,
-        ETrainType_Free = FREE_TRAIN,
-        ETrainType_Pickup = PICKUP_TRAIN,
-        Express = EXPRESS,
     };
 
     /// <summary>
@@ -508,17 +435,6 @@ namespace GameEnums
         CASH,
         TrainTicket_Premium,
         Ruby,
-        Gold = GOLD,
-        Gem = DIAMOND,
-        Diamond = DIAMOND,
-        Crystal = CRYSTAL,
-        Coin = GOLD,
-        None = NONE,
-        DungeonCoin = dungeoncoin,
-        DIA = DIAMOND,
-        TrainTicket_Free = GACHA_PASS_FREE,
-        TrainTicket_Pickup = GACHA_PASS_PICKUP,
-        GachaFree = GACHA_PASS_FREE,
     }
 
     public enum EffectRangeType
@@ -537,7 +453,6 @@ namespace GameEnums
         SelfX1,
         SelfX2,
         RandomTarget,
-        SingleTarget = TARGET_ONLY,
     }
 
     public enum EffectTarget
@@ -546,15 +461,6 @@ namespace GameEnums
         NULL_VAL,
         OnlyDestination,
         SELF,
-        Enemy = ENEMY,
-        OPPONENT = ENEMY,
-        SelfTeam = ALLY,
-        SameTeam = ALLY,
-        Self = SELF,
-        OppTeam = ENEMY,
-        TEAM = ALLY,
-        Ally = ALLY,
-        EnemyAll = ENEMY,
     }
 
     public enum EmbassySkill
@@ -565,12 +471,6 @@ namespace GameEnums
         ES4,
         ES5,
         ES6,
-        attack = ES1,
-        defence = ES2,
-        persuasion = ES3,
-        friendship = ES4,
-        moral = ES5,
-        luxury = ES6,
     }
 
     public enum EntryBattleType
@@ -595,8 +495,6 @@ namespace GameEnums
         Relics,
         Dark,
         Tyrants,
-        Unknown = NULL_VAL,
-        NONE = None,
     }
 
     // DB 값과 동기화 해야됨!!
@@ -628,7 +526,6 @@ namespace GameEnums
         FCS_RESPONSE = 10005,
         Disconnected = 10006,
         Requesting = 10007,
-        FCS_FRIEND = Connected,
     }
 
     public enum GearPart
@@ -636,18 +533,6 @@ namespace GameEnums
         GA = 0,
         GB = 1,
         GC = 2,
-        WEAPON = GA,
-        GP_A = GA,
-        GP_B = GB,
-        GP_C = GC,
-        ARMOR = GB,
-        ACCESSORY = GC,
-        Weapon = GA,
-        A = GA,
-        Armor = GB,
-        Accessory = GC,
-        B = GB,
-        C = GC,
     }
 
     /// <summary>
@@ -701,13 +586,6 @@ namespace GameEnums
         IdeoLegend = 100018,
         B_NORMAL = 100019,
         God = 100020,
-        Legend = Legendary,
-        Error = NULL_VAL,
-        LEGEND = Legendary,
-        Invalid = NULL_VAL,
-        MYTH = Mythic,
-        GradeName_80 = Legendary,
-        InvalidEnumValue = NULL_VAL,
     }
 
     /// <summary>
@@ -769,13 +647,6 @@ namespace GameEnums
         Destroy,
         Kill,
         Fatal,
-        None = NULL_VAL,
-        NONE = NULL_VAL,
-        CC = CC_ALL,
-        KNOCKBACK = PUSH,
-        BURNED = DOT_BURN,
-        POISON = DOT_POISON,
-        BLEED = DOT_BLEED,
     }
 
     /// <summary>
@@ -861,35 +732,6 @@ namespace GameEnums
         RandomChest = 75,
         CardPack = 76,
         HardCurrency = 77,
-        ValuBox = valubox,
-        GachaPiece = gachapiece,
-        StageDropAll = stagedropall,
-        StageDrop = stagedrop,
-        NONE = NULL_VAL,
-        VipPoint = vippoint,
-        GEAR_POINT = gearpoint,
-        UnitPiece = unitpiece,
-        GachaTicket = gachaticket,
-        VALU_BOX = valubox,
-        SELECTABLE = selectable,
-        Material = material,
-        TicketAnyStage = stagedropall,
-        TicketStage = stagedrop,
-        FPIECE = fampiece,
-        RPIECE = regpiece,
-        MultipleSelectReward = selectable,
-        PIE_UNIT = unitpiece,
-        PIE_GACHA = gachapiece,
-        TIC_GACHA = gachaticket,
-        STG_DROP = stagedrop,
-        MonsterCard = CardMonster,
-        UNIT_STONE = unitpiece,
-        GACHA_STONE = gachapiece,
-        GACHA_TICKET = gachaticket,
-        STAGE_DROP = stagedrop,
-        SelRandBox = selectable,
-        SUBSCR = subscr,
-        SelectChest = selectable,
     }
 
     /// <summary>
@@ -1037,38 +879,6 @@ namespace GameEnums
         Product_000_RoyalCapsuleGacha_004_modeling = 482,
         Product_000_RoyalCapsuleGacha_005_modeling = 483,
         Product_000_RoyalCapsuleGacha_006_modeling = 484,
-        Shirley1 = Unit_SHIRLEY_fixed_1,
-        Shirley10 = Unit_SHIRLEY_fixed_10,
-        Erica1 = Unit_ERIKA_fixed_1,
-        Erica10 = Unit_ERIKA_fixed_10,
-        Young1 = Unit_YOUNG_fixed_1,
-        Young10 = Unit_YOUNG_fixed_10,
-        Cling1 = Unit_CLING_fixed_1,
-        Cling10 = Unit_CLING_fixed_10,
-        Helena1 = Unit_HELENA_fixed_1,
-        Helena10 = Unit_HELENA_fixed_10,
-        Carmel1 = Unit_CARMELITA_fixed_1,
-        Carmel10 = Unit_CARMELITA_fixed_10,
-        Salvador1 = Unit_SALVADOR_fixed_1,
-        Salvador10 = Unit_SALVADOR_fixed_10,
-        Heidi1 = Unit_HEIDI_fixed_1,
-        Heidi10 = Unit_HEIDI_fixed_10,
-        Lilcarter1 = Unit_CARTER_fixed_1,
-        Lilcarter10 = Unit_CARTER_fixed_10,
-        Leonidas1 = Unit_LEONIDAS_fixed_1,
-        Leonidas10 = Unit_LEONIDAS_fixed_10,
-        Nkaho1 = Unit_NKAHO_fixed_1,
-        Nkaho10 = Unit_NKAHO_fixed_10,
-        Smire1 = Unit_SMIRE_fixed_1,
-        Smire10 = Unit_SMIRE_fixed_10,
-        Beatrice1 = Unit_BEATRICE_fixed_1,
-        Beatrice10 = Unit_BEATRICE_fixed_10,
-        Kinglang1 = Unit_KING_LANG_fixed_1,
-        Kinglang10 = Unit_KING_LANG_fixed_10,
-        Morihwa1 = Unit_MORIHWA_fixed_1,
-        Morihwa10 = Unit_MORIHWA_fixed_10,
-        Shiyan1 = Unit_SHI_YAN_fixed_1,
-        Shiyan10 = Unit_SHI_YAN_fixed_10,
     }
 
     public enum MonType
@@ -1081,11 +891,6 @@ namespace GameEnums
         GRADE5,
         GRADE3,
         GRADE4,
-        BOSS = M_BOSS,
-        None = NONE,
-        Boss = M_BOSS,
-        ELITE = M_ELITE,
-        NORMAL = M_NORMAL,
     }
 
     /// <summary>
@@ -1122,59 +927,15 @@ namespace GameEnums
         IncidentSlime_M,
         IncidentDef_M,
         TestBattle,
-        TDAssaultClash,
-        Attack,
-        Hero,
         NONE,
         PVPOpponent,
-        ARENA_ASSAULT,
         Skirmish,
         Wonderland,
-        MinaTop,
         FF_DEFENSE,
         Guild,
         Lab,
         Garage,
         StageDefense,
-        PartyEdit,
-        Main = MainBattle,
-        DefaultParty = Default,
-        USER_PARTY = Default,
-        ArenaDefense = Defense,
-        GoldInciPlayer = IncidentDps,
-        arena = Arena,
-        ABYSS = Abyss,
-        DungeonGold = IncidentDps,
-        DungeonCrystal = IncidentSlime,
-        BATTLE = MainBattle,
-        NM = Nightmare,
-        CrystalInciPlayer = IncidentSlime,
-        EssenceInciPlayer = IncidentDef,
-        MAIN = MainBattle,
-        IDLE = Idle,
-        ARENA = Arena,
-        ECLIPSE = Eclipse,
-        CLASH = Clash,
-        ASSAULT = Assault,
-        INCIDENT_GOLD = IncidentDps,
-        INCIDENT_CRYSTAL = IncidentSlime,
-        INCIDENT_ESSENCE = IncidentDef,
-        NIGHTMARE = Nightmare,
-        SANDBOX_BATTLE = TestBattle,
-        AssaultBattle = Assault,
-        ClashBattle = Clash,
-        ARENA_OFFENSE = Arena,
-        ARENA_DEFENSE = Defense,
-        Enemy = PVPOpponent,
-        Test = TestBattle,
-        IncidentEssence = IncidentDef,
-        IncidentCrystal = IncidentSlime,
-        DungeonEssence = IncidentDef,
-        NORMAL = Default,
-        Player = Default,
-        User = Default,
-        Normal = Default,
-        default_party = Default,
     }
 
     /// <summary>
@@ -1204,18 +965,6 @@ namespace GameEnums
         AbyssRuneSet,
         AbyssRuneBody,
         AbyssPerkRuneSet,
-        Testbattle = TEST_BATTLE,
-        PsvSkill = NEW_PASSIVE_SKILL,
-        Synergy = SYNERGY,
-        Hashtag = HASHTAG,
-        Gear = GEAR,
-        Relic = RELIC,
-        RelicSet = RELIC_SET,
-        EmbassySkill = EMBASSY_SKILL,
-        EmbassyBonusSkill = EMBASSY_SKILL_BONUS,
-        Abyss = ABYSS,
-        UnitSkill = NEW_PASSIVE_SKILL,
-        OFD = OFD_BASIC,
     }
     #endregion
 }

@@ -40,7 +40,7 @@ namespace UI.HallComponent
 
         public void Start()
         {
-            RegionFilterPanel.SetRegionToggleOn(GameEnums.Region.all);
+            RegionFilterPanel.SetRegionToggleOn(GameEnums.Region.ALL);
             // Every region change rebuilds the grid from scratch, so the filtering, sorting and
             // inactive marking always follow the same path as in OnEnable.
             RegionFilterPanel.RegionChangedEvent.AddListener(region => { SetUnitEidsToUnitIconGrid(SortUnitEids(GetSelectableUnitEids())); });
@@ -94,7 +94,7 @@ namespace UI.HallComponent
         private bool IsExtractable(WorldEntity unitE)
         {
             // Only Legend-grade units that are not locked can be extracted.
-            return unitE.worldGDUnit.GDUnit.GradeName.Equals(GameEnums.GradeName.Legend) && unitE.worldConfLocked.Value == false;
+            return unitE.worldGDUnit.GDUnit.GradeName.Equals(GameEnums.GradeName.Legendary) && unitE.worldConfLocked.Value == false;
         }
 
         private List<int> GetSelectableUnitEids()
@@ -103,7 +103,7 @@ namespace UI.HallComponent
             var region = RegionFilterPanel.Region;
             // A region of "all" skips the filter. Any other region is matched by its enum name
             // against the unit's region_s string.
-            return unitEs.Where(item => region == GameEnums.Region.all || item.worldGDUnit.GDUnit.region_s.Equals(region.ToString())).Select(item => item.id.Value).ToList();
+            return unitEs.Where(item => region == GameEnums.Region.ALL || item.worldGDUnit.GDUnit.region_s.Equals(region.ToString())).Select(item => item.id.Value).ToList();
         }
 
         private List<int> SortUnitEids(List<int> eids)
@@ -388,7 +388,7 @@ namespace UI.HallComponent
             // Picks the item with the highest grade, starting from Legend. The first item is
             // always taken, and a later one replaces it only if its grade is strictly higher. For
             // example, with grades Legend, Mythic and Mythic, the first Mythic wins.
-            var topGrade = GameEnums.GradeName.Legend;
+            var topGrade = GameEnums.GradeName.Legendary;
             var itemID = string.Empty;
 
             foreach (var enchantItemValu in res.enchantItemValus)

@@ -1,8 +1,8 @@
 using FF;
 using FF.Events;
 using FF.Res;
-using Battle.LogicService;
-using static CodeStage.AntiCheat.ObscuredTypes;
+using static Battle.LogicService;
+using CodeStage.AntiCheat.ObscuredTypes;
 using Sound;
 using System.Collections;
 using UI;
@@ -74,7 +74,7 @@ namespace UI.Nightmare
 				// stacks.
 				if (!resp.IsOK)
 				{
-					UIOpener.OpenMessageBox("POPUP_DUNGEON_INFO_UPDATE", MsgPopup.ButtonFlag.OK, delegate
+					UIOpener.OpenMessageBox("POPUP_DUNGEON_INFO_UPDATE", MsgPopup.ButtonFlag.OK, delegate ()
 					{
 						GameInst.EventManager.TriggerEvent<IClearMenuUIStackEventHandler>(delegate (IClearMenuUIStackEventHandler x, BaseEventData y)
 						{

@@ -8,6 +8,7 @@ using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 using Utilities;
 using CodeStage.AntiCheat.ObscuredTypes;
+using Text = UnityEngine.UI.Text;
 
 namespace UI.Unit
 {

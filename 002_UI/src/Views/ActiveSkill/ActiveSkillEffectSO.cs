@@ -1,14 +1,16 @@
 using System.Collections.Generic;
 using UnityEngine;
+using Views.Config;
 using Views.Effect;
 
 namespace Views.ActiveSkill
 {
     /// <summary>
-    /// A skill's view effects, looked up by the unit's view ID or prefab group (the asset's name): single effects
-    /// and effect groups, in the order the skill systems index them.
+    /// The effects of one unit's active skill, named after the unit's ViewID or PrefabGroup:
+    /// single effects by index and effect groups.
     /// </summary>
-    public class ActiveSkillEffectSO : ScriptableObject
+    [CreateAssetMenu(fileName = "New ActiveSkillEffectSO", menuName = "ProjectFF/ActiveSkillEffectSO", order = 2)]
+    public class ActiveSkillEffectSO : AssetSOBase
     {
         public List<EditableEffectData> effectDatas = new List<EditableEffectData>();
         public List<EditableEffectGroupData> effectGroupDataList = new List<EditableEffectGroupData>();

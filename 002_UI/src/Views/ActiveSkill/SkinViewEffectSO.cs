@@ -6,38 +6,42 @@ using Views.Config;
 namespace Views.ActiveSkill
 {
     /// <summary>
-    /// The effect prefab IDs of one prefab group's skills, per skin: an entry names a skin (view ID), an effect key
-    /// and the prefab ID for them. A skin without its own entry for a key uses the group's default (empty view ID).
+    /// Effect IDs of one prefab group, per skin: an effect key maps to the effect ID that a skin
+    /// (view ID) uses; a key with no entry for the skin keeps the group's default entry, and a key
+    /// with no entry at all is its own effect ID.
     /// </summary>
+    [CreateAssetMenu(fileName = "New SkinViewEffectSO", menuName = "ProjectFF/SkinViewEffectSO", order = 2)]
     public class SkinViewEffectSO : AssetSOBase
     {
         [Serializable]
-        public class Entry
+        public class SkinEffect
         {
+            public string effectKey;
+            /// <summary>Empty for the group's default entry.</summary>
             public string viewID;
-            public string key;
             public string effectID;
         }
 
-        public List<Entry> entries = new List<Entry>();
+        public List<SkinEffect> skinEffects = new List<SkinEffect>();
 
-        /// <summary>The asset of a prefab group.</summary>
         public static SkinViewEffectSO GetStatic(string prefabGroup)
         {
-            return Contexts.Meta.AssetService.GetStaticSO<SkinViewEffectSO>(WhichAsset.so, $"Battle/SkinViewEffect/{prefabGroup}");
+            return Contexts.Meta.AssetService.GetStaticSO<SkinViewEffectSO>("so", $"Battle/SkinViewEffect/{ prefabGroup }");
         }
 
-        /// <summary>The effect ID of a key for a skin (the group's default entry when the skin has none, else the key itself).</summary>
-        public string GetEffectIDForSkin(string viewID, string key)
+        public string GetEffectIDForSkin(string viewID, string effectKey)
         {
-            Entry fallback = null;
-            foreach (var entry in entries)
+            SkinEffect groupDefault = null;
+            foreach (var skinEffect in skinEffects)
             {
-                if (entry.key != key) continue;
-                if (entry.viewID == viewID) return entry.effectID;
-                if (string.IsNullOrEmpty(entry.viewID)) fallback = entry;
+                if (skinEffect.effectKey != effectKey)
+                    continue;
+                if (skinEffect.viewID == viewID)
+                    return skinEffect.effectID;
+                if (string.IsNullOrEmpty(skinEffect.viewID))
+                    groupDefault = skinEffect;
             }
-            return fallback != null ? fallback.effectID : key;
+            return groupDefault != null ? groupDefault.effectID : effectKey;
         }
     }
 }

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using System.Linq.Expressions;
-using FF.UIControlHelper.DynamicInfinityScrollRect;
 using GameData.JsonObject;
 using Meta;
 using UI.UnitCard.Valu;
@@ -10,6 +9,7 @@ using GameEnums;
 
 namespace UI.UnitCard.Valu
 {
+  using Unit = GameData.JsonObject.Unit;
   /// <summary>
   /// The card keeps two lists. The images it collects are recoloured as a group for the gray look,
   /// and the objects it spawns are destroyed by Clear.
@@ -87,7 +87,7 @@ namespace UI.UnitCard.Valu
 	  /// <param name="strUnitID"></param>
 	  public void UpdateCardGrayScale(string strUnitID)
 	  {
-		  WorldLinkEntity kUnitLinkEntity = Contexts.World.GetHeroStatsUnitEntity(strUnitID);
+		  WorldEntity kUnitLinkEntity = Contexts.World.GetHeroStatsUnitEntity(strUnitID);
 
 		  // A value of zero or less marks the unit as not owned, and the card turns gray.
 		  if (kUnitLinkEntity.worldHeroStatsUnitValues.Value.get <= 0)

@@ -8,9 +8,11 @@ using UnityEngine.UI;
 using GameEnums;
 using Utilities;
 using GameData.JsonObject;
+using Text = UnityEngine.UI.Text;
 
 namespace UI.Village.Office
 {
+	using Region = GameEnums.Region;
 	/// <summary>
 	/// Category tile showing that category's top ranker, greyed out when there is none; it redraws
 	/// whenever that player's social info arrives.

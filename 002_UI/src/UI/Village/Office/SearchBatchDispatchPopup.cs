@@ -13,6 +13,9 @@ using UI.ButtonComponents;
 
 namespace UI.Village.Office
 {
+    using OfficeBeginSearch = FF.Param.OfficeBeginSearch;
+    using Unit = GameData.JsonObject.Unit;
+    using DarkableButtonComponents = global::ButtonComponents.DarkableButtonComponents;
     /// <summary>
     /// Assigns heroes automatically to each search waiting to be sent, lists them, and sends them
     /// in one request.
@@ -101,7 +104,7 @@ namespace UI.Village.Office
         private List<WorldEntity> SearchBatchDispatchUnits(GameEnums.Region region, string subPageID, List<WorldEntity> unitEntitys)
         {
             var unitList = unitEntitys;
-            unitList = unitList.Where(unit => !Contexts.World.CheckUsedOfficeSearchUnitID(unit.worldGDUnit.GDUnit.id) && (region == GameEnums.Region.GLOBAL || unit.worldGDUnit.GDUnit.Region == region)).OrderByDescending(entity => entity.worldUnitFollowLevel.Value).OrderByDescending(entity => GetUnit(entity).Rarity).ToList();
+            unitList = unitList.Where(unit => !Contexts.World.CheckUsedOfficeSearchUnitID(unit.worldGDUnit.GDUnit.id) && (region == GameEnums.Region.ALL || unit.worldGDUnit.GDUnit.Region == region)).OrderByDescending(entity => entity.worldUnitFollowLevel.Value).OrderByDescending(entity => GetUnit(entity).Rarity).ToList();
             var subPage = Contexts.GameData.Get<SearchSub>(subPageID);
 
             for (int index = 0; index < subPage.unitCount; index++)

@@ -3,6 +3,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using static FF.GameInst;
 using GameData.JsonObject;
+using Text = UnityEngine.UI.Text;
 
 namespace UI.Village.TrainStation
 {
@@ -31,7 +32,7 @@ namespace UI.Village.TrainStation
         {
             if (m_kIconImage != null)
             {
-                GameObjectCacheBase.GetGameObjectCache(Utilities.ContentID.Common).Return(m_kIconImage);
+                FF.GameInst.GameObjectCacheBase.GetGameObjectCache(Utilities.ContentID.Common).Return(m_kIconImage);
                 m_kIconImage = null;
             }
 
@@ -48,8 +49,8 @@ namespace UI.Village.TrainStation
 
             // The icon comes from ValuObjUtil for every category. A previously held icon is
             // returned first so it can be reused.
-            m_kIconImage = GameObjectCacheBase.GetGameObjectCache(Utilities.ContentID.Common).Get(name: ValuObjUtil.GetIconThumbnailAssetBundleName(kValuObj),
-                path: ValuObjUtil.GetIconThumbnailPath(kValuObj), cbOnComplete: null, report: false);
+            m_kIconImage = FF.GameInst.GameObjectCacheBase.GetGameObjectCache(Utilities.ContentID.Common).Get(ValuObjUtil.GetIconThumbnailAssetBundleName(kValuObj),
+                ValuObjUtil.GetIconThumbnailPath(kValuObj));
             if (m_kIconImage != null)
             {
                 m_kIconImage.transform.SetParent(m_kIconImageBase.transform, false);
@@ -83,7 +84,7 @@ namespace UI.Village.TrainStation
         {
             if (m_kIconImage != null)
             {
-                GameObjectCacheBase.GetGameObjectCache(Utilities.ContentID.Common).Return(m_kIconImage);
+                FF.GameInst.GameObjectCacheBase.GetGameObjectCache(Utilities.ContentID.Common).Return(m_kIconImage);
                 m_kIconImage = null;
             }
 

@@ -6,7 +6,6 @@ using GameData.JsonObject;
 using Meta;
 using UI.ButtonComponents;
 using UI.UnitCard.Valu;
-using UI.Temple;
 using UnityEngine;
 using UnityEngine.UI;
 using Utilities;
@@ -85,7 +84,7 @@ namespace UI.Village.TrainStation
             this.m_dicTouchReleaseEffectObjs.Add(GameEnums.GradeName.Epic, this.m_listTouchReleaseEffectObj[0]);
             this.m_dicTouchReleaseEffectObjs.Add(GameEnums.GradeName.Hero, this.m_listTouchReleaseEffectObj[1]);
             this.m_dicTouchReleaseEffectObjs.Add(GameEnums.GradeName.Heroic, this.m_listTouchReleaseEffectObj[1]);
-            this.m_dicTouchReleaseEffectObjs.Add(GameEnums.GradeName.Legend, this.m_listTouchReleaseEffectObj[2]);
+            this.m_dicTouchReleaseEffectObjs.Add(GameEnums.GradeName.Legendary, this.m_listTouchReleaseEffectObj[2]);
             this.m_dicTouchReleaseEffectObjs.Add(GameEnums.GradeName.Mythic, this.m_listTouchReleaseEffectObj[2]);
             this.m_dicTouchReleaseEffectObjs.Add(GameEnums.GradeName.Ideo, this.m_listTouchReleaseEffectObj[3]);
             this.m_dicTouchReleaseEffectObjs.Add(GameEnums.GradeName.IdeoLegend, this.m_listTouchReleaseEffectObj[3]);
@@ -136,7 +135,7 @@ namespace UI.Village.TrainStation
             string strSilhouettePrefabPath = $"Units/Silhouette/{strFamilyName}";
             PrefabAsset kSilhouetteAsset = Contexts.Meta.AssetService.LoadAssetPrefab("units", strSilhouettePrefabPath);
 
-            this.m_kSilhouetteObject = kSilhouetteAsset.CreateInst(kParent: this.m_kSilhouetteBase, worldPositionStays: false);
+            this.m_kSilhouetteObject = kSilhouetteAsset.CreateInst(this.m_kSilhouetteBase, worldPositionStays: false);
             // Putting the silhouette first under the base keeps it behind the other children of
             // the base.
             this.m_kSilhouetteObject.transform.SetAsFirstSibling();
@@ -229,7 +228,7 @@ namespace UI.Village.TrainStation
             {
                 this.m_kRectTransform.SetAsFirstSibling();
             }
-            else if (this.m_kUnitData.GradeName == GameEnums.GradeName.Legend || this.m_kUnitData.GradeName == GameEnums.GradeName.Mythic)
+            else if (this.m_kUnitData.GradeName == GameEnums.GradeName.Legendary || this.m_kUnitData.GradeName == GameEnums.GradeName.Mythic)
             {
                 this.m_kRectTransform.SetAsLastSibling();
             }
@@ -337,7 +336,7 @@ namespace UI.Village.TrainStation
 
         private void PlayTouchDownSFX()
         {
-            Controllers.AudioController.PlaySFX(key: "UI_RECRUIT_SCENE_002");
+            Controllers.AudioController.PlaySFX("UI_RECRUIT_SCENE_002");
         }
 
         private void PlayTouchHoldSFX()
@@ -346,17 +345,17 @@ namespace UI.Village.TrainStation
             switch (strGradeType)
             {
                 case "common":
-                    this.m_kTouchHoldAudioSource = Controllers.AudioController.PlaySFX(key: "UI_RECRUIT_SCENE_003", true);
+                    this.m_kTouchHoldAudioSource = Controllers.AudioController.PlaySFX("UI_RECRUIT_SCENE_003", true);
                     break;
                 case "rare":
-                    this.m_kTouchHoldAudioSource = Controllers.AudioController.PlaySFX(key: "UI_RECRUIT_SCENE_004", true);
+                    this.m_kTouchHoldAudioSource = Controllers.AudioController.PlaySFX("UI_RECRUIT_SCENE_004", true);
                     break;
                 case "epic":
-                    this.m_kTouchHoldAudioSource = Controllers.AudioController.PlaySFX(key: "UI_RECRUIT_SCENE_005", true);
+                    this.m_kTouchHoldAudioSource = Controllers.AudioController.PlaySFX("UI_RECRUIT_SCENE_005", true);
                     break;
                 // Gold uses the same hold sound as epic.
                 case "gold":
-                    this.m_kTouchHoldAudioSource = Controllers.AudioController.PlaySFX(key: "UI_RECRUIT_SCENE_005", true);
+                    this.m_kTouchHoldAudioSource = Controllers.AudioController.PlaySFX("UI_RECRUIT_SCENE_005", true);
                     break;
             }
         }
@@ -367,17 +366,17 @@ namespace UI.Village.TrainStation
             switch (strGradeType)
             {
                 case "common":
-                    Controllers.AudioController.PlaySFX(key: "UI_RECRUIT_SCENE_006");
+                    Controllers.AudioController.PlaySFX("UI_RECRUIT_SCENE_006");
                     break;
                 case "rare":
-                    Controllers.AudioController.PlaySFX(key: "UI_RECRUIT_SCENE_007");
+                    Controllers.AudioController.PlaySFX("UI_RECRUIT_SCENE_007");
                     break;
                 case "epic":
-                    Controllers.AudioController.PlaySFX(key: "UI_RECRUIT_SCENE_008");
+                    Controllers.AudioController.PlaySFX("UI_RECRUIT_SCENE_008");
                     break;
                 // Gold uses the same open sound as epic.
                 case "gold":
-                    Controllers.AudioController.PlaySFX(key: "UI_RECRUIT_SCENE_008");
+                    Controllers.AudioController.PlaySFX("UI_RECRUIT_SCENE_008");
                     break;
             }
         }
@@ -448,9 +447,9 @@ namespace UI.Village.TrainStation
             {
                 var popup = go.GetComponent<UpgradeCompleted>();
 
-                var wiUnitE = Contexts.WorldInstService.CreateWorldInstEnemyUnit(m_kUnitData.id, 1, GameEnums.PartyType.Main.ToString());
+                var wiUnitE = Contexts.WorldInstService.CreateWorldInstEnemyUnit(m_kUnitData.id, 1, GameEnums.PartyType.MainBattle.ToString());
                 
-                Contexts.WorldUnitHelperService.CalcAndReplaceAllUIStats(wiUnitE, GameEnums.PartyType.Main.ToString());
+                Contexts.WorldUnitHelperService.CalcAndReplaceAllUIStats(wiUnitE, GameEnums.PartyType.MainBattle.ToString());
                 popup.Init(wiUnitE.id.Value);
 
                 popup.TitleText.text = Contexts.Meta.TextService.Get("POPUP_CHARACTER_INFO_TITLE");

@@ -1,6 +1,7 @@
 using System;
 using UnityEngine;
-using FF.EntityView.BattleView;
+using static FF.EntityView.BattleView;
+using Views.Effect;
 
 namespace Views.Battle.Units
 {

@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 
-namespace CALTAVIA.GameLog.LogData.commonKeyData {
+namespace FF.GameLog.LogData.commonKeyData {
 [System.Serializable]
 public class equip_data
 {
@@ -52,7 +52,7 @@ public class equip_data
 
                 GameEnums.StatApplyTypeEnum applyType = (GameEnums.StatApplyTypeEnum)Enum.Parse(typeof(GameEnums.StatApplyTypeEnum), gdPEStat.applyType_s);
                 // An Add apply type gives option_type 1, and any other type gives 0.
-                option.Add(new Option(effectID, applyType == GameEnums.StatApplyTypeEnum.Add ? 1 : 0, value));
+                option.Add(new Option(effectID, applyType == GameEnums.StatApplyTypeEnum.ABS ? 1 : 0, value));
             }
         }
     }

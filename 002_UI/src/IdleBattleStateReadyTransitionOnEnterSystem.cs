@@ -200,7 +200,7 @@ public class IdleBattleStateReadyTransitionOnEnterSystem : BattleStateReadyTrans
         foreach(var unitInfo in unitInfos) {
             // Enemy level is the wave level scaled by MobLevelRate, floored at 1. Example: level
             // 10 with rate 0.5 gives 5; level 1 with rate 0.5 still gives 1.
-            var entityInst = Contexts.WorldInstService.CreateWorldInstEnemyUnit(unitInfo.UnitID, Math.Max( 1, (int)FFInteger.FloatMulti( unitInfo.Level, mobLevelRate )), "Idle");
+            var entityInst = Contexts.WorldInstService.CreateWorldInstEnemyUnit(unitInfo.UnitID, Math.Max( 1, FFInteger.FloatMulti( unitInfo.Level, mobLevelRate )), "Idle");
             Contexts.WorldInstService.JoinEnemyParty( entityInst, "Idle" );
         }
         

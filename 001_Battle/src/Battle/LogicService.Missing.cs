@@ -117,7 +117,7 @@ namespace Battle
 
         public TeamType GetOppositeTeam(TeamType team)
         {
-            return team == TeamType.Left ? TeamType.Right : TeamType.Left;
+            return team == TeamType.User ? TeamType.Enemy : TeamType.User;
         }
 
         public BattleEntity GetInFieldUnitsEntity(TeamType team)
@@ -185,7 +185,7 @@ namespace Battle
         {
             var units = _units.GetEntities().Where(e => e.battleTeam.Value == team && (!onlyInCombat || IsBtlUnitInCombat(e))
                 && !e.isBattleUnitIgnoreSpearheadUnitPick);
-            return team == TeamType.Left ? units.OrderByDescending(e => e.position.Value.X).FirstOrDefault()
+            return team == TeamType.User ? units.OrderByDescending(e => e.position.Value.X).FirstOrDefault()
                 : units.OrderBy(e => e.position.Value.X).FirstOrDefault();
         }
 
@@ -519,9 +519,9 @@ namespace Battle
                 case UnitAISecondTargetType.MAX_TARGET_POSITION_RANGE_DISTANCE: return candidates.OrderByDescending(dist).First();
                 case UnitAISecondTargetType.RANDOM: return Contexts.Meta.RandomService.Element(_currentBattleContext.battleName.Value, candidates);
                 case UnitAISecondTargetType.FRONT_UNIT:
-                    return candidates[0].battleTeam.Value == TeamType.Left ? candidates.OrderByDescending(e => e.position.Value.X).First() : candidates.OrderBy(e => e.position.Value.X).First();
+                    return candidates[0].battleTeam.Value == TeamType.User ? candidates.OrderByDescending(e => e.position.Value.X).First() : candidates.OrderBy(e => e.position.Value.X).First();
                 case UnitAISecondTargetType.BACK_UNIT:
-                    return candidates[0].battleTeam.Value == TeamType.Left ? candidates.OrderBy(e => e.position.Value.X).First() : candidates.OrderByDescending(e => e.position.Value.X).First();
+                    return candidates[0].battleTeam.Value == TeamType.User ? candidates.OrderBy(e => e.position.Value.X).First() : candidates.OrderByDescending(e => e.position.Value.X).First();
                 case UnitAISecondTargetType.LAST_CAST_ABILITY_ENEMY:
                     return candidates.Where(e => e.isBattleUnitUsingSkill).OrderByDescending(e => e.creationIndex).FirstOrDefault() ?? candidates.OrderBy(dist).First();
                 default: return candidates.OrderBy(dist).First();
@@ -1045,7 +1045,7 @@ namespace Battle
         WorldEntity GetPartyOfTeam(TeamType team)
         {
             string partyID = _currentBattleManagerContext.btlMgrPartyType.Value.ToString();
-            return team == TeamType.Left ? Contexts.WorldInstService.GetUserParty(partyID) : Contexts.WorldInstService.GetEnemyParty(partyID);
+            return team == TeamType.User ? Contexts.WorldInstService.GetUserParty(partyID) : Contexts.WorldInstService.GetEnemyParty(partyID);
         }
 
         /// <summary>The spawn list of a playable team: its in-field units (else its party's units), each at the spawner's spawn position.</summary>
@@ -1071,7 +1071,7 @@ namespace Battle
             var worldE = Contexts.World.GetEntityWithId(data.WorldEid);
             if (worldE == null || !worldE.hasWorldGDUnit) return null;
             string unitID = worldE.worldGDUnit.GDUnit.id_s;
-            var unitE = spawnerE.battleTeam.Value == TeamType.Left
+            var unitE = spawnerE.battleTeam.Value == TeamType.User
                 ? Contexts.Meta.EntityService.CreateUserUnit(_currentBattleContext, unitID, data.GenPos, worldE)
                 : Contexts.Meta.EntityService.CreateEnemyUnit(_currentBattleContext, unitID, data.GenPos, data.IsBoss, worldE);
             if (unitE == null) return null;
@@ -1099,8 +1099,8 @@ namespace Battle
                 StopUnit(unitE);
                 return;
             }
-            float dir = targetE != null ? Math.Sign(targetE.position.Value.X - unitE.position.Value.X) : (unitE.battleTeam.Value == TeamType.Left ? 1f : -1f);
-            if (dir == 0f) dir = unitE.battleTeam.Value == TeamType.Left ? 1f : -1f;
+            float dir = targetE != null ? Math.Sign(targetE.position.Value.X - unitE.position.Value.X) : (unitE.battleTeam.Value == TeamType.User ? 1f : -1f);
+            if (dir == 0f) dir = unitE.battleTeam.Value == TeamType.User ? 1f : -1f;
             float speed = unitE.hasBattleFinalStatMoveSpeed ? (float)unitE.battleFinalStatMoveSpeed.Value : 0f;
             if (unitE.hasBattleUnitMoveSpeedRate) speed *= unitE.battleUnitMoveSpeedRate.Value;
             if (unitE.battleGDUnit.GDUnit.moveType == UnitMoveType.ASSASSIN && targetE == null) speed *= 2f;
@@ -1115,7 +1115,7 @@ namespace Battle
             var targetE = _currentBattleContext.GetEntityWithId(unitE.battleUnitAggroEid.Value);
             if (targetE == null) return;
             var from = unitE.position.Value;
-            float side = targetE.battleTeam.Value == TeamType.Left ? -1f : 1f;
+            float side = targetE.battleTeam.Value == TeamType.User ? -1f : 1f;
             float reach = ApplyUnitDistCorrection((float)unitE.battleUnitPropertyRadius.Value + (float)targetE.battleUnitPropertyRadius.Value);
             var to = new Vector2(LimitXPosBySpawners(targetE.position.Value.X + side * reach), from.Y);
             unitE.ReplacePosition(to);
@@ -1126,8 +1126,8 @@ namespace Battle
         /// <summary>The two fronts have come within the longest attack range of the field.</summary>
         public bool IsSlotPointMoveThresholdMet()
         {
-            var left = GetSpearheadUnit(TeamType.Left);
-            var right = GetSpearheadUnit(TeamType.Right);
+            var left = GetSpearheadUnit(TeamType.User);
+            var right = GetSpearheadUnit(TeamType.Enemy);
             if (left == null || right == null) return false;
             float maxRange = _units.GetEntities().Where(e => e.hasBattleFinalStatAtkRange).Select(e => (float)e.battleFinalStatAtkRange.Value).DefaultIfEmpty(0f).Max();
             return Math.Abs(right.position.Value.X - left.position.Value.X) <= maxRange;

@@ -318,7 +318,7 @@ namespace Battle
         /// range plus both body radii away. For example, with target X 10, plant range 3 and
         /// corrected distance 1, a caster facing left gets X 14.
         /// </summary>
-        private Vector2 GetNKAHOPlantSummonPosByTargetUnit(BattleEntity nkahoUnitE, BattleEntity targetE, Unit gdPlantUnit)
+        private Vector2 GetNKAHOPlantSummonPosByTargetUnit(BattleEntity nkahoUnitE, BattleEntity targetE, GameData.JsonObject.Unit gdPlantUnit)
         {
 
             // The body radii are added so the plant does not overlap the target before the spacing
@@ -338,7 +338,7 @@ namespace Battle
         /// X 20 facing right puts the plant at X 17. A plant with longer range than the caster is
         /// placed in front of it.
         /// </summary>
-        private Vector2 GetNKAHOPlantSummonPosByNKAHOPos(BattleEntity nkahoUnitE, Unit gdPlantUnit)
+        private Vector2 GetNKAHOPlantSummonPosByNKAHOPos(BattleEntity nkahoUnitE, GameData.JsonObject.Unit gdPlantUnit)
         {
             float dis = nkahoUnitE.battleGDUnit.GDUnit.atkRange_s - gdPlantUnit.atkRange_s;
             float plantSummonXPos = nkahoUnitE.position.Value.X + (nkahoUnitE.battleFaceDir.Value == DirX.Left ? dis : -dis);
@@ -353,7 +353,7 @@ namespace Battle
         /// </summary>
         public void SummonNkahoPlant(BattleEntity nkahoUnitE, string plantUnitID, float lifetime, BattleEntity targetE, bool isEnlargeWhenSummon)
         {
-            Unit gdPlantUnit = Contexts.GameData.GetUnit(plantUnitID);
+            GameData.JsonObject.Unit gdPlantUnit = Contexts.GameData.GetUnit(plantUnitID);
             Vector2 plantSummonPos = targetE == null ? GetNKAHOPlantSummonPosByNKAHOPos(nkahoUnitE, gdPlantUnit) : GetNKAHOPlantSummonPosByTargetUnit(nkahoUnitE, targetE, gdPlantUnit);
             SummonNkahoPlantWithPosition(nkahoUnitE, plantUnitID, lifetime, isEnlargeWhenSummon, plantSummonPos);
         }
@@ -403,7 +403,7 @@ namespace Battle
             // A unit is on LEFT only when it is in the user party; any other unit is treated as
             // RIGHT.
             TeamType team = userParty.worldPartyUnitEids.Value.Contains(worldUnitEid) ? TeamType.User : TeamType.Enemy;
-            var passiveEffectInstEs = Contexts.World.GetEntitiesWithWorldPassiveEffectInstOwnerEid(worldUnitEid).Where(e => e.worldPassiveEffectData.Data.IsValidTRIGGER());
+            var passiveEffectInstEs = Contexts.World.GetEntitiesWithWorldPassiveEffectInstOwnerEid(worldUnitEid).Where(e => e.worldPassiveEffectData.Data is PassiveEffect_TRIGGER trg && trg.isOFD_s);
             foreach (WorldEntity instE in passiveEffectInstEs) {
                 PassiveEffect_TRIGGER eff = instE.worldPassiveEffectData.Data as PassiveEffect_TRIGGER;
                 BattleEntity battlePsvEffE = _currentBattleContext.CreateEntity();

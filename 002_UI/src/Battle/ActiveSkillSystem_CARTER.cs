@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using FFEntitasBase._FFCore;
 using GameData;
 using GameData.JsonObject;
 using GameEnums;

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using System.Numerics;
-using FFEntitasBase._FFCore;
 using GameData;
 using GameData.JsonObject;
 using GameEnums;

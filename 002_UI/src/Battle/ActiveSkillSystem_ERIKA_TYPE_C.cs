@@ -1,12 +1,9 @@
 using System.Collections.Generic;
-using Debug = FENVOLIA.Debug;
 using Entitas;
 
 using GameEnums;
 using GameData.JsonObject;
-using static GameDefineConstants;
 using static UnityEngine.RectTransform;
-using FENVOLIA.Extensions;
 using DG.Tweening;
 using CodeStage.AntiCheat.ObscuredTypes;
 using UnityEngine;

@@ -1,10 +1,9 @@
+using Views.ActiveSkill;
 using System;
 using System.Collections.Generic;
-using CombatLib;
 using Sirenix.OdinInspector;
 using Entitas;
 using System.Numerics;
-using Views.ActiveSkill;
 using static Views.SpineInfo;
 
 namespace Battle

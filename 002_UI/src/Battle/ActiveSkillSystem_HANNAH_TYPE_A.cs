@@ -1,16 +1,13 @@
 using System;
 using System.Linq;
 using System.Collections.Generic;
-using Debug = FENVOLIA.Debug;
 using Entitas;
+using Views.ActiveSkill;
 
 using GameEnums;
 using GameData.JsonObject;
-using static GameDefineConstants;
-using FENVOLIA.Extensions;
 using CodeStage.AntiCheat.ObscuredTypes;
 using Views;
-using Views.ActiveSkill;
 
 namespace Battle
 {

@@ -1,14 +1,12 @@
 using System.Linq;
 using System.Collections.Generic;
+using Views.ActiveSkill;
 
 using Entitas;
 
 using GameEnums;
 using GameData.JsonObject;
-using static GameDefineConstants;
-using FENVOLIA.Extensions;
 using Views;
-using Views.ActiveSkill;
 
 namespace Battle
 {

@@ -1,13 +1,10 @@
 using System.Collections.Generic;
-using Debug = FENVOLIA.Debug;
 using Entitas;
+using Views.ActiveSkill;
 
 using GameEnums;
 using GameData.JsonObject;
-using static GameDefineConstants;
-using FENVOLIA.Extensions;
 using Views;
-using Views.ActiveSkill;
 
 namespace Battle
 {

@@ -1,11 +1,8 @@
 using System.Collections.Generic;
-using Debug = FENVOLIA.Debug;
 using Entitas;
 
 using GameEnums;
 using GameData.JsonObject;
-using static GameDefineConstants;
-using FENVOLIA.Extensions;
 using DG.Tweening;
 using CodeStage.AntiCheat.ObscuredTypes;
 using UnityEngine;

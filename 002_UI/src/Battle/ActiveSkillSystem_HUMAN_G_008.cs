@@ -1,8 +1,7 @@
+using Views.ActiveSkill;
 using System.Collections.Generic;
-using CombatLib;
 using Sirenix.OdinInspector;
 using Entitas;
-using Views.ActiveSkill;
 using static Views.SpineInfo;
 
 namespace Battle

@@ -1,9 +1,9 @@
+using Views.ActiveSkill;
 using CodeStage.AntiCheat.ObscuredTypes;
 using Entitas;
 using GameEnums;
 using System.Collections.Generic;
 using System.Numerics;
-using Views.ActiveSkill;
 using static Views.SpineInfo;
 
 namespace Battle

@@ -4,11 +4,11 @@ using GameEnums;
 using UnityEngine;
 using GameData;
 using GameData.JsonObject;
+using Views.ActiveSkill;
 
 using System.Numerics;
 using CodeStage.AntiCheat.ObscuredTypes;
 using Views;
-using Views.ActiveSkill;
 
 namespace Battle
 {

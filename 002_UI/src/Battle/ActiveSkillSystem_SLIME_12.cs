@@ -5,10 +5,10 @@ using GameEnums;
 using UnityEngine;
 using GameData;
 using GameData.JsonObject;
+using Views.ActiveSkill;
 
 using System.Numerics;
 using CodeStage.AntiCheat.ObscuredTypes;
-using Views.ActiveSkill;
 
 namespace Battle
 {

@@ -5,11 +5,11 @@ using GameEnums;
 using UnityEngine;
 using GameData;
 using GameData.JsonObject;
+using Views.ActiveSkill;
 
 using System.Numerics;
 using CodeStage.AntiCheat.ObscuredTypes;
 using Meta;
-using Views.ActiveSkill;
 
 namespace Battle
 {

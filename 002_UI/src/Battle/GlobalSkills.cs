@@ -81,7 +81,7 @@ namespace Battle
         protected BattleManagerContext _battleManagerContext;
         protected IGroup<BattleEntity> _units;
 
-        protected GlobalSkill
+        protected GameData.JsonObject.GlobalSkill
             _gdSkill;
 
         protected string _skillID = "A_NULL";
@@ -100,7 +100,7 @@ namespace Battle
             _units = _battleContext.GetGroup(BattleMatcher.BattleUnit);
 
             _skillID = skillID;
-            _gdSkill = Contexts.Meta.GD.Get<GlobalSkill>(_skillID);
+            _gdSkill = Contexts.Meta.GD.Get<GameData.JsonObject.GlobalSkill>(_skillID);
         }
 
         #region Entitas Functions

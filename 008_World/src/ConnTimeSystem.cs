@@ -1,6 +1,5 @@
 using System;
 using Entitas;
-using Game;
 using Start;
 using World;
 

@@ -1,4 +1,4 @@
-using FF.Res.Shop;
+using static FF.Res.Shop;
 using UnityEngine;
 
 namespace UI

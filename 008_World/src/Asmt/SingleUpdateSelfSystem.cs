@@ -1,9 +1,4 @@
 using Entitas;
-using GameDataEditor;
-using GameBalanceConfig;
-using GameMessage;
-using CALTAVIA.GameOpera.JsonObject;
-using GameProtocol;
 
 
 namespace World.Asmt

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using Entitas;
 using UnityEngine;
-using FF.Param.UnitInfo;
 using CodeStage.AntiCheat.ObscuredTypes;
 using FF.Types;
 

@@ -1,7 +1,6 @@
 using FF;
 using FF.GameOpera.JsonObject;
 using FF.World;
-using FF.World.Entitas;
 using GameData;
 using Start.ContOpen;
 using System;

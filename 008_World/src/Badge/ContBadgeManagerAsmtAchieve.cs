@@ -1,4 +1,3 @@
-using FF.World.Entitas;
 using GameData;
 
 namespace World.Badge

@@ -1,5 +1,4 @@
-using FF.Res.ContOpen;
-using FF.World.Entitas;
+using static FF.Res.ContOpen;
 using GameData;
 using GameData.JsonObject;
 using GameEnums;

@@ -1,8 +1,7 @@
 using GameData;
 using GameData.JsonObject;
 using GameEnums;
-using FF.World.Entitas;
-using FF.Res.EventMgr;
+using static FF.Res.EventMgr;
 
 namespace World.Badge
 {

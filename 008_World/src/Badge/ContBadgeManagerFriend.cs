@@ -1,5 +1,4 @@
 using GameEnums;
-using FF.World.Entitas;
 
 namespace World.Badge
 {

@@ -3,9 +3,7 @@ namespace World.Badge
     using System.Collections.Generic;
     using System;
     using Entitas;
-    using GameFrameWork.Case;
     using Utilities;
-    using UILore.State;
 
     /// <summary>
     /// Re-flags every unlock-related badge when hero growth, village opens or the main dungeon zone

@@ -1,7 +1,5 @@
 using System.Collections.Generic;
 using Entitas;
-using GameDataEditor;
-using GameMessage;
 
 
 namespace World.Badge

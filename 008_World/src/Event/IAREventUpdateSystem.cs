@@ -5,7 +5,7 @@ using FF.Res;
 using FENVOLIA.Backend;
 using FF.Backend;
 using UnityEngine;
-using FF.Res.EventMgr;
+using static FF.Res.EventMgr;
 
 namespace World.Event
 {

@@ -225,6 +225,15 @@ namespace FF.Guide
             }
         }
 
+        protected void ShowGuideTextBox( string textID, bool waitTouchEnd=false, float loopCount=0.38f )
+        {
+            this.ShowGuideTextBox( textID, loopCount );
+            if( waitTouchEnd )
+            {
+                this.StartWaitingTouch();
+            }
+        }
+
         protected void HideGuideTextBox()
         {
             this.GuideTextBox.SetActive( isActive:false );

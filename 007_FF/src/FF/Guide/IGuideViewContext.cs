@@ -1,4 +1,4 @@
-using FF.UI.TutorialSupport;
+using UI.TutorialSupport;
 using UnityEngine;
 
 namespace FF.Guide

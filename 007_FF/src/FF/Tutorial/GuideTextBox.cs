@@ -13,9 +13,9 @@ namespace FF.Tutorial
         public BaseButton NextButton;
         public BaseButton FinishButton;
         
-        public void SetActive(bool value)
+        public void SetActive(bool isActive)
         {
-            gameObject.SetActive(value);
+            gameObject.SetActive(isActive);
         }
     }
 }

@@ -1,6 +1,4 @@
 using FF.Tutorial.TutorialPlayers;
-using FF.Tutorial.UI;
-using FF.Tutorial.View.TutorialHostEngine.UI;
 using System.Linq;
 using System.Collections.Generic;
 using UnityEngine;

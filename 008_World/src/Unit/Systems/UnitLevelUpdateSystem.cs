@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using CodeStage.AntiCheat.ObscuredTypes;
 using Entitas;
-using FF.Res.Embassy;
+using static FF.Res.Embassy;
 using UnityEngine;
 namespace World.Unit.Systems
 {

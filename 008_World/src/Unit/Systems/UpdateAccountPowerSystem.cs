@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using CodeStage.AntiCheat.ObscuredTypes;
 using Entitas;
-using FF.Param.UnitInfo;
 
 namespace World.Unit.Systems
 {

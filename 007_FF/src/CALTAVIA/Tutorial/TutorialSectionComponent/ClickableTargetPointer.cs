@@ -1,5 +1,6 @@
 using UnityEngine;
 using System;
+using FF.Tutorial;
 
 namespace CALTAVIA.Tutorial.TutorialSectionComponent
 {

@@ -1,4 +1,5 @@
 using UnityEngine;
+using FF.Tutorial;
 
 namespace CALTAVIA.Tutorial.TutorialSectionComponent
 {

@@ -1,5 +1,4 @@
-using FF.UI;
-using ScriptsLib;
+using UI;
 
 namespace FF.Guide.TakeIdleAndLevelUp
 {

@@ -1,8 +1,7 @@
 using System;
 using FF.Guide.UpperPassiveSkill.Steps;
-using FF.UI;
-using FF.UI.Unit;
-using Unit.UnitInfo;
+using UI;
+using UI.Unit;
 
 namespace FF.Guide.UpperPassiveSkill
 {

@@ -1,6 +1,5 @@
-using FF.UI;
+using UI;
 using GameData.JsonObject;
-using brameren.Localization;
 using UnityEngine;
 using UnityEngine.UI;
 

@@ -1,5 +1,4 @@
-using FF.UI;
-using UI.UserInfo;
+using UI;
 using UnityEngine;
 using UnityEngine.UI;
 

@@ -1,3 +1,4 @@
+using CALTAVIA.Tutorial.TutorialSectionComponent;
 namespace FF.Tutorial.TutorialChapters
 {
     using System;

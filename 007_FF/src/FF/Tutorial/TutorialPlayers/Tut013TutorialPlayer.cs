@@ -1,7 +1,6 @@
 namespace FF.Tutorial.TutorialPlayers
 {
     using System.Linq;
-    using Types.Evt;
     using UI.Field;
 
     public class Tut013TutorialPlayer : M1TutorialPlayer

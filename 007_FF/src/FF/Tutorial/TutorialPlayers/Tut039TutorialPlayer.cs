@@ -1,7 +1,6 @@
 namespace FF.Tutorial.TutorialPlayers
 {
     using UI.Field;
-    using Types.Evt;
 
     public class Tut039TutorialPlayer : M1TutorialPlayer
     {

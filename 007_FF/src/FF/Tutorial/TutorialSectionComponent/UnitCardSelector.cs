@@ -1,4 +1,5 @@
 using UnityEngine;
+using CALTAVIA.Tutorial.TutorialSectionComponent;
 
 namespace FF.Tutorial.TutorialSectionComponent
 {

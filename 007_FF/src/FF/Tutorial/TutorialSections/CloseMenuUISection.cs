@@ -13,7 +13,7 @@ namespace FF.Tutorial.TutorialSections
     {
         public string UIStackPath;
         public string TargetUIName;
-        public List<TutorialSectionComponent.TargetSelector> TargetSelectors;
+        public List<CALTAVIA.Tutorial.TutorialSectionComponent.TargetSelector> TargetSelectors;
         public override void Init(ITutorialToolkit toolkit)
         {
             base.Init(toolkit);
@@ -47,7 +47,7 @@ namespace FF.Tutorial.TutorialSections
 
         public override void Proceed()
         {
-            foreach (TutorialSectionComponent.TargetSelector targetSelector in TargetSelectors)
+            foreach (CALTAVIA.Tutorial.TutorialSectionComponent.TargetSelector targetSelector in TargetSelectors)
             {
                 try
                 {

@@ -1,4 +1,3 @@
-using FF.Tutorial.UI;
 using UI;
 using UI.Village;
 using UnityEngine;

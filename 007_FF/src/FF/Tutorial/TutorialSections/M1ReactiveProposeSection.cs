@@ -1,12 +1,7 @@
 using System;
 using System.Linq;
 using FF.Res;
-using FF.Tutorial.UI;
-using FF.Tutorial.View.TutorialHostEngine.UI;
-using FF.UI;
 using UI;
-using UI.GefaltParty;
-using UI.Guild;
 using UnityEngine;
 using UnityEngine.Events;
 using UnityEngine.UI;

@@ -1,6 +1,7 @@
 using System;
 using System.Linq;
 using FF.Tutorial.TutorialSectionComponent;
+using CALTAVIA.Tutorial.TutorialSectionComponent;
 
 namespace FF.Tutorial.TutorialSections
 {

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using FF.Tutorial.TutorialSectionComponent;
 using UnityEngine;
+using CALTAVIA.Tutorial.TutorialSectionComponent;
 
 namespace FF.Tutorial.TutorialSections
 {

@@ -1,11 +1,9 @@
 using System;
 using Entitas;
-using FF.PlayShare;
 using GameEnums;
 using UnityEngine;
 using UnityEngine.Events;
 using UI;
-using BradeRex;
 
 namespace FF.Tutorial.TutorialSections
 {
@@ -22,7 +20,7 @@ namespace FF.Tutorial.TutorialSections
         public event EventHandler NextSectionStartedEvent;
         public event EventHandler ProceedNextTutorialSectionEvent;
         public event EventHandler LastSectionFinishedEvent;
-        public event EventHandler<FF.Tutorial.TutorialSectionComponent.AbortedEventArgs> AbortedEvent;
+        public event EventHandler<CALTAVIA.Tutorial.TutorialSectionComponent.AbortedEventArgs> AbortedEvent;
 
         /// <summary>
         /// Init clears every subscriber left from an earlier run. The empty handlers keep invoking
@@ -64,7 +62,7 @@ namespace FF.Tutorial.TutorialSections
             [System.Runtime.CompilerServices.CallerFilePath] string filePath = "",
             [System.Runtime.CompilerServices.CallerLineNumber] int lineNumber = 0)
         {
-            AbortedEvent(this, new FF.Tutorial.TutorialSectionComponent.AbortedEventArgs()
+            AbortedEvent(this, new CALTAVIA.Tutorial.TutorialSectionComponent.AbortedEventArgs()
             {
                 Reason = reason,
                 FilePath = filePath,

@@ -1,6 +1,7 @@
 using CALTAVIA.Tutorial.TutorialSectionComponent;
 using System.Collections;
 using System.Linq;
+using FF.Tutorial.TutorialSections;
 
 namespace CALTAVIA.Tutorial.TutorialSections.Tut001A
 {

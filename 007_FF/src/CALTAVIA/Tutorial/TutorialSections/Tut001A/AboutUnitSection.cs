@@ -1,6 +1,8 @@
 using CALTAVIA.Tutorial.TutorialSectionComponent;
 using System.Linq;
 using UI.Party;
+using FF.Tutorial;
+using FF.Tutorial.TutorialSections;
 
 namespace CALTAVIA.Tutorial.TutorialSections.Tut001A
 {

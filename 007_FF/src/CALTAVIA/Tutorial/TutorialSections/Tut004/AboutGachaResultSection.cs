@@ -3,6 +3,7 @@ using System.Linq;
 using UI;
 using UI.Village.TrainStation;
 using UnityEngine;
+using FF.Tutorial.TutorialSections;
 
 namespace CALTAVIA.Tutorial.TutorialSections.Tut004
 {

@@ -1,4 +1,6 @@
 using UnityEngine;
+using FF.Tutorial;
+using FF.Tutorial.TutorialSections;
 
 namespace CALTAVIA.Tutorial.TutorialSections.Tut004
 {

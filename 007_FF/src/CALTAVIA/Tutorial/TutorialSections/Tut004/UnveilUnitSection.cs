@@ -6,6 +6,7 @@ using UI;
 using UI.ButtonComponents;
 using UI.Village.TrainStation;
 using UnityEngine;
+using FF.Tutorial.TutorialSections;
 
 namespace CALTAVIA.Tutorial.TutorialSections.Tut004
 {

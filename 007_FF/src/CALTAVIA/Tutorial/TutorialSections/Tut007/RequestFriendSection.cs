@@ -5,6 +5,7 @@ using System.Collections.Generic;
 using System.Linq;
 using UI.FriendMenuComponents.ManageFriendTabComponents;
 using UnityEngine;
+using FF.Tutorial.TutorialSections;
 
 namespace CALTAVIA.Tutorial.TutorialSections.Tut007
 {

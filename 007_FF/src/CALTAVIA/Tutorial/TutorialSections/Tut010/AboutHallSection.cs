@@ -1,4 +1,5 @@
 using UnityEngine;
+using FF.Tutorial.TutorialSections;
 
 namespace CALTAVIA.Tutorial.TutorialSections.Tut010
 {

@@ -7,6 +7,7 @@ using UI.HallComponent;
 using UI.IconGrids;
 using UI.IconSlots;
 using UnityEngine;
+using FF.Tutorial.TutorialSections;
 
 namespace CALTAVIA.Tutorial.TutorialSections.Tut010
 {

@@ -1,6 +1,7 @@
 using System;
 using UI;
 using UnityEngine;
+using FF.Tutorial.TutorialSections;
 
 namespace CALTAVIA.Tutorial.TutorialSections.Tut011
 {

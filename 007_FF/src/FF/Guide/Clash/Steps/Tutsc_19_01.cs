@@ -1,6 +1,5 @@
 using GameEnums;
 using UI;
-using UI.Common;
 using UI.WorldMap;
 using UnityEngine;
 using DG.Tweening;

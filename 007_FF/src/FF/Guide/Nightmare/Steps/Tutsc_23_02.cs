@@ -1,5 +1,5 @@
-using FF.UI;
-using FF.UI.WorldMap;
+using UI;
+using UI.WorldMap;
 using UnityEngine;
 using UnityEngine.UI;
 

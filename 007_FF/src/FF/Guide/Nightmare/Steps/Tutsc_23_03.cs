@@ -1,4 +1,4 @@
-using FF.UI;
+using UI;
 using UnityEngine;
 
 namespace FF.Guide.Nightmare.Steps

@@ -1,5 +1,5 @@
-using FF.UI;
-using FF.UI.Village.Market;
+using UI;
+using UI.Village.Market;
 using UnityEngine;
 using UnityEngine.UI;
 

@@ -1,4 +1,4 @@
-using FF.UI;
+using UI;
 using UnityEngine;
 using UnityEngine.UI;
 

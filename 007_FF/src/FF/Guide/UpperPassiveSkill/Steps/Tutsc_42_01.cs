@@ -1,4 +1,4 @@
-using FF.UI.Unit;
+using UI.Unit;
 using UnityEngine;
 
 namespace FF.Guide.UpperPassiveSkill.Steps

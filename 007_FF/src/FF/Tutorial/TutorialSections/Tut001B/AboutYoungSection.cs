@@ -7,6 +7,7 @@ using UI.UnitCard;
 using UI.Party;
 using UnityEngine;
 using UnityEngine.UI;
+using CALTAVIA.Tutorial.TutorialSectionComponent;
 
 namespace FF.Tutorial.TutorialSections.Tut001B
 {

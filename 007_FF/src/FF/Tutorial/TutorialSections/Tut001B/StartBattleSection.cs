@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using System.Linq;
-using UI.BattleDeck;
 using UI.ManageParty;
 using UnityEngine;
 

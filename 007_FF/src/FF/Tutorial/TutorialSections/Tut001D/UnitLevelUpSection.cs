@@ -2,9 +2,9 @@ using System;
 using System.Linq;
 using FF.Tutorial.TutorialSectionComponent;
 using UI.Unit;
-using UI.UnitComponent;
 using UnityEngine;
 using UnityEngine.EventSystems;
+using CALTAVIA.Tutorial.TutorialSectionComponent;
 
 namespace FF.Tutorial.TutorialSections.Tut001D
 {

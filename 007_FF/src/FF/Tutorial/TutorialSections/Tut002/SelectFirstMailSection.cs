@@ -6,6 +6,7 @@ using UI.ButtonComponents;
 using UI.Mailbox;
 using UnityEngine;
 using UnityEngine.EventSystems;
+using CALTAVIA.Tutorial.TutorialSectionComponent;
 
 namespace FF.Tutorial.TutorialSections.Tut002
 {

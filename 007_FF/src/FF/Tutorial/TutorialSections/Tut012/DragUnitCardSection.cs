@@ -6,6 +6,7 @@ using UnityEngine;
 using DG.Tweening;
 using UI.ManageParty;
 using FF.Tutorial.TutorialSectionComponent;
+using CALTAVIA.Tutorial.TutorialSectionComponent;
 
 namespace FF.Tutorial.TutorialSections.Tut012
 {

@@ -4,6 +4,7 @@ using System.Linq;
 using UnityEngine;
 using UI.ManageParty;
 using FF.Tutorial.TutorialSectionComponent;
+using CALTAVIA.Tutorial.TutorialSectionComponent;
 
 namespace FF.Tutorial.TutorialSections.Tut012
 {

@@ -1,3 +1,4 @@
+using CALTAVIA.Tutorial.TutorialSectionComponent;
 namespace FF.Tutorial.TutorialSections.Tut013 
 { 
     using UI.UnitCard;

@@ -8,7 +8,6 @@ namespace FF.Tutorial.TutorialSections.Tut013
     using System.Linq;
     using System.Collections.Generic;
     using System.Collections;
-    using BattleDeckCommon;
 
     /// <summary>
     /// Polls each frame until the battle ends or a swap between party and reserve slots is

@@ -5,7 +5,6 @@ namespace FF.Tutorial.TutorialSections.Tut013
     using System.Linq;
     using System;
     using System.Collections;
-    using BattleDeckCommon;
 
     /// <summary>
     /// Waits until the global join cooldown drops to 20 percent of its maximum, e.g. 2 of 10

@@ -1,4 +1,5 @@
 using System;
+using CALTAVIA.Tutorial.TutorialSectionComponent;
 
 namespace FF.Tutorial.TutorialSections.Tut013
 { 

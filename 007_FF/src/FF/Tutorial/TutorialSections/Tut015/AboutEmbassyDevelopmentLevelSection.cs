@@ -1,10 +1,10 @@
 using FF.Tutorial.TutorialSectionComponent;
-using FENVOLIA.GameData.Meta;
 using System.Collections;
 using System.Collections.Generic;
 using UI;
 using UI.ConcertHallComponnet;
 using UnityEngine;
+using CALTAVIA.Tutorial.TutorialSectionComponent;
 
 namespace FF.Tutorial.TutorialSections.Tut015
 {

@@ -5,6 +5,7 @@ using UI;
 using UI.ButtonComponents;
 using UI.Village.TrainStation;
 using UnityEngine;
+using CALTAVIA.Tutorial.TutorialSectionComponent;
 
 namespace FF.Tutorial.TutorialSections.Tut022
 {

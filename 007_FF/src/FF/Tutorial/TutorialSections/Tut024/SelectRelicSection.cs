@@ -4,6 +4,7 @@ using FF.Tutorial.TutorialSectionComponent;
 using UI;
 using UI.Icons;
 using UnityEngine;
+using CALTAVIA.Tutorial.TutorialSectionComponent;
 
 namespace FF.Tutorial.TutorialSections.Tut024
 {

@@ -1,5 +1,4 @@
 using System.Linq;
-using FENVOLIA.GameData.Meta;
 using UI.Icons;
 using UI.Unit;
 using UnityEngine;

@@ -3,7 +3,6 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
 using FF.Common;
-using FF.CustomComponent;
 using UI.Icons;
 using UI.Unit;
 using UnityEngine;

@@ -4,6 +4,7 @@ using UI;
 using UI.ButtonComponents;
 using UI.GearDetailInfoPopup.Enchant;
 using UnityEngine;
+using CALTAVIA.Tutorial.TutorialSectionComponent;
 
 namespace FF.Tutorial.TutorialSections.Tut029
 {

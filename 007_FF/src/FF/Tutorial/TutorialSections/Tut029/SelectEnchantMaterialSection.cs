@@ -3,6 +3,7 @@ using FF.Tutorial.TutorialSectionComponent;
 using UI;
 using UI.GearDetailInfoPopup.Enchant;
 using UnityEngine;
+using CALTAVIA.Tutorial.TutorialSectionComponent;
 
 namespace FF.Tutorial.TutorialSections.Tut029
 {

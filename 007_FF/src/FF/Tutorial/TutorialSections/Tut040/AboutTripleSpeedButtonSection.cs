@@ -2,6 +2,7 @@ using System;
 using System.Linq;
 using FF.Tutorial.TutorialSectionComponent;
 using UnityEngine;
+using CALTAVIA.Tutorial.TutorialSectionComponent;
 
 namespace FF.Tutorial.TutorialSections.Tut040
 {

@@ -2,7 +2,6 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
-using FF.PlayShare;
 using Entitas;
 using GameEnums;
 using UI.Boutique;

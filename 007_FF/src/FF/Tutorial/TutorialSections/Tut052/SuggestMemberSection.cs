@@ -1,12 +1,10 @@
 using System;
 using System.Linq;
 using Entitas;
-using FF.PlayShare;
 using GameEnums;
 using UnityEngine;
 using UnityEngine.Events;
 using UnityEngine.UI;
-using BradeRex;
 using Object = UnityEngine.Object;
 
 namespace FF.Tutorial.TutorialSections.Tut052
@@ -15,7 +13,7 @@ namespace FF.Tutorial.TutorialSections.Tut052
     {
         public GameEnums.GradeName TargetUnitGrade;
 
-        public TutorialSectionComponent.ClickableTargetPointer TargetPointer;
+        public CALTAVIA.Tutorial.TutorialSectionComponent.ClickableTargetPointer TargetPointer;
         TutorialSection _nextTutorialSection;
 
         public override void Init(ITutorialToolkit toolkit)

@@ -1,6 +1,6 @@
-using FF.UI;
-using FF.UI.TutorialSupport;
-using FF.UI.Village.Market;
+using UI;
+using UI.TutorialSupport;
+using UI.Village.Market;
 using UnityEngine;
 
 namespace FF.Tutorial.Guide.DungeonMarket.Steps

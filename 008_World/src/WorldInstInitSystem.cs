@@ -810,7 +810,7 @@ namespace World
 			}
 			// After the server states are applied, every story book in game data has its state
 			// worked out again. This includes books missing from the reply.
-			foreach (var item in Contexts.GameData.GetList<StoryBook>())
+			foreach (var item in Contexts.GameData.GetList<GameData.JsonObject.StoryBook>())
 			{
 				WorldEntity storyBookE = _worldContext.GetStoryBookEntity(item.id);
 				_worldContext.UpdateStoryBookState(storyBookE);
@@ -857,7 +857,7 @@ namespace World
 				{
 					// A missing passive effect ID is skipped. If it is found, the effect is
 					// created as a global OFD effect under "OFD_BASIC".
-					PassiveEffect por = Contexts.GameData.GameData.GetPE(storedPESkillIDStrings[i]);
+					GameData.JsonObject.PassiveEffect por = Contexts.GameData.GameData.GetPE(storedPESkillIDStrings[i]);
 					if (por != null)
 						Contexts.WorldInstService.CreateWorldInstPassiveEffectInstForGlobal(
 							GameEnums.PassiveEffectParentType.OFD, "OFD_BASIC", por);

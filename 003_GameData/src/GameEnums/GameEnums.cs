@@ -708,6 +708,8 @@ namespace GameEnums
         MYTH = Mythic,
         GradeName_80 = Legendary,
         InvalidEnumValue = NULL_VAL,
+        B = 100021,
+        RA = Rare,
     }
 
     /// <summary>

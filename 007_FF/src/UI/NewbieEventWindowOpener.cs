@@ -90,7 +90,7 @@ namespace UI
         {
             // isSafeRemove is passed because disable can run more than once, including after
             // Destroy.
-            Contexts.World.worldListenerUIEntity.RemoveWorldShopAnyCRMListener(this, isSafeRemove: true);
+            if (Contexts.World.worldListenerUIEntity.hasWorldShopAnyCRMListener) Contexts.World.worldListenerUIEntity.RemoveWorldShopAnyCRMListener(this);
         }
 
         #endregion

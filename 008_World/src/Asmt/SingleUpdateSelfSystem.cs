@@ -1,4 +1,5 @@
 using Entitas;
+using FF.GameOpera.JsonObject;
 
 
 namespace World.Asmt

@@ -3,6 +3,7 @@ using GameData.JsonObject;
 
 namespace World.Badge
 {
+    using Asmt = GameData.JsonObject.Asmt;
     /// <summary>
     /// Counts completed daily and weekly quests, and point rewards that can be claimed.
     /// </summary>

@@ -5,6 +5,7 @@ using GameEnums;
 
 namespace World.Badge
 {
+    using StoryBook = GameData.JsonObject.StoryBook;
     /// <summary>
     /// Counts storybooks whose group is complete but still NotRead.
     /// </summary>

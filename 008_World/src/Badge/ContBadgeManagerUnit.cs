@@ -6,6 +6,7 @@ using GameEnums;
 
 namespace World.Badge
 {
+    using Unit = GameData.JsonObject.Unit;
     /// <summary>
     /// Counts unit badges. Each case adds to contNum after the base class has had its turn, so a
     /// caller's starting value is kept and added to.
@@ -54,7 +55,7 @@ namespace World.Badge
 
                     // Only owned units past LockOpen count. A unit with a better piece in more
                     // than one gear slot still adds just 1.
-                    if(wEnt.isWorldUserOwned == true && (WorldUnitFollowLevel)wEnt.worldUnitFollowLevel.Value > WorldUnitFollowLevel.LockOpen)
+                    if(wEnt.isWorldUserOwned == true && (WorldUnitFollowLevel)(int)wEnt.worldUnitFollowLevel.Value > WorldUnitFollowLevel.LockOpen)
                     {
                         if(wEnt.worldUnitGearPartGABetterAvail.Value == true||
                             wEnt.worldUnitGearPartGBBetterAvail.Value == true||

@@ -2,9 +2,11 @@ using System;
 using GameEnums;
 using GameData.JsonObject;
 using FF.Res;
+using WorldStoryBookEntity = WorldEntity;
 
 namespace World.Badge
 {
+    using StoryBook = GameData.JsonObject.StoryBook;
     /// <summary>
     /// Counts story books that are in the Complete state, either across all books or within one
     /// category.

@@ -11,6 +11,7 @@ namespace UI.BaseAnimationToggleComponents
         Off = Deselected,
         NO_ON = Deselected,
         On = Selected,
+        ON = Selected,
         Normal = Deselected,
     }
     public enum TogglePanelState

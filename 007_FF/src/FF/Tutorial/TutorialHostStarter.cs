@@ -2,6 +2,8 @@ using FF.Tutorial.TutorialPlayers;
 using System.Linq;
 using System.Collections.Generic;
 using UnityEngine;
+using UI;
+using UnityEngine.EventSystems;
 
 namespace FF.Tutorial
 {

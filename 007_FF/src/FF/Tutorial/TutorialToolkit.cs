@@ -32,7 +32,7 @@ namespace FF.Tutorial
             return Contexts.World;
         }
 
-        public World.IWorldInstService GetWorldInstService()
+        public global::World.IWorldInstService GetWorldInstService()
         {
             return Contexts.WorldInstService;
         }

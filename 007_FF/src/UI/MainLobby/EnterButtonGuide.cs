@@ -86,7 +86,7 @@ namespace UI.MainLobby
         {
             // The listener is added in Start only, so it is removed on destroy rather than on
             // disable.
-            Contexts.World.worldListenerUIEntity.RemoveWorldMainDungeonAnyZoneListener(this, isSafeRemove: true);
+            if (Contexts.World.worldListenerUIEntity.hasWorldMainDungeonAnyZoneListener) Contexts.World.worldListenerUIEntity.RemoveWorldMainDungeonAnyZoneListener(this);
         }
 
         public void OnWorldMainDungeonAnyZone(WorldEntity entity, int zone)

@@ -50,7 +50,7 @@ namespace World.Unit.Systems
 
                     foreach (var psvEff in psvV3.Effects)
                     {
-                        WorldEntity[] psvEffInstArray = Contexts.WorldInstService.CreateWorldInstPassiveEffectInstForUnit(entity.id.Value, PassiveEffectParentType.UnitSkill, psvV3.id_s, psvEff);
+                        List<WorldEntity> psvEffInstArray = Contexts.WorldInstService.CreateWorldInstPassiveEffectInstForUnit(entity.id.Value, PassiveEffectParentType.UnitSkill, psvV3.id_s, psvEff);
                         foreach (var psvEffInst in psvEffInstArray)
                         {
                             // The opened level is stored on each instance; one passive effect can

@@ -37,7 +37,7 @@ namespace FF.Guide.Hashtag {
             var unitEid = detailInfo.GetUnitEid();
             var unit = Contexts.World.GetEntityWithId(unitEid);
             // Units graded below RA in the UnitGrade order do not start the guide.
-            if (unit.worldGDUnit.GDUnit.GradeName < UnitGrade.RA)
+            if (unit.worldGDUnit.GDUnit.GradeName < GradeName.RA)
             {
                 return false;
             }

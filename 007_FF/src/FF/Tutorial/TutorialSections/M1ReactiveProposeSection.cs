@@ -22,7 +22,7 @@ namespace FF.Tutorial.TutorialSections
             var eids = _toolkit.GetWorldInstService().GetUserParty(partyType.ToString()).worldPartyUnitEids.Value.Where(item => item >= 0);
             foreach (var eid in eids)
             {
-                GameEnums.UnitGradeName grade = _toolkit.GetWorldContext().GetEntityWithId(eid).worldGDUnit.GDUnit.GradeName;
+                GameEnums.GradeName grade = _toolkit.GetWorldContext().GetEntityWithId(eid).worldGDUnit.GDUnit.GradeName;
                 if (grade - 30 > 0) continue;
 
                 flag = true;

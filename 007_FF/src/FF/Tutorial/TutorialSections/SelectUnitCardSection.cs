@@ -40,7 +40,7 @@ namespace FF.Tutorial.TutorialSections
             var slotGrid = target.SlotGrid;
 
             // Find target unit card
-            UnitCardSlot targetSlot = null;
+            UI.Boutique.UnitCardSlot targetSlot = null;
             foreach (var cell in slotGrid.GetCells())
             {
                 // Matches on unit data id; the first card whose id equals TargetUnitID wins.

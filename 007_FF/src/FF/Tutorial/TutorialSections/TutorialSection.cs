@@ -72,7 +72,7 @@ namespace FF.Tutorial.TutorialSections
 
         void OnProceedNextTutorialSectionEvent(object sender, EventArgs args)
         {
-            Debug.Log("进入OnProceedNextTutorialSectionEvent方法 ++++");
+            UnityEngine.Debug.Log("进入OnProceedNextTutorialSectionEvent方法 ++++");
 
             // The current step is hidden before the next one is shown, so two steps are never
             // active together on this path.
@@ -88,7 +88,7 @@ namespace FF.Tutorial.TutorialSections
 
             nextSection.gameObject.SetActive(true);
 
-            Debug.Log("调用Proceed方法 ++++");
+            UnityEngine.Debug.Log("调用Proceed方法 ++++");
 
 
             // The next step is activated first because StartCoroutine in Proceed fails on an

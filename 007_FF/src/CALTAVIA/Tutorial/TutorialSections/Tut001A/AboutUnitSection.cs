@@ -3,6 +3,7 @@ using System.Linq;
 using UI.Party;
 using FF.Tutorial;
 using FF.Tutorial.TutorialSections;
+using FF;
 
 namespace CALTAVIA.Tutorial.TutorialSections.Tut001A
 {

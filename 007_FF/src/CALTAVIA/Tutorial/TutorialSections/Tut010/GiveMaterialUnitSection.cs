@@ -4,6 +4,7 @@ using System.Linq;
 using UI;
 using UnityEngine;
 using FF.Tutorial.TutorialSections;
+using FF;
 
 namespace CALTAVIA.Tutorial.TutorialSections.Tut010
 {

@@ -83,7 +83,7 @@ namespace FF.Tutorial.TutorialSections.Tut028
                 var jGear = global::Contexts.Meta.GD.Get<GameData.JsonObject.Gear>(gearIcon.GearID);
                 // Gear below Rare is skipped, so only Rare or better gear is offered as the
                 // upgrade target.
-                if (jGear.GradeName < GameEnums.GearGradeName.Rare)
+                if (jGear.GradeName < GameEnums.GradeName.Rare)
                 {
                     continue;
                 }

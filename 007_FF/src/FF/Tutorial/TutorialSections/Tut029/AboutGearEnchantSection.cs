@@ -68,7 +68,7 @@ namespace FF.Tutorial.TutorialSections.Tut029
                 var gearIcon = icon as GearIcon;
                 var gearData =
                     Contexts.Meta.GD.Get<GameData.JsonObject.Gear>(gearIcon.GearID);
-                if (gearData.GradeName < GameEnums.GearGrade.B)
+                if (gearData.GradeName < GameEnums.GradeName.B)
                 {
                     continue;
                 }

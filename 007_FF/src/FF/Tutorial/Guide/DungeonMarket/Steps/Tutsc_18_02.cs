@@ -2,6 +2,7 @@ using UI;
 using UI.TutorialSupport;
 using UI.Village.Market;
 using UnityEngine;
+using FF.Guide;
 
 namespace FF.Tutorial.Guide.DungeonMarket.Steps
 {

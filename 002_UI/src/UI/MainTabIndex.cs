@@ -14,5 +14,6 @@ namespace ui
         LEAGUE,
         Quests,
         Manage = MANAGE,
+        War = MAIN,
     }
 }

@@ -63,13 +63,13 @@ namespace World.Badge
             Contexts.World.SetContBadgeDirty("c#embassy#reg_lvup#avail");
             // The region badge IDs use the enum member names, so they have to match the IDs the
             // counter registers.
-            foreach(Region eRegion in Enum.GetValues(typeof(Region)))
+            foreach(GameEnums.Region eRegion in Enum.GetValues(typeof(GameEnums.Region)))
             {
                 Contexts.World.SetContBadgeDirty(string.Format("{0}{1}", "c#embassy#reg_lvup#avail#region#", eRegion));
             }
 
             Contexts.World.SetContBadgeDirty("c#embassy#sk_lvup#avail");
-            foreach (Region eRegion in Enum.GetValues(typeof(Region)))
+            foreach (GameEnums.Region eRegion in Enum.GetValues(typeof(GameEnums.Region)))
             {
                 Contexts.World.SetContBadgeDirty(string.Format("{0}{1}", "c#embassy#sk_lvup#avail#region#", eRegion));
             }

@@ -2,6 +2,7 @@ using System;
 using System.Collections;
 using System.Linq;
 using UI;
+using ui;
 
 namespace FF.Tutorial.TutorialSections
 {
@@ -18,7 +19,7 @@ namespace FF.Tutorial.TutorialSections
         public IEnumerator ProceedAsync()
         {
             var ui = _toolkit.GetBattleSceneUI().GetMainTabToggleBar();
-            while (ui.SelectedToggleIndex != MainTabToggleBar.MainTabIndex.War)
+            while (ui.SelectedToggleIndex != MainTabIndex.War)
             {
                 yield return null;
             }

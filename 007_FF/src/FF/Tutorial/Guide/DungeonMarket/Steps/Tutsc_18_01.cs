@@ -37,7 +37,7 @@ namespace FF.Tutorial.Guide.DungeonMarket.Steps
         {
             // The message for this first step takes no highlight, only a text box that waits for a
             // touch.
-            ShowGuideTextBox("TTEXT_18_01", 0.3f, adjustBoxHeight: true);
+            ShowGuideTextBox("TTEXT_18_01", 0.3f);
             StartWaitingTouch();
         }
     }

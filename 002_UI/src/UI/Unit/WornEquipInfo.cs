@@ -1,0 +1,61 @@
+using System.Collections.Generic;
+using GameEnums;
+using UI.Icons;
+using UnityEngine;
+
+namespace UI.Unit
+{
+    /// <summary>
+    /// The gear a unit wears, one icon per gear part. A part with nothing worn shows no icon.
+    /// </summary>
+    public class WornEquipInfo : MonoBehaviour
+    {
+        public GearIcon GearIconA;
+        public GearIcon GearIconB;
+        public GearIcon GearIconC;
+
+        private int _unitEid = -1;
+
+        public void SetUnitEid(int unitEid)
+        {
+            _unitEid = unitEid;
+            foreach (var entry in GetGearIcons())
+            {
+                GetSlotIcon(entry.Key).gameObject.SetActive(entry.Value != null);
+            }
+        }
+
+        /// <summary>
+        /// Maps each gear part to its icon, set to the worn gear; null where the part is empty.
+        /// </summary>
+        public Dictionary<GearPart, Icon> GetGearIcons()
+        {
+            var icons = new Dictionary<GearPart, Icon>();
+            WorldEntity unitE = _unitEid >= 0 ? Contexts.World.GetEntityWithId(_unitEid) : null;
+            foreach (var part in new[] { GearPart.GA, GearPart.GB, GearPart.GC })
+            {
+                string gearGuid = unitE != null ? unitE.GetUnitGearGuidForPart(part) : null;
+                if (string.IsNullOrEmpty(gearGuid))
+                {
+                    icons[part] = null;
+                    continue;
+                }
+                var gearE = Contexts.World.GetEntityWithWorldGearGuid(gearGuid);
+                var icon = GetSlotIcon(part);
+                icon.Init(gearE.worldGDGear.GDGear.id);
+                icons[part] = icon;
+            }
+            return icons;
+        }
+
+        private GearIcon GetSlotIcon(GearPart part)
+        {
+            switch (part)
+            {
+                case GearPart.GA: return GearIconA;
+                case GearPart.GB: return GearIconB;
+                default: return GearIconC;
+            }
+        }
+    }
+}

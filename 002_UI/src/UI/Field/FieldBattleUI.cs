@@ -1,4 +1,3 @@
-using Battle.LogicService;
 using CodeStage.AntiCheat.ObscuredTypes;
 using FF;
 using FF.Res;

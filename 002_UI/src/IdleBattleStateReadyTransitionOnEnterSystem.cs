@@ -1,3 +1,5 @@
+using GroupSpawnBase = FF.Res.GroupSpawnBase;
+using GameInst = FF.GameInst;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -5,15 +7,12 @@ using CodeStage.AntiCheat.ObscuredTypes;
 using Debug = UnityEngine.Debug;
 using Entitas;
 using CALTAVIA;
-using CALTAVIA.Res;
 using UnityEngine;
 using Battle;
-using Battle.LogicService;
+using static Battle.LogicService;
 using UnityEngine.Assertions;
-using static Utilities;
+using Utilities;
 
-using Constraint = GameData.JsonObject.SummonerClassConstraint;
-using Stat = GameData.JsonObject.Stat;
 using numberMicro = System.Double;
 
 /// <summary>

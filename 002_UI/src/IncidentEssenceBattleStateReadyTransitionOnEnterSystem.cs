@@ -1,18 +1,15 @@
+using WaveSpawn = FF.Res.WaveSpawn;
 using System.Collections.Generic;
 using System.Linq;
 using CodeStage.AntiCheat.ObscuredTypes;
 using Entitas;
 using CALTAVIA;
-using CALTAVIA.Res;
 using UnityEngine;
 using Battle;
-using Battle.LogicService;
+using static Battle.LogicService;
 using PartyType = GameEnums.PartyType;
 
-using Stat = GameData.JsonObject.Stat;
-using WaveType = GameData.JsonObject.WaveType;
 using UnityEngine.Assertions;
-using RenderLayer = CALTAVIA.Res.Config.RenderLayer;
 using numberMicro = System.Double;
 
 /// <summary>

@@ -30,7 +30,7 @@ namespace World.Badge
                 // the three category badges.
                 case "c#book#unlock#ready":
                     // While the Library is closed, every book badge stays at zero.
-                    if (Contexts.World.IsVillageBuildingOpen(VillageBuildings.Library.ToString()) == false)
+                    if (Contexts.World.IsVillageBuildingOpen(VillageBuildings.village_library.ToString()) == false)
                         break;
                     foreach (StoryBook storyBook in Contexts.GameData.GetList<StoryBook>())
                     {
@@ -44,7 +44,7 @@ namespace World.Badge
                     }
                     break;
                 case "c#book#unlock#ready#general":
-                    if (Contexts.World.IsVillageBuildingOpen(VillageBuildings.Library.ToString()) == false)
+                    if (Contexts.World.IsVillageBuildingOpen(VillageBuildings.village_library.ToString()) == false)
                         break;
                     foreach (StoryBook storyBook in Contexts.GameData.GetList<StoryBook>())
                     {
@@ -60,7 +60,7 @@ namespace World.Badge
                     }
                     break;
                 case "c#book#unlock#ready#character":
-                    if (Contexts.World.IsVillageBuildingOpen(VillageBuildings.Library.ToString()) == false)
+                    if (Contexts.World.IsVillageBuildingOpen(VillageBuildings.village_library.ToString()) == false)
                         break;
                     foreach (StoryBook storyBook in Contexts.GameData.GetList<StoryBook>())
                     {
@@ -75,7 +75,7 @@ namespace World.Badge
                     }
                     break;
                 case "c#book#unlock#ready#synergy":
-                    if (Contexts.World.IsVillageBuildingOpen(VillageBuildings.Library.ToString()) == false)
+                    if (Contexts.World.IsVillageBuildingOpen(VillageBuildings.village_library.ToString()) == false)
                         break;
                     foreach (StoryBook storyBook in Contexts.GameData.GetList<StoryBook>())
                     {

@@ -13,6 +13,7 @@ namespace UI.BaseAnimationToggleComponents
         On = Selected,
         ON = Selected,
         Normal = Deselected,
+        ON = Selected,
     }
     public enum TogglePanelState
     {

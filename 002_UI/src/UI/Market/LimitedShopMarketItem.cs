@@ -62,7 +62,7 @@ namespace UI.Market
         {
             double productRemainTime = GetProductRemainTime();
             // Clamped at zero so an expired product shows 00:00:00 rather than a negative time.
-            return TextFormatter.FormatTimeString(Math.Max(0, productRemainTime), TextFormatter.TimeFormat.hh_mm_ss);
+            return TextFormatter.FormatTimeString(Math.Max(0, productRemainTime), TextFormatter.TimeFormat.HMS_Without_TEXT);
         }
 
         private double GetProductRemainTime()
@@ -70,7 +70,7 @@ namespace UI.Market
             string gameOperaHashForNow = Contexts.Start.GameOperaHashForNow;
             double startGameTime = Contexts.Start.startGameTime.Value;
             double worldHeroGameBeginTime = Contexts.World.worldHeroGameBeginTime.Value;
-            FF.GameOpera.JsonObject.ContOpenInst coInst = Contexts.Start.GetOpenInstWithInstPrefix(gameOperaHashForNow, ContOpenFeat.ShopPrd, OpenInstID, startGameTime);
+            FF.GameOpera.JsonObject.ContOpenInst coInst = Contexts.Start.GetOpenInstWithInstPrefix(gameOperaHashForNow, ContOpenFeat.GDShopPrd, OpenInstID, startGameTime);
             var productLimitedTime = coInst.oContOpen.shprLimitTSec;
             // Expiry is measured from the hero game's begin time: begin 1000, limit 86400, now
             // 50000 leaves 37400 seconds.

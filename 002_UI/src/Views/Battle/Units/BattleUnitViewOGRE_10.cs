@@ -1,5 +1,5 @@
 using UnityEngine;
-using FF.EntityView.BattleView;
+using static FF.EntityView.BattleView;
 
 namespace Views.Battle.Units
 {

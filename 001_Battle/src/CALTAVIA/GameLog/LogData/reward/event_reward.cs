@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 
-namespace CALTAVIA.GameLog.LogData.reward {
+namespace FF.GameLog.LogData.reward {
 /// <summary>
 /// Log record for an event reward. It stores the event identifiers, the attendance count, every
 /// granted reward and the reason.
@@ -8,7 +8,7 @@ namespace CALTAVIA.GameLog.LogData.reward {
 [System.Serializable]
 public class event_reward : BaseParam<event_reward.Data>
 {
-    public event_reward (int eventType, string eventCategory, int eventIdx, int attendanceCnt, List<Res.AddValuResult> addValuResults, string rsn)
+    public event_reward (int eventType, string eventCategory, int eventIdx, int attendanceCnt, List<Res.AddValuResult> addValuResults, string rsn = "")
     {
         data.event_type = eventType;
         data.event_category = eventCategory;

@@ -11,7 +11,6 @@ namespace UI.BaseAnimationToggleComponents
         Off = Deselected,
         NO_ON = Deselected,
         On = Selected,
-        ON = Selected,
         Normal = Deselected,
         ON = Selected,
     }

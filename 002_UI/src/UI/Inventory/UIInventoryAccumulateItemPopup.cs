@@ -1,11 +1,11 @@
 using FF;
 using FF.Param;
+using FF.Types.Valu;
 using GameData.JsonObject;
 using GameEnums;
 using UI.ButtonComponents;
 using UnityEngine;
 using UnityEngine.UI;
-using Types.Valu;
 
 namespace UI.Inventory
 {

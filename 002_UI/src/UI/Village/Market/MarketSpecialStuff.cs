@@ -1,13 +1,14 @@
 using FF;
-using FF.Res.Market;
+using static FF.Res.Market;
 using GameData.JsonObject;
-using static GameEnums;
+using GameEnums;
 using Meta;
 using System;
 using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
 using Utilities;
+using Text = UnityEngine.UI.Text;
 
 namespace UI.Village.Market
 {

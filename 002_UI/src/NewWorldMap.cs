@@ -22,6 +22,7 @@ namespace UI.WorldMap
         public ExpectationMenuBar ExpectationMenuBar;
         public DungeonEnterTooltip DungeonEnterTooltip;
         public Transform AssaultDungeons;
+        public Transform ClashDungeons;
         public Transform MapContent;
         public List<LandMark> LandMarks = new List<LandMark>();
         public float MoveTime = 0.3f;

@@ -5,7 +5,7 @@ namespace UI
     /// </summary>
     public class AssaultDungeonLobby : T1MenuUI
     {
-        private const GameEnums.PartyType PartyTypeForUI = GameEnums.PartyType.AssaultBattle;
+        private const GameEnums.PartyType PartyTypeForUI = GameEnums.PartyType.Assault;
 
         public PartyMemberBoard PartyMemberBoard;
 

@@ -238,6 +238,8 @@ public class UIBattle : MonoBehaviour, IBtlMgrProxyAnyBattleDefeatedListener, IW
         }
     }
 
+    public bool NotPendingNetwork() => !Contexts.Start.Server.IsPendingSeqNoResp();
+
     public bool IsPossibleAccountLevelUp()
     {
         return NotInterruptedByUI();

@@ -586,6 +586,7 @@ namespace GameEnums
         IdeoLegend = 100018,
         B_NORMAL = 100019,
         God = 100020,
+        B = 100021,
     }
 
     /// <summary>

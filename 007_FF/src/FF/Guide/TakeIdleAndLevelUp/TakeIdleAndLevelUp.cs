@@ -1,4 +1,4 @@
-using FF.UI;
+using UI;
 
 namespace FF.Guide.TakeIdleAndLevelUp
 {

@@ -1,4 +1,4 @@
-using FF.UI;
+using UI;
 using GameData.JsonObject;
 using UnityEngine;
 using UnityEngine.UI;

@@ -20,7 +20,7 @@ namespace FF.Tutorial.TutorialSections
         public event EventHandler NextSectionStartedEvent;
         public event EventHandler ProceedNextTutorialSectionEvent;
         public event EventHandler LastSectionFinishedEvent;
-        public event EventHandler<FF.Tutorial.TutorialSectionComponent.AbortedEventArgs> AbortedEvent;
+        public event EventHandler<CALTAVIA.Tutorial.TutorialSectionComponent.AbortedEventArgs> AbortedEvent;
 
         /// <summary>
         /// Init clears every subscriber left from an earlier run. The empty handlers keep invoking
@@ -62,7 +62,7 @@ namespace FF.Tutorial.TutorialSections
             [System.Runtime.CompilerServices.CallerFilePath] string filePath = "",
             [System.Runtime.CompilerServices.CallerLineNumber] int lineNumber = 0)
         {
-            AbortedEvent(this, new FF.Tutorial.TutorialSectionComponent.AbortedEventArgs()
+            AbortedEvent(this, new CALTAVIA.Tutorial.TutorialSectionComponent.AbortedEventArgs()
             {
                 Reason = reason,
                 FilePath = filePath,
@@ -72,7 +72,7 @@ namespace FF.Tutorial.TutorialSections
 
         void OnProceedNextTutorialSectionEvent(object sender, EventArgs args)
         {
-            Debug.Log("进入OnProceedNextTutorialSectionEvent方法 ++++");
+            UnityEngine.Debug.Log("进入OnProceedNextTutorialSectionEvent方法 ++++");
 
             // The current step is hidden before the next one is shown, so two steps are never
             // active together on this path.
@@ -88,7 +88,7 @@ namespace FF.Tutorial.TutorialSections
 
             nextSection.gameObject.SetActive(true);
 
-            Debug.Log("调用Proceed方法 ++++");
+            UnityEngine.Debug.Log("调用Proceed方法 ++++");
 
 
             // The next step is activated first because StartCoroutine in Proceed fails on an

@@ -1,6 +1,9 @@
 using CALTAVIA.Tutorial.TutorialSectionComponent;
 using System.Linq;
 using UI.Party;
+using FF.Tutorial;
+using FF.Tutorial.TutorialSections;
+using FF;
 
 namespace CALTAVIA.Tutorial.TutorialSections.Tut001A
 {

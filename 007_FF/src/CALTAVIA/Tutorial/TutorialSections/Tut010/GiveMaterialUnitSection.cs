@@ -3,6 +3,8 @@ using System.Collections.Generic;
 using System.Linq;
 using UI;
 using UnityEngine;
+using FF.Tutorial.TutorialSections;
+using FF;
 
 namespace CALTAVIA.Tutorial.TutorialSections.Tut010
 {

@@ -1,4 +1,5 @@
-using FF.UI;
+using UI;
+using UI.WorldMap;
 using UnityEngine;
 using UnityEngine.UI;
 

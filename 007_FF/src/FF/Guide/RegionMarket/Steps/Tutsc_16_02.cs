@@ -1,4 +1,5 @@
-using FF.UI;
+using UI;
+using UI.Village.Market;
 using UnityEngine;
 using UnityEngine.UI;
 

@@ -4,6 +4,7 @@ using FF.Tutorial.TutorialSectionComponent;
 using UI.Unit;
 using UnityEngine;
 using UnityEngine.EventSystems;
+using CALTAVIA.Tutorial.TutorialSectionComponent;
 
 namespace FF.Tutorial.TutorialSections.Tut001D
 {

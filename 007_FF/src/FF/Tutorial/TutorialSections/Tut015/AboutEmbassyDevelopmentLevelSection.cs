@@ -4,6 +4,7 @@ using System.Collections.Generic;
 using UI;
 using UI.ConcertHallComponnet;
 using UnityEngine;
+using CALTAVIA.Tutorial.TutorialSectionComponent;
 
 namespace FF.Tutorial.TutorialSections.Tut015
 {

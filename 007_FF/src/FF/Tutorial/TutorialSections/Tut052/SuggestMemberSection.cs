@@ -13,7 +13,7 @@ namespace FF.Tutorial.TutorialSections.Tut052
     {
         public GameEnums.GradeName TargetUnitGrade;
 
-        public TutorialSectionComponent.ClickableTargetPointer TargetPointer;
+        public CALTAVIA.Tutorial.TutorialSectionComponent.ClickableTargetPointer TargetPointer;
         TutorialSection _nextTutorialSection;
 
         public override void Init(ITutorialToolkit toolkit)

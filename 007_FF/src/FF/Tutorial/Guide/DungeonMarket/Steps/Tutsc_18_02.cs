@@ -1,6 +1,8 @@
-using FF.UI;
-using FF.UI.TutorialSupport;
+using UI;
+using UI.TutorialSupport;
+using UI.Village.Market;
 using UnityEngine;
+using FF.Guide;
 
 namespace FF.Tutorial.Guide.DungeonMarket.Steps
 {

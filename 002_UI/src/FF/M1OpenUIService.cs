@@ -13,6 +13,7 @@ using FF.Res;
 using UnityEngine.Events;
 using UnityEngine.EventSystems;
 using UI.Event;
+using UI.AttendanceEventWindowComponents;
 using UI.Inventory;
 using UI.DungeonCommon;
 using Controllers;

@@ -47,6 +47,7 @@ public class GameDataService
 
         #endregion
         public IGameData GameData { get; protected set; }
+        public TextData TextDB { get; protected set; }
 
         public bool IsInitialized => this.GameData != null;
 

@@ -3,7 +3,7 @@
  using System.Linq;
  using FF;
  using GameData;
- using GameData.FileBundle;
+ using static GameData.FileBundle;
  using GameData.JsonObject;
  using UnityEngine;
  using UnityEngine.Assertions;

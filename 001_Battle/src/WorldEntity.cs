@@ -10,9 +10,9 @@ using FF;
 using FF.Types;
 using FF.Types.Valu;
 using FF.Res;
-using FF.Res.Embassy;
-using FF.Res.Market;
-using FF.Res.Shop;
+using static FF.Res.Embassy;
+using static FF.Res.Market;
+using static FF.Res.Shop;
 using FF.World.Market;
 using FF.GameOpera.JsonObject;
 using GameEnums;
@@ -21,6 +21,9 @@ using CodeStage.AntiCheat.ObscuredTypes;
 using System.Linq;
 using System.Collections.Generic;
 using World.Achieve;
+using Unit = GameData.JsonObject.Unit;
+using Gear = GameData.JsonObject.Gear;
+using ContOpen = FF.GameOpera.JsonObject.ContOpen;
 
 public sealed partial class WorldEntity : Entitas.Entity, IIdEntity {
 

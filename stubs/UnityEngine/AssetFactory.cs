@@ -16,6 +16,10 @@ namespace UnityEngine
     {
         /// <summary>Host hook: (asset path, wanted type) → asset, or null to let the default placeholder be made.</summary>
         public static Func<string, Type, Object> CustomLoader;
+        /// <summary>Names of the assemblies holding the project's own classes (Unity-serialized fields only; placeholder classes).</summary>
+        public static readonly HashSet<string> ProjectAssemblies = new HashSet<string> { "Game" };
+
+        static AssetFactory() { AppDomain.CurrentDomain.AssemblyLoad += (s, e) => s_types = null; }
         static readonly Dictionary<string, Object> s_cache = new Dictionary<string, Object>();
         static Dictionary<string, List<Type>> s_types;
 
@@ -70,6 +74,7 @@ namespace UnityEngine
             if (type == typeof(GameObject) || type == typeof(Object) || typeof(Component).IsAssignableFrom(type))
             {
                 var compType = FindType(name, typeof(MonoBehaviour));
+                if (typeof(MonoBehaviour).IsAssignableFrom(type) && !type.IsAbstract && (compType == null || !type.IsAssignableFrom(compType))) compType = type;
                 if (type == typeof(Object) && compType == null)
                 {
                     var so = FindType(name, typeof(ScriptableObject));
@@ -113,7 +118,8 @@ namespace UnityEngine
             go.m_isAsset = true;
             if (compType != null)
             {
-                bool ui = NeedsRect(compType);
+                // a UI prefab (its class or the components it points at are uGUI) gets a RectTransform
+                bool ui = NeedsRect(compType) || ObjectCloner.FieldsOf(compType).Any(f => f.FieldType == typeof(RectTransform) || typeof(Component).IsAssignableFrom(f.FieldType) && NeedsRect(f.FieldType));
                 if (ui) go.AddComponent<RectTransform>();
                 var c = go.AddComponent(compType);
                 FillBlanks(c, go, 0);

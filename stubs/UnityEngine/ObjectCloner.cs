@@ -20,7 +20,7 @@ namespace UnityEngine
         internal static bool IsProjectType(Type t)
         {
             var n = t.Assembly.GetName().Name;
-            return n == "Game" || n.StartsWith("Assembly-CSharp", StringComparison.Ordinal);
+            return AssetFactory.ProjectAssemblies.Contains(n) || n.StartsWith("Assembly-CSharp", StringComparison.Ordinal);
         }
 
         internal static bool IsSerializedField(FieldInfo f)
@@ -59,6 +59,34 @@ namespace UnityEngine
                         list.Add(f);
                     }
                 return s_fields[type] = list.ToArray();
+            }
+        }
+
+        // Like Unity's serializer on a new object: unset serialized strings become "", arrays and lists empty,
+        // and [Serializable] class fields get an instance (to a limited depth).
+        internal static void FillSerializedDefaults(object obj, int depth = 0)
+        {
+            if (obj == null || depth > 7) return;
+            foreach (var f in FieldsOf(obj.GetType()))
+            {
+                if (!IsProjectType(f.DeclaringType)) continue;
+                var ft = f.FieldType;
+                if (typeof(Object).IsAssignableFrom(ft)) continue;
+                try
+                {
+                    var v = f.GetValue(obj);
+                    if (v != null) { if (!ft.IsValueType && !(v is string) && !(v is System.Collections.IEnumerable)) FillSerializedDefaults(v, depth + 1); continue; }
+                    if (ft == typeof(string)) f.SetValue(obj, "");
+                    else if (ft.IsArray) f.SetValue(obj, Array.CreateInstance(ft.GetElementType(), 0));
+                    else if (ft.IsGenericType && ft.GetGenericTypeDefinition() == typeof(List<>)) f.SetValue(obj, Activator.CreateInstance(ft));
+                    else if (ft.IsClass && !ft.IsAbstract && ft.IsDefined(typeof(SerializableAttribute), false) && ft.GetConstructor(Type.EmptyTypes) != null && depth < 7)
+                    {
+                        var inst = Activator.CreateInstance(ft);
+                        f.SetValue(obj, inst);
+                        FillSerializedDefaults(inst, depth + 1);
+                    }
+                }
+                catch (Exception) { /* left unset */ }
             }
         }
 
@@ -172,7 +200,12 @@ namespace UnityEngine
             }
             if (t.Namespace != null && t.Namespace.StartsWith("System", StringComparison.Ordinal)) return v;
             object copy;
-            try { copy = RuntimeHelpers.GetUninitializedObject(t); }
+            try
+            {
+                // a constructor (when there is one without arguments) sets up what the copy does not take: readonly fields
+                copy = t.GetConstructor(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, Type.EmptyTypes, null) != null
+                    ? Activator.CreateInstance(t, true) : RuntimeHelpers.GetUninitializedObject(t);
+            }
             catch (Exception) { return v; }
             ctx.copies[v] = copy;
             CopyFields(v, copy, ctx, depth + 1);

@@ -336,9 +336,9 @@ namespace GameEnums
     {
         Left,
         Right,
-        LEFT,
-        RIGHT,
         NONE,
+        LEFT = Left,
+        RIGHT = Right,
     }
     
     public enum DispelType
@@ -544,17 +544,17 @@ namespace GameEnums
     {
         ALLY, ENEMY, ANY,
         NULL_VAL,
-        Enemy,
-        OPPONENT,
-        SelfTeam,
-        SameTeam,
         OnlyDestination,
         SELF,
-        Self,
-        OppTeam,
-        TEAM,
-        Ally,
-        EnemyAll,
+        Enemy = ENEMY,
+        OPPONENT = ENEMY,
+        SelfTeam = ALLY,
+        SameTeam = ALLY,
+        Self = SELF,
+        OppTeam = ENEMY,
+        TEAM = ALLY,
+        Ally = ALLY,
+        EnemyAll = ENEMY,
     }
 
     public enum EmbassySkill
@@ -584,19 +584,19 @@ namespace GameEnums
         TYPE_B,
         TYPE_C,
         CLASSIC,
-        Unknown,
         Player,
         All,
         None,
         IMPERIAL,
         REBEL,
         NEUTRAL,
-        NONE,
         Enemy,
         NULL_VAL,
         Relics,
         Dark,
         Tyrants,
+        Unknown = NULL_VAL,
+        NONE = None,
     }
 
     // DB 값과 동기화 해야됨!!
@@ -1135,7 +1135,6 @@ namespace GameEnums
         Guild,
         Lab,
         Garage,
-        Enemy,
         StageDefense,
         PartyEdit,
         Main = MainBattle,
@@ -1166,6 +1165,7 @@ namespace GameEnums
         ClashBattle = Clash,
         ARENA_OFFENSE = Arena,
         ARENA_DEFENSE = Defense,
+        Enemy = PVPOpponent,
         Test = TestBattle,
         IncidentEssence = IncidentDef,
         IncidentCrystal = IncidentSlime,

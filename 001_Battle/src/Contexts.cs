@@ -152,7 +152,7 @@ public class Contexts : Entitas.IContexts {
 		{
             return default;
 		}
-        return constant.GetValue<T>();
+        return global::GameData.JsonObject.ConstantEx.GetValue<T>(constant);
 	}
     /// <summary>
     /// Unlike GetConstant, a missing key is an error here and throws FFException, so callers never

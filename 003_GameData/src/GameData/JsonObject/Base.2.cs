@@ -676,6 +676,16 @@ public class Gear : BaseWithStringID
 	public string iconID;
 	public int grade;
 
+	// Values of grade, as GradeConvert.GearGradeToName reads them.
+	public static class EGRADE
+	{
+		public const int COMMON = 0;
+		public const int UNCOMMON = 1;
+		public const int RARE = 2;
+		public const int EPIC = 4;
+		public const int LEGEND = 6;
+	}
+
 	public string region;
 
 	public List<string> effectIDs;

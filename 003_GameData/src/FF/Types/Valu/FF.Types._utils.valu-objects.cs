@@ -513,6 +513,12 @@ namespace FF.Types.Valu
             }
         }
 
+        // The same, called on the value to add: valuToAdd.AddValuIntoListMergingMUTABLE(list).
+        public static void AddValuIntoListMergingMUTABLE(this ValuObj valuToAdd, List<ValuObj> valuObjs)
+        {
+            valuObjs.AddValuIntoListMergingMUTABLE(valuToAdd);
+        }
+
         /// <summary>
         /// Only the appended item is copied. A merge still changes the entry that is already in the
         /// list.

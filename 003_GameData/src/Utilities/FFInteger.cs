@@ -147,14 +147,14 @@ namespace Utilities
             return u;
         }
 
-        // Rounds down to the given decimals in the largest unit: 1,299,999 gives 1.2M.
+        // Cuts to the given decimals in the largest unit: 1,299,999 gives 1.2M.
         static string Shorten(long value, int decimals, bool lower)
         {
             int u = UnitIndex(value);
             if (u == 0)
                 return value.ToString(CultureInfo.InvariantCulture);
             double scale = Math.Pow(10, decimals);
-            double scaled = Math.Floor(value / (double)Pow1000(u) * scale) / scale;
+            double scaled = Math.Truncate(value / (double)Pow1000(u) * scale) / scale;
             string unit = lower ? Units[u].ToLowerInvariant() : Units[u];
             return scaled.ToString(decimals == 0 ? "0" : "0." + new string('#', decimals), CultureInfo.InvariantCulture) + unit;
         }

@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 
-namespace CALTAVIA.GameLog.LogData {
+namespace FF.GameLog.LogData {
 /// <summary>
 /// Log record for skipping a nightmare stage. The region comes from the nightmare group, so it
 /// reflects the group's region rather than a passed-in value.

@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 
-namespace CALTAVIA.GameLog.LogData {
+namespace FF.GameLog.LogData {
 /// <summary>
 /// Log record for entering a nightmare stage, with every passive effect applied to the stage.
 /// </summary>

@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 
-namespace CALTAVIA.GameLog.LogData {
+namespace FF.GameLog.LogData {
 /// <summary>
 /// Log record for finishing a main stage.
 /// </summary>

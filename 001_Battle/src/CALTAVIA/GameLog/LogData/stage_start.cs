@@ -1,4 +1,4 @@
-namespace CALTAVIA.GameLog.LogData {
+namespace FF.GameLog.LogData {
 /// <summary>
 /// Log record for entering a main stage. The common data is taken from the main party.
 /// </summary>

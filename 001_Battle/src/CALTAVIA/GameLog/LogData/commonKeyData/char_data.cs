@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 
-namespace CALTAVIA.GameLog.LogData.commonKeyData {
+namespace FF.GameLog.LogData.commonKeyData {
 /// <summary>
 /// Unit snapshot for logs. Its stats are read reflectively from the unit's stat object.
 /// </summary>

@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 
-namespace CALTAVIA.GameLog.LogData.commonKeyData {
+namespace FF.GameLog.LogData.commonKeyData {
 [System.Serializable]
 public class equip_data
 {

@@ -1,4 +1,4 @@
-namespace CALTAVIA.GameLog.LogData.commonKeyData {
+namespace FF.GameLog.LogData.commonKeyData {
 [System.Serializable]
 public class item_data
 {
@@ -6,7 +6,7 @@ public class item_data
     public string idx = default;
     public long amt = default;
 
-    public item_data(CALTAVIA.Types.Valu.ValuObj valuObj)
+    public item_data(FF.Types.Valu.ValuObj valuObj)
     {
         type = valuObj.category;
         idx = valuObj.GetTypeNameInCategory();

@@ -1,4 +1,4 @@
-namespace CALTAVIA.GameLog.LogData.commonKeyData {
+namespace FF.GameLog.LogData.commonKeyData {
 [System.Serializable]
 public class mail_data
 {

@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 
-namespace CALTAVIA.GameLog.LogData.commonKeyData {
+namespace FF.GameLog.LogData.commonKeyData {
 /// <summary>
 /// Party member snapshot. await is 0 when the unit is in the field and 1 otherwise.
 /// </summary>

@@ -1,4 +1,4 @@
-namespace CALTAVIA.GameLog.LogData.embassy {
+namespace FF.GameLog.LogData.embassy {
 /// <summary>
 /// Log record for a region development level-up. The cost is logged as pr_data typed
 /// embpoint_&lt;regionID&gt;, for example embpoint_3 with reqPoint 500.

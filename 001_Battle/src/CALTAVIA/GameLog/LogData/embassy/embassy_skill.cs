@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 
-namespace CALTAVIA.GameLog.LogData.embassy {
+namespace FF.GameLog.LogData.embassy {
 [System.Serializable]
 public class embassy_skill : BaseParam<embassy_skill.Data>
 {

@@ -1,4 +1,4 @@
-namespace CALTAVIA.GameLog.LogData.equip {
+namespace FF.GameLog.LogData.equip {
 /// <summary>
 /// Log record for gaining a gear item. The reason fields are copied from the change's log data.
 /// </summary>

@@ -1,4 +1,4 @@
-namespace CALTAVIA.GameLog.LogData.equip {
+namespace FF.GameLog.LogData.equip {
 /// <summary>
 /// Log record for deleting a gear item.
 /// </summary>

@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 
-namespace CALTAVIA.GameLog.LogData.equip {
+namespace FF.GameLog.LogData.equip {
 /// <summary>
 /// Log record for an enchant. Call SetOldEffect before the change and SetCurEquip after it, so
 /// old_effect and cur_effect capture both states.

@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 
-namespace CALTAVIA.GameLog.LogData.equip {
+namespace FF.GameLog.LogData.equip {
 /// <summary>
 /// Log record for gear enhancement. Call SetOldEquipData before the upgrade, SetMaterialData for
 /// what is consumed, and SetCurEquipData after.

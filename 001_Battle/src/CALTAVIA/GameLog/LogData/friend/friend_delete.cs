@@ -1,4 +1,4 @@
-namespace CALTAVIA.GameLog.LogData.friend {
+namespace FF.GameLog.LogData.friend {
 /// <summary>
 /// Log record for deleting a friend.
 /// </summary>

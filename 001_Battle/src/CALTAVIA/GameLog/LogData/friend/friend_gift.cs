@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 
-namespace CALTAVIA.GameLog.LogData.friend {
+namespace FF.GameLog.LogData.friend {
 /// <summary>
 /// Log record for sending friend gifts. Recipients are appended one at a time.
 /// </summary>

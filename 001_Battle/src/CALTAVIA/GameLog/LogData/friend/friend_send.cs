@@ -1,4 +1,4 @@
-namespace CALTAVIA.GameLog.LogData.friend {
+namespace FF.GameLog.LogData.friend {
 /// <summary>
 /// Log record for a friend request. It adds a numeric type to the common friend fields.
 /// </summary>

@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 
-namespace CALTAVIA.GameLog.LogData.gacha {
+namespace FF.GameLog.LogData.gacha {
 /// <summary>
 /// Log record for a gacha pull. The current pickup unit is included only if one is set.
 /// </summary>

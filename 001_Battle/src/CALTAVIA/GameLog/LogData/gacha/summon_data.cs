@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 
-namespace CALTAVIA.GameLog.LogData.gacha {
+namespace FF.GameLog.LogData.gacha {
 [System.Serializable]
 public class summon_data : BaseParam<summon_data.Data>
 {

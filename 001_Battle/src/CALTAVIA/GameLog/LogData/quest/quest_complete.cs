@@ -1,4 +1,4 @@
-namespace CALTAVIA.GameLog.LogData.quest {
+namespace FF.GameLog.LogData.quest {
 /// <summary>
 /// Log record for completing a quest. It uses the shared quest data with no extra fields.
 /// </summary>

@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 
-namespace CALTAVIA.GameLog.LogData.quest {
+namespace FF.GameLog.LogData.quest {
 [System.Serializable]
 public class quest_reward : BaseParam<quest_reward.Data>
 {

@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 
-namespace CALTAVIA.GameLog.LogData.relic {
+namespace FF.GameLog.LogData.relic {
 /// <summary>
 /// Log record of the relics on display at the moment of the call, plus the active relic set IDs.
 /// </summary>

@@ -1,4 +1,4 @@
-namespace CALTAVIA.GameLog.LogData.relic {
+namespace FF.GameLog.LogData.relic {
 /// <summary>
 /// Log record for gaining a relic. The reason fields are copied from the change's log data.
 /// </summary>

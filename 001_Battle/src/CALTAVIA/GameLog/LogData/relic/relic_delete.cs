@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 
-namespace CALTAVIA.GameLog.LogData.relic {
+namespace FF.GameLog.LogData.relic {
 /// <summary>
 /// Log record for removing a relic. Each value returned by the removal is logged as a pr_data
 /// entry.

@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 
-namespace CALTAVIA.GameLog.LogData.reward {
+namespace FF.GameLog.LogData.reward {
 /// <summary>
 /// Log record for an event reward. It stores the event identifiers, the attendance count, every
 /// granted reward and the reason.

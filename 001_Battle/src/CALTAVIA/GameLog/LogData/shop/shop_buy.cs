@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 
-namespace CALTAVIA.GameLog.LogData.shop {
+namespace FF.GameLog.LogData.shop {
 /// <summary>
 /// Log record for a shop purchase. The cost goes to pr_data and what was received goes to
 /// reward_data.

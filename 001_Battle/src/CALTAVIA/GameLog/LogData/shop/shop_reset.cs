@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 
-namespace CALTAVIA.GameLog.LogData.shop {
+namespace FF.GameLog.LogData.shop {
 /// <summary>
 /// Log record for resetting a shop.
 /// </summary>

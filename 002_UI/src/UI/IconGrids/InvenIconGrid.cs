@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using FF;
 using FF.Types;
-using Gameplay;
 using GameEnums;
 using UI.IconInfos;
 using UI.Icons;

@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using System.Linq;
 using FF;
 using FF.Types;
-using Gameplay;
 using FF.Types.Valu;
 using GameEnums;
 using UI.Icons;

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using FF.Types;
-using Gameplay;
 using GameEnums;
 using UI.Icons;
 

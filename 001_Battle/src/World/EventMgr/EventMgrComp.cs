@@ -3,7 +3,7 @@ using Entitas.CodeGeneration.Attributes;
 using World;
 using FF.Types.Valu;
 using FF.Res;
-using FF.Res.EventMgr;
+using static FF.Res.EventMgr;
 
 namespace World.EventMgr
 {

@@ -10,6 +10,7 @@ using Debug = UnityEngine.Debug;
 using UnityEngine.UI;
 using Utilities;
 using Random = UnityEngine.Random;
+using Text = UnityEngine.UI.Text;
 namespace UI.Village.Office
 {
     public class RegionRankingListRow : MonoBehaviour, IWorldSocialPlayerInfoListener
@@ -345,7 +346,7 @@ namespace UI.Village.Office
 
         private bool SettingRegionIcon(string category)
         {
-            GameEnums.Region region = GameEnums.Region.None;
+            GameEnums.Region region = GameEnums.Region.NONE;
             // TryParse succeeds for any category that names a Region member, and that result
             // decides the score-versus-progress layout.
             var show = Enum.TryParse(category, out region);

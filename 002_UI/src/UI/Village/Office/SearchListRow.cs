@@ -13,6 +13,7 @@ using UnityEngine;
 using UnityEngine.EventSystems;
 using UnityEngine.UI;
 using Utilities;
+using Text = UnityEngine.UI.Text;
 
 namespace UI.Village.Office
 {
@@ -32,7 +33,7 @@ namespace UI.Village.Office
         public Transform RegionIconSlot;
 
         private ObjectFromSPA _regionIcon;
-        private GameEnums.Region _region = GameEnums.Region.GLOBAL;
+        private GameEnums.Region _region = GameEnums.Region.ALL;
 
         public Animator FX_DispatchStart;
 
@@ -169,7 +170,7 @@ namespace UI.Village.Office
         {
             _state = ESearchAnimState.None;
             _initialized = false;
-            _region = GameEnums.Region.GLOBAL;
+            _region = GameEnums.Region.ALL;
 
             _slot = null;
             

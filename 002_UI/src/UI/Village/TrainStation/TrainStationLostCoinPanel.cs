@@ -1,12 +1,14 @@
 using System.Collections.Generic;
 using FF;
 using static FF.GameInst;
+using FF.Res;
 using FF.Types.Valu;
 using GameData.JsonObject;
 using UI.ButtonComponents;
 using UnityEngine;
 using UnityEngine.UI;
 using Utilities;
+using Text = UnityEngine.UI.Text;
 
 namespace UI.Village.TrainStation
 {
@@ -54,7 +56,7 @@ namespace UI.Village.TrainStation
                 kValueObj = listGachaRewards[i].valuObj;
 
                 // 아이템인데 고대 동전일 경우
-                if (kValueObj.Category == Category.Item
+                if (kValueObj.Category == Category.ITM
                     && kValueObj.ITM.itemID == "herocoin")
                 {
                     break;
@@ -78,10 +80,10 @@ namespace UI.Village.TrainStation
         {         
             if(this.m_kIconImage != null)
             {
-                GameObjectCacheBase.GetGameObjectCache(ContentID.Common).Return(this.m_kIconImage);
+                FF.GameInst.GameObjectCacheBase.GetGameObjectCache(ContentID.Common).Return(this.m_kIconImage);
                 this.m_kIconImage = null;
             }
-            this.m_kIconImage = GameObjectCacheBase.GetGameObjectCache(ContentID.Common).Get(ValuObjUtil.GetIconThumbnailAssetBundleName(valuObj), ValuObjUtil.GetIconThumbnailPath(valuObj), m_kLostCointBase);
+            this.m_kIconImage = FF.GameInst.GameObjectCacheBase.GetGameObjectCache(ContentID.Common).Get(ValuObjUtil.GetIconThumbnailAssetBundleName(valuObj), ValuObjUtil.GetIconThumbnailPath(valuObj), m_kLostCointBase);
             this.m_kIconImage.gameObject.SetActive(true);
         }
 
@@ -89,7 +91,7 @@ namespace UI.Village.TrainStation
         {
             if(this.m_kIconImage != null)
             {
-                GameObjectCacheBase.GetGameObjectCache(ContentID.Common).Return(this.m_kIconImage);
+                FF.GameInst.GameObjectCacheBase.GetGameObjectCache(ContentID.Common).Return(this.m_kIconImage);
                 this.m_kIconImage = null;
             }
 

@@ -62,7 +62,7 @@ namespace UI.MainLobby.Mission
 
             DailyQuestRowManager.Init("daily");
             WeeklyQuestRowManager.Init("weekly");
-            AchievementRowManager.Init(GameEnums.AsmtType.ACHIEVEMENT);
+            AchievementRowManager.Init(GameEnums.AsmtType.achieve);
             GreatAchievementRowManager.Init(GameEnums.AsmtType.GREAT_ACHIEVEMENT);
             
             ShowTab(EMissionTabType.DAILY_QUEST);
@@ -80,7 +80,7 @@ namespace UI.MainLobby.Mission
                 double gameTime = Contexts.Start.startGameTime.Value;
 
                 var instsOfCOAsmt =
-                    Contexts.Start.GetOpenInstsForCmTypeID(null, ContOpenFeat.ASMT, gameTime, type);
+                    Contexts.Start.GetOpenInstsForCmTypeID(null, ContOpenFeat.AsmtV2, gameTime, type);
 
                 if (instsOfCOAsmt.Count >= 1) {
                     ContOpenInst coInst = instsOfCOAsmt[0];

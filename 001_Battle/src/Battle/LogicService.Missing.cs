@@ -1155,7 +1155,26 @@ namespace Battle
                 if (triggerUnitWorldEids != null) instE.AddBattleUnitPassiveEffectTriggerUnitWorldEid(triggerUnitWorldEids);
             }
             if (auraEid >= 0) instE.AddBattleAuraEid(auraEid);
+            AddPassiveEffectKindComponent(instE, gdPsvEff);
             return instE;
+        }
+
+        /// <summary>The component by which the effect systems and the damage step read each kind of passive effect.</summary>
+        void AddPassiveEffectKindComponent(BattleEntity instE, PassiveEffect gdPsvEff)
+        {
+            switch (gdPsvEff)
+            {
+                case PassiveEffect_IMMUNE e: instE.AddBattleUnitPassiveEffectImmuneTo(e.ImmuneTo, e.chance_s); break;
+                case PassiveEffect_STUN_DECREASE e: instE.AddBattleUnitPassiveEffectStunDecrease(e.value_s); break;
+                case PassiveEffect_PUSH_DECREASE e: instE.AddBattleUnitPassiveEffectPushDecrease(e.value_s); break;
+                case PassiveEffect_CRID_DECREASE e: instE.AddBattleUnitPassiveEffectCridDecrease(e.value_s); break;
+                case PassiveEffect_CRIR_DECREASE e: instE.AddBattleUnitPassiveEffectCrirDecrease(e.value_s); break;
+                case PassiveEffect_ATK_STUN e: instE.AddBattleUnitPassiveEffectAtkStun(e.chance_s, e.duration_s); break;
+                case PassiveEffect_ATK_TWICE e: instE.AddBattleUnitPassiveEffectAtkTwice(e.chance_s); break;
+                case PassiveEffect_ATK_VAMP e: instE.AddBattleUnitPassiveEffectAtkVamp(e.chance_s, e.value_s, e.value_s, e.ad_rate_s, e.ap_rate_s); break;
+                case PassiveEffect_ATK_IG_AD_DEF e: instE.AddBattleUnitPassiveEffectAtkIgnoreADDef(e.chance_s, e.value_s); break;
+                case PassiveEffect_ATK_IG_AP_DEF e: instE.AddBattleUnitPassiveEffectAtkIgnoreAPDef(e.chance_s, e.value_s); break;
+            }
         }
 
         /// <summary>Fires a trigger passive effect once: its effect set is applied to its owner.</summary>

@@ -734,11 +734,12 @@ namespace Battle
             return e;
         }
 
-        /// <summary>HELENA's chained attack: a following projectile that carries its order in the chain.</summary>
+        /// <summary>HELENA's chained attack: a hit on the target after the delay that carries its order in the chain
+        /// (the HELENA result systems resolve it and make the next one); none past the chain's length.</summary>
         public BattleEntity CreateAttackEntity_HELENA(BattleEntity attackerE, BattleEntity targetE, int attackGroupEid, float delay, AttackMode attackMode, int maxOrder, int order)
         {
             if (order >= maxOrder) return null;
-            var e = CreateFollowFireAttackEntity(attackerE, targetE, attackGroupEid, delay, attackMode);
+            var e = CreateAttackEntityBase(BuildAttackerInfo(attackerE), targetE, targetE.position.Value, attackGroupEid, delay, attackMode);
             e.AddBattleHelenaAttack(order);
             return e;
         }

@@ -110,6 +110,17 @@ namespace Battle
         {
             return logicGroup == UnitLogicGroup.HELENA;
         }
+
+        /// <summary>HELENA's normal attack is a chain of hits; the first one starts it (NormalAttackResultSystem goes on).</summary>
+        protected override void ProcessNormalAttack(BattleEntity unitE, BattleEntity targetE)
+        {
+            var attackGroupE = _battleContext.LogicService.CreateAttackGroupEntity(unitE.id.Value, AttackSuspendFlag.HELENA_NORMAL_ATTACK);
+            float preAtkDelay = unitE.hasBattleUnitPropertyPreAtkDelay ? (float)unitE.battleUnitPropertyPreAtkDelay.Value : 0f;
+            var attackE = _battleContext.LogicService.CreateAttackEntity_HELENA(unitE, targetE, attackGroupE.id.Value, preAtkDelay, AttackMode.NORMAL_ATTACK, 5, 0);
+            unitE.ReplaceBattleEventUnitAnimCommand(UnitAnimCommand.BeginAttack);
+            if (attackE != null) attackE.isBattleMainAttack = true;
+            ProcessHitSearchAI(unitE);
+        }
     }
 
     /// <summary>Attack state of the ORGEL units.</summary>

@@ -898,6 +898,9 @@ namespace Battle
             if (!ProcessHitDodge(targetE, attackE)) return;
             ProcessDamageByAttackEntity(attackE, targetE);
             ProcessAllArealEffects(attackE, targetE);
+            // KATE's and CARAWAY's main normal attacks (mode All) stack KATE's count and roll CARAWAY's extra shots.
+            ProcessKateNormalAttack(attackE);
+            ProcessCarawayNormalAttack(attackE);
         }
 
         /// <summary>A splash: every opponent within the radii of the position takes a single hit.</summary>

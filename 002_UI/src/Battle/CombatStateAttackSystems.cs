@@ -34,13 +34,16 @@ namespace Battle
             }
         }
 
+        /// <summary>The attack mode of the normal attack.</summary>
+        protected virtual AttackMode NormalAttackMode { get { return AttackMode.Normal; } }
+
         protected override void ProcessNormalAttack(BattleEntity unitE, BattleEntity targetE)
         {
             var attackGroupE = _battleContext.LogicService.CreateAttackGroupEntity(unitE.id.Value, AttackSuspendFlag.AttackerNotInCombat);
             float preAtkDelay = unitE.hasBattleUnitPropertyPreAtkDelay ? (float)unitE.battleUnitPropertyPreAtkDelay.Value : 0f;
             var attackE = unitE.isBattleRangeUnit
-                ? _battleContext.LogicService.CreateFollowFireAttackEntity(unitE, targetE, attackGroupE.id.Value, preAtkDelay, AttackMode.Normal, 1, false)
-                : _battleContext.LogicService.CreateMeleeAttackEntity(unitE, targetE, attackGroupE.id.Value, preAtkDelay, AttackMode.Normal, 1, true);
+                ? _battleContext.LogicService.CreateFollowFireAttackEntity(unitE, targetE, attackGroupE.id.Value, preAtkDelay, NormalAttackMode, 1, false)
+                : _battleContext.LogicService.CreateMeleeAttackEntity(unitE, targetE, attackGroupE.id.Value, preAtkDelay, NormalAttackMode, 1, true);
 
             unitE.ReplaceBattleEventUnitAnimCommand(UnitAnimCommand.BeginAttack);
 
@@ -407,6 +410,9 @@ namespace Battle
         {
             return logicGroup == UnitLogicGroup.KATE;
         }
+
+        /// <summary>KATE's normal attack is the one its LogicService step recognizes (mode All).</summary>
+        protected override AttackMode NormalAttackMode { get { return AttackMode.All; } }
     }
 
     /// <summary>Attack state of the CARAWAY units.</summary>
@@ -420,6 +426,9 @@ namespace Battle
         {
             return logicGroup == UnitLogicGroup.CARAWAY;
         }
+
+        /// <summary>CARAWAY's normal attack is the one its LogicService step recognizes (mode All).</summary>
+        protected override AttackMode NormalAttackMode { get { return AttackMode.All; } }
     }
 
     /// <summary>Attack state of the HANNAH units.</summary>

@@ -370,10 +370,13 @@ namespace Battle
                     instE.AddBattleActiveSkillDotDamage(targetUnitE.id.Value, effectID, buffType, duration, value, adRate, apRate,
                         attackerFinalADIgnoreDef, attackerFinalAPIgnoreDef, attackerFinalADPene, attackerFinalAPPene, attackerFinalADAmp, attackerFinalAPAmp,
                         effPrefab, attackerTeam, attackerUnitID, false);
+                    // The tick interval (ActiveSkillDotDmgTriggerSystem deals a tick each time it runs out).
+                    instE.AddBattleActiveSkillDotDuration(Contexts.GetConstant<float>("DOT_EFFECT_INTERVAL"));
                     break;
                 case ActiveSkillEffectType.DOT_HEAL:
                     instE.AddBattleActiveSkillDotHeal(targetUnitE.id.Value, effectID, duration,
                         (long)(value + attackerFinalAD * adRate + attackerFinalAP * apRate), effPrefab, attackerUnitID);
+                    instE.AddBattleActiveSkillDotDuration(Contexts.GetConstant<float>("DOT_EFFECT_INTERVAL"));
                     break;
                 case ActiveSkillEffectType.SHIELD:
                     instE.Destroy();
@@ -386,6 +389,8 @@ namespace Battle
                     UpdateStatByActiveSkillBuff(targetUnitE, statTypeEnum);
                     break;
             }
+            // The effect lasts its duration (ActiveSkillBuffRemoveSystem removes it when the timer runs out).
+            if (!isPermanent) instE.AddTimer(duration);
             return instE;
         }
 

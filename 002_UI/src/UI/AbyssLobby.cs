@@ -199,7 +199,7 @@ namespace UI
             _abyssFloorNumber = abyssFloorNumber;
             var jsonRoomAbyss = Contexts.GameData.GetList<RoomAbyss>().FirstOrDefault(item => item.abyssNo == _abyssNumber);
             _gdRoomLevel = jsonRoomAbyss.RoomLevels.FirstOrDefault(item => item.level == _abyssFloorNumber);
-            _gdRoomStage = Contexts.GameData.GetRoomWaveInfo(_gdRoomLevel.roomID, _gdRoomLevel.grade, _gdRoomLevel.level);
+            _gdRoomStage = Contexts.GameData.GetRoomWaveInfo(_gdRoomLevel.roomID, _gdRoomLevel.grade, _gdRoomLevel.level, 1);
 
             var stagePower = Contexts.GameData.GetRoomStagePowerFromCache(_gdRoomStage);
             var enemyPowerLimitRate = Contexts.GetConstant<float>("FIELD_BTL_ENEMY_POWER_LIMIT_RATE");
@@ -272,8 +272,8 @@ namespace UI
             var partyName = PartyTypeForUI.ToString();
             // UI party stats are recalculated before the battle view opens, so it shows current
             // values.
-            Contexts.World.ReplaceWorldUIStatUpdatePartyInfo(partyName);
-            Contexts.WorldUnitHelperService.CalcAndReplaceAllUIStatsInParty(partyName);
+            Contexts.World.ReplaceWorldUIStatUpdatePartyInfo(partyName, true);
+            Contexts.WorldUnitHelperService.CalcAndReplaceAllUIStatsInParty(partyName, GameEnums.TeamType.User);
 
             UIOpener.OpenMenuUI("ui_abyss", "AbyssBattle");
             GameInst.EventManager.TriggerEvent<IBattleViewEventHandler>((x, eventData) => x.ShowBattleView("AbyssBattle"));
@@ -289,7 +289,7 @@ namespace UI
                 {
                     // The battle status change and closing the lobby happen only after resources
                     // are prepared, so the battle never starts with assets missing.
-                    Contexts.World.CreateEntity().AddWorldBattleStatusChangedEvent("AbyssBattle");
+                    Contexts.World.CreateEntity().AddWorldBattleStatusChangedEvent("AbyssBattle", true);
 
                     Close();
                 });

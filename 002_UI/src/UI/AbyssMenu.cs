@@ -278,7 +278,7 @@ namespace UI
             {
                 var jsonAbyss = Contexts.GameData.GetList<RoomAbyss>().Where(item => item.abyssNo == _abyssNumber).FirstOrDefault();
                 var jsonLevel = jsonAbyss.RoomLevels.Where(item => item.level == _abyssFloorNumber).FirstOrDefault();
-                var stage = Contexts.GameData.GetRoomWaveInfo(jsonLevel.roomID, jsonLevel.grade, jsonLevel.level);
+                var stage = Contexts.GameData.GetRoomWaveInfo(jsonLevel.roomID, jsonLevel.grade, jsonLevel.level, 1);
                 foreach (var unitInfo in stage.WaveSpawnInfo.GetAllUnitInfos(false))
                 {
                     monsters.Add(Contexts.Meta.GD.Get<GameData.JsonObject.Unit>(unitInfo.UnitID));

@@ -21,13 +21,13 @@ namespace UI
             // Only positive entity IDs are looked up; zero or below marks an empty slot.
             List<string> playerParts = Contexts.WorldInstService.GetUserParty("Arena").worldPartyUnitEids.Value
                 .Where(eid => eid > 0)
-                .Select(eid => Contexts.World.GetEntityWithId(eid).worldGDUnit.GDUnit.id_s)
+                .Select(eid => (string)Contexts.World.GetEntityWithId(eid).worldGDUnit.GDUnit.id_s)
                 .Distinct()
                 .ToList();
 
             List<string> enemyParts = Contexts.WorldInstService.GetEnemyParty("Arena").worldPartyUnitEids.Value
                .Where(eid => eid > 0)
-               .Select(eid => Contexts.World.GetEntityWithId(eid).worldGDUnit.GDUnit.id_s)
+               .Select(eid => (string)Contexts.World.GetEntityWithId(eid).worldGDUnit.GDUnit.id_s)
                .Distinct()
                .ToList();
 

@@ -115,7 +115,7 @@ namespace ui
             ShowVillage();
             GameInst.EventManager.TriggerEvent<IBattleViewEventHandler>(delegate (IBattleViewEventHandler handler, BaseEventData data)
             {
-                handler.ShowBattleView("IdleBattle", doUpdateStage: true);
+                handler.ShowBattleView("IdleBattle", true);
             });
             // ShowTab runs after ShowBattleView, so on every tab except field the battle view just
             // shown is hidden again.
@@ -135,7 +135,7 @@ namespace ui
             ShowVillage();
             GameInst.EventManager.TriggerEvent<IBattleViewEventHandler>(delegate (IBattleViewEventHandler handler, BaseEventData data)
             {
-                handler.ShowBattleView("IdleBattle", doUpdateStage: true);
+                handler.ShowBattleView("IdleBattle", true);
             });
             ShowTab(_mainTabs, 2);
             Sound.BGMPlayer.Instance.PlayBattleBGM("IdleBattle");
@@ -159,7 +159,7 @@ namespace ui
 
         public void OnClickArenaToggle()
         {
-            UIOpener.OpenMessageBox("BOTTOM_MENU_ARENA_IN_DEVELOP", MsgPopup.ButtonFlag.OK, delegate { });
+            UIOpener.OpenMessageBox("BOTTOM_MENU_ARENA_IN_DEVELOP", MsgPopup.ButtonFlag.OK, delegate () { });
         }
 
         public void OnArenaToggleValueChanged(bool value)
@@ -171,7 +171,7 @@ namespace ui
             ShowVillage();
             GameInst.EventManager.TriggerEvent<IBattleViewEventHandler>(delegate (IBattleViewEventHandler handler, BaseEventData data)
             {
-                handler.ShowBattleView("IdleBattle", doUpdateStage: true);
+                handler.ShowBattleView("IdleBattle", true);
             });
             ShowTab(_mainTabs, 5);
             Sound.BGMPlayer.Instance.PlayBGM("bgm", EDefaultBGMType.LEAGUE);
@@ -189,7 +189,7 @@ namespace ui
             ShowVillage();
             GameInst.EventManager.TriggerEvent<IBattleViewEventHandler>(delegate (IBattleViewEventHandler handler, BaseEventData data)
             {
-                handler.ShowBattleView("IdleBattle", doUpdateStage: true);
+                handler.ShowBattleView("IdleBattle", true);
             });
             ShowTab(_mainTabs, 4);
             Sound.BGMPlayer.Instance.PlayBGM("bgm", EDefaultBGMType.EXPEDITION);
@@ -206,7 +206,7 @@ namespace ui
             ShowVillage();
             GameInst.EventManager.TriggerEvent<IBattleViewEventHandler>(delegate (IBattleViewEventHandler handler, BaseEventData data)
             {
-                handler.ShowBattleView("IdleBattle", doUpdateStage: true);
+                handler.ShowBattleView("IdleBattle", true);
             });
             ShowTab(_mainTabs, 1);
             Sound.BGMPlayer.Instance.PlayBGM("bgm", EDefaultBGMType.UNIT);
@@ -221,7 +221,7 @@ namespace ui
             ShowVillage();
             GameInst.EventManager.TriggerEvent<IBattleViewEventHandler>(delegate (IBattleViewEventHandler handler, BaseEventData data)
             {
-                handler.ShowBattleView("IdleBattle", doUpdateStage: true);
+                handler.ShowBattleView("IdleBattle", true);
             });
             ShowTab(_mainTabs, 3);
             Sound.BGMPlayer.Instance.PlayBGM("bgm", EDefaultBGMType.IN_APP_SHOP);
@@ -310,7 +310,7 @@ namespace ui
             // Arena has no branch here, so back does nothing on that tab.
             if (_currentTabID == TAB_INDEX_FIELD)
             {
-                UIOpener.OpenMessageBox("CONFIRM_APPLICATION_QUIT", MsgPopup.ButtonFlag.Yes | MsgPopup.ButtonFlag.No, delegate
+                UIOpener.OpenMessageBox("CONFIRM_APPLICATION_QUIT", MsgPopup.ButtonFlag.Yes | MsgPopup.ButtonFlag.No, delegate ()
                 {
                     Application.Quit();
 

@@ -273,7 +273,7 @@ namespace UI
                     if (Contexts.World.GetRoomIncidentMaxPlayCount(coInst.oContOpen, coInst.openID) <=
                         coHasStarted.worldContOpenPlayCount.Value)
                     {
-                        UIOpener.OpenMessageBox("POPUP_DUNGEON_ENTER_TICKET_END");
+                        UIOpener.OpenMessageBox("POPUP_DUNGEON_ENTER_TICKET_END", MsgPopup.ButtonFlag.OK);
                         return;
                     }
 
@@ -305,7 +305,7 @@ namespace UI
             // 유저의 실제 파티와 UIState의 파티 동기화
             var partyName = _partyType.ToString();
 
-            Contexts.World.ReplaceWorldUIStatUpdatePartyInfo(partyName);
+            Contexts.World.ReplaceWorldUIStatUpdatePartyInfo(partyName, true);
             Contexts.WorldUnitHelperService.CalcAndReplaceAllUIStatsInParty(partyName, GameEnums.TeamType.User);
 
             // ui open
@@ -342,7 +342,7 @@ namespace UI
                 {
                     // The battle status event is raised only after resources finish loading, so
                     // the battle view never starts with missing units or backgrounds.
-                    Contexts.World.CreateEntity().AddWorldBattleStatusChangedEvent(_incidentBattleName);
+                    Contexts.World.CreateEntity().AddWorldBattleStatusChangedEvent(_incidentBattleName, true);
                 });
         }
 
@@ -592,7 +592,7 @@ namespace UI
             {
                 if (!IsTicketRefillable())
                 {
-                    UIOpener.OpenMessageBox("POPUP_DUNGEON_ENTER_TICKET_END");
+                    UIOpener.OpenMessageBox("POPUP_DUNGEON_ENTER_TICKET_END", MsgPopup.ButtonFlag.OK);
                     return;
                 }
 
@@ -612,7 +612,7 @@ namespace UI
                     // false, so this always shows the ticket-end message.
                     if (maxReset <= coHasStarted.worldContOpenPlayCount.Value)
                     {
-                        UIOpener.OpenMessageBox("POPUP_DUNGEON_ENTER_TICKET_END");
+                        UIOpener.OpenMessageBox("POPUP_DUNGEON_ENTER_TICKET_END", MsgPopup.ButtonFlag.OK);
                         return;
                     }
                 }

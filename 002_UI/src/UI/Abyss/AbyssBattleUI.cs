@@ -63,7 +63,7 @@ namespace UI.Abyss
             L3FuncResBase typedResp = (L3FuncResBase)resp;
             if(!typedResp.IsOK)
             {
-                UIOpener.OpenMessageBox("ErrorCode: " + typedResp.fec);
+                UIOpener.OpenMessageBox("ErrorCode: " + typedResp.fec, MsgPopup.ButtonFlag.OK);
                 return;
             }
 
@@ -74,8 +74,8 @@ namespace UI.Abyss
 
             // Switches back to the idle battle view and clears this battle's pools before the idle
             // resources load.
-            GameInst.EventManager.TriggerEvent<IBattleViewEventHandler>(handler => handler.ShowBattleView("IdleBattle"));
-            GameInst.EventManager.TriggerEvent<IBattleViewEventHandler>(handler => handler.HideIdleBattle());
+            GameInst.EventManager.TriggerEvent<IBattleViewEventHandler>((handler, data) => handler.ShowBattleView("IdleBattle"));
+            GameInst.EventManager.TriggerEvent<IBattleViewEventHandler>((handler, data) => handler.HideIdleBattle());
 
             GameInst.GOPC.ClearAllPools(_battleName);
 
@@ -141,7 +141,7 @@ namespace UI.Abyss
                     // On give-up the top menu is left as is; otherwise it is closed before the
                     // defeat result.
                     if(_defeatByGiveUp == false)
-                        GameInst.EventManager.TriggerEvent<ICloseTopMenuUIEventHandler>(x => x.CloseTopMenuUI());
+                        GameInst.EventManager.TriggerEvent<ICloseTopMenuUIEventHandler>((x, data) => x.CloseTopMenuUI());
                     
                     UIOpener.CloseLoadingUI("Room/AbyssBattleDefeatResult");
                 }

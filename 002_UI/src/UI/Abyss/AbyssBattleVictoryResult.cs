@@ -46,7 +46,7 @@ namespace UI.Abyss
             base.FinishVictoryResult(gotoNext);
             
             GameInst.EventManager.TriggerEvent<IAbyssBattleClearEventHandler>(
-                handler => handler.OnClearBattleWithGotoNext(gotoNext));
+                (handler, data) => handler.OnClearBattleWithGotoNext(gotoNext));
         }
     }
 }

@@ -78,7 +78,7 @@ namespace UI.Abyss
             // Stops coroutines so none runs after the battle closes.
             StopAllCoroutines();
 
-            GameInst.EventManager.TriggerEvent<IBattleViewEventHandler>(handler => handler.ShowBattleView("IdleBattle"));
+            GameInst.EventManager.TriggerEvent<IBattleViewEventHandler>((handler, data) => handler.ShowBattleView("IdleBattle"));
             GameInst.GOPC.ClearAllPools(_battleName);
             
             BattleResourceIDHelper helper = BattleResourceIDHelper.Create("IdleBattle");

@@ -688,7 +688,7 @@ namespace UI.Boutique
                     var party = Contexts.WorldInstService.GetUserParty(partyType.ToString());
                     if (party != null)
                     {
-                        party.RemoveWorldPartyUnitEidsListener(this, immediately: true);
+                        party.RemoveWorldPartyUnitEidsListener(this, true);
                     }
                 }
             }

@@ -90,7 +90,7 @@ namespace UI.Boutique
         {
             var partyE = Contexts.WorldInstService.GetUserParty("Default");
             return Contexts.WorldUnitHelperService.GetPlayerUnits().GetEntities().ToList()
-                .Where(e => e.worldGDUnit.GDUnit.GradeName <= Unit.GradeName.GRADE_D3
+                .Where(e => e.worldGDUnit.GDUnit.GradeName <= GameEnums.GradeConvert.MaxUnitGradeForDisassem
                     && !partyE.worldPartyUnitEids.Value.Contains(e.id.Value)).ToList();
         }
 

@@ -23,7 +23,7 @@ namespace UI.ClashDebuffInfoPopupComponent
         {
             _assaultRoomID = assaultRoomID;
             var raceAssaultData = Contexts.GameData.Get<RoomAssaultClash>(assaultRoomID);
-            _thumbnail = GameObjectCacheBase.GetGameObjectCache(Utilities.ContentID.Common).Get("ui", $"UIImage/IconImage/Debuff/DUNGEON_DEBUFF_{raceAssaultData.Region}", ThumbnailPanel.transform, false);
+            _thumbnail = GameInst.GameObjectCacheBase.GetGameObjectCache(Utilities.ContentID.Common).Get("ui", $"UIImage/IconImage/Debuff/DUNGEON_DEBUFF_{raceAssaultData.Region}", ThumbnailPanel.transform, false);
             _thumbnail.gameObject.SetActive(true);
         }
 
@@ -32,7 +32,7 @@ namespace UI.ClashDebuffInfoPopupComponent
             // Returns the icon to the shared cache instead of destroying it, so the pooled object
             // can be reused.
             if (_thumbnail != null)
-                GameObjectCacheBase.GetGameObjectCache(Utilities.ContentID.Common).Return(_thumbnail);
+                GameInst.GameObjectCacheBase.GetGameObjectCache(Utilities.ContentID.Common).Return(_thumbnail);
         }
 
         public void OnClickButton(PointerEventData ev)

@@ -3,6 +3,7 @@ using UnityEngine;
 using GameData.JsonObject;
 using UnityEngine.UI;
 using Entitas;
+using Utilities;
 
 namespace UI.CollectBook
 {

@@ -147,8 +147,8 @@ namespace UI.CollectBook
             RectTransform kContentRectTransform = RectTransform;
 
             CalculatedSlotIndexInfo kInfo = GetCalculatedSlotIndexInfo(m_nCurrentShowMaxCount);
-            int nTopRowNumber = kInfo.TopRowNumber;
-            int nLastRowNumber = kInfo.LastRowNumber;
+            int nTopRowNumber = kInfo.TopRowIndex;
+            int nLastRowNumber = kInfo.BottomRowIndex;
             int nTopRowFirstSlotIndex = kInfo.TopRowFirstSlotIndex;
             int nLastSlotIndex = kInfo.LastSlotIndex;
 

@@ -172,7 +172,7 @@ namespace UI.CollectBook
                         // reopening the popup.
                         UpdateRewardButton(m_kUnitInfo);
                     }
-                });
+                }, m_kUnitInfo.id_s);
         }
 
         #region Initializes

@@ -38,8 +38,7 @@ namespace UI.ContTest
             {
                 // The same prefab is loaded again for every set, and the instance is parented
                 // under RelicSetRows without keeping world position.
-                GameObject relicSetRowGo = Contexts.Meta.AssetService.LoadAssetPrefab("ui_conttest", "Valu/RelicSetRow");
-                relicSetRowGo = relicSetRowGo.CreateInst(RelicSetRows.transform, false);
+                GameObject relicSetRowGo = Contexts.Meta.AssetService.LoadAssetPrefab("ui_conttest", "Valu/RelicSetRow").CreateInst(RelicSetRows.transform, false);
                 ContTestValuRelicSetRow relicSetRow = relicSetRowGo.GetComponent<ContTestValuRelicSetRow>();
                 relicSetRow.SetupRelicSet(relicSet);
             }

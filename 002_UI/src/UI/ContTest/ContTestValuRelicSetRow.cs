@@ -21,8 +21,7 @@ namespace UI.ContTest
 
             foreach (Relic relic in dRelicSet.RelicsInSet)
             {
-                GameObject relicButtonGo = Contexts.Meta.AssetService.LoadAssetPrefab("ui_conttest", "Valu/RelicButton");
-                relicButtonGo = relicButtonGo.CreateInst(RelicButtons.transform, false);
+                GameObject relicButtonGo = Contexts.Meta.AssetService.LoadAssetPrefab("ui_conttest", "Valu/RelicButton").CreateInst(RelicButtons.transform, false);
                 ContTestValuRelicButton relicButton = relicButtonGo.GetComponent<ContTestValuRelicButton>();
                 relicButton.SetRelic(relic); 
             }

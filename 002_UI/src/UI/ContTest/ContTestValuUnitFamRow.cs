@@ -45,8 +45,7 @@ namespace UI.ContTest
             
             foreach (GameData.JsonObject.Unit unit in l)
             {
-                GameObject unitButtonGo = Contexts.Meta.AssetService.LoadAssetPrefab("ui_conttest", "Valu/UnitAddButton");
-                unitButtonGo = unitButtonGo.CreateInst(UnitAddButtons.transform, false);
+                GameObject unitButtonGo = Contexts.Meta.AssetService.LoadAssetPrefab("ui_conttest", "Valu/UnitAddButton").CreateInst(UnitAddButtons.transform, false);
                 ContTestValuUnitAddButton unitAddButton = unitButtonGo.GetComponent<ContTestValuUnitAddButton>();
                 unitAddButton.SetUnit(unit); 
             }

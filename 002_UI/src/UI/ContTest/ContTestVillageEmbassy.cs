@@ -88,8 +88,7 @@ namespace UI.ContTest
                 int regLv = erE.worldEmbassyRegionGrowth.Level;
                 int regPt = erE.worldEmbassyRegionGrowth.Point;
 
-                GameObject regionButtonGo = Contexts.Meta.AssetService.LoadAssetPrefab("ui_conttest", "Village/EmbassyRegionButton");
-                regionButtonGo = regionButtonGo.CreateInst(RegionRows.transform, false);
+                GameObject regionButtonGo = Contexts.Meta.AssetService.LoadAssetPrefab("ui_conttest", "Village/EmbassyRegionButton").CreateInst(RegionRows.transform, false);
 
                 ContTestButton regionButton = regionButtonGo.AddComponent<ContTestButton>();
                 regionButton.Params.Strs["regionID"] = regionID;

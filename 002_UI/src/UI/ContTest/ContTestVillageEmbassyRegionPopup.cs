@@ -85,8 +85,7 @@ namespace UI.ContTest
             {
                 EmbassySkill es = (EmbassySkill)obj;
 
-                GameObject regionSkillRowGo = Contexts.Meta.AssetService.LoadAssetPrefab("ui_conttest", "Village/EmbassyRegionSkill");
-                regionSkillRowGo = regionSkillRowGo.CreateInst(SkillRows.transform, false);
+                GameObject regionSkillRowGo = Contexts.Meta.AssetService.LoadAssetPrefab("ui_conttest", "Village/EmbassyRegionSkill").CreateInst(SkillRows.transform, false);
                 ContTestVillageEmbassyRegionSkill regionSkillRow = regionSkillRowGo.GetComponent<ContTestVillageEmbassyRegionSkill>();
                 regionSkillRow.SetupEmbassySkill(_regionID, es, InputValueText);
             }

@@ -253,7 +253,7 @@ namespace UI.Eclipse {
             var eclipseBattle = "Eclipse";
             // 전투 시작 공통 프로세스
             Contexts.World.ReplaceWorldUIStatUpdatePartyInfo(eclipseBattle, true);
-            Contexts.WorldUnitHelperService.CalcAndReplaceAllUIStatsInParty(eclipseBattle);
+            Contexts.WorldUnitHelperService.CalcAndReplaceAllUIStatsInParty(eclipseBattle, GameEnums.TeamType.User);
             UIOpener.OpenMenuUI("ui_eclipse", "EclipseBattle");
             GameInst.EventManager.TriggerEvent<IBattleViewEventHandler>(
                 (handler, data)

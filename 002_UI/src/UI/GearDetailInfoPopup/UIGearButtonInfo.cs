@@ -33,8 +33,8 @@ namespace UI.GearDetailInfoPopup
                     return;
             }
 
-            // Grades below GRADE_40 never show the upgrade button.
-            if (GameEnums.GradeConvert.GearGradeToName(nGearGrade) < GameEnums.GearGrade.GRADE_40)
+            // Grades below GRADE_40 (Rare) never show the upgrade button.
+            if (GameEnums.GradeConvert.GearGradeToName(nGearGrade) < GameEnums.GradeName.Rare)
             {
                 m_kUpgradeButtonObject.SetActive(false);
                 return;

@@ -131,7 +131,7 @@ namespace UI.Icons
 			UpdateFramePanel();
 
 			// The star count comes from the rarity's name, so the frame and stars always agree.
-			GameEnums.UnitRarity name = GameEnums.GradeConvert.UnitRarityToName(Rarity);
+			GameEnums.GradeName name = GameEnums.GradeConvert.UnitRarityToName(Rarity);
 			int starCount = GameEnums.GradeConvert.NameToUnitTranscendStarCount(name);
 			UpdateTranscendStars(starCount);
 		}

@@ -32,7 +32,7 @@ namespace UI.EntryBattleTab.Arena
 
         private void OnGiveUpPressed()
         {
-            UIOpener.OpenMessageBox(Contexts.Meta.TextService.Get("ARENA_BATTLE_GIVEUP_CONFIRM"), MsgPopup.ButtonFlag.Cancel | MsgPopup.ButtonFlag.OK, delegate
+            UIOpener.OpenMessageBox(Contexts.Meta.TextService.Get("ARENA_BATTLE_GIVEUP_CONFIRM"), MsgPopup.ButtonFlag.Cancel | MsgPopup.ButtonFlag.OK, delegate ()
             {
                 Contexts.sharedInstance.input.CreateEntity().AddFFInputEntryBattleGiveUp("ArenaBattle");
                 // Hidden after confirming so give-up cannot be sent twice.

@@ -1,4 +1,5 @@
 using FF;
+using Utilities;
 
 namespace UI
 {

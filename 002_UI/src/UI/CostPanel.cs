@@ -44,7 +44,7 @@ namespace UI
             if (_icon == null)
                 return;
 
-            GameInst.GameObjectCacheBase.GetGameObjectCache(ContentID.Common).Return(_icon);
+            FF.GameInst.GameObjectCacheBase.GetGameObjectCache(ContentID.Common).Return(_icon);
             _icon = null;
         }
 
@@ -102,14 +102,14 @@ namespace UI
             if (CostValuObj.Category == Valu.Category.ITM)
             {
                 var item = Contexts.GameData.GetItem(CostValuObj.ITM.itemID);
-                _icon = GameInst.GameObjectCacheBase.GetGameObjectCache(ContentID.Common).Get("ui_itemthumbnail", item.ThumbnailPath, IconSlot.transform);
+                _icon = FF.GameInst.GameObjectCacheBase.GetGameObjectCache(ContentID.Common).Get("ui_itemthumbnail", item.ThumbnailPath, IconSlot.transform);
                 _icon.gameObject.SetActive(true);
                 return;
             }
 
             if (CostValuObj.Category == Valu.Category.CRN)
             {
-                _icon = GameInst.GameObjectCacheBase.GetGameObjectCache(ContentID.Common).Get("ui_currencythumbnail", GameData.JsonObject.Currency.GetThumbnailPath(CostValuObj.CRN.type), IconSlot.transform);
+                _icon = FF.GameInst.GameObjectCacheBase.GetGameObjectCache(ContentID.Common).Get("ui_currencythumbnail", GameData.JsonObject.Currency.GetThumbnailPath(CostValuObj.CRN.type), IconSlot.transform);
                 _icon.gameObject.SetActive(true);
             }
         }

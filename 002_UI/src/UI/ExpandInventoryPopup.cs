@@ -171,20 +171,20 @@ namespace UI
 
                 if (slotLimitCount != null)
                 {
-                    var costValu = ValuObj.CreateValuCRN(CrnType.diamond, slotLimitCount.costDiamond, isPaid: false);
+                    var costValu = ValuObj.CreateValuCRN(CrnType.diamond, slotLimitCount.costDiamond);
                     if (Contexts.World.HasConsumable(costValu))
                     {
-                        ExpandButtonPanel.SetButtonState(global::ButtonComponents.DarkableButtonComponents.ButtonState.Normal, runEvent: false);
+                        ExpandButtonPanel.SetButtonState(global::ButtonComponents.DarkableButtonComponents.ButtonState.Normal, false);
                     }
                     else
                     {
-                        ExpandButtonPanel.SetButtonState(global::ButtonComponents.DarkableButtonComponents.ButtonState.Dark, runEvent: false);
+                        ExpandButtonPanel.SetButtonState(global::ButtonComponents.DarkableButtonComponents.ButtonState.Dark, false);
                     }
 
                 }
                 else
                 {
-                    ExpandButtonPanel.SetButtonState(global::ButtonComponents.DarkableButtonComponents.ButtonState.Dark, runEvent: false);
+                    ExpandButtonPanel.SetButtonState(global::ButtonComponents.DarkableButtonComponents.ButtonState.Dark, false);
                 }
 
             }

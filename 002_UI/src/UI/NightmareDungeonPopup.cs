@@ -295,7 +295,7 @@ namespace UI
 
             foreach (var valuObj in rewardObjs)
             {
-                valuObj.AddValuIntoListMergingMUTABLE(fixedValuObjs);
+                fixedValuObjs.AddValuIntoListMergingMUTABLE(valuObj);
             }
 
             var pickRewards = weeklyReward.CandiLists;

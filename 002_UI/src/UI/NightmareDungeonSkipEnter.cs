@@ -60,7 +60,7 @@ namespace UI
 
                 foreach (var valuObj in rewardObj)
                 {
-                    valuObj.AddValuIntoListMergingMUTABLE(rewardFix);
+                    FF.Types.Valu.ValuObjUtil.AddValuIntoListMergingMUTABLE(rewardFix, valuObj);
                 }
 
                 foreach (ValuObj valuObj in dropScaledRewardSelect.CandiValuObjs)

@@ -143,7 +143,7 @@ namespace UI
             _enemyDatas = realEnemies;
 
             Contexts.World.ReplaceWorldUIStatUpdatePartyInfo(realCasterBattleName, true);
-            Contexts.BattleManager("IdleBattle").btlMgrStateEntity.ReplaceBtlMgrStateTransition(GameEnums.BattleState.Playing, GameEnums.BattleState.Teardown);
+            Contexts.BattleManager("IdleBattle").btlMgrStateEntity.ReplaceBtlMgrStateTransition(GameEnums.BattleState.Playing, GameEnums.BattleState.Teardown, 0);
         }
 
         public void OnBtlMgrEventAnyIdleBattleTeardowned(BattleManagerEntity entity)

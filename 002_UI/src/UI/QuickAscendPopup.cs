@@ -69,7 +69,7 @@ namespace UI
                 go.gameObject.SetActive(true);
 
                 var row = go.GetComponent<QuickAscendRow>();
-                row.Init(ascendableUnitSet.BaseUnitEid, ascendableUnitSet.MaterialUnitEids);
+                row.Init(ascendableUnitSet.BaseUnitEid, ascendableUnitSet.MaterialUnitEids, true);
 
                 _rows.Add(go);
             }

@@ -43,6 +43,17 @@ namespace UI.ContTest
             }
         }
 
+        /// <summary>
+        /// Server side of the comparison: asks "field/testGetRewardBuffsActive" for the feature's
+        /// active reward buffs; OnGetRewardBuffsActiveResult adds the lines.
+        /// </summary>
+        public void StartQueryBuffs(GameEnums.PsvEffRewardFeature rewFeat)
+        {
+            ContType.text = "[SERVER] " + rewFeat.ToString();
+            var param = new FF.Param.FieldTestGetRewardBuffsActive() { rewFeat = rewFeat.ToString() };
+            Contexts.Start.Server.CallSeqNoAPI("field/testGetRewardBuffsActive", param, OnGetRewardBuffsActiveResult);
+        }
+
         private void AddRewardBuffText(string text)
         {
             var buffText = Contexts.Meta.AssetService.LoadAssetPrefab("ui_conttest", "Account/RewardBuffBuffText")

@@ -48,7 +48,7 @@ namespace UI.ContTest
         {
             Nickname.text = SU.SocialNickname;
             HeroLevel.text = string.Format("Lv.{0}", SU.SocialHeroLevel);
-            string fieldZone = SU.SocialFieldZone;
+            var fieldZone = SU.SocialFieldZone;
             SetAccountIcon(SU.SocialPortrait);
         }
 

@@ -209,7 +209,7 @@ namespace UI.ContTest
             // down.
             Contexts.World.CreateEntity().AddWorldBattleStatusChangedEvent("IncidentGoldBattle", true);
 
-            EventManager.TriggerEvent<IBattleViewEventHandler>((handler, data) =>
+            GameInst.EventManager.TriggerEvent<IBattleViewEventHandler>((handler, data) =>
                 handler.ShowBattleView("IncidentGoldBattle", true));
 
             UIOpener.OpenMenuUI("Incident/IncidentDpsBattle");

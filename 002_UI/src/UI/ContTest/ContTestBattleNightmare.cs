@@ -185,7 +185,7 @@ namespace UI.ContTest
 		// 과정 : 무조건 오픈을 처리함. OpenID가 바뀌었으면 하나 생성하고 Nightmare를 만들어서 리턴함. 그렇지 않으면 넘어감. 넘어간 경우의 FEC = "UPTODATE"
 		public void OnOpenPress()
 		{
-			UIOpener.OpenLoadingUI("F2L3FT.L3_tdNightmare_open", "tdNightmare/open");
+			UIOpener.OpenLoadingUI("tdNightmare/open");
 			F2L3FT.L3_tdNightmare_open((L3FuncRes l3FuncRes) =>
 			{
 				UIOpener.CloseLoadingUI("tdNightmare/open");
@@ -230,7 +230,7 @@ namespace UI.ContTest
 		// Nightmare 상태를 초기화하는 용도.
 		public void OnClearStatesPress()
 		{
-			UIOpener.OpenLoadingUI("F2L3FT.L3_tdNightmare_test_resetStates", "tdNightmare/test_resetStates");
+			UIOpener.OpenLoadingUI("tdNightmare/test_resetStates");
 			F2L3FT.L3_tdNightmare_test_resetStates((L3FuncRes l3FuncRes) =>
 			{
 				UIOpener.CloseLoadingUI("tdNightmare/test_resetStates");
@@ -255,7 +255,7 @@ namespace UI.ContTest
 			// toast must name the stage that was started.
 			int nextStage = Contexts.World.GetNightmareNextStage();
 
-			UIOpener.OpenLoadingUI("F2L3FT.L3_tdNightmare_start", "tdNightmare/start");
+			UIOpener.OpenLoadingUI("tdNightmare/start");
 			F2L3FT.L3_tdNightmare_start((L3FuncRes l3FuncRes) =>
 			{
 				UIOpener.CloseLoadingUI("tdNightmare/start");
@@ -283,7 +283,7 @@ namespace UI.ContTest
 			// that was just cleared, not the next one.
 			int nextStage = Contexts.World.GetNightmareNextStage();
 
-			UIOpener.OpenLoadingUI("F2L3FT.L3_tdNightmare_finish", "tdNightmare/finish");
+			UIOpener.OpenLoadingUI("tdNightmare/finish");
 			F2L3FT.L3_tdNightmare_finish((L3FuncRes l3FuncRes) =>
 			{
 				UIOpener.CloseLoadingUI("tdNightmare/finish");
@@ -318,7 +318,7 @@ namespace UI.ContTest
 			// Read before the skip is applied, so the toast names the stage the skip started from.
 			int skipStage = Contexts.World.GetNightmareNextStage();
 
-			UIOpener.OpenLoadingUI("F2L3FT.L3_tdNightmare_skipStages", "tdNightmare/skipStages");
+			UIOpener.OpenLoadingUI("tdNightmare/skipStages");
 			F2L3FT.L3_tdNightmare_skipStages((L3FuncRes l3FuncRes) =>
 			{
 				UIOpener.CloseLoadingUI("tdNightmare/skipStages");

@@ -150,11 +150,11 @@ namespace UI.ContTest
 				void OnPickItem(ContTestButtonParams buttonParams)
 				{
 					var monCardID = buttonParams.Strs["itemID"];
-					var commonParams = Contexts.Meta.NetCommonParams("gear/enchantGear");
-					var workReq = new GearEnchantGear
+					var apiCmd = "gear/enchantGear";
+					var workReq = new FF.Param.GearEnchantGear
 					{
 						gearGuid = gearGuid,
-						mcItemID = monCardID,
+						itemID = monCardID,
 					};
 					// The loading UI is closed before the result is checked, so it also closes
 					// when the call fails.
@@ -172,7 +172,7 @@ namespace UI.ContTest
 						}
 					};
 					UIOpener.OpenLoadingUI("gear/enchantGear");
-					Backend.Instance.StartFunc(commonParams, callback, workReq);
+					Contexts.Start.Server.CallSeqNoAPI(apiCmd, workReq, callback);
 				}
 			});
 		}
@@ -183,8 +183,8 @@ namespace UI.ContTest
 			if (gearE == null)
 				return;
 
-			var commonParams = Contexts.Meta.NetCommonParams("gear/cheat_fullGrowth");
-			var workReq = new GearCheatFullGrowth
+			var apiCmd = "gear/cheat_fullGrowth";
+			var workReq = new FF.Param.GearCheatFullGrowth
 			{
 				gearGuid = _gearGuid,
 			};
@@ -205,7 +205,7 @@ namespace UI.ContTest
 				}
 			};
 			UIOpener.OpenLoadingUI("gear/cheat_fullGrowth");
-			Backend.Instance.StartFunc(commonParams, callback, workReq);
+			Contexts.Start.Server.CallSeqNoAPI(apiCmd, workReq, callback);
 		}
 
 		void OnGearUpgradeButtonPressed()
@@ -215,8 +215,8 @@ namespace UI.ContTest
 				return;
 			var gearGuid = gearE.worldGearGuid.Value;
 
-			var commonParams = Contexts.Meta.NetCommonParams("gear/upgradeGearV2");
-			var workReq = new GearUpgradeGearV2
+			var apiCmd = "gear/upgradeGearV2";
+			var workReq = new FF.Param.GearUpgradeGearV2
 			{
 				gearGuid = gearGuid,
 			};
@@ -237,7 +237,7 @@ namespace UI.ContTest
 				}
 			};
 			UIOpener.OpenLoadingUI("gear/upgradeGearV2");
-			Backend.Instance.StartFunc(commonParams, callback, workReq);
+			Contexts.Start.Server.CallSeqNoAPI(apiCmd, workReq, callback);
 		}
 
 		public void OnWorldGearUpgrade(WorldEntity entity, int value)

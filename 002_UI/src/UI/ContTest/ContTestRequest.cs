@@ -276,3 +276,209 @@ namespace UI.ContTest
         }
     }
 }
+
+namespace UI.ContTest
+{
+    /// <summary>
+    /// Account cheats, one per button "cmd": unit grants ("player/cheat_addAllUnits"), growth of
+    /// every unit ("unit/cheat_fullGrowthAll" with the flag of the button), every embassy region
+    /// to its last level in the region level data, and a test mail to oneself.
+    /// </summary>
+    public partial class ContTestAccountCheat
+    {
+        private void OnCheatButtonPressed(ContTestButtonParams prms)
+        {
+            var cheat = (CheatMenu) System.Enum.Parse(typeof(CheatMenu), prms.Strs["cmd"]);
+            switch (cheat)
+            {
+                case CheatMenu.UnitAddAll:
+                case CheatMenu.UnitFillAll:
+                    ContTestRequest.Send("player/cheat_addAllUnits", new FF.Param.PlayerCheatAddAllUnits() { missingOnly = cheat == CheatMenu.UnitFillAll });
+                    break;
+                case CheatMenu.UnitLevelUpAll:
+                    ContTestRequest.Send("unit/cheat_fullGrowthAll", new FF.Param.UnitCheatFullGrowthAll() { levelUp = true });
+                    break;
+                case CheatMenu.UnitUpPsvLvUpAll:
+                    ContTestRequest.Send("unit/cheat_fullGrowthAll", new FF.Param.UnitCheatFullGrowthAll() { upPsvLvUp = true });
+                    break;
+                case CheatMenu.UnitPutGearAll:
+                    ContTestRequest.Send("unit/cheat_fullGrowthAll", new FF.Param.UnitCheatFullGrowthAll() { addGear = true });
+                    break;
+                case CheatMenu.EmbassyFull:
+                    foreach (WorldEntity erE in Contexts.World.GetGroup(WorldMatcher.WorldEmbassyRegionRegionID).GetEntities())
+                    {
+                        string regionID = erE.worldEmbassyRegionRegionID.Value;
+                        int maxLv = erE.worldEmbassyRegionGrowth.Level;
+                        while (Contexts.GameData.GetEmbassyRegionLevel(regionID, maxLv + 1) != null)
+                        {
+                            maxLv++;
+                        }
+                        if (maxLv > erE.worldEmbassyRegionGrowth.Level)
+                        {
+                            Contexts.World.CallEmbassyRegionCheatSetLevel(regionID, maxLv, res =>
+                                UIOpener.OpenToastMessage($"[ContTest] {regionID} Level = {res.regionUpdated.level}"));
+                        }
+                    }
+                    break;
+                case CheatMenu.SendTestMessage:
+                    ContTestRequest.Send("message/cheat_sendTestMsg", new FuncParam(),
+                        res => UIOpener.OpenToastMessage("[ContTest] test mail sent"));
+                    break;
+                default:
+                    UIOpener.OpenToastMessage($"[ContTest] {cheat}: no button command");
+                    break;
+            }
+        }
+    }
+}
+
+namespace UI.ContTest
+{
+    /// <summary>
+    /// Plays the incident instance for real: "tdIncident/startBattle" under its loading UI, then
+    /// the battle starts with this row as the idle-teardown listener, which opens the battle view
+    /// and closes the loading UI. Play refuses when the play count is used up; force play skips
+    /// that check.
+    /// </summary>
+    public partial class ContTestBattleIncidentInst
+    {
+        private void ProcPlayAPIButtonPressed(bool force)
+        {
+            var obj = Contexts.Start.GetContOpenEntity(_feature, _instID).startContOpenHashObj.Obj;
+            var count = Contexts.World.GetCOInstEntity(_openID).worldContOpenPlayCount.Value;
+            var maxCount = Contexts.World.GetRoomIncidentMaxPlayCount(obj, _openID);
+            if (!force && maxCount != 0 && count >= maxCount)
+            {
+                UIOpener.OpenToastMessage($"[ContTest] play count {count}/{maxCount}");
+                return;
+            }
+
+            string battleName = "IncidentGoldBattle";
+            string openID = _openID;
+            UIOpener.OpenLoadingUI("tdIncident/startBattle");
+            FuncDispatcher.Inst.IncidentStartBattle(openID, null, l3FuncRes =>
+            {
+                if (!l3FuncRes.IsOK())
+                {
+                    UIOpener.CloseLoadingUI("tdIncident/startBattle");
+                    return;
+                }
+
+                var result = l3FuncRes.FuncResFromL3Res<FF.Res.TDIncidentStartBattle>();
+                Contexts.World.ApplyChanges(result);
+                Contexts.Meta.RandomService.SetSeed(battleName, result.seed);
+                Contexts.BattleManager(battleName).BattleStart(battleName, result, openID, this);
+            });
+        }
+    }
+}
+
+namespace UI.ContTest
+{
+    /// <summary>
+    /// Buys the row's product on its display's open page: "shop/buyPrdV3" for products priced in
+    /// game currency, the test in-app purchase "shop/testBuyPrdInAppV3" for in-app priced ones.
+    /// </summary>
+    public partial class ContTestShopPrd
+    {
+        private bool GetPageOpenID(out string pageOpenID)
+        {
+            pageOpenID = null;
+            if (_dShopPrd.Display != null && !Contexts.World.IsShopDisplayActiveNow(_dShopPrd.Display.id, out pageOpenID))
+            {
+                UIOpener.OpenToastMessage("[TEST] display not active now.");
+                return false;
+            }
+            return true;
+        }
+
+        private void CallBuyShopPrd()
+        {
+            if (!GetPageOpenID(out var pageOpenID)) return;
+            ContTestRequest.Send("shop/buyPrdV3", new FF.Param.ShopBuyPrdV3() { pageOpenID = pageOpenID, shopPrdID = _dShopPrd.id },
+                res => UIOpener.OpenCommonValuPopupUI(res.addValuResults));
+        }
+
+        private void CallBuyTestInApp()
+        {
+            if (!GetPageOpenID(out var pageOpenID)) return;
+            ContTestRequest.Send("shop/testBuyPrdInAppV3", new FF.Param.ShopTestBuyPrdInAppV3() { pageOpenID = pageOpenID, shopPrdID = _dShopPrd.id },
+                res => UIOpener.OpenCommonValuPopupUI(res.addValuResults));
+        }
+    }
+}
+
+namespace UI.ContTest
+{
+    /// <summary>
+    /// Signs in to the button's external account (GG, AP, FB through the SDK helper), then links
+    /// it to this game account ("account/connect") or loads the game account linked to it
+    /// ("account/connAccess", which goes back to the title with that account's keys).
+    /// </summary>
+    public partial class ContTestSystemConnect
+    {
+        private void OnConnectButtonPressed(ContTestButtonParams prms)
+        {
+            string connType = prms.Strs["connType"];
+            string cmd = prms.Strs["cmd"];
+            UnityEngine.Events.UnityAction<string> send = token =>
+            {
+                if (cmd == "Connect") SendConnect(connType, token);
+                else SendLoad(connType, token);
+            };
+
+            switch (connType)
+            {
+                case "GG":
+                    Controllers.SDKHelper.Instance.GoogleLogin(send, errorMsg => UIOpener.OpenToastMessage($"[ContTest] GG login failed: {errorMsg}"));
+                    break;
+                case "AP":
+                    Controllers.SDKHelper.Instance.AppleLogin(send);
+                    break;
+                case "FB":
+                    Controllers.SDKHelper.Instance.FacebookLogin(send);
+                    break;
+                default:
+                    UIOpener.OpenToastMessage($"[ContTest] {connType}: no sign-in here");
+                    break;
+            }
+        }
+
+        private void SendConnect(string connType, string connToken)
+        {
+            ContTestRequestConnect.Send("account/connect", new FF.Param.AccountConnect() { connType = connType, connToken = connToken }, l3FuncRes =>
+            {
+                var res = FuncHelper.FuncResFromL3Res<FF.Res.AccountConnect>(l3FuncRes);
+                Contexts.World.ApplyChanges(res);
+                Contexts.Start.GetAccountConnect(connType).ReplaceStartAccConnect(connType, res.connID);
+                UIOpener.OpenToastMessage($"[ContTest] connected {connType}");
+            });
+        }
+
+        private void SendLoad(string connType, string connToken)
+        {
+            ContTestRequestConnect.Send("account/connAccess", new FF.Param.AccountConnAccess() { connType = connType, connToken = connToken }, l3FuncRes =>
+            {
+                var res = FuncHelper.FuncResFromL3Res<FF.Res.AccountConnAccess>(l3FuncRes);
+                Contexts.Start.startAccInfoService.accInfoLoad.SetAccInfoAndSave(res.account);
+                Contexts.Start.BackToTitle();
+            });
+        }
+    }
+
+    /// <summary>
+    /// Sends an account command under its loading UI; onOK gets the answer when it is OK.
+    /// </summary>
+    public static class ContTestRequestConnect
+    {
+        public static void Send<T_PARAM>(string apiCmd, T_PARAM param, Action<L3FuncRes> onOK) where T_PARAM : FuncParam
+        {
+            UIOpener.OpenLoadingUI(apiCmd);
+            Contexts.Start.Server.CallSeqNoAPI(apiCmd, param, l3FuncRes =>
+            {
+                UIOpener.CloseLoadingUI(apiCmd);
+                if (l3FuncRes.IsOK()) onOK(l3FuncRes);
+            });
+        }
+    }
+}

@@ -62,7 +62,7 @@ namespace UI.ContTest
             // keeps its prefab value.
             if (_coInst != null)
             {
-                float timeLeft = _coInst.GetTimeLeft(Contexts.Start.GameTime);
+                float timeLeft = (float)_coInst.GetTimeLeft(Contexts.Start.GameTime);
 
                 string textForTime = TextFormatter.FormatTimeStringByInGame(timeLeft);
 

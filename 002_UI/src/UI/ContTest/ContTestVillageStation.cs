@@ -28,7 +28,7 @@ namespace UI.ContTest
             List<GachaTrainType> gachaTrainTypes = Contexts.GameData.GetList<GachaTrainType>();
             foreach (GachaTrainType gtt in gachaTrainTypes)
             {
-                List<GachaMenu> menus = gtt.Menus;
+                var menus = gtt.Menus;
                 foreach (GachaMenu menu in menus)
                 {
 

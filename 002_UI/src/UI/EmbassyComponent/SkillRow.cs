@@ -329,9 +329,9 @@ namespace UI.EmbassyComponent
             // The total-level check repeats one inside IsReadyToLevelUp; the button goes dark
             // rather than hidden while a level-up is not possible.
             if (totalSkillLevel + 1 > _regionLevel || !IsReadyToLevelUp())
-                LevelUpButton.SetButtonState(ButtonState.Dark, force: false);
+                LevelUpButton.SetButtonState(ButtonState.Dark, false);
             else
-                LevelUpButton.SetButtonState(ButtonState.Normal, force: false);
+                LevelUpButton.SetButtonState(ButtonState.Normal, false);
 
             var maxLevel = GetMaxLevel();
             // Hidden at max level; OnClickMaxLevelButton handles taps on whatever replaces it.

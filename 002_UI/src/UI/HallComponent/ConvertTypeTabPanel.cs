@@ -250,14 +250,14 @@ namespace UI.HallComponent
             {
                 UIOpener.OpenMessageBox(
                     message: Contexts.Meta.TextService.Get("Ascension_CharacterPopup_Unlock"),
-                    flag: MsgPopup.ButtonFlag.OK,
-                    callback: () =>
+                    buttonFlag: MsgPopup.ButtonFlag.OK,
+                    listener: () =>
                     {
                         // Confirming only unlocks the unit; it is not selected. The player has to
                         // click it again.
                         Contexts.World.SetUnitLocked(
                             unitE.worldUnitGuid.Value,
-                            isLocked: false);
+                            locked: false);
                     });
                 return;
             }

@@ -63,7 +63,7 @@ namespace UI.IconSlotGrids
             // from the container and would otherwise report a stale count.
             m_kMaterialContiner.UpdateMaterialList();
             UpdateContentSize();
-            UpdateContent(repeat);
+            UpdateContent();
         }
 
         /// <summary>

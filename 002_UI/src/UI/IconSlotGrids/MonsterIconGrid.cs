@@ -72,7 +72,7 @@ namespace UI.IconSlotGrids
             // Content size is set from the new list before the content is filled, so slot count
             // and data stay in step.
             UpdateContentSize();
-            UpdateContent(false);
+            UpdateContent();
         }
 
         public override void CleanUp()

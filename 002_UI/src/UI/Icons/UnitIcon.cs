@@ -60,7 +60,7 @@ namespace UI.Icons
 			return "IconComponent/Cover/Selected/SpeciallySelectedUnit";
 		}
 
-        public void Init(string unitID, int level, bool levelSynced, string buffSrc = null)
+        public void Init(string unitID, int level, bool levelSynced = false, string buffSrc = null)
         {
             base.Init();
 

@@ -30,7 +30,7 @@ namespace UI.UnitCard
       {
         throw new ArgumentOutOfRangeException(nameof(rarity), rarity, $"Invalid unity rarity given - {rarity} ");
       }
-      return valuCardFrameColorGrade.Setup(gradeName);
+      return valuCardFrameColorGrade.Setup(gradeName, true);
     }
 	}
 }

@@ -666,7 +666,7 @@ public class GearMagicEnchant : T1MenuUI, IWorldInvenAnyItemCountListener
             ValuObj stConsumeCrn = ValuObj.CreateValuCRN( CrnType.gold, nConsumeCrn );
             ApiRequest_enchantGear enchantReq = API.Make.EnchantGear( nGearEntityID, stConsumeCrn, ValuObj.CreateValuITM( m_strSelectedMonsterItemID, 1 ) );
 
-            if ( Contexts.World.HasChargedCurrency( stConsumeCrn ) == false )
+            if ( Contexts.World.HasConsumable( stConsumeCrn ) == false )
             {
                 FF.UIOpener.OpenToastMessage( "//Currency Not Enough" );
                 return ;
@@ -675,7 +675,7 @@ public class GearMagicEnchant : T1MenuUI, IWorldInvenAnyItemCountListener
             WorldEntity gearE = Contexts.World.GetEntityWithId( nGearEntityID);
             equip_enchant equipEnchantLog = new equip_enchant();
 
-            FF.UIOpener.OpenLoadingUI( "gear/enchantGear", false, 0.3f, true );
+            FF.UIOpener.OpenLoadingUI( "gear/enchantGear", false );
             enchantReq.OnComplete( delegate( L3FuncRes l3FuncRes )
                 {
                     FF.UIOpener.CloseLoadingUI( "gear/enchantGear" );

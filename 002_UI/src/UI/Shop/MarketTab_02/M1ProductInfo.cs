@@ -290,7 +290,7 @@ namespace UI.Shop.MarketTab_02
             if (res.IsOK)
             {
                 Contexts.World.ApplyChanges(res);
-                var gl = new shop_buy("SHOP_FREE", _gdShopPrd.id);
+                var gl = new FF.GameLog.LogData.shop.shop_buy("SHOP_FREE", _gdShopPrd.id, null);
                 gl.AddRewardData(res.addValuResults);
                 GameLog.Log(gl);             
                 

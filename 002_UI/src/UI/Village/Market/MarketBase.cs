@@ -241,7 +241,7 @@ namespace UI.Village.Market
             // Free or paid is captured here, before the request is sent, so the reply is handled
             // against the state at the time of sending.
             bool bFree = cMSE.worldMarketSetOpenID.Value != newOpenID;
-            FF.GameLog.LogData.shop.shop_reset shopResetLog = new FF.GameLog.LogData.shop.shop_reset();
+            FF.GameLog.LogData.shop.shop_reset shopResetLog = new FF.GameLog.LogData.shop.shop_reset(m_strMarketSetID);
 
             var args = Contexts.World.GetMarketRefreshSetArgs(m_strMarketSetID);
             var cMarketSet = Contexts.GameData.Get<MarketSet>(m_strMarketSetID);

@@ -147,7 +147,7 @@ namespace UI.Village.Office
 		/// </summary>
 		private Tuple<int, int> GetAbyssFloorNumber(long score)                    // ABYSS 점수 가져오는 방식
 		{
-			var abyssTable       = Contexts.Meta.GD.Get<RoomAbyss>((int)RoomID.Abyss);
+			var abyssTable       = Contexts.GameData.GetList<RoomAbyss>()[0];
 
 			int abyssNumber = (int)(score / abyssTable.levelCount);
 			int floor       = (int)(score % abyssTable.levelCount);

@@ -7,6 +7,7 @@ using static FF.GameInst;
 using Utilities;
 using FF.Param;
 using FF.Res;
+using FF.GameLog.LogData.gacha;
 using FF.Types.Valu;
 using GameData.JsonObject;
 using FENVOLIA.Backend;

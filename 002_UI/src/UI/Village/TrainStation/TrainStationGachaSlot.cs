@@ -445,7 +445,7 @@ namespace UI.Village.TrainStation
         {
             UIOpener.OpenMenuUI("ui_villagehall", "UpgradeCompleted", (go) =>
             {
-                var popup = go.GetComponent<UpgradeCompleted>();
+                var popup = go.GetComponent<UI.Temple.UpgradeCompleted>();
 
                 var wiUnitE = Contexts.WorldInstService.CreateWorldInstEnemyUnit(m_kUnitData.id, 1, GameEnums.PartyType.MainBattle.ToString());
                 

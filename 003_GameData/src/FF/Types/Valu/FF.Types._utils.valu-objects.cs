@@ -305,7 +305,7 @@ namespace FF.Types.Valu
             return CreateCopy(this);
         }
 
-        public static ValuObj CreateValuCRN(CrnType crnT, long amount, bool numberHidden = false)
+        public static ValuObj CreateValuCRN(CrnType crnT, long amount = 1, bool numberHidden = false)
         {
             return new ValuObj()
             {
@@ -315,7 +315,7 @@ namespace FF.Types.Valu
             };
         }
 
-        public static ValuObj CreateValuITM(string itemID, int count, bool numberHidden = false)
+        public static ValuObj CreateValuITM(string itemID, int count = 1, bool numberHidden = false)
         {
             return new ValuObj()
             {

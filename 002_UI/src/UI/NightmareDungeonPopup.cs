@@ -295,7 +295,7 @@ namespace UI
 
             foreach (var valuObj in rewardObjs)
             {
-                fixedValuObjs.AddValuIntoListMergingMUTABLE(valuObj);
+                valuObj.AddValuIntoListMergingMUTABLE(fixedValuObjs);
             }
 
             var pickRewards = weeklyReward.CandiLists;

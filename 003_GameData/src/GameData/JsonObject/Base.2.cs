@@ -734,16 +734,6 @@ public class Gear : BaseWithStringID
 
 	public GameEnums.GradeName GradeName => GameEnums.GradeConvert.GearGradeToName(this.grade);
 
-	/// <summary>The grade numbers of the gear icons, as ints for switches on grade.</summary>
-	public static class EGRADE
-	{
-		public const int COMMON = (int)GameEnums.GearGradeEnum.Common;
-		public const int UNCOMMON = (int)GameEnums.GearGradeEnum.Uncommon;
-		public const int RARE = (int)GameEnums.GearGradeEnum.Rare;
-		public const int EPIC = (int)GameEnums.GearGradeEnum.Epic;
-		public const int LEGEND = (int)GameEnums.GearGradeEnum.Legendary;
-	}
-
 	public bool IsBetterGear(Gear other)
 	{
 		// Gear of a different type is never "better", whatever the grades.

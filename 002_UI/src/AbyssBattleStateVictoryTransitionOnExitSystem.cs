@@ -50,18 +50,18 @@ public partial class AbyssBattleStateVictoryTransitionOnExitSystem
         
         if (e.btlMgrStateTransition.TransitTo == BattleState.Reset)
         {
-            // The command sent depends on FirstPlayService being on.
-            var apiCmd = FirstPlayService.IsOn() ? $"infiDgn/finishInfiDgn" : $"infiDgn/resetInfiDgn";
-            // Looks the room up again by its ID. If no room matches, reading roomID from the
-            // result may fail.
-            var roomID = Contexts.Meta.InfinteDungeon.GetRoomAbyssBy(( d ) => d.roomID == _battleManagerContext.btlMgrRoomInfo.RoomID) .roomID;
+            // The command sent depends on this being the first play of the level (above the level
+            // reached in the current abyss).
+            var abyss = Contexts.World.worldInfiDgnAbyss;
+            var apiCmd = _battleManagerContext.btlMgrRoomInfo.RoomLevel > abyss.Level ? $"infiDgn/finishInfiDgn" : $"infiDgn/resetInfiDgn";
+            var param = new FF.Param.InfiDgnFinishBattle { abyssNo = abyss.Number, level = _battleManagerContext.btlMgrRoomInfo.RoomLevel, skipped = false, victory = true };
 
             // Back to first evo
             _battleContext.LogicService.BackToFirstPartOnLoad();
             
             // Cleanup and BattleFinish run even when the response is not OK. Only ApplyChanges is
             // skipped on failure.
-            FuncHelper.FinishAndStartInfiDgnRoom(apiCmd, roomID, ( l3FuncRes ) =>
+            Contexts.Start.Server.CallSeqNoAPI(apiCmd, param, ( l3FuncRes ) =>
             {
                 var l3FuncResMaster = FuncHelper.FuncResFromL3Res<InfiDgnFinishBattle>(l3FuncRes);
                 if (l3FuncRes.IsOK())

@@ -38,8 +38,10 @@ public class ArenaBattleStateDefeatTransitionOnExitSystem : ReactiveSystem<Battl
         // Any target other than Reset does nothing here, and no cleanup runs.
         if (e.btlMgrStateTransition.TransitTo == BattleState.Reset)
         {
-            var apiCmd = $"arena/finishArena";
-            FuncHelper.ReqMsgClrc(apiCmd, (l3FuncRes) => {
+            var apiCmd = $"arena/finishBattle";
+            var info = _battleManagerContext.btlMgrArenaInfo;
+            var param = new FF.Param.ArenaBattleFinish { battleID = info.BattleID, victory = false, openID = info.OpenID, othPlGaUID = info.OthPlGaUID };
+            Contexts.Start.Server.CallSeqNoAPI(apiCmd, param, (l3FuncRes) => {
                 // On a failed response, nothing is applied and BattleFinish is never called.
                 if (l3FuncRes.IsOK())
                 {

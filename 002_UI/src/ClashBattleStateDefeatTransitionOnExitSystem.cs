@@ -37,14 +37,14 @@ public class ClashBattleStateDefeatTransitionOnExitSystem : ReactiveSystem<Battl
         
         if (e.btlMgrStateTransition.TransitTo == BattleState.Reset)
         {
-            // The wave command is sent only if the final defence area contains the final defence
-            // line.
-            var apiCmd = _battleManagerContext.btlMgrStatsFinalTaichiDefArea.ContainsFinalDefLine() ? "tdAC/finishAnomalousCombatWave" : $"tdAC/finishAnomalousCombat";
+            // The finish command the clash battle UI waits for.
+            var apiCmd = "tdAssaultClash/finishClash";
+            var param = new FF.Param.TDACFinishClash { openID = _battleManagerContext.btlMgrEntryBattleOperaInfo.OpenID, skipped = false, victory = false };
             // Back to first evo
             _battleContext.LogicService.BackToFirstPartOnLoad();
             // The callback always clears units and finishes the battle. Results are applied only
             // on OK.
-            FuncHelper.FinishAndWaitForTDACBasicStateReady(apiCmd, ( l3FuncRes ) => {
+            Contexts.Start.Server.CallSeqNoAPI(apiCmd, param, ( l3FuncRes ) => {
                 var l3FuncResMaster = FuncHelper.FuncResFromL3Res<TDACFinishClash>(l3FuncRes);
                 if (l3FuncRes.IsOK())
                 {

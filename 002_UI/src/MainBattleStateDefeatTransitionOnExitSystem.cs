@@ -37,21 +37,14 @@ public class MainBattleStateDefeatTransitionOnExitSystem : ReactiveSystem<Battle
     /// <param name="entities"></param>
     protected override void Execute(List<BattleManagerEntity> entities)
     {
-        string apiCmd = "FIELD_FINISH_BATTLE";
-        // The signature arguments are consumed here, so a second run for the same command gets a
-        // fresh check rather than reusing them.
-        var sigArgs = BackEnd.Instance.CheckAndConsumeSignatureArgs(apiCmd);
-
-        long curTime = TimeUtil.util.Now();
-        // Without valid signature arguments nothing is posted and the battle is never finished by
-        // this system.
-        if (!Model.IsSigArgsValid(sigArgs, apiCmd, curTime))
+        string apiCmd = "field/finishBattle";
+        var param = new FF.Param.FieldFinishBattle
         {
-            D.Warn($"Sig arguments is not valid. sigArgs: {sigArgs}, curTime: {curTime}");
-            return;
-        }
-
-        BackEnd.Instance.Post(Contexts.World.FieldService.FinishBattle(sigArgs["sig"], (long)sigArgs["ts"],
+            zoneToTry = Contexts.World.worldMainDungeonZone.Zone,
+            win = false,
+            skipped = false,
+        };
+        Contexts.Start.Server.CallSeqNoAPI(apiCmd, param,
             (l3FuncRes) =>
             {
                 // On a failed response nothing is applied and BattleFinish is not called, so the
@@ -75,6 +68,6 @@ public class MainBattleStateDefeatTransitionOnExitSystem : ReactiveSystem<Battle
                     // reacting to it sees a finished battle.
                     Contexts.World.CreateEntity().AddWorldProxyServerResp(apiCmd, res);
                 }
-            }));
+            });
     }
 }

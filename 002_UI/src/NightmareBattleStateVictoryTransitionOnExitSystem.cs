@@ -43,6 +43,7 @@ public class NightmareBattleStateVictoryTransitionOnExitSystem : ReactiveSystem<
             openID = _battleManagerContext.btlMgrEntryBattleOperaInfo.OpenID,
             stage = Contexts.World.GetNightmareNextStage(),
             skipped = false,
+            victory = true,
         };
         Contexts.Start.Server.CallSeqNoAPI(apiCmd, param, (l3FuncRes) =>
         {

@@ -70,25 +70,16 @@ public class NightmareBattleStateDefeatTransitionOnExitSystem : ReactiveSystem<B
     /// <param name="entities"></param>
     protected override void Execute(List<BattleManagerEntity> entities)
     {
-        string apiCmd = "TD_NIGHTMARE_FINISH";
-        // The signature arguments are consumed before validation, so an invalid set is also spent.
-        var sigArgs = BackEnd.Instance.CheckAndConsumeSignatureArgs(apiCmd);
-
-        long curTime = TimeUtil.util.Now();
-        if (!Model.IsSigArgsValid(sigArgs, apiCmd, curTime))
+        string apiCmd = "tdNightmare/finish";
+        var param = new FF.Param.TDNightmareFinish
         {
-            D.Warn($"Sig arguments is not valid. sigArgs: {sigArgs}, curTime: {curTime}");
-            return;
-        }
+            openID = _battleManagerContext.btlMgrEntryBattleOperaInfo.OpenID,
+            stage = Contexts.World.GetNightmareNextStage(),
+            skipped = false,
+            victory = false,
+        };
 
-        // The score sent is the golem's defeat score, not a score earned during the run.
-        int nightmareScoreOF = _battleContext.battleAssaultGolemEntity.battleAssaultGolemInvoked.ScoreWhenDefeat;
-
-        BackEnd.Instance.Post(Contexts.World.FavTDService.ApplyNightmareResult(sigArgs["sig"], (long)sigArgs["ts"],
-            isValid: false,
-            stageScore: nightmareScoreOF,
-            remainMobCount: _battleContext.battleTowerDefenseAssaultTotalUnitCounter.NumRemainingMobs,
-            response: (l3FuncRes) =>
+        Contexts.Start.Server.CallSeqNoAPI(apiCmd, param, (l3FuncRes) =>
             {
                 // The response is converted before the status check, so BattleFinish receives it
                 // even on failure.
@@ -108,6 +99,6 @@ public class NightmareBattleStateDefeatTransitionOnExitSystem : ReactiveSystem<B
 
                 // Battle End
                 _battleManagerContext.BattleFinish(apiCmd, res);
-            }));
+            });
     }
 }

@@ -84,7 +84,7 @@ public class ArenaBattleStateReadyTransitionOnEnterSystem : DeckTypeBattleStateR
         };
 
         // Create deck unit entities and assign the unit information to them.
-        partyMemberLists.Values.ForEach(list =>
+        partyMemberLists.Values.ToList().ForEach(list =>
             list.ForEach(eid =>
             {
                 // Eids of zero or less are empty slots and get no deck entity.
@@ -192,7 +192,7 @@ public class ArenaBattleStateReadyTransitionOnEnterSystem : DeckTypeBattleStateR
         InitializeUnitDeadCount();
 
         // Create wave according to waves param.
-        var wave = FF.Res.WaveSpawn.CreateSingleGroupWave(1, new List<string>() { "F01_T1" }, cnt: 1, timeout: 5f);
+        var wave = FF.Res.WaveSpawn.CreateSingleGroupWave(1, new List<string>() { "F01_T1" }, unitLevel: 1, unitGap: 5f);
         _battleManagerContext.ReplaceBtlMgrWave(-1, 1, wave);
 
         #endregion

@@ -127,10 +127,10 @@ public abstract class BattleStateReadyTransitionOnEnterSystem : ReactiveSystem<B
     }
 
     // OnEnter event timing of 'BtlMgrStateReady'
-    protected void ProcessGlobalTypePassiveEffect(WorldEntity partyE, string partyID, GameEnums.TeamType team)
+    protected void ProcessGlobalTypePassiveEffect(WorldEntity party_e, string instPartyID, GameEnums.TeamType team_type = GameEnums.TeamType.User)
     {
         // 팀 전체에 해당되는 playerUnit, enemyUnit 영구 패시브 스킬들 적용
-        _battleContext.LogicService.InitializeGlobalApplyTypePassiveEffects(partyE, partyID, GameEnums.TeamType.User);
+        _battleContext.LogicService.InitializeGlobalApplyTypePassiveEffects(party_e, instPartyID, GameEnums.TeamType.User);
         // The persevere set is replaced with an empty set so that triggers from an earlier wave or
         // battle do not carry over.
         _battleContext.ReplaceBattlePersevereTriggeredWorldUnitEids(new HashSet<int>());

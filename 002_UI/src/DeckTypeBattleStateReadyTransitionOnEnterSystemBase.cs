@@ -142,7 +142,7 @@ public abstract class DeckTypeBattleStateReadyTransitionOnEnterSystemBase : Room
             );
 
             Contexts.WorldUnitHelperService.AppendEnemyBonusData(
-                worldInstUnitEntity: unitEntity,
+                unitE: unitEntity,
                 rarity: unitInfo.Rarity,
                 atkFactor: unitInfo.ATKFactor,
                 hpFactor: unitInfo.HPFactor,
@@ -272,8 +272,8 @@ public abstract class DeckTypeBattleStateReadyTransitionOnEnterSystemBase : Room
                     if (wd_de.worldGDUnit.GDUnit.ActiveSkillAvail == true)
                     {
                         var worldUnitStatEntity = Contexts.WorldUnitHelperService.GetUnitStatEntity(
-                            worldInstUnitEid: eid,
-                            worldInstPartyID: PARTY_ID
+                            eid: eid,
+                            partyID: PARTY_ID
                         );
                         
                         battleDeckUnitEntity.AddBattleDeckTimerSkillCooltime(worldUnitStatEntity.worldUIStatCooltime.Value);

@@ -139,7 +139,7 @@ RoomTypeBattleStateReadyTransitionOnEnterSystemBase
             );
 
             Contexts.WorldUnitHelperService.AppendEnemyBonusData(
-                worldInstUnitEntity: unitEntity,
+                unitE: unitEntity,
                 rarity: unitInfo.Rarity,
                 atkFactor: unitInfo.ATKFactor,
                 hpFactor: unitInfo.HPFactor,

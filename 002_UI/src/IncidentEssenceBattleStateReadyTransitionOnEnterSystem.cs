@@ -98,7 +98,7 @@ public class IncidentEssenceBattleStateReadyTransitionOnEnterSystem : RoomTypeBa
 
         // 먼저 파티 타입에 해당하는 적파티를 삭제
         Contexts.WorldInstService.ImmediateDestroyAllEnemyPartyWithType( PARTY_ID );
-        Contexts.WorldInstService.CreateWorldInstEnemyParty( PARTY_ID, groupID: "" );
+        Contexts.WorldInstService.CreateWorldInstEnemyParty( PARTY_ID, subID: "" );
 
         var userPartyInstE = Contexts.WorldInstService.GetUserParty(PARTY_ID);
         ProcessUserGlobalSkill( waveSpawnGen.Wave, userPartyInstE );

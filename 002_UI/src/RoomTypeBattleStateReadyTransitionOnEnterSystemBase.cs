@@ -66,8 +66,8 @@ public abstract class RoomTypeBattleStateReadyTransitionOnEnterSystemBase : Batt
     protected override void CreateUnitSpawners(float userSpawnCooltime, float enemySpawnCooltime, float userSpawnSpeedBoost = 0.0f, float enemySpawnSpeedBoost = 0.0f)
     {
         var battlePos = Views.Config.BattlePositionSO.GetStaticForBattleName(_battleContext.battleName.Value);
-        Contexts.Meta.EntityService.CreateSpawnPoint(_battleContext, GameEnums.TeamType.User, new Vector2(battlePos.SpawnLocXUser, battlePos.SpawnCenterY), userSpawnCooltime, userSpawnSpeedBoost, initialSpawn: true);
-        var enemySpawnerE = Contexts.Meta.EntityService.CreateSpawnPoint(_battleContext, GameEnums.TeamType.Enemy, new Vector2(battlePos.SpawnLocXEnemy, battlePos.SpawnCenterY), enemySpawnCooltime, enemySpawnSpeedBoost, initialSpawn: true);
+        Contexts.Meta.EntityService.CreateSpawnPoint(_battleContext, GameEnums.TeamType.User, new Vector2(battlePos.SpawnLocXUser, battlePos.SpawnCenterY), userSpawnCooltime, userSpawnSpeedBoost, defaultSpawner: true);
+        var enemySpawnerE = Contexts.Meta.EntityService.CreateSpawnPoint(_battleContext, GameEnums.TeamType.Enemy, new Vector2(battlePos.SpawnLocXEnemy, battlePos.SpawnCenterY), enemySpawnCooltime, enemySpawnSpeedBoost, defaultSpawner: true);
 
         if (USE_GROUP_SPAWN)
         {

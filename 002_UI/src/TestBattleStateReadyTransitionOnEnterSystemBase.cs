@@ -50,8 +50,7 @@ public class TestBattleStateReadyTransitionOnEnterSystemBase
         this.PrepareWave(waveSpawnGen);
 
         _battleContext.LogicService.PreloadAllUnits(
-            waveSpawnGen, PARTY_ID, BATTLE_NAME,
-            needPreloadForceView: false
+            waveSpawnGen, PARTY_ID, BATTLE_NAME
         );
     }
 
@@ -69,7 +68,7 @@ public class TestBattleStateReadyTransitionOnEnterSystemBase
                         (float)battlePosSO.SpawnCenterY),
             userSpawnCooltime,
             userSpawnSpeedBoost,
-            isPreloadSpawn: true
+            defaultSpawner: true
         );
 
         Contexts.Meta.EntityService.CreateSpawnPoint(
@@ -79,7 +78,7 @@ public class TestBattleStateReadyTransitionOnEnterSystemBase
                         (float)battlePosSO.SpawnCenterY),
             enemySpawnCooltime,
             enemySpawnSpeedBoost,
-            isPreloadSpawn: true
+            defaultSpawner: true
         );
     }
 
@@ -123,7 +122,7 @@ public class TestBattleStateReadyTransitionOnEnterSystemBase
         Contexts.WorldInstService.CreateWorldInstUserParty(
             PARTY_ID,
             new List<String> { },
-            needSwapIn: false
+            initState: false
         );
         WorldEntity curPartyE;
         {

@@ -99,7 +99,7 @@ namespace FF.Res
         /// <summary>
         /// Builds a wave with one group at index 0 and a group gap of 1.
         /// </summary>
-        public static WaveSpawn CreateSingleGroupWave(int wave, List<string> units, int unitLevel, int unit_rarity, double unit_atkFactor, double unit_hpFactor, int unit_gearGrade, int unit_gearUpgrade, float unitGap, string boss, int bossLevel, int boss_rarity, double boss_atkFactor, double boss_hpFactor, int boss_gearGrade, int boss_gearUpgrade)
+        public static WaveSpawn CreateSingleGroupWave(int wave, List<string> units, int unitLevel = 1, int unit_rarity = -1, double unit_atkFactor = 1.0, double unit_hpFactor = 1.0, int unit_gearGrade = 0, int unit_gearUpgrade = 0, float unitGap = 0, string boss = null, int bossLevel = 1, int boss_rarity = -1, double boss_atkFactor = 1.0, double boss_hpFactor = 1.0, int boss_gearGrade = 0, int boss_gearUpgrade = 0)
         {
             List<GroupSpawnBase> groups = new List<GroupSpawnBase>();
             groups.Add(new GroupSpawnBase(0, units, unitLevel, unit_rarity, unit_atkFactor, unit_hpFactor, unit_gearGrade, unit_gearUpgrade, unitGap));

@@ -93,7 +93,7 @@ namespace UI
             {
                 unitIDs.AddRange(userParty.worldPartyUnitEids.Value
                     .Where(eid => eid > 0)
-                    .Select(eid => Contexts.World.GetEntityWithId(eid).worldGDUnit.GDUnit.id_s));
+                    .Select(eid => (string)Contexts.World.GetEntityWithId(eid).worldGDUnit.GDUnit.id_s));
             }
 
             if (_battleSpawn != null)

@@ -78,7 +78,7 @@ public class ExpectationMapManager : MonoBehaviour
                 {
                     FF.UIOpener.OpenMenuUI("ui_incident", "Dungeon", (go) =>
                     {
-                        Controllers.AudioController.PlaySFX(sfxID: "UI/UI_INCIDENT_POPUP");
+                        Controllers.AudioController.PlaySFX("UI/UI_INCIDENT_POPUP");
                     });
                 }
                 else
@@ -91,7 +91,7 @@ public class ExpectationMapManager : MonoBehaviour
                 {
                     FF.UIOpener.OpenMenuUI("ui_abyss", "DungeonAbyssMain", (go) =>
                     {
-                        Controllers.AudioController.PlayInsertSFX(sfxID: "INSERT_ABYSS");
+                        Controllers.AudioController.PlayInsertSFX("INSERT_ABYSS");
                         BGMPlayer.Instance.PlayBGM("bgm", EDefaultBGMType.ABYSS);
                     });
                 }

@@ -33,7 +33,7 @@ public class ExpressProbablePopupRow : MonoBehaviour
         if (itemJob != null)
         {
             var valuObj = ValuObj.CreateValuITM(valuID, 1, false);
-            icon = IconPool.Instance.Get(valuObj, alwaysMyUnit: false);
+            icon = IconPool.Instance.Get(valuObj);
             icon.transform.SetParent(IconSlot);
             icon.transform.localPosition = Vector2.zero;
             icon.transform.localScale = Vector2.one;
@@ -49,7 +49,7 @@ public class ExpressProbablePopupRow : MonoBehaviour
         {
             _dUnit = unitJob;
             var valuObj = ValuObj.CreateValuUNT(valuID);
-            icon = IconPool.Instance.Get(valuObj, alwaysMyUnit: false);
+            icon = IconPool.Instance.Get(valuObj);
             icon.transform.SetParent(IconSlot);
             icon.transform.localPosition = Vector2.zero;
             icon.transform.localScale = Vector2.one;

@@ -49,7 +49,7 @@ public class GachaProbabilityPopupRow : MonoBehaviour
         }
 
         var valuObj = ValuObj.CreateValuUNT(dUnit.id_s);
-        _UnitIcon = IconPool.Instance.Get(valuObj, alwaysMyUnit: false);
+        _UnitIcon = IconPool.Instance.Get(valuObj);
         // Passing false keeps the icon's local layout rather than its world position when it moves
         // into the slot.
         _UnitIcon.transform.SetParent(UnitIconSlot, false);

@@ -93,7 +93,7 @@ public class IdleBattleStateReadyTransitionOnEnterSystem : BattleStateReadyTrans
         // keeps a unit shared by both sides from being requested twice.
         var unitIds = partyEs.worldPartyUnitEids.Value
                              .Where(eid => eid > 0)
-                             .Select(eid => world.GetEntityWithId(eid).worldGDUnit.GDUnit.id_s)
+                             .Select(eid => (string)world.GetEntityWithId(eid).worldGDUnit.GDUnit.id_s)
                              .Concat(unitInfos.Select(ui => ui.UnitID)).Distinct().ToList();
         var backgroundIds = GetBackgroundIDs( mainDgZone.Zone, 1 );
         // The callback runs after resources are prepared, so SetWave and unit preloading wait on
@@ -200,7 +200,7 @@ public class IdleBattleStateReadyTransitionOnEnterSystem : BattleStateReadyTrans
         foreach(var unitInfo in unitInfos) {
             // Enemy level is the wave level scaled by MobLevelRate, floored at 1. Example: level
             // 10 with rate 0.5 gives 5; level 1 with rate 0.5 still gives 1.
-            var entityInst = Contexts.WorldInstService.CreateWorldInstEnemyUnit(unitInfo.UnitID, Math.Max( 1, FFInteger.FloatMulti( unitInfo.Level, mobLevelRate )), "Idle");
+            var entityInst = Contexts.WorldInstService.CreateWorldInstEnemyUnit(unitInfo.UnitID, (int)Math.Max( 1, FFInteger.FloatMulti( unitInfo.Level, mobLevelRate )), "Idle");
             Contexts.WorldInstService.JoinEnemyParty( entityInst, "Idle" );
         }
         

@@ -13,6 +13,7 @@ using UnityEngine;
 using Views.Battle;
 using Views.Config;
 using World;
+using Utilities;
 
 /// <summary>
 /// Ready-state setup for the main campaign. It runs on a fresh start or after a reward for wave 1,

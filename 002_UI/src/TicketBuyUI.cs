@@ -45,7 +45,7 @@ public partial class TicketBuyUI : T2MenuUI
         });
 
         var priceValu = marketPrd.GetPriceValu(0);
-        var cons = GameObjectCacheBase.GetGameObjectCache(Utilities.ContentID.Common)
+        var cons = GameInst.GameObjectCacheBase.GetGameObjectCache(Utilities.ContentID.Common)
             .Get(priceValu.GetIconThumbnailAssetBundleName(), priceValu.GetIconThumbnailPath());
         cons.transform.SetParent(this.ConsIconSlot, false);
         // The price count is cut to an int. The total shown is this unit price times the amount,

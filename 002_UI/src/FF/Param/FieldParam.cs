@@ -25,6 +25,12 @@ namespace FF.Param
         public string openID;
     }
 
+    [System.Serializable]
+    public class ArenaQueryReports : FENVOLIA.Backend.FuncParam
+    {
+        public string openID;
+    }
+
     /// <summary>
     /// AccountConnect and AccountConnAccess send the same fields; only the response types differ.
     /// </summary>

@@ -315,7 +315,7 @@ namespace FF.Types.Valu
             };
         }
 
-        public static ValuObj CreateValuITM(string itemID, int count, bool numberHidden = false)
+        public static ValuObj CreateValuITM(string itemID, int count = 1, bool numberHidden = false)
         {
             return new ValuObj()
             {

@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using Entitas;
+using FENVOLIA.Backend;
 using EnumServerCmd = FF.Message.EnumServerCmd;
 
 namespace FFInput {
@@ -23,7 +24,8 @@ namespace FFInput {
             foreach (var e in entities) {
                 string cmTypeID = e.fFInputShopBuyPrdCrn.cmTypeID;
                 bool sendToMail = e.fFInputShopBuyPrdCrn.sendToMail;
-                CrtMall2.Instance.BuyProductFromCurrencyMall(cmTypeID, (resp) => {
+                var param = new FF.Param.ShopBuyPrdV2 { prdOpenID = e.fFInputShopBuyPrdCrn.openID };
+                Contexts.Start.Server.CallSeqNoAPI(EnumServerCmd.M0211_SHOPBUYPRD_V2, param, (resp) => {
                     FF.Res.ShopBuyPrdV2 funcRes = resp.FuncResFromL3Res<FF.Res.ShopBuyPrdV2>();
                     if (funcRes.IsOK) {
                         // Server changes are applied before the response entity is created, so

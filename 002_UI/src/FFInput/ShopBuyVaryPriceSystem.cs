@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using Entitas;
+using FENVOLIA.Backend;
 using EnumServerCmd = FF.Message.EnumServerCmd;
 namespace FFInput {
     public class ShopBuyVaryPriceSystem : ReactiveSystem<InputEntity> {
@@ -20,7 +21,8 @@ namespace FFInput {
 
                 // One request is sent per input entity; nothing here merges duplicate inputs
                 // collected in one frame.
-                CrtMall2.Instance.ShopBuyVaryPrice((resp) => {
+                var param = new FF.Param.ShopBuyVaryPrice { goHash = e.fFInputShopBuyVaryPrice.goHash, openID = e.fFInputShopBuyVaryPrice.openID };
+                Contexts.Start.Server.CallSeqNoAPI(EnumServerCmd.M0214_SHOPVP, param, (resp) => {
                     FF.FuncResBase funcRes = resp.FuncResFromL3Res<FF.FuncResBase>();
                     if (funcRes.IsOK) {
                         Contexts.World.ApplyChanges(funcRes);

@@ -465,7 +465,7 @@ namespace Views.Battle
                         Debug.Log(
                             $"[테스트] 유닛({unitE.battleGDUnit.GDUnit.id_s})의 스탯\n" + 
                             $"AD: {unitE.battleFinalStatAD.Value}\n" + 
-                            $"AP: {(ObscuredLong)unitE.battleFinalStatAP.Value}\n" + 
+                            $"AP: {(long)unitE.battleFinalStatAP.Value}\n" + 
                             $"최대체력: {unitE.battleFinalStatHP.Value}\n" + 
                             $"현재체력: {(long)unitE.battleCurHP.Value}\n" + 
                             $"ADDod: {unitE.battleFinalStatADDod.Value}\n" + 

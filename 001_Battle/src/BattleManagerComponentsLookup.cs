@@ -139,13 +139,15 @@ public static class BattleManagerComponentsLookup {
     public const int DontDestroyOnReset = 90;
     public const int ReadyToDeactivate = 91;
     public const int Timer = 92;
+    // Added after the generated table, so the indices above stay as generated.
+    public const int BtlMgrOpenVillageBuilding = 93;
 
     /// <summary>
-    /// One more than the highest index (Timer is 92, so 93), and it must equal the length of
+    /// One more than the highest index (BtlMgrOpenVillageBuilding is 93, so 94), and it must equal the length of
     /// componentNames and componentTypes. Adding a component means adding its constant, bumping
     /// this count, and inserting its name and type at the same position in both arrays.
     /// </summary>
-    public const int TotalComponents = 93;
+    public const int TotalComponents = 94;
 
     /// <summary>
     /// Entry i is the display name for index i, so this array must keep the same order and length
@@ -246,7 +248,8 @@ public static class BattleManagerComponentsLookup {
         "BtlMgrProxyAnyBattleDefeatedListener",
         "DontDestroyOnReset",
         "ReadyToDeactivate",
-        "Timer"
+        "Timer",
+        "BtlMgrOpenVillageBuilding"
     };
 
     /// <summary>
@@ -347,6 +350,7 @@ public static class BattleManagerComponentsLookup {
         typeof(BtlMgrProxyAnyBattleDefeatedListenerComponent),
         typeof(DontDestroyOnResetComponent),
         typeof(ReadyToDeactivateComponent),
-        typeof(TimerComponent)
+        typeof(TimerComponent),
+        typeof(BtlMgr.OpenVillageBuildingComponent)
     };
 }

@@ -38,6 +38,7 @@ public sealed class BattleManagerEntity : Entity, IBattleNameEntity, IDontDestro
     static readonly BtlMgr.StateDefeatComponent btlMgrStateDefeatComponent = new BtlMgr.StateDefeatComponent();
     static readonly BtlMgr.StatePrepareComponent btlMgrStatePrepareComponent = new BtlMgr.StatePrepareComponent();
     static readonly BtlMgr.StateReadyComponent btlMgrStateReadyComponent = new BtlMgr.StateReadyComponent();
+    static readonly BtlMgr.OpenVillageBuildingComponent btlMgrOpenVillageBuildingComponent = new BtlMgr.OpenVillageBuildingComponent();
     static readonly BtlMgr.StateRestartComponent btlMgrStateRestartComponent = new BtlMgr.StateRestartComponent();
     static readonly BtlMgr.StateStoryComponent btlMgrStateStoryComponent = new BtlMgr.StateStoryComponent();
     static readonly BtlMgr.StateTeardownComponent btlMgrStateTeardownComponent = new BtlMgr.StateTeardownComponent();
@@ -2664,6 +2665,25 @@ public sealed class BattleManagerEntity : Entity, IBattleNameEntity, IDontDestro
                     var component = componentPool.Count > 0
                             ? componentPool.Pop()
                             : btlMgrStatePrepareComponent;
+
+                    AddComponent(index, component);
+                } else {
+                    RemoveComponent(index);
+                }
+            }
+        }
+    }
+
+    public bool isBtlMgrOpenVillageBuilding {
+        get { return HasComponent(BattleManagerComponentsLookup.BtlMgrOpenVillageBuilding); }
+        set {
+            if (value != isBtlMgrOpenVillageBuilding) {
+                var index = BattleManagerComponentsLookup.BtlMgrOpenVillageBuilding;
+                if (value) {
+                    var componentPool = GetComponentPool(index);
+                    var component = componentPool.Count > 0
+                            ? componentPool.Pop()
+                            : btlMgrOpenVillageBuildingComponent;
 
                     AddComponent(index, component);
                 } else {

@@ -57,6 +57,14 @@ namespace BtlMgr
     {
     }
 
+    /// <summary>
+    /// Raised on the main battle's state entity when a village building is opened (FFInput.OpenVillageBuildingSystem).
+    /// </summary>
+    [BattleManager]
+    public sealed class OpenVillageBuildingComponent : IComponent
+    {
+    }
+
     [BattleManager]
     [Event(EventTarget.Any)]
     public class StateRestartComponent : IComponent

@@ -4,12 +4,12 @@ public sealed class BattleManagerContext : Entitas.Context<BattleManagerEntity> 
 
     /// <summary>
     /// Context for one battle manager, named by battleName. Several of these exist side by side;
-    /// BattleStart, for example, reaches the one named "IdleBattle". The 93 is the component count
+    /// BattleStart, for example, reaches the one named "IdleBattle". The 94 is the component count
     /// and 0 the starting creation index; both must match BattleManagerComponentsLookup.
     /// </summary>
     public BattleManagerContext(string battleName)
         : base(
-            93,
+            94,
             0,
             new Entitas.ContextInfo(
                 battleName,

@@ -4,15 +4,12 @@ using System.Linq;
 namespace FFInput {
     public partial class StoryFinishedSystem {
         /// <summary>
-        /// Sets the party's members to the given units (empty places, eid 0 or below, are left
-        /// out) through the world's party request.
+        /// Sends the party's new slot list through WorldContext.CallPartySetUnits ("party/setUnits"),
+        /// which updates the party and reports it; empty slots (eid below 0) go as empty guids.
         /// </summary>
-        private static void CallPartySetUnits(WorldEntity partyEntity, List<int> unitEids) {
+        static void CallPartySetUnits(WorldEntity partyEntity, List<int> unitEids) {
             var unitGuids = unitEids
-                .Where(eid => eid > 0)
-                .Select(eid => Contexts.World.GetEntityWithId(eid))
-                .Where(unitE => unitE != null && unitE.hasWorldUnitGuid)
-                .Select(unitE => unitE.worldUnitGuid.Value)
+                .Select(eid => eid >= 0 ? (string)Contexts.World.GetEntityWithId(eid).worldUnitGuid.Value : string.Empty)
                 .ToList();
             Contexts.World.CallPartySetUnits(partyEntity.worldPartyID.Value, unitGuids);
         }

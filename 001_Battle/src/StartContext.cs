@@ -310,12 +310,13 @@ public sealed class StartContext : Entitas.Context<StartEntity> {
 
 	public ChatServer GetChatServerForServerChat(int serverNo)
 	{
+		var chatConfig = Contexts.Meta.LocalConfigService.LocalConfig.chat;
 		return new ChatServer() {
 			category = "server",
 			type = "",
 			channelNo = serverNo,
-			address = "203.0.113.1",
-			port = 53011,
+			address = string.IsNullOrEmpty(chatConfig?.address) ? "203.0.113.1" : chatConfig.address,
+			port = chatConfig?.port > 0 ? chatConfig.port : 53011,
 			enabled = true
 		};
 	}

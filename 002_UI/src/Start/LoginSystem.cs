@@ -42,6 +42,8 @@ namespace Start
                 }
                 var meta = res.loginRes.meta;
                 _startContext.Server.SetupForSession(meta.guid, meta.sesKey, meta.seqNo, meta.lastActionDate);
+                if (Contexts.Meta.LocalConfigService.LocalConfig.chat?.enabled == true)
+                    _startContext.SetupChatClient(_startContext.GetPlayServer(_startContext.startAccInfoService.accInfoLoad.GetAccInfo().LastServerID).serverNo, param.langCode, 0, res.loginRes.user.gameUserID, meta.sesKey);
                 _startContext.ReplaceStartLoginState(LoginState.Finished, res.loginRes);
                 _startContext.ReplaceStartLaunchState(LaunchState.PrepareWorld);
                 _startContext.ReplaceStartLaunchState(LaunchState.LaunchFinish);

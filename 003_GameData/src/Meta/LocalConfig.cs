@@ -74,6 +74,8 @@ namespace Meta
         public class Chat
         {
             public bool enabled;
+            public string address;
+            public int port;
         }
 
         public LocalConfigSystemSettings systemSettings;

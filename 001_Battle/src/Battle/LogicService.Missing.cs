@@ -1422,13 +1422,13 @@ namespace Battle
             }
         }
 
-        /// <summary>The damage each unit dealt (by its guid), and the statistics entries are removed.</summary>
-        public Dictionary<string, long> GetUnitStatisticsAndRemoveEntity()
+        /// <summary>The damage each unit dealt (its unit ID and guid), and the statistics entries are removed.</summary>
+        public List<FF.Param.BattleUnitStat> GetUnitStatisticsAndRemoveEntity()
         {
-            var result = new Dictionary<string, long>();
+            var result = new List<FF.Param.BattleUnitStat>();
             foreach (var e in _currentBattleContext.GetGroup(BattleMatcher.BattleStatisticsUnitID).GetEntities())
             {
-                result[e.battleStatisticsUnitID.Guid] = e.hasBattleStatisticsDeal ? (long)e.battleStatisticsDeal.Value : 0L;
+                result.Add(new FF.Param.BattleUnitStat { unitID = e.battleStatisticsUnitID.Value, guid = e.battleStatisticsUnitID.Guid, deal = e.hasBattleStatisticsDeal ? (long)e.battleStatisticsDeal.Value : 0L });
                 e.Destroy();
             }
             return result;

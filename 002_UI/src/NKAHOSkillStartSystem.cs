@@ -76,7 +76,7 @@ public class NKAHOSkillStartSystem : ReactiveSystem<BattleEntity> {
         effGroupData.Pos = effPos.ToUnityVector();
         effGroupData.FaceDir = skillOwnerE.battleFaceDir.Value;
         effGroupData.behaviorData.Direction = skillOwnerE.battleFaceDir.Value;
-        _battleContext.CreateEntity().AddBattleViewEffectGroup(effGroupData);
+        _battleContext.CreateEntity().AddBattleViewEffectGroup(effGroupData, false);
     }
 
     void ProcessFireSkill(BattleEntity skillOwnerE, GameData.JsonObject.UnitActiveSkill gdSkill) {
@@ -167,6 +167,6 @@ public class NKAHOSkillStartSystem : ReactiveSystem<BattleEntity> {
             LifeTime = 5,
         };
         effectData.Initialize(_battleContext.battleName.Value);
-        viewE.AddBattleViewEffectData(effectData, 0f);
+        viewE.AddBattleViewEffectData(effectData, 0f, false);
     }
 }

@@ -92,20 +92,20 @@ namespace UI {
 			var useFullScreen = IsUsingFullScreen();
 
 			if (deactivateMailbox || useFullScreen) {
-				FF.GameInst.EventManager.TriggerEvent<IBattleViewEventHandler>(handler => { handler.HideIdleBattle(); });
-				FF.GameInst.EventManager.TriggerEvent<IValuBoardEventHandler>(handler => { handler.DisableTouch(); });
+				FF.GameInst.EventManager.TriggerEvent<IBattleViewEventHandler>((handler, _) => { handler.HideIdleBattle(); });
+				FF.GameInst.EventManager.TriggerEvent<IValuBoardEventHandler>((handler, _) => { handler.DisableTouch(); });
 
 				// This runs only when the stack is non-empty, because either flag needs at least
 				// one menu.
 				if (IsBattleUI(_stack.LastOrDefault().gameObject)) {
-					FF.GameInst.EventManager.TriggerEvent<IValuBoardEventHandler>(handler => { handler.DisableTouchInModal(); });
+					FF.GameInst.EventManager.TriggerEvent<IValuBoardEventHandler>((handler, _) => { handler.DisableTouchInModal(); });
 				}
 			}
 
 			// Idle battle shows only when no menu is full screen and the main tab is selected.
 			bool showIdleBattle = !useFullScreen && _mainTabToggleBar.IsMainToggleSelected();
 			if (showIdleBattle) {
-				FF.GameInst.EventManager.TriggerEvent<IBattleViewEventHandler>(handler => { handler.ShowIdleBattle(); });
+				FF.GameInst.EventManager.TriggerEvent<IBattleViewEventHandler>((handler, _) => { handler.ShowIdleBattle(); });
 			}
 
 			bool showMain = !useFullScreen;
@@ -118,7 +118,7 @@ namespace UI {
 			_mainBaseCanvas.enabled = showMain;
 			_mainBaseCanvas.GetComponent<CanvasGroup>().blocksRaycasts = showMain;
 
-			FF.GameInst.EventManager.TriggerEvent<Events.IWorldMapEventHandler>(worldMapEventHandler => worldMapEventHandler.ShowTitle(_stack.Count == 0));
+			FF.GameInst.EventManager.TriggerEvent<Events.IWorldMapEventHandler>((worldMapEventHandler, _) => worldMapEventHandler.ShowTitle(_stack.Count == 0));
 
 			bool useFull = false;
 

@@ -293,7 +293,7 @@ namespace ui
             switch (this.SelectedToggleIndex)
             {
                 case MainTabIndex.MAIN:
-                    UIOpener.OpenMessageBox("CONFIRM_APPLICATION_QUIT", MsgPopup.ButtonFlag.Yes | MsgPopup.ButtonFlag.No, delegate
+                    UIOpener.OpenMessageBox("CONFIRM_APPLICATION_QUIT", MsgPopup.ButtonFlag.Yes | MsgPopup.ButtonFlag.No, () =>
                     {
                         Application.Quit();
                     });

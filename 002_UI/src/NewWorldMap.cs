@@ -86,5 +86,16 @@ namespace UI.WorldMap
         {
             SetHighlight(EExpectaionType.NONE);
         }
+
+        /// <summary>
+        /// The friends' markers on the field areas as the map shows them unzoomed.
+        /// </summary>
+        public void ResettingFieldAreaFriend()
+        {
+            foreach (var friend in MapContent.GetComponentsInChildren<FieldAreaFriend>(true))
+            {
+                friend.ShowSelf(false);
+            }
+        }
     }
 }

@@ -78,7 +78,7 @@ namespace UI {
 			// NewWorldMap component is missing.
 			var newWorldMap = ExpeditionTab.GetComponent<NewWorldMap>();
 			newWorldMap?.ZoneResetting();
-			newWorldMap?.DungeonEnterTooltip.SettungDungeonTooltip(false);
+			newWorldMap?.DungeonEnterTooltip.SettungDungeonTooltip(false, EExpectaionType.NONE);
 			newWorldMap?.ResettingLandMark();
 			newWorldMap?.ResettingFieldAreaFriend();
 		}

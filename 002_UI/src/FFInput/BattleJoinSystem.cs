@@ -21,7 +21,7 @@ namespace FFInput {
             foreach (var e in entities) {
                 var join = e.fFInputBattleJoin;
                 Contexts.Battle(join.BattleName).CreateEntity()
-                    .AddBattleProxyJoinUnit(join.WorldUnitEid, join.SlotIdx, GameEnums.TeamType.Left);
+                    .AddBattleProxyJoinUnit(join.WorldUnitEid, join.SlotIdx, GameEnums.TeamType.User);
             }
         }
     }

@@ -21,7 +21,7 @@ namespace FFInput {
             foreach (var e in entities) {
                 var retreat = e.fFInputBattleRetreat;
                 Contexts.Battle(retreat.BattleName).CreateEntity()
-                    .AddBattleProxyRetreatUnit(retreat.WorldUnitEid, retreat.SlotIdx, retreat.DstSlotIdx, GameEnums.TeamType.Left);
+                    .AddBattleProxyRetreatUnit(retreat.WorldUnitEid, retreat.SlotIdx, retreat.DstSlotIdx, GameEnums.TeamType.User);
             }
         }
     }

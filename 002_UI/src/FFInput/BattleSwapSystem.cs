@@ -22,7 +22,7 @@ namespace FFInput {
             foreach (var e in entities) {
                 var swap = e.fFInputBattleSwap;
                 Contexts.Battle(swap.BattleName).CreateEntity()
-                    .AddBattleProxySwapUnit(GameEnums.TeamType.Left, swap.SrcWorldUnitEid, swap.DstWorldUnitEid);
+                    .AddBattleProxySwapUnit(GameEnums.TeamType.User, swap.SrcWorldUnitEid, swap.DstWorldUnitEid);
             }
         }
     }

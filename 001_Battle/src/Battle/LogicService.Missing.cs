@@ -370,10 +370,13 @@ namespace Battle
                     instE.AddBattleActiveSkillDotDamage(targetUnitE.id.Value, effectID, buffType, duration, value, adRate, apRate,
                         attackerFinalADIgnoreDef, attackerFinalAPIgnoreDef, attackerFinalADPene, attackerFinalAPPene, attackerFinalADAmp, attackerFinalAPAmp,
                         effPrefab, attackerTeam, attackerUnitID, false);
+                    // The tick interval (ActiveSkillDotDmgTriggerSystem deals a tick each time it runs out).
+                    instE.AddBattleActiveSkillDotDuration(Contexts.GetConstant<float>("DOT_EFFECT_INTERVAL"));
                     break;
                 case ActiveSkillEffectType.DOT_HEAL:
                     instE.AddBattleActiveSkillDotHeal(targetUnitE.id.Value, effectID, duration,
                         (long)(value + attackerFinalAD * adRate + attackerFinalAP * apRate), effPrefab, attackerUnitID);
+                    instE.AddBattleActiveSkillDotDuration(Contexts.GetConstant<float>("DOT_EFFECT_INTERVAL"));
                     break;
                 case ActiveSkillEffectType.SHIELD:
                     instE.Destroy();
@@ -386,6 +389,8 @@ namespace Battle
                     UpdateStatByActiveSkillBuff(targetUnitE, statTypeEnum);
                     break;
             }
+            // The effect lasts its duration (ActiveSkillBuffRemoveSystem removes it when the timer runs out).
+            if (!isPermanent) instE.AddTimer(duration);
             return instE;
         }
 
@@ -734,11 +739,12 @@ namespace Battle
             return e;
         }
 
-        /// <summary>HELENA's chained attack: a following projectile that carries its order in the chain.</summary>
+        /// <summary>HELENA's chained attack: a hit on the target after the delay that carries its order in the chain
+        /// (the HELENA result systems resolve it and make the next one); none past the chain's length.</summary>
         public BattleEntity CreateAttackEntity_HELENA(BattleEntity attackerE, BattleEntity targetE, int attackGroupEid, float delay, AttackMode attackMode, int maxOrder, int order)
         {
             if (order >= maxOrder) return null;
-            var e = CreateFollowFireAttackEntity(attackerE, targetE, attackGroupEid, delay, attackMode);
+            var e = CreateAttackEntityBase(BuildAttackerInfo(attackerE), targetE, targetE.position.Value, attackGroupEid, delay, attackMode);
             e.AddBattleHelenaAttack(order);
             return e;
         }
@@ -897,6 +903,9 @@ namespace Battle
             if (!ProcessHitDodge(targetE, attackE)) return;
             ProcessDamageByAttackEntity(attackE, targetE);
             ProcessAllArealEffects(attackE, targetE);
+            // KATE's and CARAWAY's main normal attacks (mode All) stack KATE's count and roll CARAWAY's extra shots.
+            ProcessKateNormalAttack(attackE);
+            ProcessCarawayNormalAttack(attackE);
         }
 
         /// <summary>A splash: every opponent within the radii of the position takes a single hit.</summary>
@@ -1155,7 +1164,26 @@ namespace Battle
                 if (triggerUnitWorldEids != null) instE.AddBattleUnitPassiveEffectTriggerUnitWorldEid(triggerUnitWorldEids);
             }
             if (auraEid >= 0) instE.AddBattleAuraEid(auraEid);
+            AddPassiveEffectKindComponent(instE, gdPsvEff);
             return instE;
+        }
+
+        /// <summary>The component by which the effect systems and the damage step read each kind of passive effect.</summary>
+        void AddPassiveEffectKindComponent(BattleEntity instE, PassiveEffect gdPsvEff)
+        {
+            switch (gdPsvEff)
+            {
+                case PassiveEffect_IMMUNE e: instE.AddBattleUnitPassiveEffectImmuneTo(e.ImmuneTo, e.chance_s); break;
+                case PassiveEffect_STUN_DECREASE e: instE.AddBattleUnitPassiveEffectStunDecrease(e.value_s); break;
+                case PassiveEffect_PUSH_DECREASE e: instE.AddBattleUnitPassiveEffectPushDecrease(e.value_s); break;
+                case PassiveEffect_CRID_DECREASE e: instE.AddBattleUnitPassiveEffectCridDecrease(e.value_s); break;
+                case PassiveEffect_CRIR_DECREASE e: instE.AddBattleUnitPassiveEffectCrirDecrease(e.value_s); break;
+                case PassiveEffect_ATK_STUN e: instE.AddBattleUnitPassiveEffectAtkStun(e.chance_s, e.duration_s); break;
+                case PassiveEffect_ATK_TWICE e: instE.AddBattleUnitPassiveEffectAtkTwice(e.chance_s); break;
+                case PassiveEffect_ATK_VAMP e: instE.AddBattleUnitPassiveEffectAtkVamp(e.chance_s, e.value_s, e.value_s, e.ad_rate_s, e.ap_rate_s); break;
+                case PassiveEffect_ATK_IG_AD_DEF e: instE.AddBattleUnitPassiveEffectAtkIgnoreADDef(e.chance_s, e.value_s); break;
+                case PassiveEffect_ATK_IG_AP_DEF e: instE.AddBattleUnitPassiveEffectAtkIgnoreAPDef(e.chance_s, e.value_s); break;
+            }
         }
 
         /// <summary>Fires a trigger passive effect once: its effect set is applied to its owner.</summary>
@@ -1422,7 +1450,7 @@ namespace Battle
             }
         }
 
-        /// <summary>The damage each unit dealt (its unit ID and guid), and the statistics entries are removed.</summary>
+        /// <summary>The damage each unit dealt (by its guid), and the statistics entries are removed.</summary>
         public List<FF.Param.BattleUnitStat> GetUnitStatisticsAndRemoveEntity()
         {
             var result = new List<FF.Param.BattleUnitStat>();

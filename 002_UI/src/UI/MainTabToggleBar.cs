@@ -293,7 +293,11 @@ namespace ui
             switch (this.SelectedToggleIndex)
             {
                 case MainTabIndex.MAIN:
+<<<<<<< HEAD
                     UIOpener.OpenMessageBox("CONFIRM_APPLICATION_QUIT", MsgPopup.ButtonFlag.Yes | MsgPopup.ButtonFlag.No, delegate ()
+=======
+                    UIOpener.OpenMessageBox("CONFIRM_APPLICATION_QUIT", MsgPopup.ButtonFlag.Yes | MsgPopup.ButtonFlag.No, () =>
+>>>>>>> start
                     {
                         Application.Quit();
                     });

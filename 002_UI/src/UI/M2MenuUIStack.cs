@@ -92,33 +92,20 @@ namespace UI {
 			var useFullScreen = IsUsingFullScreen();
 
 			if (deactivateMailbox || useFullScreen) {
-<<<<<<< HEAD
 				FF.GameInst.EventManager.TriggerEvent<IBattleViewEventHandler>((handler, data) => { handler.HideIdleBattle(); });
 				FF.GameInst.EventManager.TriggerEvent<IValuBoardEventHandler>((handler, data) => { handler.DisableTouch(); });
-=======
-				FF.GameInst.EventManager.TriggerEvent<IBattleViewEventHandler>((handler, _) => { handler.HideIdleBattle(); });
-				FF.GameInst.EventManager.TriggerEvent<IValuBoardEventHandler>((handler, _) => { handler.DisableTouch(); });
->>>>>>> start
 
 				// This runs only when the stack is non-empty, because either flag needs at least
 				// one menu.
 				if (IsBattleUI(_stack.LastOrDefault().gameObject)) {
-<<<<<<< HEAD
 					FF.GameInst.EventManager.TriggerEvent<IValuBoardEventHandler>((handler, data) => { handler.DisableTouchInModal(); });
-=======
-					FF.GameInst.EventManager.TriggerEvent<IValuBoardEventHandler>((handler, _) => { handler.DisableTouchInModal(); });
->>>>>>> start
 				}
 			}
 
 			// Idle battle shows only when no menu is full screen and the main tab is selected.
 			bool showIdleBattle = !useFullScreen && _mainTabToggleBar.IsMainToggleSelected();
 			if (showIdleBattle) {
-<<<<<<< HEAD
 				FF.GameInst.EventManager.TriggerEvent<IBattleViewEventHandler>((handler, data) => { handler.ShowIdleBattle(); });
-=======
-				FF.GameInst.EventManager.TriggerEvent<IBattleViewEventHandler>((handler, _) => { handler.ShowIdleBattle(); });
->>>>>>> start
 			}
 
 			bool showMain = !useFullScreen;
@@ -131,11 +118,7 @@ namespace UI {
 			_mainBaseCanvas.enabled = showMain;
 			_mainBaseCanvas.GetComponent<CanvasGroup>().blocksRaycasts = showMain;
 
-<<<<<<< HEAD
 			FF.GameInst.EventManager.TriggerEvent<Events.IWorldMapEventHandler>((worldMapEventHandler, data) => worldMapEventHandler.ShowTitle(_stack.Count == 0));
-=======
-			FF.GameInst.EventManager.TriggerEvent<Events.IWorldMapEventHandler>((worldMapEventHandler, _) => worldMapEventHandler.ShowTitle(_stack.Count == 0));
->>>>>>> start
 
 			bool useFull = false;
 

@@ -293,11 +293,7 @@ namespace ui
             switch (this.SelectedToggleIndex)
             {
                 case MainTabIndex.MAIN:
-<<<<<<< HEAD
                     UIOpener.OpenMessageBox("CONFIRM_APPLICATION_QUIT", MsgPopup.ButtonFlag.Yes | MsgPopup.ButtonFlag.No, delegate ()
-=======
-                    UIOpener.OpenMessageBox("CONFIRM_APPLICATION_QUIT", MsgPopup.ButtonFlag.Yes | MsgPopup.ButtonFlag.No, () =>
->>>>>>> start
                     {
                         Application.Quit();
                     });

@@ -1,0 +1,140 @@
+using System;
+using System.Collections.Concurrent;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Text;
+using System.Text.Json.Nodes;
+using System.Threading;
+using FF.GameLog.Server;
+using UnityEngine;
+using Xunit;
+
+// J39 telemetry and the L1 send rules (FENVOLIA.Backend.AppServer) that every server call rests on, through the
+// log server (FF.GameLog.Server.LogServer), a MonoBehaviour on the host's frame loop.
+[Collection("Engine")]
+public class LogServerTests
+{
+    [Serializable]
+    public class TapData : FF.GameLog.LogData.BaseData { public int n; }
+
+    /// <summary>The log server as EntitasSystem.Start adds it, its BaseURL the config's logUrl (as StartContext.SetServerMode sets it).</summary>
+    static LogServer NewLogServer()
+    {
+        TestRun.Ready();
+        var config = new Meta.LocalConfigService();
+        config.Load();
+        var log = new GameObject("LogServer").AddComponent<LogServer>();
+        log.BaseURL = config.LocalConfig.GetGameLogBaseURLFor(config.LocalConfig.defaultServerMode);
+        return log;
+    }
+
+    /// <summary>Runs frames until the condition holds; while a request is in flight the frames wait a little for the answer.</summary>
+    static bool Until(FENVOLIA.Backend.AppServer s, Func<bool> condition, int maxFrames)
+    {
+        var wall = DateTime.UtcNow.AddSeconds(20);
+        for (int i = 0; i < maxFrames && DateTime.UtcNow < wall; i++)
+        {
+            if (condition()) return true;
+            if (s.IsSendingRequest) Thread.Sleep(2);
+            HostLoop.RunFrame();
+        }
+        return condition();
+    }
+
+    static List<string> CaptureLog()
+    {
+        var lines = new List<string>();
+        Application.logMessageReceived += (text, stack, type) => { lock (lines) lines.Add(text); };
+        return lines;
+    }
+
+    static int Count(List<string> lines, string s) { lock (lines) return lines.Count(l => l.Contains(s)); }
+
+    [Fact]
+    public void QueuedLogsGoToTheLogServerAsOneBatch()
+    {
+        var data = Path.Combine(HostRun.FindUp("tests"), "Game.Tests", "data", "start");
+        using var server = new GameServer.GameServerStandIn(data, TestRun.Port).Start();
+        var log = NewLogServer();
+        log.EnqueueCommonLog("stage_start", new TapData { n = 1 });
+        log.EnqueueCommonLog("stage_finish", new TapData { n = 2 });
+
+        Assert.True(Until(log, () => server.Logs.Count > 0 && !log.IsSendingRequest, 300), "no log post reached the server");
+        HostLoop.RunFrames(20);
+        Assert.Equal(new[] { "POST log/gamelog/sendCommons" }, server.Requests.Where(r => r.Contains("log/")).ToArray());
+        var logs = JsonNode.Parse(server.Logs.Single())["prmFunc"]["logs"].AsArray();
+        Assert.Equal(new[] { "stage_start", "stage_finish" }, logs.Select(l => (string)l["name"]).ToArray());
+        Assert.Equal(2, (int)JsonNode.Parse((string)logs[1]["datastr"])["n"]);
+        UnityEngine.Object.Destroy(log.gameObject);
+        HostLoop.RunFrame();
+    }
+
+    /// <summary>A server that answers every call with the L1 envelope carrying the given cec.</summary>
+    sealed class CecServer : IDisposable
+    {
+        readonly HttpListener _listener = new HttpListener();
+        public int Hits;
+
+        public CecServer(string cec)
+        {
+            _listener.Prefixes.Add($"http://127.0.0.1:{TestRun.Port}/");
+            _listener.Start();
+            var body = Encoding.UTF8.GetBytes("{\"time\":1,\"cec\":\"" + cec + "\",\"em\":\"\"}");
+            new Thread(() =>
+            {
+                while (_listener.IsListening)
+                {
+                    HttpListenerContext ctx;
+                    try { ctx = _listener.GetContext(); } catch (Exception) { return; }
+                    new StreamReader(ctx.Request.InputStream).ReadToEnd();
+                    Interlocked.Increment(ref Hits);
+                    ctx.Response.OutputStream.Write(body, 0, body.Length);
+                    ctx.Response.Close();
+                }
+            }) { IsBackground = true }.Start();
+        }
+
+        public void Dispose() { try { _listener.Stop(); _listener.Close(); } catch (ObjectDisposedException) { } }
+    }
+
+    [Fact]
+    public void ServerNotReadyIsRetriedFiveTimesFiveSecondsApartThenAlerts()
+    {
+        var lines = CaptureLog();
+        using var server = new CecServer("CMDERR_SERVER_NOT_READY");
+        var log = NewLogServer();
+        log.EnqueueCommonLog("stage_start", new TapData { n = 1 });
+
+        Assert.True(Until(log, () => server.Hits == 1 && log.HasRetryInDelay, 300));
+        var answered = Time.unscaledTime;
+        Assert.True(Until(log, () => log.IsSendingRequest, 300));
+        Assert.InRange(Time.unscaledTime - answered, 5f - 0.05f, 5f + 0.05f);
+
+        Assert.True(Until(log, () => Count(lines, "GameLog.LogServer:OpenL1ErrorAlert - NO_RESP, RETRY_COUNT_EXCEEDED") == 1, 1200));
+        Assert.Equal(6, server.Hits);
+        HostLoop.RunFrames(200);
+        Assert.Equal(6, server.Hits);
+        UnityEngine.Object.Destroy(log.gameObject);
+        HostLoop.RunFrame();
+    }
+
+    [Fact]
+    public void FatalCmdErrorOpensOneAlertAtATime()
+    {
+        var lines = CaptureLog();
+        using var server = new CecServer("CMDERR_UNHANDLED");
+        var log = NewLogServer();
+        log.EnqueueCommonLog("stage_start", new TapData { n = 1 });
+        Assert.True(Until(log, () => server.Hits == 1 && !log.IsSendingRequest, 300));
+        log.EnqueueCommonLog("stage_finish", new TapData { n = 2 });
+        Assert.True(Until(log, () => server.Hits == 2 && !log.IsSendingRequest, 300));
+
+        Assert.Equal(2, Count(lines, "FATAL - SERVER_BUG - CMDERR_UNHANDLED"));
+        Assert.Equal(1, Count(lines, "GameLog.LogServer:OpenL1ErrorAlert - FATAL"));
+        Assert.False(log.HasRetryInDelay);
+        UnityEngine.Object.Destroy(log.gameObject);
+        HostLoop.RunFrame();
+    }
+}

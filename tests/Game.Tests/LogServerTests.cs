@@ -1,10 +1,7 @@
 using System;
-using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using System.Net;
-using System.Text;
 using System.Text.Json.Nodes;
 using System.Threading;
 using FF.GameLog.Server;
@@ -71,39 +68,13 @@ public class LogServerTests
         HostLoop.RunFrame();
     }
 
-    /// <summary>A server that answers every call with the L1 envelope carrying the given cec.</summary>
-    sealed class CecServer : IDisposable
-    {
-        readonly HttpListener _listener = new HttpListener();
-        public int Hits;
-
-        public CecServer(string cec)
-        {
-            _listener.Prefixes.Add($"http://127.0.0.1:{TestRun.Port}/");
-            _listener.Start();
-            var body = Encoding.UTF8.GetBytes("{\"time\":1,\"cec\":\"" + cec + "\",\"em\":\"\"}");
-            new Thread(() =>
-            {
-                while (_listener.IsListening)
-                {
-                    HttpListenerContext ctx;
-                    try { ctx = _listener.GetContext(); } catch (Exception) { return; }
-                    new StreamReader(ctx.Request.InputStream).ReadToEnd();
-                    Interlocked.Increment(ref Hits);
-                    ctx.Response.OutputStream.Write(body, 0, body.Length);
-                    ctx.Response.Close();
-                }
-            }) { IsBackground = true }.Start();
-        }
-
-        public void Dispose() { try { _listener.Stop(); _listener.Close(); } catch (ObjectDisposedException) { } }
-    }
+    static TestRun.Responder CecServer(string cec) => TestRun.Responder.Json("{\"time\":1,\"cec\":\"" + cec + "\",\"em\":\"\"}");
 
     [Fact]
     public void ServerNotReadyIsRetriedFiveTimesFiveSecondsApartThenAlerts()
     {
         var lines = CaptureLog();
-        using var server = new CecServer("CMDERR_SERVER_NOT_READY");
+        using var server = CecServer("CMDERR_SERVER_NOT_READY");
         var log = NewLogServer();
         log.EnqueueCommonLog("stage_start", new TapData { n = 1 });
 
@@ -124,7 +95,7 @@ public class LogServerTests
     public void FatalCmdErrorOpensOneAlertAtATime()
     {
         var lines = CaptureLog();
-        using var server = new CecServer("CMDERR_UNHANDLED");
+        using var server = CecServer("CMDERR_UNHANDLED");
         var log = NewLogServer();
         log.EnqueueCommonLog("stage_start", new TapData { n = 1 });
         Assert.True(Until(log, () => server.Hits == 1 && !log.IsSendingRequest, 300));
@@ -133,6 +104,26 @@ public class LogServerTests
 
         Assert.Equal(2, Count(lines, "FATAL - SERVER_BUG - CMDERR_UNHANDLED"));
         Assert.Equal(1, Count(lines, "GameLog.LogServer:OpenL1ErrorAlert - FATAL"));
+        Assert.False(log.HasRetryInDelay);
+        UnityEngine.Object.Destroy(log.gameObject);
+        HostLoop.RunFrame();
+    }
+
+    [Fact]
+    public void OfflineSendIsParkedBehindAConnectionAlert()
+    {
+        var lines = CaptureLog();
+        using var server = CecServer("OK");
+        var log = NewLogServer();
+        Application.internetReachability = NetworkReachability.NotReachable;
+        try
+        {
+            log.EnqueueCommonLog("stage_start", new TapData { n = 1 });
+            HostLoop.RunFrames(200);
+        }
+        finally { Application.internetReachability = NetworkReachability.ReachableViaLocalAreaNetwork; }
+        Assert.Equal(0, server.Hits);
+        Assert.Equal(1, Count(lines, "GameLog.LogServer:OpenL1ErrorAlert - NO_CONNECTION, INTERNET_NOT_CONNECTED"));
         Assert.False(log.HasRetryInDelay);
         UnityEngine.Object.Destroy(log.gameObject);
         HostLoop.RunFrame();

@@ -1,6 +1,8 @@
 using System;
+using System.IO;
 using System.Net;
 using System.Net.Sockets;
+using System.Threading;
 
 /// <summary>The engine stand-in keeps the first StreamingAssets folder it finds, so the run's config (pointing at one
 /// port on 127.0.0.1) is written once, and every server a test starts listens on that port.</summary>
@@ -28,4 +30,38 @@ static class TestRun
 
     /// <summary>buildinfo.json loaded as GameInit.Awake does, and the config files in place.</summary>
     public static void Ready() => _ = Once;
+
+    /// <summary>For answers the server stand-in never gives (server errors, CDN headers): every request on the run's
+    /// port gets the same answer from <paramref name="answer"/>.</summary>
+    public sealed class Responder : IDisposable
+    {
+        readonly HttpListener _listener = new HttpListener();
+        public int Hits;
+
+        public Responder(Action<HttpListenerResponse> answer)
+        {
+            _listener.Prefixes.Add($"http://127.0.0.1:{Port}/");
+            _listener.Start();
+            new Thread(() =>
+            {
+                while (_listener.IsListening)
+                {
+                    HttpListenerContext ctx;
+                    try { ctx = _listener.GetContext(); } catch (Exception) { return; }
+                    new StreamReader(ctx.Request.InputStream).ReadToEnd();
+                    Interlocked.Increment(ref Hits);
+                    answer(ctx.Response);
+                    ctx.Response.Close();
+                }
+            }) { IsBackground = true }.Start();
+        }
+
+        public static Responder Json(string body) => new Responder(r =>
+        {
+            var b = System.Text.Encoding.UTF8.GetBytes(body);
+            r.OutputStream.Write(b, 0, b.Length);
+        });
+
+        public void Dispose() { try { _listener.Stop(); _listener.Close(); } catch (ObjectDisposedException) { } }
+    }
 }

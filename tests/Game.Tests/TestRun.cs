@@ -24,11 +24,14 @@ static class TestRun
     static object Setup()
     {
         Environment.SetEnvironmentVariable("UNITY_STREAMING_ASSETS", HostRun.RunStreamingAssets(HostRun.FindUp("StreamingAssets"), Port));
+        var persistent = Path.Combine(Path.GetTempPath(), "host-persistent-" + Port);
+        Directory.CreateDirectory(persistent);
+        Environment.SetEnvironmentVariable("UNITY_PERSISTENT_DATA", persistent);
         global::Build.LoadBuildInfo();
         return new object();
     }
 
-    /// <summary>buildinfo.json loaded as GameInit.Awake does, and the config files in place.</summary>
+    /// <summary>buildinfo.json loaded as GameInit.Awake does, the config files in place, PlayerPrefs kept for this run only.</summary>
     public static void Ready() => _ = Once;
 
     /// <summary>For answers the server stand-in never gives (server errors, CDN headers): every request on the run's

@@ -61,10 +61,12 @@ public class ChatFrameTests
             Assert.Equal("_/join:ko", ReadFrame(wire));
 
             var acks = Frame("_/login-ack").Concat(Frame("_/join-ack:ko")).ToArray();
-            wire.Write(acks, 0, 3);
+            // the first read ends two bytes short of the first frame's end
+            var cut = "_/login-ack".Length;
+            wire.Write(acks, 0, cut);
             wire.Flush();
             Thread.Sleep(50);
-            wire.Write(acks, 3, acks.Length - 3);
+            wire.Write(acks, cut, acks.Length - cut);
             Assert.True(Until(() => chat.IsChannelOpen("ko")), "the channel did not open");
 
             Assert.True(chat.SendChatMessage("ko", "hi"));

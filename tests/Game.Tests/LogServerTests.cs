@@ -50,20 +50,26 @@ public class LogServerTests
     static int Count(List<string> lines, string s) { lock (lines) return lines.Count(l => l.Contains(s)); }
 
     [Fact]
-    public void QueuedLogsGoToTheLogServerAsOneBatch()
+    public void GameLogsGoToTheLogServerAsOneBatchAndOneTimeLogsOnce()
     {
         var data = Path.Combine(HostRun.FindUp("tests"), "Game.Tests", "data", "start");
         using var server = new GameServer.GameServerStandIn(data, TestRun.Port).Start();
         var log = NewLogServer();
-        log.EnqueueCommonLog("stage_start", new TapData { n = 1 });
+        Contexts.sharedInstance.start.ReplaceStartBackendService(null, log, null);
+        PlayerPrefs.DeleteKey("GameLog/common_installed");
+
+        FF.GameLog.GameLog.Log(new FF.GameLog.LogData.common_installed("JP"), true);
+        FF.GameLog.GameLog.Log(new FF.GameLog.LogData.common_installed("KR"), true);
         log.EnqueueCommonLog("stage_finish", new TapData { n = 2 });
 
         Assert.True(Until(log, () => server.Logs.Count > 0 && !log.IsSendingRequest, 300), "no log post reached the server");
         HostLoop.RunFrames(20);
         Assert.Equal(new[] { "POST log/gamelog/sendCommons" }, server.Requests.Where(r => r.Contains("log/")).ToArray());
         var logs = JsonNode.Parse(server.Logs.Single())["prmFunc"]["logs"].AsArray();
-        Assert.Equal(new[] { "stage_start", "stage_finish" }, logs.Select(l => (string)l["name"]).ToArray());
+        Assert.Equal(new[] { "common_installed", "stage_finish" }, logs.Select(l => (string)l["name"]).ToArray());
+        Assert.Equal("JP", (string)JsonNode.Parse((string)logs[0]["datastr"])["country"]);
         Assert.Equal(2, (int)JsonNode.Parse((string)logs[1]["datastr"])["n"]);
+        Contexts.sharedInstance.start.ReplaceStartBackendService(null, null, null);
         UnityEngine.Object.Destroy(log.gameObject);
         HostLoop.RunFrame();
     }

@@ -45,8 +45,10 @@
          protected IEnumerator SetupGameDataAsync(string strJsFKData, string strAbJsFKData, TextData textData, string gdHash,
              string langCode, UnityAction<int, int> cbLoading)
          {
-             var gData = JsonUtility.FromJson<GameDataSO>(strJsFKData);
-             var gAbData = JsonUtility.FromJson<GameDataSO>(strAbJsFKData);
+             var gData = ScriptableObject.CreateInstance<GameDataSO>();
+             JsonUtility.FromJsonOverwrite(strJsFKData, gData);
+             var gAbData = ScriptableObject.CreateInstance<GameDataSO>();
+             JsonUtility.FromJsonOverwrite(strAbJsFKData, gAbData);
  
              // Bundle tables come first, then base tables, in generation order.
              gAbData.fileObjs.AddRange(gData.fileObjs);

@@ -33,7 +33,7 @@ public class StartFlowTests
     {
         Assert.True(HostRun.GameType("EntitasSystem") != null, "EntitasSystem is not in the build yet (build/NotYet.props)");
         var data = Path.Combine(HostRun.FindUp("tests"), "Game.Tests", "data", "start");
-        using var server = HostRun.Start(data, 0);
+        using var server = HostRun.Start(data, TestRun.Port); // the engine stand-in keeps the first StreamingAssets folder: the run's one port
 
         Assert.True(HostRun.RunUntil(() => LaunchState >= State("MainMenuViewReady"), 3000), "LaunchState stopped at " + LaunchState);
 

@@ -166,7 +166,7 @@ namespace UI.EquipSelect
             GameData.JsonObject.Gear dGear = Contexts.World.GetEntityWithWorldArmoryColdGearID(strColdGearUnitGuid).worldArmoryColdGearIDObj.GDGear;
             // Checked before the request, because applying the response changes the unit's gear
             // and would change the result.
-            bool replacing = unitE.hasUnitGear && (unitE.GetUnitGearGuidForPart(dGear.Part) != null);
+            bool replacing = unitE.GetUnitGearGuidForPart(dGear.Part) != null;
 
             SimpleNetwork.GetInstance().LockEncryptTrans("gear/putOnGearV2", delegate (L3FuncRes l3FuncRes)
             {
@@ -184,7 +184,7 @@ namespace UI.EquipSelect
                     {
                         // When replacing, the gear taken off comes back as gearUpdated and is
                         // recreated as an owned instance flagged as new.
-                        Contexts.WorldInstService.CreateWorldInstGear(funcRes.gearUpdated, bCheckNewItem: true);
+                        Contexts.WorldInstService.CreateWorldInstGear(funcRes.gearUpdated, isUserOwned: true);
                         unitE.SetUnitGear(dGear.part, funcRes.gearUpdated.guid);
                         ReplaceFinishedEvent?.Invoke();
                     }
@@ -213,7 +213,7 @@ namespace UI.EquipSelect
         {
             // Replace versus equip depends on whether the unit already had this part before the
             // request.
-            bool replacing = Contexts.World.GetEntityWithWorldUnitGuid(strUnitGuid).unitGear.Has(strGearPart);
+            bool replacing = Contexts.World.GetEntityWithWorldUnitGuid(strUnitGuid).GetUnitGearGuidForPart(strGearPart) != null;
 
             SimpleNetwork.GetInstance().LockEncryptTrans("gear/switchGear", delegate (L3FuncRes l3FuncRes)
             {

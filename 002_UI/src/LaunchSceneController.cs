@@ -9,7 +9,7 @@ public class LaunchSceneController : MonoBehaviour
     {
         // Enum order matters: any state after LoadGuide triggers the switch.
         if (Contexts.sharedInstance.start.startLaunchStateEntity.startLaunchState.Value >
-            eStartLaunchState.LoadGuide
+            Start.LaunchState.LoadConfig
             && !_sceneFinished)
         {
             FFScene.SceneHelper.Instance.StartSceneChange(gameObject.scene, NextSceneName);

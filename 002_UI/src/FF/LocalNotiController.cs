@@ -32,7 +32,7 @@ namespace FF
             if (pauseStatus)
             {
                 // Skips players who have not reached the start flow yet.
-                if (Contexts.Start.hasStartLaunchState == false || Contexts.Start.startLaunchState.Value < GameEnums.StartLaunchState.StartFlow)
+                if (Contexts.Start.hasStartLaunchState == false || Contexts.Start.startLaunchState.Value < global::Start.LaunchState.Started)
                     return;
                 
                 var agrees = Contexts.Start.startAccountAgrees.Agrees;

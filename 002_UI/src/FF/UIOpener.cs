@@ -123,6 +123,16 @@ namespace FF
             openUIService.OpenMessageBox(title, message, buttonFlag, callback);
         }
 
+        /// <summary>
+        /// Opens a one-button notice in the system popup; clickClose runs when it is clicked closed.
+        /// </summary>
+        public static UI.MsgPopup ShowNoticeAndClosePopup(string header, string content, UnityAction clickClose)
+        {
+            var systemPopup = UI.SystemPopup.Instance;
+            systemPopup.Open(header, content, UI.MsgPopup.ButtonFlag.OK, clickClose);
+            return systemPopup.PopupBase.GetChild(systemPopup.PopupBase.childCount - 1).GetComponent<UI.MsgPopup>();
+        }
+
         public static void OpenContTestUI(string menuID)
         {
             openUIService.OpenContTestUI(menuID);
@@ -323,6 +333,17 @@ namespace FF
         public static void OpenFirstPaymentEventWindow()
         {
             openUIService.OpenFirstPaymentEventWindow();
+        }
+    }
+
+    public static class FailedResponseExtensions
+    {
+        /// <summary>
+        /// The common answer of a window to a failed L3 response: the client error notice.
+        /// </summary>
+        public static void ProcessFailedResponseL3(this MonoBehaviour window)
+        {
+            UIOpener.OpenMessageBox("CLIERR_POPUP_TITLE", "CLIERR_POPUP_MSG_FATAL", UI.MsgPopup.ButtonFlag.OK);
         }
     }
 }

@@ -63,5 +63,11 @@ namespace FF
             // No callback is given, so UIOpener supplies an empty one.
             UIOpener.OpenMenuUI("ui_mailbox", "Mailbox");
         }
+
+        // 인시던트 던전 오픈
+        public static void Shortcut_DungeonIncident()
+        {
+            UIOpener.OpenMenuUI("ui_incident", "Dungeon");
+        }
     }
 }

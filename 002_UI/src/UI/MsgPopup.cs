@@ -268,6 +268,21 @@ namespace UI
             _messageText.SetText(message);
         }
 
+        public void SetMinimHW(float width, float height)
+        {
+            var rectTransform = (RectTransform)transform;
+            rectTransform.sizeDelta = Vector2.Max(rectTransform.sizeDelta, new Vector2(width, height));
+        }
+
+        public void SetCanvasOrderTo(int order)
+        {
+            var canvas = GetComponent<Canvas>();
+            if (!canvas)
+                canvas = gameObject.AddComponent<Canvas>();
+            canvas.overrideSorting = true;
+            canvas.sortingOrder = order;
+        }
+
         public void SetPreventAndroidBackButtonClose()
         {
             _preventAndroidBackButtonClose = true;

@@ -6,6 +6,9 @@ namespace UnityEngine
     [RequireComponent(typeof(RectTransform))]
     public class Canvas : Behaviour
     {
+        public bool overrideSorting { get; set; }
+        public int sortingOrder { get; set; }
+
         // Nothing is drawn; bringing canvases up to date means running their layouts.
         public static void ForceUpdateCanvases()
         {

@@ -438,14 +438,14 @@ namespace UI.Village.TrainStation
 
                         monoBehaviour.StartCoroutine(PlayAnimationAsync(bIsPlayTrainAnimation, funcRes1.addValuResults));
 
-                        // When some results were mailed instead of granted, every result's PRT id
-                        // is collected. This assumes every entry in the list is a PRT value.
-                        if (funcRes1.addValuResults.HasMailSent(Category.PRT))
+                        // When some results were mailed instead of granted, every result's unit id
+                        // is collected. This assumes every entry in the list is a UNT value.
+                        if (funcRes1.addValuResults.HasMailSent(Category.UNT))
                         {
                             List<string> recvIDs = new List<string>();
                             foreach (AddValuResult addValuResult in funcRes1.addValuResults)
                             {
-                                recvIDs.Add(addValuResult.valuObj.PRT.id);
+                                recvIDs.Add(addValuResult.valuObj.UNT.unitID);
                             }
 
                             GachaOverMaxRecruit.Instance.Execute(recvIDs);

@@ -28,7 +28,7 @@ public class StartFlowTests
 
     static int State(string name) => Convert.ToInt32(Enum.Parse(HostRun.GameType("Start.LaunchState"), name));
 
-    [Fact(Skip = "EntitasSystem and the flow's files are still in build/NotYet.props: they wait on other parts (Contexts.cs, WorldContext.*, LogicService, Views.Battle.BattleUnitView, FF.Message) that other helpers are bringing in")]
+    [Fact(Skip = "EntitasSystem and the flow's files are still in build/NotYet.props: InputSystems waits on the shop input systems (CrtMall2) and the BattleManager flag OpenVillageBuilding, UIBattle on MainTabToggleBar/MainTabPanel/UnitCard, BattleSystems on AttackSystems")]
     public void LaunchReachesTheLobby()
     {
         Assert.True(HostRun.GameType("EntitasSystem") != null, "EntitasSystem is not in the build yet (build/NotYet.props)");

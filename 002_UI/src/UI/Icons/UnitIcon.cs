@@ -60,7 +60,7 @@ namespace UI.Icons
 			return "IconComponent/Cover/Selected/SpeciallySelectedUnit";
 		}
 
-        public void Init(string unitID, int level, bool levelSynced, string buffSrc = null)
+        public void Init(string unitID, int level, bool levelSynced = false, string buffSrc = null)
         {
             base.Init();
 
@@ -131,7 +131,7 @@ namespace UI.Icons
 			UpdateFramePanel();
 
 			// The star count comes from the rarity's name, so the frame and stars always agree.
-			GameEnums.UnitRarity name = GameEnums.GradeConvert.UnitRarityToName(Rarity);
+			GameEnums.GradeName name = GameEnums.GradeConvert.UnitRarityToName(Rarity);
 			int starCount = GameEnums.GradeConvert.NameToUnitTranscendStarCount(name);
 			UpdateTranscendStars(starCount);
 		}

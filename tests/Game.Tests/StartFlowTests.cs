@@ -28,7 +28,7 @@ public class StartFlowTests
 
     static int State(string name) => Convert.ToInt32(Enum.Parse(HostRun.GameType("Start.LaunchState"), name));
 
-    [Fact(Skip = "EntitasSystem and the flow's files are still in build/NotYet.props: InputSystems waits on the shop input systems (CrtMall2) and the BattleManager flag OpenVillageBuilding, UIBattle on MainTabToggleBar/MainTabPanel/UnitCard, BattleSystems on AttackSystems")]
+    [Fact(Skip = "EntitasSystem is still in build/NotYet.props: it waits on UIBattle (M1OpenUIService -> UI.GearDetailInfoPopup), FF.GameInst (StoryPlayer) and BattleSystems (AttackSystems: Battle.Uryu, Young, AttackBounceSystem), parts other helpers are bringing in")]
     public void LaunchReachesTheLobby()
     {
         Assert.True(HostRun.GameType("EntitasSystem") != null, "EntitasSystem is not in the build yet (build/NotYet.props)");

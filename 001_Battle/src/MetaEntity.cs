@@ -5,9 +5,21 @@
 //------------------------------------------------------------------------------
 using Meta;
 
-public sealed partial class MetaEntity : Entitas.Entity {
+public sealed partial class MetaEntity : Entitas.Entity, IIdEntity {
 
     public IdComponent id { get { return (IdComponent)GetComponent(MetaComponentsLookup.Id); } }
+    public bool hasId { get { return HasComponent(MetaComponentsLookup.Id); } }
+
+    public void AddId(int newValue) {
+        var index = MetaComponentsLookup.Id;
+        var component = (IdComponent)CreateComponent(index, typeof(IdComponent));
+        component.Value = newValue;
+        AddComponent(index, component);
+    }
+
+    public void RemoveId() {
+        RemoveComponent(MetaComponentsLookup.Id);
+    }
 
     public void ReplaceId(int newValue) {
         var index = MetaComponentsLookup.Id;

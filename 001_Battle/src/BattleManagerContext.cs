@@ -26,7 +26,7 @@ public sealed class BattleManagerContext : Entitas.Context<BattleManagerEntity> 
     /// </summary>
     public BattleManagerContext()
         : base(
-            93,
+            BattleManagerComponentsLookup.TotalComponents,
             0,
             new Entitas.ContextInfo(
                 "BattleManager",

@@ -33,7 +33,7 @@ public sealed class StartContext : Entitas.Context<StartEntity> {
 
 	public StartContext()
 		: base(
-			44,
+			StartComponentsLookup.TotalComponents,
 			0,
 			new ContextInfo(
 				"Start",

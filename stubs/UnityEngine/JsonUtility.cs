@@ -113,7 +113,9 @@ namespace UnityEngine
             if (string.IsNullOrEmpty(json)) return null;
             if (typeof(MonoBehaviour).IsAssignableFrom(type) || typeof(ScriptableObject).IsAssignableFrom(type))
                 throw new ArgumentException("Cannot deserialize JSON to new instances of type '" + type.Name + ".'");
-            return JsonConvert.DeserializeObject(json, type, s_settings);
+            var obj = JsonConvert.DeserializeObject(json, type, s_settings);
+            ObjectCloner.FillSerializedDefaults(obj); // the serializer leaves no [Serializable] class field null
+            return obj;
         }
         public static void FromJsonOverwrite(string json, object objectToOverwrite)
         {

@@ -13,6 +13,7 @@ public class SessionJobTests : IDisposable
 {
     readonly GameServer.GameServerStandIn _server;
     readonly FF.Backend.FFGameServer _ffServer;
+    FF.Res.LoginMeta _session;
 
     /// <summary>The server component as EntitasSystem adds it, pointed at the stand-in as StartContext.SetServerMode
     /// does, and a session opened as LoginSystem opens it after player/login.</summary>
@@ -39,7 +40,7 @@ public class SessionJobTests : IDisposable
             l3 => player = FuncHelper.FuncResFromL3Res<FF.Res.PlayerCreate>(l3).account.players[0]);
         Bare("player/login", new FF.Param.PlayerLogin { guid = player.guid, accKey = player.accKey, langCode = "en" }, l3 =>
         {
-            var meta = FuncHelper.FuncResFromL3Res<FF.Res.PlayerLogin>(l3).loginRes.meta;
+            var meta = _session = FuncHelper.FuncResFromL3Res<FF.Res.PlayerLogin>(l3).loginRes.meta;
             _ffServer.SetupForSession(meta.guid, meta.sesKey, meta.seqNo, meta.lastActionDate);
         });
     }
@@ -84,5 +85,33 @@ public class SessionJobTests : IDisposable
         Assert.NotNull(world.GetEntityWithWorldSocialPlGaUID("pal")); // the friend's profile is queried next
         self.Destroy();
         friend.Destroy();
+    }
+
+    [Fact]
+    public void SeqNoCallsGoOneAtATimeAndAReplayedNumberFailsItsCallAndDropsTheQueuedOnes()
+    {
+        var log = new System.Collections.Generic.List<string>();
+        int Call(string name) => _ffServer.CallSeqNoAPI("friend/queryFriends", new FF.Param.FriendQueryFriends(), _ => log.Add(name + " ok"), _ => log.Add(name + " fail"));
+
+        // two calls queued at once go out one after the other, with increasing numbers (the stand-in refuses a gap)
+        Assert.Equal(_session.seqNo, Call("a1"));
+        Assert.Equal(_session.seqNo + 1, Call("a2"));
+        Assert.True(Frames(() => log.Count == 2), "the two calls were not answered");
+        Assert.Equal(new[] { "a1 ok", "a2 ok" }, log);
+
+        // the client counts again from a number the server has already taken (a session set up anew from a stale
+        // login): the replayed call fails, the one queued behind it is dropped unsent, and the queue moves on
+        _ffServer.SetupForSession(_session.guid, _session.sesKey, _session.seqNo + 1, _session.lastActionDate);
+        log.Clear();
+        Call("b");
+        Call("c");
+        Assert.True(Frames(() => log.Count == 2), "the replayed call was not answered");
+        Assert.Equal(new[] { "c fail", "b fail" }, log);
+        Assert.Equal(3, Sent("friend/queryFriends").Length);
+
+        log.Clear();
+        Assert.Equal(_session.seqNo + 2, Call("d"));
+        Assert.True(Frames(() => log.Count == 1), "the call after the replay was not answered");
+        Assert.Equal(new[] { "d ok" }, log);
     }
 }

@@ -97,8 +97,9 @@ namespace UnityEngine
         {
             GameObject go = target as GameObject ?? (target as Component)?.gameObject;
             if (go == null) return;
-            var root = go.transform.root.gameObject;
-            root.m_scene = SceneManagement.SceneManager.DontDestroyScene;
+            // as the engine: only a root object is kept across scene loads; a child's call only warns
+            if (go.transform.parent != null) { Debug.LogWarning("DontDestroyOnLoad only works for root GameObjects or components on root GameObjects."); return; }
+            go.m_scene = SceneManagement.SceneManager.DontDestroyScene;
         }
 
         // ---- Find ----

@@ -43,6 +43,8 @@ namespace Start
             _startContext.ReplaceStartLocationQueryState(LocationQueryState.Querying, null);
             _startContext.ReplaceStartJoinState(JoinState.Nothing, false);
             _startContext.ReplaceStartLoginState(LoginState.INIT, null);
+            // The one listener entity the world's badge systems register their Start listeners on.
+            _startContext.isStartListener = true;
 
             // The publisher's SDK bridge is made before the title, which shows its notice when the title is ready.
             JalsaViaSDKBase.InitNJSDK();

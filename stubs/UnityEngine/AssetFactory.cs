@@ -127,6 +127,21 @@ namespace UnityEngine
             return go;
         }
 
+        /// <summary>Adds a component of compType to go (a placeholder's child), its unset serialized fields filled with blank children.</summary>
+        public static Component AddFilled(GameObject go, Type compType)
+        {
+            if (NeedsRect(compType) && !(go.transform is RectTransform)) go.AddComponent<RectTransform>();
+            var c = go.GetComponent(compType) ?? go.AddComponent(compType);
+            FillBlanks(c, go, 0);
+            return c;
+        }
+
+        static Component Ancestor(Transform t, Type type)
+        {
+            for (; t != null; t = t.parent) if (t.GetComponent(type) is Component a) return a;
+            return null;
+        }
+
         static bool NeedsRect(Type t)
         {
             foreach (RequireComponent r in t.GetCustomAttributes(typeof(RequireComponent), true))
@@ -139,13 +154,15 @@ namespace UnityEngine
         // unset serialized fields of Component/GameObject types (and arrays/lists of them stay empty) get blank children
         static void FillBlanks(Component c, GameObject owner, int depth)
         {
-            if (depth > 1) return;
+            if (depth > 6) return;
             foreach (var f in ObjectCloner.FieldsOf(c.GetType()))
             {
                 if (!ObjectCloner.IsProjectType(f.DeclaringType)) continue;
                 var ft = f.FieldType;
-                if (!(ft == typeof(GameObject) || typeof(Component).IsAssignableFrom(ft))) continue;
                 if (f.GetValue(c) is Object o && !Object.IsNull(o)) continue;
+                // a data asset the scene points at: a blank one
+                if (typeof(ScriptableObject).IsAssignableFrom(ft) && !ft.IsAbstract) { f.SetValue(c, MakeScriptable(ft, f.Name)); continue; }
+                if (!(ft == typeof(GameObject) || typeof(Component).IsAssignableFrom(ft))) continue;
                 if (ft == typeof(Transform) || ft == typeof(RectTransform) || ft == typeof(Component))
                 {
                     var child0 = new GameObject(f.Name, ft == typeof(RectTransform) || owner.transform is RectTransform ? new[] { typeof(RectTransform) } : null);
@@ -153,6 +170,8 @@ namespace UnityEngine
                     f.SetValue(c, ft == typeof(GameObject) ? (object)child0 : child0.transform);
                     continue;
                 }
+                // a class that points at its own kind above it (a parent, a manager) gets that one
+                if (ft != typeof(GameObject) && ObjectCloner.IsProjectType(ft) && Ancestor(owner.transform, ft) is Component up) { f.SetValue(c, up); continue; }
                 var child = new GameObject(f.Name, owner.transform is RectTransform ? new[] { typeof(RectTransform) } : null);
                 child.transform.SetParent(owner.transform, false);
                 if (ft == typeof(GameObject)) { f.SetValue(c, child); continue; }

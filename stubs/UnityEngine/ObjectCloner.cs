@@ -75,6 +75,7 @@ namespace UnityEngine
                 try
                 {
                     var v = f.GetValue(obj);
+                    if (v is System.Collections.IList items) { foreach (var e in items) if (e != null && !e.GetType().IsValueType && !(e is string) && !(e is Object)) FillSerializedDefaults(e, depth + 1); continue; }
                     if (v != null) { if (!ft.IsValueType && !(v is string) && !(v is System.Collections.IEnumerable)) FillSerializedDefaults(v, depth + 1); continue; }
                     if (ft == typeof(string)) f.SetValue(obj, "");
                     else if (ft.IsArray) f.SetValue(obj, Array.CreateInstance(ft.GetElementType(), 0));

@@ -96,15 +96,20 @@ namespace UnityEngine.SceneManagement
 
         public static void LoadScene(string sceneName) => LoadScene(sceneName, LoadSceneMode.Single);
         public static void LoadScene(int sceneBuildIndex) => LoadScene(NameOf(sceneBuildIndex), LoadSceneMode.Single);
-        public static void LoadScene(string sceneName, LoadSceneMode mode) => LoadSceneAsync(sceneName, mode);
+        public static void LoadScene(string sceneName, LoadSceneMode mode)
+        {
+            var op = new AsyncOperation();
+            PlayerLoop.s_nextFrame.Add(() => Build(sceneName, mode, op));
+        }
         public static void LoadScene(int sceneBuildIndex, LoadSceneMode mode) => LoadScene(NameOf(sceneBuildIndex), mode);
         public static AsyncOperation LoadSceneAsync(string sceneName) => LoadSceneAsync(sceneName, LoadSceneMode.Single);
         public static AsyncOperation LoadSceneAsync(int sceneBuildIndex) => LoadSceneAsync(NameOf(sceneBuildIndex), LoadSceneMode.Single);
         public static AsyncOperation LoadSceneAsync(int sceneBuildIndex, LoadSceneMode mode) => LoadSceneAsync(NameOf(sceneBuildIndex), mode);
         public static AsyncOperation LoadSceneAsync(string sceneName, LoadSceneMode mode)
         {
+            // an async load reads the scene for a frame and activates it on the frame after
             var op = new AsyncOperation();
-            PlayerLoop.s_nextFrame.Add(() => Build(sceneName, mode, op));
+            PlayerLoop.s_nextFrame.Add(() => PlayerLoop.s_nextFrame.Add(() => Build(sceneName, mode, op)));
             return op;
         }
 

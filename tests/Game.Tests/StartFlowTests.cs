@@ -28,14 +28,27 @@ public class StartFlowTests
 
     static int State(string name) => Convert.ToInt32(Enum.Parse(HostRun.GameType("Start.LaunchState"), name));
 
-    [Fact(Skip = "EntitasSystem is still in build/NotYet.props: it waits on UIBattle (M1OpenUIService -> UI.GearDetailInfoPopup), FF.GameInst (StoryPlayer) and BattleSystems (AttackSystems: Battle.Uryu, Young, AttackBounceSystem), parts other helpers are bringing in")]
+    [Fact]
     public void LaunchReachesTheLobby()
     {
         Assert.True(HostRun.GameType("EntitasSystem") != null, "EntitasSystem is not in the build yet (build/NotYet.props)");
         var data = Path.Combine(HostRun.FindUp("tests"), "Game.Tests", "data", "start");
         using var server = HostRun.Start(data, TestRun.Port); // the engine stand-in keeps the first StreamingAssets folder: the run's one port
+        try { Launch(server); }
+        finally
+        {
+            // the game quits: its objects go, and the contexts are emptied for the tests after this one
+            HostLoop.Shutdown();
+            foreach (var go in UnityEngine.Object.FindObjectsOfType<GameObject>()) if (go.transform.parent == null) UnityEngine.Object.DestroyImmediate(go);
+            ((dynamic)Contexts).Reset();
+        }
+    }
 
-        Assert.True(HostRun.RunUntil(() => LaunchState >= State("MainMenuViewReady"), 3000), "LaunchState stopped at " + LaunchState);
+    static void Launch(GameServer.GameServerStandIn server)
+    {
+        HostRun.RunFrames(5); // EntitasSystem.Start sets the first launch state
+        Assert.True(HostRun.RunUntil(() => LaunchState >= State("MainMenuViewReady"), 30000), "LaunchState stopped at " + LaunchState);
+        HostRun.RunFrames(10);
 
         // account, server list, title touch, login, and the world's first queries reached the stand-in
         foreach (var call in new[] { "ff/account/create", "ff/account/access", "ff/player/create", "ff/login/serverInfo", "ff/login/saveServer", "ff/player/login", "ff/friend/queryFriends" })
@@ -46,11 +59,11 @@ public class StartFlowTests
         Assert.True((bool)Member(World, "hasWorldMainDungeonZone"));
         Assert.True((bool)Member(World, "hasWorldWorldInstService"));
 
-        // the lobby UI started, and the idle battle's systems were created
-        Assert.NotNull(UnityEngine.Object.FindObjectOfType(HostRun.GameType("UIBattle")));
+        // the lobby UI started (its Start ends by handing the open-UI service to UIOpener), and the idle battle's
+        // systems were created and switched on by the tutorial starter
+        Assert.NotNull(HostRun.GameType("FF.UIOpener").GetField("openUIService", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null));
         var entitas = UnityEngine.Object.FindObjectOfType(HostRun.GameType("EntitasSystem"));
-        var battles = (IDictionary)Member(entitas, "_battlePlaySystems");
-        Assert.True(battles.Contains("IdleBattle"));
-        HostLoop.Shutdown();
+        Assert.True(((IDictionary)Member(entitas, "_battlePlaySystems")).Contains("IdleBattle"));
+        Assert.True((bool)((IDictionary)Member(entitas, "_battlePlaySystemActivated"))["IdleBattle"]);
     }
 }

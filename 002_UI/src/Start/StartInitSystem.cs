@@ -50,6 +50,8 @@ namespace Start
             JalsaViaSDKBase.InitNJSDK();
 
             _startContext.SetServerMode(Contexts.Meta.LocalConfigService.LocalConfig.defaultServerMode);
+            // The fonts of the config's language, before the first scene's texts wake.
+            Contexts.Meta.FontService.Load(Contexts.Meta.LocalConfigService.GetLanguageCode());
             _startContext.startAccInfoService.accInfoLoad.LoadAccInfo();
         }
 

@@ -50,10 +50,9 @@ public partial class AbyssBattleStateVictoryTransitionOnExitSystem
         
         if (e.btlMgrStateTransition.TransitTo == BattleState.Reset)
         {
-            // The command sent depends on this being the first play of the level (above the level
-            // reached in the current abyss).
+            // The victory's finish, the command AbyssBattleUI waits for (the defeat sends finishInfiDgn/resetInfiDgn).
             var abyss = Contexts.World.worldInfiDgnAbyss;
-            var apiCmd = _battleManagerContext.btlMgrRoomInfo.RoomLevel > abyss.Level ? $"infiDgn/finishInfiDgn" : $"infiDgn/resetInfiDgn";
+            var apiCmd = "infidgn/finishBattleV2";
             var param = new FF.Param.InfiDgnFinishBattle { abyssNo = abyss.Number, level = _battleManagerContext.btlMgrRoomInfo.RoomLevel, skipped = false, victory = true };
 
             // Back to first evo

@@ -210,7 +210,7 @@ public class DungeonTests : IDisposable, IBtlMgrEventAnyIdleBattleTeardownedList
     }
 
     [Fact] // J14
-    public void AbyssFloorAboveTheReachedOneFinishesTheAbyssWithItsLevel()
+    public void AbyssVictoryFinishesTheFloorWithItsLevelForTheBattleUI()
     {
         Contexts.World.ReplaceWorldInfiDgnAbyss(2, 4);
         var res = Call<FF.Param.InfiDgnStartBattle, FF.Res.InfiDgnStartBattle>("infiDgn/startBattle", new FF.Param.InfiDgnStartBattle { abyssNo = 2, level = 5 });
@@ -221,9 +221,9 @@ public class DungeonTests : IDisposable, IBtlMgrEventAnyIdleBattleTeardownedList
 
         InBattle("AbyssBattle");
         var finished = Leave(bm, new AbyssBattleStateVictoryTransitionOnExitSystem(bm), BattleState.Victory, BattleState.Reset);
-        Assert.Equal("infiDgn/finishInfiDgn", finished.ApiCmd);
+        Assert.Equal("infidgn/finishBattleV2", finished.ApiCmd);
         Assert.Equal(5, ((FF.Res.InfiDgnFinishBattle)finished.Res).roomLevel);
-        Assert.Contains("infiDgn/finishInfiDgn", Proxied());
+        Assert.Contains("infidgn/finishBattleV2", Proxied()); // what AbyssBattleUI waits for
     }
 
     [Fact] // J15
@@ -315,12 +315,16 @@ public class DungeonTests : IDisposable, IBtlMgrEventAnyIdleBattleTeardownedList
     }
 
     [Fact]
-    public void AbyssFloorAtOrBelowTheReachedOneResetsTheAbyss()
+    public void AbyssDefeatFinishesAFloorAboveTheReachedOneAndResetsOnAnyOther()
     {
         Contexts.World.ReplaceWorldInfiDgnAbyss(2, 4);
         var bm = InBattle("AbyssBattle");
+        var system = new AbyssBattleStateDefeatTransitionOnExitSystem(bm);
         bm.ReplaceBtlMgrRoomInfo("R_ABY", 0, 4, null);
-        Assert.Equal("infiDgn/resetInfiDgn", Leave(bm, new AbyssBattleStateVictoryTransitionOnExitSystem(bm), BattleState.Victory, BattleState.Reset).ApiCmd);
+        Assert.Equal("infiDgn/resetInfiDgn", Leave(bm, system, BattleState.Defeat, BattleState.Reset).ApiCmd);
+        bm.RemoveBtlMgrEntryBattleFinishedRes(); // as the teardown does
+        bm.ReplaceBtlMgrRoomInfo("R_ABY", 0, 5, null);
+        Assert.Equal("infiDgn/finishInfiDgn", Leave(bm, system, BattleState.Defeat, BattleState.Reset).ApiCmd);
     }
 
     [Fact]

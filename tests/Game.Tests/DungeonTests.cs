@@ -328,10 +328,14 @@ public class DungeonTests : IDisposable, IBtlMgrEventAnyIdleBattleTeardownedList
     }
 
     [Fact]
-    public void EclipseStartNeedsTheMoonStonesAndOnlyAClosedContentReachesTheFailureCallback()
+    public void EclipseStartNeedsItsStonesAndOnlyAClosedContentReachesTheFailureCallback()
     {
         Contexts.World._SetCrnBaseForWIService(CrnType.crystal, 1, 0, 0);
-        Assert.Throws<FFException>(() => Contexts.World.CallEclipseStart(GradeName.Rare, false, res => { }, fec => { }));
+        Assert.Equal("Not enough MoonStone for eclipse", Assert.Throws<FFException>(() => Contexts.World.CallEclipseStart(GradeName.Rare, false, res => { }, fec => { })).Message);
+        // clearing at once takes the grade's AutoClearWaveCount of ECLIPSE_AUTO_CLEAR_ITEM_ID
+        Contexts.World._SetCrnBaseForWIService(CrnType.crystal, 2, 0, 0);
+        Contexts.World._SetCrnBaseForWIService(CrnType.essence, 1, 0, 0);
+        Assert.Equal("Not enough AutoClear Item for eclipse", Assert.Throws<FFException>(() => Contexts.World.CallEclipseStart(GradeName.Rare, true, res => { }, fec => { })).Message);
         HostLoop.RunFrames(3);
         Assert.Empty(S.Sent("tdEclipse/startEclipse"));
 

@@ -213,7 +213,7 @@ public class DungeonTests : IDisposable, IBtlMgrEventAnyIdleBattleTeardownedList
     public void AbyssVictoryFinishesTheFloorWithItsLevelForTheBattleUI()
     {
         Contexts.World.ReplaceWorldInfiDgnAbyss(2, 4);
-        var res = Call<FF.Param.InfiDgnStartBattle, FF.Res.InfiDgnStartBattle>("infiDgn/startBattle", new FF.Param.InfiDgnStartBattle { abyssNo = 2, level = 5 });
+        var res = Call<FF.Param.InfiDgnStartBattle, FF.Res.InfiDgnStartBattle>("infidgn/startBattle", new FF.Param.InfiDgnStartBattle { abyssNo = 2, level = 5 });
         var bm = Contexts.BattleManager("AbyssBattle");
         bm.BattleStart("AbyssBattle", res, null, this);
         AssertStarted("AbyssBattle", "R_ABY");

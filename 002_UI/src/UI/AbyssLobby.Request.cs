@@ -5,7 +5,7 @@ namespace UI
 {
     /// <summary>
     /// Enters the abyss floor: the party power is checked against the floor's enemy power limit
-    /// as the zone popup does, then "infiDgn/startBattle" is sent for the abyss and floor.
+    /// as the zone popup does, then "infidgn/startBattle" is sent for the abyss and floor.
     /// OnResStartBattle starts the battle with this lobby as the idle-teardown listener.
     /// </summary>
     public partial class AbyssLobby
@@ -24,7 +24,7 @@ namespace UI
 
             isBattleEnterable = true;
             var param = new FF.Param.InfiDgnStartBattle() { abyssNo = _abyssNumber, level = _abyssFloorNumber };
-            Contexts.Start.Server.CallSeqNoAPI("infiDgn/startBattle", param, OnResStartBattle);
+            Contexts.Start.Server.CallSeqNoAPI("infidgn/startBattle", param, OnResStartBattle);
         }
     }
 }

@@ -77,9 +77,8 @@ namespace FF
                 sidArray.SetValue(server.server_id, i++);
                 serverInfoDic.Add(server.server_id, server);
 
-                // The newest-server fallback runs only when no login picked a server, since a
-                // login sets lastSid to a value other than 0.
-                if (lastSid == 0 && lastTime < server.iOpenTime)
+                // The newest-server fallback runs only when there is no login to pick a server.
+                if (loginInfos.Count == 0 && lastTime < server.iOpenTime)
                 {
                     lastTime = server.iOpenTime;
                     lastSid = server.server_id;

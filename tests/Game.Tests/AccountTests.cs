@@ -202,27 +202,40 @@ public class AccountTests
         public void OnMHIAPPurchaseFailure() => Seen.Add("failure");
     }
 
-    // J25 (Q4): the server creates the order and the SDK is asked to pay, but no payment ever comes back; the store
-    // wrapper refuses a purchase while the store is not set up, and even an opened store (a test's own call) refuses it.
+    // J25 (Q4): the product popup's buy button has the server create the order and asks the SDK to pay; no payment
+    // ever comes back, so the purchase never completes and its loading UI stays up. The store wrapper refuses a
+    // purchase while the store is not set up, and even an opened store (a test's own call) refuses it.
     [Fact]
     public void ARealMoneyPurchaseIsOrderedButNeverPaidOrGranted()
     {
         using var s = new TestSession("account");
         var prd = new GameData.JsonObject.ShopPrd { id = "prd_gem_60", priceInApp = "gem_60" };
-        var sdk = JalsaViaSDKBase.InitNJSDK();
-        InAppCreatePurchaseV3 order = null;
-        bool paid = false, payFailed = false, refused = false;
-        UI.Shop.ShopUtil.CallCreateInAppPurchase(null, prd, res =>
+        JalsaViaSDKBase.InitNJSDK();
+        if (GameInst.EventManager == null) new GameObject("EventManager").AddComponent<EventManager>();
+        var panel = UnityEngine.Object.Instantiate(AssetFactory.MakePrefab("M1LoadingUIPanel", typeof(UI.M1LoadingUIPanel))).GetComponent<UI.M1LoadingUIPanel>();
+        var info = UnityEngine.Object.Instantiate(AssetFactory.MakePrefab("M1ProductInfo", typeof(UI.Shop.MarketTab_02.M1ProductInfo))).GetComponent<UI.Shop.MarketTab_02.M1ProductInfo>();
+        HostLoop.RunFrames(1);
+        UIOpener.SetOpenUIService(new M1OpenUIService(null, null, null, null, panel));
+        typeof(UI.Shop.MarketTab_02.ProductInfo).GetField("_gdShopPrd", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(info, prd); // as Initialize sets it
+        bool completed = false;
+        info.PurchaseCompletedEvent += (o, e) => completed = true;
+        try
         {
-            order = res;
-            sdk.PayNJSDK(res.param.product_id, res.status, res.param.amount.ToString(), res.param.month_pay_amount.ToString(),
-                res.param.pay_url, res.param.order_id, () => paid = true, () => payFailed = true, "");
-        }, fec => refused = true, () => refused = true);
-        Assert.True(TestSession.Frames(() => order != null || refused), "inApp/createPurchaseV3 was not answered");
-        Assert.Equal("ord-1", order.param.order_id);
-        HostLoop.RunFrames(30);
-        Assert.False(paid);
-        Assert.False(payFailed);
+            info.OnClickPurchaseButton();
+            Assert.True(panel.IsOpenedLoadingUIExists("shop/buyPrd/inApp"));
+            Assert.True(TestSession.Frames(() => s.Sent("inApp/createPurchaseV3").Length == 1 && !s.FFServer.IsSendingRequest), "inApp/createPurchaseV3 was not sent");
+            HostLoop.RunFrames(30);
+            Assert.False(completed);
+            Assert.True(panel.IsOpenedLoadingUIExists("shop/buyPrd/inApp"));
+            Assert.Equal("ord-1", typeof(UI.Shop.MarketTab_02.M1ProductInfo).GetField("m_order_id", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(info));
+        }
+        finally
+        {
+            UIOpener.SetOpenUIService(null);
+            UnityEngine.Object.Destroy(info.gameObject);
+            UnityEngine.Object.Destroy(panel.gameObject);
+            HostLoop.RunFrame();
+        }
 
         var events = new PurchaseEvents();
         MHIAPStoreListener.InitializeStore();

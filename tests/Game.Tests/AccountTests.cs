@@ -149,12 +149,16 @@ public class AccountTests
             // UIBattle's logout first clears every battle, one frame apart
             var events = Contexts.World.GetGroup(WorldMatcher.WorldBattleStatusChangedEvent);
             var before = new HashSet<WorldEntity>(events.GetEntities());
+            Contexts.Battle("IdleBattle").CreateEntity();
+            Contexts.BattleManager("MainBattle").CreateEntity();
             bool cleared = false;
             s.FFServer.StartCoroutine(Run(UIBattle.ClearBattleContexts(), () => cleared = true));
             Assert.True(TestSession.Frames(() => cleared), "the battles were not cleared");
             var offs = events.GetEntities().Where(e => !before.Contains(e)).OrderBy(e => e.creationIndex).ToArray();
             Assert.Equal(GameConsts.BattleNameConst.BattleNames, offs.Select(e => e.worldBattleStatusChangedEvent.BattleName));
             Assert.All(offs, e => Assert.False(e.worldBattleStatusChangedEvent.Activate));
+            Assert.Equal(0, Contexts.Battle("IdleBattle").count);
+            Assert.Equal(0, Contexts.BattleManager("MainBattle").count);
 
             JalsaViaSDKBase.InitNJSDK().LogoutGame();
             Assert.True(TestSession.Frames(() => FFScene.SceneHelper.Instance.LastLoadedSceneName == "Launch1Scene"), "the logout did not reboot");

@@ -127,6 +127,25 @@ public class AccountTests
         UnityEngine.Object.Destroy(popup.gameObject);
     }
 
+    // J4 rule (AccServiceAgreementPopup): the popup accepts every agreement at once and hides itself; half a second
+    // later the agreements are stored, next to the key of an earlier e-mail check, and the consent flow goes on.
+    [Fact]
+    public void TheServiceAgreementPopupAcceptsEveryAgreementAndKeepsTheMailKey()
+    {
+        TestRun.Ready();
+        if (!Contexts.sharedInstance.meta.hasMetaTextService) Contexts.sharedInstance.meta.ReplaceMetaTextService(new Meta.TextService());
+        Contexts.Start.ReplaceStartAccPolicyInfo("mailkey-1", null);
+        var popup = UnityEngine.Object.Instantiate(AssetFactory.MakePrefab("AccServiceAgreementPopup", typeof(UI.Popup.AccServiceAgreementPopup))).GetComponent<UI.Popup.AccServiceAgreementPopup>();
+        bool next = false;
+        popup.Build(new UnityEngine.Events.UnityAction(() => next = true));
+        Assert.False(popup.gameObject.activeSelf);
+        Assert.True(TestSession.Frames(() => next), "the agreements were not taken");
+        var info = Contexts.Start.startAccPolicyInfo;
+        Assert.Equal("mailkey-1", info.certificateRandomKey);
+        Assert.True(info.agrees.service && info.agrees.policy && info.agrees.push && info.agrees.pushnight);
+        UnityEngine.Object.Destroy(popup.gameObject);
+    }
+
     // J8: the lobby's logout clears the battles, the SDK's logout stops the backends (chat channels dropped) and
     // reboots into Launch1Scene; back at the title the session's player is gone and the state is InTitle.
     [Fact]

@@ -19,6 +19,8 @@ namespace UI.Popup
 		public override void Build(params object[] _params)
 		{
 			this.popupCallback = (_params[0] as UnityAction);
+			// Hidden before the list is filled: hiding clears the list (OnDisable).
+			base.gameObject.SetActive(false);
 			this.toggleInfos.Clear();
 			this.toggleInfos.AddRange(new List<AccServiceAgreementPopup.ToggleInfo>
 			{
@@ -30,12 +32,11 @@ namespace UI.Popup
 			// Build accepts everything at once and hides the popup, so the agreements are in place
 			// without the user touching a toggle.
 			this.OnClickAllClickAndStart();
-			base.gameObject.SetActive(false);
 		}
 
 		/// <summary>
-		/// The toggle list is emptied whenever the object is disabled, including by Build's own
-		/// SetActive(false), so the popup needs another Build before its handlers work.
+		/// The toggle list is emptied whenever the object is disabled, so the popup needs another
+		/// Build before its handlers work.
 		/// </summary>
 		private void OnDisable()
 		{

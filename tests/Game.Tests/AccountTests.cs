@@ -160,7 +160,7 @@ public class AccountTests
         chat.EnsureChannels(s.Login.guid, s.Login.sesKey, new[] { new FENVOLIA.Backend.Chat.ChannelInfo(serverChat, serverChat.ChannelID) });
         Assert.NotNull(chat.GetChannelStatusForChannel(serverChat.ChannelID));
         if (!Contexts.sharedInstance.meta.hasMetaTimeService) Contexts.sharedInstance.meta.ReplaceMetaTimeService(new Meta.UnityTimeService());
-        if (!FFScene.SceneHelper.Instance) new GameObject("SceneHelper").AddComponent<FFScene.SceneHelper>();
+        var sceneHelper = FFScene.SceneHelper.Instance ? null : new GameObject("SceneHelper").AddComponent<FFScene.SceneHelper>();
         var builder = SceneManager.SceneBuilder;
         SceneManager.SceneBuilder = null; // Launch1Scene is loaded empty: the reboot itself is the launch test's
         try
@@ -189,6 +189,7 @@ public class AccountTests
         {
             SceneManager.SceneBuilder = builder;
             UnityEngine.Object.Destroy(chat.gameObject);
+            if (sceneHelper) UnityEngine.Object.Destroy(sceneHelper.gameObject); // the host's scene makes its own
         }
 
         // from the battle scene back to the loading scene (EntitasSystem.ProcSceneChange): the title again
@@ -209,6 +210,8 @@ public class AccountTests
         Assert.False(start.hasStartPlayerInst);
         Assert.False(start.hasStartAccountPlayers);
         UnityEngine.Object.Destroy(entitas);
+        if (SceneManager.GetSceneByName("Launch1Scene").isLoaded) SceneManager.UnloadSceneAsync("Launch1Scene");
+        HostLoop.RunFrame();
     }
 
     static System.Collections.IEnumerator Run(System.Collections.IEnumerator inner, Action done)

@@ -254,6 +254,14 @@ public class AccountTests
             Assert.False(completed);
             Assert.True(panel.IsOpenedLoadingUIExists("shop/buyPrd/inApp"));
             Assert.Equal("ord-1", typeof(UI.Shop.MarketTab_02.M1ProductInfo).GetField("m_order_id", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(info));
+
+            // a payment report from the SDK (the test's own call: the stand-in never pays) only has the order polled;
+            // while the server's order status is not "finished" nothing is granted and the loading UI stays
+            FF.QKCoroutiner.SetCoroutiner(s.FFServer); // as GameInit sets itself
+            ((JalsaViaSDKAndroid)JalsaViaSDKBase.Instance).PayCallBack((int)JalsaViaSDKCode.CODE_PAY_SUCCESS, "");
+            Assert.True(TestSession.Frames(() => s.Sent("shop/orderStatusReq").Length >= 2), "the order was not polled");
+            Assert.False(completed);
+            Assert.True(panel.IsOpenedLoadingUIExists("shop/buyPrd/inApp"));
         }
         finally
         {

@@ -12,8 +12,8 @@ using UnityEngine.SceneManagement;
 using Xunit;
 
 // J4 consent, J5 server choice, J8 logout, J25 billing, J41 test-build automation: through the game's own calls
-// (StartContext, WorldContext, StartInitSystem, the SDK bridge, ShopUtil, the IAP wrapper, the play bot) against
-// the server stand-in on tests/Game.Tests/data/account (and account/refused for the refusals).
+// (StartContext, WorldContext, StartInitSystem, the consent popups, the SDK bridge, the product popup, the IAP wrapper,
+// the play bot) against the server stand-in on tests/Game.Tests/data/account (account/refused for the refusals).
 [Collection("Engine")]
 public class AccountTests
 {

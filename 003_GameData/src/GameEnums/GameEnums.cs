@@ -191,7 +191,7 @@ namespace GameEnums
         EXTERMINATION,
         DEFEAT_RESULT_START,
         Reset = Restart,
-        Battle = Combat,
+        Battle = Ready,
         Initial = Boot,
         Finalize = Teardown,
         VICTORY = Victory,

@@ -1,7 +1,8 @@
 // Stand-in for the game's server, its data host and log server (not rebuilt): a plain HTTP server on 127.0.0.1.
 // POST /ff/{ctrl}/{func}: the API, answered in the envelope the client decodes (L1CmdResMin/L2ApiResMin/L3FuncResMin).
 // The run's input is the data folder: {ctrl}/{func}.json gives the funcRes body of a call; the stand-in computes what
-// it must (accounts and players it created, session keys, sequence numbers, time). GET /gd/...: game-data files from
+// it must (accounts and players it created, session keys, sequence numbers, time); planRes.json, when given, is the
+// plan sent with every answer. GET /gd/...: game-data files from
 // {data}/gd. POST /log/...: log posts, kept in Logs.
 using System;
 using System.Collections.Concurrent;
@@ -31,6 +32,8 @@ namespace GameServer
         public string BaseUrl => $"http://127.0.0.1:{Port}/";
         /// <summary>Every request, in order: "POST ff/account/access", "GET gd/cli/h1.json" ...</summary>
         public ConcurrentQueue<string> Requests { get; } = new ConcurrentQueue<string>();
+        /// <summary>The prmFunc of every API call, in order: ("message/delMsgs", "{\"msgGUIDs\":[...]}") ...</summary>
+        public ConcurrentQueue<(string Cmd, string PrmFunc)> Calls { get; } = new ConcurrentQueue<(string, string)>();
         /// <summary>Bodies of the log server's posts.</summary>
         public ConcurrentQueue<string> Logs { get; } = new ConcurrentQueue<string>();
         public Action<string> Trace = s => Console.WriteLine(s);
@@ -148,6 +151,7 @@ namespace GameServer
         {
             var req = string.IsNullOrEmpty(body) ? new JsonObject() : (JsonObject)JsonNode.Parse(body);
             var prm = req["prmFunc"] as JsonObject ?? new JsonObject();
+            Calls.Enqueue((cmd, prm.ToJsonString()));
             lock (_lock)
             {
                 // A session call must name a live session; a sequenced call must carry the next number.
@@ -186,7 +190,10 @@ namespace GameServer
                         }
                         break;
                 }
-                return Envelope(res, seqPlayer).ToJsonString();
+                var env = Envelope(res, seqPlayer);
+                // The plan (the opera hash of each time span) goes with every answer when the run gives one (planRes.json).
+                if (FuncData("planRes") is JsonObject plan) env["planRes"] = plan;
+                return env.ToJsonString();
             }
         }
 

@@ -10,11 +10,11 @@ using UnityEngine;
 using World.Message;
 using Xunit;
 
-// J33 mailbox: test mails arrive in a server answer (the account cheat "send a test mail to myself"), the mailbox
-// (005_UI UI.Mailbox) reads one, receives one, receives all and deletes the finished ones, through the game's server
-// component against the server stand-in (data/mail); the world's message and message-state entities keep the result.
-[Collection("Engine")]
-public class MailTests : IDisposable
+// J33 mailbox: test mails arrive in a server answer (the account cheat "send a test mail to myself"); the mailbox
+// (005_UI UI.Mailbox, opened with UIOpener as the menus open it) reads one, receives one, receives all and deletes the
+// finished ones, through the game's server component against the server stand-in (data/mail); the world's message
+// and message-state entities keep the result.
+public abstract class MailFixture : IDisposable
 {
     /// <summary>Runs the systems as EntitasSystem.Update does, once a frame.</summary>
     public class Frames : MonoBehaviour
@@ -23,22 +23,23 @@ public class MailTests : IDisposable
         void Update() { Systems.Execute(); Systems.Cleanup(); }
     }
 
-    readonly TestSession S = new TestSession("mail");
+    protected readonly TestSession S;
+    protected readonly ToastMessage Toast;
+    protected readonly M1LoadingUIPanel Loading;
+    protected readonly MailInfoCreateHelper Helper = new MailInfoCreateHelper();
     readonly GameObject _host = new GameObject("EntitasSystem");
     readonly List<GameObject> _made = new List<GameObject>();
     readonly Frames _frames;
-    readonly ToastMessage _toast;
-    readonly M1LoadingUIPanel _loading;
     readonly Func<string, Type, UnityEngine.Object> _loader;
-    static WorldContext World => Contexts.sharedInstance.world;
+    protected static WorldContext World => Contexts.sharedInstance.world;
     static readonly bool Ids = Subscribe();
     static bool Subscribe() { Contexts.sharedInstance.SubscribeId(); return true; } // once, as EntitasSystem.Awake does
 
-    public MailTests()
+    protected MailFixture(string dataName)
     {
+        S = new TestSession(dataName);
         var contexts = Contexts.sharedInstance;
         Assert.True(Ids);
-        var data = Path.Combine(HostRun.FindUp("tests"), "Game.Tests", "data", "mail");
 
         // meta services as MetaSystems registers them: config, text, the game data of the run, asset bundles
         var config = new Meta.LocalConfigService();
@@ -51,7 +52,7 @@ public class MailTests : IDisposable
         var gameData = new Meta.UnityGameDataService(true, _frames);
         new Meta.RegisterGameDataServiceSystem(contexts, gameData).Initialize();
         contexts.start.ReplaceStartGDDownloadState(global::Start.GDDownloadState.Init);
-        gameData.SetupGameData(File.ReadAllText(Path.Combine(data, "gd", "cli.json")), "{\"fileObjs\":[]}",
+        gameData.SetupGameData(File.ReadAllText(Path.Combine(HostRun.FindUp("tests"), "Game.Tests", "data", "mail", "gd", "cli.json")), "{\"fileObjs\":[]}",
             JsonUtility.FromJson<GameData.TextData>("{\"Text\":[]}"), "mail-" + Guid.NewGuid(), "en", (i, n) => { });
 
         // world services as World.ServiceRegistrationSystem registers them; UI listeners on, as after the login
@@ -65,39 +66,39 @@ public class MailTests : IDisposable
             .Add(new global::Start.GameTimeSystem(contexts))
             .Add(new WorldEventSystems(World))
             .Add(new WorldCleanupSystems(contexts));
-
         Assert.True(TestSession.Frames(() => contexts.start.startGDDownloadState.Value == global::Start.GDDownloadState.Succeed && contexts.start.hasStartGameTime), "game data or game time not ready");
 
-        // prefabs as the bundle holds them: a mail icon has the Animator the row plays "read"/"unread" on, the delete-all
-        // popup its class under another name, a row is a UI object
+        // prefabs as the bundles hold them: a mail icon has the Animator the row plays "read"/"unread" on, the popups
+        // their classes under other names, a row is a UI object
         _loader = AssetFactory.CustomLoader;
         AssetFactory.CustomLoader = (path, type) =>
         {
             if (type == typeof(GameObject) && path.Contains("MailIcons/")) return AssetFactory.MakePrefab("MailIcon", typeof(Animator));
             if (type == typeof(GameObject) && path.Contains("MailboxAllDeleteAlertPopup")) return AssetFactory.MakePrefab("MailboxAllDeleteAlertPopup", typeof(MailboxDeleteMessageAlertPopup));
+            if (type == typeof(GameObject) && path.Contains("Common/Popup")) return AssetFactory.MakePrefab("Popup", typeof(MsgPopup));
             if (type != typeof(GameObject) || !path.Contains("MailboxRow")) return _loader?.Invoke(path, type);
             var row = AssetFactory.MakePrefab("MailboxRow", typeof(MailboxRow));
             row.AddComponent<RectTransform>();
             return row;
         };
 
-        // the UI service UIBattle sets up: menu stack, toast, tooltip and loading panel
+        // the scene's singletons and the UI service UIBattle sets up: menu stack, toast, tooltip and loading panel
         if (GameInst.EventManager == null) Make<EventManager>();
         if (Controllers.AudioController.instance == null) Make<Controllers.AudioController>();
         if (GameInst.GameObjectCacheBase == null) new GameObject("GameObjectCacheLoader").AddComponent<Utilities.GameObjectCacheLoader>();
-        _toast = Make<ToastMessage>();
-        _loading = Make<M1LoadingUIPanel>();
+        Toast = Make<ToastMessage>();
+        Loading = Make<M1LoadingUIPanel>();
         var canvas = new GameObject("MainBase").AddComponent<Canvas>();
         canvas.gameObject.AddComponent<CanvasGroup>();
         _made.Add(canvas.gameObject);
         var stack = new M2MenuUIStack(new List<MenuUI>(), canvas, canvas.transform, Make<UIBackground>(), Make<ui.MainTabToggleBar>());
         var tooltip = Make<UI.Tooltip.TooltipManager>();
         tooltip.Initialize();
-        UIOpener.SetOpenUIService(new M1OpenUIService(assets, stack, _toast, tooltip, _loading));
-        Make<UI.Icons.IconPool>();
-        Make<UI.Asset.StatelessPrefabAssetPool>();
+        UIOpener.SetOpenUIService(new M1OpenUIService(assets, stack, Toast, tooltip, Loading));
+        if (!UI.Icons.IconPool.IsAlive) UnityEngine.Object.Instantiate(AssetFactory.Load("IconPool", typeof(GameObject)));
+        if (!UI.Asset.StatelessPrefabAssetPool.IsAlive) UnityEngine.Object.Instantiate(AssetFactory.Load("StatelessPrefabAssetPool", typeof(GameObject)));
         HostLoop.RunFrame(); // their Start
-
+        Helper.Initialize();
     }
 
     T Make<T>() where T : Component
@@ -111,63 +112,93 @@ public class MailTests : IDisposable
     {
         _frames.Systems.DeactivateReactiveSystems();
         AssetFactory.CustomLoader = _loader;
+        foreach (var mailbox in UnityEngine.Object.FindObjectsOfType<Mailbox>()) mailbox.CloseButton.OnClick.Invoke(); // rows give their icons back
         foreach (var go in _made.Concat(UnityEngine.Object.FindObjectsOfType<MenuUI>().Select(m => m.gameObject)))
             UnityEngine.Object.Destroy(go);
         UnityEngine.Object.Destroy(_host);
         foreach (var e in World.GetGroup(WorldMatcher.WorldMessageGUID).GetEntities()) e.Destroy();
         foreach (var e in World.GetGroup(WorldMatcher.WorldMsgMgrMsgID).GetEntities()) e.Destroy();
+        foreach (var e in World.GetGroup(WorldMatcher.WorldInvenItemID).GetEntities()) e.Destroy();
         HostLoop.RunFrame();
         S.Dispose();
     }
 
     /// <summary>The account cheat "send a test mail to myself" (message/cheat_sendTestMsg): its answer brings the mails.</summary>
-    void SendTestMails()
+    protected void SendTestMails()
     {
         FF.Res.FuncResWithAddValuRes got = null;
         UI.ContTest.ContTestRequest.Send("message/cheat_sendTestMsg", new FENVOLIA.Backend.FuncParam(), res => got = res);
         Assert.True(TestSession.Frames(() => got != null), "message/cheat_sendTestMsg was not answered");
     }
 
-    static WorldEntity State(string guid) => World.GetMsgStateEntity(guid);
-
-    Mailbox OpenMailbox()
+    protected Mailbox OpenMailbox()
     {
         UIOpener.OpenMenuUI("ui_mailbox", "Mailbox");
         HostLoop.RunFrame();
         return UnityEngine.Object.FindObjectOfType<Mailbox>();
     }
 
+    protected static WorldEntity State(string guid) => World.GetMsgStateEntity(guid);
+
+    /// <summary>The detail popup's "get" button on a personal mail; true when the popup was closed.</summary>
+    protected bool GetReward(string guid)
+    {
+        bool closed = false;
+        Helper.DetailInfoPopupHelper.OnClickGetRewardButton(guid, null, MsgType.mailto1, World.GetEntityWithWorldMessageGUID(guid).worldMessageValue.ExpireT, () => closed = true);
+        return closed;
+    }
+
+    protected string[] Calls(string cmd) => S.Server.Calls.Where(c => c.Cmd == cmd).Select(c => c.PrmFunc).ToArray();
+
+    /// <summary>Frames until the server has taken the nth call of cmd and the client has had a frame for the answer.</summary>
+    protected string Answered(string cmd, int n = 1)
+    {
+        Assert.True(TestSession.Frames(() => Calls(cmd).Length >= n && !Loading.IsOpenedLoadingUIExists()), cmd + " was not answered");
+        HostLoop.RunFrame();
+        return Calls(cmd)[n - 1];
+    }
+}
+
+[Collection("Engine")]
+public class MailTests : MailFixture
+{
+    public MailTests() : base("mail") { }
+
     [Fact]
     public void ReadReceiveOneReceiveAllAndDeleteKeepTheMessageStates()
     {
         SendTestMails();
-        Assert.Equal("Welcome", World.GetEntityWithWorldMessageGUID("read").worldMessageValue.ContTitle);
+        var read = World.GetEntityWithWorldMessageGUID("read").worldMessageValue;
+        Assert.Equal(MsgType.mailto1, read.Type);
+        Assert.Equal("Hello you", read.ContBody);
         var mailbox = OpenMailbox();
-        Assert.NotNull(mailbox);
 
         // read: a mail without rewards is done once read
-        var helper = new MailInfoCreateHelper();
-        helper.Initialize();
-        helper.MessageHelper.RequestReadMail("read", MsgType.mailto1);
-        Assert.True(TestSession.Frames(() => S.Sent("message/readMsg").Length == 1));
+        Helper.MessageHelper.RequestReadMail("read", MsgType.mailto1);
+        Assert.Equal("{\"msgType\":\"mailto1\",\"msgGUID\":\"read\",\"goHashMTA\":\"go1\"}", Answered("message/readMsg"));
         Assert.True(State("read").IsMsgStateRead());
 
-        // receive one: the detail popup's button puts the input, the input system calls message/rcvMsg
-        bool closed = false;
-        helper.DetailInfoPopupHelper.OnClickGetRewardButton("one", null, MsgType.mailto1, World.GetEntityWithWorldMessageGUID("one").worldMessageValue.ExpireT, () => closed = true);
-        Assert.True(closed);
-        Assert.True(TestSession.Frames(() => World.GetInvenItemCount("it1") == 5), "message/rcvMsg was not applied");
+        // receive one: the detail popup's button puts the input, MailboxGetMailRewardSystem calls message/rcvMsg, the
+        // answer's changes fill the inventory and the mailbox takes the answer
+        Assert.True(GetReward("one"));
+        Assert.Contains("\"msgGUID\":\"one\"", Answered("message/rcvMsg"));
+        Assert.Equal(5, World.GetInvenItemCount("it1"));
         Assert.True(State("one").IsMsgStateReceived());
 
-        // receive all: only the mail still to receive goes
+        // receive all: only the mails whose rewards fit and are still to receive go; the one over the limit stays
         mailbox.ReceiveAllMailto1Button.onClick.Invoke();
-        Assert.True(TestSession.Frames(() => State("all").IsMsgStateReceived()), "message/rcvAllMailTo1 was not applied");
+        Assert.Equal("{\"msgGUIDs\":[\"all\"]}", Answered("message/rcvAllMailTo1"));
+        Assert.True(State("all").IsMsgStateReceived());
+        Assert.Equal(1, World.GetInvenItemCount("it2"));
+        Assert.Equal("RECEIVE_MAIL_ALL_HAS_OVER_LIMIT", Toast.Text.text.text);
+        Assert.Equal(2, World.GetMailValuToRcvCount());
 
-        // delete: the finished mails go
+        // delete all: the finished mails go, the ones still to receive stay
         mailbox.OnClickAllDeleteMail1Button();
-        HostLoop.RunFrame();
         UnityEngine.Object.FindObjectOfType<MailboxDeleteMessageAlertPopup>().OnClickConfirmButton();
-        Assert.True(TestSession.Frames(() => S.Sent("message/delMsgs").Length == 1));
+        Assert.Equal("{\"msgGUIDs\":[\"all\",\"one\",\"read\"]}", Answered("message/delMsgs"));
         Assert.True(State("read").IsMsgStateDeleted());
+        Assert.Null(World.GetEntityWithWorldMessageGUID("all"));
+        Assert.NotNull(World.GetEntityWithWorldMessageGUID("big"));
     }
 }

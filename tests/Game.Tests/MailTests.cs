@@ -69,13 +69,19 @@ public abstract class MailFixture : IDisposable
         Assert.True(TestSession.Frames(() => contexts.start.startGDDownloadState.Value == global::Start.GDDownloadState.Succeed && contexts.start.hasStartGameTime), "game data or game time not ready");
 
         // prefabs as the bundles hold them: a mail icon has the Animator the row plays "read"/"unread" on, the popups
-        // their classes under other names, a row is a UI object
+        // their classes under other names (the message box with its buttons), a row is a UI object
         _loader = AssetFactory.CustomLoader;
         AssetFactory.CustomLoader = (path, type) =>
         {
             if (type == typeof(GameObject) && path.Contains("MailIcons/")) return AssetFactory.MakePrefab("MailIcon", typeof(Animator));
             if (type == typeof(GameObject) && path.Contains("MailboxAllDeleteAlertPopup")) return AssetFactory.MakePrefab("MailboxAllDeleteAlertPopup", typeof(MailboxDeleteMessageAlertPopup));
-            if (type == typeof(GameObject) && path.Contains("Common/Popup")) return AssetFactory.MakePrefab("Popup", typeof(MsgPopup));
+            if (type == typeof(GameObject) && path.Contains("Common/Popup"))
+            {
+                var popup = AssetFactory.MakePrefab("Popup", typeof(MsgPopup)).GetComponent<MsgPopup>();
+                foreach (var panel in new[] { popup._okButtonPanel, popup._cancelButtonPanel, popup._yesButtonPanel, popup._noButtonPanel, popup._purchaseButtonPanel })
+                    new GameObject("Button", panel == popup._purchaseButtonPanel ? typeof(AnimationButton) : typeof(UI.ButtonComponents.BaseButton)).transform.SetParent(panel.transform, false);
+                return popup.gameObject;
+            }
             if (type != typeof(GameObject) || !path.Contains("MailboxRow")) return _loader?.Invoke(path, type);
             var row = AssetFactory.MakePrefab("MailboxRow", typeof(MailboxRow));
             row.AddComponent<RectTransform>();
@@ -91,7 +97,9 @@ public abstract class MailFixture : IDisposable
         var canvas = new GameObject("MainBase").AddComponent<Canvas>();
         canvas.gameObject.AddComponent<CanvasGroup>();
         _made.Add(canvas.gameObject);
-        var stack = new M2MenuUIStack(new List<MenuUI>(), canvas, canvas.transform, Make<UIBackground>(), Make<ui.MainTabToggleBar>());
+        var tabs = Make<ui.MainTabToggleBar>();
+        tabs.gameObject.SetActive(false); // the stack asks it which tab is on; it does not start (no BGM player here)
+        var stack = new M2MenuUIStack(new List<MenuUI>(), canvas, canvas.transform, Make<UIBackground>(), tabs);
         var tooltip = Make<UI.Tooltip.TooltipManager>();
         tooltip.Initialize();
         UIOpener.SetOpenUIService(new M1OpenUIService(assets, stack, Toast, tooltip, Loading));
@@ -148,6 +156,10 @@ public abstract class MailFixture : IDisposable
         return closed;
     }
 
+    /// <summary>The msgGUIDs of a call, in order of name (the mailbox walks the world's messages in no fixed order).</summary>
+    protected static string[] Guids(string prmFunc) =>
+        System.Text.Json.JsonDocument.Parse(prmFunc).RootElement.GetProperty("msgGUIDs").EnumerateArray().Select(g => g.GetString()).OrderBy(g => g).ToArray();
+
     protected string[] Calls(string cmd) => S.Server.Calls.Where(c => c.Cmd == cmd).Select(c => c.PrmFunc).ToArray();
 
     /// <summary>Frames until the server has taken the nth call of cmd and the client has had a frame for the answer.</summary>
@@ -196,9 +208,80 @@ public class MailTests : MailFixture
         // delete all: the finished mails go, the ones still to receive stay
         mailbox.OnClickAllDeleteMail1Button();
         UnityEngine.Object.FindObjectOfType<MailboxDeleteMessageAlertPopup>().OnClickConfirmButton();
-        Assert.Equal("{\"msgGUIDs\":[\"all\",\"one\",\"read\"]}", Answered("message/delMsgs"));
+        Assert.Equal(new[] { "all", "one", "read" }, Guids(Answered("message/delMsgs")));
         Assert.True(State("read").IsMsgStateDeleted());
         Assert.Null(World.GetEntityWithWorldMessageGUID("all"));
         Assert.NotNull(World.GetEntityWithWorldMessageGUID("big"));
+    }
+}
+
+[Collection("Engine")]
+public class MailRuleTests : MailFixture
+{
+    public MailRuleTests() : base("mail") { }
+
+    [Fact]
+    public void ReceiveAllStampsOnlyTheMailsTheServerReportsAndTheOthersStayToReceive()
+    {
+        SendTestMails();
+        var mailbox = OpenMailbox();
+
+        // the answer reports "all" received, not "one": "one" is not stamped and goes again with the next press
+        mailbox.ReceiveAllMailto1Button.onClick.Invoke();
+        Assert.Equal(new[] { "all", "one" }, Guids(Answered("message/rcvAllMailTo1")));
+        Assert.True(State("all").IsMsgStateReceived());
+        Assert.False(State("one").IsMsgStateReceived());
+        mailbox.ReceiveAllMailto1Button.onClick.Invoke();
+        Assert.Equal("{\"msgGUIDs\":[\"one\"]}", Answered("message/rcvAllMailTo1", 2));
+    }
+
+    [Fact]
+    public void WhatCannotBeTakenOrDeletedGivesAToastAndNoRequest()
+    {
+        SendTestMails();
+        var mailbox = OpenMailbox();
+
+        // nothing read or received yet: delete all has nothing to delete
+        mailbox.OnClickAllDeleteMail1Button();
+        Assert.Equal("TOASTMSG_MAILBOX_NO_DELETE_ALL", Toast.Text.text.text);
+        Assert.Null(UnityEngine.Object.FindObjectOfType<MailboxDeleteMessageAlertPopup>());
+
+        // a reward over the item's limit (20 of at most 10) is refused on the client and the popup stays open
+        Assert.False(GetReward("big"));
+        Assert.Equal("TOASTMSG_MAILITEM_CAN_NOT_TAKE", Toast.Text.text.text);
+        Assert.False(State("big").IsMsgStateReceived());
+
+        // a mail without rewards just closes
+        Assert.True(GetReward("read"));
+
+        HostLoop.RunFrames(3);
+        Assert.Empty(Calls("message/rcvMsg"));
+        Assert.Empty(Calls("message/delMsgs"));
+    }
+}
+
+[Collection("Engine")]
+public class MailFailTests : MailFixture
+{
+    public MailFailTests() : base("mail/fail") { }
+
+    [Fact]
+    public void ARefusedReceiveShowsTheErrorBoxAndKeepsTheLocalStamp()
+    {
+        SendTestMails();
+        OpenMailbox();
+
+        Assert.True(GetReward("one"));
+        Answered("message/rcvMsg");
+        Assert.Equal("CLIERR_POPUP_MSG_FATAL", UnityEngine.Object.FindObjectOfType<MsgPopup>()._messageText.text.text);
+        Assert.Equal(0, World.GetInvenItemCount("it1"));
+
+        // the receive time was stamped before the request and is not rolled back: the mail counts as received, and
+        // pressing again closes without a request
+        Assert.True(State("one").IsMsgStateReceived());
+        Assert.Equal(0, World.GetMailValuToRcvCount());
+        Assert.True(GetReward("one"));
+        HostLoop.RunFrames(3);
+        Assert.Single(Calls("message/rcvMsg"));
     }
 }

@@ -74,6 +74,7 @@ public abstract class MailFixture : IDisposable
         AssetFactory.CustomLoader = (path, type) =>
         {
             if (type == typeof(GameObject) && path.Contains("MailIcons/")) return AssetFactory.MakePrefab("MailIcon", typeof(Animator));
+            if (type == typeof(GameObject) && path.Contains("Common/CommonScrollPopup")) return AssetFactory.MakePrefab("CommonScrollPopup", typeof(CommonValuPopup));
             if (type == typeof(GameObject) && path.Contains("MailboxAllDeleteAlertPopup")) return AssetFactory.MakePrefab("MailboxAllDeleteAlertPopup", typeof(MailboxDeleteMessageAlertPopup));
             if (type == typeof(GameObject) && path.Contains("Common/Popup"))
             {
@@ -91,6 +92,7 @@ public abstract class MailFixture : IDisposable
         // the scene's singletons and the UI service UIBattle sets up: menu stack, toast, tooltip and loading panel
         if (GameInst.EventManager == null) Make<EventManager>();
         if (Controllers.AudioController.instance == null) Make<Controllers.AudioController>();
+        if (PopupGiftEvent.Instance == null) Make<PopupGiftEvent>();
         if (GameInst.GameObjectCacheBase == null) new GameObject("GameObjectCacheLoader").AddComponent<Utilities.GameObjectCacheLoader>();
         Toast = Make<ToastMessage>();
         Loading = Make<M1LoadingUIPanel>();
@@ -196,6 +198,9 @@ public class MailTests : MailFixture
         Assert.Contains("\"msgGUID\":\"one\"", Answered("message/rcvMsg"));
         Assert.Equal(5, World.GetInvenItemCount("it1"));
         Assert.True(State("one").IsMsgStateReceived());
+        UnityEngine.Object.FindObjectOfType<CommonValuPopup>().Touched(); // the rewards shown, touched away
+        HostLoop.RunFrame();
+        Assert.Null(UnityEngine.Object.FindObjectOfType<CommonValuPopup>());
 
         // receive all: only the mails whose rewards fit and are still to receive go; the one over the limit stays
         mailbox.ReceiveAllMailto1Button.onClick.Invoke();

@@ -206,7 +206,6 @@ namespace UnityEngine
         {
             if (m_destroyed) return;
             bool wasActive = activeInHierarchy;
-            foreach (var child in m_transform.m_children.ToArray()) child.gameObject.DestroyNow();
             foreach (var c in m_components.ToArray())
             {
                 if (c is Behaviour b && !IsNull(b))
@@ -221,6 +220,8 @@ namespace UnityEngine
                 c.m_destroyed = true;
                 PlayerLoop.Unregister(c);
             }
+            // children go after their parent's OnDestroy, which may first take back what it lent them (pooled icons)
+            foreach (var child in m_transform.m_children.ToArray()) child.gameObject.DestroyNow();
             m_transform.DetachFromParent();
             m_destroyed = true;
             s_all.Remove(this);

@@ -26,7 +26,6 @@ public abstract class MailFixture : IDisposable
     protected readonly TestSession S;
     protected readonly ToastMessage Toast;
     protected readonly M1LoadingUIPanel Loading;
-    protected readonly MailInfoCreateHelper Helper = new MailInfoCreateHelper();
     readonly GameObject _host = new GameObject("EntitasSystem");
     readonly List<GameObject> _made = new List<GameObject>();
     readonly Frames _frames;
@@ -108,7 +107,6 @@ public abstract class MailFixture : IDisposable
         if (!UI.Icons.IconPool.IsAlive) UnityEngine.Object.Instantiate(AssetFactory.Load("IconPool", typeof(GameObject)));
         if (!UI.Asset.StatelessPrefabAssetPool.IsAlive) UnityEngine.Object.Instantiate(AssetFactory.Load("StatelessPrefabAssetPool", typeof(GameObject)));
         HostLoop.RunFrame(); // their Start
-        Helper.Initialize();
     }
 
     T Make<T>() where T : Component
@@ -150,12 +148,18 @@ public abstract class MailFixture : IDisposable
 
     protected static WorldEntity State(string guid) => World.GetMsgStateEntity(guid);
 
-    /// <summary>The detail popup's "get" button on a personal mail; true when the popup was closed.</summary>
-    protected bool GetReward(string guid)
+    /// <summary>Taps the mailbox's row titled title: the mail's detail popup opens (and reads the mail).</summary>
+    protected static MailDetailInfo Open(Mailbox mailbox, string title)
     {
-        bool closed = false;
-        Helper.DetailInfoPopupHelper.OnClickGetRewardButton(guid, null, MsgType.mailto1, World.GetEntityWithWorldMessageGUID(guid).worldMessageValue.ExpireT, () => closed = true);
-        return closed;
+        mailbox.mailScrollView.GetRows().Single(r => r.GetComponentsInChildren<LocalizedText>().Any(t => t.text.text.EndsWith(" " + title))).OnClickMail();
+        return UnityEngine.Object.FindObjectOfType<MailDetailInfo>();
+    }
+
+    /// <summary>The detail popup's "get" button; true when the popup closed.</summary>
+    protected static bool GetReward(Mailbox mailbox, string title)
+    {
+        Open(mailbox, title).OnGetRewardButtonClicked();
+        return UnityEngine.Object.FindObjectOfType<MailDetailInfo>() == null;
     }
 
     /// <summary>The msgGUIDs of a call, in order of name (the mailbox walks the world's messages in no fixed order).</summary>
@@ -187,14 +191,14 @@ public class MailTests : MailFixture
         Assert.Equal("Hello you", read.ContBody);
         var mailbox = OpenMailbox();
 
-        // read: a mail without rewards is done once read
-        Helper.MessageHelper.RequestReadMail("read", MsgType.mailto1);
+        // read: tapping the row opens the mail, which is read; a mail without rewards is then done
+        Open(mailbox, "Welcome").OnCloseButtonClicked();
         Assert.Equal("{\"msgType\":\"mailto1\",\"msgGUID\":\"read\",\"goHashMTA\":\"go1\"}", Answered("message/readMsg"));
         Assert.True(State("read").IsMsgStateRead());
 
         // receive one: the detail popup's button puts the input, MailboxGetMailRewardSystem calls message/rcvMsg, the
         // answer's changes fill the inventory and the mailbox takes the answer
-        Assert.True(GetReward("one"));
+        Assert.True(GetReward(mailbox, "One"));
         Assert.Contains("\"msgGUID\":\"one\"", Answered("message/rcvMsg"));
         Assert.Equal(5, World.GetInvenItemCount("it1"));
         Assert.True(State("one").IsMsgStateReceived());
@@ -252,12 +256,13 @@ public class MailRuleTests : MailFixture
         Assert.Null(UnityEngine.Object.FindObjectOfType<MailboxDeleteMessageAlertPopup>());
 
         // a reward over the item's limit (20 of at most 10) is refused on the client and the popup stays open
-        Assert.False(GetReward("big"));
+        Assert.False(GetReward(mailbox, "Big"));
+        UnityEngine.Object.FindObjectOfType<MailDetailInfo>().OnCloseButtonClicked();
         Assert.Equal("TOASTMSG_MAILITEM_CAN_NOT_TAKE", Toast.Text.text.text);
         Assert.False(State("big").IsMsgStateReceived());
 
         // a mail without rewards just closes
-        Assert.True(GetReward("read"));
+        Assert.True(GetReward(mailbox, "Welcome"));
 
         HostLoop.RunFrames(3);
         Assert.Empty(Calls("message/rcvMsg"));
@@ -274,9 +279,9 @@ public class MailFailTests : MailFixture
     public void ARefusedReceiveShowsTheErrorBoxAndKeepsTheLocalStamp()
     {
         SendTestMails();
-        OpenMailbox();
+        var mailbox = OpenMailbox();
 
-        Assert.True(GetReward("one"));
+        Assert.True(GetReward(mailbox, "One"));
         Answered("message/rcvMsg");
         Assert.Equal("CLIERR_POPUP_MSG_FATAL", UnityEngine.Object.FindObjectOfType<MsgPopup>()._messageText.text.text);
         Assert.Equal(0, World.GetInvenItemCount("it1"));
@@ -285,7 +290,7 @@ public class MailFailTests : MailFixture
         // pressing again closes without a request
         Assert.True(State("one").IsMsgStateReceived());
         Assert.Equal(0, World.GetMailValuToRcvCount());
-        Assert.True(GetReward("one"));
+        Assert.True(GetReward(mailbox, "One"));
         HostLoop.RunFrames(3);
         Assert.Single(Calls("message/rcvMsg"));
     }

@@ -31,14 +31,13 @@ public abstract class MailFixture : IDisposable
     readonly Frames _frames;
     readonly Func<string, Type, UnityEngine.Object> _loader;
     protected static WorldContext World => Contexts.sharedInstance.world;
-    static readonly bool Ids = Subscribe();
-    static bool Subscribe() { Contexts.sharedInstance.SubscribeId(); return true; } // once, as EntitasSystem.Awake does
+
+    static MailFixture() => Contexts.sharedInstance.SubscribeId(); // once, as EntitasSystem.Awake does
 
     protected MailFixture(string dataName)
     {
         S = new TestSession(dataName);
         var contexts = Contexts.sharedInstance;
-        Assert.True(Ids);
 
         // meta services as MetaSystems registers them: config, text, the game data of the run, asset bundles
         var config = new Meta.LocalConfigService();
@@ -128,6 +127,14 @@ public abstract class MailFixture : IDisposable
         foreach (var e in World.GetGroup(WorldMatcher.WorldMsgMgrMsgID).GetEntities()) e.Destroy();
         foreach (var e in World.GetGroup(WorldMatcher.WorldInvenItemID).GetEntities()) e.Destroy();
         HostLoop.RunFrame();
+        var meta = Contexts.sharedInstance.meta;
+        meta.RemoveMetaGameDataService();
+        meta.RemoveMetaTextService();
+        meta.RemoveMetaAssetService();
+        meta.RemoveMetaLocalConfigService();
+        World.RemoveWorldWorldInstService();
+        World.RemoveWorldUnitHelperService();
+        World.RemoveWorldRelicHelperService();
         S.Dispose();
     }
 
@@ -257,11 +264,11 @@ public class MailRuleTests : MailFixture
 
         // a reward over the item's limit (20 of at most 10) is refused on the client and the popup stays open
         Assert.False(GetReward(mailbox, "Big"));
-        UnityEngine.Object.FindObjectOfType<MailDetailInfo>().OnCloseButtonClicked();
         Assert.Equal("TOASTMSG_MAILITEM_CAN_NOT_TAKE", Toast.Text.text.text);
         Assert.False(State("big").IsMsgStateReceived());
+        UnityEngine.Object.FindObjectOfType<MailDetailInfo>().OnCloseButtonClicked();
 
-        // a mail without rewards just closes
+        // a mail without rewards is only read: its "get" button just closes
         Assert.True(GetReward(mailbox, "Welcome"));
 
         HostLoop.RunFrames(3);

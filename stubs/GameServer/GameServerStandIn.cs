@@ -2,7 +2,7 @@
 // POST /ff/{ctrl}/{func}: the API, answered in the envelope the client decodes (L1CmdResMin/L2ApiResMin/L3FuncResMin).
 // The run's input is the data folder: {ctrl}/{func}.json gives the funcRes body of a call; the stand-in computes what
 // it must (accounts and players it created, session keys, sequence numbers, time); planRes.json, when given, is the
-// plan sent with every answer. GET /gd/...: game-data files from
+// plan sent with every answer (its operas zlib-packed in base64). GET /gd/...: game-data files from
 // {data}/gd. POST /log/...: log posts, kept in Logs.
 using System;
 using System.Collections.Concurrent;
@@ -125,6 +125,14 @@ namespace GameServer
 
         string DataFile(string rel) => Path.Combine(_dataDir, rel.Replace('/', Path.DirectorySeparatorChar));
 
+        static string Zb64(string json)
+        {
+            var ms = new MemoryStream();
+            using (var z = new System.IO.Compression.ZLibStream(ms, System.IO.Compression.CompressionLevel.Fastest, true))
+                z.Write(Encoding.UTF8.GetBytes(json));
+            return Convert.ToBase64String(ms.ToArray());
+        }
+
         static double Now => DateTimeOffset.UtcNow.ToUnixTimeMilliseconds() / 1000.0;
 
         static string NewKey() => Guid.NewGuid().ToString("N");
@@ -191,8 +199,14 @@ namespace GameServer
                         break;
                 }
                 var env = Envelope(res, seqPlayer);
-                // The plan (the opera hash of each time span) goes with every answer when the run gives one (planRes.json).
-                if (FuncData("planRes") is JsonObject plan) env["planRes"] = plan;
+                // The plan (the opera hash of each time span) goes with every answer when the run gives one (planRes.json);
+                // its operas are written there as plain JSON and sent as the client reads them, zlib in base64.
+                if (FuncData("planRes") is JsonObject plan)
+                {
+                    if (plan["operas"] is JsonArray operas)
+                        for (int i = 0; i < operas.Count; i++) operas[i] = Zb64(operas[i].ToJsonString());
+                    env["planRes"] = plan;
+                }
                 return env.ToJsonString();
             }
         }

@@ -158,7 +158,7 @@ public abstract class MailFixture : IDisposable
     /// <summary>Taps the mailbox's row titled title: the mail's detail popup opens (and reads the mail).</summary>
     protected static MailDetailInfo Open(Mailbox mailbox, string title)
     {
-        mailbox.mailScrollView.GetRows().Single(r => r.GetComponentsInChildren<LocalizedText>().Any(t => t.text.text.EndsWith(" " + title))).OnClickMail();
+        mailbox.mailScrollView.GetRows().Concat(mailbox.noticeScrollView.GetRows()).Single(r => r.GetComponentsInChildren<LocalizedText>().Any(t => t.text.text.EndsWith(" " + title))).OnClickMail();
         return UnityEngine.Object.FindObjectOfType<MailDetailInfo>();
     }
 
@@ -274,6 +274,35 @@ public class MailRuleTests : MailFixture
         HostLoop.RunFrames(3);
         Assert.Empty(Calls("message/rcvMsg"));
         Assert.Empty(Calls("message/delMsgs"));
+    }
+}
+
+[Collection("Engine")]
+public class MailNoticeTests : MailFixture
+{
+    public MailNoticeTests() : base("mail") { }
+
+    [Fact]
+    public void ANoticeOfTheOperaIsReadReceivedAndDeletedUnderItsOpenID()
+    {
+        var mailbox = OpenMailbox();
+        mailbox.OnNoticeTab();
+
+        // the notice tab lists the opera's MailToAll opening; its mail is read and received under the opening's ID,
+        // with the opera's hash
+        var notice = Open(mailbox, "Notice");
+        Assert.Equal("{\"msgType\":\"mailnoti\",\"msgGUID\":\"MailToAll@notice1\",\"goHashMTA\":\"go1\"}", Answered("message/readMsg"));
+        notice.OnGetRewardButtonClicked();
+        Assert.Equal("{\"msgType\":\"mailnoti\",\"msgGUID\":\"MailToAll@notice1\",\"goHashMTA\":\"go1\"}", Answered("message/rcvMsg"));
+        Assert.True(State("MailToAll@notice1").IsMsgStateReceived());
+        Assert.Equal(5, World.GetInvenItemCount("it1"));
+
+        // the notices' delete all marks the received notice deleted (notices have no message entity to remove)
+        mailbox.OnClickAllDeleteMailNotiButton();
+        UnityEngine.Object.FindObjectOfType<MailboxDeleteMessageAlertPopup>().OnClickConfirmButton();
+        Assert.Equal("{\"msgGUIDs\":[\"MailToAll@notice1\"]}", Answered("message/delMsgs"));
+        Assert.True(State("MailToAll@notice1").IsMsgStateDeleted());
+        Assert.Empty(mailbox.noticeScrollView.GetRows());
     }
 }
 

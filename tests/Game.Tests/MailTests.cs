@@ -10,10 +10,11 @@ using UnityEngine;
 using World.Message;
 using Xunit;
 
-// J33 mailbox: test mails arrive in a server answer (the account cheat "send a test mail to myself"); the mailbox
-// (005_UI UI.Mailbox, opened with UIOpener as the menus open it) reads one, receives one, receives all and deletes the
-// finished ones, through the game's server component against the server stand-in (data/mail); the world's message
-// and message-state entities keep the result.
+// J33 mailbox: test mails arrive in a server answer (the account cheat "send a test mail to myself"), notices in the
+// plan's opera; the mailbox (005_UI UI.Mailbox, opened with UIOpener as the menus open it) reads one, receives one,
+// receives all and deletes the finished ones, through its rows, the mail's detail popup, the input systems and the
+// game's server component against the server stand-in (data/mail); the world's message and message-state entities
+// and the inventory keep the result.
 public abstract class MailFixture : IDisposable
 {
     /// <summary>Runs the systems as EntitasSystem.Update does, once a frame.</summary>

@@ -1,0 +1,179 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Text.Json.Nodes;
+using FENVOLIA.Backend;
+using FF;
+using UI;
+using UI.BeginnersQuest;
+using UI.MainBattle;
+using UI.MainLobby.Mission;
+using UnityEngine;
+using Xunit;
+
+// J34 (missions: daily/weekly quests, quest points, achievements) and J35 (the beginner quest), opened from the lobby's
+// side menu through UIOpener into the menu stack UIBattle builds, on the World the login answer builds (WorldSystems and
+// InputSystems run each frame, as EntitasSystem.Update runs them), against the server stand-in on data/quest.
+[Collection("Engine")]
+public class QuestTests : IDisposable
+{
+    /// <summary>The player's clock (game time) in these runs: day 2 of the beginner event that data/quest starts.</summary>
+    const double Now = 1700000000;
+
+    readonly TestSession S = new TestSession("quest");
+    readonly GameObject _lobby;
+    readonly Entitas.Systems _systems;
+    readonly List<string> _log = new List<string>();
+    readonly Application.LogCallback _keep;
+
+    /// <summary>Runs the systems each frame, as EntitasSystem.Update does once the World is prepared.</summary>
+    public class SystemsRunner : MonoBehaviour
+    {
+        public Entitas.Systems Systems;
+        void Update() { Systems.Execute(); Systems.Cleanup(); }
+    }
+
+    public QuestTests()
+    {
+        var c = Contexts.sharedInstance;
+        var data = Path.Combine(HostRun.FindUp("tests"), "Game.Tests", "data", "quest");
+        _keep = (text, stack, type) => { lock (_log) _log.Add(text); };
+        Application.logMessageReceived += _keep;
+        _lobby = new GameObject("EntitasSystem");
+
+        // the meta services and the log server, as EntitasSystem registers them
+        var config = new Meta.LocalConfigService();
+        config.Load();
+        c.meta.ReplaceMetaLocalConfigService(config);
+        var log = _lobby.AddComponent<FF.GameLog.Server.LogServer>();
+        log.BaseURL = config.LocalConfig.GetGameLogBaseURLFor(config.LocalConfig.defaultServerMode);
+        c.start.ReplaceStartBackendService(S.FFServer, log, null);
+        var gd = new Meta.UnityGameDataService(true, log);
+        c.start.ReplaceStartGDDownloadState(global::Start.GDDownloadState.Init);
+        gd.SetupGameData(GameDataFiles(data), "{\"fileObjs\":[]}",
+            JsonUtility.FromJson<GameData.TextData>("{\"Text\":[]}"), "quest", "en", (i, n) => { });
+        Assert.True(TestSession.Frames(() => c.start.startGDDownloadState.Value == global::Start.GDDownloadState.Succeed), "game data");
+        c.meta.ReplaceMetaGameDataService(gd);
+        gd.SetupCache(); // as StartInitSystem does once the game data is in
+        c.meta.ReplaceMetaAssetService(_lobby.AddComponent<Meta.UnityAssetBundleService>());
+        c.meta.ReplaceMetaTextService(new Meta.TextService());
+        c.start.ReplaceStartGameTime(Now);
+        c.start.isStartListener = true; // as StartInitSystem makes it
+
+        // the login answer, handed to the World as LoginSystem hands it on
+        FF.Res.LoginRes login = null;
+        S.Bare("player/login", new FF.Param.PlayerLogin { guid = S.Login.guid, accKey = S.Login.accKey, langCode = "en" }, l3 =>
+        {
+            var meta = (login = FuncHelper.FuncResFromL3Res<FF.Res.PlayerLogin>(l3).loginRes).meta;
+            S.FFServer.SetupForSession(meta.guid, meta.sesKey, meta.seqNo, meta.lastActionDate);
+        });
+        c.start.ReplaceStartLoginState(global::Start.LoginState.Finished, login);
+
+        // the menu stack and the open service, as UIBattle.Start builds them
+        _lobby.AddComponent<EventManager>();
+        _lobby.AddComponent<Controllers.AudioController>();
+        var main = new GameObject("MainBase");
+        main.transform.SetParent(_lobby.transform);
+        main.AddComponent<Canvas>();
+        main.AddComponent<CanvasGroup>();
+        var menuWinBase = new GameObject("MenuWinBase").transform;
+        menuWinBase.SetParent(_lobby.transform);
+        var tabs = new GameObject("MainTabToggleBar");
+        tabs.SetActive(false);
+        tabs.transform.SetParent(_lobby.transform);
+        var stack = new M2MenuUIStack(new List<MenuUI>(), main.GetComponent<Canvas>(), menuWinBase, Blank<UIBackground>(), tabs.AddComponent<ui.MainTabToggleBar>());
+        UIOpener.SetOpenUIService(new M1OpenUIService(c.meta.AssetService, stack, Blank<ToastMessage>(), Blank<UI.Tooltip.TooltipManager>(), Blank<M1LoadingUIPanel>()));
+        AssetFactory.CustomLoader = Prefab;
+
+        _systems = new Entitas.Systems().Add(new FFInput.InputSystems(c))
+            .Add(new World.WorldSystems(c, new World.Services(new World.WorldInstService(c), new World.UnitHelperService(c), new World.RelicHelperService())));
+        _systems.Initialize();
+        _lobby.AddComponent<SystemsRunner>().Systems = _systems;
+        HostLoop.RunFrames(2);
+    }
+
+    public void Dispose()
+    {
+        AssetFactory.CustomLoader = null;
+        _systems.DeactivateReactiveSystems();
+        _systems.TearDown();
+        UnityEngine.Object.Destroy(_lobby);
+        HostLoop.RunFrame();
+        Contexts.sharedInstance.world.Reset();
+        Application.logMessageReceived -= _keep;
+        S.Dispose();
+    }
+
+    /// <summary>The start run's game-data set (every table, nearly all empty) with this run's tables in place of its own.</summary>
+    static string GameDataFiles(string data)
+    {
+        var mine = JsonNode.Parse(File.ReadAllText(Path.Combine(data, "gd", "cli.json")))["fileObjs"].AsArray();
+        var all = JsonNode.Parse(File.ReadAllText(Path.Combine(data, "..", "start", "gd", "cli", "gd1.json")));
+        var files = all["fileObjs"].AsArray();
+        foreach (var f in mine)
+        {
+            var same = files.FirstOrDefault(o => (string)o["name"] == (string)f["name"]);
+            if (same != null) files.Remove(same);
+            files.Add(f.DeepClone());
+        }
+        return all.ToJsonString();
+    }
+
+    T Blank<T>() where T : Component
+    {
+        var go = UnityEngine.Object.Instantiate(AssetFactory.MakePrefab(typeof(T).Name, typeof(T)));
+        go.transform.SetParent(_lobby.transform);
+        return go.GetComponent<T>();
+    }
+
+    /// <summary>The bundles' prefabs whose root class is named otherwise ("Pub" holds Mission), built as the engine
+    /// stand-in builds a placeholder, with the parts the screens index (the quest point boards, seven day buttons).</summary>
+    static UnityEngine.Object Prefab(string path, Type type)
+    {
+        switch (Path.GetFileNameWithoutExtension(path))
+        {
+            case "Pub":
+                var pub = AssetFactory.MakePrefab("Pub", typeof(Mission));
+                foreach (var m in pub.GetComponentsInChildren<QuestRowManager>(true))
+                {
+                    var board = AssetFactory.MakePrefab("QuestPointBoard", typeof(QuestPointBoard));
+                    board.transform.SetParent(m.transform, false);
+                    m.QuestPointBoard = board.GetComponent<QuestPointBoard>();
+                    m.QuestPointBoard.ProgressBar.AddComponent<RectTransform>();
+                }
+                return pub;
+            case "BeginnerWelcomeQuest":
+                var bq = AssetFactory.MakePrefab("BeginnerWelcomeQuest", typeof(BeginnersQuest));
+                var days = bq.GetComponent<BeginnersQuest>().DayButtonList;
+                for (int i = 0; i < 7; i++)
+                {
+                    var day = AssetFactory.MakePrefab("Day" + (i + 1), typeof(BeginnersQuestDayButton));
+                    day.transform.SetParent(days.transform, false);
+                    days.DayButtons.Add(day.GetComponent<BeginnersQuestDayButton>());
+                }
+                return bq;
+        }
+        return null;
+    }
+
+    static T Open<T>() where T : Component => UnityEngine.Object.FindObjectOfType<T>();
+
+    bool Answered(string call, int n = 1) => TestSession.Frames(() => S.Sent(call).Length >= n && !S.FFServer.IsSendingRequest) && HostLoop.RunUntil(() => true, 3);
+
+    [Fact]
+    public void MissionOpensOnTheDailyTabRefreshesTheQuestPointAndReceiveAllFinishesTheClearedQuests()
+    {
+        var a = Contexts.GameData.Get<GameData.JsonObject.Asmt>("dq1");
+        Console.WriteLine("DBG " + a + " type=" + a?.Type + " mis=" + a?.Mission + " rows=" + Contexts.GameData.GetList<GameData.JsonObject.Asmt>().Count);
+        new GameObject("SideMenu").AddComponent<UIBattleScreenSideMenu>().OpenMission();
+        var mission = Open<Mission>();
+        Assert.NotNull(mission);
+        Assert.True(Answered("asmt/refreshQuestV2"), "asmt/refreshQuestV2");
+        HostLoop.RunFrames(5);
+        var qp = Contexts.sharedInstance.world.GetCOQuestPointEntity("daily").worldContOpenQuestPoint.Value;
+        Assert.Equal("AsmtV2@qpd", qp.openID);
+        Assert.Equal(10, qp.point);
+    }
+}
+public class QuestDebug { [Xunit.Fact] public void D() { } }

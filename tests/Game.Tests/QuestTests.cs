@@ -48,7 +48,7 @@ public class QuestTests : IDisposable
         c.meta.ReplaceMetaLocalConfigService(config);
         var log = _lobby.AddComponent<FF.GameLog.Server.LogServer>();
         log.BaseURL = config.LocalConfig.GetGameLogBaseURLFor(config.LocalConfig.defaultServerMode);
-        c.start.ReplaceStartBackendService(S.FFServer, log, null);
+        c.start.ReplaceStartBackendService(S.FFServer, log, _lobby.AddComponent<FENVOLIA.Backend.Chat.ChatManager>());
         var gd = new Meta.UnityGameDataService(true, log);
         c.start.ReplaceStartGDDownloadState(global::Start.GDDownloadState.Init);
         gd.SetupGameData(GameDataFiles(data), "{\"fileObjs\":[]}",
@@ -58,8 +58,10 @@ public class QuestTests : IDisposable
         gd.SetupCache(); // as StartInitSystem does once the game data is in
         c.meta.ReplaceMetaAssetService(_lobby.AddComponent<Meta.UnityAssetBundleService>());
         c.meta.ReplaceMetaTextService(new Meta.TextService());
+        c.meta.ReplaceMetaTimeService(new Meta.UnityTimeService());
         c.start.ReplaceStartGameTime(Now);
         c.start.isStartListener = true; // as StartInitSystem makes it
+        c.start.ReplaceStartServerState(global::Start.ServerState.READY);
 
         // the login answer, handed to the World as LoginSystem hands it on
         FF.Res.LoginRes login = null;
@@ -83,6 +85,10 @@ public class QuestTests : IDisposable
         tabs.SetActive(false);
         tabs.transform.SetParent(_lobby.transform);
         var stack = new M2MenuUIStack(new List<MenuUI>(), main.GetComponent<Canvas>(), menuWinBase, Blank<UIBackground>(), tabs.AddComponent<ui.MainTabToggleBar>());
+        var battle = new GameObject("UIBattle");
+        battle.SetActive(false);
+        battle.transform.SetParent(_lobby.transform);
+        UIBattle.Instance = battle.AddComponent<UIBattle>();
         UIOpener.SetOpenUIService(new M1OpenUIService(c.meta.AssetService, stack, Blank<ToastMessage>(), Blank<UI.Tooltip.TooltipManager>(), Blank<M1LoadingUIPanel>()));
         AssetFactory.CustomLoader = Prefab;
 
@@ -91,6 +97,19 @@ public class QuestTests : IDisposable
         _systems.Initialize();
         _lobby.AddComponent<SystemsRunner>().Systems = _systems;
         HostLoop.RunFrames(2);
+    }
+
+    /// <summary>The lobby's side menu: its menu buttons are children named as the menu types' descriptions.</summary>
+    UIBattleScreenSideMenu SideMenu()
+    {
+        var go = new GameObject("SideMenu", typeof(RectTransform));
+        go.SetActive(false);
+        go.transform.SetParent(_lobby.transform);
+        foreach (var name in new[] { "Pub", "Inventory", "ExpandButton" })
+            new GameObject(name, typeof(RectTransform)).transform.SetParent(go.transform);
+        var menu = go.AddComponent<UIBattleScreenSideMenu>();
+        go.SetActive(true);
+        return menu;
     }
 
     public void Dispose()
@@ -164,9 +183,7 @@ public class QuestTests : IDisposable
     [Fact]
     public void MissionOpensOnTheDailyTabRefreshesTheQuestPointAndReceiveAllFinishesTheClearedQuests()
     {
-        var a = Contexts.GameData.Get<GameData.JsonObject.Asmt>("dq1");
-        Console.WriteLine("DBG " + a + " type=" + a?.Type + " mis=" + a?.Mission + " rows=" + Contexts.GameData.GetList<GameData.JsonObject.Asmt>().Count);
-        new GameObject("SideMenu").AddComponent<UIBattleScreenSideMenu>().OpenMission();
+        SideMenu().OpenMission();
         var mission = Open<Mission>();
         Assert.NotNull(mission);
         Assert.True(Answered("asmt/refreshQuestV2"), "asmt/refreshQuestV2");
@@ -174,6 +191,12 @@ public class QuestTests : IDisposable
         var qp = Contexts.sharedInstance.world.GetCOQuestPointEntity("daily").worldContOpenQuestPoint.Value;
         Assert.Equal("AsmtV2@qpd", qp.openID);
         Assert.Equal(10, qp.point);
+        var daily = mission.GetComponentsInChildren<QuestRowManager>(true).First(m => m.Type == "daily");
+        Assert.Equal(10f, daily.QuestPointBoard.Point);
+        var rows = daily.ListPanel.GetComponentsInChildren<QuestRow>(true).OrderBy(r => r.transform.GetSiblingIndex()).ToList();
+        foreach (var r in rows) Console.WriteLine("DBG row " + r.id + " " + r.CurrAsmtState + " " + r.transform.GetSiblingIndex());
+        Assert.Equal(new[] { "dq1 done", "dq2 doing" }, rows.Select(r => r.id + " " + r.CurrAsmtState));
+        daily.OnClickReceiveAllButton();
+        Assert.True(TestSession.Frames(() => daily.QuestPointBoard.Point == 30f), "asmt/finishQuestsInTabV2");
     }
 }
-public class QuestDebug { [Xunit.Fact] public void D() { } }

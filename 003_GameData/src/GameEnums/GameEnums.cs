@@ -75,12 +75,12 @@ namespace GameEnums
         featachi,
         nbachi,
         NULL_VAL,
-        Daily,
         E,
         B,
         GREAT_ACHIEVEMENT,
-        Limit,
         SPAchievement,
+        Daily = single,
+        Limit = single,
     }
 
     public enum AttackActionType

@@ -91,6 +91,11 @@ public class QuestTests : IDisposable
         UIBattle.Instance = battle.AddComponent<UIBattle>();
         UIOpener.SetOpenUIService(new M1OpenUIService(c.meta.AssetService, stack, Blank<ToastMessage>(), Blank<UI.Tooltip.TooltipManager>(), Blank<M1LoadingUIPanel>()));
         AssetFactory.CustomLoader = Prefab;
+        _lobby.AddComponent<Controllers.SDKHelper>();
+        var icons = new GameObject("IconPool");
+        icons.transform.SetParent(_lobby.transform);
+        icons.AddComponent<UI.Icons.IconPool>();
+        new GameObject("GameObjectCacheLoader").AddComponent<Utilities.GameObjectCacheLoader>();
 
         _systems = new Entitas.Systems().Add(new FFInput.InputSystems(c))
             .Add(new World.WorldSystems(c, new World.Services(new World.WorldInstService(c), new World.UnitHelperService(c), new World.RelicHelperService())));
@@ -162,6 +167,8 @@ public class QuestTests : IDisposable
                     m.QuestPointBoard.ProgressBar.AddComponent<RectTransform>();
                 }
                 return pub;
+            case "CommonScrollPopup":
+                return AssetFactory.MakePrefab("CommonScrollPopup", typeof(CommonValuPopup));
             case "BeginnerWelcomeQuest":
                 var bq = AssetFactory.MakePrefab("BeginnerWelcomeQuest", typeof(BeginnersQuest));
                 var days = bq.GetComponent<BeginnersQuest>().DayButtonList;
@@ -180,23 +187,41 @@ public class QuestTests : IDisposable
 
     bool Answered(string call, int n = 1) => TestSession.Frames(() => S.Sent(call).Length >= n && !S.FFServer.IsSendingRequest) && HostLoop.RunUntil(() => true, 3);
 
+    int Logged(string text) { lock (_log) return _log.Count(l => l.Contains(text)); }
+
+    bool GameLogged(string name) => TestSession.Frames(() => S.Server.Logs.Any(l => l.Contains("\"" + name + "\"")));
+
+    static int Shown<T>() where T : Component => UnityEngine.Object.FindObjectsOfType<T>().Length;
+
+    static QuestRowManager Tab(Mission mission, string type) => mission.GetComponentsInChildren<QuestRowManager>(true).First(m => m.Type == type);
+
+    static List<QuestRow> Rows(QuestRowManager tab) => tab.ListPanel.GetComponentsInChildren<QuestRow>(true).OrderBy(r => r.transform.GetSiblingIndex()).ToList();
+
     [Fact]
-    public void MissionOpensOnTheDailyTabRefreshesTheQuestPointAndReceiveAllFinishesTheClearedQuests()
+    public void MissionRefreshesTheDailyPointAndTakesAQuestAllClearedQuestsAndAPointChest()
     {
         SideMenu().OpenMission();
         var mission = Open<Mission>();
-        Assert.NotNull(mission);
-        Assert.True(Answered("asmt/refreshQuestV2"), "asmt/refreshQuestV2");
-        HostLoop.RunFrames(5);
-        var qp = Contexts.sharedInstance.world.GetCOQuestPointEntity("daily").worldContOpenQuestPoint.Value;
-        Assert.Equal("AsmtV2@qpd", qp.openID);
-        Assert.Equal(10, qp.point);
-        var daily = mission.GetComponentsInChildren<QuestRowManager>(true).First(m => m.Type == "daily");
-        Assert.Equal(10f, daily.QuestPointBoard.Point);
-        var rows = daily.ListPanel.GetComponentsInChildren<QuestRow>(true).OrderBy(r => r.transform.GetSiblingIndex()).ToList();
-        foreach (var r in rows) Console.WriteLine("DBG row " + r.id + " " + r.CurrAsmtState + " " + r.transform.GetSiblingIndex());
-        Assert.Equal(new[] { "dq1 done", "dq2 doing" }, rows.Select(r => r.id + " " + r.CurrAsmtState));
+        var daily = Tab(mission, "daily");
+        // the cached daily point is of an earlier period: refreshed on opening
+        Assert.True(TestSession.Frames(() => daily.QuestPointBoard.Point == 10f), "asmt/refreshQuestV2");
+        Assert.Equal("AsmtV2@qpd", Contexts.sharedInstance.world.GetCOQuestPointEntity("daily").worldContOpenQuestPoint.Value.openID);
+        Assert.True(TestSession.Frames(() => Rows(daily).Select(r => r.id + " " + r.CurrAsmtState).SequenceEqual(new[] { "dq1 done", "dq2 doing" })), "the daily rows: cleared first");
+
+        // one quest's reward: the quest_reward log, the Kochava event by the quest's place in its tab, the reward popup
+        Rows(daily)[0].OnClickGetRewardButton();
+        Assert.True(TestSession.Frames(() => Shown<CommonValuPopup>() == 1), "asmt/finishQuestV2");
+        Assert.Equal(1, Logged("[Kochava] event pub daily type=daily_quest_1"));
+        Assert.True(GameLogged("quest_reward"), "the quest_reward game log");
+
+        // every cleared quest of the tab at once, then the first point chest (20 points)
         daily.OnClickReceiveAllButton();
-        Assert.True(TestSession.Frames(() => daily.QuestPointBoard.Point == 30f), "asmt/finishQuestsInTabV2");
+        Assert.True(TestSession.Frames(() => daily.QuestPointBoard.LastPoint == 30f), "asmt/finishQuestsInTabV2");
+        daily.QuestPointBoard.OnClickRewardChest(new UnityEngine.EventSystems.PointerEventData(null), 0);
+        Assert.True(TestSession.Frames(() => Shown<CommonValuPopup>() == 2), "asmt/takeQuestRewardV2");
+        Assert.Equal(new[] { 20 }, Contexts.sharedInstance.world.GetCOQuestPointEntity("daily").worldContOpenQuestPoint.Value.pointRcvds);
+        Assert.True(GameLogged("point_reward"), "the point_reward game log");
+        foreach (var call in new[] { "asmt/refreshQuestV2", "asmt/finishQuestV2", "asmt/finishQuestsInTabV2", "asmt/takeQuestRewardV2" })
+            Assert.Single(S.Sent(call));
     }
 }

@@ -34,9 +34,14 @@ public class QuestTests : IDisposable
         void Update() { Systems.Execute(); Systems.Cleanup(); }
     }
 
+    /// <summary>Every entity gets its Id on creation, as EntitasSystem.Awake subscribes the contexts (once a run).</summary>
+    static readonly bool IdsSubscribed = Subscribe();
+    static bool Subscribe() { Contexts.sharedInstance.SubscribeId(); return true; }
+
     public QuestTests()
     {
         var c = Contexts.sharedInstance;
+        Assert.True(IdsSubscribed);
         var data = Path.Combine(HostRun.FindUp("tests"), "Game.Tests", "data", "quest");
         _keep = (text, stack, type) => { lock (_log) _log.Add(text); };
         Application.logMessageReceived += _keep;
@@ -167,6 +172,8 @@ public class QuestTests : IDisposable
                     m.QuestPointBoard.ProgressBar.AddComponent<RectTransform>();
                 }
                 return pub;
+            case "BeginnerWelcomeQuestRow":
+                return AssetFactory.MakePrefab("BeginnerWelcomeQuestRow", typeof(BeginnersQuestRow));
             case "CommonScrollPopup":
                 return AssetFactory.MakePrefab("CommonScrollPopup", typeof(CommonValuPopup));
             case "BeginnerWelcomeQuest":
@@ -177,6 +184,7 @@ public class QuestTests : IDisposable
                     var day = AssetFactory.MakePrefab("Day" + (i + 1), typeof(BeginnersQuestDayButton));
                     day.transform.SetParent(days.transform, false);
                     days.DayButtons.Add(day.GetComponent<BeginnersQuestDayButton>());
+                    day.GetComponent<BeginnersQuestDayButton>().BadgeDot.Number.AddComponent<UnityEngine.UI.Text>();
                 }
                 return bq;
         }
@@ -223,5 +231,28 @@ public class QuestTests : IDisposable
         Assert.True(GameLogged("point_reward"), "the point_reward game log");
         foreach (var call in new[] { "asmt/refreshQuestV2", "asmt/finishQuestV2", "asmt/finishQuestsInTabV2", "asmt/takeQuestRewardV2" })
             Assert.Single(S.Sent(call));
+    }
+
+    [Fact]
+    public void BeginnersQuestShowsTodaysQuestsAndTakesAQuestThenThePointReward()
+    {
+        SideMenu().OpenBeginnersQueestPopup();
+        var quest = Open<BeginnersQuest>();
+        Assert.NotNull(quest);
+        List<BeginnersQuestRow> Rows() => quest.ListPanel.GetComponentsInChildren<BeginnersQuestRow>(true).OrderBy(r => r.transform.GetSiblingIndex()).ToList();
+        // day 2's quests, the cleared one first; the gauge counts toward the first reward (20 points)
+        Assert.True(TestSession.Frames(() => Rows().Select(r => r.CurrAsmtState).SequenceEqual(new[] { GameEnums.AsmtState.done, GameEnums.AsmtState.doing })), "the day's rows");
+        Assert.Equal("0/20", quest.PointGaugeText.text);
+
+        Rows()[0].OnClickReceiveRewardButton();
+        Assert.True(TestSession.Frames(() => Shown<CommonValuPopup>() == 1), "event/finishDailyEvent");
+        Assert.True(TestSession.Frames(() => Rows().Select(r => r.CurrAsmtState).SequenceEqual(new[] { GameEnums.AsmtState.doing, GameEnums.AsmtState.finish })), "the taken quest goes last");
+        Assert.True(TestSession.Frames(() => quest.PointGaugeText.text == "20/20"), quest.PointGaugeText.text);
+
+        quest.OnClickReceivePointRewardButton();
+        Assert.True(TestSession.Frames(() => Shown<CommonValuPopup>() == 2), "event/takeDailyEventReward");
+        Assert.True(TestSession.Frames(() => quest.PointGaugeText.text == "0/30"), quest.PointGaugeText.text); // the next reward is at 50
+        Assert.Single(S.Sent("event/finishDailyEvent"));
+        Assert.Single(S.Sent("event/takeDailyEventReward"));
     }
 }

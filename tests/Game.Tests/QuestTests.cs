@@ -255,4 +255,47 @@ public class QuestTests : IDisposable
         Assert.Single(S.Sent("event/finishDailyEvent"));
         Assert.Single(S.Sent("event/takeDailyEventReward"));
     }
+
+    [Fact]
+    public void MissionRefreshesOnlyAStalePointAndCountsAQuestsPlaceWithinItsTab()
+    {
+        var side = SideMenu();
+        side.OpenMission();
+        Assert.True(TestSession.Frames(() => Tab(Open<Mission>(), "daily").QuestPointBoard.Point == 10f), "asmt/refreshQuestV2");
+        Open<Mission>().OnClickBackButton();
+        HostLoop.RunFrames(2);
+        side.OpenMission(); // the cached point is now of the open period: nothing to refresh; no weekly point is open
+        var mission = Open<Mission>();
+        HostLoop.RunFrames(5);
+        Assert.Single(S.Sent("asmt/refreshQuestV2"));
+        Assert.Equal(10f, Tab(mission, "daily").QuestPointBoard.Point);
+
+        // the weekly quest is the third quest open, and the first of its tab
+        mission.OnClickWeeklyQuestTabButton();
+        var weekly = Tab(mission, "weekly");
+        Assert.True(weekly.gameObject.activeSelf && !Tab(mission, "daily").gameObject.activeSelf);
+        Assert.True(TestSession.Frames(() => Rows(weekly).Select(r => r.id + " " + r.CurrAsmtState).SequenceEqual(new[] { "wq1 done" })), "the weekly rows");
+        Rows(weekly)[0].OnClickGetRewardButton();
+        Assert.True(TestSession.Frames(() => Shown<CommonValuPopup>() == 1), "asmt/finishQuestV2");
+        Assert.Equal(1, Logged("[Kochava] event pub weekly type=weekly_quest_1"));
+    }
+
+    [Fact]
+    public void AchievementsReceiveAllTakesTheNextRewardOfEachClearedGroup()
+    {
+        SideMenu().OpenMission();
+        var mission = Open<Mission>();
+        mission.OnClickAchievementTabButton();
+        var tab = mission.GetComponentsInChildren<AchievementRowManager>(true).Single(m => m.gameObject.activeSelf);
+        var world = Contexts.sharedInstance.world;
+        Assert.Equal(GameEnums.AsmtState.done, world.GetAchieveCompleteEntity("ach1").worldAchieveAsmtState.AsmtState);
+        Assert.Equal(GameEnums.AsmtState.doing, world.GetAchieveCompleteEntity("ach2").worldAchieveAsmtState.AsmtState);
+
+        tab.OnClickReceiveAllButton();
+        Assert.Equal(1, world.GetAchieveCompleteEntity("ach1").worldAchieveLastRewardNo.Value); // taken at once, before the answer
+        Assert.Equal(0, world.GetAchieveCompleteEntity("ach2").worldAchieveLastRewardNo.Value);
+        Assert.True(TestSession.Frames(() => Shown<CommonValuPopup>() == 1), "asmt/finishAchieves");
+        // the group has no second reward: finished
+        Assert.True(TestSession.Frames(() => world.GetAchieveCompleteEntity("ach1").worldAchieveAsmtState.AsmtState == GameEnums.AsmtState.finish), "ach1 finished");
+    }
 }

@@ -21,6 +21,8 @@ public class PopupGiftEvent : MonoBehaviour
 
     public bool IsPlayingUnitSynthAnim = false;
 
+    private void Awake() { Instance = this; }
+
     private void PopUpGiftUI(L3FuncRes l3FuncRes)
     {
         StartCoroutine(WaitPopUpGiftUI(l3FuncRes));

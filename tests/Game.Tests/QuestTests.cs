@@ -86,7 +86,7 @@ public class QuestTests : IDisposable
         main.AddComponent<CanvasGroup>();
         var menuWinBase = new GameObject("MenuWinBase").transform;
         menuWinBase.SetParent(_lobby.transform);
-        var tabs = new GameObject("MainTabToggleBar");
+        var tabs = new GameObject("MainTabToggleBar"); // and the tooltip manager: not started (UIBattle.Start initializes them)
         tabs.SetActive(false);
         tabs.transform.SetParent(_lobby.transform);
         var stack = new M2MenuUIStack(new List<MenuUI>(), main.GetComponent<Canvas>(), menuWinBase, Blank<UIBackground>(), tabs.AddComponent<ui.MainTabToggleBar>());
@@ -94,9 +94,10 @@ public class QuestTests : IDisposable
         battle.SetActive(false);
         battle.transform.SetParent(_lobby.transform);
         UIBattle.Instance = battle.AddComponent<UIBattle>();
-        UIOpener.SetOpenUIService(new M1OpenUIService(c.meta.AssetService, stack, Blank<ToastMessage>(), Blank<UI.Tooltip.TooltipManager>(), Blank<M1LoadingUIPanel>()));
+        UIOpener.SetOpenUIService(new M1OpenUIService(c.meta.AssetService, stack, Blank<ToastMessage>(), tabs.AddComponent<UI.Tooltip.TooltipManager>(), Blank<M1LoadingUIPanel>()));
         AssetFactory.CustomLoader = Prefab;
         _lobby.AddComponent<Controllers.SDKHelper>();
+        _lobby.AddComponent<PopupGiftEvent>();
         var icons = new GameObject("IconPool");
         icons.transform.SetParent(_lobby.transform);
         icons.AddComponent<UI.Icons.IconPool>();
@@ -243,14 +244,17 @@ public class QuestTests : IDisposable
         // day 2's quests, the cleared one first; the gauge counts toward the first reward (20 points)
         Assert.True(TestSession.Frames(() => Rows().Select(r => r.CurrAsmtState).SequenceEqual(new[] { GameEnums.AsmtState.done, GameEnums.AsmtState.doing })), "the day's rows");
         Assert.Equal("0/20", quest.PointGaugeText.text);
+        Assert.Equal(2, Contexts.sharedInstance.world.GetDailyEventEntity("NEWBIE").worldEventMgrDailyEventToday.Value);
 
         Rows()[0].OnClickReceiveRewardButton();
         Assert.True(TestSession.Frames(() => Shown<CommonValuPopup>() == 1), "event/finishDailyEvent");
         Assert.True(TestSession.Frames(() => Rows().Select(r => r.CurrAsmtState).SequenceEqual(new[] { GameEnums.AsmtState.doing, GameEnums.AsmtState.finish })), "the taken quest goes last");
         Assert.True(TestSession.Frames(() => quest.PointGaugeText.text == "20/20"), quest.PointGaugeText.text);
+        Open<CommonValuPopup>().Close();
+        Assert.True(TestSession.Frames(() => Shown<CommonValuPopup>() == 0), "the reward popup stays");
 
         quest.OnClickReceivePointRewardButton();
-        Assert.True(TestSession.Frames(() => Shown<CommonValuPopup>() == 2), "event/takeDailyEventReward");
+        Assert.True(TestSession.Frames(() => Shown<CommonValuPopup>() == 1), "event/takeDailyEventReward");
         Assert.True(TestSession.Frames(() => quest.PointGaugeText.text == "0/30"), quest.PointGaugeText.text); // the next reward is at 50
         Assert.Single(S.Sent("event/finishDailyEvent"));
         Assert.Single(S.Sent("event/takeDailyEventReward"));
@@ -297,5 +301,25 @@ public class QuestTests : IDisposable
         Assert.True(TestSession.Frames(() => Shown<CommonValuPopup>() == 1), "asmt/finishAchieves");
         // the group has no second reward: finished
         Assert.True(TestSession.Frames(() => world.GetAchieveCompleteEntity("ach1").worldAchieveAsmtState.AsmtState == GameEnums.AsmtState.finish), "ach1 finished");
+    }
+
+    [Fact]
+    public void BeginnersQuestAsksNothingForAnUnclearedQuestOrAnUnreachedRewardAndClosesWhenTheEventEnds()
+    {
+        SideMenu().OpenBeginnersQueestPopup();
+        var quest = Open<BeginnersQuest>();
+        List<BeginnersQuestRow> Rows() => quest.ListPanel.GetComponentsInChildren<BeginnersQuestRow>(false).OrderBy(r => r.transform.GetSiblingIndex()).ToList();
+        Assert.True(TestSession.Frames(() => Rows().Count == 2 && Rows()[1].CurrAsmtState == GameEnums.AsmtState.doing), "the day's rows");
+        Rows()[1].OnClickReceiveRewardButton(); // 1 of 5
+        quest.OnClickReceivePointRewardButton(); // 0 of 20 points
+        quest.OnClickDayButton(1); // day 1 has no quests
+        HostLoop.RunFrames(5);
+        Assert.Empty(Rows());
+        Assert.Empty(S.Sent("event/finishDailyEvent"));
+        Assert.Empty(S.Sent("event/takeDailyEventReward"));
+
+        // seven days (the event's expireDay) after its start, the open window closes
+        Contexts.sharedInstance.start.ReplaceStartGameTime(1699900000 + 7 * 86400);
+        Assert.True(TestSession.Frames(() => Open<BeginnersQuest>() == null), "the window stays open after the event");
     }
 }

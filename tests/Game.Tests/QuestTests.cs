@@ -285,12 +285,18 @@ public class QuestTests : IDisposable
     }
 
     [Fact]
-    public void AchievementsReceiveAllTakesTheNextRewardOfEachClearedGroup()
+    public void AchievementsAndFeatsShowOnTheirTabsAndReceiveAllTakesTheNextRewardOfEachClearedGroup()
     {
         SideMenu().OpenMission();
         var mission = Open<Mission>();
         mission.OnClickAchievementTabButton();
-        var tab = mission.GetComponentsInChildren<AchievementRowManager>(true).Single(m => m.gameObject.activeSelf);
+        AchievementRowManager Shown() => mission.GetComponentsInChildren<AchievementRowManager>(true).Single(m => m.gameObject.activeSelf);
+        int[] Orders(AchievementRowManager m) => m.ListPanel.GetComponentsInChildren<AchievementRow>(true).Select(r => r.sortOrder).OrderBy(o => o).ToArray();
+        var tab = Shown();
+        Assert.Equal(new[] { 1, 2 }, Orders(tab)); // ach1 and ach2; the feat (feat1) has its own tab
+        mission.OnClickGreatAchievementTabButton();
+        Assert.Equal(new[] { 3 }, Orders(Shown()));
+        mission.OnClickAchievementTabButton();
         var world = Contexts.sharedInstance.world;
         Assert.Equal(GameEnums.AsmtState.done, world.GetAchieveCompleteEntity("ach1").worldAchieveAsmtState.AsmtState);
         Assert.Equal(GameEnums.AsmtState.doing, world.GetAchieveCompleteEntity("ach2").worldAchieveAsmtState.AsmtState);

@@ -77,10 +77,10 @@ namespace GameEnums
         NULL_VAL,
         E,
         B,
-        GREAT_ACHIEVEMENT,
-        SPAchievement,
         Daily = single,
         Limit = single,
+        GREAT_ACHIEVEMENT = featachi,
+        SPAchievement = featachi,
     }
 
     public enum AttackActionType

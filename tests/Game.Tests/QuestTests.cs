@@ -18,8 +18,8 @@ using Xunit;
 [Collection("Engine")]
 public class QuestTests : IDisposable
 {
-    /// <summary>The player's clock (game time) in these runs: day 2 of the beginner event that data/quest starts.</summary>
-    const double Now = 1700000000;
+    /// <summary>The player's clock (game time) in these runs: day 2 of the beginner event (NEWBIE) that data/quest starts.</summary>
+    const double Now = 1700000000, NewbieStart = 1699900000;
 
     readonly TestSession S = new TestSession("quest");
     readonly GameObject _lobby;
@@ -126,6 +126,8 @@ public class QuestTests : IDisposable
     public void Dispose()
     {
         AssetFactory.CustomLoader = null;
+        UIOpener.SetOpenUIService(null);
+        UIBattle.Instance = null;
         _systems.DeactivateReactiveSystems();
         _systems.TearDown();
         UnityEngine.Object.Destroy(_lobby);
@@ -193,8 +195,6 @@ public class QuestTests : IDisposable
     }
 
     static T Open<T>() where T : Component => UnityEngine.Object.FindObjectOfType<T>();
-
-    bool Answered(string call, int n = 1) => TestSession.Frames(() => S.Sent(call).Length >= n && !S.FFServer.IsSendingRequest) && HostLoop.RunUntil(() => true, 3);
 
     int Logged(string text) { lock (_log) return _log.Count(l => l.Contains(text)); }
 
@@ -290,12 +290,12 @@ public class QuestTests : IDisposable
         SideMenu().OpenMission();
         var mission = Open<Mission>();
         mission.OnClickAchievementTabButton();
-        AchievementRowManager Shown() => mission.GetComponentsInChildren<AchievementRowManager>(true).Single(m => m.gameObject.activeSelf);
+        AchievementRowManager ActiveTab() => mission.GetComponentsInChildren<AchievementRowManager>(true).Single(m => m.gameObject.activeSelf);
         int[] Orders(AchievementRowManager m) => m.ListPanel.GetComponentsInChildren<AchievementRow>(true).Select(r => r.sortOrder).OrderBy(o => o).ToArray();
-        var tab = Shown();
+        var tab = ActiveTab();
         Assert.Equal(new[] { 1, 2 }, Orders(tab)); // ach1 and ach2; the feat (feat1) has its own tab
         mission.OnClickGreatAchievementTabButton();
-        Assert.Equal(new[] { 3 }, Orders(Shown()));
+        Assert.Equal(new[] { 3 }, Orders(ActiveTab()));
         mission.OnClickAchievementTabButton();
         var world = Contexts.sharedInstance.world;
         Assert.Equal(GameEnums.AsmtState.done, world.GetAchieveCompleteEntity("ach1").worldAchieveAsmtState.AsmtState);
@@ -325,7 +325,7 @@ public class QuestTests : IDisposable
         Assert.Empty(S.Sent("event/takeDailyEventReward"));
 
         // seven days (the event's expireDay) after its start, the open window closes
-        Contexts.sharedInstance.start.ReplaceStartGameTime(1699900000 + 7 * 86400);
+        Contexts.sharedInstance.start.ReplaceStartGameTime(NewbieStart + 7 * 86400);
         Assert.True(TestSession.Frames(() => Open<BeginnersQuest>() == null), "the window stays open after the event");
     }
 }

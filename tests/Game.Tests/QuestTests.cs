@@ -110,6 +110,9 @@ public class QuestTests : IDisposable
         HostLoop.RunFrames(2);
     }
 
+    /// <summary>The menu component a popup prefab carries beside its window (the menu stack takes MenuUIs).</summary>
+    public class Popup : T2MenuUI { }
+
     /// <summary>The lobby's side menu: its menu buttons are children named as the menu types' descriptions.</summary>
     UIBattleScreenSideMenu SideMenu()
     {
@@ -175,6 +178,10 @@ public class QuestTests : IDisposable
                     m.QuestPointBoard.ProgressBar.AddComponent<RectTransform>();
                 }
                 return pub;
+            case "AttendanceEventPopup":
+                var attendance = AssetFactory.MakePrefab("AttendanceEventPopup", typeof(UI.AttendanceEventWindowComponents.AttendanceEventWindow));
+                attendance.AddComponent<Popup>();
+                return attendance;
             case "BeginnerWelcomeQuestRow":
                 return AssetFactory.MakePrefab("BeginnerWelcomeQuestRow", typeof(BeginnersQuestRow));
             case "CommonScrollPopup":
@@ -327,5 +334,19 @@ public class QuestTests : IDisposable
         // seven days (the event's expireDay) after its start, the open window closes
         Contexts.sharedInstance.start.ReplaceStartGameTime(NewbieStart + 7 * 86400);
         Assert.True(TestSession.Frames(() => Open<BeginnersQuest>() == null), "the window stays open after the event");
+    }
+
+    [Fact]
+    public void TheAttendanceGreetingTakesTodaysLoginReward()
+    {
+        // GreetingUIOpener's command for the seven-day attendance event (NEWONE): day 1 taken, day 2 logged in today
+        new FF.Commands.TryOpenAttendanceEventWindowCommand("NEWONE").Execute();
+        var cells = Open<UI.AttendanceEventWindowComponents.AttendanceEventWindow>().CellRoot.GetComponentsInChildren<UI.AttendanceEventWindowComponents.AttendanceCell>(true);
+        Assert.Equal(3, cells.Length);
+        Assert.True(TestSession.Frames(() => Shown<CommonValuPopup>() == 1), "event/takeLoginEventReward");
+        Assert.Equal(new[] { UI.AttendanceEventWindowComponents.AttendanceCellState.AfterAttendanceChecked, UI.AttendanceEventWindowComponents.AttendanceCellState.AfterAttendanceChecked, UI.AttendanceEventWindowComponents.AttendanceCellState.BeforeCheckingAttendance },
+            cells.Select(c => c.State));
+        Assert.Equal(new[] { 1, 2 }, Contexts.sharedInstance.world.GetLoginEventEntity("NEWONE").worldEventMgrLoginEvent.Value.daysRcvd);
+        Assert.True(GameLogged("event_reward"), "the event_reward game log");
     }
 }

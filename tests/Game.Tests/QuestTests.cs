@@ -12,8 +12,8 @@ using UI.MainLobby.Mission;
 using UnityEngine;
 using Xunit;
 
-// J34 (missions: daily/weekly quests, quest points, achievements) and J35 (the beginner quest), opened from the lobby's
-// side menu through UIOpener into the menu stack UIBattle builds, on the World the login answer builds (WorldSystems and
+// J34 (missions: daily/weekly quests, quest points, achievements) and J35 (the beginner quest, the attendance greeting),
+// opened from the lobby's side menu (or a greeting command) through UIOpener into the menu stack UIBattle builds, on the World the login answer builds (WorldSystems and
 // InputSystems run each frame, as EntitasSystem.Update runs them), against the server stand-in on data/quest.
 [Collection("Engine")]
 public class QuestTests : IDisposable

@@ -75,12 +75,12 @@ namespace GameEnums
         featachi,
         nbachi,
         NULL_VAL,
-        Daily,
         E,
         B,
-        GREAT_ACHIEVEMENT,
-        Limit,
-        SPAchievement,
+        Daily = single,
+        Limit = single,
+        GREAT_ACHIEVEMENT = featachi,
+        SPAchievement = featachi,
     }
 
     public enum AttackActionType

@@ -178,7 +178,6 @@ namespace GameEnums
         DropReward,
         NonBattle,
         PrepareForUserInteraction,
-        Loading,
         Finished,
         BattleEnd,
         REWARD,
@@ -212,6 +211,7 @@ namespace GameEnums
         INITIAL = Boot,
         BATTLE_ING = Combat,
         Playing = Combat,
+        Loading = Teardown,
     }
 
     /// <summary>

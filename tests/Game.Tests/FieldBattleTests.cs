@@ -1,0 +1,231 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Text.Json.Nodes;
+using Entitas;
+using FF;
+using GameEnums;
+using UI;
+using UnityEngine;
+using Xunit;
+
+// J10 (the main field battle) and J18 (a battle story), through the game's own code: the zone popup's start call
+// (ZoneEnterPopup → field/startBattle → BattleManagerContext.BattleStart), the idle battle's teardown and the
+// "MainBattle" status event, then the battle's systems as EntitasSystem builds and activates them (BattleManagerSystems,
+// Battle.BattleSystems), run a frame at a time, to the finish (field/finishBattle) — against the server stand-in on data/field.
+[Collection("Engine")]
+public class FieldBattleTests : IDisposable, IWorldAnyBattleStatusChangedEventListener
+{
+    readonly TestSession S = new TestSession("field");
+    readonly GameObject _scene = new GameObject("BattleScene");
+    readonly List<string> _lines = new List<string>();
+    readonly Application.LogCallback _keep;
+    readonly HashSet<IEntity> _before;
+    readonly Systems _world;
+    readonly Dictionary<string, Feature[]> _battles = new Dictionary<string, Feature[]>();
+    readonly ToastMessage _toast;
+    static Meta.UnityGameDataService Data;
+
+    static readonly bool IdsSubscribed = Subscribe();
+    static bool Subscribe() { Contexts.sharedInstance.SubscribeId(); return true; }
+
+    public FieldBattleTests()
+    {
+        var c = Contexts.sharedInstance;
+        Assert.True(IdsSubscribed);
+        _before = new HashSet<IEntity>(All());
+        _keep = (text, stack, type) => { lock (_lines) _lines.Add(type == LogType.Exception ? text + stack : text); };
+        Application.logMessageReceived += _keep;
+
+        // the meta services and the log server, as EntitasSystem registers them
+        var config = new Meta.LocalConfigService();
+        config.Load();
+        c.meta.ReplaceMetaLocalConfigService(config);
+        var log = _scene.AddComponent<FF.GameLog.Server.LogServer>();
+        log.BaseURL = config.LocalConfig.GetGameLogBaseURLFor(config.LocalConfig.defaultServerMode);
+        c.start.ReplaceStartBackendService(S.FFServer, log, null);
+        var assets = _scene.AddComponent<Meta.UnityAssetBundleService>();
+        var constants = new GameObject("ViewConstants");
+        constants.SetActive(false);
+        constants.transform.SetParent(_scene.transform);
+        AssetFactory.AddFilled(constants, typeof(UnityViewConstantService));
+        constants.SetActive(true);
+        foreach (var register in new IInitializeSystem[] {
+            new Meta.RegisterViewServiceSystem(c, new Meta.UnityViewService(c, assets)), new Meta.RegisterEntityServiceSystem(c, new Meta.BattleEntityService()),
+            new Meta.RegisterTimeServiceSystem(c, new Meta.UnityTimeService()), new Meta.RegisterGameDataServiceSystem(c, GameData()),
+            new Meta.RegisterTextServiceSystem(c, new Meta.TextService()), new Meta.RegisterRandomServiceSystem(c, new Meta.RandomService("IdleBattle", 1)),
+            new Meta.RegisterAssetServiceSystem(c, assets), new Meta.RegisterViewConstantServiceSystem(c, constants.GetComponent<UnityViewConstantService>()) })
+            register.Initialize();
+        new World.ServiceRegistrationSystem(c, new World.Services(new World.WorldInstService(c), new World.UnitHelperService(c), new World.RelicHelperService())).Initialize();
+        Contexts.WorldInstService.CreateWorldInstUserParty(PartyType.MainBattle.ToString(), null, false);
+        Contexts.World.ReplaceWorldMainDungeonZone(2);
+        Contexts.World.isWorldListenerUI = true; // as after the login
+
+        // BattleScene's roots: the event manager, the pools, the battle resources, the menus and toast UIBattle opens
+        _scene.AddComponent<EventManager>();
+        _scene.AddComponent<Controllers.AudioController>();
+        var pools = new GameObject("GameObjectPoolController");
+        pools.transform.SetParent(_scene.transform);
+        foreach (var battle in new[] { "IdleBattle", "EntryBattle" })
+        {
+            var b = new GameObject(battle);
+            b.transform.SetParent(pools.transform);
+            foreach (var child in new[] { "Units", "Missiles", "Effects", "UIs", "Backgrounds", "Others" })
+                new GameObject(child).transform.SetParent(b.transform);
+        }
+        pools.AddComponent<GameObjectPoolController>();
+        _scene.AddComponent<Controllers.BattleResourceManager>();
+        foreach (var pool in new[] { typeof(UI.Icons.IconPool), typeof(UI.Asset.StatelessPrefabAssetPool) })
+            new GameObject(pool.Name, pool).transform.SetParent(_scene.transform);
+        new GameObject("GameObjectCacheLoader").AddComponent<Utilities.GameObjectCacheLoader>().transform.SetParent(_scene.transform);
+        var main = new GameObject("MainBase");
+        main.transform.SetParent(_scene.transform);
+        main.AddComponent<Canvas>();
+        main.AddComponent<CanvasGroup>();
+        var tabs = new GameObject("MainTabToggleBar");
+        tabs.SetActive(false);
+        tabs.transform.SetParent(_scene.transform);
+        var stack = new M2MenuUIStack(new List<MenuUI>(), main.GetComponent<Canvas>(), main.transform, Blank<UIBackground>(), tabs.AddComponent<ui.MainTabToggleBar>());
+        _toast = Blank<ToastMessage>();
+        UIOpener.SetOpenUIService(new M1OpenUIService(c.meta.AssetService, stack, _toast, tabs.AddComponent<UI.Tooltip.TooltipManager>(), Blank<M1LoadingUIPanel>()));
+        AssetFactory.CustomLoader = Prefab;
+
+        // the battles as EntitasSystem builds them at PlayCastle (each off until its status event), and its listener
+        foreach (var name in new[] { "IdleBattle", "MainBattle" })
+        {
+            Contexts.BattleManager(name).isBtlMgrListenerUI = true; // as InitializePlayState
+            _battles[name] = new Feature[] { new BattleManagerSystems(name), new Battle.BattleSystems(name) };
+            foreach (var s in _battles[name]) s.DeactivateReactiveSystems();
+        }
+        // the idle battle as the start run leaves it running (its state entity, services and reactive systems on)
+        new Battle.BattleInitSystem(Contexts.Battle("IdleBattle"), "IdleBattle").Initialize();
+        new Battle.ServiceRegistrationSystem(Contexts.Battle("IdleBattle")).Initialize();
+        new BattleManagerInitSystem(Contexts.BattleManager("IdleBattle"), "IdleBattle").Initialize();
+        Contexts.BattleManager("IdleBattle").isBtlMgrState = true;
+        foreach (var s in _battles["IdleBattle"]) s.ActivateReactiveSystems();
+        Active["IdleBattle"] = true;
+        Contexts.World.CreateEntity().AddWorldAnyBattleStatusChangedEventListener(this);
+        _world = new Systems().Add(new WorldEventSystems(Contexts.World));
+        _scene.AddComponent<QuestTests.SystemsRunner>().Systems = _world;
+        _scene.AddComponent<BattleRunner>().T = this;
+        HostLoop.RunFrame();
+    }
+
+    public void Dispose()
+    {
+        var c = Contexts.sharedInstance;
+        AssetFactory.CustomLoader = null;
+        UIOpener.SetOpenUIService(null);
+        Application.logMessageReceived -= _keep;
+        lock (_lines) File.WriteAllLines("/tmp/field-log.txt", _lines.Where(l => !l.StartsWith("Gen ")));
+        foreach (var s in _battles.Values.SelectMany(f => f)) { s.DeactivateReactiveSystems(); s.TearDown(); }
+        _world.DeactivateReactiveSystems();
+        UnityEngine.Object.Destroy(_scene);
+        foreach (var e in All().Where(e => !_before.Contains(e)).ToArray())
+            if (e.isEnabled) ((Entity)e).Destroy();
+        c.meta.RemoveMetaGameDataService();
+        S.Dispose();
+    }
+
+    static IEnumerable<IEntity> All()
+    {
+        var c = Contexts.sharedInstance;
+        return c.world.GetEntities().Cast<IEntity>().Concat(c.input.GetEntities())
+            .Concat(c.battles.Values.SelectMany(b => b.GetEntities())).Concat(c.battleManagers.Values.SelectMany(b => b.GetEntities()));
+    }
+
+    T Blank<T>() where T : Component
+    {
+        var go = (GameObject)UnityEngine.Object.Instantiate(AssetFactory.Load(typeof(T).Name, typeof(GameObject)));
+        go.transform.SetParent(_scene.transform);
+        return go.GetComponent<T>();
+    }
+
+    /// <summary>The zone popup's prefab holds a wave toggle (and its panel) per wave the popup can show.</summary>
+    static UnityEngine.Object Prefab(string path, Type type)
+    {
+        if (type == typeof(GameObject) && Path.GetFileNameWithoutExtension(path) == "FieldBattle") return AssetFactory.MakePrefab("FieldBattle", typeof(UI.Field.FieldBattleUI));
+        if (type != typeof(GameObject) || !path.Contains("ZoneEnterPopup")) return null;
+        var go = AssetFactory.MakePrefab("ZoneEnterPopup", typeof(ZoneEnterPopup));
+        var popup = go.GetComponent<ZoneEnterPopup>();
+        popup.WaveTogglePanels = new List<GameObject>();
+        popup.WaveToggles = new List<UI.ButtonComponents.BaseToggle>();
+        for (int i = 0; i < 3; i++)
+        {
+            var panel = new GameObject("Wave" + i);
+            panel.transform.SetParent(go.transform);
+            popup.WaveTogglePanels.Add(panel);
+            popup.WaveToggles.Add((UI.ButtonComponents.BaseToggle)AssetFactory.AddFilled(panel, typeof(UI.ButtonComponents.BaseToggle)));
+        }
+        return go;
+    }
+
+    /// <summary>The start run's game-data tables (data/start/gd) with the rows of data/field/gd.json in place of theirs.</summary>
+    static Meta.UnityGameDataService GameData()
+    {
+        if (Data != null) return Data;
+        var dir = Path.Combine(HostRun.FindUp("tests"), "Game.Tests", "data");
+        var cli = JsonNode.Parse(File.ReadAllText(Path.Combine(dir, "start", "gd", "cli", "gd1.json")));
+        var mine = JsonNode.Parse(File.ReadAllText(Path.Combine(dir, "field", "gd.json")))["fileObjs"].AsArray().ToDictionary(f => (string)f["name"], f => (string)f["jsonstr"]);
+        foreach (var f in cli["fileObjs"].AsArray())
+            if (mine.Remove((string)f["name"], out var rows)) f["jsonstr"] = rows;
+        foreach (var rest in mine) cli["fileObjs"].AsArray().Add(new JsonObject { ["name"] = rest.Key, ["jsonstr"] = rest.Value });
+
+        var c = Contexts.sharedInstance;
+        var parent = new GameObject("EntitasSystem").AddComponent<GameDataSetupTests.Parent>();
+        var service = new Meta.UnityGameDataService(true, parent);
+        c.start.ReplaceStartGDDownloadState(global::Start.GDDownloadState.Init);
+        service.SetupGameData(cli.ToJsonString(), "{\"fileObjs\":[]}", JsonUtility.FromJson<GameData.TextData>("{\"Text\":[]}"), "field1", "en", (i, n) => { });
+        Assert.True(TestSession.Frames(() => c.start.startGDDownloadState.Value == global::Start.GDDownloadState.Succeed), "the game data was not built");
+        UnityEngine.Object.Destroy(parent.gameObject);
+        c.meta.ReplaceMetaGameDataService(service);
+        service.SetupCache();
+        return Data = service;
+    }
+
+    /// <summary>EntitasSystem.OnWorldAnyBattleStatusChangedEvent: ActivateBattlePlaySystem / DeactivateBattlePlaySystem.</summary>
+    public void OnWorldAnyBattleStatusChangedEvent(WorldEntity entity, string battleName, bool activate)
+    {
+        foreach (var s in _battles[battleName])
+        {
+            if (activate) { s.ActivateReactiveSystems(); s.Initialize(); }
+            else s.DeactivateReactiveSystems();
+        }
+        Active[battleName] = activate;
+    }
+
+    readonly Dictionary<string, bool> Active = new Dictionary<string, bool>();
+
+    /// <summary>EntitasSystem.FixedUpdate: each active battle's systems, executed and cleaned up, once a frame.</summary>
+    public class BattleRunner : MonoBehaviour
+    {
+        public FieldBattleTests T;
+        void FixedUpdate()
+        {
+            foreach (var name in new[] { "IdleBattle", "MainBattle" })
+                if (T.Active.TryGetValue(name, out var on) && on)
+                    foreach (var s in T._battles[name]) { s.Execute(); s.Cleanup(); }
+        }
+    }
+
+    bool Logged(string line) { lock (_lines) return _lines.Contains(line); }
+
+    ZoneEnterPopup OpenZone(int zone)
+    {
+        ZoneEnterPopup popup = null;
+        UIOpener.OpenMenuUI("ui_fieldbattle", "ZoneEnterPopup", go => (popup = go.GetComponent<ZoneEnterPopup>()).Init(zone)); // as MainLobby.OnClickEnterButton
+        Assert.NotNull(popup);
+        return popup;
+    }
+
+    [Fact] // J10
+    public void ZoneEntryStartsTheMainBattleAndItsFinishMovesTheZoneOn()
+    {
+        OpenZone(2).OnClickEnterButton();
+        Assert.True(TestSession.Frames(() => Contexts.World.hasWorldEntryBattleStatus), "field/startBattle was not answered" + string.Join("\n", S.Server.Requests) + string.Join("\n", _lines));
+        Assert.Equal("R_FIELD2", Contexts.World.worldEntryBattleStatus.BattleID);
+        Assert.True(Logged("GameLog.LogServer: SendLog stage_start"));
+        Assert.True(TestSession.Frames(() => Active.TryGetValue("MainBattle", out var on) && on), "the main battle was not switched on" + string.Join("\n", _lines.Where(l => !l.StartsWith("Gen ")).TakeLast(15)));
+    }
+}

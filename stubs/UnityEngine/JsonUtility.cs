@@ -48,6 +48,8 @@ namespace UnityEngine
                 var c = base.CreateObjectContract(objectType);
                 if (!objectType.IsValueType && objectType.GetConstructor(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, Type.EmptyTypes, null) != null)
                     c.DefaultCreatorNonPublic = true;
+                else if (!objectType.IsValueType && !objectType.IsAbstract) // Unity makes a class without a parameterless constructor uninitialized
+                    c.DefaultCreator = () => System.Runtime.CompilerServices.RuntimeHelpers.GetUninitializedObject(objectType);
                 return c;
             }
         }

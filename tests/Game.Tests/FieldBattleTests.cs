@@ -38,6 +38,7 @@ public class FieldBattleTests : IDisposable, IWorldAnyBattleStatusChangedEventLi
         _keep = (text, stack, type) => { lock (_lines) _lines.Add(type == LogType.Exception ? text + stack : text); };
         Application.logMessageReceived += _keep;
 
+        AssetFactory.CustomLoader = Prefab;
         // the meta services and the log server, as EntitasSystem registers them
         var config = new Meta.LocalConfigService();
         config.Load();
@@ -58,13 +59,15 @@ public class FieldBattleTests : IDisposable, IWorldAnyBattleStatusChangedEventLi
             new Meta.RegisterAssetServiceSystem(c, assets), new Meta.RegisterViewConstantServiceSystem(c, constants.GetComponent<UnityViewConstantService>()) })
             register.Initialize();
         new World.ServiceRegistrationSystem(c, new World.Services(new World.WorldInstService(c), new World.UnitHelperService(c), new World.RelicHelperService())).Initialize();
-        Contexts.WorldInstService.CreateWorldInstUserParty(PartyType.MainBattle.ToString(), null, false);
+        foreach (var party in new[] { PartyType.Default, PartyType.MainBattle })
+            Contexts.WorldInstService.CreateWorldInstUserParty(party.ToString(), new List<string>(), false);
         Contexts.World.ReplaceWorldMainDungeonZone(2);
         Contexts.World.isWorldListenerUI = true; // as after the login
 
         // BattleScene's roots: the event manager, the pools, the battle resources, the menus and toast UIBattle opens
         _scene.AddComponent<EventManager>();
         _scene.AddComponent<Controllers.AudioController>();
+        _scene.AddComponent<Controllers.SDKHelper>();
         var pools = new GameObject("GameObjectPoolController");
         pools.transform.SetParent(_scene.transform);
         foreach (var battle in new[] { "IdleBattle", "EntryBattle" })
@@ -79,6 +82,17 @@ public class FieldBattleTests : IDisposable, IWorldAnyBattleStatusChangedEventLi
         foreach (var pool in new[] { typeof(UI.Icons.IconPool), typeof(UI.Asset.StatelessPrefabAssetPool) })
             new GameObject(pool.Name, pool).transform.SetParent(_scene.transform);
         new GameObject("GameObjectCacheLoader").AddComponent<Utilities.GameObjectCacheLoader>().transform.SetParent(_scene.transform);
+        var root = new GameObject("BattleRoot");
+        root.SetActive(false);
+        root.transform.SetParent(_scene.transform);
+        var field = new GameObject("battleFieldTransform");
+        field.transform.SetParent(root.transform);
+        AssetFactory.AddFilled(field, typeof(Views.BattleField));
+        ((BattleRoot)AssetFactory.AddFilled(root, typeof(BattleRoot))).battleFieldTransform = field.transform;
+        root.SetActive(true);
+        var view = (Meta.UnityViewService)c.meta.ViewService;
+        view.OnStartAnyLaunchState(null, global::Start.LaunchState.MainMenuViewReady); // the launch state's listener: it takes the pools then
+        view.InitBattleContextListeners(); // as EntitasSystem at PlayCastle
         var main = new GameObject("MainBase");
         main.transform.SetParent(_scene.transform);
         main.AddComponent<Canvas>();
@@ -89,7 +103,6 @@ public class FieldBattleTests : IDisposable, IWorldAnyBattleStatusChangedEventLi
         var stack = new M2MenuUIStack(new List<MenuUI>(), main.GetComponent<Canvas>(), main.transform, Blank<UIBackground>(), tabs.AddComponent<ui.MainTabToggleBar>());
         _toast = Blank<ToastMessage>();
         UIOpener.SetOpenUIService(new M1OpenUIService(c.meta.AssetService, stack, _toast, tabs.AddComponent<UI.Tooltip.TooltipManager>(), Blank<M1LoadingUIPanel>()));
-        AssetFactory.CustomLoader = Prefab;
 
         // the battles as EntitasSystem builds them at PlayCastle (each off until its status event), and its listener
         foreach (var name in new[] { "IdleBattle", "MainBattle" })
@@ -103,10 +116,11 @@ public class FieldBattleTests : IDisposable, IWorldAnyBattleStatusChangedEventLi
         new Battle.ServiceRegistrationSystem(Contexts.Battle("IdleBattle")).Initialize();
         new BattleManagerInitSystem(Contexts.BattleManager("IdleBattle"), "IdleBattle").Initialize();
         Contexts.BattleManager("IdleBattle").isBtlMgrState = true;
+        Contexts.BattleManager("IdleBattle").btlMgrStateEntity.isDontDestroyOnReset = true;
         foreach (var s in _battles["IdleBattle"]) s.ActivateReactiveSystems();
         Active["IdleBattle"] = true;
         Contexts.World.CreateEntity().AddWorldAnyBattleStatusChangedEventListener(this);
-        _world = new Systems().Add(new WorldEventSystems(Contexts.World));
+        _world = new Systems().Add(new FFInput.InputSystems(c)).Add(new WorldEventSystems(Contexts.World)); // EntitasSystem.Update's input and world systems
         _scene.AddComponent<QuestTests.SystemsRunner>().Systems = _world;
         _scene.AddComponent<BattleRunner>().T = this;
         HostLoop.RunFrame();
@@ -142,11 +156,21 @@ public class FieldBattleTests : IDisposable, IWorldAnyBattleStatusChangedEventLi
         return go.GetComponent<T>();
     }
 
+    /// <summary>The host's prefab layouts (the battle masks, the unit body holder, the background), as the host run loads them.</summary>
+    static readonly Func<string, Type, UnityEngine.Object> HostPrefab = Layouts();
+    static Func<string, Type, UnityEngine.Object> Layouts()
+    {
+        HostRun.Prefabs.TryAdd("UnitInBattle", new[] { "bodyCont" });
+        HostRun.Prefabs.TryAdd("Backgrounds/BG_1", new[] { ":Views.Battle.BattleBackgroundView" });
+        return (Func<string, Type, UnityEngine.Object>)typeof(HostRun).GetMethod("LoadPrefab", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static)
+            .CreateDelegate(typeof(Func<string, Type, UnityEngine.Object>));
+    }
+
     /// <summary>The zone popup's prefab holds a wave toggle (and its panel) per wave the popup can show.</summary>
     static UnityEngine.Object Prefab(string path, Type type)
     {
         if (type == typeof(GameObject) && Path.GetFileNameWithoutExtension(path) == "FieldBattle") return AssetFactory.MakePrefab("FieldBattle", typeof(UI.Field.FieldBattleUI));
-        if (type != typeof(GameObject) || !path.Contains("ZoneEnterPopup")) return null;
+        if (type != typeof(GameObject) || !path.Contains("ZoneEnterPopup")) return HostPrefab(path, type);
         var go = AssetFactory.MakePrefab("ZoneEnterPopup", typeof(ZoneEnterPopup));
         var popup = go.GetComponent<ZoneEnterPopup>();
         popup.WaveTogglePanels = new List<GameObject>();
@@ -209,6 +233,12 @@ public class FieldBattleTests : IDisposable, IWorldAnyBattleStatusChangedEventLi
         }
     }
 
+    static string State(BattleManagerContext bm)
+    {
+        var e = bm.btlMgrStateEntity;
+        return string.Join(",", e.GetComponents().Select(x => x.GetType().Name)) + (e.hasBtlMgrStateTransition ? " " + e.btlMgrStateTransition.TransitFrom + "->" + e.btlMgrStateTransition.TransitTo : "");
+    }
+
     bool Logged(string line) { lock (_lines) return _lines.Contains(line); }
 
     ZoneEnterPopup OpenZone(int zone)
@@ -226,6 +256,8 @@ public class FieldBattleTests : IDisposable, IWorldAnyBattleStatusChangedEventLi
         Assert.True(TestSession.Frames(() => Contexts.World.hasWorldEntryBattleStatus), "field/startBattle was not answered" + string.Join("\n", S.Server.Requests) + string.Join("\n", _lines));
         Assert.Equal("R_FIELD2", Contexts.World.worldEntryBattleStatus.BattleID);
         Assert.True(Logged("GameLog.LogServer: SendLog stage_start"));
-        Assert.True(TestSession.Frames(() => Active.TryGetValue("MainBattle", out var on) && on), "the main battle was not switched on" + string.Join("\n", _lines.Where(l => !l.StartsWith("Gen ")).TakeLast(15)));
+        Assert.True(TestSession.Frames(() => Active.TryGetValue("MainBattle", out var on) && on), "the main battle was not switched on");
+        var bm = Contexts.BattleManager("MainBattle");
+        Assert.True(TestSession.Frames(() => bm.btlMgrStateEntity.isBtlMgrStateCombat), "the main battle did not reach Combat: " + State(bm));
     }
 }

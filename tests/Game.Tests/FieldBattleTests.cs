@@ -169,7 +169,9 @@ public class FieldBattleTests : IDisposable, IWorldAnyBattleStatusChangedEventLi
     /// <summary>The zone popup's prefab holds a wave toggle (and its panel) per wave the popup can show.</summary>
     static UnityEngine.Object Prefab(string path, Type type)
     {
-        if (type == typeof(GameObject) && Path.GetFileNameWithoutExtension(path) == "FieldBattle") return AssetFactory.MakePrefab("FieldBattle", typeof(UI.Field.FieldBattleUI));
+        var name = Path.GetFileNameWithoutExtension(path);
+        if (type == typeof(GameObject) && name == "FieldBattle") return AssetFactory.MakePrefab(name, typeof(UI.Field.FieldBattleUI));
+        if (type == typeof(GameObject) && name == "FieldBattleDefeatResult") return AssetFactory.MakePrefab(name, typeof(BattleDefeatResultBase)); // its own class is missing
         if (type != typeof(GameObject) || !path.Contains("ZoneEnterPopup")) return HostPrefab(path, type);
         var go = AssetFactory.MakePrefab("ZoneEnterPopup", typeof(ZoneEnterPopup));
         var popup = go.GetComponent<ZoneEnterPopup>();
@@ -259,5 +261,11 @@ public class FieldBattleTests : IDisposable, IWorldAnyBattleStatusChangedEventLi
         Assert.True(TestSession.Frames(() => Active.TryGetValue("MainBattle", out var on) && on), "the main battle was not switched on");
         var bm = Contexts.BattleManager("MainBattle");
         Assert.True(TestSession.Frames(() => bm.btlMgrStateEntity.isBtlMgrStateCombat), "the main battle did not reach Combat: " + State(bm));
+        // no user unit enters the field (the party is empty): a defeat, which the player confirms on the defeat screen
+        Assert.True(TestSession.Frames(() => bm.btlMgrStateEntity.isBtlMgrStateDefeat), "no defeat: " + State(bm));
+        Contexts.Input.CreateEntity().isFFInputMainBattleDefeatConfirm = true;
+        Assert.True(TestSession.Frames(() => Contexts.World.GetGroup(WorldMatcher.WorldProxyServerResp).GetEntities().Any(e => e.worldProxyServerResp.ApiCmd == "field/finishBattle")), "no finish: " + State(bm));
+        Assert.Equal(2, Contexts.World.worldMainDungeonZone.Zone);
+        Assert.True(Logged("GameLog.LogServer: SendLog stage_finish"));
     }
 }

@@ -17,7 +17,8 @@ using Xunit;
 [Collection("Engine")]
 public class FieldBattleTests : IDisposable, IWorldAnyBattleStatusChangedEventListener
 {
-    readonly TestSession S = new TestSession("field");
+    TestSession S = new TestSession("field");
+    readonly FF.GameLog.Server.LogServer _log;
     readonly GameObject _scene = new GameObject("BattleScene");
     readonly List<string> _lines = new List<string>();
     readonly Application.LogCallback _keep;
@@ -43,7 +44,7 @@ public class FieldBattleTests : IDisposable, IWorldAnyBattleStatusChangedEventLi
         var config = new Meta.LocalConfigService();
         config.Load();
         c.meta.ReplaceMetaLocalConfigService(config);
-        var log = _scene.AddComponent<FF.GameLog.Server.LogServer>();
+        var log = _log = _scene.AddComponent<FF.GameLog.Server.LogServer>();
         log.BaseURL = config.LocalConfig.GetGameLogBaseURLFor(config.LocalConfig.defaultServerMode);
         c.start.ReplaceStartBackendService(S.FFServer, log, null);
         var assets = _scene.AddComponent<Meta.UnityAssetBundleService>();
@@ -243,29 +244,78 @@ public class FieldBattleTests : IDisposable, IWorldAnyBattleStatusChangedEventLi
 
     bool Logged(string line) { lock (_lines) return _lines.Contains(line); }
 
-    ZoneEnterPopup OpenZone(int zone)
+    /// <summary>The session anew on data/field/{name}, as the server would answer another player.</summary>
+    void Session(string name)
+    {
+        S.Dispose();
+        S = new TestSession("field/" + name);
+        Contexts.sharedInstance.start.ReplaceStartBackendService(S.FFServer, _log, null);
+    }
+
+    /// <summary>The zone popup as MainLobby.OnClickEnterButton opens it, and its enter button clicked.</summary>
+    ZoneEnterPopup Enter(int zone)
     {
         ZoneEnterPopup popup = null;
-        UIOpener.OpenMenuUI("ui_fieldbattle", "ZoneEnterPopup", go => (popup = go.GetComponent<ZoneEnterPopup>()).Init(zone)); // as MainLobby.OnClickEnterButton
-        Assert.NotNull(popup);
+        UIOpener.OpenMenuUI("ui_fieldbattle", "ZoneEnterPopup", go => (popup = go.GetComponent<ZoneEnterPopup>()).Init(zone));
+        popup.OnClickEnterButton(out var entered);
+        Assert.True(entered);
         return popup;
     }
 
-    [Fact] // J10
-    public void ZoneEntryStartsTheMainBattleAndItsFinishMovesTheZoneOn()
+    /// <summary>Zone 2 entered, and the main battle's systems switched on by its status event.</summary>
+    BattleManagerContext Started()
     {
-        OpenZone(2).OnClickEnterButton();
-        Assert.True(TestSession.Frames(() => Contexts.World.hasWorldEntryBattleStatus), "field/startBattle was not answered" + string.Join("\n", S.Server.Requests) + string.Join("\n", _lines));
+        Enter(2);
+        Assert.True(TestSession.Frames(() => Active.TryGetValue("MainBattle", out var on) && on), "the main battle was not switched on");
+        return Contexts.BattleManager("MainBattle");
+    }
+
+    /// <summary>The finish answer as BattleFinish keeps it, once FieldBattleUI has had it (the world's proxy answer).</summary>
+    FF.Res.FieldFinishBattle Finished(BattleManagerContext bm)
+    {
+        Assert.True(TestSession.Frames(() => Proxied().Contains("field/finishBattle")), "field/finishBattle was not answered: " + State(bm));
+        return (FF.Res.FieldFinishBattle)bm.btlMgrEntryBattleFinishedRes.Res;
+    }
+
+    static string[] Proxied() => Contexts.World.GetGroup(WorldMatcher.WorldProxyServerResp).GetEntities().Select(e => e.worldProxyServerResp.ApiCmd).ToArray();
+
+    string Sent(string cmd) => S.Server.Calls.Where(c => c.Cmd == cmd).Select(c => c.PrmFunc).Single();
+
+    string LoggedData(string name) => S.Server.Logs.Single(l => l.Contains("\"" + name + "\""));
+
+    [Fact] // J10
+    public void ZoneEntryStartsTheMainBattleAndItsVictoryMovesTheZoneOn()
+    {
+        var popup = Enter(2);
+        Assert.True(TestSession.Frames(() => Contexts.World.hasWorldEntryBattleStatus), "field/startBattle was not answered");
         Assert.Equal("R_FIELD2", Contexts.World.worldEntryBattleStatus.BattleID);
         Assert.True(Logged("GameLog.LogServer: SendLog stage_start"));
+        // the idle battle tears down, the popup hands over to the field battle UI and the main battle's status event
         Assert.True(TestSession.Frames(() => Active.TryGetValue("MainBattle", out var on) && on), "the main battle was not switched on");
+        Assert.False(Active["IdleBattle"]);
+        Assert.NotNull(UnityEngine.Object.FindObjectOfType<UI.Field.FieldBattleUI>());
+
+        // its wave has no enemy: won at once, reported won, and the world's dungeon zone moves on
         var bm = Contexts.BattleManager("MainBattle");
-        Assert.True(TestSession.Frames(() => bm.btlMgrStateEntity.isBtlMgrStateCombat), "the main battle did not reach Combat: " + State(bm));
-        // no user unit enters the field (the party is empty): a defeat, which the player confirms on the defeat screen
+        var res = Finished(bm);
+        Assert.True(res.victory);
+        Assert.Contains("\"win\":true", Sent("field/finishBattle"));
+        Assert.Equal(3, Contexts.World.worldMainDungeonZone.Zone);
+        Assert.True(TestSession.Frames(() => S.Server.Logs.Any(l => l.Contains("stage_finish"))), "stage_finish was not logged");
+    }
+
+    [Fact]
+    public void ADefeatIsReportedLostAndLoggedOnTheZoneTheServerNamesWhateverItAnswers()
+    {
+        Session("defeat");
+        var bm = Started();
+        // one enemy against no user unit: a defeat, which the player confirms on the defeat screen
         Assert.True(TestSession.Frames(() => bm.btlMgrStateEntity.isBtlMgrStateDefeat), "no defeat: " + State(bm));
         Contexts.Input.CreateEntity().isFFInputMainBattleDefeatConfirm = true;
-        Assert.True(TestSession.Frames(() => Contexts.World.GetGroup(WorldMatcher.WorldProxyServerResp).GetEntities().Any(e => e.worldProxyServerResp.ApiCmd == "field/finishBattle")), "no finish: " + State(bm));
-        Assert.Equal(2, Contexts.World.worldMainDungeonZone.Zone);
-        Assert.True(Logged("GameLog.LogServer: SendLog stage_finish"));
+        var res = Finished(bm);
+        Assert.Contains("\"win\":false", Sent("field/finishBattle"));
+        Assert.False(res.victory); // the server's answer says won
+        Assert.Equal(3, Contexts.World.worldMainDungeonZone.Zone);
+        Assert.True(TestSession.Frames(() => S.Server.Logs.Any(l => l.Contains("stage_finish"))), "stage_finish was not logged");
     }
 }

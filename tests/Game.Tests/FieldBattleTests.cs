@@ -318,4 +318,33 @@ public class FieldBattleTests : IDisposable, IWorldAnyBattleStatusChangedEventLi
         Assert.Equal(3, Contexts.World.worldMainDungeonZone.Zone);
         Assert.True(TestSession.Frames(() => S.Server.Logs.Any(l => l.Contains("stage_finish"))), "stage_finish was not logged");
     }
+
+    [Fact]
+    public void EntryIsRefusedBelowThePowerLimitAndPastTheLastZone()
+    {
+        ((Meta.TextService)Contexts.Meta.TextService).Add("TOASTMSG_POWER_TOO_LOW", "power {0} needed");
+        // zone 3 limits the power: its enemies' power times FIELD_BTL_ENEMY_POWER_LIMIT_RATE, above the empty party's 0
+        ZoneEnterPopup popup = null;
+        UIOpener.OpenMenuUI("ui_fieldbattle", "ZoneEnterPopup", go => (popup = go.GetComponent<ZoneEnterPopup>()).Init(3));
+        popup.OnClickEnterButton(out var entered);
+        Assert.False(entered);
+        Assert.Equal("15", popup.OpponentPartyPowerText.text);
+        Assert.Equal("power 12 needed", _toast.Text.text.text); // 15 × 0.8
+        // zone 4 has no zone after it
+        Enter(4);
+        HostLoop.RunFrames(5);
+        Assert.Empty(S.Sent("field/startBattle"));
+    }
+
+    [Fact]
+    public void AFinishThatFailsLeavesTheBattleOpenAndTheZoneWhereItWas()
+    {
+        Session("closed");
+        var bm = Started();
+        Assert.True(TestSession.Frames(() => S.Sent("field/finishBattle").Length == 1), "field/finishBattle was not sent");
+        HostLoop.RunFrames(10);
+        Assert.False(bm.hasBtlMgrEntryBattleFinishedRes);
+        Assert.DoesNotContain("field/finishBattle", Proxied());
+        Assert.Equal(2, Contexts.World.worldMainDungeonZone.Zone);
+    }
 }

@@ -15,7 +15,7 @@ using Xunit;
 // "MainBattle" status event, then the battle's systems as EntitasSystem builds and activates them (BattleManagerSystems,
 // Battle.BattleSystems), run a frame at a time, to the finish (field/finishBattle) — against the server stand-in on data/field.
 [Collection("Engine")]
-public class FieldBattleTests : IDisposable, IWorldAnyBattleStatusChangedEventListener
+public class FieldBattleTests : IDisposable, IWorldAnyBattleStatusChangedEventListener, IBtlMgrAnyStateCombatListener
 {
     TestSession S = new TestSession("field");
     readonly FF.GameLog.Server.LogServer _log;
@@ -60,8 +60,9 @@ public class FieldBattleTests : IDisposable, IWorldAnyBattleStatusChangedEventLi
             new Meta.RegisterAssetServiceSystem(c, assets), new Meta.RegisterViewConstantServiceSystem(c, constants.GetComponent<UnityViewConstantService>()) })
             register.Initialize();
         new World.ServiceRegistrationSystem(c, new World.Services(new World.WorldInstService(c), new World.UnitHelperService(c), new World.RelicHelperService())).Initialize();
+        // the user's parties as the login builds them: no unit in the default party's three slots
         foreach (var party in new[] { PartyType.Default, PartyType.MainBattle })
-            Contexts.WorldInstService.CreateWorldInstUserParty(party.ToString(), new List<string>(), false);
+            Contexts.WorldInstService.CreateWorldInstUserParty(party.ToString(), new List<string> { "", "", "" }, false);
         Contexts.World.ReplaceWorldMainDungeonZone(2);
         Contexts.World.isWorldListenerUI = true; // as after the login
 
@@ -91,6 +92,12 @@ public class FieldBattleTests : IDisposable, IWorldAnyBattleStatusChangedEventLi
         AssetFactory.AddFilled(field, typeof(Views.BattleField));
         ((BattleRoot)AssetFactory.AddFilled(root, typeof(BattleRoot))).battleFieldTransform = field.transform;
         root.SetActive(true);
+        var story = new GameObject("StoryPlayer");
+        story.SetActive(false);
+        story.transform.SetParent(_scene.transform);
+        AssetFactory.AddFilled(story, typeof(StoryPlayer));
+        story.SetActive(true);
+        _scene.AddComponent<Sound.BGMPlayer>();
         var view = (Meta.UnityViewService)c.meta.ViewService;
         view.OnStartAnyLaunchState(null, global::Start.LaunchState.MainMenuViewReady); // the launch state's listener: it takes the pools then
         view.InitBattleContextListeners(); // as EntitasSystem at PlayCastle
@@ -121,6 +128,7 @@ public class FieldBattleTests : IDisposable, IWorldAnyBattleStatusChangedEventLi
         foreach (var s in _battles["IdleBattle"]) s.ActivateReactiveSystems();
         Active["IdleBattle"] = true;
         Contexts.World.CreateEntity().AddWorldAnyBattleStatusChangedEventListener(this);
+        Contexts.BattleManager("MainBattle").btlMgrListenerUIEntity.AddBtlMgrAnyStateCombatListener(this); // the main battle's Combat, as BattleUIBase hears it
         _world = new Systems().Add(new FFInput.InputSystems(c)).Add(new WorldEventSystems(Contexts.World)); // EntitasSystem.Update's input and world systems
         _scene.AddComponent<QuestTests.SystemsRunner>().Systems = _world;
         _scene.AddComponent<BattleRunner>().T = this;
@@ -171,6 +179,7 @@ public class FieldBattleTests : IDisposable, IWorldAnyBattleStatusChangedEventLi
     static UnityEngine.Object Prefab(string path, Type type)
     {
         var name = Path.GetFileNameWithoutExtension(path);
+        if (type == typeof(GameObject) && name.StartsWith("StoryCh")) return AssetFactory.MakePrefab(name, typeof(Views.StoryController));
         if (type == typeof(GameObject) && name == "FieldBattle") return AssetFactory.MakePrefab(name, typeof(UI.Field.FieldBattleUI));
         if (type == typeof(GameObject) && name == "FieldBattleDefeatResult") return AssetFactory.MakePrefab(name, typeof(BattleDefeatResultBase)); // its own class is missing
         if (type != typeof(GameObject) || !path.Contains("ZoneEnterPopup")) return HostPrefab(path, type);
@@ -223,6 +232,9 @@ public class FieldBattleTests : IDisposable, IWorldAnyBattleStatusChangedEventLi
     }
 
     readonly Dictionary<string, bool> Active = new Dictionary<string, bool>();
+
+    int _combats;
+    public void OnBtlMgrAnyStateCombat(BattleManagerEntity entity) => _combats++;
 
     /// <summary>EntitasSystem.FixedUpdate: each active battle's systems, executed and cleaned up, once a frame.</summary>
     public class BattleRunner : MonoBehaviour
@@ -346,5 +358,30 @@ public class FieldBattleTests : IDisposable, IWorldAnyBattleStatusChangedEventLi
         Assert.False(bm.hasBtlMgrEntryBattleFinishedRes);
         Assert.DoesNotContain("field/finishBattle", Proxied());
         Assert.Equal(2, Contexts.World.worldMainDungeonZone.Zone);
+    }
+
+    [Fact] // J18
+    public void SkippingTheOpeningStoryPutsItsUnitInTheDefaultPartyAndPlaysTheBattleStoryToCombat()
+    {
+        var young = Contexts.WorldInstService.CreateWorldInstUserUnit(JsonUtility.FromJson<FF.Res.Unit>("{\"meta\":{\"typeID\":\"YOUNG_CLASSIC\",\"guid\":\"U2\"},\"growth\":{\"level\":1}}"));
+        var bm = Started();
+        Assert.True(TestSession.Frames(() => bm.btlMgrStateEntity?.isBtlMgrStateReady == true), "the main battle did not get ready");
+        // nothing in the code moves a battle into Prepare: put there, a first-time player (play#field#try 0) gets the opening story
+        bm.btlMgrStateEntity.ReplaceBtlMgrStateTransition(BattleState.Ready, BattleState.Prepare, 0);
+        Assert.True(TestSession.Frames(() => GameInst.StoryPlayer.IsPlayingStoryAutoFinish()), "the opening story did not play");
+        Assert.Equal("StoryCh01_01_R", (string)bm.btlMgrStateEntity.btlMgrStoryStarted.StoryID);
+
+        // its skip: the chapter's unit joins the default party's third slot, and the tutorial battle's story plays over the battle
+        UnityEngine.Object.FindObjectOfType<Views.StoryController>().FinishStory(true);
+        Assert.True(TestSession.Frames(() => S.Sent("party/setUnits").Length == 1), "party/setUnits was not sent");
+        Assert.Equal(young.id.Value, (int)Contexts.WorldInstService.GetUserParty("Default").worldPartyUnitEids.Value[2]);
+        Assert.True(TestSession.Frames(() => GameInst.StoryPlayer.IsPlayingStoryTutoBattle()), "the battle story did not play");
+        Assert.Equal("StoryCh02_04_Battle", (string)bm.btlMgrStateEntity.btlMgrStoryStarted.StoryID);
+
+        // once it finishes the story is closed and the battle goes on in Combat
+        int combats = _combats;
+        UnityEngine.Object.FindObjectOfType<Views.StoryController>().FinishStory(false);
+        Assert.True(TestSession.Frames(() => !GameInst.StoryPlayer.IsPlayingStory() && _combats > combats), "the battle did not go on: " + State(bm));
+        Assert.False(bm.btlMgrStateEntity.hasBtlMgrStoryStarted);
     }
 }

@@ -36,7 +36,7 @@ public class FieldBattleTests : IDisposable, IWorldAnyBattleStatusChangedEventLi
         var c = Contexts.sharedInstance;
         Assert.True(IdsSubscribed);
         _before = new HashSet<IEntity>(All());
-        _keep = (text, stack, type) => { lock (_lines) _lines.Add(type == LogType.Exception ? text + stack : text); };
+        _keep = (text, stack, type) => { lock (_lines) _lines.Add(text); };
         Application.logMessageReceived += _keep;
 
         AssetFactory.CustomLoader = Prefab;
@@ -141,13 +141,14 @@ public class FieldBattleTests : IDisposable, IWorldAnyBattleStatusChangedEventLi
         AssetFactory.CustomLoader = null;
         UIOpener.SetOpenUIService(null);
         Application.logMessageReceived -= _keep;
-        lock (_lines) File.WriteAllLines("/tmp/field-log.txt", _lines.Where(l => !l.StartsWith("Gen ")));
         foreach (var s in _battles.Values.SelectMany(f => f)) { s.DeactivateReactiveSystems(); s.TearDown(); }
         _world.DeactivateReactiveSystems();
         UnityEngine.Object.Destroy(_scene);
         foreach (var e in All().Where(e => !_before.Contains(e)).ToArray())
             if (e.isEnabled) ((Entity)e).Destroy();
-        c.meta.RemoveMetaGameDataService();
+        foreach (var remove in new Action[] { c.meta.RemoveMetaViewService, c.meta.RemoveMetaEntityService, c.meta.RemoveMetaTimeService, c.meta.RemoveMetaGameDataService,
+            c.meta.RemoveMetaTextService, c.meta.RemoveMetaRandomService, c.meta.RemoveMetaAssetService, c.meta.RemoveMetaViewConstantService, c.meta.RemoveMetaLocalConfigService })
+            remove();
         S.Dispose();
     }
 
@@ -292,8 +293,6 @@ public class FieldBattleTests : IDisposable, IWorldAnyBattleStatusChangedEventLi
     static string[] Proxied() => Contexts.World.GetGroup(WorldMatcher.WorldProxyServerResp).GetEntities().Select(e => e.worldProxyServerResp.ApiCmd).ToArray();
 
     string Sent(string cmd) => S.Server.Calls.Where(c => c.Cmd == cmd).Select(c => c.PrmFunc).Single();
-
-    string LoggedData(string name) => S.Server.Logs.Single(l => l.Contains("\"" + name + "\""));
 
     [Fact] // J10
     public void ZoneEntryStartsTheMainBattleAndItsVictoryMovesTheZoneOn()

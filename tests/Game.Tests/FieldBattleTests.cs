@@ -292,6 +292,13 @@ public class FieldBattleTests : IDisposable, IWorldAnyBattleStatusChangedEventLi
 
     static string[] Proxied() => Contexts.World.GetGroup(WorldMatcher.WorldProxyServerResp).GetEntities().Select(e => e.worldProxyServerResp.ApiCmd).ToArray();
 
+    /// <summary>The stage_finish record the log server was sent (its datastr, quoted inside the post).</summary>
+    string StageFinish()
+    {
+        Assert.True(TestSession.Frames(() => S.Server.Logs.Any(l => l.Contains("stage_finish"))), "stage_finish was not logged");
+        return S.Server.Logs.First(l => l.Contains("stage_finish")).Replace("\\\"", "\"");
+    }
+
     string Sent(string cmd) => S.Server.Calls.Where(c => c.Cmd == cmd).Select(c => c.PrmFunc).Single();
 
     [Fact] // J10
@@ -300,6 +307,7 @@ public class FieldBattleTests : IDisposable, IWorldAnyBattleStatusChangedEventLi
         var popup = Enter(2);
         Assert.True(TestSession.Frames(() => Contexts.World.hasWorldEntryBattleStatus), "field/startBattle was not answered");
         Assert.Equal("R_FIELD2", Contexts.World.worldEntryBattleStatus.BattleID);
+        Assert.Contains("\"zoneToTry\":2", Sent("field/startBattle"));
         Assert.True(Logged("GameLog.LogServer: SendLog stage_start"));
         // the idle battle tears down, the popup hands over to the field battle UI and the main battle's status event
         Assert.True(TestSession.Frames(() => Active.TryGetValue("MainBattle", out var on) && on), "the main battle was not switched on");
@@ -312,7 +320,9 @@ public class FieldBattleTests : IDisposable, IWorldAnyBattleStatusChangedEventLi
         Assert.True(res.victory);
         Assert.Contains("\"win\":true", Sent("field/finishBattle"));
         Assert.Equal(3, Contexts.World.worldMainDungeonZone.Zone);
-        Assert.True(TestSession.Frames(() => S.Server.Logs.Any(l => l.Contains("stage_finish"))), "stage_finish was not logged");
+        var log = StageFinish(); // the zone played: the next zone less one
+        Assert.Contains("\"stage_id\":2", log);
+        Assert.Contains("\"win\":1", log);
     }
 
     [Fact]
@@ -327,7 +337,10 @@ public class FieldBattleTests : IDisposable, IWorldAnyBattleStatusChangedEventLi
         Assert.Contains("\"win\":false", Sent("field/finishBattle"));
         Assert.False(res.victory); // the server's answer says won
         Assert.Equal(3, Contexts.World.worldMainDungeonZone.Zone);
-        Assert.True(TestSession.Frames(() => S.Server.Logs.Any(l => l.Contains("stage_finish"))), "stage_finish was not logged");
+        var log = StageFinish(); // a defeat logs the zone named and the wave it was lost on
+        Assert.Contains("\"stage_id\":3", log);
+        Assert.Contains("\"win\":0", log);
+        Assert.Contains("\"wave\":1", log);
     }
 
     [Fact]

@@ -304,7 +304,7 @@ public class FieldBattleTests : IDisposable, IWorldAnyBattleStatusChangedEventLi
     [Fact] // J10
     public void ZoneEntryStartsTheMainBattleAndItsVictoryMovesTheZoneOn()
     {
-        var popup = Enter(2);
+        Enter(2);
         Assert.True(TestSession.Frames(() => Contexts.World.hasWorldEntryBattleStatus), "field/startBattle was not answered");
         Assert.Equal("R_FIELD2", Contexts.World.worldEntryBattleStatus.BattleID);
         Assert.Contains("\"zoneToTry\":2", Sent("field/startBattle"));
@@ -314,15 +314,41 @@ public class FieldBattleTests : IDisposable, IWorldAnyBattleStatusChangedEventLi
         Assert.False(Active["IdleBattle"]);
         Assert.NotNull(UnityEngine.Object.FindObjectOfType<UI.Field.FieldBattleUI>());
 
-        // its wave has no enemy: won at once, reported won, and the world's dungeon zone moves on
+        // its wave has no enemy: won once in Combat, reported won, and the world's dungeon zone moves on
         var bm = Contexts.BattleManager("MainBattle");
         var res = Finished(bm);
+        Assert.True(_combats > 0);
         Assert.True(res.victory);
         Assert.Contains("\"win\":true", Sent("field/finishBattle"));
         Assert.Equal(3, Contexts.World.worldMainDungeonZone.Zone);
         var log = StageFinish(); // the zone played: the next zone less one
         Assert.Contains("\"stage_id\":2", log);
         Assert.Contains("\"win\":1", log);
+    }
+
+    [Fact] // J18
+    public void SkippingTheOpeningStoryPutsItsUnitInTheDefaultPartyAndPlaysTheBattleStoryToCombat()
+    {
+        var young = Contexts.WorldInstService.CreateWorldInstUserUnit(JsonUtility.FromJson<FF.Res.Unit>("{\"meta\":{\"typeID\":\"YOUNG_CLASSIC\",\"guid\":\"U2\"},\"growth\":{\"level\":1}}"));
+        var bm = Started();
+        Assert.True(TestSession.Frames(() => bm.btlMgrStateEntity?.isBtlMgrStateReady == true), "the main battle did not get ready");
+        // nothing in the code moves a battle into Prepare: put there, a first-time player (play#field#try 0) gets the opening story
+        bm.btlMgrStateEntity.ReplaceBtlMgrStateTransition(BattleState.Ready, BattleState.Prepare, 0);
+        Assert.True(TestSession.Frames(() => GameInst.StoryPlayer.IsPlayingStoryAutoFinish()), "the opening story did not play");
+        Assert.Equal("StoryCh01_01_R", (string)bm.btlMgrStateEntity.btlMgrStoryStarted.StoryID);
+
+        // its skip: the chapter's unit joins the default party's third slot, and the tutorial battle's story plays over the battle
+        UnityEngine.Object.FindObjectOfType<Views.StoryController>().FinishStory(true);
+        Assert.True(TestSession.Frames(() => S.Sent("party/setUnits").Length == 1), "party/setUnits was not sent");
+        Assert.Equal(young.id.Value, (int)Contexts.WorldInstService.GetUserParty("Default").worldPartyUnitEids.Value[2]);
+        Assert.True(TestSession.Frames(() => GameInst.StoryPlayer.IsPlayingStoryTutoBattle()), "the battle story did not play");
+        Assert.Equal("StoryCh02_04_Battle", (string)bm.btlMgrStateEntity.btlMgrStoryStarted.StoryID);
+
+        // once it finishes the story is closed and the battle goes on in Combat
+        int combats = _combats;
+        UnityEngine.Object.FindObjectOfType<Views.StoryController>().FinishStory(false);
+        Assert.True(TestSession.Frames(() => !GameInst.StoryPlayer.IsPlayingStory() && _combats > combats), "the battle did not go on: " + State(bm));
+        Assert.False(bm.btlMgrStateEntity.hasBtlMgrStoryStarted);
     }
 
     [Fact]
@@ -370,30 +396,5 @@ public class FieldBattleTests : IDisposable, IWorldAnyBattleStatusChangedEventLi
         Assert.False(bm.hasBtlMgrEntryBattleFinishedRes);
         Assert.DoesNotContain("field/finishBattle", Proxied());
         Assert.Equal(2, Contexts.World.worldMainDungeonZone.Zone);
-    }
-
-    [Fact] // J18
-    public void SkippingTheOpeningStoryPutsItsUnitInTheDefaultPartyAndPlaysTheBattleStoryToCombat()
-    {
-        var young = Contexts.WorldInstService.CreateWorldInstUserUnit(JsonUtility.FromJson<FF.Res.Unit>("{\"meta\":{\"typeID\":\"YOUNG_CLASSIC\",\"guid\":\"U2\"},\"growth\":{\"level\":1}}"));
-        var bm = Started();
-        Assert.True(TestSession.Frames(() => bm.btlMgrStateEntity?.isBtlMgrStateReady == true), "the main battle did not get ready");
-        // nothing in the code moves a battle into Prepare: put there, a first-time player (play#field#try 0) gets the opening story
-        bm.btlMgrStateEntity.ReplaceBtlMgrStateTransition(BattleState.Ready, BattleState.Prepare, 0);
-        Assert.True(TestSession.Frames(() => GameInst.StoryPlayer.IsPlayingStoryAutoFinish()), "the opening story did not play");
-        Assert.Equal("StoryCh01_01_R", (string)bm.btlMgrStateEntity.btlMgrStoryStarted.StoryID);
-
-        // its skip: the chapter's unit joins the default party's third slot, and the tutorial battle's story plays over the battle
-        UnityEngine.Object.FindObjectOfType<Views.StoryController>().FinishStory(true);
-        Assert.True(TestSession.Frames(() => S.Sent("party/setUnits").Length == 1), "party/setUnits was not sent");
-        Assert.Equal(young.id.Value, (int)Contexts.WorldInstService.GetUserParty("Default").worldPartyUnitEids.Value[2]);
-        Assert.True(TestSession.Frames(() => GameInst.StoryPlayer.IsPlayingStoryTutoBattle()), "the battle story did not play");
-        Assert.Equal("StoryCh02_04_Battle", (string)bm.btlMgrStateEntity.btlMgrStoryStarted.StoryID);
-
-        // once it finishes the story is closed and the battle goes on in Combat
-        int combats = _combats;
-        UnityEngine.Object.FindObjectOfType<Views.StoryController>().FinishStory(false);
-        Assert.True(TestSession.Frames(() => !GameInst.StoryPlayer.IsPlayingStory() && _combats > combats), "the battle did not go on: " + State(bm));
-        Assert.False(bm.btlMgrStateEntity.hasBtlMgrStoryStarted);
     }
 }

@@ -147,8 +147,7 @@ namespace UI.EquipSelect
             else
             {
                 strUnitGuid = unitEntity.worldUnitGuid.Value;
-                // Owned gear is sent by the GUID from worldGearUnitGuid, not worldGearGuid.
-                strGearGuid = gearEntity.worldGearUnitGuid.Value;
+                strGearGuid = gearEntity.worldGearGuid.Value;
                 strGearPart = m_eGearPart.ToString();
                 SwitchGear(strUnitGuid, strGearGuid, strGearPart);
             }

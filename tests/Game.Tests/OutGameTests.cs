@@ -1,0 +1,137 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using FENVOLIA.Backend;
+using UnityEngine;
+using Xunit;
+
+// J20-J29 (out-game): each job's server call through the game's own code as the UI joins it (the WorldContext call
+// wrappers, or the popup's handler where the UI calls the server itself), against the server stand-in on
+// data/outgame, and the world entities the answer handlers build. The world services are the ones the world's
+// ServiceRegistrationSystem puts in place; the game data is the start's, with the few rows of data/outgame/gd.
+[Collection("Engine")]
+public class OutGameTests : IDisposable
+{
+    readonly TestSession S = new TestSession("outgame");
+    static readonly WorldContext W = Contexts.sharedInstance.world;
+    static World.WorldInstService WI => (World.WorldInstService)Contexts.WorldInstService;
+    readonly HashSet<WorldEntity> _before;
+    readonly GameObject _ui;
+    readonly UI.M1LoadingUIPanel _loading;
+    readonly List<string> _closed = new List<string>();
+    readonly List<string> _log = new List<string>();
+
+    public OutGameTests()
+    {
+        _before = new HashSet<WorldEntity>(W.GetEntities());
+        Application.logMessageReceived += Keep;
+        Contexts.sharedInstance.meta.ReplaceMetaGameDataService(Data.Value);
+        W.ReplaceWorldWorldInstService(new World.WorldInstService(Contexts.sharedInstance));
+        W.ReplaceWorldUnitHelperService(new World.UnitHelperService(Contexts.sharedInstance));
+        // the lobby's UI root as UIBattle sets it up: the event bus, the loading panel and the UI opener
+        _ui = new GameObject("UIBattle");
+        _ui.AddComponent<EventManager>();
+        _loading = _ui.AddComponent<UI.M1LoadingUIPanel>();
+        _loading.LightLoadingUI = new GameObject("LightLoadingUI");
+        _loading.HeavyLoadingUI = new GameObject("HeavyLoadingUI");
+        FF.UIOpener.SetOpenUIService(new FF.M1OpenUIService(null, null, null, null, _loading));
+        HostLoop.RunFrame();
+    }
+
+    void Keep(string text, string stack, LogType type) { lock (_log) _log.Add(text); }
+
+    /// <summary>The prmFunc of each {call} the client sent, as AppServer.SendCommand logs the request.</summary>
+    System.Text.Json.Nodes.JsonNode[] Sent(string call)
+    {
+        lock (_log)
+            return _log.Where(l => l.StartsWith("---------- SendCommand") && l.Contains("/ff/" + call + "/"))
+                .Select(l => System.Text.Json.Nodes.JsonNode.Parse(l.Substring(l.IndexOf("/ff/" + call + "/") + call.Length + 5))["prmFunc"]).ToArray();
+    }
+
+    public void Dispose()
+    {
+        Application.logMessageReceived -= Keep;
+        foreach (var e in W.GetEntities().Where(e => !_before.Contains(e)).ToList())
+            e.Destroy();
+        UnityEngine.Object.Destroy(_ui);
+        S.Dispose();
+    }
+
+    /// <summary>The start's game data with the rows of data/outgame/gd/tables.json in place of its tables of those
+    /// names, built as the GD download step builds it (UnityGameDataService.SetupGameData, then SetupCache).</summary>
+    static readonly Lazy<Meta.GameDataService> Data = new Lazy<Meta.GameDataService>(() =>
+    {
+        Contexts.sharedInstance.SubscribeId(); // as EntitasSystem.Awake does
+        var dir = Path.Combine(HostRun.FindUp("tests"), "Game.Tests", "data");
+        var start = System.Text.Json.Nodes.JsonNode.Parse(File.ReadAllText(Path.Combine(dir, "start", "gd", "cli", "gd1.json")));
+        var mine = System.Text.Json.Nodes.JsonNode.Parse(File.ReadAllText(Path.Combine(dir, "outgame", "gd", "tables.json")));
+        var files = start["fileObjs"].AsArray();
+        foreach (var f in mine["fileObjs"].AsArray().ToList())
+        {
+            var same = files.FirstOrDefault(o => (string)o["name"] == (string)f["name"]);
+            if (same != null) files.Remove(same);
+            files.Add(f.DeepClone());
+        }
+        var cli = start.ToJsonString();
+        var entitas = new GameObject("EntitasSystem");
+        new GameObject("AudioController").AddComponent<Controllers.AudioController>();
+        Contexts.sharedInstance.meta.ReplaceMetaAssetService(entitas.AddComponent<Meta.UnityAssetBundleService>());
+        var service = new Meta.UnityGameDataService(true, entitas.AddComponent<GameDataSetupTests.Parent>());
+        Contexts.sharedInstance.meta.ReplaceMetaGameDataService(service);
+        Contexts.sharedInstance.start.ReplaceStartGDDownloadState(global::Start.GDDownloadState.Init);
+        service.SetupGameData(cli, "{\"fileObjs\":[]}", JsonUtility.FromJson<GameData.TextData>("{\"Text\":[]}"), "outgame", "en", (i, n) => { });
+        Assert.True(TestSession.Frames(() => Contexts.sharedInstance.start.startGDDownloadState.Value == global::Start.GDDownloadState.Succeed), "game data was not built");
+        var config = new Meta.LocalConfigService();
+        config.Load();
+        Contexts.sharedInstance.meta.ReplaceMetaLocalConfigService(config);
+        service.SetupCache();
+        return service;
+    });
+
+    static void Set(object o, string field, object value) =>
+        o.GetType().GetField(field, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(o, value);
+
+    /// <summary>A handler the UI wires to a button (private in the popup).</summary>
+    static void Click(object o, string method, params object[] args) =>
+        o.GetType().GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(o, args);
+
+    static WorldEntity Unit(string guid, string typeID, string ga = "") =>
+        WI.CreateWorldInstUserUnit(new FF.Res.Unit
+        {
+            meta = new FF.Res.Unit.Meta { guid = guid, typeID = typeID },
+            growth = new FF.Res.Unit.Growth { level = 1 },
+            gears = new FF.Res.Unit.Gears { GA = ga },
+        });
+
+    T Popup<T>() where T : UI.MenuUI
+    {
+        var popup = new GameObject(typeof(T).Name).AddComponent<T>();
+        popup.transform.SetParent(_ui.transform);
+        popup.CloseEvent += (s, a) => _closed.Add(typeof(T).Name);
+        return popup;
+    }
+
+    // J22: the equip popup's button on a free gear: gear/switchGear, and the answer's changes put the gear on the unit
+    [Fact]
+    public void J22_EquipingAFreeGearPutsItOnTheUnitAndClosesThePopup()
+    {
+        var unit = Unit("u1", "U1");
+        var gear = WI.CreateWorldInstGear(new FF.Res.Gear { typeID = "G1", guid = "g1" }, true);
+        var popup = Popup<UI.EquipSelect.UIGearEquipSelectPopup>();
+        Set(popup, "m_nUnitEntityID", unit.id.Value);
+        Set(popup, "m_eGearPart", GameEnums.GearPart.GA);
+        Set(popup, "m_kFindSortHelper", new UI.EquipSelect.GearOrColdGearFindSortHelper());
+
+        Click(popup, "OnClickEquipButton", gear.id.Value);
+
+        Assert.True(_loading.IsOpenedLoadingUIExists("gear/switchGear"));
+        Assert.True(TestSession.Frames(() => _closed.Count == 1), "gear/switchGear was not answered");
+        Assert.Equal("g1", unit.worldUnitGearPartGA.gearGuid);
+        Assert.Equal("u1", gear.worldGearUnitGuid.Value);
+        Assert.False(_loading.IsOpenedLoadingUIExists("gear/switchGear"));
+        var sent = Assert.Single(Sent("gear/switchGear"));
+        Assert.Equal("g1", (string)sent["gearGuid"]);
+    }
+}

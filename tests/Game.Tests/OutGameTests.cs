@@ -37,6 +37,11 @@ public class OutGameTests : IDisposable
         _loading.LightLoadingUI = new GameObject("LightLoadingUI");
         _loading.HeavyLoadingUI = new GameObject("HeavyLoadingUI");
         FF.UIOpener.SetOpenUIService(new FF.M1OpenUIService(null, null, null, null, _loading));
+        var log = _ui.AddComponent<FF.GameLog.Server.LogServer>();
+        var config = new Meta.LocalConfigService();
+        config.Load();
+        log.BaseURL = config.LocalConfig.GetGameLogBaseURLFor(config.LocalConfig.defaultServerMode);
+        Contexts.sharedInstance.start.ReplaceStartBackendService(S.FFServer, log, null);
         HostLoop.RunFrame();
     }
 
@@ -133,5 +138,91 @@ public class OutGameTests : IDisposable
         Assert.False(_loading.IsOpenedLoadingUIExists("gear/switchGear"));
         var sent = Assert.Single(Sent("gear/switchGear"));
         Assert.Equal("g1", (string)sent["gearGuid"]);
+    }
+
+    // J23: a recruit press on the train station (no confirm popup for an item cost): gacha/gachaV4, the drawn unit
+    // joins the world, and the results go on to the station's result flow
+    [Fact]
+    public void J23_RecruitDrawsAUnitIntoTheWorldAndHandsOnTheResults()
+    {
+        var run = Contexts.GameData.Get<GameData.JsonObject.GachaRun>("GR1");
+        var bridge = new UI.Village.TrainStation.TrainStationGachaBridge();
+        bridge.Initialize(_loading, null, null);
+        bridge.UpdateGachaInfos(GameEnums.ETrainType.NORMAL_TRAIN, UI.Village.TrainStation.ETrainStationGachaButtonType.GACHA_ONE_TIME, null,
+            Contexts.GameData.Get<GameData.JsonObject.GachaMenu>("GM1"), run, FF.Types.Valu.ValuObj.CreateValuITM("I2", 1), 1);
+        List<FF.Res.AddValuResult> results = null;
+
+        bridge.TryOpenRecruitPopup(UI.Village.TrainStation.ETrainStationGachaButtonType.GACHA_ONE_TIME, false, r => results = r);
+
+        Assert.True(TestSession.Frames(() => results != null), "gacha/gachaV4 was not answered");
+        var sent = Assert.Single(Sent("gacha/gachaV4"));
+        Assert.Equal(("GM1", 1, 1), ((string)sent["menuID"], (int)sent["pickCount"], (int)sent["costNo"]));
+        var unit = W.GetEntityWithWorldUnitGuid("u9");
+        Assert.Equal("U2", unit.worldGDUnit.GDUnit.id);
+        Assert.True(unit.worldConfNewAdded.Value);
+        Assert.Equal("U2", Assert.Single(results).valuObj.UNT.unitID);
+        Assert.False(_loading.IsOpenedLoadingUIExists("gacha/gachaV4"));
+        Assert.True(TestSession.Frames(() => S.Server.Logs.Any(l => l.Contains("summon_data"))), "summon_data was not logged");
+    }
+
+    // J24: the village market opens a set for its new open ID: market/openSet, and the set's products are those of
+    // the answer, in its order, in place of the old ones
+    [Fact]
+    public void J24_OpeningAMarketSetReplacesItsProducts()
+    {
+        W.CreateMarketPrds(new[] { new FF.Res.Market.MarketPrd { guid = "mp1", msID = "MS1", mpID = "OLD" } });
+        W.GetMarketSetEntity("MS1").ReplaceWorldMarketSetOpenID("open1");
+        FF.Res.MarketOpenSet got = null;
+
+        W.CallMarketOpenSet(Contexts.GameData.Get<GameData.JsonObject.MarketSet>("MS1"), "open2", r => got = r);
+
+        Assert.True(TestSession.Frames(() => got != null), "market/openSet was not answered");
+        Assert.Equal("open2", (string)Assert.Single(Sent("market/openSet"))["openID"]);
+        Assert.Equal(new[] { "mp2", "mp3" }, W.GetMarketPrdsOrdered("MS1").Select(e => e.worldMarketPrdGuid.Value));
+        Assert.Null(W.GetMarketPrdEntity("mp1"));
+        Assert.Equal("open2", W.GetMarketSetEntity("MS1").worldMarketSetOpenID.Value);
+    }
+
+    // J20: a unit put into the default party: the party's members change at once, and party/setUnits carries the
+    // party, the members' guids by slot and the party's power
+    [Fact]
+    public void J20_PuttingAUnitInThePartySendsTheNewMembers()
+    {
+        var unit = Unit("u1", "U1");
+        var party = WI.CreateWorldInstUserParty("Default", new List<string> { "", "" }, true);
+
+        W.CallPartySetUnits("Default", new List<string> { "u1", "" });
+
+        Assert.Equal(new[] { unit.id.Value, -1 }, party.worldPartyUnitEids.Value);
+        Assert.False(party.worldPartyInitState.Value);
+        Assert.True(TestSession.Frames(() => Sent("party/setUnits").Length == 1), "party/setUnits was not sent");
+        var sent = Sent("party/setUnits")[0];
+        Assert.Equal("Default", (string)sent["partyID"]);
+        Assert.Equal(new[] { "u1", "" }, sent["unitGuids"].AsArray().Select(g => (string)g));
+        Assert.Equal(20, (long)sent["power"]); // attack 10 at the level correction 2
+    }
+
+    // J26: the inventory drops its expired items: they go to zero at once, inven/removeItems names only them, and
+    // the answer's item changes are applied
+    [Fact]
+    public void J26_ExpiredItemsAreRemovedAndOnlyThoseAreSent()
+    {
+        Contexts.sharedInstance.start.ReplaceStartGameTime(1000);
+        Item("I1", 3, 100);  // 100 + 60 s < 1000: expired
+        Item("I2", 2, 100);  // no time limit
+        Item("I3", 4, 990);  // 10 s left
+
+        W.RemoveInvenExpiredItems();
+
+        Assert.Equal((0, 2, 4), (W.GetInvenItemCount("I1"), W.GetInvenItemCount("I2"), W.GetInvenItemCount("I3")));
+        Assert.True(TestSession.Frames(() => W.GetItemEntity("I1").worldLastAddDate.Value == 0), "inven/removeItems was not answered");
+        Assert.Equal(new[] { "I1" }, Assert.Single(Sent("inven/removeItems"))["itemIDs"].AsArray().Select(i => (string)i));
+    }
+
+    static void Item(string id, int count, double lastAddDate)
+    {
+        var e = W.GetItemEntity(id);
+        e.ReplaceWorldInvenItemCount(count);
+        e.ReplaceWorldLastAddDate(lastAddDate);
     }
 }

@@ -11,20 +11,21 @@ using Xunit;
 // wrappers, or the popup's handler where the UI calls the server itself), against the server stand-in on
 // data/outgame, and the world entities the answer handlers build. The world services are the ones the world's
 // ServiceRegistrationSystem puts in place; the game data is the start's, with the few rows of data/outgame/gd.
-[Collection("Engine")]
-public class OutGameTests : IDisposable
+public abstract class OutGameFixture : IDisposable
 {
-    readonly TestSession S = new TestSession("outgame");
-    static readonly WorldContext W = Contexts.sharedInstance.world;
-    static World.WorldInstService WI => (World.WorldInstService)Contexts.WorldInstService;
+    protected readonly TestSession S;
+    protected static readonly WorldContext W = Contexts.sharedInstance.world;
+    protected static World.WorldInstService WI => (World.WorldInstService)Contexts.WorldInstService;
     readonly HashSet<WorldEntity> _before;
     readonly GameObject _ui;
-    readonly UI.M1LoadingUIPanel _loading;
-    readonly List<string> _closed = new List<string>();
+    protected readonly UI.M1LoadingUIPanel _loading;
+    readonly FF.GameLog.Server.LogServer _logServer;
+    protected readonly List<string> _closed = new List<string>();
     readonly List<string> _log = new List<string>();
 
-    public OutGameTests()
+    protected OutGameFixture(string dataName)
     {
+        S = new TestSession(dataName);
         _before = new HashSet<WorldEntity>(W.GetEntities());
         Application.logMessageReceived += Keep;
         Contexts.sharedInstance.meta.ReplaceMetaGameDataService(Data.Value);
@@ -37,7 +38,7 @@ public class OutGameTests : IDisposable
         _loading.LightLoadingUI = new GameObject("LightLoadingUI");
         _loading.HeavyLoadingUI = new GameObject("HeavyLoadingUI");
         FF.UIOpener.SetOpenUIService(new FF.M1OpenUIService(null, null, null, null, _loading));
-        var log = _ui.AddComponent<FF.GameLog.Server.LogServer>();
+        var log = _logServer = _ui.AddComponent<FF.GameLog.Server.LogServer>();
         var config = new Meta.LocalConfigService();
         config.Load();
         log.BaseURL = config.LocalConfig.GetGameLogBaseURLFor(config.LocalConfig.defaultServerMode);
@@ -48,7 +49,7 @@ public class OutGameTests : IDisposable
     void Keep(string text, string stack, LogType type) { lock (_log) _log.Add(text); }
 
     /// <summary>The prmFunc of each {call} the client sent, as AppServer.SendCommand logs the request.</summary>
-    System.Text.Json.Nodes.JsonNode[] Sent(string call)
+    protected System.Text.Json.Nodes.JsonNode[] Sent(string call)
     {
         lock (_log)
             return _log.Where(l => l.StartsWith("---------- SendCommand") && l.Contains("/ff/" + call + "/"))
@@ -58,6 +59,7 @@ public class OutGameTests : IDisposable
     public void Dispose()
     {
         Application.logMessageReceived -= Keep;
+        TestSession.Frames(() => !S.FFServer.IsSendingRequest && !_logServer.IsSendingRequest); // the stand-in ends with the test
         foreach (var e in W.GetEntities().Where(e => !_before.Contains(e)).ToList())
             e.Destroy();
         UnityEngine.Object.Destroy(_ui);
@@ -95,14 +97,14 @@ public class OutGameTests : IDisposable
         return service;
     });
 
-    static void Set(object o, string field, object value) =>
+    protected static void Set(object o, string field, object value) =>
         o.GetType().GetField(field, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(o, value);
 
     /// <summary>A handler the UI wires to a button (private in the popup).</summary>
-    static void Click(object o, string method, params object[] args) =>
+    protected static void Click(object o, string method, params object[] args) =>
         o.GetType().GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(o, args);
 
-    static WorldEntity Unit(string guid, string typeID, string ga = "") =>
+    protected static WorldEntity Unit(string guid, string typeID, string ga = "") =>
         WI.CreateWorldInstUserUnit(new FF.Res.Unit
         {
             meta = new FF.Res.Unit.Meta { guid = guid, typeID = typeID },
@@ -110,13 +112,19 @@ public class OutGameTests : IDisposable
             gears = new FF.Res.Unit.Gears { GA = ga },
         });
 
-    T Popup<T>() where T : UI.MenuUI
+    protected T Popup<T>() where T : UI.MenuUI
     {
         var popup = new GameObject(typeof(T).Name).AddComponent<T>();
         popup.transform.SetParent(_ui.transform);
         popup.CloseEvent += (s, a) => _closed.Add(typeof(T).Name);
         return popup;
     }
+}
+
+[Collection("Engine")]
+public class OutGameTests : OutGameFixture
+{
+    public OutGameTests() : base("outgame") { }
 
     // J22: the equip popup's button on a free gear: gear/switchGear, and the answer's changes put the gear on the unit
     [Fact]
@@ -217,6 +225,82 @@ public class OutGameTests : IDisposable
         Assert.Equal((0, 2, 4), (W.GetInvenItemCount("I1"), W.GetInvenItemCount("I2"), W.GetInvenItemCount("I3")));
         Assert.True(TestSession.Frames(() => W.GetItemEntity("I1").worldLastAddDate.Value == 0), "inven/removeItems was not answered");
         Assert.Equal(new[] { "I1" }, Assert.Single(Sent("inven/removeItems"))["itemIDs"].AsArray().Select(i => (string)i));
+    }
+
+    // J21: the hall converts a unit to another faction: unit/convert, and the answer's unit change gives the unit
+    // its new type
+    [Fact]
+    public void J21_ConvertingAUnitGivesItTheAnswersType()
+    {
+        var unit = Unit("u1", "U1");
+        FF.Res.UnitConvert got = null;
+
+        W.CallUnitConvert("u1", GameEnums.Faction.TYPE_B, r => got = r);
+
+        Assert.True(TestSession.Frames(() => got != null), "unit/convert was not answered");
+        var sent = Assert.Single(Sent("unit/convert"));
+        Assert.Equal(("u1", "TYPE_B"), ((string)sent["unitGuid"], (string)sent["faction"]));
+        Assert.Equal("U2", unit.worldGDUnit.GDUnit.id);
+    }
+
+    // J27: the region-point popup's receive: embassy/updateRegionPoints, the regions grow as answered, and the
+    // popup's opener hears of it
+    [Fact]
+    public void J27_ReceivingRegionPointsGrowsTheRegions()
+    {
+        var popup = Popup<UI.ReceiveRegionPointPopup>();
+        bool received = false;
+        popup.RegionPointReceivedEvent += (s, a) => received = true;
+
+        Click(popup, "ReceiveRegionPoint");
+
+        Assert.True(_loading.IsOpenedLoadingUIExists("embassy/updateRegionPoints"));
+        Assert.True(TestSession.Frames(() => received), "embassy/updateRegionPoints was not answered");
+        var growth = W.GetEmbassyRegionEntity(GameEnums.Region.ROYAL).worldEmbassyRegionGrowth;
+        Assert.Equal((30, 2), (growth.Point, growth.Level));
+        Assert.False(_loading.IsOpenedLoadingUIExists("embassy/updateRegionPoints"));
+    }
+
+    // J28: the office dispatches a unit: office/beginSearch, and the search slot takes the answer's state
+    [Fact]
+    public void J28_BeginningASearchFillsItsSlot()
+    {
+        FF.Res.OfficeBeginSearch got = null;
+
+        W.CallOfficeBeginSearch(12, new List<FF.Param.OfficeBeginSearch.Info> { new FF.Param.OfficeBeginSearch.Info { mainID = "OF1", unitGuids = new List<string> { "u1" } } },
+            r => got = r, fec => throw new Xunit.Sdk.XunitException(fec));
+
+        Assert.True(TestSession.Frames(() => got != null), "office/beginSearch was not answered");
+        var sent = Assert.Single(Sent("office/beginSearch"));
+        Assert.Equal(12, (int)sent["forGameDay"]);
+        Assert.Equal("u1", (string)sent["infos"][0]["unitGuids"][0]);
+        var slot = W.GetOfficeSearchSlot("OF1");
+        Assert.Equal((1, 5000d), (slot.state, slot.finishTime));
+        Assert.Equal(new[] { "u1" }, slot.unitGuids);
+    }
+
+    // J29: the collection book's reward button on an owned unit: colbook/takeUnitOpenReward, the reward's currency
+    // change is applied, the unit is marked as taken and the button turns to "already taken"
+    [Fact]
+    public void J29_TakingAUnitsCollectionRewardMarksItTaken()
+    {
+        W.ReplaceWorldColBookUnitOpenReward(new HashSet<string>());
+        W.GetHeroStatsUnitEntity("U1").worldHeroStatsUnitValues.Value.get = 1;
+        var popup = Popup<UI.CollectBook.UICollectBookUnitCardDetailInfoPopup>();
+        Set(popup, "m_kUnitInfo", Contexts.GameData.GetUnit("U1"));
+        GameObject acquired = new GameObject("Acquired"), unacquired = new GameObject("Unacquired"), taken = new GameObject("AlreadyAcquired");
+        Set(popup, "m_kAcquiredButton", acquired);
+        Set(popup, "m_kUnacquiredButton", unacquired);
+        Set(popup, "m_kAlreadyAcquiredButton", taken);
+
+        Click(popup, "OnClickRewardButton", "gold");
+
+        Assert.True(_loading.IsOpenedLoadingUIExists("colbook/takeUnitOpenReward"));
+        Assert.True(TestSession.Frames(() => W.worldColBookUnitOpenReward.UnitIDs.Contains("U1")), "colbook/takeUnitOpenReward was not answered");
+        Assert.Equal("U1", (string)Assert.Single(Sent("colbook/takeUnitOpenReward"))["unitID"]);
+        Assert.Equal(150, W.GetVaultCrnEntity(CrnType.gold).worldVaultValue.Value.now);
+        Assert.Equal((true, false, false), (taken.activeSelf, acquired.activeSelf, unacquired.activeSelf));
+        Assert.False(_loading.IsOpenedLoadingUIExists("colbook/takeUnitOpenReward"));
     }
 
     static void Item(string id, int count, double lastAddDate)

@@ -303,10 +303,126 @@ public class OutGameTests : OutGameFixture
         Assert.False(_loading.IsOpenedLoadingUIExists("colbook/takeUnitOpenReward"));
     }
 
+    // J20/J21: a party change that names a unit twice is dropped unsent; cutting a member (the
+    // hall does before it converts or extracts a unit) empties only its slot, and cutting a non-member sends nothing
+    [Fact]
+    public void PartyChangesKeepTheSlotsAndDropADoubledUnit()
+    {
+        var u1 = Unit("u1", "U1");
+        var u2 = Unit("u2", "U2");
+        var party = WI.CreateWorldInstUserParty("Default", new List<string> { "u1", "u2" }, true);
+
+        W.CallPartySetUnits("Default", new List<string> { "u1", "u1" });
+        Assert.False(W.CutMembers("Default", new List<int> { -5 }));
+        Assert.Equal(new[] { u1.id.Value, u2.id.Value }, party.worldPartyUnitEids.Value);
+        Assert.True(party.worldPartyInitState.Value);
+
+        Assert.True(W.CutMembers("Default", new List<int> { u1.id.Value }));
+        Assert.Equal(new[] { -1, u2.id.Value }, party.worldPartyUnitEids.Value);
+        Assert.True(TestSession.Frames(() => Sent("party/setUnits").Length > 0), "party/setUnits was not sent");
+        Assert.Equal(new[] { "", "u2" }, Assert.Single(Sent("party/setUnits"))["unitGuids"].AsArray().Select(g => (string)g));
+    }
+
+    // J20: a unit's lock and "new" mark change at once and are sent only when they change, and only for the units
+    // that carried the mark
+    [Fact]
+    public void UnitLockAndNewMarksAreSentOnlyWhenTheyChange()
+    {
+        var u1 = Unit("u1", "U1");
+        var u2 = WI.CreateWorldInstUserUnit(new FF.Res.Unit
+        {
+            meta = new FF.Res.Unit.Meta { guid = "u2", typeID = "U2" }, growth = new FF.Res.Unit.Growth { level = 1 },
+            conf = new FF.Res.Unit.Conf { newAdded = true },
+        });
+
+        W.SetUnitLocked("u1", false);
+        W.SetUnitLocked("u1", true);
+        W.UnsetNewAddedForUnits(new List<string> { "u1", "u2" });
+
+        Assert.True(u1.worldConfLocked.Value);
+        Assert.False(u2.worldConfNewAdded.Value);
+        Assert.True(TestSession.Frames(() => Sent("unit/unsetNewAdded").Length > 0), "unit/unsetNewAdded was not sent");
+        var locked = Assert.Single(Sent("unit/setUnitLocked"));
+        Assert.Equal(("u1", true), ((string)locked["unitGuid"], (bool)locked["locked"]));
+        Assert.Equal(new[] { "u2" }, Assert.Single(Sent("unit/unsetNewAdded"))["unitGuids"].AsArray().Select(g => (string)g));
+    }
+
+    // J23: a second recruit press within the cooldown draws nothing
+    [Fact]
+    public void ARecruitPressDuringTheCooldownDrawsNothing()
+    {
+        var bridge = new UI.Village.TrainStation.TrainStationGachaBridge();
+        bridge.Initialize(_loading, null, null);
+        bridge.UpdateGachaInfos(GameEnums.ETrainType.NORMAL_TRAIN, UI.Village.TrainStation.ETrainStationGachaButtonType.GACHA_ONE_TIME, null,
+            Contexts.GameData.Get<GameData.JsonObject.GachaMenu>("GM1"), Contexts.GameData.Get<GameData.JsonObject.GachaRun>("GR1"), FF.Types.Valu.ValuObj.CreateValuITM("I2", 1), 1);
+        int answers = 0;
+
+        bridge.TryOpenRecruitPopup(UI.Village.TrainStation.ETrainStationGachaButtonType.GACHA_ONE_TIME, false, r => answers++);
+        bridge.TryOpenRecruitPopup(UI.Village.TrainStation.ETrainStationGachaButtonType.GACHA_ONE_TIME, false, r => answers++);
+
+        Assert.True(TestSession.Frames(() => answers > 0), "gacha/gachaV4 was not answered");
+        HostLoop.RunFrames(3);
+        Assert.Equal(1, answers);
+        Assert.Single(Sent("gacha/gachaV4"));
+    }
+
     static void Item(string id, int count, double lastAddDate)
     {
         var e = W.GetItemEntity(id);
         e.ReplaceWorldInvenItemCount(count);
         e.ReplaceWorldLastAddDate(lastAddDate);
+    }
+}
+
+// The same jobs against a server that answers otherwise (data/outgame/other): refusals, and a market set that is
+// not refreshed.
+[Collection("Engine")]
+public class OutGameOtherAnswersTests : OutGameFixture
+{
+    public OutGameOtherAnswersTests() : base(Path.Combine("outgame", "other")) { }
+
+    // J22/J24/J28/J29: a refused call changes nothing in the world, its loading UI closes, the equip popup stays
+    // open, and the callers that take a failure get the server's code
+    [Fact]
+    public void ARefusedCallLeavesTheWorldAsItWas()
+    {
+        var unit = Unit("u1", "U1");
+        var gear = WI.CreateWorldInstGear(new FF.Res.Gear { typeID = "G1", guid = "g1" }, true);
+        var equip = Popup<UI.EquipSelect.UIGearEquipSelectPopup>();
+        Set(equip, "m_nUnitEntityID", unit.id.Value);
+        Set(equip, "m_eGearPart", GameEnums.GearPart.GA);
+        Set(equip, "m_kFindSortHelper", new UI.EquipSelect.GearOrColdGearFindSortHelper());
+        W.ReplaceWorldColBookUnitOpenReward(new HashSet<string>());
+        var book = Popup<UI.CollectBook.UICollectBookUnitCardDetailInfoPopup>();
+        Set(book, "m_kUnitInfo", Contexts.GameData.GetUnit("U1"));
+        var failures = new List<string>();
+
+        Click(equip, "OnClickEquipButton", gear.id.Value);
+        Click(book, "OnClickRewardButton", "gold");
+        W.CallOfficeBeginSearch(12, new List<FF.Param.OfficeBeginSearch.Info>(), r => failures.Add("ok"), failures.Add);
+        W.CallShopClaimPass(1, "open1", GameEnums.ShopPassRewardType.Free, r => failures.Add("ok"), failures.Add);
+
+        Assert.True(TestSession.Frames(() => failures.Count == 2 && !_loading.IsOpenedLoadingUIExists()), "the calls were not answered");
+        Assert.Equal(new[] { "OFFICE_BUSY", "PASS_NOT_REACHED" }, failures);
+        Assert.Empty(_closed);
+        Assert.Equal("", unit.worldUnitGearPartGA.gearGuid);
+        Assert.Equal("", gear.worldGearUnitGuid.Value);
+        Assert.Empty(W.worldColBookUnitOpenReward.UnitIDs);
+        Assert.Null(W.GetOfficeSearchSlot("OF1"));
+    }
+
+    // J24: an opened market set that the server did not refresh keeps its open ID and products
+    [Fact]
+    public void AMarketSetTheServerDidNotRefreshKeepsItsProducts()
+    {
+        W.CreateMarketPrds(new[] { new FF.Res.Market.MarketPrd { guid = "mp1", msID = "MS1", mpID = "OLD" } });
+        W.GetMarketSetEntity("MS1").ReplaceWorldMarketSetOpenID("open1");
+        FF.Res.MarketOpenSet got = null;
+
+        W.CallMarketOpenSet(Contexts.GameData.Get<GameData.JsonObject.MarketSet>("MS1"), "open2", r => got = r);
+
+        Assert.True(TestSession.Frames(() => got != null), "market/openSet was not answered");
+        Assert.Equal(new[] { "mp1" }, W.GetMarketPrdsOrdered("MS1").Select(e => e.worldMarketPrdGuid.Value));
+        Assert.Equal("open1", W.GetMarketSetEntity("MS1").worldMarketSetOpenID.Value);
     }
 }

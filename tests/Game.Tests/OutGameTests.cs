@@ -366,6 +366,23 @@ public class OutGameTests : OutGameFixture
         Assert.Single(Sent("gacha/gachaV4"));
     }
 
+    // J24 and every answer's changes: a claimed pass reward marks the pass the answer names, and the answer's
+    // currency and item changes go to the log server (gold as common_gamemoney, items as item)
+    [Fact]
+    public void AClaimedPassIsMarkedAndItsSpendingLogged()
+    {
+        FF.Res.ShopClaimPass got = null;
+
+        W.CallShopClaimPass(1, "open1", GameEnums.ShopPassRewardType.Free, r => got = r, fec => throw new Xunit.Sdk.XunitException(fec));
+
+        Assert.True(TestSession.Frames(() => got != null), "shop/claimPass was not answered");
+        Assert.Equal(0, (int)Assert.Single(Sent("shop/claimPass"))["rewardNo"]);
+        Assert.True(W.IsShopPassRewardTaken(7, "open1", 1, GameEnums.ShopPassRewardType.Free));
+        Assert.False(W.IsShopPassRewardTaken(7, "open1", 1, GameEnums.ShopPassRewardType.Paid));
+        Assert.True(TestSession.Frames(() => S.Server.Logs.Any(l => l.Contains("\"name\":\"common_gamemoney\"") && l.Contains("\"name\":\"item\""))),
+            "the spending was not logged: " + string.Join("\n", S.Server.Logs));
+    }
+
     static void Item(string id, int count, double lastAddDate)
     {
         var e = W.GetItemEntity(id);

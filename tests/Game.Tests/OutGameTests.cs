@@ -60,9 +60,10 @@ public abstract class OutGameFixture : IDisposable
     {
         Application.logMessageReceived -= Keep;
         TestSession.Frames(() => !S.FFServer.IsSendingRequest && !_logServer.IsSendingRequest); // the stand-in ends with the test
+        UnityEngine.Object.Destroy(_ui);
+        HostLoop.RunFrame();
         foreach (var e in W.GetEntities().Where(e => !_before.Contains(e)).ToList())
             e.Destroy();
-        UnityEngine.Object.Destroy(_ui);
         S.Dispose();
     }
 
@@ -84,6 +85,7 @@ public abstract class OutGameFixture : IDisposable
         var cli = start.ToJsonString();
         var entitas = new GameObject("EntitasSystem");
         new GameObject("AudioController").AddComponent<Controllers.AudioController>();
+        new GameObject("SDKHelper").AddComponent<Controllers.SDKHelper>();
         Contexts.sharedInstance.meta.ReplaceMetaAssetService(entitas.AddComponent<Meta.UnityAssetBundleService>());
         var service = new Meta.UnityGameDataService(true, entitas.AddComponent<GameDataSetupTests.Parent>());
         Contexts.sharedInstance.meta.ReplaceMetaGameDataService(service);
@@ -93,6 +95,7 @@ public abstract class OutGameFixture : IDisposable
         var config = new Meta.LocalConfigService();
         config.Load();
         Contexts.sharedInstance.meta.ReplaceMetaLocalConfigService(config);
+        Contexts.sharedInstance.meta.ReplaceMetaTextService(new Meta.TextService());
         service.SetupCache();
         return service;
     });
@@ -146,6 +149,31 @@ public class OutGameTests : OutGameFixture
         Assert.False(_loading.IsOpenedLoadingUIExists("gear/switchGear"));
         var sent = Assert.Single(Sent("gear/switchGear"));
         Assert.Equal("g1", (string)sent["gearGuid"]);
+    }
+
+    // J22: the blacksmith's magic enchant with a chosen monster card: gear/enchantGear, the gear takes the answer's
+    // imbue, the gold it cost is applied, and equip_enchant is logged
+    [Fact]
+    public void AnEnchantGivesTheGearTheAnswersImbue()
+    {
+        W.isWorldListenerUI = true;
+        W.GetVaultCrnEntity(CrnType.gold).ReplaceWorldVaultValue(new FF.Res.VaultCrn { now = 500 });
+        var gear = WI.CreateWorldInstGear(new FF.Res.Gear { typeID = "G1", guid = "g1" }, true);
+        var enchant = Popup<UI.GearDetailInfoPopup.Enchant.GearMagicEnchant>();
+        Set(enchant, "m_nGearEntityID", gear.id.Value);
+        Set(enchant, "m_strSelectedMonsterItemID", "MC1");
+        Set(enchant, "m_kEnchantAnimator", enchant.gameObject.AddComponent<Animator>());
+        var button = new GameObject("EnchantButton");
+        button.SetActive(false);
+        Set(enchant, "m_kEnchantButton", button.AddComponent<UI.ButtonComponents.DarkableButton>());
+
+        enchant.OnClickEnchantButton();
+
+        Assert.True(TestSession.Frames(() => gear.worldGearMCItemID.Value == "MC1"), "gear/enchantGear was not answered");
+        var sent = Assert.Single(Sent("gear/enchantGear"));
+        Assert.Equal(("g1", "MC1"), ((string)sent["gearGuid"], (string)sent["itemID"]));
+        Assert.Equal(400, W.GetVaultCurrency(CrnType.gold));
+        Assert.True(TestSession.Frames(() => S.Server.Logs.Any(l => l.Contains("\"name\":\"equip_enchant\""))), "equip_enchant was not logged");
     }
 
     // J23: a recruit press on the train station (no confirm popup for an item cost): gacha/gachaV4, the drawn unit

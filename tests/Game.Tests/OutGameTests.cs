@@ -17,7 +17,7 @@ public abstract class OutGameFixture : IDisposable
     protected static readonly WorldContext W = Contexts.sharedInstance.world;
     protected static World.WorldInstService WI => (World.WorldInstService)Contexts.WorldInstService;
     readonly HashSet<WorldEntity> _before;
-    readonly GameObject _ui;
+    protected readonly GameObject _ui;
     protected readonly UI.M1LoadingUIPanel _loading;
     readonly FF.GameLog.Server.LogServer _logServer;
     protected readonly List<string> _closed = new List<string>();
@@ -253,6 +253,36 @@ public class OutGameTests : OutGameFixture
         Assert.Equal((0, 2, 4), (W.GetInvenItemCount("I1"), W.GetInvenItemCount("I2"), W.GetInvenItemCount("I3")));
         Assert.True(TestSession.Frames(() => W.GetItemEntity("I1").worldLastAddDate.Value == 0), "inven/removeItems was not answered");
         Assert.Equal(new[] { "I1" }, Assert.Single(Sent("inven/removeItems"))["itemIDs"].AsArray().Select(i => (string)i));
+    }
+
+    // J26: the inventory's box popup uses the slider's count: inven/useValuBox, the box count and the contents'
+    // currency take the answer's values, and the popup closes
+    [Fact]
+    public void UsingBoxesSpendsThemAndGivesTheContents()
+    {
+        W.GetItemEntity("B1").ReplaceWorldInvenItemCount(5);
+        var go = new GameObject("UIInventoryCurruncyItemPopup");
+        go.SetActive(false); // as the prefab comes: its serialized parts in place before Awake
+        go.transform.SetParent(_ui.transform);
+        var popup = go.AddComponent<UI.Inventory.UIInventoryCurruncyItemPopup>();
+        popup.CloseEvent += (s, a) => _closed.Add("inventory");
+        var slider = new GameObject("Slider").AddComponent<UnityEngine.UI.Slider>();
+        slider.maxValue = 5;
+        slider.value = 2;
+        Set(popup, "m_kSlider", slider);
+        Set(popup, "m_kSliderTouchBlocker", new GameObject("SliderTouchBlocker"));
+        Set(popup, "m_kValuObj", FF.Types.Valu.ValuObj.CreateValuITM("B1", 5));
+        Set(popup, "s_kGameDataService", Contexts.GameData);
+        popup.StageDropList = new List<UI.Inventory.UIInventoryCurruncyItemPopup.StageDrop>();
+        go.SetActive(true);
+
+        popup.OnClickConfirmButton();
+
+        Assert.True(TestSession.Frames(() => _closed.Count == 1), "inven/useValuBox was not answered");
+        var sent = Assert.Single(Sent("inven/useValuBox"));
+        Assert.Equal(("B1", 2), ((string)sent["itemID"], (int)sent["count"]));
+        Assert.Equal(3, W.GetInvenItemCount("B1"));
+        Assert.Equal(300, W.GetVaultCurrency(CrnType.gold));
     }
 
     // J21: the hall converts a unit to another faction: unit/convert, and the answer's unit change gives the unit

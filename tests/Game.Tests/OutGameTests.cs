@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Reflection;
-using FENVOLIA.Backend;
 using UnityEngine;
 using Xunit;
 
@@ -28,7 +27,11 @@ public abstract class OutGameFixture : IDisposable
         S = new TestSession(dataName);
         _before = new HashSet<WorldEntity>(W.GetEntities());
         Application.logMessageReceived += Keep;
-        Contexts.sharedInstance.meta.ReplaceMetaGameDataService(Data.Value);
+        var meta = Contexts.sharedInstance.meta;
+        meta.ReplaceMetaGameDataService(Data.Value);
+        meta.ReplaceMetaLocalConfigService(Config);
+        meta.ReplaceMetaTextService(Text);
+        meta.ReplaceMetaAssetService(Assets);
         W.ReplaceWorldWorldInstService(new World.WorldInstService(Contexts.sharedInstance));
         W.ReplaceWorldUnitHelperService(new World.UnitHelperService(Contexts.sharedInstance));
         // the lobby's UI root as UIBattle sets it up: the event bus, the loading panel and the UI opener
@@ -38,11 +41,9 @@ public abstract class OutGameFixture : IDisposable
         _loading.LightLoadingUI = new GameObject("LightLoadingUI");
         _loading.HeavyLoadingUI = new GameObject("HeavyLoadingUI");
         FF.UIOpener.SetOpenUIService(new FF.M1OpenUIService(null, null, null, null, _loading));
-        var log = _logServer = _ui.AddComponent<FF.GameLog.Server.LogServer>();
-        var config = new Meta.LocalConfigService();
-        config.Load();
-        log.BaseURL = config.LocalConfig.GetGameLogBaseURLFor(config.LocalConfig.defaultServerMode);
-        Contexts.sharedInstance.start.ReplaceStartBackendService(S.FFServer, log, null);
+        _logServer = _ui.AddComponent<FF.GameLog.Server.LogServer>();
+        _logServer.BaseURL = Config.LocalConfig.GetGameLogBaseURLFor(Config.LocalConfig.defaultServerMode);
+        Contexts.sharedInstance.start.ReplaceStartBackendService(S.FFServer, _logServer, null);
         HostLoop.RunFrame();
     }
 
@@ -67,11 +68,31 @@ public abstract class OutGameFixture : IDisposable
         S.Dispose();
     }
 
+    // the meta services EntitasSystem.Awake registers, made once for the run
+    static readonly Meta.LocalConfigService Config = LoadConfig();
+    static readonly Meta.TextService Text = new Meta.TextService();
+    static readonly Meta.UnityAssetBundleService Assets = NewServices();
+
+    static Meta.LocalConfigService LoadConfig()
+    {
+        TestRun.Ready();
+        var config = new Meta.LocalConfigService();
+        config.Load();
+        return config;
+    }
+
+    static Meta.UnityAssetBundleService NewServices()
+    {
+        Contexts.sharedInstance.SubscribeId();
+        new GameObject("AudioController").AddComponent<Controllers.AudioController>();
+        new GameObject("SDKHelper").AddComponent<Controllers.SDKHelper>();
+        return new GameObject("EntitasSystem").AddComponent<Meta.UnityAssetBundleService>();
+    }
+
     /// <summary>The start's game data with the rows of data/outgame/gd/tables.json in place of its tables of those
     /// names, built as the GD download step builds it (UnityGameDataService.SetupGameData, then SetupCache).</summary>
     static readonly Lazy<Meta.GameDataService> Data = new Lazy<Meta.GameDataService>(() =>
     {
-        Contexts.sharedInstance.SubscribeId(); // as EntitasSystem.Awake does
         var dir = Path.Combine(HostRun.FindUp("tests"), "Game.Tests", "data");
         var start = System.Text.Json.Nodes.JsonNode.Parse(File.ReadAllText(Path.Combine(dir, "start", "gd", "cli", "gd1.json")));
         var mine = System.Text.Json.Nodes.JsonNode.Parse(File.ReadAllText(Path.Combine(dir, "outgame", "gd", "tables.json")));
@@ -82,20 +103,13 @@ public abstract class OutGameFixture : IDisposable
             if (same != null) files.Remove(same);
             files.Add(f.DeepClone());
         }
-        var cli = start.ToJsonString();
-        var entitas = new GameObject("EntitasSystem");
-        new GameObject("AudioController").AddComponent<Controllers.AudioController>();
-        new GameObject("SDKHelper").AddComponent<Controllers.SDKHelper>();
-        Contexts.sharedInstance.meta.ReplaceMetaAssetService(entitas.AddComponent<Meta.UnityAssetBundleService>());
-        var service = new Meta.UnityGameDataService(true, entitas.AddComponent<GameDataSetupTests.Parent>());
-        Contexts.sharedInstance.meta.ReplaceMetaGameDataService(service);
+        var service = new Meta.UnityGameDataService(true, Assets);
+        var meta = Contexts.sharedInstance.meta;
+        meta.ReplaceMetaGameDataService(service);
+        meta.ReplaceMetaLocalConfigService(Config);
         Contexts.sharedInstance.start.ReplaceStartGDDownloadState(global::Start.GDDownloadState.Init);
-        service.SetupGameData(cli, "{\"fileObjs\":[]}", JsonUtility.FromJson<GameData.TextData>("{\"Text\":[]}"), "outgame", "en", (i, n) => { });
+        service.SetupGameData(start.ToJsonString(), "{\"fileObjs\":[]}", JsonUtility.FromJson<GameData.TextData>("{\"Text\":[]}"), "outgame", "en", (i, n) => { });
         Assert.True(TestSession.Frames(() => Contexts.sharedInstance.start.startGDDownloadState.Value == global::Start.GDDownloadState.Succeed), "game data was not built");
-        var config = new Meta.LocalConfigService();
-        config.Load();
-        Contexts.sharedInstance.meta.ReplaceMetaLocalConfigService(config);
-        Contexts.sharedInstance.meta.ReplaceMetaTextService(new Meta.TextService());
         service.SetupCache();
         return service;
     });
@@ -107,12 +121,12 @@ public abstract class OutGameFixture : IDisposable
     protected static void Click(object o, string method, params object[] args) =>
         o.GetType().GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(o, args);
 
-    protected static WorldEntity Unit(string guid, string typeID, string ga = "") =>
+    protected static WorldEntity Unit(string guid, string typeID) =>
         WI.CreateWorldInstUserUnit(new FF.Res.Unit
         {
             meta = new FF.Res.Unit.Meta { guid = guid, typeID = typeID },
             growth = new FF.Res.Unit.Growth { level = 1 },
-            gears = new FF.Res.Unit.Gears { GA = ga },
+            gears = new FF.Res.Unit.Gears(),
         });
 
     protected T Popup<T>() where T : UI.MenuUI

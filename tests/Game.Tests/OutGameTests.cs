@@ -351,6 +351,19 @@ public class OutGameTests : OutGameFixture
         Assert.Equal(new[] { "u1" }, slot.unitGuids);
     }
 
+    // J28: the regional ranking's top orders: rank/queryTopOrders, one order entity per rank table of the answer
+    [Fact]
+    public void TheRankingsTopOrdersFillOneEntityPerTable()
+    {
+        FF.Res.RankQueryTopOrders got = null;
+
+        W.CallQueryRankOrders(r => got = r);
+
+        Assert.True(TestSession.Frames(() => got != null), "rank/queryTopOrders was not answered");
+        Assert.Equal("p1", W.GetRankOrderEntity("RT1").worldRankTopOrder.Value.plGaUID);
+        Assert.Equal("p2", W.GetRankOrderEntity("RT2").worldRankTopOrder.Value.plGaUID);
+    }
+
     // J29: the collection book's reward button on an owned unit: colbook/takeUnitOpenReward, the reward's currency
     // change is applied, the unit is marked as taken and the button turns to "already taken"
     [Fact]
@@ -417,6 +430,28 @@ public class OutGameTests : OutGameFixture
         var locked = Assert.Single(Sent("unit/setUnitLocked"));
         Assert.Equal(("u1", true), ((string)locked["unitGuid"], (bool)locked["locked"]));
         Assert.Equal(new[] { "u2" }, Assert.Single(Sent("unit/unsetNewAdded"))["unitGuids"].AsArray().Select(g => (string)g));
+    }
+
+    // J20/J23: the player's "no recruit confirm" setting changes at once and is sent only when it changes; with it
+    // on, a recruit that costs currency draws without the confirm popup
+    [Fact]
+    public void WithTheNoConfirmSettingACurrencyRecruitDrawsAtOnce()
+    {
+        const string key = "ucfg#b#no_gacha_recruit_confirm_popup";
+        W.SetUserConfigBool(key, false);
+        W.SetUserConfigBool(key, true);
+        var bridge = new UI.Village.TrainStation.TrainStationGachaBridge();
+        bridge.Initialize(_loading, null, null);
+        bridge.UpdateGachaInfos(GameEnums.ETrainType.NORMAL_TRAIN, UI.Village.TrainStation.ETrainStationGachaButtonType.GACHA_ONE_TIME, null,
+            Contexts.GameData.Get<GameData.JsonObject.GachaMenu>("GM1"), Contexts.GameData.Get<GameData.JsonObject.GachaRun>("GR1"), FF.Types.Valu.ValuObj.CreateValuCRN(CrnType.diamond, 100), 1);
+        List<FF.Res.AddValuResult> results = null;
+
+        bridge.TryOpenRecruitPopup(UI.Village.TrainStation.ETrainStationGachaButtonType.GACHA_ONE_TIME, false, r => results = r);
+
+        Assert.True(TestSession.Frames(() => results != null), "gacha/gachaV4 was not answered");
+        Assert.True(W.GetUserConfigBoolValue(key));
+        var sent = Assert.Single(Sent("player/setConfigBool"));
+        Assert.Equal((key, true), ((string)sent["ucfgKey"], (bool)sent["valBool"]));
     }
 
     // J23: a second recruit press within the cooldown draws nothing

@@ -233,6 +233,28 @@ public class OutGameTests : OutGameFixture
         Assert.Equal("open2", W.GetMarketSetEntity("MS1").worldMarketSetOpenID.Value);
     }
 
+    // J24: buying a village market product: market/buyPrd, the price is applied, the product counts the buy, and
+    // both stuff markets (normal and special) are refreshed
+    [Fact]
+    public void BuyingAMarketProductCountsItAndRefreshesBothStuffMarkets()
+    {
+        W.CreateMarketPrds(new[] { new FF.Res.Market.MarketPrd { guid = "mp1", msID = "MS1", mpID = "A" } });
+        var bridge = new UI.Village.Market.MarketBuyProcessBridge();
+        bridge.Initialize();
+        var refreshed = new List<EMarketType>();
+        bridge.FuncUpdateMarketProducts = (type, reroll) => refreshed.Add(type);
+        Set(bridge, "m_strMarketProductGUID", "mp1");
+        Set(bridge, "m_eMarketType", EMarketType.STUFF_NORMAL);
+
+        bridge.OnClickBuyButtonByAlertPopup(null);
+
+        Assert.True(TestSession.Frames(() => refreshed.Count == 2), "market/buyPrd was not answered");
+        Assert.Equal("mp1", (string)Assert.Single(Sent("market/buyPrd"))["guid"]);
+        Assert.Equal(new[] { EMarketType.STUFF_NORMAL, EMarketType.STUFF_SPECIAL }, refreshed);
+        Assert.Equal(1, W.GetMarketPrdEntity("mp1").worldMarketPrdInst.Inst.boughtCnt);
+        Assert.Equal(50, W.GetVaultCurrency(CrnType.gold));
+    }
+
     // J20: a unit put into the default party: the party's members change at once, and party/setUnits carries the
     // party, the members' guids by slot and the party's power
     [Fact]

@@ -18,6 +18,7 @@ public abstract class OutGameFixture : IDisposable
     readonly HashSet<WorldEntity> _before;
     protected readonly GameObject _ui;
     protected readonly UI.M1LoadingUIPanel _loading;
+    protected readonly UnityEngine.UI.Text _toast;
     readonly FF.GameLog.Server.LogServer _logServer;
     protected readonly List<string> _closed = new List<string>();
     readonly List<string> _log = new List<string>();
@@ -40,7 +41,13 @@ public abstract class OutGameFixture : IDisposable
         _loading = _ui.AddComponent<UI.M1LoadingUIPanel>();
         _loading.LightLoadingUI = new GameObject("LightLoadingUI");
         _loading.HeavyLoadingUI = new GameObject("HeavyLoadingUI");
-        FF.UIOpener.SetOpenUIService(new FF.M1OpenUIService(null, null, null, null, _loading));
+        var toast = new GameObject("ToastMessage");
+        toast.transform.SetParent(_ui.transform);
+        _toast = toast.AddComponent<UnityEngine.UI.Text>();
+        var toastMessage = toast.AddComponent<UI.ToastMessage>();
+        toastMessage.Text = toast.AddComponent<LocalizedText>();
+        toastMessage.Animator = toast.AddComponent<Animator>();
+        FF.UIOpener.SetOpenUIService(new FF.M1OpenUIService(null, null, toastMessage, null, _loading));
         _logServer = _ui.AddComponent<FF.GameLog.Server.LogServer>();
         _logServer.BaseURL = Config.LocalConfig.GetGameLogBaseURLFor(Config.LocalConfig.defaultServerMode);
         Contexts.sharedInstance.start.ReplaceStartBackendService(S.FFServer, _logServer, null);
@@ -528,7 +535,7 @@ public class OutGameOtherAnswersTests : OutGameFixture
     public OutGameOtherAnswersTests() : base(Path.Combine("outgame", "other")) { }
 
     // J22/J24/J28/J29: a refused call changes nothing in the world, its loading UI closes, the equip popup stays
-    // open, and the callers that take a failure get the server's code
+    // open, a refused market buy says so in a toast, and the callers that take a failure get the server's code
     [Fact]
     public void ARefusedCallLeavesTheWorldAsItWas()
     {
@@ -541,9 +548,14 @@ public class OutGameOtherAnswersTests : OutGameFixture
         W.ReplaceWorldColBookUnitOpenReward(new HashSet<string>());
         var book = Popup<UI.CollectBook.UICollectBookUnitCardDetailInfoPopup>();
         Set(book, "m_kUnitInfo", Contexts.GameData.GetUnit("U1"));
+        W.CreateMarketPrds(new[] { new FF.Res.Market.MarketPrd { guid = "mp1", msID = "MS1", mpID = "A" } });
+        var market = new UI.Village.Market.MarketBuyProcessBridge();
+        market.Initialize();
+        Set(market, "m_strMarketProductGUID", "mp1");
         var failures = new List<string>();
 
         Click(equip, "OnClickEquipButton", gear.id.Value);
+        market.OnClickBuyButtonByAlertPopup(null);
         Click(book, "OnClickRewardButton", "gold");
         W.CallOfficeBeginSearch(12, new List<FF.Param.OfficeBeginSearch.Info>(), r => failures.Add("ok"), failures.Add);
         W.CallShopClaimPass(1, "open1", GameEnums.ShopPassRewardType.Free, r => failures.Add("ok"), failures.Add);
@@ -555,6 +567,8 @@ public class OutGameOtherAnswersTests : OutGameFixture
         Assert.Equal("", gear.worldGearUnitGuid.Value);
         Assert.Empty(W.worldColBookUnitOpenReward.UnitIDs);
         Assert.Null(W.GetOfficeSearchSlot("OF1"));
+        Assert.Equal(0, W.GetMarketPrdEntity("mp1").worldMarketPrdInst.Inst.boughtCnt);
+        Assert.Equal("MARKET_FAILED_TO_BUY", _toast.text);
     }
 
     // J24: an opened market set that the server did not refresh keeps its open ID and products

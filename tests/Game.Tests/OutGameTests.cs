@@ -126,7 +126,7 @@ public abstract class OutGameFixture : IDisposable
 
     /// <summary>A handler the UI wires to a button (private in the popup).</summary>
     protected static void Click(object o, string method, params object[] args) =>
-        o.GetType().GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(o, args);
+        o.GetType().GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance, null, args.Select(a => a.GetType()).ToArray(), null).Invoke(o, args);
 
     protected static WorldEntity Unit(string guid, string typeID) =>
         WI.CreateWorldInstUserUnit(new FF.Res.Unit
@@ -342,6 +342,32 @@ public class OutGameTests : OutGameFixture
         var sent = Assert.Single(Sent("unit/convert"));
         Assert.Equal(("u1", "TYPE_B"), ((string)sent["unitGuid"], (string)sent["faction"]));
         Assert.Equal("U2", unit.worldGDUnit.GDUnit.id);
+    }
+
+    // J21: the boutique disassembles the chosen units: unit/disassemV2 with their guids, and the answer removes them
+    // from the world and pays the crystal
+    [Fact]
+    public void DisassemblingUnitsRemovesThem()
+    {
+        W.isWorldListenerUI = true;
+        var u1 = Unit("u1", "U1");
+        var u2 = Unit("u2", "U2");
+        WI.CreateWorldInstUserParty("Default", new List<string> { "" }, true);
+        var go = new GameObject("UnitDisassembly");
+        go.SetActive(false);
+        go.transform.SetParent(_ui.transform);
+        var popup = go.AddComponent<UI.Boutique.UnitDisassembly>();
+        W.worldListenerUIEntity.AddWorldAnyUnitWillBeDestroyedListener(popup); // as its Start registers it
+        Set(popup, "m_kEmptyDisassembleCardTextPanel", new GameObject("EmptyDisassembleCardTextPanel"));
+        popup._selectedUnitEntites = new List<WorldEntity> { u1, u2 };
+
+        Click(popup, "Disassemble");
+
+        Assert.True(_loading.IsOpenedLoadingUIExists("unit/disassemV2"));
+        Assert.True(TestSession.Frames(() => u1.isWorldDestroyed && u2.isWorldDestroyed), "unit/disassemV2 was not answered");
+        Assert.Equal(new[] { "u1", "u2" }, Assert.Single(Sent("unit/disassemV2"))["unitGuids"].AsArray().Select(g => (string)g));
+        Assert.Equal(40, W.GetVaultCurrency(CrnType.crystal));
+        Assert.False(_loading.IsOpenedLoadingUIExists("unit/disassemV2"));
     }
 
     // J27: the region-point popup's receive: embassy/updateRegionPoints, the regions grow as answered, and the

@@ -75,7 +75,7 @@ namespace UnityEngine
                 try
                 {
                     var v = f.GetValue(obj);
-                    if (v is System.Collections.IList items && !ft.IsArray) { foreach (var item in items) FillSerializedDefaults(item, depth + 1); continue; } // a list's elements too
+                    if (v is System.Collections.IList items) { foreach (var item in items) FillSerializedDefaults(item, depth + 1); continue; } // a list's elements too
                     if (v != null) { if (!ft.IsValueType && !(v is string) && !(v is System.Collections.IEnumerable)) FillSerializedDefaults(v, depth + 1); continue; }
                     if (ft == typeof(string)) f.SetValue(obj, "");
                     else if (ft.IsArray) f.SetValue(obj, Array.CreateInstance(ft.GetElementType(), 0));

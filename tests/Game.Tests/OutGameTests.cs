@@ -463,11 +463,14 @@ public class OutGameTests : OutGameFixture
         Assert.Equal(new[] { "", "u2" }, Assert.Single(Sent("party/setUnits"))["unitGuids"].AsArray().Select(g => (string)g));
     }
 
-    // J20: a unit's lock and "new" mark change at once and are sent only when they change, and only for the units
-    // that carried the mark
+    // J20/J29: a unit's or relic's lock and a unit's "new" mark change at once and are sent only when they change,
+    // and only for the units that carried the mark
     [Fact]
-    public void UnitLockAndNewMarksAreSentOnlyWhenTheyChange()
+    public void LockAndNewMarksAreSentOnlyWhenTheyChange()
     {
+        var relic = W.CreateEntity();
+        relic.AddWorldRelicGuid("r1");
+        relic.AddWorldConfLocked(true);
         var u1 = Unit("u1", "U1");
         var u2 = WI.CreateWorldInstUserUnit(new FF.Res.Unit
         {
@@ -478,6 +481,8 @@ public class OutGameTests : OutGameFixture
         W.SetUnitLocked("u1", false);
         W.SetUnitLocked("u1", true);
         W.UnsetNewAddedForUnits(new List<string> { "u1", "u2" });
+        W.SetRelicLocked("r1", true);
+        W.SetRelicLocked("r1", false);
 
         Assert.True(u1.worldConfLocked.Value);
         Assert.False(u2.worldConfNewAdded.Value);
@@ -485,6 +490,9 @@ public class OutGameTests : OutGameFixture
         var locked = Assert.Single(Sent("unit/setUnitLocked"));
         Assert.Equal(("u1", true), ((string)locked["unitGuid"], (bool)locked["locked"]));
         Assert.Equal(new[] { "u2" }, Assert.Single(Sent("unit/unsetNewAdded"))["unitGuids"].AsArray().Select(g => (string)g));
+        Assert.False(relic.worldConfLocked.Value);
+        Assert.True(TestSession.Frames(() => Sent("gallery/setRelicLocked").Length > 0), "gallery/setRelicLocked was not sent");
+        Assert.False((bool)Assert.Single(Sent("gallery/setRelicLocked"))["locked"]);
     }
 
     // J20/J23: the player's "no recruit confirm" setting changes at once and is sent only when it changes; with it

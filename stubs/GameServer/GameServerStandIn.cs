@@ -75,7 +75,8 @@ namespace GameServer
                 HttpListenerContext ctx;
                 try { ctx = _listener.GetContext(); }
                 catch (Exception) { return; }
-                ThreadPool.QueueUserWorkItem(_ => Serve(ctx));
+                // a request still in flight when the stand-in is closed gets no answer
+                ThreadPool.QueueUserWorkItem(_ => { try { Serve(ctx); } catch (Exception e) when (e is ObjectDisposedException || e is HttpListenerException || e is IOException) { } });
             }
         }
 

@@ -3,7 +3,7 @@
 // The run's input is the data folder: {ctrl}/{func}.json gives the funcRes body of a call; the stand-in computes what
 // it must (accounts and players it created, session keys, sequence numbers, time); planRes.json, when given, is the
 // plan sent with every answer (its operas zlib-packed in base64). GET /gd/...: game-data files from
-// {data}/gd. POST /log/...: log posts, kept in Logs.
+// {data}/gd; GET /ab/...: asset bundles from {data}/ab. POST /log/...: log posts, kept in Logs.
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
@@ -101,7 +101,7 @@ namespace GameServer
                     Logs.Enqueue(body);
                     answer = Encoding.UTF8.GetBytes(Envelope(new JsonObject { ["fec"] = "OK" }, null).ToJsonString());
                 }
-                else if (path.StartsWith("gd/") && File.Exists(DataFile(path)))
+                else if ((path.StartsWith("gd/") || path.StartsWith("ab/")) && File.Exists(DataFile(path)))
                 {
                     answer = File.ReadAllBytes(DataFile(path));
                     type = "application/octet-stream";

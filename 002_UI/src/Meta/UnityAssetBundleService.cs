@@ -3,14 +3,16 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using FF.Types.Valu;
+using GameData.JsonObject;
 using UnityEngine;
 using Utilities;
 
 namespace Meta
 {
     /// <summary>
-    /// Assets from asset bundles: the built-in bundles ship in StreamingAssets/ab/{name}, the others are
-    /// downloaded from the bundle host (LocalConfig.assetBundle.baseUrl) into persistentDataPath/ab/{name}.
+    /// Assets from asset bundles: the built-in bundles ship in StreamingAssets/ab/{name}, the others (the game
+    /// data's AssetBundleHash rows of this build) are downloaded from the bundle host (LocalConfig.assetBundle.baseUrl)
+    /// into persistentDataPath/ab/{name}, with their hash in {name}.hash.
     /// With assetBundle.forceBuiltIn every bundle is taken from the built-in folder and nothing is downloaded.
     /// A bundle is opened on first use and kept until it is unloaded.
     /// </summary>
@@ -48,35 +50,67 @@ namespace Meta
 
         public void StartDownloadAssetsFromServerMulti(AssetUpdateMultiDownload updateDownloading, AssetFinishedMultiDownloadFile fileDownloadFinished, AssetFinishedMultiDownload downloadFinished)
         {
-            var abNames = ForceBuiltIn
-                ? new List<string>()
-                : UnityResourceHelper.GetABNames(UnityResourceHelper.BUNDLE_TYPE.DOWNLOAD).Where(ab => !File.Exists(DownloadedPath(ab))).ToList();
-            StartCoroutine(DownloadBundles(abNames, updateDownloading, fileDownloadFinished, downloadFinished));
+            // The bundles of this build listed in the game data; one already saved with the same hash is kept.
+            var states = ForceBuiltIn
+                ? new List<ABDownloadState>()
+                : Contexts.GameData.GetList<AssetBundleHash>()
+                    .FindAll(h => h.IsFor(Build.PlayerPlatform, Build.VerMJ, Build.VerMN1, Build.VerMN2, Build.BuildNo) && !IsDownloaded(h))
+                    .Select(h => new ABDownloadState(h)).ToList();
+            StartCoroutine(DownloadBundles(states, updateDownloading, fileDownloadFinished, downloadFinished));
         }
 
-        IEnumerator DownloadBundles(List<string> abNames, AssetUpdateMultiDownload updateDownloading, AssetFinishedMultiDownloadFile fileDownloadFinished, AssetFinishedMultiDownload downloadFinished)
+        static bool IsDownloaded(AssetBundleHash abHash)
         {
-            var baseUrl = Contexts.Meta.LocalConfigService.LocalConfig.assetBundle.baseUrl;
-            for (int i = 0; i < abNames.Count; i++)
+            var hashPath = DownloadedPath(abHash.name) + ".hash";
+            return File.Exists(DownloadedPath(abHash.name)) && File.Exists(hashPath) && File.ReadAllText(hashPath) == abHash.hash;
+        }
+
+        /// <summary>
+        /// All bundles download at once; progress is the share of the total size done, and the run fails when any
+        /// bundle failed.
+        /// </summary>
+        IEnumerator DownloadBundles(List<ABDownloadState> states, AssetUpdateMultiDownload updateDownloading, AssetFinishedMultiDownloadFile fileDownloadFinished, AssetFinishedMultiDownload downloadFinished)
+        {
+            foreach (var state in states)
+                state.Coroutine = StartCoroutine(DownloadBundle(state));
+            long total = states.Sum(s => s.ABHash.size);
+            int finished = 0;
+            while (finished < states.Count)
             {
-                bool done = false, ok = false;
-                byte[] data = null;
-                int index = i;
-                FF.GameInst.Downloader.SendBinaryRequest(baseUrl + abNames[i],
-                    (progress) => updateDownloading((index + progress) / abNames.Count),
-                    (success, bytes) => { ok = success; data = bytes; done = true; });
-                yield return new WaitUntil(() => done);
-                if (!ok)
-                {
-                    downloadFinished(false, "download failed: " + abNames[i]);
-                    yield break;
-                }
-                Directory.CreateDirectory(Path.GetDirectoryName(DownloadedPath(abNames[i])));
-                File.WriteAllBytes(DownloadedPath(abNames[i]), data);
-                fileDownloadFinished(i + 1);
+                yield return null;
+                if (total > 0)
+                    updateDownloading((float)states.Sum(s => s.SizeDone) / total);
+                while (finished < states.Count(s => s.Finished))
+                    fileDownloadFinished(++finished);
+            }
+            var failed = states.FirstOrDefault(s => !s.Success);
+            if (failed != null)
+            {
+                downloadFinished(false, "download failed: " + failed.ABHash.name);
+                yield break;
             }
             updateDownloading(1f);
             downloadFinished(true, null);
+        }
+
+        IEnumerator DownloadBundle(ABDownloadState state)
+        {
+            var abName = state.ABHash.name;
+            FF.GameInst.Downloader.SendBinaryRequest(Contexts.Meta.LocalConfigService.LocalConfig.assetBundle.baseUrl + abName,
+                (progress) => state.Rate = progress,
+                (success, bytes) =>
+                {
+                    if (success)
+                    {
+                        Directory.CreateDirectory(Path.GetDirectoryName(DownloadedPath(abName)));
+                        File.WriteAllBytes(DownloadedPath(abName), bytes);
+                        File.WriteAllText(DownloadedPath(abName) + ".hash", state.ABHash.hash);
+                        state.Rate = 1f;
+                    }
+                    state.Success = success;
+                    state.Finished = true;
+                });
+            yield return new WaitUntil(() => state.Finished);
         }
 
         public void StartLoadAllAssetsInABs(IEnumerable<string> abNames, AssetLoading assetLoading, AssetLoaded assetLoaded)

@@ -37,10 +37,11 @@ public class StartFlowTests
         try { Launch(server); }
         finally
         {
-            // the game quits: its objects go, and the contexts are emptied for the tests after this one
+            // the game quits: its objects go, and the contexts are emptied for the tests after this one, all but Start:
+            // the world's badge systems unregister from the Start listener entity when they are finalized
             HostLoop.Shutdown();
             foreach (var go in UnityEngine.Object.FindObjectsOfType<GameObject>()) if (go.transform.parent == null) UnityEngine.Object.DestroyImmediate(go);
-            ((dynamic)Contexts).Reset();
+            foreach (Entitas.IContext c in (Entitas.IContext[])Member(Contexts, "allContexts")) if (c != Start) c.Reset();
         }
     }
 

@@ -1,0 +1,106 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Text.Json.Nodes;
+using FENVOLIA.Backend;
+using UnityEngine;
+using Xunit;
+
+// J38 (World.WorldSystems), J40 (the server clock, maintenance and the news ticker in FFGameServer) and J11 (the idle
+// reward and the account level-up), through a player's session against the server stand-in on data/upkeep.
+[Collection("Engine")]
+public class UpkeepTests : IDisposable
+{
+    readonly TestSession S = new TestSession("upkeep");
+    readonly Contexts C = Contexts.sharedInstance;
+    World.WorldSystems _world;
+    global::Start.GameTimeSystem _gameTime;
+    FF.GameLog.Server.LogServer _log;
+
+    public UpkeepTests()
+    {
+        // what StartInitSystem sets up before the World: the listener entity, the server state, the game data
+        C.start.isStartListener = true;
+        C.start.ReplaceStartServerState(global::Start.ServerState.READY);
+        C.meta.ReplaceMetaGameDataService(GameData.Value);
+        // the log server and the chat manager beside the game server, as EntitasSystem.Start adds them
+        _log = S.FFServer.gameObject.AddComponent<FF.GameLog.Server.LogServer>();
+        _log.BaseURL = C.meta.LocalConfigService.LocalConfig.GetGameLogBaseURLFor(C.meta.LocalConfigService.LocalConfig.defaultServerMode);
+        C.start.ReplaceStartBackendService(S.FFServer, _log, S.FFServer.gameObject.AddComponent<FENVOLIA.Backend.Chat.ChatManager>());
+        _gameTime = new global::Start.GameTimeSystem(C);
+    }
+
+    public void Dispose()
+    {
+        _world?.TearDown();
+        C.world.Reset();
+        S.Dispose();
+    }
+
+    /// <summary>Game data as the download step builds it: the start run's tables, with the rows of data/upkeep/gd/rows.json.</summary>
+    static readonly Lazy<Meta.GameDataService> GameData = new Lazy<Meta.GameDataService>(() =>
+    {
+        var data = Path.Combine(HostRun.FindUp("tests"), "Game.Tests", "data");
+        var cli = (JsonObject)JsonNode.Parse(File.ReadAllText(Path.Combine(data, "start", "gd", "cli", "gd1.json")));
+        var rows = (JsonObject)JsonNode.Parse(File.ReadAllText(Path.Combine(data, "upkeep", "gd", "rows.json")));
+        foreach (var f in cli["fileObjs"].AsArray())
+            if (rows[(string)f["name"]] is JsonArray r)
+                f["jsonstr"] = new JsonObject { ["table"] = (string)f["name"], ["rows"] = r.DeepClone() }.ToJsonString();
+        var config = new Meta.LocalConfigService();
+        config.Load();
+        Contexts.sharedInstance.meta.ReplaceMetaLocalConfigService(config);
+        Contexts.sharedInstance.meta.ReplaceMetaTextService(new Meta.TextService());
+        Contexts.sharedInstance.meta.ReplaceMetaTimeService(new Meta.UnityTimeService());
+        var parent = new GameObject("EntitasSystem").AddComponent<Keep>();
+        var service = new Meta.UnityGameDataService(true, parent);
+        Contexts.sharedInstance.start.ReplaceStartGDDownloadState(global::Start.GDDownloadState.Init);
+        service.SetupGameData(cli.ToJsonString(), "{\"fileObjs\":[]}", JsonUtility.FromJson<global::GameData.TextData>("{\"Text\":[]}"), "upkeep", "en", (i, n) => { });
+        Assert.True(TestSession.Frames(() => Contexts.sharedInstance.start.startGDDownloadState.Value == global::Start.GDDownloadState.Succeed), "game data not built");
+        Contexts.sharedInstance.meta.ReplaceMetaGameDataService(service);
+        service.SetupCache();
+        return service;
+    });
+
+    public class Keep : MonoBehaviour { }
+
+    /// <summary>player/login again, as LoginSystem takes it: the session, then the login answer for the World.</summary>
+    FF.Res.LoginRes Login()
+    {
+        FF.Res.LoginRes res = null;
+        S.Bare("player/login", new FF.Param.PlayerLogin { guid = S.Login.guid, accKey = S.Login.accKey, langCode = "en" }, l3 =>
+        {
+            res = FuncHelper.FuncResFromL3Res<FF.Res.PlayerLogin>(l3).loginRes;
+            S.FFServer.SetupForSession(res.meta.guid, res.meta.sesKey, res.meta.seqNo, res.meta.lastActionDate);
+        });
+        C.start.ReplaceStartLoginState(global::Start.LoginState.Finished, res);
+        return res;
+    }
+
+    /// <summary>World.WorldSystems as EntitasSystem builds it at PrepareWorld, initialized.</summary>
+    void PrepareWorld()
+    {
+        Login();
+        HostLoop.RunFrame();
+        _gameTime.Execute();
+        _world = new World.WorldSystems(C, new World.Services(new World.WorldInstService(C), new World.UnitHelperService(C), new World.RelicHelperService()));
+        _world.Initialize();
+    }
+
+    /// <summary>One of EntitasSystem's frames: StartSystems' game clock, then the World.</summary>
+    void Frame()
+    {
+        _gameTime.Execute();
+        _world.Execute();
+        _world.Cleanup();
+        HostLoop.RunFrame();
+    }
+
+    [Fact]
+    public void WorldUpkeepRuns()
+    {
+        PrepareWorld();
+        C.start.ReplaceStartServerState(global::Start.ServerState.Local);
+        for (int i = 0; i < 5; i++) Frame();
+        Assert.True(C.world.hasWorldConnTimeNow);
+    }
+}

@@ -34,6 +34,10 @@ namespace GameServer
         /// <summary>Bodies of the log server's posts.</summary>
         public ConcurrentQueue<string> Logs { get; } = new ConcurrentQueue<string>();
         public Action<string> Trace = s => Console.WriteLine(s);
+        /// <summary>While set, every API call is refused as under maintenance, with this maintn_msg {localMsgs:[{lc,msg}], endDateT}.</summary>
+        public JsonObject Maintenance;
+        /// <summary>Seconds added to the server time that answers carry (a server clock ahead of or behind this machine's).</summary>
+        public double ClockOffset;
 
         public GameServerStandIn(string dataDir, int port = 0)
         {
@@ -133,11 +137,11 @@ namespace GameServer
             return File.Exists(f) ? (JsonObject)JsonNode.Parse(File.ReadAllText(f)) : null;
         }
 
-        static JsonObject Envelope(JsonObject funcRes, Player seqPlayer, string aec = "OK")
+        JsonObject Envelope(JsonObject funcRes, Player seqPlayer, string aec = "OK")
         {
             var env = new JsonObject
             {
-                ["time"] = Now, ["cec"] = "OK", ["em"] = "", ["aec"] = aec,
+                ["time"] = Now + ClockOffset, ["cec"] = "OK", ["em"] = "", ["aec"] = aec,
                 ["seqNoRes"] = new JsonObject { ["newSeqNo"] = seqPlayer?.SeqNo ?? 0, ["lastActionDate"] = seqPlayer?.LastActionDate ?? 0 },
             };
             if (funcRes != null) env["funcRes"] = funcRes;
@@ -148,6 +152,8 @@ namespace GameServer
         {
             var req = string.IsNullOrEmpty(body) ? new JsonObject() : (JsonObject)JsonNode.Parse(body);
             var prm = req["prmFunc"] as JsonObject ?? new JsonObject();
+            if (Maintenance != null)
+                return new JsonObject { ["time"] = Now + ClockOffset, ["cec"] = "CMDERR_UNDER_MAINTN", ["em"] = "", ["maintn_msg"] = Maintenance.DeepClone() }.ToJsonString();
             lock (_lock)
             {
                 // A session call must name a live session; a sequenced call must carry the next number.
@@ -186,7 +192,13 @@ namespace GameServer
                         }
                         break;
                 }
-                return Envelope(res, seqPlayer).ToJsonString();
+                var env = Envelope(res, seqPlayer);
+                // The news ticker ({syncTime, newsTicker:[{text, times}]}, from the data folder) goes to a client
+                // whose last sync time is older; a client that has it gets its sync time back and no messages.
+                var news = FuncData("newsTicker");
+                if (news != null && (double?)req["prmNewsTickerInfo"]?["newsTickerSyncTime"] >= (double)news["syncTime"]) news["newsTicker"] = new JsonArray();
+                if (news != null) env["newsTickerInfo"] = news;
+                return env.ToJsonString();
             }
         }
 

@@ -54,10 +54,12 @@ public class UpkeepTests : IDisposable
         var parent = new GameObject("EntitasSystem").AddComponent<Keep>();
         var service = new Meta.UnityGameDataService(true, parent);
         Contexts.sharedInstance.start.ReplaceStartGDDownloadState(global::Start.GDDownloadState.Init);
-        service.SetupGameData(cli.ToJsonString(), "{\"fileObjs\":[]}", JsonUtility.FromJson<global::GameData.TextData>("{\"Text\":[]}"), "upkeep", "en", (i, n) => { });
+        var text = JsonUtility.FromJson<global::GameData.TextData>(File.ReadAllText(Path.Combine(data, "upkeep", "gd", "txt.json")));
+        service.SetupGameData(cli.ToJsonString(), "{\"fileObjs\":[]}", text, "upkeep", "en", (i, n) => { });
         Assert.True(TestSession.Frames(() => Contexts.sharedInstance.start.startGDDownloadState.Value == global::Start.GDDownloadState.Succeed), "game data not built");
         Contexts.sharedInstance.meta.ReplaceMetaGameDataService(service);
         service.SetupCache();
+        Contexts.sharedInstance.meta.TextService.SetupText(text);
         return service;
     });
 
@@ -95,12 +97,32 @@ public class UpkeepTests : IDisposable
         HostLoop.RunFrame();
     }
 
+    /// <summary>Frames (World and host) until the condition holds, a little apart so the stand-in's answers come in between.</summary>
+    bool Frames(Func<bool> condition)
+    {
+        for (int i = 0; i < 2000; i++)
+        {
+            if (condition()) return true;
+            Frame();
+            System.Threading.Thread.Sleep(1);
+        }
+        return condition();
+    }
+
+    WorldEntity Badge(string id) => C.world.GetEntityWithWorldBadgeTargetID(id);
+
+    // ---- J38: World upkeep systems ----
+
     [Fact]
-    public void WorldUpkeepRuns()
+    public void WorldUpkeepCountsBadgesAndFetchesTheProfilesOfFriends()
     {
         PrepareWorld();
-        C.start.ReplaceStartServerState(global::Start.ServerState.Local);
-        for (int i = 0; i < 5; i++) Frame();
-        Assert.True(C.world.hasWorldConnTimeNow);
+        // the friend query that WorldInstInitSystem sends brings "pal", whose profile the social batch asks for
+        Assert.True(Frames(() => C.world.GetEntityWithWorldSocialPlGaUID("pal")?.IsSocialPlInfoReady == true), "the friend's profile was not fetched");
+        Assert.Equal("Pal", C.world.GetEntityWithWorldSocialPlGaUID("pal").SocialNickname);
+        Assert.Single(S.Sent("social/getPlayerInfos"));
+        // the mail badge counts the mail whose value is still to receive (m2 was received)
+        Assert.Equal(1, Badge("c#mail#valu").worldBadgeContNum.Value);
+        Assert.False(Badge("c#mail#valu").worldBadgeContDirty.Value);
     }
 }

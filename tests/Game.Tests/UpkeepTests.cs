@@ -125,4 +125,56 @@ public class UpkeepTests : IDisposable
         Assert.Equal(1, Badge("c#mail#valu").worldBadgeContNum.Value);
         Assert.False(Badge("c#mail#valu").worldBadgeContDirty.Value);
     }
+
+    [Fact]
+    public void ConnTimeRunsOnlyOnALocalServerAtMostASecondAFrameAndShowsWholeSeconds()
+    {
+        PrepareWorld();
+        Frame();
+        Assert.Equal(100.5, C.world.worldConnTimeNow.Value); // a connected server keeps the login's time
+        C.start.ReplaceStartServerState(global::Start.ServerState.Local);
+        Frame();
+        Assert.Equal(101.5, C.world.worldConnTimeNow.Value); // the first local frame counts from zero: capped at 1 s
+        Frame();
+        Assert.True(C.world.worldConnTimeToAdd.Value > 1);
+        Assert.Equal(101.5, C.world.worldConnTimeNow.Value); // within the same second nothing is replaced
+    }
+
+    [Fact]
+    public void BadgesAreRecountedWhenMarkedDirtyAndAlertsAndDefersGoToTheServerOnce()
+    {
+        PrepareWorld();
+        Frame();
+        Assert.Equal(1, Badge("c#mail#valu").worldBadgeContNum.Value);
+        // receiving mail m1 changes its state: the mail badge is marked dirty and counted again
+        C.world.GetMsgStateEntity("m1").ReplaceWorldMsgMgrMsgState(0, 60, 0);
+        Frame();
+        Assert.Equal(0, Badge("c#mail#valu").worldBadgeContNum.Value);
+
+        C.world.TurnOffAlert("a#unit#new");
+        C.world.TurnOffAlert("a#unit#new");
+        C.world.DeferContBadge("c#mail#valu");
+        C.world.DeferContBadge("c#mail#valu");
+        Assert.True(Frames(() => S.Sent("badge/deferCont").Length == 1 && !S.FFServer.IsPendingSeqNoResp()));
+        for (int i = 0; i < 5; i++) Frame();
+        Assert.False(Badge("a#unit#new").worldBadgeAlertOn.Value);
+        Assert.True(Badge("c#mail#valu").worldBadgeContDefer.Value);
+        Assert.Single(S.Sent("badge/turnOff"));
+        Assert.Single(S.Sent("badge/deferCont"));
+    }
+
+    [Fact]
+    public void ProfilesAreAskedInOneBatchEveryThirtyOneFrames()
+    {
+        PrepareWorld();
+        Assert.True(Frames(() => S.Sent("social/getPlayerInfos").Length == 1 && C.world.GetEntityWithWorldSocialPlGaUID("pal").IsSocialPlInfoReady));
+        C.world.TriggerSocialUserQuery("stranger");
+        C.world.TriggerSocialUserQuery("other");
+        int frames = 0;
+        Assert.True(Frames(() => { frames++; return S.Sent("social/getPlayerInfos").Length == 2; }));
+        Assert.InRange(frames, 2, 32);
+        // both went in that one call; the stand-in does not know them, so they are asked again, but only 31 frames on
+        for (int i = 0; i < 29; i++) Frame();
+        Assert.Equal(2, S.Sent("social/getPlayerInfos").Length);
+    }
 }

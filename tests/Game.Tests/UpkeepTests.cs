@@ -22,6 +22,7 @@ public class UpkeepTests : IDisposable
         // what StartInitSystem sets up before the World: the listener entity, the server state, the game data
         C.start.isStartListener = true;
         C.start.ReplaceStartServerState(global::Start.ServerState.READY);
+        C.start.ReplaceStartNetworkStatus(false, false);
         C.meta.ReplaceMetaGameDataService(GameData.Value);
         // the log server and the chat manager beside the game server, as EntitasSystem.Start adds them
         _log = S.FFServer.gameObject.AddComponent<FF.GameLog.Server.LogServer>();
@@ -33,6 +34,9 @@ public class UpkeepTests : IDisposable
     public void Dispose()
     {
         _world?.TearDown();
+        // the saved server time only moves forward: a clock set ahead here must not stay for the tests after
+        C.start.RemoveStartSavedTimes();
+        S.Server.Maintenance = null;
         C.world.Reset();
         S.Dispose();
     }
@@ -176,5 +180,101 @@ public class UpkeepTests : IDisposable
         // both went in that one call; the stand-in does not know them, so they are asked again, but only 31 frames on
         for (int i = 0; i < 29; i++) Frame();
         Assert.Equal(2, S.Sent("social/getPlayerInfos").Length);
+    }
+
+    // ---- J40: server clock, maintenance and news ticker ----
+
+    static double Now => DateTimeOffset.UtcNow.ToUnixTimeMilliseconds() / 1000.0;
+
+    int _answers;
+
+    /// <summary>A sequenced call of the session, answered or not once the frames run; true when it was answered.</summary>
+    bool Call(bool wait = true)
+    {
+        int answers = _answers;
+        S.FFServer.CallSeqNoAPI("friend/queryFriends", new FF.Param.FriendQueryFriends(), _ => _answers++, _ => _answers++);
+        return wait && TestSession.Frames(() => _answers > answers);
+    }
+
+    [Fact]
+    public void AnswersSetTheServerClockTheGameTimeAndTheNewsTickerOnce()
+    {
+        PrepareWorld(); // the login answer gives the player's time slip (3600 s)
+        Assert.True(Call());
+        // the news came with the session's first answer, each message as often as it says (0: once); the answers
+        // after it carried the sync time back, and no message again
+        Assert.Equal(new[] { "Welcome", "Event", "Event" }, C.world.worldIdleStackMarqueeQueue.marQueeQueue);
+        Assert.Equal(100, C.world.worldIdleStackLastMarqueeTime.syncTime);
+
+        var estimated = C.start.startEstimatedServerTime.Value;
+        System.Threading.Thread.Sleep(20);
+        Frame(); // FFGameServer.Update moves the estimate on with real time
+        _gameTime.Execute();
+        Assert.True(C.start.startEstimatedServerTime.Value > estimated);
+        Assert.InRange(C.start.startEstimatedServerTime.Value, Now - 5, Now + 1);
+        Assert.Equal(C.start.startEstimatedServerTime.Value + 3600, C.start.startGameTime.Value);
+    }
+
+    [Fact]
+    public void TheServerClockOnlyMovesForwardAndGameTimeRunsOnlyOnAReadyServer()
+    {
+        var saved = C.start.startSavedTimes.Server;
+        S.Server.ClockOffset = -3600;
+        Assert.True(Call());
+        Assert.Equal(saved, C.start.startSavedTimes.Server);
+        S.Server.ClockOffset = 3600;
+        Assert.True(Call());
+        Assert.InRange(C.start.startSavedTimes.Server, saved + 3500, Now + 3601);
+        HostLoop.RunFrame();
+        _gameTime.Execute();
+        var gameTime = C.start.startGameTime.Value;
+        Assert.True(gameTime > saved + 3500);
+
+        C.start.ReplaceStartServerState(global::Start.ServerState.Local);
+        System.Threading.Thread.Sleep(20);
+        HostLoop.RunFrame();
+        _gameTime.Execute();
+        Assert.Equal(gameTime, C.start.startGameTime.Value);
+    }
+
+    /// <summary>The system popup as GlobalUI.Initialize builds it (GlobalUI as the host builds Launch1Scene's root), on the asset service EntitasSystem adds outside the editor (asset bundles).</summary>
+    UI.SystemPopup Popups()
+    {
+        if (UI.SystemPopup.Instance == null)
+        {
+            C.meta.ReplaceMetaAssetService(new GameObject("Assets").AddComponent<Meta.UnityAssetBundleService>());
+            UnityEngine.Object.Instantiate(AssetFactory.MakePrefab("GlobalUI", typeof(GlobalUI))).GetComponent<GlobalUI>().Initialize();
+        }
+        return UI.SystemPopup.Instance;
+    }
+
+    [Fact]
+    public void UnderMaintenanceACallGetsOneMaintenancePopupInThePlayersLanguageAndNoAnswer()
+    {
+        var popups = Popups();
+        string feedback = null;
+        S.FFServer.OnL1ErrorUserFeedback.AddListener(t => feedback = t);
+        var lc = C.meta.LocalConfigService.GetLanguageCode();
+        var end = Math.Floor(Now) + 3600;
+        S.Server.Maintenance = (JsonObject)JsonNode.Parse($"{{\"localMsgs\":[{{\"lc\":\"xx\",\"msg\":\"OTHER\"}},{{\"lc\":\"{lc}\",\"msg\":\"MAINTN_TONIGHT\"}}],\"endDateT\":{end}}}");
+
+        Call(false);
+        Assert.True(TestSession.Frames(() => popups.IsPopupOn));
+        Assert.Equal(1, popups.PopupBase.childCount);
+        var popup = popups.PopupBase.GetChild(0).GetComponent<UI.Popup.ServerCheckPopup>();
+        Assert.Equal("Maintenance", popup.textTitle.text.text);
+        Assert.Equal("Back at nine", popup.textDesc.text.text);
+        Assert.StartsWith("00:59:", popup.textTimeLeft.text.text);
+
+        // a second refusal while the popup is up opens no other
+        S.FFServer.CallBareAPI("meta/queryStatus", new FuncParam(), _ => _answers++, _ => _answers++);
+        Assert.True(TestSession.Frames(() => S.Sent("meta/queryStatus").Length == 1 && !S.FFServer.IsSendingRequest));
+        HostLoop.RunFrames(3);
+        Assert.Equal(1, popups.PopupBase.childCount);
+        Assert.Null(feedback);
+        popup.OnClose(); // the player closes it: the game hears of it
+        Assert.Equal(0, popups.PopupBase.childCount);
+        Assert.Equal("UNDER_MAINTN", feedback);
+        Assert.Equal(0, _answers); // the refused calls are not answered
     }
 }

@@ -29,6 +29,11 @@ public class UpkeepTests : IDisposable
         _log.BaseURL = C.meta.LocalConfigService.LocalConfig.GetGameLogBaseURLFor(C.meta.LocalConfigService.LocalConfig.defaultServerMode);
         C.start.ReplaceStartBackendService(S.FFServer, _log, S.FFServer.gameObject.AddComponent<FENVOLIA.Backend.Chat.ChatManager>());
         _gameTime = new global::Start.GameTimeSystem(C);
+        // the asset service EntitasSystem adds outside the editor, the event bus and the sound a scene root holds
+        if (!C.meta.hasMetaAssetService) C.meta.ReplaceMetaAssetService(new GameObject("Assets").AddComponent<Meta.UnityAssetBundleService>());
+        if (FF.GameInst.EventManager == null) new GameObject("EventManager").AddComponent<EventManager>();
+        if (UnityEngine.Object.FindObjectOfType<Controllers.AudioController>() == null)
+            UnityEngine.Object.Instantiate(AssetFactory.MakePrefab("AudioController", typeof(Controllers.AudioController)));
     }
 
     public void Dispose()
@@ -41,7 +46,7 @@ public class UpkeepTests : IDisposable
         S.Dispose();
     }
 
-    /// <summary>Game data as the download step builds it: the start run's tables, with the rows of data/upkeep/gd/rows.json.</summary>
+    /// <summary>Game data as the download step builds it: the start run's tables, and the rows of data/upkeep/gd/rows.json added.</summary>
     static readonly Lazy<Meta.GameDataService> GameData = new Lazy<Meta.GameDataService>(() =>
     {
         var data = Path.Combine(HostRun.FindUp("tests"), "Game.Tests", "data");
@@ -49,7 +54,11 @@ public class UpkeepTests : IDisposable
         var rows = (JsonObject)JsonNode.Parse(File.ReadAllText(Path.Combine(data, "upkeep", "gd", "rows.json")));
         foreach (var f in cli["fileObjs"].AsArray())
             if (rows[(string)f["name"]] is JsonArray r)
-                f["jsonstr"] = new JsonObject { ["table"] = (string)f["name"], ["rows"] = r.DeepClone() }.ToJsonString();
+            {
+                var table = (JsonObject)JsonNode.Parse((string)f["jsonstr"]);
+                foreach (var row in r) table["rows"].AsArray().Add(row.DeepClone());
+                f["jsonstr"] = table.ToJsonString();
+            }
         var config = new Meta.LocalConfigService();
         config.Load();
         Contexts.sharedInstance.meta.ReplaceMetaLocalConfigService(config);
@@ -237,14 +246,11 @@ public class UpkeepTests : IDisposable
         Assert.Equal(gameTime, C.start.startGameTime.Value);
     }
 
-    /// <summary>The system popup as GlobalUI.Initialize builds it (GlobalUI as the host builds Launch1Scene's root), on the asset service EntitasSystem adds outside the editor (asset bundles).</summary>
+    /// <summary>The system popup as GlobalUI.Initialize builds it (GlobalUI as the host builds Launch1Scene's root).</summary>
     UI.SystemPopup Popups()
     {
         if (UI.SystemPopup.Instance == null)
-        {
-            C.meta.ReplaceMetaAssetService(new GameObject("Assets").AddComponent<Meta.UnityAssetBundleService>());
             UnityEngine.Object.Instantiate(AssetFactory.MakePrefab("GlobalUI", typeof(GlobalUI))).GetComponent<GlobalUI>().Initialize();
-        }
         return UI.SystemPopup.Instance;
     }
 
@@ -276,5 +282,37 @@ public class UpkeepTests : IDisposable
         Assert.Equal(0, popups.PopupBase.childCount);
         Assert.Equal("UNDER_MAINTN", feedback);
         Assert.Equal(0, _answers); // the refused calls are not answered
+    }
+
+    // ---- J11: take the idle reward and level up the account ----
+
+    /// <summary>The idle reward popup as ProgressMapManager.OnClickRewardBox opens it (the prefab built by the engine
+    /// stand-in), with the lobby's map data helper: it brings the idle stack up to date from the server.</summary>
+    UIIdleBattleRewardPopup OpenIdleRewardPopup()
+    {
+        var popup = UnityEngine.Object.Instantiate(AssetFactory.MakePrefab("AutoHuntingRewardPopup", typeof(UIIdleBattleRewardPopup))).GetComponent<UIIdleBattleRewardPopup>();
+        var helper = new UI.MainLobby.ProgressMapDataHelper();
+        helper.Initialize();
+        popup.Initialize(helper, 1);
+        Assert.True(Frames(() => S.Sent("field/updateIdleStack").Length == 1 && !S.FFServer.IsPendingSeqNoResp()), "field/updateIdleStack was not answered");
+        return popup;
+    }
+
+    [Fact]
+    public void TheTakenIdleRewardStacksHeroExpThatLevelsTheAccountUp()
+    {
+        PrepareWorld();
+        var popup = OpenIdleRewardPopup();
+        popup.OnClickRewardTakeButton();
+        Assert.True(Frames(() => C.world.worldHeroGrowthExpStacked.Value == 150), "field/takeIdleStack was not answered");
+        Assert.Equal(5000, C.world.worldIdleStackLastStackTime.Value);
+        Assert.Equal(0, (int)C.world.worldIdleStackHeroExp.Value);
+        Assert.Empty(C.world.GetGroup(WorldMatcher.WorldIdleStackValu).GetEntities());
+
+        // the level-up detector's call, and its answer handling
+        Assert.True(C.world.CallLevelUpHero(res => C.world.UpdateHeroGrowth(res.heroGrowth)));
+        Assert.Equal(0, C.world.worldHeroGrowthExpStacked.Value);
+        Assert.True(Frames(() => C.world.worldHeroGrowthLevel.Value == 2), "field/levelUpHero was not answered");
+        Assert.Equal(50, C.world.worldHeroGrowthExp.Value);
     }
 }

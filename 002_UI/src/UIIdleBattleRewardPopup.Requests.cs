@@ -14,6 +14,7 @@ public partial class UIIdleBattleRewardPopup
             {
                 var res = FuncHelper.FuncResFromL3Res<FieldUpdateIdleStack>(l3FuncRes);
                 Contexts.World.ApplyChanges(res);
+                Contexts.World.ApplyIdleStackUpdate(res.idleStackUpdate);
             }
 
             onUpdated?.Invoke();

@@ -29,7 +29,7 @@ public class UpkeepTests : IDisposable
         _log.BaseURL = C.meta.LocalConfigService.LocalConfig.GetGameLogBaseURLFor(C.meta.LocalConfigService.LocalConfig.defaultServerMode);
         C.start.ReplaceStartBackendService(S.FFServer, _log, S.FFServer.gameObject.AddComponent<FENVOLIA.Backend.Chat.ChatManager>());
         _gameTime = new global::Start.GameTimeSystem(C);
-        // the asset service EntitasSystem adds outside the editor, the event bus and the sound a scene root holds
+        // the asset service EntitasSystem adds outside the editor, and the event bus and the sound that scene roots hold
         if (!C.meta.hasMetaAssetService) C.meta.ReplaceMetaAssetService(new GameObject("Assets").AddComponent<Meta.UnityAssetBundleService>());
         if (FF.GameInst.EventManager == null) new GameObject("EventManager").AddComponent<EventManager>();
         if (UnityEngine.Object.FindObjectOfType<Controllers.AudioController>() == null)
@@ -184,8 +184,9 @@ public class UpkeepTests : IDisposable
         C.world.TriggerSocialUserQuery("stranger");
         C.world.TriggerSocialUserQuery("other");
         int frames = 0;
-        Assert.True(Frames(() => { frames++; return S.Sent("social/getPlayerInfos").Length == 2; }));
+        Assert.True(Frames(() => { frames++; return S.FFServer.IsSendingRequest || S.Sent("social/getPlayerInfos").Length == 2; }));
         Assert.InRange(frames, 2, 32);
+        Assert.True(Frames(() => S.Sent("social/getPlayerInfos").Length == 2 && !S.FFServer.IsSendingRequest));
         // both went in that one call; the stand-in does not know them, so they are asked again, but only 31 frames on
         for (int i = 0; i < 29; i++) Frame();
         Assert.Equal(2, S.Sent("social/getPlayerInfos").Length);
@@ -314,5 +315,43 @@ public class UpkeepTests : IDisposable
         Assert.Equal(0, C.world.worldHeroGrowthExpStacked.Value);
         Assert.True(Frames(() => C.world.worldHeroGrowthLevel.Value == 2), "field/levelUpHero was not answered");
         Assert.Equal(50, C.world.worldHeroGrowthExp.Value);
+    }
+
+    [Fact]
+    public void TheIdleRewardPopupShowsTheServersStackAndTakesItOncePerOpening()
+    {
+        PrepareWorld();
+        var popup = OpenIdleRewardPopup();
+        // the stack the server brought up to date replaces the login's
+        Assert.Equal(5, C.world.worldIdleStackStackCount.Value);
+        Assert.Equal(300, C.world.worldIdleStackStackSeconds.Value);
+
+        popup.OnClickRewardTakeButton();
+        popup.OnClickRewardTakeButton();
+        Assert.True(Frames(() => C.world.worldHeroGrowthExpStacked.Value == 150), "field/takeIdleStack was not answered");
+        for (int i = 0; i < 5; i++) Frame();
+        Assert.Single(S.Sent("field/takeIdleStack"));
+    }
+
+    [Fact]
+    public void LevelUpAsksForTheHighestLevelTheStackPaysAndNothingWithoutAStack()
+    {
+        PrepareWorld();
+        C.world.AddHeroExpStacked(0);
+        Assert.False(C.world.CallLevelUpHero(null)); // no stacked exp: no call
+        Assert.False(C.world.HasHeroExpStacked());
+
+        // level 1, exp 0: 350 pays level 1 (100) and level 2 (200), 50 is left for level 3
+        C.world.AddHeroExpStacked(350);
+        Assert.Equal(3, C.world.GetHeroLevelUpMaxAvail());
+        // the table ends at level 3: more exp goes no higher
+        C.world.AddHeroExpStacked(10000);
+        Assert.Equal(3, C.world.GetHeroLevelUpMaxAvail());
+        C.world.ReplaceWorldHeroGrowthExpStacked(60);
+        C.world.ReplaceWorldHeroGrowthExp(30);
+        Assert.False(C.world.CallLevelUpHero(null)); // 90 of 100: asked, but no level is expected
+        Assert.Equal(0, C.world.worldHeroGrowthExpStacked.Value);
+        Assert.True(Frames(() => S.Sent("field/levelUpHero").Length == 1 && !S.FFServer.IsPendingSeqNoResp()));
+        Assert.Empty(S.Sent("field/takeIdleStack"));
     }
 }

@@ -1,7 +1,8 @@
 // Stand-in for the game's server, its data host and log server (not rebuilt): a plain HTTP server on 127.0.0.1.
 // POST /ff/{ctrl}/{func}: the API, answered in the envelope the client decodes (L1CmdResMin/L2ApiResMin/L3FuncResMin).
 // The run's input is the data folder: {ctrl}/{func}.json gives the funcRes body of a call; the stand-in computes what
-// it must (accounts and players it created, session keys, sequence numbers, time). GET /gd/...: game-data files from
+// it must (accounts and players it created, session keys, sequence numbers, time); newsTicker.json and planRes.json go
+// into the envelope of a client that lacks them. GET /gd/...: game-data files from
 // {data}/gd. POST /log/...: log posts, kept in Logs.
 using System;
 using System.Collections.Concurrent;
@@ -198,6 +199,9 @@ namespace GameServer
                 var news = FuncData("newsTicker");
                 if (news != null && (double?)req["prmNewsTickerInfo"]?["newsTickerSyncTime"] >= (double)news["syncTime"]) news["newsTicker"] = new JsonArray();
                 if (news != null) env["newsTickerInfo"] = news;
+                // The plan and its operas (planRes.json) go to a client whose opera patch hash differs.
+                var plan = FuncData("planRes");
+                if (plan != null && (string)req["opcHash"] != (string)plan["opcHash"]) env["planRes"] = plan;
                 return env.ToJsonString();
             }
         }

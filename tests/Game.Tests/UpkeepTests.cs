@@ -247,6 +247,20 @@ public class UpkeepTests : IDisposable
         Assert.Equal(gameTime, C.start.startGameTime.Value);
     }
 
+    [Fact]
+    public void ThePlanAndItsOperasAreKeptCleanedOfTestAndBotEntries()
+    {
+        // the session's first answer brought the plan (the session's server is not a test server)
+        var hash = S.FFServer.GetGameOperaHashFor(Now);
+        Assert.Equal("op1", hash);
+        var opera = S.FFServer.GetGameOpera(hash);
+        Assert.Equal("op1", opera.meta.hash);
+        Assert.Equal(new[] { "ev1" }, opera.ContOpen.Select(co => co.instID));
+        Assert.Equal(new[] { "m1" }, opera.MsgCont.Select(mc => mc.id));
+        Assert.Equal("opc1", S.FFServer.OperaPatchHash);
+        Assert.Null(S.FFServer.GetGameOpera("other"));
+    }
+
     /// <summary>The system popup as GlobalUI.Initialize builds it (GlobalUI as the host builds Launch1Scene's root).</summary>
     UI.SystemPopup Popups()
     {

@@ -118,11 +118,18 @@ namespace GameServer
                 status = 500; answer = Encoding.UTF8.GetBytes(e.ToString());
             }
             Trace($"GameServer: {ctx.Request.HttpMethod} /{path} -> {status}");
-            ctx.Response.StatusCode = status;
-            ctx.Response.ContentType = type;
-            ctx.Response.ContentLength64 = answer.Length;
-            ctx.Response.OutputStream.Write(answer, 0, answer.Length);
-            ctx.Response.Close();
+            try
+            {
+                ctx.Response.StatusCode = status;
+                ctx.Response.ContentType = type;
+                ctx.Response.ContentLength64 = answer.Length;
+                ctx.Response.OutputStream.Write(answer, 0, answer.Length);
+                ctx.Response.Close();
+            }
+            catch (Exception e) when (e is ObjectDisposedException || e is HttpListenerException)
+            {
+                // the stand-in was stopped while this request was served: the answer has no one to go to
+            }
         }
 
         string DataFile(string rel) => Path.Combine(_dataDir, rel.Replace('/', Path.DirectorySeparatorChar));

@@ -16,6 +16,7 @@ public class UpkeepTests : IDisposable
     World.WorldSystems _world;
     global::Start.GameTimeSystem _gameTime;
     FF.GameLog.Server.LogServer _log;
+    UIIdleBattleRewardPopup _popup;
 
     public UpkeepTests()
     {
@@ -38,6 +39,8 @@ public class UpkeepTests : IDisposable
 
     public void Dispose()
     {
+        if (_popup) UnityEngine.Object.Destroy(_popup.gameObject);
+        HostLoop.RunFrame();
         _world?.TearDown();
         // the saved server time only moves forward: a clock set ahead here must not stay for the tests after
         C.start.RemoveStartSavedTimes();
@@ -305,7 +308,7 @@ public class UpkeepTests : IDisposable
     /// stand-in), with the lobby's map data helper: it brings the idle stack up to date from the server.</summary>
     UIIdleBattleRewardPopup OpenIdleRewardPopup()
     {
-        var popup = UnityEngine.Object.Instantiate(AssetFactory.MakePrefab("AutoHuntingRewardPopup", typeof(UIIdleBattleRewardPopup))).GetComponent<UIIdleBattleRewardPopup>();
+        var popup = _popup = UnityEngine.Object.Instantiate(AssetFactory.MakePrefab("AutoHuntingRewardPopup", typeof(UIIdleBattleRewardPopup))).GetComponent<UIIdleBattleRewardPopup>();
         var helper = new UI.MainLobby.ProgressMapDataHelper();
         helper.Initialize();
         popup.Initialize(helper, 1);

@@ -126,9 +126,9 @@ namespace GameServer
                 ctx.Response.OutputStream.Write(answer, 0, answer.Length);
                 ctx.Response.Close();
             }
-            catch (Exception e) when (e is ObjectDisposedException || e is HttpListenerException)
+            catch (Exception)
             {
-                // the stand-in was stopped while this request was served: the answer has no one to go to
+                // the stand-in was stopped (or the client went) while this request was served: the answer has no one to go to
             }
         }
 

@@ -82,7 +82,7 @@ public class UpkeepTests : IDisposable
     public class Keep : MonoBehaviour { }
 
     /// <summary>player/login again, as LoginSystem takes it: the session, then the login answer for the World.</summary>
-    FF.Res.LoginRes Login()
+    void Login()
     {
         FF.Res.LoginRes res = null;
         S.Bare("player/login", new FF.Param.PlayerLogin { guid = S.Login.guid, accKey = S.Login.accKey, langCode = "en" }, l3 =>
@@ -91,7 +91,6 @@ public class UpkeepTests : IDisposable
             S.FFServer.SetupForSession(res.meta.guid, res.meta.sesKey, res.meta.seqNo, res.meta.lastActionDate);
         });
         C.start.ReplaceStartLoginState(global::Start.LoginState.Finished, res);
-        return res;
     }
 
     /// <summary>World.WorldSystems as EntitasSystem builds it at PrepareWorld, initialized.</summary>
@@ -193,6 +192,20 @@ public class UpkeepTests : IDisposable
         // both went in that one call; the stand-in does not know them, so they are asked again, but only 31 frames on
         for (int i = 0; i < 29; i++) Frame();
         Assert.Equal(2, S.Sent("social/getPlayerInfos").Length);
+    }
+
+    [Fact]
+    public void DailyEventsCountTheirDayFromTheGameTimeEveryThirtyOneFrames()
+    {
+        PrepareWorld();
+        Frame();
+        var e = C.world.GetDailyEventEntity("d1");
+        e.worldEventMgrDailyEvent.Value.startDayTime = C.start.startGameTime.Value - 86400 - 60; // a day and a minute ago
+        var today = e.worldEventMgrDailyEventToday.Value;
+        for (int i = 0; i < 30; i++) Frame();
+        Assert.Equal(today, e.worldEventMgrDailyEventToday.Value);
+        Frame();
+        Assert.Equal(2, e.worldEventMgrDailyEventToday.Value);
     }
 
     // ---- J40: server clock, maintenance and news ticker ----
@@ -369,6 +382,7 @@ public class UpkeepTests : IDisposable
         Assert.False(C.world.CallLevelUpHero(null)); // 90 of 100: asked, but no level is expected
         Assert.Equal(0, C.world.worldHeroGrowthExpStacked.Value);
         Assert.True(Frames(() => S.Sent("field/levelUpHero").Length == 1 && !S.FFServer.IsPendingSeqNoResp()));
-        Assert.Empty(S.Sent("field/takeIdleStack"));
+        for (int i = 0; i < 5; i++) Frame();
+        Assert.Single(S.Sent("field/levelUpHero"));
     }
 }

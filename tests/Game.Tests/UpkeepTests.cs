@@ -147,6 +147,7 @@ public class UpkeepTests : IDisposable
         PrepareWorld();
         Frame();
         Assert.Equal(100.5, C.world.worldConnTimeNow.Value); // a connected server keeps the login's time
+        while (Time.realtimeSinceStartup < 1.5f) System.Threading.Thread.Sleep(50); // more than the cap since startup
         C.start.ReplaceStartServerState(global::Start.ServerState.Local);
         Frame();
         Assert.Equal(101.5, C.world.worldConnTimeNow.Value); // the first local frame counts from zero: capped at 1 s
@@ -188,9 +189,10 @@ public class UpkeepTests : IDisposable
         int frames = 0;
         Assert.True(Frames(() => { frames++; return S.FFServer.IsSendingRequest || S.Sent("social/getPlayerInfos").Length == 2; }));
         Assert.InRange(frames, 2, 32);
-        Assert.True(Frames(() => S.Sent("social/getPlayerInfos").Length == 2 && !S.FFServer.IsSendingRequest));
+        int checks = 0; // frames since the call: checks - 1
+        Assert.True(Frames(() => { checks++; return S.Sent("social/getPlayerInfos").Length == 2 && !S.FFServer.IsSendingRequest; }));
         // both went in that one call; the stand-in does not know them, so they are asked again, but only 31 frames on
-        for (int i = 0; i < 29; i++) Frame();
+        for (int i = checks - 1; i < 30; i++) Frame();
         Assert.Equal(2, S.Sent("social/getPlayerInfos").Length);
     }
 

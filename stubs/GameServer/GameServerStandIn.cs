@@ -1,8 +1,9 @@
 // Stand-in for the game's server, its data host and log server (not rebuilt): a plain HTTP server on 127.0.0.1.
 // POST /ff/{ctrl}/{func}: the API, answered in the envelope the client decodes (L1CmdResMin/L2ApiResMin/L3FuncResMin).
 // The run's input is the data folder: {ctrl}/{func}.json gives the funcRes body of a call; the stand-in computes what
-// it must (accounts and players it created, session keys, sequence numbers, time); newsTicker.json and planRes.json go
-// into the envelope of a client that lacks them. GET /gd/...: game-data files from
+// it must (accounts and players it created, session keys, sequence numbers, time); planRes.json, when given, is the
+// plan sent with every answer (its operas zlib-packed in base64); newsTicker.json goes to a client that lacks it.
+// GET /gd/...: game-data files from
 // {data}/gd. POST /log/...: log posts, kept in Logs.
 using System;
 using System.Collections.Concurrent;
@@ -32,6 +33,8 @@ namespace GameServer
         public string BaseUrl => $"http://127.0.0.1:{Port}/";
         /// <summary>Every request, in order: "POST ff/account/access", "GET gd/cli/h1.json" ...</summary>
         public ConcurrentQueue<string> Requests { get; } = new ConcurrentQueue<string>();
+        /// <summary>The prmFunc of every API call, in order: ("message/delMsgs", "{\"msgGUIDs\":[...]}") ...</summary>
+        public ConcurrentQueue<(string Cmd, string PrmFunc)> Calls { get; } = new ConcurrentQueue<(string, string)>();
         /// <summary>Bodies of the log server's posts.</summary>
         public ConcurrentQueue<string> Logs { get; } = new ConcurrentQueue<string>();
         public Action<string> Trace = s => Console.WriteLine(s);
@@ -134,6 +137,14 @@ namespace GameServer
 
         string DataFile(string rel) => Path.Combine(_dataDir, rel.Replace('/', Path.DirectorySeparatorChar));
 
+        static string Zb64(string json)
+        {
+            var ms = new MemoryStream();
+            using (var z = new System.IO.Compression.ZLibStream(ms, System.IO.Compression.CompressionLevel.Fastest, true))
+                z.Write(Encoding.UTF8.GetBytes(json));
+            return Convert.ToBase64String(ms.ToArray());
+        }
+
         static double Now => DateTimeOffset.UtcNow.ToUnixTimeMilliseconds() / 1000.0;
 
         static string NewKey() => Guid.NewGuid().ToString("N");
@@ -160,6 +171,7 @@ namespace GameServer
         {
             var req = string.IsNullOrEmpty(body) ? new JsonObject() : (JsonObject)JsonNode.Parse(body);
             var prm = req["prmFunc"] as JsonObject ?? new JsonObject();
+            Calls.Enqueue((cmd, prm.ToJsonString()));
             if (Maintenance != null)
                 return new JsonObject { ["time"] = Now + ClockOffset, ["cec"] = "CMDERR_UNDER_MAINTN", ["em"] = "", ["maintn_msg"] = Maintenance.DeepClone() }.ToJsonString();
             lock (_lock)
@@ -206,9 +218,14 @@ namespace GameServer
                 var news = FuncData("newsTicker");
                 if (news != null && (double?)req["prmNewsTickerInfo"]?["newsTickerSyncTime"] >= (double)news["syncTime"]) news["newsTicker"] = new JsonArray();
                 if (news != null) env["newsTickerInfo"] = news;
-                // The plan and its operas (planRes.json) go to a client whose opera patch hash differs.
-                var plan = FuncData("planRes");
-                if (plan != null && (string)req["opcHash"] != (string)plan["opcHash"]) env["planRes"] = plan;
+                // The plan (the opera hash of each time span) goes with every answer when the run gives one (planRes.json);
+                // its operas are written there as plain JSON and sent as the client reads them, zlib in base64.
+                if (FuncData("planRes") is JsonObject plan)
+                {
+                    if (plan["operas"] is JsonArray operas)
+                        for (int i = 0; i < operas.Count; i++) operas[i] = Zb64(operas[i].ToJsonString());
+                    env["planRes"] = plan;
+                }
                 return env.ToJsonString();
             }
         }

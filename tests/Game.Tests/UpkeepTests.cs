@@ -20,21 +20,33 @@ public class UpkeepTests : IDisposable
 
     public UpkeepTests()
     {
-        // what StartInitSystem sets up before the World: the listener entity, the server state, the game data
+        // the meta services MetaSystems registers, with the game data of the download step
+        C.meta.ReplaceMetaLocalConfigService(Meta.Value.Config);
+        C.meta.ReplaceMetaTextService(Meta.Value.Text);
+        C.meta.ReplaceMetaTimeService(Meta.Value.Time);
+        C.meta.ReplaceMetaGameDataService(Meta.Value.GameData);
+        // what StartInitSystem sets up before the World: the listener entity, the server and network states
         C.start.isStartListener = true;
         C.start.ReplaceStartServerState(global::Start.ServerState.READY);
         C.start.ReplaceStartNetworkStatus(false, false);
-        C.meta.ReplaceMetaGameDataService(GameData.Value);
         // the log server and the chat manager beside the game server, as EntitasSystem.Start adds them
         _log = S.FFServer.gameObject.AddComponent<FF.GameLog.Server.LogServer>();
         _log.BaseURL = C.meta.LocalConfigService.LocalConfig.GetGameLogBaseURLFor(C.meta.LocalConfigService.LocalConfig.defaultServerMode);
         C.start.ReplaceStartBackendService(S.FFServer, _log, S.FFServer.gameObject.AddComponent<FENVOLIA.Backend.Chat.ChatManager>());
         _gameTime = new global::Start.GameTimeSystem(C);
         // the asset service EntitasSystem adds outside the editor, and the event bus and the sound that scene roots hold
-        if (!C.meta.hasMetaAssetService) C.meta.ReplaceMetaAssetService(new GameObject("Assets").AddComponent<Meta.UnityAssetBundleService>());
-        if (FF.GameInst.EventManager == null) new GameObject("EventManager").AddComponent<EventManager>();
-        if (UnityEngine.Object.FindObjectOfType<Controllers.AudioController>() == null)
-            UnityEngine.Object.Instantiate(AssetFactory.MakePrefab("AudioController", typeof(Controllers.AudioController)));
+        var assets = Made(new GameObject("Assets")).AddComponent<Meta.UnityAssetBundleService>();
+        C.meta.ReplaceMetaAssetService(assets);
+        Made(new GameObject("EventManager")).AddComponent<EventManager>();
+        Made(UnityEngine.Object.Instantiate(AssetFactory.MakePrefab("AudioController", typeof(Controllers.AudioController))));
+    }
+
+    readonly System.Collections.Generic.List<GameObject> _made = new System.Collections.Generic.List<GameObject>();
+
+    GameObject Made(GameObject go)
+    {
+        _made.Add(go);
+        return go;
     }
 
     public void Dispose()
@@ -42,15 +54,34 @@ public class UpkeepTests : IDisposable
         if (_popup) UnityEngine.Object.Destroy(_popup.gameObject);
         HostLoop.RunFrame();
         _world?.TearDown();
-        // the saved server time only moves forward: a clock set ahead here must not stay for the tests after
-        C.start.RemoveStartSavedTimes();
+        KeepFinalizersOff();
         S.Server.Maintenance = null;
-        C.world.Reset();
+        foreach (var go in _made) UnityEngine.Object.Destroy(go);
         S.Dispose();
+        // the World goes, as at the title; so do the server component and the saved server time (which only moves forward)
+        C.world.Reset();
+        C.start.RemoveStartBackendService();
+        C.start.RemoveStartSavedTimes();
     }
 
-    /// <summary>Game data as the download step builds it: the start run's tables, and the rows of data/upkeep/gd/rows.json added.</summary>
-    static readonly Lazy<Meta.GameDataService> GameData = new Lazy<Meta.GameDataService>(() =>
+    /// <summary>The badge systems that listen on the start context take themselves off in their finalizers, which fail
+    /// once that context is emptied (as the start flow test leaves it): they are not run for this test's systems.</summary>
+    void KeepFinalizersOff()
+    {
+        var l = C.start.startListenerEntity;
+        foreach (var list in new System.Collections.IEnumerable[]
+        {
+            l.hasStartAnyAccConnectListener ? l.startAnyAccConnectListener.value : null,
+            l.hasStartContOpenAnyFeatInstKeyListener ? l.startContOpenAnyFeatInstKeyListener.value : null,
+            l.hasStartContOpenAnyHashObjListener ? l.startContOpenAnyHashObjListener.value : null,
+            l.hasStartContOpenAnyTimeStateListener ? l.startContOpenAnyTimeStateListener.value : null,
+        })
+            foreach (var o in list ?? new object[0]) GC.SuppressFinalize(o);
+    }
+
+    /// <summary>Game data as the download step builds it: the start run's tables, and the rows of data/upkeep/gd/rows.json
+    /// added; the text of data/upkeep/gd/txt.json.</summary>
+    static readonly Lazy<(Meta.LocalConfigService Config, Meta.TextService Text, Meta.ITimeService Time, Meta.GameDataService GameData)> Meta = new(() =>
     {
         var data = Path.Combine(HostRun.FindUp("tests"), "Game.Tests", "data");
         var cli = (JsonObject)JsonNode.Parse(File.ReadAllText(Path.Combine(data, "start", "gd", "cli", "gd1.json")));
@@ -62,21 +93,23 @@ public class UpkeepTests : IDisposable
                 foreach (var row in r) table["rows"].AsArray().Add(row.DeepClone());
                 f["jsonstr"] = table.ToJsonString();
             }
+        var meta = Contexts.sharedInstance.meta;
         var config = new Meta.LocalConfigService();
         config.Load();
-        Contexts.sharedInstance.meta.ReplaceMetaLocalConfigService(config);
-        Contexts.sharedInstance.meta.ReplaceMetaTextService(new Meta.TextService());
-        Contexts.sharedInstance.meta.ReplaceMetaTimeService(new Meta.UnityTimeService());
-        var parent = new GameObject("EntitasSystem").AddComponent<Keep>();
+        meta.ReplaceMetaLocalConfigService(config);
+        var textService = new Meta.TextService();
+        meta.ReplaceMetaTextService(textService);
+        var parent = new GameObject("GameDataLoader").AddComponent<Keep>();
         var service = new Meta.UnityGameDataService(true, parent);
         Contexts.sharedInstance.start.ReplaceStartGDDownloadState(global::Start.GDDownloadState.Init);
         var text = JsonUtility.FromJson<global::GameData.TextData>(File.ReadAllText(Path.Combine(data, "upkeep", "gd", "txt.json")));
         service.SetupGameData(cli.ToJsonString(), "{\"fileObjs\":[]}", text, "upkeep", "en", (i, n) => { });
         Assert.True(TestSession.Frames(() => Contexts.sharedInstance.start.startGDDownloadState.Value == global::Start.GDDownloadState.Succeed), "game data not built");
-        Contexts.sharedInstance.meta.ReplaceMetaGameDataService(service);
+        UnityEngine.Object.Destroy(parent.gameObject);
+        meta.ReplaceMetaGameDataService(service);
         service.SetupCache();
-        Contexts.sharedInstance.meta.TextService.SetupText(text);
-        return service;
+        textService.SetupText(text);
+        return (config, textService, new Meta.UnityTimeService(), service);
     });
 
     public class Keep : MonoBehaviour { }
@@ -191,6 +224,7 @@ public class UpkeepTests : IDisposable
         Assert.InRange(frames, 2, 32);
         int checks = 0; // frames since the call: checks - 1
         Assert.True(Frames(() => { checks++; return S.Sent("social/getPlayerInfos").Length == 2 && !S.FFServer.IsSendingRequest; }));
+        Assert.Equal("{\"plGaUIDs\":[\"stranger\",\"other\"]}", S.Server.Calls.Last(c => c.Cmd == "social/getPlayerInfos").PrmFunc);
         // both went in that one call; the stand-in does not know them, so they are asked again, but only 31 frames on
         for (int i = checks - 1; i < 30; i++) Frame();
         Assert.Equal(2, S.Sent("social/getPlayerInfos").Length);
@@ -282,8 +316,7 @@ public class UpkeepTests : IDisposable
     /// <summary>The system popup as GlobalUI.Initialize builds it (GlobalUI as the host builds Launch1Scene's root).</summary>
     UI.SystemPopup Popups()
     {
-        if (UI.SystemPopup.Instance == null)
-            UnityEngine.Object.Instantiate(AssetFactory.MakePrefab("GlobalUI", typeof(GlobalUI))).GetComponent<GlobalUI>().Initialize();
+        Made(UnityEngine.Object.Instantiate(AssetFactory.MakePrefab("GlobalUI", typeof(GlobalUI)))).GetComponent<GlobalUI>().Initialize();
         return UI.SystemPopup.Instance;
     }
 
@@ -346,6 +379,7 @@ public class UpkeepTests : IDisposable
         Assert.True(C.world.CallLevelUpHero(res => C.world.UpdateHeroGrowth(res.heroGrowth)));
         Assert.Equal(0, C.world.worldHeroGrowthExpStacked.Value);
         Assert.True(Frames(() => C.world.worldHeroGrowthLevel.Value == 2), "field/levelUpHero was not answered");
+        Assert.Equal("{\"oldLv\":1,\"newLv\":2,\"expToUse\":150}", S.Server.Calls.Single(c => c.Cmd == "field/levelUpHero").PrmFunc);
         Assert.Equal(50, C.world.worldHeroGrowthExp.Value);
     }
 
@@ -385,6 +419,6 @@ public class UpkeepTests : IDisposable
         Assert.Equal(0, C.world.worldHeroGrowthExpStacked.Value);
         Assert.True(Frames(() => S.Sent("field/levelUpHero").Length == 1 && !S.FFServer.IsPendingSeqNoResp()));
         for (int i = 0; i < 5; i++) Frame();
-        Assert.Single(S.Sent("field/levelUpHero"));
+        Assert.Equal("{\"oldLv\":1,\"newLv\":1,\"expToUse\":60}", S.Server.Calls.Single(c => c.Cmd == "field/levelUpHero").PrmFunc);
     }
 }

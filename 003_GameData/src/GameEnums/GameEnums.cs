@@ -75,12 +75,12 @@ namespace GameEnums
         featachi,
         nbachi,
         NULL_VAL,
-        Daily,
         E,
         B,
-        GREAT_ACHIEVEMENT,
-        Limit,
-        SPAchievement,
+        Daily = single,
+        Limit = single,
+        GREAT_ACHIEVEMENT = featachi,
+        SPAchievement = featachi,
     }
 
     public enum AttackActionType
@@ -191,7 +191,7 @@ namespace GameEnums
         EXTERMINATION,
         DEFEAT_RESULT_START,
         Reset = Restart,
-        Battle = Combat,
+        Battle = Ready,
         Initial = Boot,
         Finalize = Teardown,
         VICTORY = Victory,

@@ -61,7 +61,7 @@ public class UpkeepTests : IDisposable
         // the World goes, as at the title; so do the server component and the saved server time (which only moves forward)
         C.world.Reset();
         C.start.RemoveStartBackendService();
-        C.start.RemoveStartSavedTimes();
+        if (C.start.hasStartSavedTimes) C.start.RemoveStartSavedTimes();
     }
 
     /// <summary>The badge systems that listen on the start context take themselves off in their finalizers, which fail

@@ -48,7 +48,10 @@ public class StartFlowTests
     static void Launch(GameServer.GameServerStandIn server)
     {
         HostRun.RunFrames(5); // EntitasSystem.Start sets the first launch state
-        Assert.True(HostRun.RunUntil(() => LaunchState >= State("MainMenuViewReady"), 30000), "LaunchState stopped at " + LaunchState);
+        // frames until the lobby, within two minutes of wall time, a little apart (the stand-in's answers take real time on a busy machine)
+        var clock = System.Diagnostics.Stopwatch.StartNew();
+        while (LaunchState < State("MainMenuViewReady") && clock.Elapsed < TimeSpan.FromMinutes(2)) { HostRun.Frame(); System.Threading.Thread.Sleep(1); }
+        Assert.True(LaunchState >= State("MainMenuViewReady"), "LaunchState stopped at " + LaunchState);
         HostRun.RunFrames(10);
 
         // account, server list, title touch, login, and the world's first queries reached the stand-in

@@ -1,0 +1,261 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using FF.Guide;
+using FF.Tutorial;
+using FF.Tutorial.TutorialChapters;
+using FF.Tutorial.TutorialSections;
+using UnityEngine;
+using Xunit;
+
+// J36 tutorial chapters and J37 contextual guides: the lobby's tutorial objects as BattleScene holds them (the
+// starter, the M1 tutorial host, the guide host, the level-up detector, and the pump that drives both hosts each
+// frame) over the lobby UI root, against the server stand-in on data/tuto. The game data is the start's with the
+// Tutorial, PriorTutorial, StageUnlock and AssetBundleHash tables of data/tuto/gd; the player's finished lessons,
+// guides and zone are put in the world as the login's WorldInstInitSystem puts them. A lesson's chapter prefab (a
+// blank placeholder in the engine stand-in) is an M2 chapter of two short waits; the guide control is a UI prefab.
+public abstract class TutorialFixture : IDisposable
+{
+    protected readonly TestSession S;
+    protected static readonly WorldContext W = Contexts.sharedInstance.world;
+    protected readonly GameObject UI;
+    protected M1TutorialHost Host;
+    protected GuideHost Guides;
+    readonly List<GameObject> _made = new List<GameObject>();
+    readonly HashSet<WorldEntity> _before;
+    readonly Func<string, Type, UnityEngine.Object> _loader;
+    readonly FF.GameLog.Server.LogServer _logServer;
+
+    protected TutorialFixture()
+    {
+        S = new TestSession("tuto");
+        _before = new HashSet<WorldEntity>(W.GetEntities());
+        var meta = Contexts.sharedInstance.meta;
+        meta.ReplaceMetaGameDataService(Data.Value);
+        meta.ReplaceMetaLocalConfigService(Config);
+        meta.ReplaceMetaTextService(Text);
+        meta.ReplaceMetaAssetService(Assets);
+        _logServer = Make("LogServer").AddComponent<FF.GameLog.Server.LogServer>();
+        _logServer.BaseURL = Config.LocalConfig.GetGameLogBaseURLFor(Config.LocalConfig.defaultServerMode);
+        Contexts.sharedInstance.start.ReplaceStartBackendService(S.FFServer, _logServer, null);
+
+        _loader = AssetFactory.CustomLoader;
+        AssetFactory.CustomLoader = (path, type) =>
+        {
+            if (type == typeof(GameObject) && path.Contains("TutorialChapters/")) return Chapter(path);
+            if (type == typeof(GameObject) && path.Contains("GuideControl"))
+            {
+                var ctrl = AssetFactory.MakePrefab("GuideControl", null);
+                ctrl.AddComponent<RectTransform>();
+                AssetFactory.AddFilled(ctrl, typeof(GuideControl));
+                return ctrl;
+            }
+            return _loader?.Invoke(path, type);
+        };
+
+        // the scene's singletons, and the lobby UI root as UIBattle.Start leaves it: its menu stack and the main
+        // lobby's progress map (the UI itself is not built here)
+        if (FF.GameInst.EventManager == null) _made.Add(Make("EventManager", typeof(EventManager)));
+        if (!global::UI.Asset.StatelessPrefabAssetPool.IsAlive)
+            _made.Add((GameObject)UnityEngine.Object.Instantiate(AssetFactory.Load("StatelessPrefabAssetPool", typeof(GameObject))));
+        UI = Make("UIMainRoot");
+        UI.SetActive(false);
+        var battle = UI.AddComponent<UIBattle>();
+        battle.enabled = false;
+        UIBattle.Instance = battle;
+        Set(battle, "_menuUIStack", new global::UI.M2MenuUIStack(new List<global::UI.MenuUI>(), null, null, null, null));
+        var map = Make("ProgressMapManager");
+        map.SetActive(false);
+        Set(battle, "_progressMapManager", map.AddComponent<global::UI.MainLobby.ProgressMapManager>());
+        UI.SetActive(true);
+    }
+
+    /// <summary>The player as the login leaves it: zone, finished lessons, finished guides.</summary>
+    protected static void Player(int zone, string[] tutosDone, params string[] guidesFinished)
+    {
+        W.ReplaceWorldMainDungeonZone(zone);
+        W.ReplaceWorldFinishedTutorialIDSet(new HashSet<string>(tutosDone));
+        foreach (var guide in guidesFinished) W.GetTutoGuideEntity(guide).ReplaceWorldLearnGuideFinished(true);
+    }
+
+    /// <summary>BattleScene's tutorial roots, wired as the scene wires them; their Start runs on the next frame.</summary>
+    protected void EnterLobby()
+    {
+        var detector = Make("AccountLevelUpDetector");
+        detector.SetActive(false); // not under test: it only collects the hosts
+        var levelUp = detector.AddComponent<global::UI.AccountLevelUpDetector>();
+        Host = Root<M1TutorialHost>("TutorialHost");
+        Guides = Root<GuideHost>("GuideHost");
+        Guides.TutorialHost = Host;
+        Guides.AccountLevelUpDetector = levelUp;
+        typeof(HostBase).GetField("UIRoot", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(Guides, UI);
+        var starter = Make("TutorialHostStarter");
+        starter.SetActive(false);
+        var s = starter.AddComponent<TutorialHostStarter>();
+        s.TutorialHost = Host;
+        s.AccountLevelUpDetector = levelUp;
+        s.TutorialHostLoadingWindow = Make("TutorialHostLoadingWindow");
+        starter.SetActive(true);
+        var pump = Make("TutorialHostPump").AddComponent<TutorialHostPump>();
+        pump.TutorialHost = Host;
+        pump.GuideHost = Guides;
+        pump.AccountLevelUpDetector = levelUp;
+        HostLoop.RunFrame();
+    }
+
+    T Root<T>(string name) where T : Component
+    {
+        var go = (GameObject)UnityEngine.Object.Instantiate(AssetFactory.MakePrefab(name, typeof(T)));
+        _made.Add(go);
+        return go.GetComponent<T>();
+    }
+
+    GameObject Make(string name, params Type[] types)
+    {
+        var go = new GameObject(name, types);
+        _made.Add(go);
+        return go;
+    }
+
+    /// <summary>A lesson's chapter: two waits in a row.</summary>
+    static GameObject Chapter(string path)
+    {
+        var go = AssetFactory.MakePrefab(Path.GetFileNameWithoutExtension(path), typeof(M2TutorialChapter));
+        var sections = new List<TutorialSection>();
+        for (int i = 0; i < 2; i++)
+        {
+            var s = new GameObject("Wait" + i).AddComponent<WaitSection>();
+            s.transform.SetParent(go.transform, false);
+            s.WaitingTime = 0.2f;
+            s.NextTutorialSections = new List<TutorialSection>();
+            if (i > 0) sections[i - 1].NextTutorialSections.Add(s);
+            sections.Add(s);
+        }
+        go.GetComponent<M2TutorialChapter>().TutorialSections = sections;
+        return go;
+    }
+
+    /// <summary>The chapter now under the host's chapter board.</summary>
+    protected M2TutorialChapter Playing => Host.TutorialChapterBoard.GetComponentInChildren<M2TutorialChapter>();
+
+    protected string[] Calls(string cmd) => S.Server.Calls.Where(c => c.Cmd == cmd).Select(c => c.PrmFunc).ToArray();
+
+    /// <summary>The tutoIDs sent with hero/setTutoDone, in order.</summary>
+    protected string[] Done() => Calls("hero/setTutoDone").Select(p => System.Text.Json.JsonDocument.Parse(p).RootElement.GetProperty("tutoID").GetString()).ToArray();
+
+    protected static bool Frames(Func<bool> condition) => TestSession.Frames(condition);
+
+    static void Set(object o, string field, object value) =>
+        o.GetType().GetField(field, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(o, value);
+
+    public void Dispose()
+    {
+        TestSession.Frames(() => !S.FFServer.IsSendingRequest && !_logServer.IsSendingRequest);
+        AssetFactory.CustomLoader = _loader;
+        foreach (var go in _made) UnityEngine.Object.Destroy(go);
+        UIBattle.Instance = null;
+        HostLoop.RunFrame();
+        foreach (var e in W.GetEntities().Where(e => !_before.Contains(e)).ToList()) e.Destroy();
+        S.Dispose();
+    }
+
+    // the meta services EntitasSystem.Awake registers, made once for the run
+    static readonly Meta.LocalConfigService Config = LoadConfig();
+    static readonly Meta.TextService Text = new Meta.TextService();
+    static readonly Meta.UnityAssetBundleService Assets = new GameObject("EntitasSystem").AddComponent<Meta.UnityAssetBundleService>();
+
+    static Meta.LocalConfigService LoadConfig()
+    {
+        TestRun.Ready();
+        Contexts.sharedInstance.SubscribeId();
+        var config = new Meta.LocalConfigService();
+        config.Load();
+        return config;
+    }
+
+    /// <summary>The start's game data with data/tuto/gd/tables.json in place of its tables of those names, built as the
+    /// GD download step builds it.</summary>
+    static readonly Lazy<Meta.GameDataService> Data = new Lazy<Meta.GameDataService>(() =>
+    {
+        var dir = Path.Combine(HostRun.FindUp("tests"), "Game.Tests", "data");
+        var start = System.Text.Json.Nodes.JsonNode.Parse(File.ReadAllText(Path.Combine(dir, "start", "gd", "cli", "gd1.json")));
+        var mine = System.Text.Json.Nodes.JsonNode.Parse(File.ReadAllText(Path.Combine(dir, "tuto", "gd", "tables.json")));
+        var files = start["fileObjs"].AsArray();
+        foreach (var f in mine["fileObjs"].AsArray().ToList())
+        {
+            var same = files.FirstOrDefault(o => (string)o["name"] == (string)f["name"]);
+            if (same != null) files.Remove(same);
+            files.Add(f.DeepClone());
+        }
+        var service = new Meta.UnityGameDataService(true, Assets);
+        var meta = Contexts.sharedInstance.meta;
+        meta.ReplaceMetaGameDataService(service);
+        meta.ReplaceMetaLocalConfigService(Config);
+        Contexts.sharedInstance.start.ReplaceStartGDDownloadState(global::Start.GDDownloadState.Init);
+        service.SetupGameData(start.ToJsonString(), "{\"fileObjs\":[]}", JsonUtility.FromJson<GameData.TextData>("{\"Text\":[]}"), "tuto", "en", (i, n) => { });
+        Assert.True(TestSession.Frames(() => Contexts.sharedInstance.start.startGDDownloadState.Value == global::Start.GDDownloadState.Succeed), "game data was not built");
+        service.SetupCache();
+        return service;
+    });
+}
+
+[Collection("Engine")]
+public class TutorialTests : TutorialFixture
+{
+    static readonly string[] AllButTut027 = { "Opening", "TUT_001_A", "TUT_026", "TUT_011" };
+
+    // J36: the starter queues the lesson, the host loads its chapter from the "tutorial" bundle under the chapter
+    // board, the chapter proceeds section by section, and its end records the lesson done on the server
+    [Fact]
+    public void APlayableLessonIsQueuedPlayedAndRecordedDone()
+    {
+        Player(2, AllButTut027);
+        EnterLobby();
+        Assert.True(W.GetEntities().Any(e => e.hasWorldBattleStatusChangedEvent), "the idle battle was not started");
+
+        Assert.True(Frames(() => Playing != null), "TUT_027 did not start");
+        Assert.True(Host.IsStartedTutorialPlayerExist);
+        var chapter = Playing;
+        var first = chapter.TutorialSections[0];
+        var second = chapter.TutorialSections[1];
+        Assert.True(first.gameObject.activeSelf && !second.gameObject.activeSelf);
+        Assert.True(Frames(() => second.gameObject.activeSelf && !first.gameObject.activeSelf), "the chapter did not proceed");
+
+        Assert.True(Frames(() => Done().Length == 1 && Playing == null), "the lesson did not finish");
+        Assert.Equal(new[] { "TUT_027" }, Done());
+        Assert.True(W.IsTutoDone("TUT_027"));
+        Assert.False(Host.IsStartedTutorialPlayerExist);
+    }
+
+    // J37: a guide whose unlock holds starts once its step's target shows, highlights it with its text, and the
+    // touch ends the step (learn/addGuideStepDone); its last step done, the guide is recorded finished
+    [Fact]
+    public void AGuideShowsItsStepAndIsRecordedFinishedAfterTheTouch()
+    {
+        Player(2, AllButTut027.Append("TUT_027").ToArray());
+        var lobby = new GameObject("IncidentDungeonLobby");
+        lobby.SetActive(false);
+        lobby.transform.SetParent(UI.transform, false);
+        var incident = lobby.AddComponent<global::UI.IncidentDungeonLobby>();
+        incident.enabled = false;
+        incident.RefillButton = new GameObject("RefillButton", typeof(RectTransform)).AddComponent<global::UI.ButtonComponents.BaseButton>();
+        incident.RefillButton.transform.SetParent(lobby.transform, false);
+        lobby.SetActive(true);
+        EnterLobby();
+
+        Assert.True(Frames(() => Guides.IsPlayingGuideExists()), "the guide did not start");
+        var ctrl = Guides.GetComponentsInChildren<GuideControl>().Single(c => c.name == "ResetIncidentGuide.ResetIncidentGuide_Tutsc_48_01");
+        Assert.True(ctrl.Highlight.activeSelf);
+        Assert.Equal("TTEXT_48_01", ctrl.GuideTextBox.Text.text);
+        Assert.True(ctrl.TouchPanel.gameObject.activeSelf);
+
+        ctrl.TouchPanel.OnPointerClick(null);
+        Assert.True(Frames(() => Calls("learn/setGuideFinished").Length == 1), "the guide was not recorded finished");
+        Assert.Equal(new[] { "{\"guideID\":\"ResetIncidentGuide\",\"stepID\":\"Tutsc_48_01\"}" }, Calls("learn/addGuideStepDone"));
+        Assert.Equal("{\"guideID\":\"ResetIncidentGuide\"}", Calls("learn/setGuideFinished")[0]);
+        Assert.False(Guides.IsPlayingGuideExists());
+        Assert.False(ctrl.Highlight.activeSelf);
+    }
+}

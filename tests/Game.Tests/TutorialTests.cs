@@ -65,7 +65,9 @@ public abstract class TutorialFixture : IDisposable
         var battle = UI.AddComponent<UIBattle>();
         battle.enabled = false;
         UIBattle.Instance = battle;
-        Set(battle, "_menuUIStack", new global::UI.M2MenuUIStack(new List<global::UI.MenuUI>(), null, null, null, null));
+        var background = new GameObject("MenuWinBG");
+        background.transform.SetParent(UI.transform, false);
+        Set(battle, "_menuUIStack", new global::UI.M2MenuUIStack(new List<global::UI.MenuUI>(), null, null, background.AddComponent<global::UI.UIBackground>(), null));
         var map = Make("ProgressMapManager");
         map.SetActive(false);
         Set(battle, "_progressMapManager", map.AddComponent<global::UI.MainLobby.ProgressMapManager>());

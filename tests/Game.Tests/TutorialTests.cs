@@ -121,6 +121,24 @@ public abstract class TutorialFixture : IDisposable
         return go;
     }
 
+    /// <summary>The incident dungeon's lobby open under the UI root, its refill button on: the reset-incident guide's
+    /// one step points at that button.</summary>
+    protected void IncidentLobby()
+    {
+        var lobby = new GameObject("IncidentDungeonLobby");
+        lobby.SetActive(false);
+        lobby.transform.SetParent(UI.transform, false);
+        var incident = lobby.AddComponent<global::UI.IncidentDungeonLobby>();
+        incident.enabled = false; // not under test: its Start fills the lobby
+        incident.RefillButton = new GameObject("RefillButton", typeof(RectTransform)).AddComponent<global::UI.ButtonComponents.BaseButton>();
+        incident.RefillButton.transform.SetParent(lobby.transform, false);
+        lobby.SetActive(true);
+    }
+
+    /// <summary>The guide control the reset-incident guide's step took from the pool, if the guide was set up.</summary>
+    protected GuideControl ResetIncidentStep =>
+        Guides.GetComponentsInChildren<GuideControl>(true).SingleOrDefault(c => c.name == "ResetIncidentGuide.ResetIncidentGuide_Tutsc_48_01");
+
     /// <summary>A lesson's chapter: two waits in a row.</summary>
     static GameObject Chapter(string path)
     {
@@ -237,18 +255,11 @@ public class TutorialTests : TutorialFixture
     public void AGuideShowsItsStepAndIsRecordedFinishedAfterTheTouch()
     {
         Player(2, AllButTut027.Append("TUT_027").ToArray());
-        var lobby = new GameObject("IncidentDungeonLobby");
-        lobby.SetActive(false);
-        lobby.transform.SetParent(UI.transform, false);
-        var incident = lobby.AddComponent<global::UI.IncidentDungeonLobby>();
-        incident.enabled = false;
-        incident.RefillButton = new GameObject("RefillButton", typeof(RectTransform)).AddComponent<global::UI.ButtonComponents.BaseButton>();
-        incident.RefillButton.transform.SetParent(lobby.transform, false);
-        lobby.SetActive(true);
+        IncidentLobby();
         EnterLobby();
 
         Assert.True(Frames(() => Guides.IsPlayingGuideExists()), "the guide did not start");
-        var ctrl = Guides.GetComponentsInChildren<GuideControl>().Single(c => c.name == "ResetIncidentGuide.ResetIncidentGuide_Tutsc_48_01");
+        var ctrl = ResetIncidentStep;
         Assert.True(ctrl.Highlight.activeSelf);
         Assert.Equal("TTEXT_48_01", ctrl.GuideTextBox.Text.text);
         Assert.True(ctrl.TouchPanel.gameObject.activeSelf);
@@ -259,5 +270,65 @@ public class TutorialTests : TutorialFixture
         Assert.Equal("{\"guideID\":\"ResetIncidentGuide\"}", Calls("learn/setGuideFinished")[0]);
         Assert.False(Guides.IsPlayingGuideExists());
         Assert.False(ctrl.Highlight.activeSelf);
+    }
+}
+
+[Collection("Engine")]
+public class TutorialRuleTests : TutorialFixture
+{
+    // the starter walks the game data's Tutorial rows by orderNumber: a lesson already done is skipped, one the
+    // player can no longer play (1-1 is cleared in zone 2) is recorded done at once, one whose prior lesson is not
+    // done waits; the host then plays the rest one at a time in that order, not in the order of its own list
+    [Fact]
+    public void LessonsPlayInGameDataOrderOneAtATimeAndSkipDoneUnplayableAndUnclearedPrior()
+    {
+        Player(2, new[] { "Opening", "TUT_011" });
+        EnterLobby();
+        Assert.Equal(new[] { "TUT_001_A" }, Done());
+
+        Assert.True(Frames(() => Playing != null), "no lesson started");
+        Assert.Equal(1, Host.TutorialChapterBoard.transform.childCount);
+        Assert.StartsWith("Tut027", Playing.name);
+        Assert.True(Frames(() => Done().Length == 3), "the lessons did not finish");
+        HostLoop.RunFrames(30);
+        Assert.Equal(new[] { "TUT_001_A", "TUT_027", "TUT_026" }, Done());
+        Assert.Null(Playing); // TUT_001_F waits for TUT_050, which the player has not done
+    }
+
+    // the pump drives both hosts: no guide step shows while a lesson plays, and no lesson starts while a guide step
+    // shows; the lesson held back by its prior lesson starts once that is done and the guide has ended
+    [Fact]
+    public void GuidesAndLessonsTakeTurns()
+    {
+        Player(2, new[] { "Opening", "TUT_001_A", "TUT_026", "TUT_011" });
+        IncidentLobby();
+        EnterLobby();
+
+        Assert.True(Frames(() => Playing != null), "TUT_027 did not start");
+        Assert.True(Frames(() => { Assert.False(Guides.IsPlayingGuideExists()); return Playing == null; }), "TUT_027 did not finish");
+        Assert.True(Frames(() => Guides.IsPlayingGuideExists()), "the guide did not start after the lesson");
+
+        W.ReplaceWorldFinishedTutorialIDSet(new HashSet<string>(W.worldFinishedTutorialIDSet.Value) { "TUT_050" });
+        HostLoop.RunFrames(30);
+        Assert.Null(Playing);
+        ResetIncidentStep.TouchPanel.OnPointerClick(null);
+        Assert.True(Frames(() => Playing != null), "TUT_001_F did not start after the guide");
+        Assert.StartsWith("Tut001F", Playing.name);
+    }
+
+    // a guide waits for its unlock (incident_reset opens at zone 2), and one the login reports finished is not set up
+    [Fact]
+    public void AGuideWaitsForItsUnlockAndAFinishedGuideIsNotSetUp()
+    {
+        Player(1, new[] { "Opening", "TUT_001_A", "TUT_027", "TUT_026", "TUT_011" }, "AbyssGuide");
+        IncidentLobby();
+        EnterLobby();
+        Assert.Null(Guides.GetComponentsInChildren<GuideControl>(true).FirstOrDefault(c => c.name.StartsWith("AbyssGuide.")));
+
+        HostLoop.RunFrames(30);
+        Assert.False(Guides.IsPlayingGuideExists());
+        W.ReplaceWorldMainDungeonZone(2);
+        Assert.True(Frames(() => Guides.IsPlayingGuideExists()), "the guide did not start once unlocked");
+        Assert.True(ResetIncidentStep.Highlight.activeSelf);
     }
 }

@@ -309,8 +309,7 @@ public class TutorialRuleTests : TutorialFixture
         Assert.True(Frames(() => Guides.IsPlayingGuideExists()), "the guide did not start after the lesson");
 
         W.ReplaceWorldFinishedTutorialIDSet(new HashSet<string>(W.worldFinishedTutorialIDSet.Value) { "TUT_050" });
-        HostLoop.RunFrames(30);
-        Assert.Null(Playing);
+        for (int i = 0; i < 30; i++, HostLoop.RunFrame()) Assert.False(Host.IsStartedTutorialPlayerExist);
         ResetIncidentStep.TouchPanel.OnPointerClick(null);
         Assert.True(Frames(() => Playing != null), "TUT_001_F did not start after the guide");
         Assert.StartsWith("Tut001F", Playing.name);

@@ -72,6 +72,10 @@ public abstract class TutorialFixture : IDisposable
         map.SetActive(false);
         Set(battle, "_progressMapManager", map.AddComponent<global::UI.MainLobby.ProgressMapManager>());
         UI.SetActive(true);
+        var loading = Make("LoadingUIPanel").AddComponent<global::UI.M1LoadingUIPanel>();
+        loading.LightLoadingUI = Make("LightLoadingUI");
+        loading.HeavyLoadingUI = Make("HeavyLoadingUI");
+        FF.UIOpener.SetOpenUIService(new FF.M1OpenUIService(null, null, null, null, loading));
     }
 
     /// <summary>The player as the login leaves it: zone, finished lessons, finished guides.</summary>
@@ -79,6 +83,7 @@ public abstract class TutorialFixture : IDisposable
     {
         W.ReplaceWorldMainDungeonZone(zone);
         W.ReplaceWorldFinishedTutorialIDSet(new HashSet<string>(tutosDone));
+        W.ReplaceWorldHeroOTRTaken(new HashSet<string>());
         foreach (var guide in guidesFinished) W.GetTutoGuideEntity(guide).ReplaceWorldLearnGuideFinished(true);
     }
 
@@ -139,16 +144,22 @@ public abstract class TutorialFixture : IDisposable
     protected GuideControl ResetIncidentStep =>
         Guides.GetComponentsInChildren<GuideControl>(true).SingleOrDefault(c => c.name == "ResetIncidentGuide.ResetIncidentGuide_Tutsc_48_01");
 
-    /// <summary>A lesson's chapter: two waits in a row.</summary>
-    static GameObject Chapter(string path)
+    /// <summary>When set, a chapter starts by giving this one-time reward.</summary>
+    protected string ChapterReward;
+
+    /// <summary>A lesson's chapter: two waits in a row, or the reward and a wait.</summary>
+    GameObject Chapter(string path)
     {
         var go = AssetFactory.MakePrefab(Path.GetFileNameWithoutExtension(path), typeof(M2TutorialChapter));
         var sections = new List<TutorialSection>();
         for (int i = 0; i < 2; i++)
         {
-            var s = new GameObject("Wait" + i).AddComponent<WaitSection>();
+            TutorialSection s;
+            if (i == 0 && ChapterReward != null) s = new GameObject("Reward").AddComponent<M2GiveOneTimeRewardSection>();
+            else s = new GameObject("Wait" + i).AddComponent<WaitSection>();
             s.transform.SetParent(go.transform, false);
-            s.WaitingTime = 0.2f;
+            if (s is M2GiveOneTimeRewardSection reward) reward.OneTimeRewardID = ChapterReward;
+            else ((WaitSection)s).WaitingTime = 0.2f;
             s.NextTutorialSections = new List<TutorialSection>();
             if (i > 0) sections[i - 1].NextTutorialSections.Add(s);
             sections.Add(s);
@@ -284,7 +295,7 @@ public class TutorialRuleTests : TutorialFixture
     {
         Player(2, new[] { "Opening", "TUT_011" });
         EnterLobby();
-        Assert.Equal(new[] { "TUT_001_A" }, Done());
+        Assert.True(W.IsTutoDone("TUT_001_A")); // at the starter's Start, before any lesson plays
 
         Assert.True(Frames(() => Playing != null), "no lesson started");
         Assert.Equal(1, Host.TutorialChapterBoard.transform.childCount);
@@ -293,6 +304,21 @@ public class TutorialRuleTests : TutorialFixture
         HostLoop.RunFrames(30);
         Assert.Equal(new[] { "TUT_001_A", "TUT_027", "TUT_026" }, Done());
         Assert.Null(Playing); // TUT_001_F waits for TUT_050, which the player has not done
+    }
+
+    // a chapter's reward section takes its one-time reward from the server and moves on; a lesson whose reward was
+    // already taken moves on without asking again
+    [Fact]
+    public void AOneTimeRewardOfAChapterIsTakenOnce()
+    {
+        ChapterReward = "OTR_TUTO";
+        Player(2, new[] { "Opening", "TUT_001_A", "TUT_011" });
+        EnterLobby();
+
+        Assert.True(Frames(() => Done().Length == 2), "the lessons did not finish");
+        Assert.Equal(new[] { "TUT_027", "TUT_026" }, Done());
+        Assert.Equal(new[] { "{\"otrID\":\"OTR_TUTO\"}" }, Calls("oneTimeReward/takeReward"));
+        Assert.True(W.IsOneTimeRewardTaken("OTR_TUTO"));
     }
 
     // the pump drives both hosts: no guide step shows while a lesson plays, and no lesson starts while a guide step

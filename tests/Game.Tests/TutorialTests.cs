@@ -27,12 +27,14 @@ public abstract class TutorialFixture : IDisposable
     readonly HashSet<WorldEntity> _before;
     readonly Func<string, Type, UnityEngine.Object> _loader;
     readonly FF.GameLog.Server.LogServer _logServer;
+    readonly bool _hadServices;
 
     protected TutorialFixture()
     {
+        var meta = Contexts.sharedInstance.meta;
+        _hadServices = meta.hasMetaGameDataService || Contexts.sharedInstance.start.hasStartBackendService;
         S = new TestSession("tuto");
         _before = new HashSet<WorldEntity>(W.GetEntities());
-        var meta = Contexts.sharedInstance.meta;
         meta.ReplaceMetaGameDataService(Data.Value);
         meta.ReplaceMetaLocalConfigService(Config);
         meta.ReplaceMetaTextService(Text);
@@ -96,6 +98,7 @@ public abstract class TutorialFixture : IDisposable
         Host = Root<M1TutorialHost>("TutorialHost");
         Guides = Root<GuideHost>("GuideHost");
         Guides.TutorialHost = Host;
+        UnityEngine.Object.DestroyImmediate(Guides.AccountLevelUpDetector.gameObject); // the blank one the placeholder got
         Guides.AccountLevelUpDetector = levelUp;
         typeof(HostBase).GetField("UIRoot", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(Guides, UI);
         var starter = Make("TutorialHostStarter");
@@ -190,6 +193,14 @@ public abstract class TutorialFixture : IDisposable
         HostLoop.RunFrame();
         foreach (var e in W.GetEntities().Where(e => !_before.Contains(e)).ToList()) e.Destroy();
         S.Dispose();
+        if (_hadServices) return;
+        // the launch that may follow sets these itself
+        var meta = Contexts.sharedInstance.meta;
+        meta.RemoveMetaGameDataService();
+        meta.RemoveMetaTextService();
+        meta.RemoveMetaAssetService();
+        meta.RemoveMetaLocalConfigService();
+        Contexts.sharedInstance.start.RemoveStartBackendService();
     }
 
     // the meta services EntitasSystem.Awake registers, made once for the run
@@ -345,10 +356,10 @@ public class TutorialRuleTests : TutorialFixture
     [Fact]
     public void AGuideWaitsForItsUnlockAndAFinishedGuideIsNotSetUp()
     {
-        Player(1, new[] { "Opening", "TUT_001_A", "TUT_027", "TUT_026", "TUT_011" }, "AbyssGuide");
+        Player(1, new[] { "Opening", "TUT_001_A", "TUT_027", "TUT_026", "TUT_011" }, "ClashGuide");
         IncidentLobby();
         EnterLobby();
-        Assert.Null(Guides.GetComponentsInChildren<GuideControl>(true).FirstOrDefault(c => c.name.StartsWith("AbyssGuide.")));
+        Assert.Null(Guides.GetComponentsInChildren<GuideControl>(true).FirstOrDefault(c => c.name.StartsWith("ClashGuide.")));
 
         HostLoop.RunFrames(30);
         Assert.False(Guides.IsPlayingGuideExists());

@@ -179,6 +179,12 @@ public abstract class TutorialFixture : IDisposable
     /// <summary>The tutoIDs sent with hero/setTutoDone, in order.</summary>
     protected string[] Done() => Calls("hero/setTutoDone").Select(p => System.Text.Json.JsonDocument.Parse(p).RootElement.GetProperty("tutoID").GetString()).ToArray();
 
+    /// <summary>The section steps of a lesson that reached the log server (common_tutorial), in order.</summary>
+    protected int[] SectionsLogged(string tid) =>
+        S.Server.Logs.SelectMany(b => System.Text.Json.Nodes.JsonNode.Parse(b)["prmFunc"]["logs"].AsArray())
+            .Where(l => (string)l["name"] == "common_tutorial").Select(l => System.Text.Json.Nodes.JsonNode.Parse((string)l["datastr"]))
+            .Where(d => (string)d["tid"] == tid).Select(d => (int)d["step"]).ToArray();
+
     protected static bool Frames(Func<bool> condition) => TestSession.Frames(condition);
 
     static void Set(object o, string field, object value) =>
@@ -249,7 +255,8 @@ public class TutorialTests : TutorialFixture
     static readonly string[] AllButTut027 = { "Opening", "TUT_001_A", "TUT_026", "TUT_011" };
 
     // J36: the starter queues the lesson, the host loads its chapter from the "tutorial" bundle under the chapter
-    // board, the chapter proceeds section by section, and its end records the lesson done on the server
+    // board, the chapter proceeds section by section (each logged to the log server), and its end records the lesson
+    // done on the server
     [Fact]
     public void APlayableLessonIsQueuedPlayedAndRecordedDone()
     {
@@ -269,6 +276,8 @@ public class TutorialTests : TutorialFixture
         Assert.Equal(new[] { "TUT_027" }, Done());
         Assert.True(W.IsTutoDone("TUT_027"));
         Assert.False(Host.IsStartedTutorialPlayerExist);
+        Assert.True(Frames(() => SectionsLogged("TUT_027").Length == 2), "the sections were not logged");
+        Assert.Equal(new[] { 0, 1 }, SectionsLogged("TUT_027"));
     }
 
     // J37: a guide whose unlock holds starts once its step's target shows, highlights it with its text, and the

@@ -29,11 +29,13 @@ public abstract class TutorialFixture : IDisposable
     readonly FF.GameLog.Server.LogServer _logServer;
     readonly bool _hadServices;
 
-    protected TutorialFixture()
+    protected static readonly string[] AllButTut027 = { "Opening", "TUT_001_A", "TUT_026", "TUT_011" };
+
+    protected TutorialFixture(string dataName = "tuto")
     {
         var meta = Contexts.sharedInstance.meta;
         _hadServices = meta.hasMetaGameDataService || Contexts.sharedInstance.start.hasStartBackendService;
-        S = new TestSession("tuto");
+        S = new TestSession(dataName);
         _before = new HashSet<WorldEntity>(W.GetEntities());
         meta.ReplaceMetaGameDataService(Data.Value);
         meta.ReplaceMetaLocalConfigService(Config);
@@ -54,22 +56,33 @@ public abstract class TutorialFixture : IDisposable
                 AssetFactory.AddFilled(ctrl, typeof(GuideControl));
                 return ctrl;
             }
+            if (type == typeof(GameObject) && path.Contains("Common/Popup"))
+            {
+                var popup = AssetFactory.MakePrefab("Popup", typeof(global::UI.MsgPopup)).GetComponent<global::UI.MsgPopup>();
+                foreach (var panel in new[] { popup._okButtonPanel, popup._cancelButtonPanel, popup._yesButtonPanel, popup._noButtonPanel, popup._purchaseButtonPanel })
+                    new GameObject("Button", panel == popup._purchaseButtonPanel ? typeof(global::UI.AnimationButton) : typeof(global::UI.ButtonComponents.BaseButton)).transform.SetParent(panel.transform, false);
+                return popup.gameObject;
+            }
             return _loader?.Invoke(path, type);
         };
 
         // the scene's singletons, and the lobby UI root as UIBattle.Start leaves it: its menu stack and the main
         // lobby's progress map (the UI itself is not built here)
         if (FF.GameInst.EventManager == null) _made.Add(Make("EventManager", typeof(EventManager)));
-        if (!global::UI.Asset.StatelessPrefabAssetPool.IsAlive)
-            _made.Add((GameObject)UnityEngine.Object.Instantiate(AssetFactory.Load("StatelessPrefabAssetPool", typeof(GameObject))));
+        if (Controllers.AudioController.instance == null) Instantiated("AudioController");
+        if (!global::UI.Asset.StatelessPrefabAssetPool.IsAlive) Instantiated("StatelessPrefabAssetPool");
         UI = Make("UIMainRoot");
         UI.SetActive(false);
         var battle = UI.AddComponent<UIBattle>();
         battle.enabled = false;
         UIBattle.Instance = battle;
-        var background = new GameObject("MenuWinBG");
-        background.transform.SetParent(UI.transform, false);
-        Set(battle, "_menuUIStack", new global::UI.M2MenuUIStack(new List<global::UI.MenuUI>(), null, null, background.AddComponent<global::UI.UIBackground>(), null));
+        var mainBase = new GameObject("MainBase", typeof(Canvas), typeof(CanvasGroup));
+        mainBase.transform.SetParent(UI.transform, false);
+        var tabs = Instantiated("MainTabToggleBar");
+        tabs.SetActive(false); // the stack asks it which tab is on; it does not start here
+        var stack = new global::UI.M2MenuUIStack(new List<global::UI.MenuUI>(), mainBase.GetComponent<Canvas>(), UI.transform,
+            Instantiated("UIBackground").GetComponent<global::UI.UIBackground>(), tabs.GetComponent<ui.MainTabToggleBar>());
+        Set(battle, "_menuUIStack", stack);
         var map = Make("ProgressMapManager");
         map.SetActive(false);
         Set(battle, "_progressMapManager", map.AddComponent<global::UI.MainLobby.ProgressMapManager>());
@@ -77,7 +90,7 @@ public abstract class TutorialFixture : IDisposable
         var loading = Make("LoadingUIPanel").AddComponent<global::UI.M1LoadingUIPanel>();
         loading.LightLoadingUI = Make("LightLoadingUI");
         loading.HeavyLoadingUI = Make("HeavyLoadingUI");
-        FF.UIOpener.SetOpenUIService(new FF.M1OpenUIService(null, null, null, null, loading));
+        FF.UIOpener.SetOpenUIService(new FF.M1OpenUIService(Assets, stack, null, null, loading));
     }
 
     /// <summary>The player as the login leaves it: zone, finished lessons, finished guides.</summary>
@@ -120,6 +133,13 @@ public abstract class TutorialFixture : IDisposable
         var go = (GameObject)UnityEngine.Object.Instantiate(AssetFactory.MakePrefab(name, typeof(T)));
         _made.Add(go);
         return go.GetComponent<T>();
+    }
+
+    GameObject Instantiated(string prefab)
+    {
+        var go = (GameObject)UnityEngine.Object.Instantiate(AssetFactory.Load(prefab, typeof(GameObject)));
+        _made.Add(go);
+        return go;
     }
 
     GameObject Make(string name, params Type[] types)
@@ -194,7 +214,7 @@ public abstract class TutorialFixture : IDisposable
     {
         TestSession.Frames(() => !S.FFServer.IsSendingRequest && !_logServer.IsSendingRequest);
         AssetFactory.CustomLoader = _loader;
-        foreach (var go in _made) UnityEngine.Object.Destroy(go);
+        foreach (var go in _made.Concat(UnityEngine.Object.FindObjectsOfType<global::UI.MenuUI>().Select(m => m.gameObject))) UnityEngine.Object.Destroy(go);
         UIBattle.Instance = null;
         HostLoop.RunFrame();
         foreach (var e in W.GetEntities().Where(e => !_before.Contains(e)).ToList()) e.Destroy();
@@ -252,8 +272,6 @@ public abstract class TutorialFixture : IDisposable
 [Collection("Engine")]
 public class TutorialTests : TutorialFixture
 {
-    static readonly string[] AllButTut027 = { "Opening", "TUT_001_A", "TUT_026", "TUT_011" };
-
     // J36: the starter queues the lesson, the host loads its chapter from the "tutorial" bundle under the chapter
     // board, the chapter proceeds section by section (each logged to the log server), and its end records the lesson
     // done on the server
@@ -375,5 +393,29 @@ public class TutorialRuleTests : TutorialFixture
         W.ReplaceWorldMainDungeonZone(2);
         Assert.True(Frames(() => Guides.IsPlayingGuideExists()), "the guide did not start once unlocked");
         Assert.True(ResetIncidentStep.Highlight.activeSelf);
+    }
+}
+
+[Collection("Engine")]
+public class TutorialAbortTests : TutorialFixture
+{
+    public TutorialAbortTests() : base("tuto/refused") { }
+
+    // a section that cannot go on (the server refuses its reward) aborts the chapter: the error box shows the reason
+    // with the file and line it was raised at, and the lesson ends and is recorded done
+    [Fact]
+    public void ARefusedRewardAbortsTheChapterWithTheErrorBoxAndTheLessonEnds()
+    {
+        ChapterReward = "OTR_TUTO";
+        Player(2, AllButTut027);
+        EnterLobby();
+
+        Assert.True(Frames(() => Done().Length == 1), "the lesson did not end");
+        Assert.Equal(new[] { "TUT_027" }, Done());
+        Assert.Null(Playing);
+        var box = UnityEngine.Object.FindObjectOfType<global::UI.MsgPopup>()._messageText.text.text.Split('\n');
+        Assert.Equal("Failed to receive one time reward. One time reward id : OTR_TUTO", box[0]);
+        Assert.EndsWith("M2GiveOneTimeRewardSection.cs", box[1]);
+        Assert.Equal("23", box[2]);
     }
 }

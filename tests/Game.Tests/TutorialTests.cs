@@ -14,8 +14,9 @@ using Xunit;
 // starter, the M1 tutorial host, the guide host, the level-up detector, and the pump that drives both hosts each
 // frame) over the lobby UI root, against the server stand-in on data/tuto. The game data is the start's with the
 // Tutorial, PriorTutorial, StageUnlock and AssetBundleHash tables of data/tuto/gd; the player's finished lessons,
-// guides and zone are put in the world as the login's WorldInstInitSystem puts them. A lesson's chapter prefab (a
-// blank placeholder in the engine stand-in) is an M2 chapter of two short waits; the guide control is a UI prefab.
+// guides and zone are put in the world as the login's WorldInstInitSystem puts them. Prefabs the engine stand-in
+// leaves blank are given their parts: a lesson's chapter is an M2 chapter of two short waits (or a one-time reward and
+// a wait), the guide control is a UI object, the message box has its buttons.
 public abstract class TutorialFixture : IDisposable
 {
     protected readonly TestSession S;
@@ -23,6 +24,7 @@ public abstract class TutorialFixture : IDisposable
     protected readonly GameObject UI;
     protected M1TutorialHost Host;
     protected GuideHost Guides;
+    protected global::UI.AccountLevelUpDetector LevelUp;
     readonly List<GameObject> _made = new List<GameObject>();
     readonly HashSet<WorldEntity> _before;
     readonly Func<string, Type, UnityEngine.Object> _loader;
@@ -68,7 +70,7 @@ public abstract class TutorialFixture : IDisposable
 
         // the scene's singletons, and the lobby UI root as UIBattle.Start leaves it: its menu stack and the main
         // lobby's progress map (the UI itself is not built here)
-        if (FF.GameInst.EventManager == null) _made.Add(Make("EventManager", typeof(EventManager)));
+        if (FF.GameInst.EventManager == null) Make("EventManager", typeof(EventManager));
         if (Controllers.AudioController.instance == null) Instantiated("AudioController");
         if (!global::UI.Asset.StatelessPrefabAssetPool.IsAlive) Instantiated("StatelessPrefabAssetPool");
         UI = Make("UIMainRoot");
@@ -106,8 +108,8 @@ public abstract class TutorialFixture : IDisposable
     protected void EnterLobby()
     {
         var detector = Make("AccountLevelUpDetector");
-        detector.SetActive(false); // not under test: it only collects the hosts
-        var levelUp = detector.AddComponent<global::UI.AccountLevelUpDetector>();
+        detector.SetActive(false); // its own checks (hero exp, UI) are not under test: only the hosts it collects
+        var levelUp = LevelUp = detector.AddComponent<global::UI.AccountLevelUpDetector>();
         Host = Root<M1TutorialHost>("TutorialHost");
         Guides = Root<GuideHost>("GuideHost");
         Guides.TutorialHost = Host;
@@ -283,7 +285,7 @@ public class TutorialTests : TutorialFixture
         Assert.True(W.GetEntities().Any(e => e.hasWorldBattleStatusChangedEvent), "the idle battle was not started");
 
         Assert.True(Frames(() => Playing != null), "TUT_027 did not start");
-        Assert.True(Host.IsStartedTutorialPlayerExist);
+        Assert.False(LevelUp.IsReadyToLevelUp()); // the starter had the detector hold level-ups while a lesson plays
         var chapter = Playing;
         var first = chapter.TutorialSections[0];
         var second = chapter.TutorialSections[1];
@@ -293,7 +295,7 @@ public class TutorialTests : TutorialFixture
         Assert.True(Frames(() => Done().Length == 1 && Playing == null), "the lesson did not finish");
         Assert.Equal(new[] { "TUT_027" }, Done());
         Assert.True(W.IsTutoDone("TUT_027"));
-        Assert.False(Host.IsStartedTutorialPlayerExist);
+        Assert.True(LevelUp.IsReadyToLevelUp());
         Assert.True(Frames(() => SectionsLogged("TUT_027").Length == 2), "the sections were not logged");
         Assert.Equal(new[] { 0, 1 }, SectionsLogged("TUT_027"));
     }

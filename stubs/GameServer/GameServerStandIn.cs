@@ -116,11 +116,18 @@ namespace GameServer
                 status = 500; answer = Encoding.UTF8.GetBytes(e.ToString());
             }
             Trace($"GameServer: {ctx.Request.HttpMethod} /{path} -> {status}");
-            ctx.Response.StatusCode = status;
-            ctx.Response.ContentType = type;
-            ctx.Response.ContentLength64 = answer.Length;
-            ctx.Response.OutputStream.Write(answer, 0, answer.Length);
-            ctx.Response.Close();
+            try
+            {
+                ctx.Response.StatusCode = status;
+                ctx.Response.ContentType = type;
+                ctx.Response.ContentLength64 = answer.Length;
+                ctx.Response.OutputStream.Write(answer, 0, answer.Length);
+                ctx.Response.Close();
+            }
+            catch (Exception e) when (e is InvalidOperationException || e is HttpListenerException || e is ObjectDisposedException)
+            {
+                // the run stopped the stand-in while this answer was on its way: the request is dropped
+            }
         }
 
         string DataFile(string rel) => Path.Combine(_dataDir, rel.Replace('/', Path.DirectorySeparatorChar));

@@ -32,6 +32,9 @@ namespace World {
             unitE.AddWorldUnitGearPartGA(gears?.GA ?? "");
             unitE.AddWorldUnitGearPartGB(gears?.GB ?? "");
             unitE.AddWorldUnitGearPartGC(gears?.GC ?? "");
+            unitE.AddWorldUnitGearPartGABetterAvail(false);
+            unitE.AddWorldUnitGearPartGBBetterAvail(false);
+            unitE.AddWorldUnitGearPartGCBetterAvail(false);
             unitE.AddWorldUnitAscendAvail(true, false);
             unitE.isWorldUserOwned = isUserOwned;
             unitE.isWorldUnit = true;

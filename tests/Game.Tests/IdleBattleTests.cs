@@ -26,6 +26,7 @@ public class IdleBattleTests
             bool readied = false, combat = false, ended = false;
             var teams = new HashSet<TeamType>();
             string last = null;
+            int combatFrames = 0;
             HostRun.RunUntil(() =>
             {
                 if (!Contexts.sharedInstance.battleManagers.ContainsKey("IdleBattle")) return false;
@@ -40,6 +41,12 @@ public class IdleBattleTests
                 if (Time.frameCount % 500 == 0 || e.isBtlMgrStateCombat && !combat)
                     foreach (var u in Contexts.Battle("IdleBattle").GetGroup(BattleMatcher.BattleUnit).GetEntities())
                         trace.Add($"   {u.creationIndex} {u.battleTeam.Value} pos={u.position.Value} hp={(u.hasBattleCurHP ? (long)u.battleCurHP.Value : -1)} " + string.Join(" ", u.GetComponents().Select(c => c.GetType().Name.Replace("Component", "")).Where(n => n.StartsWith("UnitState") || n.StartsWith("UnitCombat") || n == "Move" || n == "Combat" || n.Contains("Attack") || n.Contains("Dead"))));
+                if (combat && ++combatFrames < 200)
+                    foreach (var a in Contexts.Battle("IdleBattle").GetEntities().Where(x => x.hasBattleAttackerInfo))
+                        trace.Add($"   A{Time.frameCount} {a.creationIndex} delay={(a.hasBattleTimerPreAtkDelay ? (float)a.battleTimerPreAtkDelay.Value : -9)} tgt={a.battleTargetInfo.Eid} avail={Contexts.Battle("IdleBattle").LogicService.IsAttackActivationAvail(a)} " + string.Join(" ", a.GetComponents().Select(c => c.GetType().Name.Replace("Component", ""))));
+                if (Time.frameCount % 500 == 0)
+                    foreach (var g in Contexts.Battle("IdleBattle").GetEntities().Where(x => !x.isBattleUnit).GroupBy(x => string.Join(" ", x.GetComponents().Select(c => c.GetType().Name.Replace("Component", "")))))
+                        trace.Add("   * " + g.Count() + " " + g.Key);
                 if (now.Substring(now.IndexOf(' ')) != last?.Substring(last.IndexOf(' '))) trace.Add(now);
                 last = now;
                 readied |= e.isBtlMgrStateReady && mgr.hasBtlMgrWave;

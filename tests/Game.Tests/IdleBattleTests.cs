@@ -1,4 +1,3 @@
-using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
@@ -7,54 +6,62 @@ using UnityEngine;
 using Xunit;
 
 // J9: the idle field battle of the lobby, through the host's frame loop against the server stand-in (data/start):
-// the tutorial starter switches "IdleBattle" on, its Ready step builds wave 1 of the player's zone, the spawners
-// bring in the player's Default party and the zone's monsters, the battle systems fight it out, and the wave ends.
+// the tutorial starter switches "IdleBattle" on, its Ready step builds wave 1 of the player's zone (2), the spawners
+// bring in the player's Default party (HERO1) and the zone's monsters (MON1), the battle systems fight it out, and
+// the wave ends in victory when the last of the wave's monsters falls.
 [Collection("Engine")]
 public class IdleBattleTests
 {
     [Fact]
-    public void IdleBattleFightsWaveOneOfTheZone()
+    public void IdleBattleFightsWaveOneOfThePlayersZone()
     {
         var data = Path.Combine(HostRun.FindUp("tests"), "Game.Tests", "data", "start");
         using var server = HostRun.Start(data, TestRun.Port);
-        var trace = new List<string>();
         try
         {
             HostRun.RunFrames(5);
             Assert.True(HostRun.RunUntil(() => Contexts.sharedInstance.start.hasStartLaunchState
                 && Contexts.sharedInstance.start.startLaunchState.Value >= Start.LaunchState.MainMenuViewReady, 30000));
-            bool readied = false, combat = false, ended = false;
-            var teams = new HashSet<TeamType>();
-            string last = null;
-            int combatFrames = 0;
-            HostRun.RunUntil(() =>
+
+            BattleManagerContext mgr = null;
+            bool readied = false, combat = false;
+            var entered = new Dictionary<int, (TeamType team, string unitID)>();
+            var lastHP = new Dictionary<int, long>();
+            bool ended = HostRun.RunUntil(() =>
             {
-                if (!Contexts.sharedInstance.battleManagers.ContainsKey("IdleBattle")) return false;
-                var mgr = Contexts.BattleManager("IdleBattle");
-                var e = mgr.btlMgrStateEntity;
+                if (mgr == null && Contexts.sharedInstance.battleManagers.ContainsKey("IdleBattle")) mgr = Contexts.BattleManager("IdleBattle");
+                var e = mgr?.btlMgrStateEntity;
                 if (e == null) return false;
-                foreach (var u in Contexts.Battle("IdleBattle").GetGroup(BattleMatcher.BattleUnit).GetEntities())
-                    if (u.hasBattleTeam) teams.Add(u.battleTeam.Value);
-                var now = $"{Time.frameCount} ready={e.isBtlMgrStateReady} combat={e.isBtlMgrStateCombat} victory={e.isBtlMgrStateVictory} defeat={e.isBtlMgrStateDefeat} restart={e.isBtlMgrStateRestart} teardown={e.isBtlMgrStateTeardown}"
-                    + $" tr={(e.hasBtlMgrStateTransition ? e.btlMgrStateTransition.TransitTo.ToString() : "-")} wave={(mgr.hasBtlMgrWave ? mgr.btlMgrWave.Zone + "/" + mgr.btlMgrWave.Wave : "-")}"
-                    + $" dt={(mgr.hasBtlMgrDeltaTime ? mgr.btlMgrDeltaTime.Value : -1)} tdt={Time.deltaTime} rate={Contexts.Meta.TimeService.GetTimeRate()}/{Contexts.Meta.TimeService.GetTimeRateForTest()} so={Views.Config.IdleBattleSO.GetStatic().SpeedRate}" + $" entered={(mgr.hasBtlMgrUnitEnteredCount ? string.Join(",", mgr.btlMgrUnitEnteredCount.Value.Select(kv => kv.Key + ":" + (int)kv.Value)) : "-")} teams={string.Join(",", teams)}";
-                if (Time.frameCount % 500 == 0 || e.isBtlMgrStateCombat && !combat)
-                    foreach (var u in Contexts.Battle("IdleBattle").GetGroup(BattleMatcher.BattleUnit).GetEntities())
-                        trace.Add($"   {u.creationIndex} {u.battleTeam.Value} pos={u.position.Value} hp={(u.hasBattleCurHP ? (long)u.battleCurHP.Value : -1)} " + string.Join(" ", u.GetComponents().Select(c => c.GetType().Name.Replace("Component", "")).Where(n => n.StartsWith("UnitState") || n.StartsWith("UnitCombat") || n == "Move" || n == "Combat" || n.Contains("Attack") || n.Contains("Dead"))));
-                if (combat && ++combatFrames < 200)
-                    foreach (var a in Contexts.Battle("IdleBattle").GetEntities().Where(x => x.hasBattleAttackerInfo))
-                        trace.Add($"   A{Time.frameCount} {a.creationIndex} delay={(a.hasBattleTimerPreAtkDelay ? (float)a.battleTimerPreAtkDelay.Value : -9)} tgt={a.battleTargetInfo.Eid} avail={Contexts.Battle("IdleBattle").LogicService.IsAttackActivationAvail(a)} " + string.Join(" ", a.GetComponents().Select(c => c.GetType().Name.Replace("Component", ""))));
-                if (Time.frameCount % 500 == 0)
-                    foreach (var g in Contexts.Battle("IdleBattle").GetEntities().Where(x => !x.isBattleUnit).GroupBy(x => string.Join(" ", x.GetComponents().Select(c => c.GetType().Name.Replace("Component", "")))))
-                        trace.Add("   * " + g.Count() + " " + g.Key);
-                if (now.Substring(now.IndexOf(' ')) != last?.Substring(last.IndexOf(' '))) trace.Add(now);
-                last = now;
-                readied |= e.isBtlMgrStateReady && mgr.hasBtlMgrWave;
+                readied |= e.isBtlMgrStateReady && mgr.hasBtlMgrWave && mgr.btlMgrWave.Zone == 2 && mgr.btlMgrWave.Wave == 1;
                 combat |= e.isBtlMgrStateCombat;
-                ended |= e.isBtlMgrStateVictory || e.isBtlMgrStateDefeat || e.isBtlMgrStateRestart;
-                return false;
-            }, 6000);
-            File.WriteAllLines("/tmp/idle/trace.txt", trace);
+                foreach (var u in Contexts.Battle("IdleBattle").GetGroup(BattleMatcher.BattleUnit).GetEntities())
+                {
+                    entered[u.id.Value] = (u.battleTeam.Value, u.battleGDUnit.GDUnit.id_s);
+                    lastHP[u.id.Value] = u.battleCurHP.Value;
+                }
+                return combat && !e.isBtlMgrStateCombat;
+            }, 20000);
+
+            // Ready: wave 1 of zone 2, the idle party rebuilt from the Default party, the wave's monster dealt
+            // SpawnCount (10) times to the enemy spawner
+            Assert.True(readied, "the idle battle never readied zone 2's wave 1");
+            var idleParty = Contexts.WorldInstService.GetUserParty("Idle");
+            Assert.Equal(new[] { "HERO1" }, idleParty.worldPartyUnitEids.Value.Select(eid => (string)Contexts.World.GetEntityWithId(eid).worldGDUnit.GDUnit.id_s));
+            Assert.True(combat, "the idle battle never reached combat");
+            Assert.True(ended, "the idle battle's wave never ended");
+
+            // both teams entered: the hero, and the wave's monsters one after another
+            Assert.Equal(new[] { "HERO1" }, entered.Values.Where(v => v.team == TeamType.User).Select(v => v.unitID));
+            Assert.Equal(10, entered.Values.Count(v => v.team == TeamType.Enemy && v.unitID == "MON1"));
+
+            // victory: every monster of the wave fell, the hero stands; no defence, no crits: each monster hit
+            // took its AD (10) off the hero
+            Assert.Equal(0, (int)mgr.btlMgrUnitEnteredCount.Value[TeamType.Enemy]);
+            Assert.Equal(1, (int)mgr.btlMgrUnitEnteredCount.Value[TeamType.User]);
+            var hero = entered.Single(kv => kv.Value.team == TeamType.User).Key;
+            Assert.InRange(lastHP[hero], 1, 999);
+            Assert.Equal(0, lastHP[hero] % 10);
+            Assert.Equal(10, (int)mgr.btlMgrUnitDeadCount.Value[TeamType.Enemy]);
         }
         finally
         {

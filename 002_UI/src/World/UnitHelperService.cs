@@ -195,7 +195,8 @@ namespace World {
                 partyIDs.Add(DefaultPartyID);
             foreach (var partyID in partyIDs) {
                 var id = StatKey(eid, partyID);
-                if (!_uiStatProxies.TryGetValue(id, out var proxyE) || !proxyE.isEnabled) {
+                // A destroyed proxy goes back to the pool and may come back as another entity: only a live proxy of this ID is reused.
+                if (!_uiStatProxies.TryGetValue(id, out var proxyE) || !proxyE.isEnabled || !proxyE.hasWorldProxyUpdateUIStat || proxyE.worldProxyUpdateUIStat.ID != id) {
                     proxyE = _world.CreateEntity();
                     _uiStatProxies[id] = proxyE;
                 }

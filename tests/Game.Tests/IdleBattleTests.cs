@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using GameEnums;
 using UnityEngine;
 using Xunit;
@@ -15,13 +16,15 @@ public class IdleBattleTests
     [Fact]
     public void IdleBattleFightsWaveOneOfThePlayersZone()
     {
+        FreshStart();
         var data = Path.Combine(HostRun.FindUp("tests"), "Game.Tests", "data", "start");
         using var server = HostRun.Start(data, TestRun.Port);
         try
         {
             HostRun.RunFrames(5);
             Assert.True(HostRun.RunUntil(() => Contexts.sharedInstance.start.hasStartLaunchState
-                && Contexts.sharedInstance.start.startLaunchState.Value >= Start.LaunchState.MainMenuViewReady, 30000));
+                && Contexts.sharedInstance.start.startLaunchState.Value >= Start.LaunchState.MainMenuViewReady, 30000),
+                "LaunchState stopped at " + (Contexts.sharedInstance.start.hasStartLaunchState ? Contexts.sharedInstance.start.startLaunchState.Value.ToString() : "-"));
 
             BattleManagerContext mgr = null;
             bool readied = false, combat = false;
@@ -67,7 +70,17 @@ public class IdleBattleTests
         {
             HostLoop.Shutdown();
             foreach (var go in UnityEngine.Object.FindObjectsOfType<GameObject>()) if (go.transform.parent == null) UnityEngine.Object.DestroyImmediate(go);
-            Contexts.sharedInstance.Reset();
+            FreshStart();
         }
+    }
+
+    /// <summary>A new install and start of the program: no account kept, empty contexts, and the bootstrap objects'
+    /// once-per-process guards down again, for this flow and any run after it in this process.</summary>
+    static void FreshStart()
+    {
+        PlayerPrefs.DeleteAll();
+        Contexts.sharedInstance.Reset();
+        foreach (var t in new[] { typeof(EntitasSystem), typeof(FF.GameInit) })
+            t.GetField("_created", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, false);
     }
 }

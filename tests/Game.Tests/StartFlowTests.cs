@@ -32,25 +32,23 @@ public class StartFlowTests
     public void LaunchReachesTheLobby()
     {
         Assert.True(HostRun.GameType("EntitasSystem") != null, "EntitasSystem is not in the build yet (build/NotYet.props)");
+        TestRun.FreshStart();
         var data = Path.Combine(HostRun.FindUp("tests"), "Game.Tests", "data", "start");
         using var server = HostRun.Start(data, TestRun.Port); // the engine stand-in keeps the first StreamingAssets folder: the run's one port
         try { Launch(server); }
         finally
         {
-            // the game quits: its objects go, and the contexts are emptied for the tests after this one, all but Start:
-            // the world's badge systems unregister from the Start listener entity when they are finalized
+            // the game quits: its objects go, and the next test starts as on a new install
             HostLoop.Shutdown();
             foreach (var go in UnityEngine.Object.FindObjectsOfType<GameObject>()) if (go.transform.parent == null) UnityEngine.Object.DestroyImmediate(go);
-            foreach (Entitas.IContext c in (Entitas.IContext[])Member(Contexts, "allContexts")) if (c != Start) c.Reset();
+            TestRun.FreshStart();
         }
     }
 
     static void Launch(GameServer.GameServerStandIn server)
     {
         HostRun.RunFrames(5); // EntitasSystem.Start sets the first launch state
-        // frames until the lobby, within two minutes of wall time, a little apart (the stand-in's answers take real time on a busy machine)
-        var clock = System.Diagnostics.Stopwatch.StartNew();
-        while (LaunchState < State("MainMenuViewReady") && clock.Elapsed < TimeSpan.FromMinutes(2)) { HostRun.Frame(); System.Threading.Thread.Sleep(1); }
+        TestRun.FramesUntil(() => LaunchState >= State("MainMenuViewReady"), TimeSpan.FromMinutes(2));
         Assert.True(LaunchState >= State("MainMenuViewReady"), "LaunchState stopped at " + LaunchState);
         HostRun.RunFrames(10);
 

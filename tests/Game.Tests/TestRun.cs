@@ -34,6 +34,28 @@ static class TestRun
     /// <summary>buildinfo.json loaded as GameInit.Awake does, the config files in place, PlayerPrefs kept for this run only.</summary>
     public static void Ready() => _ = Once;
 
+    /// <summary>A new install and start of the program in this process, for a test that runs the whole launch: no account
+    /// kept, empty contexts, the bootstrap objects' once-per-process guards down. The Start context keeps its listener
+    /// entity: the world's badge systems unregister from it when they are finalized.</summary>
+    public static void FreshStart()
+    {
+        UnityEngine.PlayerPrefs.DeleteAll();
+        var contexts = Contexts.sharedInstance;
+        foreach (var c in contexts.allContexts) if (c != contexts.start) c.Reset();
+        foreach (var e in contexts.start.GetEntities()) if (!e.isStartListener) e.Destroy();
+        foreach (var t in new[] { typeof(EntitasSystem), typeof(FF.GameInit) })
+            t.GetField("_created", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).SetValue(null, false);
+    }
+
+    /// <summary>Host frames, a little apart, until the condition holds or the wall-time limit passes (the stand-in's
+    /// answers take real time on a busy machine).</summary>
+    public static bool FramesUntil(Func<bool> condition, TimeSpan limit)
+    {
+        var clock = System.Diagnostics.Stopwatch.StartNew();
+        while (!condition() && clock.Elapsed < limit) { HostRun.Frame(); Thread.Sleep(1); }
+        return condition();
+    }
+
     /// <summary>For answers the server stand-in never gives (server errors, CDN headers): every request on the run's
     /// port gets the same answer from <paramref name="answer"/>.</summary>
     public sealed class Responder : IDisposable

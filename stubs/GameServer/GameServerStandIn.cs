@@ -2,8 +2,9 @@
 // POST /ff/{ctrl}/{func}: the API, answered in the envelope the client decodes (L1CmdResMin/L2ApiResMin/L3FuncResMin).
 // The run's input is the data folder: {ctrl}/{func}.json gives the funcRes body of a call; the stand-in computes what
 // it must (accounts and players it created, session keys, sequence numbers, time); planRes.json, when given, is the
-// plan sent with every answer (its operas zlib-packed in base64). GET /gd/...: game-data files from
-// {data}/gd. POST /log/...: log posts, kept in Logs.
+// plan sent with every answer (its operas zlib-packed in base64); newsTicker.json goes to a client that lacks it.
+// GET /gd/...: game-data files from {data}/gd; GET /ab/...: asset bundles from {data}/ab. POST /log/...: log posts,
+// kept in Logs.
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
@@ -37,6 +38,10 @@ namespace GameServer
         /// <summary>Bodies of the log server's posts.</summary>
         public ConcurrentQueue<string> Logs { get; } = new ConcurrentQueue<string>();
         public Action<string> Trace = s => Console.WriteLine(s);
+        /// <summary>While set, every API call is refused as under maintenance, with this maintn_msg {localMsgs:[{lc,msg}], endDateT}.</summary>
+        public JsonObject Maintenance;
+        /// <summary>Seconds added to the server time that answers carry (a server clock ahead of or behind this machine's).</summary>
+        public double ClockOffset;
 
         public GameServerStandIn(string dataDir, int port = 0)
         {
@@ -75,7 +80,8 @@ namespace GameServer
                 HttpListenerContext ctx;
                 try { ctx = _listener.GetContext(); }
                 catch (Exception) { return; }
-                ThreadPool.QueueUserWorkItem(_ => Serve(ctx));
+                // a request still in flight when the stand-in is closed gets no answer
+                ThreadPool.QueueUserWorkItem(_ => { try { Serve(ctx); } catch (Exception e) when (e is ObjectDisposedException || e is HttpListenerException || e is IOException) { } });
             }
         }
 
@@ -101,7 +107,7 @@ namespace GameServer
                     Logs.Enqueue(body);
                     answer = Encoding.UTF8.GetBytes(Envelope(new JsonObject { ["fec"] = "OK" }, null).ToJsonString());
                 }
-                else if (path.StartsWith("gd/") && File.Exists(DataFile(path)))
+                else if ((path.StartsWith("gd/") || path.StartsWith("ab/")) && File.Exists(DataFile(path)))
                 {
                     answer = File.ReadAllBytes(DataFile(path));
                     type = "application/octet-stream";
@@ -116,11 +122,18 @@ namespace GameServer
                 status = 500; answer = Encoding.UTF8.GetBytes(e.ToString());
             }
             Trace($"GameServer: {ctx.Request.HttpMethod} /{path} -> {status}");
-            ctx.Response.StatusCode = status;
-            ctx.Response.ContentType = type;
-            ctx.Response.ContentLength64 = answer.Length;
-            ctx.Response.OutputStream.Write(answer, 0, answer.Length);
-            ctx.Response.Close();
+            try
+            {
+                ctx.Response.StatusCode = status;
+                ctx.Response.ContentType = type;
+                ctx.Response.ContentLength64 = answer.Length;
+                ctx.Response.OutputStream.Write(answer, 0, answer.Length);
+                ctx.Response.Close();
+            }
+            catch (Exception)
+            {
+                // the stand-in was stopped (or the client went) while this request was served: the answer has no one to go to
+            }
         }
 
         string DataFile(string rel) => Path.Combine(_dataDir, rel.Replace('/', Path.DirectorySeparatorChar));
@@ -144,11 +157,11 @@ namespace GameServer
             return File.Exists(f) ? (JsonObject)JsonNode.Parse(File.ReadAllText(f)) : null;
         }
 
-        static JsonObject Envelope(JsonObject funcRes, Player seqPlayer, string aec = "OK")
+        JsonObject Envelope(JsonObject funcRes, Player seqPlayer, string aec = "OK")
         {
             var env = new JsonObject
             {
-                ["time"] = Now, ["cec"] = "OK", ["em"] = "", ["aec"] = aec,
+                ["time"] = Now + ClockOffset, ["cec"] = "OK", ["em"] = "", ["aec"] = aec,
                 ["seqNoRes"] = new JsonObject { ["newSeqNo"] = seqPlayer?.SeqNo ?? 0, ["lastActionDate"] = seqPlayer?.LastActionDate ?? 0 },
             };
             if (funcRes != null) env["funcRes"] = funcRes;
@@ -160,6 +173,8 @@ namespace GameServer
             var req = string.IsNullOrEmpty(body) ? new JsonObject() : (JsonObject)JsonNode.Parse(body);
             var prm = req["prmFunc"] as JsonObject ?? new JsonObject();
             Calls.Enqueue((cmd, prm.ToJsonString()));
+            if (Maintenance != null)
+                return new JsonObject { ["time"] = Now + ClockOffset, ["cec"] = "CMDERR_UNDER_MAINTN", ["em"] = "", ["maintn_msg"] = Maintenance.DeepClone() }.ToJsonString();
             lock (_lock)
             {
                 // A session call must name a live session; a sequenced call must carry the next number.
@@ -199,6 +214,11 @@ namespace GameServer
                         break;
                 }
                 var env = Envelope(res, seqPlayer);
+                // The news ticker ({syncTime, newsTicker:[{text, times}]}, from the data folder) goes to a client
+                // whose last sync time is older; a client that has it gets its sync time back and no messages.
+                var news = FuncData("newsTicker");
+                if (news != null && (double?)req["prmNewsTickerInfo"]?["newsTickerSyncTime"] >= (double)news["syncTime"]) news["newsTicker"] = new JsonArray();
+                if (news != null) env["newsTickerInfo"] = news;
                 // The plan (the opera hash of each time span) goes with every answer when the run gives one (planRes.json);
                 // its operas are written there as plain JSON and sent as the client reads them, zlib in base64.
                 if (FuncData("planRes") is JsonObject plan)

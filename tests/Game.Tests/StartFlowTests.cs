@@ -32,22 +32,24 @@ public class StartFlowTests
     public void LaunchReachesTheLobby()
     {
         Assert.True(HostRun.GameType("EntitasSystem") != null, "EntitasSystem is not in the build yet (build/NotYet.props)");
+        TestRun.FreshStart();
         var data = Path.Combine(HostRun.FindUp("tests"), "Game.Tests", "data", "start");
         using var server = HostRun.Start(data, TestRun.Port); // the engine stand-in keeps the first StreamingAssets folder: the run's one port
         try { Launch(server); }
         finally
         {
-            // the game quits: its objects go, and the contexts are emptied for the tests after this one
+            // the game quits: its objects go, and the next test starts as on a new install
             HostLoop.Shutdown();
             foreach (var go in UnityEngine.Object.FindObjectsOfType<GameObject>()) if (go.transform.parent == null) UnityEngine.Object.DestroyImmediate(go);
-            ((dynamic)Contexts).Reset();
+            TestRun.FreshStart();
         }
     }
 
     static void Launch(GameServer.GameServerStandIn server)
     {
         HostRun.RunFrames(5); // EntitasSystem.Start sets the first launch state
-        Assert.True(HostRun.RunUntil(() => LaunchState >= State("MainMenuViewReady"), 30000), "LaunchState stopped at " + LaunchState);
+        TestRun.FramesUntil(() => LaunchState >= State("MainMenuViewReady"), TimeSpan.FromMinutes(2));
+        Assert.True(LaunchState >= State("MainMenuViewReady"), "LaunchState stopped at " + LaunchState);
         HostRun.RunFrames(10);
 
         // account, server list, title touch, login, and the world's first queries reached the stand-in

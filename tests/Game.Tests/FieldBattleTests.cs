@@ -167,8 +167,7 @@ public class FieldBattleTests : IDisposable, IWorldAnyBattleStatusChangedEventLi
     }
 
     /// <summary>The host's prefab layouts (the battle masks, the unit body holder, the background), as the host run loads them.</summary>
-    static readonly Func<string, Type, UnityEngine.Object> HostPrefab = (Func<string, Type, UnityEngine.Object>)typeof(HostRun)
-        .GetMethod("LoadPrefab", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).CreateDelegate(typeof(Func<string, Type, UnityEngine.Object>));
+    static readonly Func<string, Type, UnityEngine.Object> HostPrefab = HostRun.LoadPrefab;
 
     /// <summary>The zone popup's prefab holds a wave toggle (and its panel) per wave the popup can show.</summary>
     static UnityEngine.Object Prefab(string path, Type type)

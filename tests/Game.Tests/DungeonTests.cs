@@ -83,17 +83,13 @@ public class DungeonTests : IDisposable, IBtlMgrEventAnyIdleBattleTeardownedList
     static Meta.UnityGameDataService GameData()
     {
         if (Data != null) return Data;
-        var dir = Path.Combine(HostRun.FindUp("tests"), "Game.Tests", "data");
-        var cli = JsonNode.Parse(File.ReadAllText(Path.Combine(dir, "start", "gd", "cli", "gd1.json")));
-        var mine = JsonNode.Parse(File.ReadAllText(Path.Combine(dir, "dungeons", "gd.json")))["fileObjs"].AsArray().ToDictionary(f => (string)f["name"], f => (string)f["jsonstr"]);
-        foreach (var f in cli["fileObjs"].AsArray())
-            if (mine.TryGetValue((string)f["name"], out var rows)) f["jsonstr"] = rows;
+        var cli = TestRun.StartGameDataWith(Path.Combine("dungeons", "gd.json"));
 
         var c = Contexts.sharedInstance;
         var parent = new GameObject("EntitasSystem").AddComponent<GameDataSetupTests.Parent>();
         var service = new Meta.UnityGameDataService(true, parent);
         c.start.ReplaceStartGDDownloadState(global::Start.GDDownloadState.Init);
-        service.SetupGameData(cli.ToJsonString(), "{\"fileObjs\":[]}", JsonUtility.FromJson<GameData.TextData>("{\"Text\":[]}"), "dungeons1", "zh-Hans", (i, n) => { });
+        service.SetupGameData(cli, "{\"fileObjs\":[]}", JsonUtility.FromJson<GameData.TextData>("{\"Text\":[]}"), "dungeons1", "zh-Hans", (i, n) => { });
         Assert.True(TestSession.Frames(() => c.start.startGDDownloadState.Value == global::Start.GDDownloadState.Succeed), "the game data was not built");
         UnityEngine.Object.Destroy(parent.gameObject);
 

@@ -100,22 +100,13 @@ public abstract class OutGameFixture : IDisposable
     /// names, built as the GD download step builds it (UnityGameDataService.SetupGameData, then SetupCache).</summary>
     static readonly Lazy<Meta.GameDataService> Data = new Lazy<Meta.GameDataService>(() =>
     {
-        var dir = Path.Combine(HostRun.FindUp("tests"), "Game.Tests", "data");
-        var start = System.Text.Json.Nodes.JsonNode.Parse(File.ReadAllText(Path.Combine(dir, "start", "gd", "cli", "gd1.json")));
-        var mine = System.Text.Json.Nodes.JsonNode.Parse(File.ReadAllText(Path.Combine(dir, "outgame", "gd", "tables.json")));
-        var files = start["fileObjs"].AsArray();
-        foreach (var f in mine["fileObjs"].AsArray().ToList())
-        {
-            var same = files.FirstOrDefault(o => (string)o["name"] == (string)f["name"]);
-            if (same != null) files.Remove(same);
-            files.Add(f.DeepClone());
-        }
+        var cli = TestRun.StartGameDataWith(Path.Combine("outgame", "gd", "tables.json"));
         var service = new Meta.UnityGameDataService(true, Assets);
         var meta = Contexts.sharedInstance.meta;
         meta.ReplaceMetaGameDataService(service);
         meta.ReplaceMetaLocalConfigService(Config);
         Contexts.sharedInstance.start.ReplaceStartGDDownloadState(global::Start.GDDownloadState.Init);
-        service.SetupGameData(start.ToJsonString(), "{\"fileObjs\":[]}", JsonUtility.FromJson<GameData.TextData>("{\"Text\":[]}"), "outgame", "en", (i, n) => { });
+        service.SetupGameData(cli, "{\"fileObjs\":[]}", JsonUtility.FromJson<GameData.TextData>("{\"Text\":[]}"), "outgame", "en", (i, n) => { });
         Assert.True(TestSession.Frames(() => Contexts.sharedInstance.start.startGDDownloadState.Value == global::Start.GDDownloadState.Succeed), "game data was not built");
         service.SetupCache();
         return service;

@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Threading;
@@ -45,6 +46,23 @@ static class TestRun
         foreach (var e in contexts.start.GetEntities()) if (!e.isStartListener) e.Destroy();
         foreach (var t in new[] { typeof(EntitasSystem), typeof(FF.GameInit) })
             t.GetField("_created", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).SetValue(null, false);
+    }
+
+    /// <summary>The start run's game-data file (data/start/gd/cli/gd1.json) with the tables of a test's own file
+    /// (tests/Game.Tests/data/{relPath}, "fileObjs") in place of those of the same names, or added.</summary>
+    public static string StartGameDataWith(string relPath)
+    {
+        var dir = Path.Combine(HostRun.FindUp("tests"), "Game.Tests", "data");
+        var start = System.Text.Json.Nodes.JsonNode.Parse(File.ReadAllText(Path.Combine(dir, "start", "gd", "cli", "gd1.json")));
+        var mine = System.Text.Json.Nodes.JsonNode.Parse(File.ReadAllText(Path.Combine(dir, relPath)));
+        var files = start["fileObjs"].AsArray();
+        foreach (var f in mine["fileObjs"].AsArray().ToList())
+        {
+            var same = files.FirstOrDefault(o => (string)o["name"] == (string)f["name"]);
+            if (same != null) files.Remove(same);
+            files.Add(f.DeepClone());
+        }
+        return start.ToJsonString();
     }
 
     /// <summary>Host frames, a little apart, until the condition holds or the wall-time limit passes (the stand-in's

@@ -146,6 +146,28 @@ public class AccountTests
         UnityEngine.Object.Destroy(popup.gameObject);
     }
 
+    // J4 -> J3: a new account is created with what the consent popups took: their agreements and the e-mail
+    // check's key (StartInitSystem.StartJoin).
+    [Fact]
+    public void ANewAccountIsCreatedWithTheConsentChoicesAndTheMailKey()
+    {
+        using var s = new TestSession("account");
+        var start = Contexts.Start;
+        var acc = AccInfo();
+        acc.ClearAccInfo();
+        start.ReplaceStartAccInfoService(acc);
+        start.ReplaceStartAccPolicyInfo("mailkey-1", new FF.Param.AccountCreate.Agrees { service = true, policy = true, push = false, pushnight = true });
+        start.ReplaceStartLocationQueryState(Start.LocationQueryState.Success, "JP");
+        start.ReplaceStartLaunchState(Start.LaunchState.ASSBDLoaded);
+        var init = new Start.StartInitSystem(Contexts.sharedInstance);
+        init.Execute();
+        Assert.True(TestSession.Frames(() => s.Server.Calls.Any(c => c.Cmd == "account/create")), "account/create was not sent");
+        var sent = System.Text.Json.Nodes.JsonNode.Parse(s.Server.Calls.Last(c => c.Cmd == "account/create").PrmFunc);
+        Assert.Equal("mailkey-1", (string)sent["gdprAuthKey"]);
+        Assert.Equal((true, true, false, true), ((bool)sent["agrees"]["service"], (bool)sent["agrees"]["policy"], (bool)sent["agrees"]["push"], (bool)sent["agrees"]["pushnight"]));
+        start.RemoveStartAccPolicyInfo();
+    }
+
     // J8: the lobby's logout clears the battles, the SDK's logout stops the backends (chat channels dropped) and
     // reboots into Launch1Scene; back at the title the session's player is gone and the state is InTitle.
     [Fact]

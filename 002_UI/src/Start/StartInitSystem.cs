@@ -247,11 +247,14 @@ namespace Start
                 return;
             }
             _startContext.ReplaceStartJoinState(JoinState.WAIT_ACCOUNT_CREATE, true);
+            // the consent popups' choices and e-mail auth key, where the player went through them
+            var policy = _startContext.hasStartAccPolicyInfo ? _startContext.startAccPolicyInfo : null;
             var param = new FF.Param.AccountCreate()
             {
                 countryCode = _startContext.startLocationQueryState.CountryCode,
                 guid = accInfoLoad.GetAccInfo().Guid,
-                agrees = new FF.Param.AccountCreate.Agrees() { service = true, policy = true },
+                gdprAuthKey = policy?.certificateRandomKey,
+                agrees = policy?.agrees ?? new FF.Param.AccountCreate.Agrees() { service = true, policy = true },
             };
             _startContext.Server.CallBareAPI("account/create", param, (l3FuncRes) =>
             {

@@ -15,6 +15,8 @@ public partial class LoadingSceneController
             uid = start.startAccInfoService.accInfoLoad.GetAccInfo().Guid,
             server_id = serverInfo.server_id.ToString(),
         };
+        // the server entered now is the account's last server, which player/create and player/login go to
+        start.startAccInfoService.accInfoLoad.SetLastServerID(param.server_id);
         start.Server.CallLoginServerAPI("login/saveServer", JsonUtility.ToJson(param), (ok, strJsCmdRes) =>
         {
             var res = ok ? JsonUtility.FromJson<FF.Res.SaveLoginServer>(strJsCmdRes) : null;

@@ -65,6 +65,7 @@ public class UIBattle : MonoBehaviour, IBtlMgrProxyAnyBattleDefeatedListener, IW
     public GameObject CloseTopMenuUIEventHandler;
     public GameObject ClearMenuUIStackEventHandler;
     public GameObject AndroidBackButtonPressedEventHandler;
+    public GameObject DungeonFinishedEventHandler;
     
     public UI.MainLobby.ProgressMapManager GetProgressMapManager { get { return _progressMapManager; } }
     private void Start()
@@ -180,9 +181,9 @@ public class UIBattle : MonoBehaviour, IBtlMgrProxyAnyBattleDefeatedListener, IW
         };
 
         {
-            // The same loaded UI object carries all three handler components, so all three fields
+            // The same loaded UI object carries all four handler components, so all four fields
             // point at it and OnDestroy unregisters each one.
-            CloseTopMenuUIEventHandler = ClearMenuUIStackEventHandler = AndroidBackButtonPressedEventHandler = battleSceneUIObj;
+            CloseTopMenuUIEventHandler = ClearMenuUIStackEventHandler = AndroidBackButtonPressedEventHandler = DungeonFinishedEventHandler = battleSceneUIObj;
             
             var androidBackButtonPressedEventHandler = AndroidBackButtonPressedEventHandler.GetComponent<UI.AndroidBackbuttonPressedEventHandler>();
             androidBackButtonPressedEventHandler.SetMenuUIStack(menuUIStack);
@@ -195,6 +196,8 @@ public class UIBattle : MonoBehaviour, IBtlMgrProxyAnyBattleDefeatedListener, IW
 
             ClearMenuUIStackEventHandler.GetComponent<ClearMenuUIStackEventHandler>().SetUIStack(menuUIStack);
             GameInst.EventManager.StartListening<IClearMenuUIStackEventHandler>(ClearMenuUIStackEventHandler);
+
+            GameInst.EventManager.StartListening<IDungeonFinishedEventHandler>(DungeonFinishedEventHandler);
         }
 
         // Must run last, after the menu stack, toast, tooltip and loading panel are built, since
@@ -211,6 +214,7 @@ public class UIBattle : MonoBehaviour, IBtlMgrProxyAnyBattleDefeatedListener, IW
         GameInst.EventManager.StopListening<IAddBackButtonBlockableObjectEventHandler>(AndroidBackButtonPressedEventHandler);
         GameInst.EventManager.StopListening<ICloseTopMenuUIEventHandler>(CloseTopMenuUIEventHandler);
         GameInst.EventManager.StopListening<IClearMenuUIStackEventHandler>(ClearMenuUIStackEventHandler);
+        GameInst.EventManager.StopListening<IDungeonFinishedEventHandler>(DungeonFinishedEventHandler);
     }
 
 

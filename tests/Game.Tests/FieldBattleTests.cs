@@ -145,7 +145,9 @@ public class FieldBattleTests : IDisposable, IWorldAnyBattleStatusChangedEventLi
         _world.DeactivateReactiveSystems();
         UnityEngine.Object.Destroy(_scene);
         foreach (var e in All().Where(e => !_before.Contains(e)).ToArray())
-            if (e.isEnabled) ((Entity)e).Destroy();
+            if (e.isEnabled)
+                try { ((Entity)e).Destroy(); }
+                catch (EntitasException) { } // a unit's view unlinks once its components are gone (the idle battle's, switched on again)
         foreach (var remove in new Action[] { c.meta.RemoveMetaViewService, c.meta.RemoveMetaEntityService, c.meta.RemoveMetaTimeService, c.meta.RemoveMetaGameDataService,
             c.meta.RemoveMetaTextService, c.meta.RemoveMetaRandomService, c.meta.RemoveMetaAssetService, c.meta.RemoveMetaViewConstantService, c.meta.RemoveMetaLocalConfigService })
             remove();
@@ -175,6 +177,12 @@ public class FieldBattleTests : IDisposable, IWorldAnyBattleStatusChangedEventLi
         var name = Path.GetFileNameWithoutExtension(path);
         if (type == typeof(GameObject) && name.StartsWith("StoryCh")) return AssetFactory.MakePrefab(name, typeof(Views.StoryController));
         if (type == typeof(GameObject) && name == "FieldBattle") return AssetFactory.MakePrefab(name, typeof(UI.Field.FieldBattleUI));
+        if (type == typeof(GameObject) && name == "FieldBattleVictoryResult") // its effect plays on an Animator
+        {
+            var won = AssetFactory.MakePrefab(name, typeof(UI.Field.FieldBattleVictoryResult));
+            won.GetComponent<UI.Field.FieldBattleVictoryResult>().victoryEff.AddComponent<Animator>();
+            return won;
+        }
         if (type == typeof(GameObject) && name == "FieldBattleDefeatResult") return AssetFactory.MakePrefab(name, typeof(BattleDefeatResultBase)); // its own class is missing
         if (type != typeof(GameObject) || !path.Contains("ZoneEnterPopup")) return HostPrefab(path, type);
         var go = AssetFactory.MakePrefab("ZoneEnterPopup", typeof(ZoneEnterPopup));
@@ -389,5 +397,27 @@ public class FieldBattleTests : IDisposable, IWorldAnyBattleStatusChangedEventLi
         Assert.False(bm.hasBtlMgrEntryBattleFinishedRes);
         Assert.DoesNotContain("field/finishBattle", Proxied());
         Assert.Equal(2, Contexts.World.worldMainDungeonZone.Zone);
+    }
+
+    [Fact] // J10
+    public void ClosingTheVictoryResultTearsTheMainBattleDownToTheIdleBattle()
+    {
+        var sceneUI = new GameObject("BattleSceneUI");
+        sceneUI.transform.SetParent(_scene.transform);
+        sceneUI.AddComponent<DungeonFinishedEventHandler>();
+        GameInst.EventManager.StartListening<IDungeonFinishedEventHandler>(sceneUI); // as UIBattle.Start registers its handlers
+        var bm = Started();
+        Finished(bm);
+        UI.Field.FieldBattleVictoryResult result = null;
+        Assert.True(TestSession.Frames(() => (result = UnityEngine.Object.FindObjectOfType<UI.Field.FieldBattleVictoryResult>()) != null), "the victory result did not open");
+
+        // closed: the main battle, in Teardown since its last wave's victory, goes off and the idle battle on
+        result.OnNextStageButtonClicked();
+        Assert.True(TestSession.Frames(() => Active["IdleBattle"]), "the main battle did not tear down: " + State(bm));
+        Assert.False(Active["MainBattle"]);
+        Assert.False(bm.hasBtlMgrEntryBattleFinishedRes);
+        Assert.False(Contexts.World.hasWorldEntryBattleStatus);
+        HostLoop.RunFrames(200);
+        Assert.Single(S.Sent("field/finishBattle"));
     }
 }

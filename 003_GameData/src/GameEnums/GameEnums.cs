@@ -172,7 +172,6 @@ namespace GameEnums
         Continue,
         None,
         Result,
-        End,
         Lobby,
         WaveCleared,
         DropReward,
@@ -189,7 +188,7 @@ namespace GameEnums
         BATTLE_ROUND_CLEAN_UP,
         EXTERMINATION,
         DEFEAT_RESULT_START,
-        Reset = Restart,
+        Reset = Teardown,
         Battle = Ready,
         Initial = Boot,
         Finalize = Teardown,
@@ -212,6 +211,7 @@ namespace GameEnums
         BATTLE_ING = Combat,
         Playing = Combat,
         Loading = Teardown,
+        End = Teardown,
     }
 
     /// <summary>

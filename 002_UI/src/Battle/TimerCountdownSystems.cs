@@ -3,21 +3,30 @@ using Entitas;
 namespace Battle
 {
     /// <summary>
-    /// Counts down the active-skill cooltime of units in combat (frozen while the test freeze flag is set) by the battle's frame time. Values at zero or below are left as they are
-    /// for the systems that react to them.
+    /// Counts a timer component of the battle's entities down by the battle's frame time. Values at zero or below are
+    /// left as they are for the systems that react to them.
     /// </summary>
-    public class TimerActiveSkillCooltimeSystem : IExecuteSystem
+    public abstract class TimerCountdownSystem : IExecuteSystem
     {
         readonly BattleContext _battleContext;
         readonly BattleManagerContext _battleManagerContext;
         readonly IGroup<BattleEntity> _timers;
 
-        public TimerActiveSkillCooltimeSystem(BattleContext battleContext)
+        protected TimerCountdownSystem(BattleContext battleContext, IMatcher<BattleEntity> timer)
         {
             _battleContext = battleContext;
             _battleManagerContext = Contexts.BattleManager(_battleContext.battleName.Value);
-            _timers = _battleContext.GetGroup(BattleMatcher.BattleActiveSkillCooltime);
+            _timers = _battleContext.GetGroup(timer);
         }
+
+        /// <summary>The time left on e's timer.</summary>
+        protected abstract float Left(BattleEntity e);
+
+        /// <summary>Whether e's timer runs now.</summary>
+        protected virtual bool Runs(BattleEntity e) => true;
+
+        /// <summary>Sets e's timer to left, keeping its other values.</summary>
+        protected abstract void CountDown(BattleEntity e, float left);
 
         public void Execute()
         {
@@ -28,454 +37,166 @@ namespace Battle
 
             foreach (var e in _timers.GetEntities())
             {
-                if (e.battleActiveSkillCooltime.Value <= 0f || !(e.isBattleUnit && !e.isBattleTestUnitFreezeSkillCooltime))
+                if (Left(e) <= 0f || !Runs(e))
                     continue;
 
-                e.ReplaceBattleActiveSkillCooltime(e.battleActiveSkillCooltime.Value - dt);
+                CountDown(e, Left(e) - dt);
             }
         }
     }
 
     /// <summary>
-    /// Counts down the duration of damage/heal-over-time instances by the battle's frame time. Values at zero or below are left as they are
-    /// for the systems that react to them.
+    /// Counts down the active-skill cooltime of units in combat (frozen while the test freeze flag is set).
     /// </summary>
-    public class TimerActiveSkillDotDurationSystem : IExecuteSystem
+    public class TimerActiveSkillCooltimeSystem : TimerCountdownSystem
     {
-        readonly BattleContext _battleContext;
-        readonly BattleManagerContext _battleManagerContext;
-        readonly IGroup<BattleEntity> _timers;
+        public TimerActiveSkillCooltimeSystem(BattleContext battleContext) : base(battleContext, BattleMatcher.BattleActiveSkillCooltime) { }
 
-        public TimerActiveSkillDotDurationSystem(BattleContext battleContext)
-        {
-            _battleContext = battleContext;
-            _battleManagerContext = Contexts.BattleManager(_battleContext.battleName.Value);
-            _timers = _battleContext.GetGroup(BattleMatcher.BattleActiveSkillDotDuration);
-        }
-
-        public void Execute()
-        {
-            if (_battleContext.isReadyToDeactivate)
-                return;
-
-            var dt = _battleManagerContext.btlMgrDeltaTime.Value;
-
-            foreach (var e in _timers.GetEntities())
-            {
-                if (e.battleActiveSkillDotDuration.Value <= 0f)
-                    continue;
-
-                e.ReplaceBattleActiveSkillDotDuration(e.battleActiveSkillDotDuration.Value - dt);
-            }
-        }
+        protected override float Left(BattleEntity e) => e.battleActiveSkillCooltime.Value;
+        protected override bool Runs(BattleEntity e) => e.isBattleUnit && !e.isBattleTestUnitFreezeSkillCooltime;
+        protected override void CountDown(BattleEntity e, float left) => e.ReplaceBattleActiveSkillCooltime(left);
     }
 
     /// <summary>
-    /// Counts down the delay before the next enemy group's spawn list is made by the battle's frame time. Values at zero or below are left as they are
-    /// for the systems that react to them.
+    /// Counts down the duration of damage/heal-over-time instances.
     /// </summary>
-    public class TimerGroupEnemySpawnListGenSystem : IExecuteSystem
+    public class TimerActiveSkillDotDurationSystem : TimerCountdownSystem
     {
-        readonly BattleContext _battleContext;
-        readonly BattleManagerContext _battleManagerContext;
-        readonly IGroup<BattleEntity> _timers;
+        public TimerActiveSkillDotDurationSystem(BattleContext battleContext) : base(battleContext, BattleMatcher.BattleActiveSkillDotDuration) { }
 
-        public TimerGroupEnemySpawnListGenSystem(BattleContext battleContext)
-        {
-            _battleContext = battleContext;
-            _battleManagerContext = Contexts.BattleManager(_battleContext.battleName.Value);
-            _timers = _battleContext.GetGroup(BattleMatcher.BattleTimerGroupEnemySpawnListGen);
-        }
-
-        public void Execute()
-        {
-            if (_battleContext.isReadyToDeactivate)
-                return;
-
-            var dt = _battleManagerContext.btlMgrDeltaTime.Value;
-
-            foreach (var e in _timers.GetEntities())
-            {
-                if (e.battleTimerGroupEnemySpawnListGen.Value <= 0f)
-                    continue;
-
-                e.ReplaceBattleTimerGroupEnemySpawnListGen(e.battleTimerGroupEnemySpawnListGen.Value - dt);
-            }
-        }
+        protected override float Left(BattleEntity e) => e.battleActiveSkillDotDuration.Value;
+        protected override void CountDown(BattleEntity e, float left) => e.ReplaceBattleActiveSkillDotDuration(left);
     }
 
     /// <summary>
-    /// Counts down the delay before the next essence-incident enemy spawn list is made by the battle's frame time. Values at zero or below are left as they are
-    /// for the systems that react to them.
+    /// Counts down the delay before the next enemy group's spawn list is made.
     /// </summary>
-    public class TimerInciEscnEnemySpawnListGenSystem : IExecuteSystem
+    public class TimerGroupEnemySpawnListGenSystem : TimerCountdownSystem
     {
-        readonly BattleContext _battleContext;
-        readonly BattleManagerContext _battleManagerContext;
-        readonly IGroup<BattleEntity> _timers;
+        public TimerGroupEnemySpawnListGenSystem(BattleContext battleContext) : base(battleContext, BattleMatcher.BattleTimerGroupEnemySpawnListGen) { }
 
-        public TimerInciEscnEnemySpawnListGenSystem(BattleContext battleContext)
-        {
-            _battleContext = battleContext;
-            _battleManagerContext = Contexts.BattleManager(_battleContext.battleName.Value);
-            _timers = _battleContext.GetGroup(BattleMatcher.BattleTimerInciEsncEnemySpawnListGen);
-        }
-
-        public void Execute()
-        {
-            if (_battleContext.isReadyToDeactivate)
-                return;
-
-            var dt = _battleManagerContext.btlMgrDeltaTime.Value;
-
-            foreach (var e in _timers.GetEntities())
-            {
-                if (e.battleTimerInciEsncEnemySpawnListGen.Value <= 0f)
-                    continue;
-
-                e.ReplaceBattleTimerInciEsncEnemySpawnListGen(e.battleTimerInciEsncEnemySpawnListGen.Value - dt);
-            }
-        }
+        protected override float Left(BattleEntity e) => e.battleTimerGroupEnemySpawnListGen.Value;
+        protected override void CountDown(BattleEntity e, float left) => e.ReplaceBattleTimerGroupEnemySpawnListGen(left);
     }
 
     /// <summary>
-    /// Counts down the timers of time-conditioned trigger passive effects by the battle's frame time. Values at zero or below are left as they are
-    /// for the systems that react to them.
+    /// Counts down the delay before the next essence-incident enemy spawn list is made.
     /// </summary>
-    public class TimerPassiveEffectTriggerConditionSystem : IExecuteSystem
+    public class TimerInciEscnEnemySpawnListGenSystem : TimerCountdownSystem
     {
-        readonly BattleContext _battleContext;
-        readonly BattleManagerContext _battleManagerContext;
-        readonly IGroup<BattleEntity> _timers;
+        public TimerInciEscnEnemySpawnListGenSystem(BattleContext battleContext) : base(battleContext, BattleMatcher.BattleTimerInciEsncEnemySpawnListGen) { }
 
-        public TimerPassiveEffectTriggerConditionSystem(BattleContext battleContext)
-        {
-            _battleContext = battleContext;
-            _battleManagerContext = Contexts.BattleManager(_battleContext.battleName.Value);
-            _timers = _battleContext.GetGroup(BattleMatcher.BattleUnitPassiveEffectTriggerTimer);
-        }
-
-        public void Execute()
-        {
-            if (_battleContext.isReadyToDeactivate)
-                return;
-
-            var dt = _battleManagerContext.btlMgrDeltaTime.Value;
-
-            foreach (var e in _timers.GetEntities())
-            {
-                if (e.battleUnitPassiveEffectTriggerTimer.Value <= 0f)
-                    continue;
-
-                e.ReplaceBattleUnitPassiveEffectTriggerTimer(e.battleUnitPassiveEffectTriggerTimer.Value - dt);
-            }
-        }
+        protected override float Left(BattleEntity e) => e.battleTimerInciEsncEnemySpawnListGen.Value;
+        protected override void CountDown(BattleEntity e, float left) => e.ReplaceBattleTimerInciEsncEnemySpawnListGen(left);
     }
 
     /// <summary>
-    /// Counts down the delay before a unit jumps by the battle's frame time. Values at zero or below are left as they are
-    /// for the systems that react to them.
+    /// Counts down the timers of time-conditioned trigger passive effects.
     /// </summary>
-    public class TimerUnitJumpDelaySystem : IExecuteSystem
+    public class TimerPassiveEffectTriggerConditionSystem : TimerCountdownSystem
     {
-        readonly BattleContext _battleContext;
-        readonly BattleManagerContext _battleManagerContext;
-        readonly IGroup<BattleEntity> _timers;
+        public TimerPassiveEffectTriggerConditionSystem(BattleContext battleContext) : base(battleContext, BattleMatcher.BattleUnitPassiveEffectTriggerTimer) { }
 
-        public TimerUnitJumpDelaySystem(BattleContext battleContext)
-        {
-            _battleContext = battleContext;
-            _battleManagerContext = Contexts.BattleManager(_battleContext.battleName.Value);
-            _timers = _battleContext.GetGroup(BattleMatcher.BattleUnitTimerJumpDelay);
-        }
-
-        public void Execute()
-        {
-            if (_battleContext.isReadyToDeactivate)
-                return;
-
-            var dt = _battleManagerContext.btlMgrDeltaTime.Value;
-
-            foreach (var e in _timers.GetEntities())
-            {
-                if (e.battleUnitTimerJumpDelay.Value <= 0f)
-                    continue;
-
-                e.ReplaceBattleUnitTimerJumpDelay(e.battleUnitTimerJumpDelay.Value - dt);
-            }
-        }
+        protected override float Left(BattleEntity e) => e.battleUnitPassiveEffectTriggerTimer.Value;
+        protected override void CountDown(BattleEntity e, float left) => e.ReplaceBattleUnitPassiveEffectTriggerTimer(left);
     }
 
     /// <summary>
-    /// Counts down the delay before a unit jumps back by the battle's frame time. Values at zero or below are left as they are
-    /// for the systems that react to them.
+    /// Counts down the delay before a unit jumps.
     /// </summary>
-    public class TimerUnitReturnJumpDelaySystem : IExecuteSystem
+    public class TimerUnitJumpDelaySystem : TimerCountdownSystem
     {
-        readonly BattleContext _battleContext;
-        readonly BattleManagerContext _battleManagerContext;
-        readonly IGroup<BattleEntity> _timers;
+        public TimerUnitJumpDelaySystem(BattleContext battleContext) : base(battleContext, BattleMatcher.BattleUnitTimerJumpDelay) { }
 
-        public TimerUnitReturnJumpDelaySystem(BattleContext battleContext)
-        {
-            _battleContext = battleContext;
-            _battleManagerContext = Contexts.BattleManager(_battleContext.battleName.Value);
-            _timers = _battleContext.GetGroup(BattleMatcher.BattleUnitTimerReturnJumpDelay);
-        }
-
-        public void Execute()
-        {
-            if (_battleContext.isReadyToDeactivate)
-                return;
-
-            var dt = _battleManagerContext.btlMgrDeltaTime.Value;
-
-            foreach (var e in _timers.GetEntities())
-            {
-                if (e.battleUnitTimerReturnJumpDelay.Value <= 0f)
-                    continue;
-
-                e.ReplaceBattleUnitTimerReturnJumpDelay(e.battleUnitTimerReturnJumpDelay.Value - dt);
-            }
-        }
+        protected override float Left(BattleEntity e) => e.battleUnitTimerJumpDelay.Value;
+        protected override void CountDown(BattleEntity e, float left) => e.ReplaceBattleUnitTimerJumpDelay(left);
     }
 
     /// <summary>
-    /// Counts down how long CARTER's skill heal effect lasts by the battle's frame time. Values at zero or below are left as they are
-    /// for the systems that react to them.
+    /// Counts down the delay before a unit jumps back.
     /// </summary>
-    public class TimerCARTERSkillEffectDurationSystem : IExecuteSystem
+    public class TimerUnitReturnJumpDelaySystem : TimerCountdownSystem
     {
-        readonly BattleContext _battleContext;
-        readonly BattleManagerContext _battleManagerContext;
-        readonly IGroup<BattleEntity> _timers;
+        public TimerUnitReturnJumpDelaySystem(BattleContext battleContext) : base(battleContext, BattleMatcher.BattleUnitTimerReturnJumpDelay) { }
 
-        public TimerCARTERSkillEffectDurationSystem(BattleContext battleContext)
-        {
-            _battleContext = battleContext;
-            _battleManagerContext = Contexts.BattleManager(_battleContext.battleName.Value);
-            _timers = _battleContext.GetGroup(BattleMatcher.BattleUnitCARTERTimerSkillHealEffectDuration);
-        }
-
-        public void Execute()
-        {
-            if (_battleContext.isReadyToDeactivate)
-                return;
-
-            var dt = _battleManagerContext.btlMgrDeltaTime.Value;
-
-            foreach (var e in _timers.GetEntities())
-            {
-                if (e.battleUnitCARTERTimerSkillHealEffectDuration.Value <= 0f)
-                    continue;
-
-                e.ReplaceBattleUnitCARTERTimerSkillHealEffectDuration(e.battleUnitCARTERTimerSkillHealEffectDuration.Value - dt);
-            }
-        }
+        protected override float Left(BattleEntity e) => e.battleUnitTimerReturnJumpDelay.Value;
+        protected override void CountDown(BattleEntity e, float left) => e.ReplaceBattleUnitTimerReturnJumpDelay(left);
     }
 
     /// <summary>
-    /// Counts down the delay before KING_LANG's skill starts by the battle's frame time. Values at zero or below are left as they are
-    /// for the systems that react to them.
+    /// Counts down how long CARTER's skill heal effect lasts.
     /// </summary>
-    public class TimerKING_LANGSkillStartSystem : IExecuteSystem
+    public class TimerCARTERSkillEffectDurationSystem : TimerCountdownSystem
     {
-        readonly BattleContext _battleContext;
-        readonly BattleManagerContext _battleManagerContext;
-        readonly IGroup<BattleEntity> _timers;
+        public TimerCARTERSkillEffectDurationSystem(BattleContext battleContext) : base(battleContext, BattleMatcher.BattleUnitCARTERTimerSkillHealEffectDuration) { }
 
-        public TimerKING_LANGSkillStartSystem(BattleContext battleContext)
-        {
-            _battleContext = battleContext;
-            _battleManagerContext = Contexts.BattleManager(_battleContext.battleName.Value);
-            _timers = _battleContext.GetGroup(BattleMatcher.BattleUnitKING_LANGTimerSkillStart);
-        }
-
-        public void Execute()
-        {
-            if (_battleContext.isReadyToDeactivate)
-                return;
-
-            var dt = _battleManagerContext.btlMgrDeltaTime.Value;
-
-            foreach (var e in _timers.GetEntities())
-            {
-                if (e.battleUnitKING_LANGTimerSkillStart.Time <= 0f)
-                    continue;
-
-                e.ReplaceBattleUnitKING_LANGTimerSkillStart(e.battleUnitKING_LANGTimerSkillStart.Time - dt, e.battleUnitKING_LANGTimerSkillStart.Pos, e.battleUnitKING_LANGTimerSkillStart.Speed);
-            }
-        }
+        protected override float Left(BattleEntity e) => e.battleUnitCARTERTimerSkillHealEffectDuration.Value;
+        protected override void CountDown(BattleEntity e, float left) => e.ReplaceBattleUnitCARTERTimerSkillHealEffectDuration(left);
     }
 
     /// <summary>
-    /// Counts down the delay before KING_LANG's skill hits by the battle's frame time. Values at zero or below are left as they are
-    /// for the systems that react to them.
+    /// Counts down the delay before KING_LANG's skill starts.
     /// </summary>
-    public class TimerKING_LANGSkillHitSystem : IExecuteSystem
+    public class TimerKING_LANGSkillStartSystem : TimerCountdownSystem
     {
-        readonly BattleContext _battleContext;
-        readonly BattleManagerContext _battleManagerContext;
-        readonly IGroup<BattleEntity> _timers;
+        public TimerKING_LANGSkillStartSystem(BattleContext battleContext) : base(battleContext, BattleMatcher.BattleUnitKING_LANGTimerSkillStart) { }
 
-        public TimerKING_LANGSkillHitSystem(BattleContext battleContext)
-        {
-            _battleContext = battleContext;
-            _battleManagerContext = Contexts.BattleManager(_battleContext.battleName.Value);
-            _timers = _battleContext.GetGroup(BattleMatcher.BattleUnitKING_LANGTimerSkillHit);
-        }
-
-        public void Execute()
-        {
-            if (_battleContext.isReadyToDeactivate)
-                return;
-
-            var dt = _battleManagerContext.btlMgrDeltaTime.Value;
-
-            foreach (var e in _timers.GetEntities())
-            {
-                if (e.battleUnitKING_LANGTimerSkillHit.Time <= 0f)
-                    continue;
-
-                e.ReplaceBattleUnitKING_LANGTimerSkillHit(e.battleUnitKING_LANGTimerSkillHit.Time - dt, e.battleUnitKING_LANGTimerSkillHit.TargetEid);
-            }
-        }
+        protected override float Left(BattleEntity e) => e.battleUnitKING_LANGTimerSkillStart.Time;
+        protected override void CountDown(BattleEntity e, float left) => e.ReplaceBattleUnitKING_LANGTimerSkillStart(left, e.battleUnitKING_LANGTimerSkillStart.Pos, e.battleUnitKING_LANGTimerSkillStart.Speed);
     }
 
     /// <summary>
-    /// Counts down the delay before KING_LANG returns from the skill by the battle's frame time. Values at zero or below are left as they are
-    /// for the systems that react to them.
+    /// Counts down the delay before KING_LANG's skill hits.
     /// </summary>
-    public class TimerKING_LANGSkillReturnSystem : IExecuteSystem
+    public class TimerKING_LANGSkillHitSystem : TimerCountdownSystem
     {
-        readonly BattleContext _battleContext;
-        readonly BattleManagerContext _battleManagerContext;
-        readonly IGroup<BattleEntity> _timers;
+        public TimerKING_LANGSkillHitSystem(BattleContext battleContext) : base(battleContext, BattleMatcher.BattleUnitKING_LANGTimerSkillHit) { }
 
-        public TimerKING_LANGSkillReturnSystem(BattleContext battleContext)
-        {
-            _battleContext = battleContext;
-            _battleManagerContext = Contexts.BattleManager(_battleContext.battleName.Value);
-            _timers = _battleContext.GetGroup(BattleMatcher.BattleUnitKING_LANGTimerSkillReturn);
-        }
-
-        public void Execute()
-        {
-            if (_battleContext.isReadyToDeactivate)
-                return;
-
-            var dt = _battleManagerContext.btlMgrDeltaTime.Value;
-
-            foreach (var e in _timers.GetEntities())
-            {
-                if (e.battleUnitKING_LANGTimerSkillReturn.Time <= 0f)
-                    continue;
-
-                e.ReplaceBattleUnitKING_LANGTimerSkillReturn(e.battleUnitKING_LANGTimerSkillReturn.Time - dt, e.battleUnitKING_LANGTimerSkillReturn.ReturnPos);
-            }
-        }
+        protected override float Left(BattleEntity e) => e.battleUnitKING_LANGTimerSkillHit.Time;
+        protected override void CountDown(BattleEntity e, float left) => e.ReplaceBattleUnitKING_LANGTimerSkillHit(left, e.battleUnitKING_LANGTimerSkillHit.TargetEid);
     }
 
     /// <summary>
-    /// Counts down the delay before KING_LANG is back in place by the battle's frame time. Values at zero or below are left as they are
-    /// for the systems that react to them.
+    /// Counts down the delay before KING_LANG returns from the skill.
     /// </summary>
-    public class TimerKING_LANGReturnPosSystem : IExecuteSystem
+    public class TimerKING_LANGSkillReturnSystem : TimerCountdownSystem
     {
-        readonly BattleContext _battleContext;
-        readonly BattleManagerContext _battleManagerContext;
-        readonly IGroup<BattleEntity> _timers;
+        public TimerKING_LANGSkillReturnSystem(BattleContext battleContext) : base(battleContext, BattleMatcher.BattleUnitKING_LANGTimerSkillReturn) { }
 
-        public TimerKING_LANGReturnPosSystem(BattleContext battleContext)
-        {
-            _battleContext = battleContext;
-            _battleManagerContext = Contexts.BattleManager(_battleContext.battleName.Value);
-            _timers = _battleContext.GetGroup(BattleMatcher.BattleUnitKING_LANGTimerReturnPos);
-        }
-
-        public void Execute()
-        {
-            if (_battleContext.isReadyToDeactivate)
-                return;
-
-            var dt = _battleManagerContext.btlMgrDeltaTime.Value;
-
-            foreach (var e in _timers.GetEntities())
-            {
-                if (e.battleUnitKING_LANGTimerReturnPos.Time <= 0f)
-                    continue;
-
-                e.ReplaceBattleUnitKING_LANGTimerReturnPos(e.battleUnitKING_LANGTimerReturnPos.Time - dt, e.battleUnitKING_LANGTimerReturnPos.Pos);
-            }
-        }
+        protected override float Left(BattleEntity e) => e.battleUnitKING_LANGTimerSkillReturn.Time;
+        protected override void CountDown(BattleEntity e, float left) => e.ReplaceBattleUnitKING_LANGTimerSkillReturn(left, e.battleUnitKING_LANGTimerSkillReturn.ReturnPos);
     }
 
     /// <summary>
-    /// Counts down the delay before KING_LANG's skill is over by the battle's frame time. Values at zero or below are left as they are
-    /// for the systems that react to them.
+    /// Counts down the delay before KING_LANG is back in place.
     /// </summary>
-    public class TimerKING_LANGSkillFinishedSystem : IExecuteSystem
+    public class TimerKING_LANGReturnPosSystem : TimerCountdownSystem
     {
-        readonly BattleContext _battleContext;
-        readonly BattleManagerContext _battleManagerContext;
-        readonly IGroup<BattleEntity> _timers;
+        public TimerKING_LANGReturnPosSystem(BattleContext battleContext) : base(battleContext, BattleMatcher.BattleUnitKING_LANGTimerReturnPos) { }
 
-        public TimerKING_LANGSkillFinishedSystem(BattleContext battleContext)
-        {
-            _battleContext = battleContext;
-            _battleManagerContext = Contexts.BattleManager(_battleContext.battleName.Value);
-            _timers = _battleContext.GetGroup(BattleMatcher.BattleUnitKING_LANGTimerSkillFinished);
-        }
-
-        public void Execute()
-        {
-            if (_battleContext.isReadyToDeactivate)
-                return;
-
-            var dt = _battleManagerContext.btlMgrDeltaTime.Value;
-
-            foreach (var e in _timers.GetEntities())
-            {
-                if (e.battleUnitKING_LANGTimerSkillFinished.Value <= 0f)
-                    continue;
-
-                e.ReplaceBattleUnitKING_LANGTimerSkillFinished(e.battleUnitKING_LANGTimerSkillFinished.Value - dt);
-            }
-        }
+        protected override float Left(BattleEntity e) => e.battleUnitKING_LANGTimerReturnPos.Time;
+        protected override void CountDown(BattleEntity e, float left) => e.ReplaceBattleUnitKING_LANGTimerReturnPos(left, e.battleUnitKING_LANGTimerReturnPos.Pos);
     }
 
     /// <summary>
-    /// Counts down the delay before NKAHO's skill starts by the battle's frame time. Values at zero or below are left as they are
-    /// for the systems that react to them.
+    /// Counts down the delay before KING_LANG's skill is over.
     /// </summary>
-    public class TimerNKAHOSkillStartSystem : IExecuteSystem
+    public class TimerKING_LANGSkillFinishedSystem : TimerCountdownSystem
     {
-        readonly BattleContext _battleContext;
-        readonly BattleManagerContext _battleManagerContext;
-        readonly IGroup<BattleEntity> _timers;
+        public TimerKING_LANGSkillFinishedSystem(BattleContext battleContext) : base(battleContext, BattleMatcher.BattleUnitKING_LANGTimerSkillFinished) { }
 
-        public TimerNKAHOSkillStartSystem(BattleContext battleContext)
-        {
-            _battleContext = battleContext;
-            _battleManagerContext = Contexts.BattleManager(_battleContext.battleName.Value);
-            _timers = _battleContext.GetGroup(BattleMatcher.BattleUnitNKAHOTimerSkillStart);
-        }
-
-        public void Execute()
-        {
-            if (_battleContext.isReadyToDeactivate)
-                return;
-
-            var dt = _battleManagerContext.btlMgrDeltaTime.Value;
-
-            foreach (var e in _timers.GetEntities())
-            {
-                if (e.battleUnitNKAHOTimerSkillStart.Value <= 0f)
-                    continue;
-
-                e.ReplaceBattleUnitNKAHOTimerSkillStart(e.battleUnitNKAHOTimerSkillStart.Value - dt);
-            }
-        }
+        protected override float Left(BattleEntity e) => e.battleUnitKING_LANGTimerSkillFinished.Value;
+        protected override void CountDown(BattleEntity e, float left) => e.ReplaceBattleUnitKING_LANGTimerSkillFinished(left);
     }
 
+    /// <summary>
+    /// Counts down the delay before NKAHO's skill starts.
+    /// </summary>
+    public class TimerNKAHOSkillStartSystem : TimerCountdownSystem
+    {
+        public TimerNKAHOSkillStartSystem(BattleContext battleContext) : base(battleContext, BattleMatcher.BattleUnitNKAHOTimerSkillStart) { }
+
+        protected override float Left(BattleEntity e) => e.battleUnitNKAHOTimerSkillStart.Value;
+        protected override void CountDown(BattleEntity e, float left) => e.ReplaceBattleUnitNKAHOTimerSkillStart(left);
+    }
 }

@@ -50,7 +50,8 @@ namespace GameServer
             _listener.Prefixes.Add(BaseUrl);
         }
 
-        static int FreePort()
+        /// <summary>A port on 127.0.0.1 that nothing listens on now.</summary>
+        public static int FreePort()
         {
             var l = new TcpListener(IPAddress.Loopback, 0);
             l.Start();

@@ -203,18 +203,13 @@ public class FieldBattleTests : IDisposable, IWorldAnyBattleStatusChangedEventLi
     static Meta.UnityGameDataService GameData()
     {
         if (Data != null) return Data;
-        var dir = Path.Combine(HostRun.FindUp("tests"), "Game.Tests", "data");
-        var cli = JsonNode.Parse(File.ReadAllText(Path.Combine(dir, "start", "gd", "cli", "gd1.json")));
-        var mine = JsonNode.Parse(File.ReadAllText(Path.Combine(dir, "field", "gd.json")))["fileObjs"].AsArray().ToDictionary(f => (string)f["name"], f => (string)f["jsonstr"]);
-        foreach (var f in cli["fileObjs"].AsArray())
-            if (mine.Remove((string)f["name"], out var rows)) f["jsonstr"] = rows;
-        foreach (var rest in mine) cli["fileObjs"].AsArray().Add(new JsonObject { ["name"] = rest.Key, ["jsonstr"] = rest.Value });
+        var cli = TestRun.StartGameDataWith(Path.Combine("field", "gd.json"));
 
         var c = Contexts.sharedInstance;
         var parent = new GameObject("EntitasSystem").AddComponent<GameDataSetupTests.Parent>();
         var service = new Meta.UnityGameDataService(true, parent);
         c.start.ReplaceStartGDDownloadState(global::Start.GDDownloadState.Init);
-        service.SetupGameData(cli.ToJsonString(), "{\"fileObjs\":[]}", JsonUtility.FromJson<GameData.TextData>("{\"Text\":[]}"), "field1", "en", (i, n) => { });
+        service.SetupGameData(cli, "{\"fileObjs\":[]}", JsonUtility.FromJson<GameData.TextData>("{\"Text\":[]}"), "field1", "en", (i, n) => { });
         Assert.True(TestSession.Frames(() => c.start.startGDDownloadState.Value == global::Start.GDDownloadState.Succeed), "the game data was not built");
         UnityEngine.Object.Destroy(parent.gameObject);
         c.meta.ReplaceMetaGameDataService(service);

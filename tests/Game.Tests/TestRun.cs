@@ -2,25 +2,15 @@ using System;
 using System.IO;
 using System.Linq;
 using System.Net;
-using System.Net.Sockets;
 using System.Threading;
 
 /// <summary>The engine stand-in keeps the first StreamingAssets folder it finds, so the run's config (pointing at one
 /// port on 127.0.0.1) is written once, and every server a test starts listens on that port.</summary>
 static class TestRun
 {
-    public static readonly int Port = FreePort();
+    public static readonly int Port = GameServer.GameServerStandIn.FreePort();
 
     static readonly object Once = Setup();
-
-    static int FreePort()
-    {
-        var l = new TcpListener(IPAddress.Loopback, 0);
-        l.Start();
-        var p = ((IPEndPoint)l.LocalEndpoint).Port;
-        l.Stop();
-        return p;
-    }
 
     static object Setup()
     {

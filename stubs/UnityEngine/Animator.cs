@@ -1,5 +1,6 @@
 // Stand-in for the Unity engine (UnityEngine.Animator and friends): keeps parameter values and the state played;
-// nothing is animated. Triggers stay set until ResetTrigger.
+// nothing is animated. Triggers stay set until ResetTrigger. The clips' animation events (asset data) come from the
+// host (Animator.ClipEvents) and are sent to the Animator's GameObject as the clip's time passes.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -90,6 +91,35 @@ namespace UnityEngine
         readonly Dictionary<int, AnimatorStateInfo> m_states = new Dictionary<int, AnimatorStateInfo>();
         RuntimeAnimatorController m_controller;
 
+        /// <summary>Host hook: the animation events of what an Animator plays, as the clips hold them: (animator, what it
+        /// plays: "" for its default state when enabled, else the trigger set or the state played) → (seconds into the
+        /// clip, function) pairs, or null. Each function is sent to the Animator's GameObject when its time comes.</summary>
+        public static Func<Animator, string, (float time, string function)[]> ClipEvents;
+        static readonly List<(Animator animator, float at, string function)> s_events = new List<(Animator, float, string)>();
+
+        void Schedule(string what)
+        {
+            var events = ClipEvents?.Invoke(this, what);
+            if (events == null) return;
+            s_events.RemoveAll(e => e.animator == this);
+            foreach (var (time, function) in events) s_events.Add((this, Time.time + time / Math.Max(speed, 1e-3f), function));
+        }
+
+        internal override void SendEnable() => Schedule("");
+
+        /// <summary>Sends the animation events that are due (the frame loop calls it after Update). An Animator that is
+        /// gone or inactive plays nothing: its events are dropped.</summary>
+        internal static void FireDue()
+        {
+            foreach (var e in s_events.ToArray())
+            {
+                if (!Object.IsNull(e.animator) && e.at > Time.time) continue;
+                s_events.Remove(e);
+                if (!Object.IsNull(e.animator) && e.animator.isActiveAndEnabled)
+                    e.animator.gameObject.SendMessage(e.function, null, SendMessageOptions.DontRequireReceiver);
+            }
+        }
+
         public static int StringToHash(string name)
         {
             // stable hash of the name (same name, same hash)
@@ -135,7 +165,7 @@ namespace UnityEngine
         }
         T Get<T>(int hash, T def) => m_values.TryGetValue(hash, out var v) && v is T t ? t : def;
 
-        public void SetTrigger(string name) => Set(StringToHash(name), name, AnimatorControllerParameterType.Trigger, true);
+        public void SetTrigger(string name) { Set(StringToHash(name), name, AnimatorControllerParameterType.Trigger, true); Schedule(name); }
         public void SetTrigger(int id) => Set(id, null, AnimatorControllerParameterType.Trigger, true);
         public void ResetTrigger(string name) => Set(StringToHash(name), name, AnimatorControllerParameterType.Trigger, false);
         public void ResetTrigger(int id) => Set(id, null, AnimatorControllerParameterType.Trigger, false);
@@ -161,6 +191,7 @@ namespace UnityEngine
         public void Play(string stateName, int layer, float normalizedTime)
         {
             var h = StringToHash(stateName);
+            Schedule(stateName);
             m_states[Math.Max(0, layer)] = new AnimatorStateInfo { m_hash = h, m_name = stateName, m_length = 1f, m_time = float.IsNegativeInfinity(normalizedTime) ? 0 : normalizedTime };
         }
         public void Play(int stateNameHash, int layer = -1, float normalizedTime = 0f) =>

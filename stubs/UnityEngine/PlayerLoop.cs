@@ -159,6 +159,7 @@ namespace UnityEngine
             Time.inFixedTimeStep = false;
             foreach (var mb in Live()) if (mb.m_started) Messages.Call(mb, "Update");
             RunInvokes();
+            Animator.FireDue();
             StepCoroutines(Coroutine.Phase.Update);
             foreach (var mb in Live()) if (mb.m_started) Messages.Call(mb, "LateUpdate");
             RunStarts();  // behaviours added this frame get Start before the next frame's Update

@@ -59,6 +59,7 @@ public class AssetDownloadTests : IDisposable
     /// until the launch moves on or the download failed.</summary>
     ABState Download(string host)
     {
+        TestRun.Stop();
         using var server = new GameServer.GameServerStandIn(host, TestRun.Port).Start();
         _c.start.ReplaceStartLaunchState(LaunchState.ABenchmarkDetectingWaiting);
         _c.start.ReplaceStartABDownloadState(ABState.Prepare);

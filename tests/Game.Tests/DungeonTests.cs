@@ -78,7 +78,7 @@ public class DungeonTests : IDisposable, IBtlMgrEventAnyIdleBattleTeardownedList
             .Concat(c.battles.Values.SelectMany(b => b.GetEntities())).Concat(c.battleManagers.Values.SelectMany(b => b.GetEntities()));
     }
 
-    /// <summary>The start run's game-data tables (data/start/gd) with the rows of data/dungeons/gd.json in place of theirs,
+    /// <summary>The start run's game-data tables (stubs/GameServer/data/start/gd) with the rows of data/dungeons/gd.json in place of theirs,
     /// built once by UnityGameDataService and set up by SetupCache, as StartInitSystem does after the GD download.</summary>
     static Meta.UnityGameDataService GameData()
     {

@@ -198,7 +198,7 @@ public class FieldBattleTests : IDisposable, IWorldAnyBattleStatusChangedEventLi
         return go;
     }
 
-    /// <summary>The start run's game-data tables (data/start/gd) with the rows of data/field/gd.json in place of theirs.</summary>
+    /// <summary>The start run's game-data tables (stubs/GameServer/data/start/gd) with the rows of data/field/gd.json in place of theirs.</summary>
     static Meta.UnityGameDataService GameData()
     {
         if (Data != null) return Data;

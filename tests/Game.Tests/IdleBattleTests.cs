@@ -6,7 +6,7 @@ using GameEnums;
 using UnityEngine;
 using Xunit;
 
-// J9: the idle field battle of the lobby, through the host's frame loop against the server stand-in (data/start):
+// J9: the idle field battle of the lobby, through the host's frame loop against the server stand-in (stubs/GameServer/data/start):
 // the tutorial starter switches "IdleBattle" on, its Ready step builds wave 1 of the player's zone (2), the spawners
 // bring in the player's Default party (HERO1) and the zone's monsters (MON1), the battle systems fight it out, and
 // the wave ends in victory when the last of the wave's monsters falls.
@@ -16,8 +16,9 @@ public class IdleBattleTests
     [Fact]
     public void IdleBattleFightsWaveOneOfThePlayersZone()
     {
+        TestRun.Stop();
         TestRun.FreshStart();
-        var data = Path.Combine(HostRun.FindUp("tests"), "Game.Tests", "data", "start");
+        var data = HostRun.StartData;
         using var server = HostRun.Start(data, TestRun.Port);
         try
         {

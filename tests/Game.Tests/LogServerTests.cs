@@ -52,7 +52,8 @@ public class LogServerTests
     [Fact]
     public void GameLogsGoToTheLogServerAsOneBatchAndOneTimeLogsOnce()
     {
-        var data = Path.Combine(HostRun.FindUp("tests"), "Game.Tests", "data", "start");
+        var data = HostRun.StartData;
+        TestRun.Stop();
         using var server = new GameServer.GameServerStandIn(data, TestRun.Port).Start();
         var log = NewLogServer();
         Contexts.sharedInstance.start.ReplaceStartBackendService(null, log, null);

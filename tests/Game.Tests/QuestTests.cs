@@ -144,7 +144,7 @@ public class QuestTests : IDisposable
     static string GameDataFiles(string data)
     {
         var mine = JsonNode.Parse(File.ReadAllText(Path.Combine(data, "gd", "cli.json")))["fileObjs"].AsArray();
-        var all = JsonNode.Parse(File.ReadAllText(Path.Combine(data, "..", "start", "gd", "cli", "gd1.json")));
+        var all = JsonNode.Parse(File.ReadAllText(Path.Combine(HostRun.StartData, "gd", "cli", "gd1.json")));
         var files = all["fileObjs"].AsArray();
         foreach (var f in mine)
         {

@@ -21,26 +21,7 @@ public class StartFlowTests
     [Fact]
     public void LaunchReachesTheLobby()
     {
-        TestRun.FreshStart();
-        var data = Path.Combine(HostRun.FindUp("tests"), "Game.Tests", "data", "start");
-        using var server = HostRun.Start(data, TestRun.Port); // the engine stand-in keeps the first StreamingAssets folder: the run's one port
-        try { Launch(server); }
-        finally
-        {
-            // the game quits: its objects go, and the next test starts as on a new install
-            HostLoop.Shutdown();
-            foreach (var go in UnityEngine.Object.FindObjectsOfType<GameObject>()) if (go.transform.parent == null) UnityEngine.Object.DestroyImmediate(go);
-            TestRun.FreshStart();
-        }
-    }
-
-    static void Launch(GameServer.GameServerStandIn server)
-    {
-        HostRun.RunFrames(5); // EntitasSystem.Start sets the first launch state
-        TestRun.FramesUntil(() => LaunchState >= Start.LaunchState.MainMenuViewReady, TimeSpan.FromMinutes(2));
-        Assert.True(LaunchState >= Start.LaunchState.MainMenuViewReady, "LaunchState stopped at " + LaunchState);
-        HostRun.RunFrames(10);
-
+        var server = TestRun.Lobby();
         // account, server list, title touch, login, and the world's first queries reached the stand-in
         foreach (var call in new[] { "ff/account/create", "ff/account/access", "ff/player/create", "ff/login/serverInfo", "ff/login/saveServer", "ff/player/login", "ff/friend/queryFriends" })
             Assert.Contains(server.Requests, r => r.EndsWith(call));

@@ -38,12 +38,66 @@ static class TestRun
             t.GetField("_created", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).SetValue(null, false);
     }
 
-    /// <summary>The start run's game-data file (data/start/gd/cli/gd1.json) with the tables of a test's own file
+    static GameServer.GameServerStandIn _run;
+    static string _runData;
+
+    /// <summary>The program started as the README's start does (HostRun.Start on the server stand-in's data folder,
+    /// stubs/GameServer/data/start unless another is named) and run to its lobby (MainMenuViewReady). The tests that act
+    /// from the same start share one run; a test that needs a start of its own calls Stop first.</summary>
+    public static GameServer.GameServerStandIn Lobby(string data = null)
+    {
+        data ??= HostRun.StartData;
+        if (_run != null && _runData == data) return _run;
+        Stop();
+        FreshStart();
+        _run = HostRun.Start(data, Port);
+        _runData = data;
+        HostRun.RunFrames(5); // EntitasSystem.Start sets the first launch state
+        var start = Contexts.sharedInstance.start;
+        FramesUntil(() => start.hasStartLaunchState && start.startLaunchState.Value >= global::Start.LaunchState.MainMenuViewReady, TimeSpan.FromMinutes(2));
+        Xunit.Assert.True(start.hasStartLaunchState && start.startLaunchState.Value >= global::Start.LaunchState.MainMenuViewReady,
+            "LaunchState stopped at " + (start.hasStartLaunchState ? start.startLaunchState.Value.ToString() : "-"));
+        HostRun.RunFrames(10);
+        return _run;
+    }
+
+    static readonly System.Collections.Concurrent.ConcurrentQueue<string> s_log = Listen();
+
+    static System.Collections.Concurrent.ConcurrentQueue<string> Listen()
+    {
+        var q = new System.Collections.Concurrent.ConcurrentQueue<string>();
+        UnityEngine.Application.logMessageReceived += (text, stack, type) =>
+        {
+            if (type == UnityEngine.LogType.Exception || type == UnityEngine.LogType.Error) q.Enqueue(type + ": " + text + "\n" + stack);
+        };
+        return q;
+    }
+
+    /// <summary>The exceptions and errors the program has logged since the last call (a test reads them after acting).</summary>
+    public static string[] Errors()
+    {
+        var l = new System.Collections.Generic.List<string>();
+        while (s_log.TryDequeue(out var e)) l.Add(e);
+        return l.ToArray();
+    }
+
+    /// <summary>Ends the shared run, if one is up: the game quits, its objects go, and the next start is as on a new install.</summary>
+    public static void Stop()
+    {
+        if (_run == null) return;
+        UnityEngine.HostLoop.Shutdown();
+        foreach (var go in UnityEngine.Object.FindObjectsOfType<UnityEngine.GameObject>()) if (go.transform.parent == null) UnityEngine.Object.DestroyImmediate(go);
+        FreshStart();
+        _run.Dispose();
+        _run = null;
+    }
+
+    /// <summary>The start run's game-data file (stubs/GameServer/data/start/gd/cli/gd1.json) with the tables of a test's own file
     /// (tests/Game.Tests/data/{relPath}, "fileObjs") in place of those of the same names, or added.</summary>
     public static string StartGameDataWith(string relPath)
     {
         var dir = Path.Combine(HostRun.FindUp("tests"), "Game.Tests", "data");
-        var start = System.Text.Json.Nodes.JsonNode.Parse(File.ReadAllText(Path.Combine(dir, "start", "gd", "cli", "gd1.json")));
+        var start = System.Text.Json.Nodes.JsonNode.Parse(File.ReadAllText(Path.Combine(HostRun.StartData, "gd", "cli", "gd1.json")));
         var mine = System.Text.Json.Nodes.JsonNode.Parse(File.ReadAllText(Path.Combine(dir, relPath)));
         var files = start["fileObjs"].AsArray();
         foreach (var f in mine["fileObjs"].AsArray().ToList())
@@ -73,6 +127,7 @@ static class TestRun
 
         public Responder(Action<HttpListenerResponse> answer)
         {
+            Stop();
             _listener.Prefixes.Add($"http://127.0.0.1:{Port}/");
             _listener.Start();
             new Thread(() =>

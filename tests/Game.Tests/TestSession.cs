@@ -18,6 +18,7 @@ public sealed class TestSession : IDisposable
     /// does, and a session opened as LoginSystem opens it after player/login.</summary>
     public TestSession(string dataName = "session")
     {
+        TestRun.Stop(); // the shared run's server holds the run's port
         TestRun.Ready();
         var data = Path.Combine(HostRun.FindUp("tests"), "Game.Tests", "data", dataName);
         Server = new GameServer.GameServerStandIn(data, TestRun.Port).Start();

@@ -84,7 +84,7 @@ public class UpkeepTests : IDisposable
     static readonly Lazy<(Meta.LocalConfigService Config, Meta.TextService Text, Meta.ITimeService Time, Meta.GameDataService GameData)> Meta = new(() =>
     {
         var data = Path.Combine(HostRun.FindUp("tests"), "Game.Tests", "data");
-        var cli = (JsonObject)JsonNode.Parse(File.ReadAllText(Path.Combine(data, "start", "gd", "cli", "gd1.json")));
+        var cli = (JsonObject)JsonNode.Parse(File.ReadAllText(Path.Combine(HostRun.StartData, "gd", "cli", "gd1.json")));
         var rows = (JsonObject)JsonNode.Parse(File.ReadAllText(Path.Combine(data, "upkeep", "gd", "rows.json")));
         foreach (var f in cli["fileObjs"].AsArray())
             if (rows[(string)f["name"]] is JsonArray r)

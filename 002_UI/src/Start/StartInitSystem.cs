@@ -92,7 +92,11 @@ namespace Start
                     if (_startContext.startABDownloadState.Value == ABDownloadState.Prepare)
                         DownloadAssets();
                     else if (_startContext.startABDownloadState.Value == ABDownloadState.ABSuccess)
+                    {
+                        // The bundles are in: the persistent overlay makes its system popup and toast from "ui_new".
+                        GlobalUI.Instance.Initialize();
                         _startContext.ReplaceStartLaunchState(LaunchState.ASSBDLoaded);
+                    }
                     break;
                 case LaunchState.ASSBDLoaded:
                 case LaunchState.InTitle:

@@ -16,6 +16,8 @@ namespace UnityEngine
     {
         /// <summary>Host hook: (asset path, wanted type) → asset, or null to let the default placeholder be made.</summary>
         public static Func<string, Type, Object> CustomLoader;
+        /// <summary>Host hook: each project component a placeholder is given, once its blank fields are filled.</summary>
+        public static Action<Component> Filled;
         /// <summary>Names of the assemblies holding the project's own classes (Unity-serialized fields only; placeholder classes).</summary>
         public static readonly HashSet<string> ProjectAssemblies = new HashSet<string> { "Game" };
 
@@ -182,6 +184,7 @@ namespace UnityEngine
                 f.SetValue(c, comp);
                 if (ObjectCloner.IsProjectType(concrete)) FillBlanks(comp, child, depth + 1);
             }
+            Filled?.Invoke(c);
         }
     }
 }

@@ -4,6 +4,7 @@
 //   "_/join:<channel>"         -> "_/join-ack:<channel>"  (after login; the connection is joined to the channel)
 //   "<channel>/chat:{msg}"     -> "<channel>/chat:{guid,userID,msg,date}" to every connection joined to the channel,
 //                                 the sender too: the client shows its own line only when it comes back.
+// Say(channel, userId, msg) sends another player's message the same way.
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
@@ -117,20 +118,27 @@ namespace GameServer
                     Send(conn, "_/join-ack:" + message);
                     break;
                 case "chat":
-                    Conn[] to;
-                    var chat = JsonNode.Parse(message).AsObject();
-                    lock (_lock)
-                    {
-                        if (!conn.Channels.Contains(channel)) return;
-                        chat["guid"] = Guid.NewGuid().ToString("N");
-                        chat["userID"] = conn.UserId;
-                        chat["date"] = DateTime.UtcNow.ToString("o");
-                        to = _conns.Where(c => c.Channels.Contains(channel)).ToArray();
-                    }
-                    var relay = channel + "/chat:" + chat.ToJsonString();
-                    foreach (var c in to) Send(c, relay);
+                    lock (_lock) if (!conn.Channels.Contains(channel)) return;
+                    Relay(channel, conn.UserId, JsonNode.Parse(message).AsObject());
                     break;
             }
+        }
+
+        /// <summary>Another player's message (one not connected here): to everyone joined to the channel.</summary>
+        public void Say(string channel, string userId, string msg) => Relay(channel, userId, new JsonObject { ["msg"] = msg });
+
+        void Relay(string channel, string userId, JsonObject chat)
+        {
+            Conn[] to;
+            lock (_lock)
+            {
+                chat["guid"] = Guid.NewGuid().ToString("N");
+                chat["userID"] = userId;
+                chat["date"] = DateTime.UtcNow.ToString("o");
+                to = _conns.Where(c => c.Channels.Contains(channel)).ToArray();
+            }
+            var relay = channel + "/chat:" + chat.ToJsonString();
+            foreach (var c in to) Send(c, relay);
         }
 
         void Send(Conn conn, string frame)

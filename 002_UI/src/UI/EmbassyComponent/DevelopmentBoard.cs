@@ -202,6 +202,33 @@ namespace UI.EmbassyComponent
         }
 
         /// <summary>
+        /// The level-up button: with the next level's points reached, asks for the next level; the answer's growth
+        /// goes to the region's entity and RegionLevelUpEvent tells the boards (one request at a time).
+        /// </summary>
+        public void OnClickLevelUpButton()
+        {
+            var growth = Contexts.World.GetEmbassyRegionEntity(_region).worldEmbassyRegionGrowth;
+            if (_isPendingResponse || growth.Level >= GetMaxLevel() || GetRequirePoint(growth.Level + 1) > growth.Point)
+                return;
+
+            _isPendingResponse = true;
+            UIOpener.OpenLoadingUI("embassy/regionLevelUp");
+            var param = new FF.Param.EmbassyRegionLevelUp() { regionID = _region.ToString(), nextLevel = growth.Level + 1 };
+            Contexts.Start.Server.CallSeqNoAPI("embassy/regionLevelUp", param, l3FuncRes =>
+            {
+                _isPendingResponse = false;
+                UIOpener.CloseLoadingUI("embassy/regionLevelUp");
+                var res = FuncHelper.FuncResFromL3Res<EmbassyRegionLevelUp>(l3FuncRes);
+                if (!res.IsOK)
+                    return;
+                Contexts.World.ApplyChanges(res);
+                Contexts.World.GetEmbassyRegionEntity(res.regionUpdated.regionID)
+                    .ReplaceWorldEmbassyRegionGrowth(res.regionUpdated.point, res.regionUpdated.level);
+                RegionLevelUpEvent(this, new RegionLevelUpEventArgs(res.regionUpdated.level));
+            });
+        }
+
+        /// <summary>
         /// 響應升級事件
         /// </summary>
         private void OnLevelUpEvent(object sender, EventArgs args)

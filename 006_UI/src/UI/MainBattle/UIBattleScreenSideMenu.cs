@@ -192,7 +192,7 @@ namespace UI.MainBattle
 			Controllers.SDKHelper.Instance.LogEvent(LOG_EVENT_CATEGORY_ID, LOG_EVENT_ITEM_ID, true);
 		}
 
-		private void OpenEventEntryPopup()
+		public void OpenEventEntryPopup()
 		{
 			if (!s_kUnlockHelper.IsUnlockedContent(UnlockContentsType.EVENT))
 				return;

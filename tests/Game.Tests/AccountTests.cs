@@ -160,8 +160,9 @@ public class AccountTests
         start.ReplaceStartLocationQueryState(Start.LocationQueryState.Success, "JP");
         start.ReplaceStartLaunchState(Start.LaunchState.ASSBDLoaded);
         var init = new Start.StartInitSystem(Contexts.sharedInstance);
+        var before = s.Server.Calls.Count(c => c.Cmd == "account/create"); // the session's own account
         init.Execute();
-        Assert.True(TestSession.Frames(() => s.Server.Calls.Any(c => c.Cmd == "account/create")), "account/create was not sent");
+        Assert.True(TestSession.Frames(() => s.Server.Calls.Count(c => c.Cmd == "account/create") > before), "account/create was not sent");
         var sent = System.Text.Json.Nodes.JsonNode.Parse(s.Server.Calls.Last(c => c.Cmd == "account/create").PrmFunc);
         Assert.Equal("mailkey-1", (string)sent["gdprAuthKey"]);
         Assert.Equal((true, true, false, true), ((bool)sent["agrees"]["service"], (bool)sent["agrees"]["policy"], (bool)sent["agrees"]["push"], (bool)sent["agrees"]["pushnight"]));

@@ -112,7 +112,8 @@ namespace UnityEngine
         }
         internal void DetachFromParent()
         {
-            if (m_parent != null) { m_parent.m_children.Remove(this); m_parent = null; }
+            // a parent being destroyed (its OnDestroy taking back what it lent) still lets the child go
+            if (!ReferenceEquals(m_parent, null)) { m_parent.m_children.Remove(this); m_parent = null; }
         }
         public void DetachChildren() { foreach (var c in m_children.ToArray()) c.SetParent(null, true); }
         public bool IsChildOf(Transform parent) { for (var t = this; t != null; t = t.m_parent) if (t == parent) return true; return false; }

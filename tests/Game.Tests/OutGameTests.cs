@@ -361,24 +361,6 @@ public class OutGameTests : OutGameFixture
         Assert.False(_loading.IsOpenedLoadingUIExists("unit/disassemV2"));
     }
 
-    // J27: the region-point popup's receive: embassy/updateRegionPoints, the regions grow as answered, and the
-    // popup's opener hears of it
-    [Fact]
-    public void J27_ReceivingRegionPointsGrowsTheRegions()
-    {
-        var popup = Popup<UI.ReceiveRegionPointPopup>();
-        bool received = false;
-        popup.RegionPointReceivedEvent += (s, a) => received = true;
-
-        Click(popup, "ReceiveRegionPoint");
-
-        Assert.True(_loading.IsOpenedLoadingUIExists("embassy/updateRegionPoints"));
-        Assert.True(TestSession.Frames(() => received), "embassy/updateRegionPoints was not answered");
-        var growth = W.GetEmbassyRegionEntity(GameEnums.Region.ROYAL).worldEmbassyRegionGrowth;
-        Assert.Equal((30, 2), (growth.Point, growth.Level));
-        Assert.False(_loading.IsOpenedLoadingUIExists("embassy/updateRegionPoints"));
-    }
-
     // J28: the office dispatches a unit: office/beginSearch, and the search slot takes the answer's state
     [Fact]
     public void J28_BeginningASearchFillsItsSlot()

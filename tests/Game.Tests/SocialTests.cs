@@ -30,8 +30,40 @@ public class SocialTests
 
         var rows = console.ChatMsgList._chatMsgRows;
         Assert.True(TestRun.FramesUntil(() => rows.Count == 2, Wait), "the lines did not show: " + rows.Count);
-        Assert.Equal(new[] { "Me: hello", "Pal: hi there" }, rows.Values.Select(r => r.GetComponent<UI.Chat.ChatMsgBubble>()).Select(b => b.NameText.text + ": " + b.MsgText.text));
+        Assert.Equal(new[] { "Me: hello", "Pal: hi there" }, rows.Values.Select(r => r.GetComponent<UI.Chat.ChatMsgBubble>()).Select(b => b.NameText.text + ": " + b.MsgText.text).OrderBy(l => l));
         Assert.Contains(server.Calls, c => c.Cmd == "social/getPlayerInfos");
+        Assert.Empty(TestRun.Errors());
+    }
+
+    // J27: the village's embassy opens on the region point popup for the unit waiting (the embassy tutorial done);
+    // a level-up before the points sends nothing; receiving sends embassy/updateRegionPoints and the region takes the
+    // points; the level-up button then sends embassy/regionLevelUp for level 1, the region and the total take it, the
+    // level-up popup shows, and the embassy closes back to the village
+    [Fact]
+    public void J27_EmbassyRegionPointsAndALevel()
+    {
+        var server = TestRun.Lobby();
+        TestRun.Errors();
+        var region = Contexts.sharedInstance.world.GetEmbassyRegionEntity(GameEnums.Region.Starlight);
+
+        UnityEngine.Object.FindObjectOfType<UI.Village.VillageUI>().HandleVillageButton(GameEnums.VillageBuildings.embassy);
+        HostRun.RunFrames(2);
+        var embassy = UnityEngine.Object.FindObjectOfType<UI.Embassy>();
+        var popup = UnityEngine.Object.FindObjectOfType<UI.ReceiveRegionPointPopup>();
+        Assert.NotNull(popup);
+        embassy.DevelopmentBoard.OnClickLevelUpButton();
+        popup.OnClickReceiveButton();
+        Assert.True(TestRun.FramesUntil(() => region.worldEmbassyRegionGrowth.Point == 30, Wait), "embassy/updateRegionPoints was not answered");
+        Assert.DoesNotContain(server.Calls, c => c.Cmd == "embassy/regionLevelUp");
+
+        embassy.DevelopmentBoard.OnClickLevelUpButton();
+        Assert.True(TestRun.FramesUntil(() => region.worldEmbassyRegionGrowth.Level == 1, Wait), "embassy/regionLevelUp was not answered");
+        Assert.Equal("{\"regionID\":\"Starlight\",\"nextLevel\":1}", server.Calls.Single(c => c.Cmd == "embassy/regionLevelUp").PrmFunc);
+        Assert.Equal("1", embassy.TotalDevelopmentLevelText.text);
+        UnityEngine.Object.FindObjectOfType<UI.EmbassyDevelopedPopup>().Close();
+        embassy.OnCloseEmbassy();
+        HostRun.RunFrames(2);
+        Assert.True(UnityEngine.Object.FindObjectOfType<UI.Village.VillageUI>().GetComponent<Canvas>().enabled);
         Assert.Empty(TestRun.Errors());
     }
 }

@@ -1,7 +1,7 @@
 // Stand-in for the game's server, its data host and log server (not rebuilt): a plain HTTP server on 127.0.0.1.
 // POST /ff/{ctrl}/{func}: the API, answered in the envelope the client decodes (L1CmdResMin/L2ApiResMin/L3FuncResMin).
 // The run's input is the data folder: {ctrl}/{func}.json gives the funcRes body of a call; the stand-in computes what
-// it must (accounts and players it created, session keys, sequence numbers, time); planRes.json, when given, is the
+// it must (accounts and players it created, session keys, sequence numbers, time; a day written "today"); planRes.json, when given, is the
 // plan sent with every answer (its operas zlib-packed in base64); newsTicker.json goes to a client that lacks it.
 // GET /gd/...: game-data files from {data}/gd; GET /ab/...: asset bundles from {data}/ab. POST /log/...: log posts,
 // kept in Logs.
@@ -155,7 +155,16 @@ namespace GameServer
         JsonObject FuncData(string cmd)
         {
             var f = DataFile(cmd + ".json");
-            return File.Exists(f) ? (JsonObject)JsonNode.Parse(File.ReadAllText(f)) : null;
+            return File.Exists(f) ? (JsonObject)Today(JsonNode.Parse(File.ReadAllText(f))) : null;
+        }
+
+        /// <summary>A day in the data written "today" is the server's day (days since the epoch: the day a slot was rolled).</summary>
+        JsonNode Today(JsonNode n)
+        {
+            if (n is JsonObject o) foreach (var k in new List<string>(((IDictionary<string, JsonNode>)o).Keys)) o[k] = Today(o[k]);
+            else if (n is JsonArray a) for (int i = 0; i < a.Count; i++) a[i] = Today(a[i]);
+            else if (n is JsonValue v && v.TryGetValue(out string t) && t == "today") return JsonValue.Create((int)Math.Floor((Now + ClockOffset) / 86400));
+            return n?.DeepClone();
         }
 
         JsonObject Envelope(JsonObject funcRes, Player seqPlayer, string aec = "OK")

@@ -361,24 +361,6 @@ public class OutGameTests : OutGameFixture
         Assert.False(_loading.IsOpenedLoadingUIExists("unit/disassemV2"));
     }
 
-    // J28: the office dispatches a unit: office/beginSearch, and the search slot takes the answer's state
-    [Fact]
-    public void J28_BeginningASearchFillsItsSlot()
-    {
-        FF.Res.OfficeBeginSearch got = null;
-
-        W.CallOfficeBeginSearch(12, new List<FF.Param.OfficeBeginSearch.Info> { new FF.Param.OfficeBeginSearch.Info { mainID = "OF1", unitGuids = new List<string> { "u1" } } },
-            r => got = r, fec => throw new Xunit.Sdk.XunitException(fec));
-
-        Assert.True(TestSession.Frames(() => got != null), "office/beginSearch was not answered");
-        var sent = Assert.Single(Sent("office/beginSearch"));
-        Assert.Equal(12, (int)sent["forGameDay"]);
-        Assert.Equal("u1", (string)sent["infos"][0]["unitGuids"][0]);
-        var slot = W.GetOfficeSearchSlot("OF1");
-        Assert.Equal((1, 5000d), (slot.state, slot.finishTime));
-        Assert.Equal(new[] { "u1" }, slot.unitGuids);
-    }
-
     // J28: the regional ranking's top orders: rank/queryTopOrders, one order entity per rank table of the answer
     [Fact]
     public void TheRankingsTopOrdersFillOneEntityPerTable()

@@ -66,4 +66,41 @@ public class SocialTests
         Assert.True(UnityEngine.Object.FindObjectOfType<UI.Village.VillageUI>().GetComponent<Canvas>().enabled);
         Assert.Empty(TestRun.Errors());
     }
+
+    // J28: the village's office, search tab: today's search row dispatches through its popup; without a unit the
+    // popup refuses (Office_SYS_String_14), with the first unit chosen it sends office/beginSearch for today; the
+    // finished search's reward button sends office/finishSearch, the gold comes and the reward popup shows
+    [Fact]
+    public void J28_OfficeSearchDispatchedAndFinished()
+    {
+        var server = TestRun.Lobby();
+        TestRun.Errors();
+        UnityEngine.Object.FindObjectOfType<UI.Village.VillageUI>().HandleVillageButton(GameEnums.VillageBuildings.office);
+        HostRun.RunFrames(2);
+        var office = UnityEngine.Object.FindObjectOfType<UI.Village.Office.VillageOffice>();
+        office.OnSearchTabToggleStateChanged(UI.BaseAnimationToggleComponents.ToggleState.Selected);
+        HostRun.RunFrames(2);
+        var row = UnityEngine.Object.FindObjectOfType<UI.Village.Office.SearchListRow>();
+        Assert.Equal(UI.Village.Office.ESearchAnimState.Dispatch, row.GetAnimationState());
+
+        row.OnClickDispatchButton();
+        var popup = UnityEngine.Object.FindObjectOfType<UI.Village.Office.SearchDispatchPopup>();
+        HostRun.RunFrames(2);
+        popup.OnClickDispatchButton();
+        Assert.Equal("Office_SYS_String_14", UIBattle.Instance.GetComponentInChildren<UI.ToastMessage>().Text.text.text);
+        popup.OnClickIcon(0);
+        popup.OnClickDispatchButton();
+        Assert.True(TestRun.FramesUntil(() => row.GetAnimationState() == UI.Village.Office.ESearchAnimState.Reward, Wait), "office/beginSearch was not answered");
+        var today = (int)(Contexts.sharedInstance.start.GameTime / 86400);
+        Assert.Equal("{\"forGameDay\":" + today + ",\"infos\":[{\"mainID\":\"SM1\",\"unitGuids\":[\"U1\"]}]}", server.Calls.Single(c => c.Cmd == "office/beginSearch").PrmFunc);
+
+        row.OnClickRewardButton();
+        Assert.True(TestRun.FramesUntil(() => UnityEngine.Object.FindObjectOfType<UI.CommonValuPopup>() != null, Wait), "office/finishSearch was not answered");
+        Assert.Equal("{\"mainIDs\":[\"SM1\"]}", server.Calls.Single(c => c.Cmd == "office/finishSearch").PrmFunc);
+        Assert.Equal(50, Contexts.sharedInstance.world.GetVaultCurrency(CrnType.gold));
+        UnityEngine.Object.FindObjectOfType<UI.CommonValuPopup>().Close();
+        office.OnClickBackButton();
+        HostRun.RunFrames(2);
+        Assert.Empty(TestRun.Errors());
+    }
 }

@@ -552,6 +552,9 @@ public partial class WorldContext
             l3FuncRes => {
                 var res = FENVOLIA.Backend.FuncHelper.FuncResFromL3Res<T_RES>(l3FuncRes);
                 if (res.IsOK) {
+                    // the relation as the action left it (requested, connected, ended)
+                    if (!string.IsNullOrEmpty(res.friend?.plGaUID1))
+                        UpdateFriendEntities(new System.Collections.Generic.List<FF.Res.Friend> { res.friend });
                     cbSuccess(res);
                 } else {
                     cbFailure(res.fec);

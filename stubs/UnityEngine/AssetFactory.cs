@@ -157,6 +157,7 @@ namespace UnityEngine
         static void FillBlanks(Component c, GameObject owner, int depth)
         {
             if (depth > 6) return;
+            var laid = owner.GetComponentsInChildren<Transform>(true).Where(x => x != owner.transform).ToList();
             foreach (var f in ObjectCloner.FieldsOf(c.GetType()))
             {
                 if (!ObjectCloner.IsProjectType(f.DeclaringType)) continue;
@@ -172,6 +173,8 @@ namespace UnityEngine
                     f.SetValue(c, ft == typeof(GameObject) ? (object)child0 : child0.transform);
                     continue;
                 }
+                // an object already under the owner (laid by the host before the class was added) named as the field, of its kind
+                if (laid.FirstOrDefault(x => x.name == f.Name) is Transform l && (ft == typeof(GameObject) ? l.gameObject : (Object)l.GetComponent(ft)) is Object have && !Object.IsNull(have)) { f.SetValue(c, have); continue; }
                 // a class that points at its own kind above it (a parent, a manager) gets that one
                 if (ft != typeof(GameObject) && ObjectCloner.IsProjectType(ft) && Ancestor(owner.transform, ft) is Component up) { f.SetValue(c, up); continue; }
                 var child = new GameObject(f.Name, owner.transform is RectTransform ? new[] { typeof(RectTransform) } : null);

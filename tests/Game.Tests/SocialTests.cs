@@ -103,4 +103,48 @@ public class SocialTests
         HostRun.RunFrames(2);
         Assert.Empty(TestRun.Errors());
     }
+
+    // J30: the side menu's friend button queries the friends and opens the friend menu: the recommended player's
+    // request (friend/sendFrReq) takes him off the recommendations, the received request's accept (friend/acceptFrReq)
+    // makes a friend who shows on the friends tab; his row opens his profile, whose unfriend, confirmed in the
+    // message box, sends friend/unfriend and empties the friends tab
+    [Fact]
+    public void J30_FriendRequestedAcceptedAndDeleted()
+    {
+        var server = TestRun.Lobby();
+        TestRun.Errors();
+        string Toast() => UIBattle.Instance.GetComponentInChildren<UI.ToastMessage>().Text.text.text;
+        UnityEngine.Object.FindObjectOfType<UI.MainBattle.UIBattleScreenSideMenu>().OnClickOpenFriendMenuButton();
+        Assert.True(TestRun.FramesUntil(() => UnityEngine.Object.FindObjectOfType<UI.FriendMenu>() != null, Wait), "friend/queryFriends was not answered");
+        var menu = UnityEngine.Object.FindObjectOfType<UI.FriendMenu>();
+        HostRun.RunFrames(2);
+
+        var recommended = UnityEngine.Object.FindObjectOfType<UI.FriendMenuComponents.ManageFriendTabComponents.RecommandFriendTab>().RecommandFriendListPanel.Rows;
+        Assert.Equal("Stranger", Assert.Single(recommended).NicknameText.text);
+        recommended[0].OnClickRequestButton();
+        Assert.True(TestRun.FramesUntil(() => recommended.Count == 0, Wait), "friend/sendFrReq was not answered");
+        Assert.Equal("TOASTMSG_FRIEND_ASK_SUCCESS", Toast());
+
+        var received = UnityEngine.Object.FindObjectOfType<UI.FriendMenuComponents.ManageFriendTabComponents.ReceivedRequestTab>().ReceivedRequestListPanel.Rows;
+        Assert.Equal("Pal", Assert.Single(received).NicknameText.text);
+        received[0].OnClickAcceptRequestButton();
+        Assert.True(TestRun.FramesUntil(() => received.Count == 0, Wait), "friend/acceptFrReq was not answered");
+        Assert.Equal("TOASTMSG_FRIEND_ADD_SUCCESS", Toast());
+
+        menu.OnManageFriendToggleStateChanged(UI.BaseAnimationToggleComponents.ToggleState.Selected);
+        menu.OnMyFriendToggleStateChanged(UI.BaseAnimationToggleComponents.ToggleState.Selected);
+        var friends = UnityEngine.Object.FindObjectOfType<UI.FriendMenuComponents.MyFriendTab>().MyFriendListPanel.Rows;
+        Assert.Single(friends).OnClickRow();
+        var profile = UnityEngine.Object.FindObjectOfType<UI.UserInfoPopup>();
+        Assert.Equal("Pal", profile.NicknameText.text);
+        profile.OnClickUnfriendButton();
+        UnityEngine.Object.FindObjectOfType<UI.MsgPopup>()._yesButtonPanel.GetComponentInChildren<UI.ButtonComponents.BaseButton>().onClick.Invoke();
+        Assert.True(TestRun.FramesUntil(() => friends.Count == 0, Wait), "friend/unfriend was not answered");
+        Assert.Equal("TOASTMSG_FRIEND_DELETE", Toast());
+        Assert.Equal(new[] { "friend/sendFrReq {\"frGaUID\":\"P3\",", "friend/acceptFrReq {\"frGaUID\":\"P2\",", "friend/unfriend {\"frGaUID\":\"P2\"," },
+            server.Calls.Where(c => c.Cmd != "friend/queryFriends" && c.Cmd.StartsWith("friend/")).Select(c => c.Cmd + " " + c.PrmFunc.Substring(0, c.PrmFunc.IndexOf(',') + 1)));
+        menu.OnAndroidBackButton();
+        HostRun.RunFrames(2);
+        Assert.Empty(TestRun.Errors());
+    }
 }

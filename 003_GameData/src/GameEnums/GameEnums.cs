@@ -518,14 +518,16 @@ namespace GameEnums
         Connected = 200,
 
         NULL_VAL = 9999,
-        Recommended = 10000,
-        Requested = 10001,
-        ReqSendExp = 10002,
-        ReqRecvExp = 10003,
-        FCS_REQUEST = 10004,
-        FCS_RESPONSE = 10005,
-        Disconnected = 10006,
-        Requesting = 10007,
+        // the names the friend menus and badges read: a request by party 1 or by party 2 (each reader tells the
+        // sides apart by which party the player is), no relation at all
+        Recommended = ReqBy1,
+        Requested = ReqBy2,
+        ReqSendExp = ReqBy1,
+        ReqRecvExp = ReqBy2,
+        FCS_REQUEST = ReqBy1,
+        FCS_RESPONSE = ReqBy2,
+        Disconnected = None,
+        Requesting = ReqBy1,
     }
 
     public enum GearPart

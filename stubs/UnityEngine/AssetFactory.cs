@@ -14,8 +14,10 @@ namespace UnityEngine
     /// </summary>
     public static class AssetFactory
     {
-        /// <summary>Host hook: (asset path, wanted type) → asset, or null to let the default placeholder be made.</summary>
-        public static Func<string, Type, Object> CustomLoader;
+        /// <summary>Host hook: (asset path, wanted type) → asset, or null to let the default placeholder be made. Setting
+        /// it forgets the assets loaded so far (they were made by the previous loader).</summary>
+        public static Func<string, Type, Object> CustomLoader { get => s_loader; set { s_loader = value; s_cache.Clear(); } }
+        static Func<string, Type, Object> s_loader;
         /// <summary>Host hook: each project component a placeholder is given, once its blank fields are filled.</summary>
         public static Action<Component> Filled;
         /// <summary>Names of the assemblies holding the project's own classes (Unity-serialized fields only; placeholder classes).</summary>

@@ -47,7 +47,11 @@ static class TestRun
     public static GameServer.GameServerStandIn Lobby(string data = null)
     {
         data ??= HostRun.StartData;
-        if (_run != null && _runData == data) return _run;
+        if (_run != null && _runData == data)
+        {
+            HostRun.Hooks(); // a test of its own may have set other hooks in the meantime
+            return _run;
+        }
         Stop();
         FreshStart();
         _run = HostRun.Start(data, Port);

@@ -46,9 +46,10 @@ namespace UI.Inventory
             m_dicPopupPrefabPath.Add(ItemCategory.gachapiece, PATH_AVAILABLE_POPUP);
             m_dicPopupPrefabPath.Add(ItemCategory.unitpiece, PATH_AVAILABLE_POPUP);
 
-            m_dicPopupPrefabPath.Add(ItemCategory.Currency, PATH_CURRENCY_POPUP);
-            m_dicPopupPrefabPath.Add(ItemCategory.RandBoxCurr, PATH_CURRENCY_POPUP);
-            m_dicPopupPrefabPath.Add(ItemCategory.PiecesCrn, PATH_CURRENCY_POPUP);
+            // the kinds the currency popup uses (UIInventoryCurruncyItemPopup: all stage drops, box, stage drop)
+            m_dicPopupPrefabPath.Add(ItemCategory.stagedropall, PATH_CURRENCY_POPUP);
+            m_dicPopupPrefabPath.Add(ItemCategory.valubox, PATH_CURRENCY_POPUP);
+            m_dicPopupPrefabPath.Add(ItemCategory.stagedrop, PATH_CURRENCY_POPUP);
             m_dicPopupPrefabPath.Add(ItemCategory.selectable, PATH_SELECTABLE_POPUP);
             m_dicPopupPrefabPath.Add(ItemCategory.Misc, PATH_UNAVAILABLE_POPUP);
 

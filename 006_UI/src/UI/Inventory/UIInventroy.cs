@@ -235,11 +235,11 @@ namespace UI.Inventory
                     kSortedWorldEntities.AddRange(kCategorizedItemEntities[ItemCategory.stagedrop]);
                 }
 
-                if (kCategorizedItemEntities.ContainsKey(ItemCategory.TeamPickGold))
+                if (kCategorizedItemEntities.ContainsKey(ItemCategory.valubox))
                 {
                     // GradeName is a string, so this is a descending ordinal/culture string order,
                     // not a numeric grade order.
-                    kSortedWorldEntities.AddRange(kCategorizedItemEntities[ItemCategory.TeamPickGold]
+                    kSortedWorldEntities.AddRange(kCategorizedItemEntities[ItemCategory.valubox]
                         .OrderByDescending((kItemEntity) => { return GetItemData(kItemEntity).GradeName; }));
                 }
 
@@ -249,9 +249,9 @@ namespace UI.Inventory
                         .OrderByDescending((kItemEntity) => { return GetItemData(kItemEntity).GradeName; }));
                 }
 
-                if (kCategorizedItemEntities.ContainsKey(ItemCategory.TeamPickHero))
+                if (kCategorizedItemEntities.ContainsKey(ItemCategory.unitpiece))
                 {
-                    kSortedWorldEntities.AddRange(kCategorizedItemEntities[ItemCategory.TeamPickHero]
+                    kSortedWorldEntities.AddRange(kCategorizedItemEntities[ItemCategory.unitpiece]
                         .OrderByDescending((kItemEntity) => { return GetItemData(kItemEntity).GradeName; }));
                 }
 

@@ -68,6 +68,15 @@ public class IdleBattleStateCombatSystem : BattleStateCombatSystem {
 	public IdleBattleStateCombatSystem(BattleManagerContext battleManagerContext) : base(battleManagerContext)
 	{
 	}
+
+	/// <summary>
+	/// The idle battle has no victory or defeat: a wave won or lost restarts it (Restart, then Ready builds the zone's wave anew).
+	/// </summary>
+	protected override void Process(BattleManagerEntity e) {
+		var count = _battleManagerContext.btlMgrUnitEnteredCount.Value;
+		if (count[GameEnums.TeamType.Enemy] == 0 || count[GameEnums.TeamType.User] == 0)
+			e.ReplaceBtlMgrStateTransition(GameEnums.BattleState.Combat, GameEnums.BattleState.Restart, 0);
+	}
 }
 
 public class ArenaBattleStateCombatSystem : BattleStateCombatSystem {

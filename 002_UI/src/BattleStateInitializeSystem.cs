@@ -2,7 +2,7 @@ using Entitas;
 using UnityEngine;
 
 /// <summary>
-/// Turns state handling on, starts the Initial to Battle transition at once, and records the MAIN
+/// Turns state handling on, starts the Initial to Prepare transition at once, and records the MAIN
 /// party type.
 /// </summary>
 public class MainBattleStateInitializeSystem : IInitializeSystem
@@ -17,7 +17,8 @@ public class MainBattleStateInitializeSystem : IInitializeSystem
     public void Initialize()
     {
         _battleManagerContext.isBtlMgrState = true;
-        _battleManagerContext.btlMgrStateEntity.ReplaceBtlMgrStateTransition(GameEnums.BattleState.Initial, GameEnums.BattleState.Battle, 0);
+        // The main battle starts in Prepare (its story, if any), which goes on to Ready.
+        _battleManagerContext.btlMgrStateEntity.ReplaceBtlMgrStateTransition(GameEnums.BattleState.Initial, GameEnums.BattleState.Prepare, 0);
         // The state entity is kept across a battle reset.
         _battleManagerContext.btlMgrStateEntity.isDontDestroyOnReset = true;
         _battleManagerContext.ReplaceBtlMgrPartyType(GameEnums.PartyType.MainBattle);

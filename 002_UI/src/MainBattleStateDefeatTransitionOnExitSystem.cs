@@ -37,6 +37,8 @@ public class MainBattleStateDefeatTransitionOnExitSystem : ReactiveSystem<Battle
     /// <param name="entities"></param>
     protected override void Execute(List<BattleManagerEntity> entities)
     {
+        // The flag is cleared because the state is being left.
+        entities.SingleEntity().isBtlMgrStateDefeat = false;
         string apiCmd = "field/finishBattle";
         var param = new FF.Param.FieldFinishBattle
         {

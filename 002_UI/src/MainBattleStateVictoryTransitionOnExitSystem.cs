@@ -46,6 +46,8 @@ public class MainBattleStateVictoryTransitionOnExitSystem : ReactiveSystem<Battl
     /// </summary>
     protected override void Execute(List<BattleManagerEntity> entities)
     {
+        // The flag is cleared because the state is being left.
+        entities.SingleEntity().isBtlMgrStateVictory = false;
         string apiCmd = "field/finishBattle";
         var param = new FF.Param.FieldFinishBattle
         {

@@ -4,7 +4,7 @@ using Entitas;
 using GameEnums;
 
 /// <summary>
-/// Turns a restart proxy entity into a transition to RestartPrepare, but only during Combat or
+/// Turns a restart proxy entity into a transition to Restart (the restart systems' state), but only during Combat or
 /// Defeat.
 /// </summary>
 public class RestartSystem
@@ -67,7 +67,7 @@ public class RestartSystem
         RestartReason reason)
     {
         stateEntity.ReplaceBtlMgrStateTransition(
-            curState, BattleState.RestartPrepare, 0.0f
+            curState, BattleState.Restart, 0.0f
         );
     }
 }

@@ -1,6 +1,7 @@
 // Stand-in for the game's server, its data host and log server (not rebuilt): a plain HTTP server on 127.0.0.1.
 // POST /ff/{ctrl}/{func}: the API, answered in the envelope the client decodes (L1CmdResMin/L2ApiResMin/L3FuncResMin).
-// The run's input is the data folder: {ctrl}/{func}.json gives the funcRes body of a call; the stand-in computes what
+// The run's input is the data folder: {ctrl}/{func}.json gives the funcRes body of a call (an array: of the calls in turn;
+// field/finishBattle's next zone follows from the zone tried and the outcome when the file names none); the stand-in computes what
 // it must (accounts and players it created, session keys, sequence numbers, time); planRes.json, when given, is the
 // plan sent with every answer (its operas zlib-packed in base64); newsTicker.json goes to a client that lacks it.
 // GET /gd/...: game-data files from {data}/gd; GET /ab/...: asset bundles from {data}/ab. POST /log/...: log posts,
@@ -151,11 +152,17 @@ namespace GameServer
 
         static string NewKey() => Guid.NewGuid().ToString("N");
 
-        /// <summary>The funcRes of a call from the data folder ({ctrl}/{func}.json), or null when the run gives none.</summary>
+        readonly Dictionary<string, int> _served = new Dictionary<string, int>();
+
+        /// <summary>The funcRes of a call from the data folder ({ctrl}/{func}.json), or null when the run gives none; a JSON
+        /// array there answers the successive calls in turn (its last entry every later call).</summary>
         JsonObject FuncData(string cmd)
         {
             var f = DataFile(cmd + ".json");
-            return File.Exists(f) ? (JsonObject)JsonNode.Parse(File.ReadAllText(f)) : null;
+            if (!File.Exists(f)) return null;
+            if (JsonNode.Parse(File.ReadAllText(f)) is not JsonArray answers) return (JsonObject)JsonNode.Parse(File.ReadAllText(f));
+            _served[cmd] = _served.TryGetValue(cmd, out var n) ? n + 1 : 1;
+            return (JsonObject)answers[Math.Min(n, answers.Count - 1)].DeepClone();
         }
 
         JsonObject Envelope(JsonObject funcRes, Player seqPlayer, string aec = "OK")
@@ -197,7 +204,8 @@ namespace GameServer
                     seqPlayer = sesPlayer;
                 }
 
-                var res = FuncData(cmd) ?? new JsonObject();
+                var data = FuncData(cmd);
+                var res = data ?? new JsonObject();
                 res["fec"] ??= "OK";
                 switch (cmd)
                 {
@@ -206,8 +214,10 @@ namespace GameServer
                     case "player/create": PlayerCreate(prm, res); break;
                     case "player/login": PlayerLogin(prm, res); break;
                     case "meta/queryStatus": res["gameTime"] = Now - _startedAt; break;
+                    // the zone played is left for the next one when it was won
+                    case "field/finishBattle": res["victory"] ??= (bool)prm["win"]; res["nextZone"] ??= (int)prm["zoneToTry"] + ((bool)prm["win"] ? 1 : 0); goto default;
                     default:
-                        if (FuncData(cmd) == null)
+                        if (data == null)
                         {
                             res["fec"] = "NO_DATA";
                             Trace($"GameServer: no data for {cmd} in {_dataDir}");

@@ -1,6 +1,7 @@
 // Stand-in for the Unity engine (UnityEngine.Animator and friends): keeps parameter values and the state played;
 // nothing is animated. Triggers stay set until ResetTrigger. The clips' animation events (asset data) come from the
-// host (Animator.ClipEvents) and are sent to the Animator's GameObject as the clip's time passes.
+// host (Animator.ClipEvents) and are sent to the Animator's GameObject as the clip's time passes; an event that names a
+// StateMachineBehaviour class runs that behaviour's OnStateExit then (the clip's state is left).
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -115,10 +116,17 @@ namespace UnityEngine
             {
                 if (!Object.IsNull(e.animator) && e.at > Time.time) continue;
                 s_events.Remove(e);
-                if (!Object.IsNull(e.animator) && e.animator.isActiveAndEnabled)
+                if (Object.IsNull(e.animator) || !e.animator.isActiveAndEnabled) continue;
+                // a StateMachineBehaviour class named instead of a function: the behaviour of the state that is left then
+                if (Behaviour(e.function) is Type b)
+                    ((StateMachineBehaviour)ScriptableObject.CreateInstance(b)).OnStateExit(e.animator, e.animator.GetCurrentAnimatorStateInfo(0), 0);
+                else
                     e.animator.gameObject.SendMessage(e.function, null, SendMessageOptions.DontRequireReceiver);
             }
         }
+
+        static Type Behaviour(string name) => name.Contains('.') ? AppDomain.CurrentDomain.GetAssemblies().Select(a => a.GetType(name))
+            .FirstOrDefault(t => t != null && typeof(StateMachineBehaviour).IsAssignableFrom(t)) : null;
 
         public static int StringToHash(string name)
         {

@@ -194,7 +194,6 @@ namespace Battle
                     if (spawnerE.battleEnemyGroupUnitLeftCount.Value[cur] > 0) continue;
                     if (spawnerE.hasBattleTimerGroupEnemySpawnListGen) continue;
                 }
-                else if (spawnerE.hasBattleTimerGroupEnemySpawnListGen) continue;
 
                 if (!spawnerE.hasTimer) spawnerE.AddTimer(0f);
                 spawnerE.ReplaceBattleTimerGroupEnemySpawnListGen(0f);

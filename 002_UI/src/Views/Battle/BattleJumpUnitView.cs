@@ -16,7 +16,7 @@ namespace Views.Battle
 
         public override void Reset()
         {
-            _entity?.RemoveBattleUnitCombatStateJumpListener(this);
+            if (_entity != null && _entity.isEnabled) _entity.RemoveBattleUnitCombatStateJumpListener(this);
             base.Reset();
         }
 

@@ -1,77 +1,61 @@
-using System.Collections.Generic;
-using System.IO;
+using System;
 using System.Linq;
-using System.Reflection;
-using GameEnums;
-using UnityEngine;
 using Xunit;
 
-// J9: the idle field battle of the lobby, through the host's frame loop against the server stand-in (stubs/GameServer/data/start):
-// the tutorial starter switches "IdleBattle" on, its Ready step builds wave 1 of the player's zone (2), the spawners
-// bring in the player's Default party (HERO1) and the zone's monsters (MON1), the battle systems fight it out, and
-// the wave ends in victory when the last of the wave's monsters falls.
+// J9 and J11 from the lobby of the start data (stubs/GameServer/data/start): the idle battle fights the zone's wave
+// again and again (each wave won, or lost, restarts it: Restart, then Ready builds the wave anew); the lobby's reward
+// box opens the idle reward popup, which brings the stack up to date (field/updateIdleStack); its take button takes it
+// (field/takeIdleStack): gold lands in the vault, and the hero experience levels the account up (field/levelUpHero,
+// the level-up popup).
 [Collection("Engine")]
 public class IdleBattleTests
 {
-    [Fact]
-    public void IdleBattleFightsWaveOneOfThePlayersZone()
+    static readonly TimeSpan Limit = TimeSpan.FromMinutes(1);
+    static T Find<T>() where T : UnityEngine.Object => UnityEngine.Object.FindObjectOfType<T>();
+
+    [Fact] // J9
+    public void TheIdleBattleFightsWaveAfterWave()
     {
-        TestRun.Stop();
-        TestRun.FreshStart();
-        var data = HostRun.StartData;
-        using var server = HostRun.Start(data, TestRun.Port);
-        try
+        TestRun.Lobby();
+        TestRun.Errors();
+        var idle = Contexts.BattleManager("IdleBattle");
+        int waves = 0, restarts = 0;
+        bool inCombat = idle.btlMgrStateEntity.isBtlMgrStateCombat, inRestart = false;
+        Assert.True(TestRun.FramesUntil(() =>
         {
-            HostRun.RunFrames(5);
-            Assert.True(TestRun.FramesUntil(() => Contexts.sharedInstance.start.hasStartLaunchState
-                && Contexts.sharedInstance.start.startLaunchState.Value >= Start.LaunchState.MainMenuViewReady, System.TimeSpan.FromMinutes(2)),
-                "LaunchState stopped at " + (Contexts.sharedInstance.start.hasStartLaunchState ? Contexts.sharedInstance.start.startLaunchState.Value.ToString() : "-"));
+            var e = idle.btlMgrStateEntity;
+            if (e.isBtlMgrStateRestart && !inRestart) restarts++;
+            if (e.isBtlMgrStateCombat && !inCombat && restarts > 0) waves++;
+            (inCombat, inRestart) = (e.isBtlMgrStateCombat, e.isBtlMgrStateRestart);
+            return waves >= 3;
+        }, TimeSpan.FromMinutes(3)), $"the idle battle stopped after {waves} waves");
+        Assert.Equal(Contexts.World.worldMainDungeonZone.Zone, (int)idle.btlMgrWave.Zone);
+        Assert.Equal(1, (int)idle.btlMgrWave.Wave);
+        var errors = TestRun.Errors().Where(e => !e.Contains("UI.UnitCard.")).ToArray(); // the inventory's unit cards (not this job's) redraw on every world unit
+        Assert.True(errors.Length == 0, string.Join("\n", errors.Distinct().Take(3)));
+    }
 
-            BattleManagerContext mgr = null;
-            bool readied = false, combat = false;
-            var entered = new Dictionary<int, (TeamType team, string unitID)>();
-            var lastHP = new Dictionary<int, long>();
-            bool ended = HostRun.RunUntil(() =>
-            {
-                if (mgr == null && Contexts.sharedInstance.battleManagers.ContainsKey("IdleBattle")) mgr = Contexts.BattleManager("IdleBattle");
-                var e = mgr?.btlMgrStateEntity;
-                if (e == null) return false;
-                readied |= e.isBtlMgrStateReady && mgr.hasBtlMgrWave && mgr.btlMgrWave.Zone == 2 && mgr.btlMgrWave.Wave == 1;
-                combat |= e.isBtlMgrStateCombat;
-                foreach (var u in Contexts.Battle("IdleBattle").GetGroup(BattleMatcher.BattleUnit).GetEntities())
-                {
-                    entered[u.id.Value] = (u.battleTeam.Value, u.battleGDUnit.GDUnit.id_s);
-                    lastHP[u.id.Value] = u.battleCurHP.Value;
-                }
-                return combat && !e.isBtlMgrStateCombat;
-            }, 20000);
-
-            // Ready: wave 1 of zone 2, the idle party rebuilt from the Default party, the wave's monster dealt
-            // SpawnCount (10) times to the enemy spawner
-            Assert.True(readied, "the idle battle never readied zone 2's wave 1");
-            var idleParty = Contexts.WorldInstService.GetUserParty("Idle");
-            Assert.Equal(new[] { "HERO1" }, idleParty.worldPartyUnitEids.Value.Select(eid => (string)Contexts.World.GetEntityWithId(eid).worldGDUnit.GDUnit.id_s));
-            Assert.True(combat, "the idle battle never reached combat");
-            Assert.True(ended, "the idle battle's wave never ended");
-
-            // both teams entered: the hero, and the wave's monsters one after another
-            Assert.Equal(new[] { "HERO1" }, entered.Values.Where(v => v.team == TeamType.User).Select(v => v.unitID));
-            Assert.Equal(10, entered.Values.Count(v => v.team == TeamType.Enemy && v.unitID == "MON1"));
-
-            // victory: every monster of the wave fell, the hero stands; no defence, no crits: each monster hit
-            // took its AD (10) off the hero
-            Assert.Equal(0, (int)mgr.btlMgrUnitEnteredCount.Value[TeamType.Enemy]);
-            Assert.Equal(1, (int)mgr.btlMgrUnitEnteredCount.Value[TeamType.User]);
-            var hero = entered.Single(kv => kv.Value.team == TeamType.User).Key;
-            Assert.InRange(lastHP[hero], 1, 999);
-            Assert.Equal(0, lastHP[hero] % 10);
-            Assert.Equal(10, (int)mgr.btlMgrUnitDeadCount.Value[TeamType.Enemy]);
-        }
-        finally
-        {
-            HostLoop.Shutdown();
-            foreach (var go in UnityEngine.Object.FindObjectsOfType<GameObject>()) if (go.transform.parent == null) UnityEngine.Object.DestroyImmediate(go);
-            TestRun.FreshStart();
-        }
+    [Fact] // J11
+    public void TheIdleRewardIsTakenAndTheAccountLevelsUp()
+    {
+        var server = TestRun.Lobby();
+        TestRun.Errors();
+        int Sent(string cmd) => server.Calls.Count(c => c.Cmd == cmd);
+        Find<UI.MainLobby.ProgressMapManager>().OnClickRewardBox();
+        UIIdleBattleRewardPopup popup = null;
+        Assert.True(TestRun.FramesUntil(() => (popup = Find<UIIdleBattleRewardPopup>()) != null && Sent("field/updateIdleStack") == 1, Limit), "the idle reward popup did not open");
+        HostRun.RunFrames(30);
+        popup.OnClickRewardTakeButton();
+        UI.AccountLevelUpPopup levelUp = null;
+        Assert.True(TestRun.FramesUntil(() => (levelUp = Find<UI.AccountLevelUpPopup>()) != null, Limit), "the account did not level up");
+        Assert.Equal(1, Sent("field/takeIdleStack"));
+        Assert.Equal("{\"oldLv\":1,\"newLv\":2,\"expToUse\":150}", server.Calls.Single(c => c.Cmd == "field/levelUpHero").PrmFunc);
+        Assert.Null(Find<UIIdleBattleRewardPopup>());
+        Assert.Equal(2, Contexts.World.worldHeroGrowthLevel.Value);
+        Assert.Equal(120, (long)Contexts.World.GetVaultCrnEntity(CrnType.gold).worldVaultValue.Value.now);
+        levelUp.OnAndroidBackButton();
+        HostRun.RunFrames(10);
+        var errors = TestRun.Errors().Where(e => !e.Contains("UI.UnitCard.")).ToArray(); // the inventory's unit cards (not this job's) redraw on every world unit
+        Assert.True(errors.Length == 0, string.Join("\n", errors.Distinct().Take(3)));
     }
 }

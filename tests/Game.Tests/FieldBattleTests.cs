@@ -54,8 +54,8 @@ public class FieldBattleTests
         var lost = Battle<UI.Field.FieldBattleDefeatResult>(stories);
         Assert.Equal(new[] { "StoryCh01_01_R", "StoryCh01_02_R", "StoryCh01_04_R", "StoryCh01_05_R", "StoryCh02_04_Battle" }, stories);
         Assert.False(FF.GameInst.StoryPlayer.IsPlayingStory());
-        // its home button reports the loss, and the idle battle takes over on the same zone
-        HostRun.RunFrames(70);
+        // its home button (shown once the window's animation has played) reports the loss; the idle battle takes over
+        Assert.True(TestRun.FramesUntil(() => lost.buttonPanel.activeSelf, Limit), "the defeat window's buttons did not show");
         lost.OnHomeButtonClicked();
         Assert.True(TestRun.FramesUntil(() => Idle.isBtlMgrStateCombat, Limit), "the idle battle did not come back after the loss");
         Assert.Equal(new[] { "{\"zoneToTry\":2,\"win\":false,\"skipped\":false}" }, Finishes());
@@ -64,12 +64,12 @@ public class FieldBattleTests
         // a win: its victory window closes to the idle battle of the next zone, reported once
         ZonePopup().OnClickEnterButton();
         var won = Battle<UI.Field.FieldBattleVictoryResult>(new List<string>());
-        HostRun.RunFrames(70);
-        won.OnNextStageButtonClicked();
-        Assert.True(TestRun.FramesUntil(() => Idle.isBtlMgrStateCombat, Limit), "the idle battle did not come back after the win");
-        HostRun.RunFrames(200);
+        Assert.True(TestRun.FramesUntil(() => won.buttonPanel.activeSelf, Limit), "the victory window's buttons did not show");
+        HostRun.RunFrames(200); // while the window stays open, the win is not reported again
         Assert.Equal("{\"zoneToTry\":2,\"win\":true,\"skipped\":false}", Finishes().Last());
         Assert.Equal(2, Finishes().Length);
+        won.OnNextStageButtonClicked();
+        Assert.True(TestRun.FramesUntil(() => Idle.isBtlMgrStateCombat, Limit), "the idle battle did not come back after the win");
         Assert.Equal(3, Contexts.World.worldMainDungeonZone.Zone);
         Assert.Equal(3, (int)Contexts.BattleManager("IdleBattle").btlMgrWave.Zone);
 

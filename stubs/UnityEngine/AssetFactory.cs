@@ -144,6 +144,13 @@ namespace UnityEngine
             return null;
         }
 
+        static bool Requires(Type t, Type required)
+        {
+            foreach (RequireComponent r in t.GetCustomAttributes(typeof(RequireComponent), true))
+                if (r.m_Type0 == required || r.m_Type1 == required || r.m_Type2 == required) return true;
+            return false;
+        }
+
         static bool NeedsRect(Type t)
         {
             foreach (RequireComponent r in t.GetCustomAttributes(typeof(RequireComponent), true))
@@ -170,6 +177,13 @@ namespace UnityEngine
                     var child0 = new GameObject(f.Name, ft == typeof(RectTransform) || owner.transform is RectTransform ? new[] { typeof(RectTransform) } : null);
                     child0.transform.SetParent(owner.transform, false);
                     f.SetValue(c, ft == typeof(GameObject) ? (object)child0 : child0.transform);
+                    continue;
+                }
+                // a component its class requires beside it is the one on its own object (AddComponent put it there), filled in turn
+                if (Requires(c.GetType(), ft) && owner.GetComponent(ft) is Component beside)
+                {
+                    f.SetValue(c, beside);
+                    if (ObjectCloner.IsProjectType(beside.GetType())) FillBlanks(beside, owner, depth + 1);
                     continue;
                 }
                 // a class that points at its own kind above it (a parent, a manager) gets that one

@@ -1,5 +1,6 @@
 // Stand-in for the Unity engine (UnityEngine.Random, AnimationCurve, Keyframe, LayerMask, Hash128, Rendering enums,
-// Profiling.Profiler, AndroidJavaObject/AndroidJavaClass): plain values; the Android bridge only logs.
+// Profiling.Profiler, AndroidJavaObject/AndroidJavaClass): plain values; the Android bridge logs each call and hands it to the
+// publisher's SDK stand-in (Android/PublisherSdk.cs).
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -126,15 +127,15 @@ namespace UnityEngine
         public override int GetHashCode() => m_u64_0.GetHashCode() ^ m_u64_1.GetHashCode();
     }
 
-    /// <summary>Android Java bridge stand-in: every call is logged and returns the default value.</summary>
+    /// <summary>Android Java bridge stand-in: every call is logged, handed to the SDK stand-in, and returns the default value.</summary>
     public class AndroidJavaObject : IDisposable
     {
         protected readonly string m_className;
         public AndroidJavaObject(string className, params object[] args) { m_className = className; Debug.Log("AndroidJavaObject: new " + className); }
-        public void Call(string methodName, params object[] args) => Debug.Log("AndroidJavaObject: " + m_className + "." + methodName + "()");
-        public ReturnType Call<ReturnType>(string methodName, params object[] args) { Debug.Log("AndroidJavaObject: " + m_className + "." + methodName + "()"); return default; }
-        public void CallStatic(string methodName, params object[] args) => Debug.Log("AndroidJavaObject: static " + m_className + "." + methodName + "()");
-        public ReturnType CallStatic<ReturnType>(string methodName, params object[] args) { Debug.Log("AndroidJavaObject: static " + m_className + "." + methodName + "()"); return default; }
+        public void Call(string methodName, params object[] args) => Call<object>(methodName, args);
+        public ReturnType Call<ReturnType>(string methodName, params object[] args) { Debug.Log("AndroidJavaObject: " + m_className + "." + methodName + "()"); PublisherSdk.Called(m_className, methodName, args); return default; }
+        public void CallStatic(string methodName, params object[] args) => CallStatic<object>(methodName, args);
+        public ReturnType CallStatic<ReturnType>(string methodName, params object[] args) { Debug.Log("AndroidJavaObject: static " + m_className + "." + methodName + "()"); PublisherSdk.Called(m_className, methodName, args); return default; }
         public FieldType Get<FieldType>(string fieldName) => default;
         public void Set<FieldType>(string fieldName, FieldType val) { }
         // a Java object read from a static field is a bridge object of its own (calls on it are logged too)

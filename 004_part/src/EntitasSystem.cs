@@ -264,6 +264,8 @@ public class EntitasSystem : MonoBehaviour, IStartAnyLaunchStateListener, IWorld
     void ResetStartLaunchState()
     {
         Contexts.Start.ResumeServer();
+        // the player, the login and the join go back as on the way back to the title: the launch logs in anew
+        Contexts.Start.BackToTitle();
 
         // Each state is put back to its first value so the launch flow runs again from loading
         // config; the GD download state starts at SameVersion, not Prepare.

@@ -134,7 +134,13 @@ namespace Start
                     if (_startContext.startQueryServerListState.Value == QueryServerListState.Init)
                         CallLoginServerInfoAPI();
                     else if (_startContext.startQueryServerListState.Value == QueryServerListState.CallingAPIDone)
+                    {
+                        // the title starts on the account's server, the one the join went to (a switch in the lobby or the title sets it)
+                        var list = _startContext.startLoginServerInfo.loginServerInfo;
+                        if (int.TryParse(_startContext.startAccInfoService.accInfoLoad.GetAccInfo().LastServerID, out var serverID) && list.serverInfoDic.ContainsKey(serverID))
+                            list.curServerId = serverID;
                         _startContext.ReplaceStartLaunchState(LaunchState.StartingWaiting);
+                    }
                     break;
             }
         }
@@ -244,8 +250,12 @@ namespace Start
         void StartJoin()
         {
             var accInfoLoad = _startContext.startAccInfoService.accInfoLoad;
+            var saved = accInfoLoad.HasAccInfoSaved() && !string.IsNullOrEmpty(accInfoLoad.GetAccInfo().Guid);
+            // a new account goes through the consent step first
+            if (!saved && !PolicyTaken())
+                return;
             _startContext.ReplaceStartLaunchState(LaunchState.JOIN);
-            if (accInfoLoad.HasAccInfoSaved() && !string.IsNullOrEmpty(accInfoLoad.GetAccInfo().Guid))
+            if (saved)
             {
                 _startContext.ReplaceStartJoinState(JoinState.WAIT_ACCOUNT_ACCESS, false);
                 return;
@@ -266,6 +276,31 @@ namespace Start
                 accInfoLoad.SetAccInfoAndSave(res.account);
                 _startContext.ReplaceStartJoinState(JoinState.WAIT_ACCOUNT_ACCESS, false);
             });
+        }
+
+        /// <summary>
+        /// The consent step of a new account (AccPolicyState), one popup at a time, each handing on when it closes:
+        /// where the country asks for it (JP, the country the launch takes through Launch3Scene) the age check
+        /// (GDPR/AgePopup, under 16 a guardian's e-mail check) and then the service agreement; elsewhere none.
+        /// </summary>
+        bool PolicyTaken()
+        {
+            switch (_startContext.startAccPolicyState.State)
+            {
+                case AccPolicyState.Init:
+                    _startContext.ReplaceStartAccPolicyState(_startContext.startLocationQueryState.CountryCode == "JP" ? AccPolicyState.GDPRAge : AccPolicyState.Complete);
+                    return false;
+                case AccPolicyState.GDPRAge:
+                    _startContext.ReplaceStartAccPolicyState(AccPolicyState.PendGDPRAge);
+                    UI.SystemPopup.Instance.OpenSceneUIPopup("GDPR/AgePopup", new UnityEngine.Events.UnityAction(() => _startContext.ReplaceStartAccPolicyState(AccPolicyState.ServiceAgreement)));
+                    return false;
+                case AccPolicyState.ServiceAgreement:
+                    _startContext.ReplaceStartAccPolicyState(AccPolicyState.PendServiceAgreement);
+                    UI.SystemPopup.Instance.OpenSceneUIPopup("AccServiceAgreementPopup", new UnityEngine.Events.UnityAction(() => _startContext.ReplaceStartAccPolicyState(AccPolicyState.Complete)));
+                    return false;
+                default:
+                    return _startContext.startAccPolicyState.State == AccPolicyState.Complete;
+            }
         }
 
         /// <summary>
@@ -293,7 +328,8 @@ namespace Start
                 var account = res.account;
                 startContext.SetAccountConnect(account);
                 startContext.ReplaceStartAccountPlayers(account.players);
-                var player = account.players.Find(p => p.serverID == account.lastServerID);
+                // the player of the account's last server as this device keeps it (the title's save and the lobby's switch set it)
+                var player = account.players.Find(p => p.serverID == accInfo.LastServerID);
                 if (player != null)
                 {
                     startContext.ReplaceStartPlayerInst(player.guid, player.accKey);

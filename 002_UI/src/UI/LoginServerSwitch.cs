@@ -214,10 +214,13 @@ namespace UI
         }
 
         /// <summary>
-        /// Picking a server closes the picker.
+        /// Picking a server closes the picker. The picked server is the account's server from then on, and the
+        /// join runs again for it (its player, created when the account has none there).
         /// </summary>
         void OnClickServerInfoCell()
         {
+            Contexts.Start.GotoServer(loginServerInfo.curServerId.ToString());
+            Contexts.Start.ReplaceStartLaunchState(global::Start.LaunchState.InTitle);
             OnClickClose();
         }
         #endregion

@@ -3,8 +3,10 @@
 // The run's input is the data folder: {ctrl}/{func}.json gives the funcRes body of a call; the stand-in computes what
 // it must (accounts and players it created, session keys, sequence numbers, time); planRes.json, when given, is the
 // plan sent with every answer (its operas zlib-packed in base64); newsTicker.json goes to a client that lacks it.
-// GET /gd/...: game-data files from {data}/gd; GET /ab/...: asset bundles from {data}/ab. POST /log/...: log posts,
-// kept in Logs.
+// GET /gd/...: game-data files from {data}/gd; GET /ab/...: asset bundles from {data}/ab; both carry the headers that
+// {data}/cdnHeaders.json names, as the CDN in front of the data host adds them (CloudFront-Viewer-Country: the
+// player's country). POST /log/...: log posts, kept in Logs. A data folder whose file "base" names another folder
+// (a relative path) is a variant of it: what it lacks is read from there.
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
@@ -23,7 +25,7 @@ namespace GameServer
         sealed class Account { public string AccountID, Guid, PassKey, LastServerID, CountryCode; public List<Player> Players = new List<Player>(); }
 
         readonly HttpListener _listener = new HttpListener();
-        readonly string _dataDir;
+        readonly string _dataDir, _baseDir;
         readonly Dictionary<string, Account> _accounts = new Dictionary<string, Account>();
         readonly object _lock = new object();
         Thread _thread;
@@ -46,6 +48,8 @@ namespace GameServer
         public GameServerStandIn(string dataDir, int port = 0)
         {
             _dataDir = Path.GetFullPath(dataDir);
+            var baseFile = Path.Combine(_dataDir, "base");
+            if (File.Exists(baseFile)) _baseDir = Path.GetFullPath(Path.Combine(_dataDir, File.ReadAllText(baseFile).Trim()));
             Port = port != 0 ? port : FreePort();
             _listener.Prefixes.Add(BaseUrl);
         }
@@ -112,6 +116,8 @@ namespace GameServer
                 {
                     answer = File.ReadAllBytes(DataFile(path));
                     type = "application/octet-stream";
+                    if (FuncData("cdnHeaders") is JsonObject headers)
+                        foreach (var h in headers) ctx.Response.Headers[h.Key] = (string)h.Value;
                 }
                 else
                 {
@@ -137,7 +143,11 @@ namespace GameServer
             }
         }
 
-        string DataFile(string rel) => Path.Combine(_dataDir, rel.Replace('/', Path.DirectorySeparatorChar));
+        string DataFile(string rel)
+        {
+            var own = Path.Combine(_dataDir, rel.Replace('/', Path.DirectorySeparatorChar));
+            return File.Exists(own) || _baseDir == null ? own : Path.Combine(_baseDir, rel.Replace('/', Path.DirectorySeparatorChar));
+        }
 
         static string Zb64(string json)
         {

@@ -22,7 +22,7 @@ namespace GameServer
     public sealed class GameServerStandIn : IDisposable
     {
         sealed class Player { public string Guid, AccKey, ServerID, SesKey; public int SeqNo = 1; public double LastActionDate; }
-        sealed class Account { public string AccountID, Guid, PassKey, LastServerID, CountryCode; public List<Player> Players = new List<Player>(); }
+        sealed class Account { public string AccountID, Guid, PassKey, LastServerID, CountryCode; public List<Player> Players = new List<Player>(); public JsonObject Agrees = new JsonObject(); }
 
         readonly HttpListener _listener = new HttpListener();
         readonly string _dataDir, _baseDir;
@@ -215,6 +215,7 @@ namespace GameServer
                     case "account/access": AccountAccess(prm, res); break;
                     case "player/create": PlayerCreate(prm, res); break;
                     case "player/login": PlayerLogin(prm, res); break;
+                    case "account/setAgree": SetAgree(sesPlayer, prm, res); break;
                     case "meta/queryStatus": res["gameTime"] = Now - _startedAt; break;
                     default:
                         if (FuncData(cmd) == null)
@@ -276,7 +277,7 @@ namespace GameServer
         {
             var j = template ?? new JsonObject();
             j["accountID"] = a.AccountID; j["guid"] = a.Guid; j["passKey"] = a.PassKey;
-            j["lastServerID"] = a.LastServerID; j["countryCode"] = a.CountryCode;
+            j["lastServerID"] = a.LastServerID; j["countryCode"] = a.CountryCode; j["agrees"] = a.Agrees.DeepClone();
             var players = new JsonArray();
             foreach (var p in a.Players)
                 players.Add(new JsonObject { ["guid"] = p.Guid, ["gaUID"] = p.Guid, ["accKey"] = p.AccKey, ["serverID"] = p.ServerID });
@@ -292,6 +293,7 @@ namespace GameServer
                 LastServerID = (string)(res["account"]?["lastServerID"]) ?? "1",
                 CountryCode = (string)prm["countryCode"] ?? "US",
             };
+            if (prm["agrees"] is JsonObject agrees) a.Agrees = (JsonObject)agrees.DeepClone();
             _accounts[a.Guid] = a;
             res["account"] = new JsonObject { ["guid"] = a.Guid, ["passKey"] = a.PassKey, ["lastServerID"] = a.LastServerID, ["countryCode"] = a.CountryCode };
         }
@@ -313,6 +315,16 @@ namespace GameServer
             a.LastServerID = serverID;
             res["account"] = AccountJson(a, res["account"] as JsonObject);
             res["newServerID"] = serverID;
+        }
+
+        /// <summary>account/setAgree: one of the session's account's agreements set; the answer holds them all.</summary>
+        void SetAgree(Player p, JsonObject prm, JsonObject res)
+        {
+            Account acc = null;
+            foreach (var a in _accounts.Values) if (a.Players.Contains(p)) acc = a;
+            if (acc == null) { res["fec"] = "INVALID_ACCOUNT"; return; }
+            acc.Agrees[(string)prm["name"]] = (bool)prm["value"];
+            res["newAgrees"] = acc.Agrees.DeepClone();
         }
 
         void PlayerLogin(JsonObject prm, JsonObject res)

@@ -19,6 +19,7 @@ static class TestRun
         Directory.CreateDirectory(persistent);
         Environment.SetEnvironmentVariable("UNITY_PERSISTENT_DATA", persistent);
         global::Build.LoadBuildInfo();
+        UnityEngine.AssetFactory.CustomLoader = HostRun.LoadPrefab; // what the build's assets hold (the bundle map), from the first load on
         return new object();
     }
 
@@ -43,21 +44,30 @@ static class TestRun
 
     /// <summary>The program started as the README's start does (HostRun.Start on the server stand-in's data folder,
     /// stubs/GameServer/data/start unless another is named) and run to its lobby (MainMenuViewReady). The tests that act
-    /// from the same start share one run; a test that needs a start of its own calls Stop first.</summary>
+    /// from the same start share one run (one left elsewhere, at the title, is played on to the lobby); a test that
+    /// needs a start of its own calls Stop first.</summary>
     public static GameServer.GameServerStandIn Lobby(string data = null)
     {
         data ??= HostRun.StartData;
-        if (_run != null && _runData == data) return _run;
+        var start = Contexts.sharedInstance.start;
+        bool AtLobby() => start.hasStartLaunchState && start.startLaunchState.Value >= global::Start.LaunchState.MainMenuViewReady;
+        if (_run == null || _runData != data) Launch(data);
+        else if (AtLobby()) return _run;
+        FramesUntil(AtLobby, TimeSpan.FromMinutes(2));
+        Xunit.Assert.True(AtLobby(), "LaunchState stopped at " + (start.hasStartLaunchState ? start.startLaunchState.Value.ToString() : "-"));
+        HostRun.RunFrames(10);
+        return _run;
+    }
+
+    /// <summary>A new start of the program on the data folder, left at its first frames: for a test that plays the
+    /// launch itself (the consent popups, the title) before it goes on to the lobby.</summary>
+    public static GameServer.GameServerStandIn Launch(string data)
+    {
         Stop();
         FreshStart();
         _run = HostRun.Start(data, Port);
         _runData = data;
         HostRun.RunFrames(5); // EntitasSystem.Start sets the first launch state
-        var start = Contexts.sharedInstance.start;
-        FramesUntil(() => start.hasStartLaunchState && start.startLaunchState.Value >= global::Start.LaunchState.MainMenuViewReady, TimeSpan.FromMinutes(2));
-        Xunit.Assert.True(start.hasStartLaunchState && start.startLaunchState.Value >= global::Start.LaunchState.MainMenuViewReady,
-            "LaunchState stopped at " + (start.hasStartLaunchState ? start.startLaunchState.Value.ToString() : "-"));
-        HostRun.RunFrames(10);
         return _run;
     }
 

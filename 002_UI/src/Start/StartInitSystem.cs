@@ -79,9 +79,11 @@ namespace Start
                         _startContext.ReplaceStartLaunchState(LaunchState.GDDownloadDownloading);
                     break;
                 case LaunchState.GDDownloadDownloading:
-                    if (_startContext.startGDDownloadState.Value == GDDownloadState.Init)
+                    // after a reboot (SameVersion) the data is fetched again: the game-data service skips the tables of
+                    // the same hash and language, and takes the text of a language the player changed
+                    if (_startContext.startGDDownloadState.Value == GDDownloadState.Init || _startContext.startGDDownloadState.Value == GDDownloadState.SameVersion)
                         DownloadGameData();
-                    else if (_startContext.startGDDownloadState.Value == GDDownloadState.Succeed || _startContext.startGDDownloadState.Value == GDDownloadState.SameVersion)
+                    else if (_startContext.startGDDownloadState.Value == GDDownloadState.Succeed)
                     {
                         Contexts.GameData.SetupCache();
                         Contexts.Meta.TextService.SetupText(_textData);

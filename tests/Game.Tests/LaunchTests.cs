@@ -1,0 +1,237 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using UnityEngine;
+using UnityEngine.SceneManagement;
+using Xunit;
+using LaunchState = Start.LaunchState;
+
+// J4 consent, J5 server choice, J7 bundle download, J8 logout, J32 options: played from the program's start and lobby,
+// through the handlers the player's taps call.
+[Collection("Engine")]
+public class LaunchTests
+{
+    static readonly string Jp = Path.Combine(HostRun.FindUp("tests"), "Game.Tests", "data", "launch-jp");
+    static StartContext Start => Contexts.sharedInstance.start;
+    static LaunchState State => Start.startLaunchState.Value;
+
+    static T Find<T>() where T : UnityEngine.Object => UnityEngine.Object.FindObjectOfType<T>();
+
+    /// <summary>Frames without the host's own touches (the test is the player), until the condition holds.</summary>
+    static void Until(Func<bool> condition, string what)
+    {
+        var clock = System.Diagnostics.Stopwatch.StartNew();
+        while (!condition() && clock.Elapsed < TimeSpan.FromMinutes(1)) { HostLoop.RunFrame(); Thread.Sleep(1); }
+        Assert.True(condition(), what + " (launch state " + State + ")");
+    }
+
+    static string[] Sent(GameServer.GameServerStandIn server, string cmd) => server.Calls.Where(c => c.Cmd == cmd).Select(c => c.PrmFunc).ToArray();
+
+    /// <summary>The option menu as the account board's button opens it.</summary>
+    static UI.OptionMenu OpenOptionMenu()
+    {
+        var board = Find<UI.BoardAccountInfo>();
+        ((UI.ButtonComponents.BaseButton)typeof(UI.BoardAccountInfo).GetField("accountLevelUpRewardButton", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(board)).onClick.Invoke();
+        HostRun.RunFrames(5);
+        return Find<UI.OptionMenu>();
+    }
+
+    static bool Toasted(string textID) => UnityEngine.Object.FindObjectsOfType<UI.ToastMessage>().Any(t => t.Text.text.text == Contexts.Meta.TextService.Get(textID));
+
+    static string LoggedInServer => Contexts.sharedInstance.world.GetUserSelf().worldUserAccountInfo.ServerID;
+
+    // J4: a new player in Japan (the CDN's country header) passes Launch3Scene, then the consent step: the age check,
+    // under 16 the guardian's e-mail check (an empty address is refused by the popup; the mail is sent and checked),
+    // the service agreement; the account is created with the country, the agreements and the e-mail key.
+    [Fact]
+    public void ANewPlayerInJapanGoesThroughLaunch3SceneAndTheConsentPopups()
+    {
+        var scenes = new List<string>();
+        Action<Scene, LoadSceneMode> loaded = (s, m) => scenes.Add(s.name);
+        var server = TestRun.Launch(Jp);
+        SceneManager.sceneLoaded += loaded;
+        try
+        {
+            Until(() => Find<UI.Popup.AccGDPRAgePopup>() != null, "the age popup did not open");
+            Assert.Equal(new[] { "Launch3Scene", "LoadingScene" }, scenes.Where(n => n != "Launch2Scene"));
+            TestRun.Errors();
+            Find<UI.Popup.AccGDPRAgePopup>().OnClose(); // age 0
+            HostLoop.RunFrame();
+            Find<UI.Popup.AccGDPRAgeCertificatePopup>().OnClickCertificate();
+            HostLoop.RunFrame();
+            var mail = Find<UI.Popup.AccGDPRAgeCertificateProcPopup>();
+            mail.OnClickSendMail();
+            HostLoop.RunFrames(3);
+            Assert.Contains(UnityEngine.Object.FindObjectsOfType<UI.MsgPopup>(), p => p._messageText.text.text == Contexts.Meta.TextService.GetText("PopUp_Age_Text_07"));
+            Assert.Empty(Sent(server, "account/sendGdprAuthEmail"));
+
+            mail.ifEmail.text = "me@example.com";
+            mail.OnClickSendMail();
+            Until(() => !mail.loading.activeSelf, "account/sendGdprAuthEmail was not answered");
+            Assert.Equal("{\"email\":\"me@example.com\",\"countryCode\":\"JP\"}", Sent(server, "account/sendGdprAuthEmail").Single());
+            mail.OnClickCertificateSuccess();
+            Until(() => Sent(server, "account/create").Any(), "account/create was not sent");
+            Assert.Equal("{\"authKey\":\"mailkey-1\"}", Sent(server, "account/checkGdprAuthEmail").Single());
+            var created = System.Text.Json.Nodes.JsonNode.Parse(Sent(server, "account/create").Single());
+            Assert.Equal(("JP", "mailkey-1", true, true), ((string)created["countryCode"], (string)created["gdprAuthKey"], (bool)created["agrees"]["service"], (bool)created["agrees"]["push"]));
+            Assert.Empty(TestRun.Errors());
+        }
+        finally { SceneManager.sceneLoaded -= loaded; }
+        TestRun.Lobby(Jp);
+    }
+
+    // J5 at the title: the switch lists the login server's servers; one not working only shows its toast; picking
+    // another makes it the account's server, whose player is created, and the touch logs in there.
+    [Fact]
+    public void TheTitlesServerSwitchPicksTheServerTheTouchLogsInTo()
+    {
+        var server = TestRun.Launch(HostRun.StartData);
+        Until(() => State == LaunchState.StartingWaiting, "the title was not reached");
+        TestRun.Errors();
+        Find<LoadingSceneUI>().OnClickServerSwitch();
+        HostLoop.RunFrames(2);
+        UnityEngine.Object.FindObjectsOfType<ServerListCell>().Single(c => c.textRow.text == "1 ~ 10").OnClick();
+        HostLoop.RunFrame();
+        ServerInfoCell Cell(string name) => UnityEngine.Object.FindObjectsOfType<ServerInfoCell>().Single(c => c.textServer.text == name);
+
+        Cell("S3").OnClick();
+        Assert.True(Toasted("SYSTEM_MAINTENANCE_SERVER"));
+        Assert.NotNull(Find<UI.LoginServerSwitch>());
+        Cell("S2").OnClick();
+        HostLoop.RunFrame();
+        Assert.Null(Find<UI.LoginServerSwitch>());
+        Until(() => State == LaunchState.StartingWaiting && Sent(server, "player/create").Length == 2, "the join did not run again");
+        Assert.Contains("\"serverID\":\"2\"", Sent(server, "player/create").Last());
+        Assert.Equal(2, Start.startLoginServerInfo.loginServerInfo.curServerId);
+        Assert.Empty(TestRun.Errors());
+
+        TestRun.Lobby();
+        Assert.Equal("2", LoggedInServer);
+    }
+
+    // J5 in the lobby: a server row of the option menu's server change logs out; the title's join creates the
+    // account's player on that server, the title starts on it and the touch logs in there.
+    [Fact]
+    public void ASwitchInTheLobbyLogsInOnTheOtherServer()
+    {
+        var server = TestRun.Lobby();
+        var target = LoggedInServer == "2" ? "1" : "2";
+        var had = Start.startAccountPlayers.AccountPlayers.Any(p => p.serverID == target);
+        OpenOptionMenu().OnClickChangeServer();
+        HostRun.RunFrames(3);
+        UnityEngine.Object.FindObjectsOfType<ServerRow>().Single(r => r.textServer.text == target).OnClick();
+        Until(() => State == LaunchState.StartingWaiting, "the title was not reached");
+        Assert.Equal(int.Parse(target), Start.startLoginServerInfo.loginServerInfo.curServerId);
+        TestRun.Lobby();
+        Assert.Equal(target, LoggedInServer);
+        Assert.Contains(Start.startAccountPlayers.AccountPlayers, p => p.serverID == target && p.guid == Start.startPlayerInst.guid);
+        if (!had) Assert.Contains("\"serverID\":\"" + target + "\"", Sent(server, "player/create").Last());
+    }
+
+    // J7: the start fetches the bundles of this build's platform that the game data's AssetBundleHash rows name
+    // (not the other platform's), keeps them with their hash, and the gauge reaches 100 %.
+    [Fact]
+    public void TheStartDownloadsThisPlatformsBundles()
+    {
+        var server = TestRun.Lobby();
+        var fetched = server.Requests.Where(r => r.StartsWith("GET ab/")).Select(r => r.Substring(7)).Distinct().OrderBy(n => n);
+        Assert.Equal(new[] { "backgrounds", "bgm", "bgm_battle", "builtin_sound", "so", "sound", "units" }, fetched);
+        Assert.Equal(global::Start.ABDownloadState.ABSuccess, Start.startABDownloadState.Value);
+        Assert.Equal(1f, Start.startABDownloadInfo.progress);
+        Assert.Equal("units", File.ReadAllText(Path.Combine(Application.persistentDataPath, "ab", "units")));
+        Assert.True(File.Exists(Path.Combine(Application.persistentDataPath, "ab", "units.hash")));
+    }
+
+    // J8: the option menu's logout (the publisher's SDK answers that the player signed out) clears the battles and
+    // reboots into Launch1Scene; the launch runs again, skips the bundles it has, and the touch logs in to the lobby.
+    [Fact]
+    public void LogoutRebootsToTheTitleAndTheTouchLogsInAgain()
+    {
+        var server = TestRun.Lobby();
+        var logins = Sent(server, "player/login").Length;
+        var bundles = server.Requests.Count(r => r.StartsWith("GET ab/"));
+        TestRun.Errors();
+        OpenOptionMenu().OnClickLoginout();
+        Until(() => State < LaunchState.PrepareWorld, "the logout did not leave the lobby");
+        Assert.True(UIBattle.Instance == null);
+        Until(() => State == LaunchState.StartingWaiting, "the title was not reached");
+        Assert.Equal(global::Start.LoginState.INIT, Start.startLoginState.Value);
+        TestRun.Lobby();
+        Assert.Equal(logins + 1, Sent(server, "player/login").Length);
+        Assert.Equal(bundles, server.Requests.Count(r => r.StartsWith("GET ab/")));
+        // the bootstrap objects kept across loads are not made again by the second Launch1Scene
+        Assert.DoesNotContain(TestRun.Errors(), e => e.Contains("should be singleton"));
+        Assert.Single(UnityEngine.Object.FindObjectsOfType<EntitasSystem>());
+    }
+
+    // J32: the option menu opens from the account board, and its nickname page and stop-account check, with nothing
+    // thrown; the volume, the push agreement (the server's answer is kept), the same-language refusal, and a language
+    // change (kept, the game reboots and logs in with it), then back to the language it had.
+    [Fact]
+    public void TheOptionMenuSetsVolumePushAndLanguage()
+    {
+        var server = TestRun.Lobby();
+        TestRun.Errors();
+        var menu = OpenOptionMenu();
+        menu.OnClickNicknamePanel(); // its price board
+        HostRun.RunFrames(2);
+        Find<UI.OptionChangeNickname>().Close();
+        menu.OnClickStopAccount(); // only the phrase shown opens the last check
+        HostRun.RunFrames(2);
+        var stop = Find<UI.AccountStopPopup>();
+        stop.ifStopStr.text = "stop";
+        stop.OnClickStopAccount();
+        Assert.Null(Find<UI.AccountStopCheckPopup>());
+        stop.ifStopStr.text = Contexts.Meta.TextService.Get("PopUp_Secession_Text_06");
+        stop.OnClickStopAccount();
+        Find<UI.AccountStopCheckPopup>().Close();
+        stop.Close();
+        HostRun.RunFrames(3);
+        Assert.Empty(TestRun.Errors());
+
+        var volume = Sound.BGMPlayer.Instance.GetVolume();
+        menu.OnValueChangedBGMVolumeSlider(0.25f);
+        Assert.Equal(0.25f, Sound.BGMPlayer.Instance.GetVolume());
+        Assert.Equal(0.25f, PlayerPrefs.GetFloat("ff.bgm.volume"));
+        menu.OnValueChangedBGMVolumeSlider(volume);
+
+        var push = Start.startAccountAgrees.Agrees.push;
+        menu.OnClickPushToggle();
+        TestRun.FramesUntil(() => Start.startAccountAgrees.Agrees.push != push, TimeSpan.FromSeconds(30));
+        Assert.Equal("{\"name\":\"push\",\"value\":" + (!push).ToString().ToLower() + "}", Sent(server, "account/setAgree").Last());
+        menu.OnClickPushToggle();
+        TestRun.FramesUntil(() => Start.startAccountAgrees.Agrees.push == push, TimeSpan.FromSeconds(30));
+        Assert.Equal(push, Start.startAccountAgrees.Agrees.push);
+
+        var language = Contexts.Meta.LocalConfigService.GetLanguage();
+        SetLanguage(menu, language);
+        Assert.True(Toasted("OPTION_SYSTEM_01"));
+        Assert.NotNull(UIBattle.Instance);
+        SetLanguage(menu, SystemLanguage.English);
+        Until(() => State < LaunchState.PrepareWorld, "the language change did not reboot");
+        TestRun.Lobby();
+        Assert.Equal(SystemLanguage.English, Contexts.Meta.LocalConfigService.GetLanguage());
+        Assert.Contains("\"langCode\":\"en\"", Sent(server, "player/login").Last());
+        Assert.Contains("GET gd/txt/gd1_en.json", server.Requests);
+
+        SetLanguage(OpenOptionMenu(), language);
+        Until(() => State < LaunchState.PrepareWorld, "the language change did not reboot");
+        TestRun.Lobby();
+        Find<UI.OptionMenu>()?.Close();
+    }
+
+    /// <summary>The option menu's language page: the language's toggle, then the change button.</summary>
+    static void SetLanguage(UI.OptionMenu menu, SystemLanguage language)
+    {
+        menu.OnClickLanguageButton();
+        HostRun.RunFrames(3);
+        var page = Find<UI.OptionLanguage>();
+        typeof(UI.OptionLanguage).GetMethod("OnValueChanged" + language + "Toggle").Invoke(page, new object[] { true });
+        page.OnClickChangeButton();
+        HostRun.RunFrames(2);
+        page.Close();
+    }
+}

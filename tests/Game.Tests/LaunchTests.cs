@@ -138,7 +138,9 @@ public class LaunchTests
     {
         var server = TestRun.Lobby();
         var fetched = server.Requests.Where(r => r.StartsWith("GET ab/")).Select(r => r.Substring(7)).Distinct().OrderBy(n => n);
-        Assert.Equal(new[] { "backgrounds", "bgm", "bgm_battle", "builtin_sound", "so", "sound", "units" }, fetched);
+        var rows = Contexts.GameData.GetList<GameData.JsonObject.AssetBundleHash>();
+        Assert.Contains(rows, r => r.platform == "ios");
+        Assert.Equal(rows.Where(r => r.platform == "android").Select(r => r.name).OrderBy(n => n), fetched);
         Assert.Equal(global::Start.ABDownloadState.ABSuccess, Start.startABDownloadState.Value);
         Assert.Equal(1f, Start.startABDownloadInfo.progress);
         Assert.Equal("units", File.ReadAllText(Path.Combine(Application.persistentDataPath, "ab", "units")));

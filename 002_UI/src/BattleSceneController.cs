@@ -34,12 +34,14 @@ public class BattleSceneController : MonoBehaviour
     {
         Debug.Log("SceneChange - BattleSceneController - OnEnabled");
         SceneManager.sceneLoaded += OnSceneLoaded;
+        Contexts.Start.Server.OnL1ErrorUserFeedback.AddListener(OnNetErrorUserFeedback);
         _gopc               = FF.GameInst.GOPC;
         _listGameObjTimeds = new List<GameObjTimed>();
     }
 
     void OnDisable()
     {
+        Contexts.Start.Server.OnL1ErrorUserFeedback.RemoveListener(OnNetErrorUserFeedback);
         // Objects still flying when the component is disabled are destroyed, not returned to the
         // pool.
         foreach (var gfd in _listGameObjTimeds)

@@ -90,6 +90,7 @@ public partial class LoadingSceneController : MonoBehaviour, IStartAnyLaunchStat
             Debug.Assert(false);
 
         GlobalUI.Instance.UIRoot.SetActive(false);
+        Contexts.Start.Server.OnL1ErrorUserFeedback.AddListener(OnNetErrorUserFeedback);
 
         if (null == _sceneAnim)
         {
@@ -99,6 +100,11 @@ public partial class LoadingSceneController : MonoBehaviour, IStartAnyLaunchStat
         Contexts.Start.ReplaceStartLaunchStateTitleImage(global::Start.LaunchStateTitleImage.Loaded);
 
         yield return null;
+    }
+
+    void OnDestroy()
+    {
+        Contexts.Start.Server.OnL1ErrorUserFeedback.RemoveListener(OnNetErrorUserFeedback);
     }
 
     void Update()

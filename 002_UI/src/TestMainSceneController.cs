@@ -35,7 +35,16 @@ public class TestMainSceneController : MonoBehaviour
             SceneHelper.Instance.StartSceneChange(gameObject.scene, "TestScene_UIGridScroll");
         });
 
-        // Lets the play bot drive this menu; the "TouchNext" run acts like pressing Start Game.
+        StartCoroutine(StepBotWhenShown());
+    }
+
+    /// <summary>
+    /// Lets the play bot drive this menu once it is shown (the scene change that brings it in has finished, as for a
+    /// player's press); the "TouchNext" run acts like pressing Start Game.
+    /// </summary>
+    System.Collections.IEnumerator StepBotWhenShown()
+    {
+        yield return new WaitWhile(() => SceneHelper.Instance.SceneLoading);
         FF.GameInst.BotManager.Step("TestMainSceneReady", null, (runID, data) =>
         {
             if (runID == "TouchNext")

@@ -39,25 +39,35 @@ static class TestRun
     }
 
     static GameServer.GameServerStandIn _run;
-    static string _runData;
+    static string _runData, _runBot;
 
     /// <summary>The program started as the README's start does (HostRun.Start on the server stand-in's data folder,
     /// stubs/GameServer/data/start unless another is named) and run to its lobby (MainMenuViewReady). The tests that act
-    /// from the same start share one run; a test that needs a start of its own calls Stop first.</summary>
-    public static GameServer.GameServerStandIn Lobby(string data = null)
+    /// from the same start share one run; a test that needs a start of its own calls Stop first. With a play bot script
+    /// (HostRun.Bot) the bot touches in the player's place.</summary>
+    public static GameServer.GameServerStandIn Lobby(string data = null, string bot = null)
     {
         data ??= HostRun.StartData;
-        if (_run != null && _runData == data) return _run;
-        Stop();
-        FreshStart();
-        _run = HostRun.Start(data, Port);
-        _runData = data;
-        HostRun.RunFrames(5); // EntitasSystem.Start sets the first launch state
+        if (_run != null && _runData == data && _runBot == bot) return _run;
+        Start(data, bot);
         var start = Contexts.sharedInstance.start;
         FramesUntil(() => start.hasStartLaunchState && start.startLaunchState.Value >= global::Start.LaunchState.MainMenuViewReady, TimeSpan.FromMinutes(2));
         Xunit.Assert.True(start.hasStartLaunchState && start.startLaunchState.Value >= global::Start.LaunchState.MainMenuViewReady,
             "LaunchState stopped at " + (start.hasStartLaunchState ? start.startLaunchState.Value.ToString() : "-"));
         HostRun.RunFrames(10);
+        return _run;
+    }
+
+    /// <summary>The program started anew as the README's start does, its first frames run: the shared run from here on (a
+    /// test that starts it leaves it at the lobby).</summary>
+    public static GameServer.GameServerStandIn Start(string data = null, string bot = null)
+    {
+        Stop();
+        FreshStart();
+        HostRun.Bot = bot;
+        _run = HostRun.Start(_runData = data ?? HostRun.StartData, Port);
+        _runBot = bot;
+        HostRun.RunFrames(5); // EntitasSystem.Start sets the first launch state
         return _run;
     }
 
@@ -84,6 +94,7 @@ static class TestRun
     /// <summary>Ends the shared run, if one is up: the game quits, its objects go, and the next start is as on a new install.</summary>
     public static void Stop()
     {
+        HostRun.Bot = null;
         if (_run == null) return;
         UnityEngine.HostLoop.Shutdown();
         foreach (var go in UnityEngine.Object.FindObjectsOfType<UnityEngine.GameObject>()) if (go.transform.parent == null) UnityEngine.Object.DestroyImmediate(go);

@@ -1,6 +1,7 @@
 // Missing part of the vendored mobile-notifications sample (NotificationSamples.GameNotificationsManager):
 // the component through which the game creates and schedules local notifications. Its platform is
-// the in-memory MemoryGameNotificationsPlatform, so what is scheduled is kept, not shown.
+// the in-memory MemoryGameNotificationsPlatform, so what is scheduled is kept, not shown; back in the foreground it is
+// cancelled, as the sample's manager does in its default mode.
 using System.Collections.Generic;
 using UnityEngine;
 
@@ -27,6 +28,18 @@ namespace NotificationSamples
 			Platform = new MemoryGameNotificationsPlatform();
 			Platform.NotificationReceived += notification =>
 				pendingNotifications.RemoveAll(pending => pending.Notification == notification);
+		}
+
+		/// <summary>Back in the foreground, as the sample's manager does in its default mode: what was due is delivered,
+		/// and what is still scheduled is cancelled.</summary>
+		private void OnApplicationFocus(bool hasFocus)
+		{
+			if (!Initialized || !hasFocus)
+				return;
+
+			Platform.OnForeground();
+			Platform.CancelAllScheduledNotifications();
+			pendingNotifications.Clear();
 		}
 
 		public IGameNotification CreateNotification()

@@ -15,9 +15,11 @@ namespace FF.PlayBot
         void Start()
         {
             // Registers itself globally, so other code can report steps through
-            // GameInst.BotManager.
+            // GameInst.BotManager; it stays past the first scene, whose later scenes report the launch's steps.
             GameInst.BotManager = this;
+            DontDestroyOnLoad(gameObject);
             _scripts = new List<BotScript>();
+            SetupLaunch();
         }
 
         public void SetupLaunch()

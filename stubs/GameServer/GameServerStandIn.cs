@@ -42,6 +42,8 @@ namespace GameServer
         public JsonObject Maintenance;
         /// <summary>Seconds added to the server time that answers carry (a server clock ahead of or behind this machine's).</summary>
         public double ClockOffset;
+        /// <summary>While set, every API call is answered with this command error (cec), as a server that is not ready or fails.</summary>
+        public string CmdError;
 
         public GameServerStandIn(string dataDir, int port = 0)
         {
@@ -176,6 +178,8 @@ namespace GameServer
             Calls.Enqueue((cmd, prm.ToJsonString()));
             if (Maintenance != null)
                 return new JsonObject { ["time"] = Now + ClockOffset, ["cec"] = "CMDERR_UNDER_MAINTN", ["em"] = "", ["maintn_msg"] = Maintenance.DeepClone() }.ToJsonString();
+            if (CmdError != null)
+                return new JsonObject { ["time"] = Now + ClockOffset, ["cec"] = CmdError, ["em"] = "" }.ToJsonString();
             lock (_lock)
             {
                 // A session call must name a live session; a sequenced call must carry the next number.

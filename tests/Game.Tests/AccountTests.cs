@@ -323,34 +323,11 @@ public class AccountTests
         }
     }
 
-    // J41: the play bot's AutoEnterScript (set by playBot.launchScript) touches next on the title, then on the
-    // test menu, in that order only; the test menu's reset drops the saved account.
+    // J41: the test menu's reset drops the saved account (the play bot: UpkeepLobbyTests)
     [Fact]
-    public void ThePlayBotTouchesThroughTitleAndTestMenuAndTheTestResetDropsTheAccount()
+    public void TheTestMenusResetDropsTheAccount()
     {
         TestRun.Ready();
-        var config = new Meta.LocalConfigService();
-        config.Load();
-        config.LocalConfig.playBot.launchScript = "AutoEnterScript";
-        Contexts.sharedInstance.meta.ReplaceMetaLocalConfigService(config);
-        var bot = new GameObject("BotManager").AddComponent<FF.PlayBot.BotManager>();
-        HostLoop.RunFrames(1);
-        Assert.Same(bot, GameInst.BotManager);
-        bot.SetupLaunch();
-        HostLoop.RunFrames(1);
-
-        var touches = new List<string>();
-        void Step(string id) => GameInst.BotManager.Step(id, null, (run, data) => touches.Add(id + ":" + run));
-        Step("TestMainSceneReady"); // too early: ignored
-        Step("LoadingSceneReady");
-        Step("LoadingSceneReady"); // already past the title: ignored
-        Step("TestMainSceneReady");
-        Step("BattleSceneReady");
-        Step("LoadingSceneReady");
-        Assert.Equal(new[] { "LoadingSceneReady:TouchNext", "TestMainSceneReady:TouchNext" }, touches);
-        UnityEngine.Object.Destroy(bot.gameObject);
-        config.LocalConfig.playBot.launchScript = "";
-
         var acc = AccInfo();
         Contexts.Start.ReplaceStartAccInfoService(acc);
         acc.SetLastServerID("9");

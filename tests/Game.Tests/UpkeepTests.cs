@@ -6,8 +6,8 @@ using FENVOLIA.Backend;
 using UnityEngine;
 using Xunit;
 
-// J38 (World.WorldSystems), J40 (the server clock, maintenance and the news ticker in FFGameServer) and J11 (the idle
-// reward and the account level-up), through a player's session against the server stand-in on data/upkeep.
+// J11 (the idle reward and the account level-up), through a player's session against the server stand-in on
+// data/upkeep. (J38-J41 act from the program's start: UpkeepLobbyTests.)
 [Collection("Engine")]
 public class UpkeepTests : IDisposable
 {
@@ -55,7 +55,6 @@ public class UpkeepTests : IDisposable
         HostLoop.RunFrame();
         _world?.TearDown();
         KeepFinalizersOff();
-        S.Server.Maintenance = null;
         foreach (var go in _made) UnityEngine.Object.Destroy(go);
         S.Dispose();
         // the World goes, as at the title; so do the server component and the saved server time (which only moves forward)
@@ -155,199 +154,6 @@ public class UpkeepTests : IDisposable
             System.Threading.Thread.Sleep(1);
         }
         return condition();
-    }
-
-    WorldEntity Badge(string id) => C.world.GetEntityWithWorldBadgeTargetID(id);
-
-    // ---- J38: World upkeep systems ----
-
-    [Fact]
-    public void WorldUpkeepCountsBadgesAndFetchesTheProfilesOfFriends()
-    {
-        PrepareWorld();
-        // the friend query that WorldInstInitSystem sends brings "pal", whose profile the social batch asks for
-        Assert.True(Frames(() => C.world.GetEntityWithWorldSocialPlGaUID("pal")?.IsSocialPlInfoReady == true), "the friend's profile was not fetched");
-        Assert.Equal("Pal", C.world.GetEntityWithWorldSocialPlGaUID("pal").SocialNickname);
-        Assert.Single(S.Sent("social/getPlayerInfos"));
-        // the mail badge counts the mail whose value is still to receive (m2 was received)
-        Assert.Equal(1, Badge("c#mail#valu").worldBadgeContNum.Value);
-        Assert.False(Badge("c#mail#valu").worldBadgeContDirty.Value);
-    }
-
-    [Fact]
-    public void ConnTimeRunsOnlyOnALocalServerAtMostASecondAFrameAndShowsWholeSeconds()
-    {
-        PrepareWorld();
-        Frame();
-        Assert.Equal(100.5, C.world.worldConnTimeNow.Value); // a connected server keeps the login's time
-        while (Time.realtimeSinceStartup < 1.5f) System.Threading.Thread.Sleep(50); // more than the cap since startup
-        C.start.ReplaceStartServerState(global::Start.ServerState.Local);
-        Frame();
-        Assert.Equal(101.5, C.world.worldConnTimeNow.Value); // the first local frame counts from zero: capped at 1 s
-        Frame();
-        Assert.True(C.world.worldConnTimeToAdd.Value > 1);
-        Assert.Equal(101.5, C.world.worldConnTimeNow.Value); // within the same second nothing is replaced
-    }
-
-    [Fact]
-    public void BadgesAreRecountedWhenMarkedDirtyAndAlertsAndDefersGoToTheServerOnce()
-    {
-        PrepareWorld();
-        Frame();
-        Assert.Equal(1, Badge("c#mail#valu").worldBadgeContNum.Value);
-        // receiving mail m1 changes its state: the mail badge is marked dirty and counted again
-        C.world.GetMsgStateEntity("m1").ReplaceWorldMsgMgrMsgState(0, 60, 0);
-        Frame();
-        Assert.Equal(0, Badge("c#mail#valu").worldBadgeContNum.Value);
-
-        C.world.TurnOffAlert("a#unit#new");
-        C.world.TurnOffAlert("a#unit#new");
-        C.world.DeferContBadge("c#mail#valu");
-        C.world.DeferContBadge("c#mail#valu");
-        Assert.True(Frames(() => S.Sent("badge/deferCont").Length == 1 && !S.FFServer.IsPendingSeqNoResp()));
-        for (int i = 0; i < 5; i++) Frame();
-        Assert.False(Badge("a#unit#new").worldBadgeAlertOn.Value);
-        Assert.True(Badge("c#mail#valu").worldBadgeContDefer.Value);
-        Assert.Single(S.Sent("badge/turnOff"));
-        Assert.Single(S.Sent("badge/deferCont"));
-    }
-
-    [Fact]
-    public void ProfilesAreAskedInOneBatchEveryThirtyOneFrames()
-    {
-        PrepareWorld();
-        Assert.True(Frames(() => S.Sent("social/getPlayerInfos").Length == 1 && C.world.GetEntityWithWorldSocialPlGaUID("pal").IsSocialPlInfoReady));
-        C.world.TriggerSocialUserQuery("stranger");
-        C.world.TriggerSocialUserQuery("other");
-        int frames = 0;
-        Assert.True(Frames(() => { frames++; return S.FFServer.IsSendingRequest || S.Sent("social/getPlayerInfos").Length == 2; }));
-        Assert.InRange(frames, 2, 32);
-        int checks = 0; // frames since the call: checks - 1
-        Assert.True(Frames(() => { checks++; return S.Sent("social/getPlayerInfos").Length == 2 && !S.FFServer.IsSendingRequest; }));
-        Assert.Equal("{\"plGaUIDs\":[\"stranger\",\"other\"]}", S.Server.Calls.Last(c => c.Cmd == "social/getPlayerInfos").PrmFunc);
-        // both went in that one call; the stand-in does not know them, so they are asked again, but only 31 frames on
-        for (int i = checks - 1; i < 30; i++) Frame();
-        Assert.Equal(2, S.Sent("social/getPlayerInfos").Length);
-    }
-
-    [Fact]
-    public void DailyEventsCountTheirDayFromTheGameTimeEveryThirtyOneFrames()
-    {
-        PrepareWorld();
-        Frame();
-        var e = C.world.GetDailyEventEntity("d1");
-        e.worldEventMgrDailyEvent.Value.startDayTime = C.start.startGameTime.Value - 86400 - 60; // a day and a minute ago
-        var today = e.worldEventMgrDailyEventToday.Value;
-        for (int i = 0; i < 30; i++) Frame();
-        Assert.Equal(today, e.worldEventMgrDailyEventToday.Value);
-        Frame();
-        Assert.Equal(2, e.worldEventMgrDailyEventToday.Value);
-    }
-
-    // ---- J40: server clock, maintenance and news ticker ----
-
-    static double Now => DateTimeOffset.UtcNow.ToUnixTimeMilliseconds() / 1000.0;
-
-    int _answers;
-
-    /// <summary>A sequenced call of the session, answered or not once the frames run; true when it was answered.</summary>
-    bool Call(bool wait = true)
-    {
-        int answers = _answers;
-        S.FFServer.CallSeqNoAPI("friend/queryFriends", new FF.Param.FriendQueryFriends(), _ => _answers++, _ => _answers++);
-        return wait && TestSession.Frames(() => _answers > answers);
-    }
-
-    [Fact]
-    public void AnswersSetTheServerClockTheGameTimeAndTheNewsTickerOnce()
-    {
-        PrepareWorld(); // the login answer gives the player's time slip (3600 s)
-        Assert.True(Call());
-        // the news came with the session's first answer, each message as often as it says (0: once); the answers
-        // after it carried the sync time back, and no message again
-        Assert.Equal(new[] { "Welcome", "Event", "Event" }, C.world.worldIdleStackMarqueeQueue.marQueeQueue);
-        Assert.Equal(100, C.world.worldIdleStackLastMarqueeTime.syncTime);
-
-        var estimated = C.start.startEstimatedServerTime.Value;
-        System.Threading.Thread.Sleep(20);
-        Frame(); // FFGameServer.Update moves the estimate on with real time
-        _gameTime.Execute();
-        Assert.True(C.start.startEstimatedServerTime.Value > estimated);
-        Assert.InRange(C.start.startEstimatedServerTime.Value, Now - 5, Now + 1);
-        Assert.Equal(C.start.startEstimatedServerTime.Value + 3600, C.start.startGameTime.Value);
-    }
-
-    [Fact]
-    public void TheServerClockOnlyMovesForwardAndGameTimeRunsOnlyOnAReadyServer()
-    {
-        var saved = C.start.startSavedTimes.Server;
-        S.Server.ClockOffset = -3600;
-        Assert.True(Call());
-        Assert.Equal(saved, C.start.startSavedTimes.Server);
-        S.Server.ClockOffset = 3600;
-        Assert.True(Call());
-        Assert.InRange(C.start.startSavedTimes.Server, saved + 3500, Now + 3601);
-        HostLoop.RunFrame();
-        _gameTime.Execute();
-        var gameTime = C.start.startGameTime.Value;
-        Assert.True(gameTime > saved + 3500);
-
-        C.start.ReplaceStartServerState(global::Start.ServerState.Local);
-        System.Threading.Thread.Sleep(20);
-        HostLoop.RunFrame();
-        _gameTime.Execute();
-        Assert.Equal(gameTime, C.start.startGameTime.Value);
-    }
-
-    [Fact]
-    public void ThePlanAndItsOperasAreKeptCleanedOfTestAndBotEntries()
-    {
-        // the session's first answer brought the plan (the session's server is not a test server)
-        var hash = S.FFServer.GetGameOperaHashFor(Now);
-        Assert.Equal("op1", hash);
-        var opera = S.FFServer.GetGameOpera(hash);
-        Assert.Equal("op1", opera.meta.hash);
-        Assert.Equal(new[] { "ev1" }, opera.ContOpen.Select(co => co.instID));
-        Assert.Equal(new[] { "m1" }, opera.MsgCont.Select(mc => mc.id));
-        Assert.Equal("opc1", S.FFServer.OperaPatchHash);
-        Assert.Null(S.FFServer.GetGameOpera("other"));
-    }
-
-    /// <summary>The system popup as GlobalUI.Initialize builds it (GlobalUI as the host builds Launch1Scene's root).</summary>
-    UI.SystemPopup Popups()
-    {
-        Made(UnityEngine.Object.Instantiate(AssetFactory.MakePrefab("GlobalUI", typeof(GlobalUI)))).GetComponent<GlobalUI>().Initialize();
-        return UI.SystemPopup.Instance;
-    }
-
-    [Fact]
-    public void UnderMaintenanceACallGetsOneMaintenancePopupInThePlayersLanguageAndNoAnswer()
-    {
-        var popups = Popups();
-        string feedback = null;
-        S.FFServer.OnL1ErrorUserFeedback.AddListener(t => feedback = t);
-        var lc = C.meta.LocalConfigService.GetLanguageCode();
-        var end = Math.Floor(Now) + 3600;
-        S.Server.Maintenance = (JsonObject)JsonNode.Parse($"{{\"localMsgs\":[{{\"lc\":\"xx\",\"msg\":\"OTHER\"}},{{\"lc\":\"{lc}\",\"msg\":\"MAINTN_TONIGHT\"}}],\"endDateT\":{end}}}");
-
-        Call(false);
-        Assert.True(TestSession.Frames(() => popups.IsPopupOn));
-        Assert.Equal(1, popups.PopupBase.childCount);
-        var popup = popups.PopupBase.GetChild(0).GetComponent<UI.Popup.ServerCheckPopup>();
-        Assert.Equal("Maintenance", popup.textTitle.text.text);
-        Assert.Equal("Back at nine", popup.textDesc.text.text);
-        Assert.StartsWith("00:59:", popup.textTimeLeft.text.text);
-
-        // a second refusal while the popup is up opens no other
-        S.FFServer.CallBareAPI("meta/queryStatus", new FuncParam(), _ => _answers++, _ => _answers++);
-        Assert.True(TestSession.Frames(() => S.Sent("meta/queryStatus").Length == 1 && !S.FFServer.IsSendingRequest));
-        HostLoop.RunFrames(3);
-        Assert.Equal(1, popups.PopupBase.childCount);
-        Assert.Null(feedback);
-        popup.OnClose(); // the player closes it: the game hears of it
-        Assert.Equal(0, popups.PopupBase.childCount);
-        Assert.Equal("UNDER_MAINTN", feedback);
-        Assert.Equal(0, _answers); // the refused calls are not answered
     }
 
     // ---- J11: take the idle reward and level up the account ----

@@ -1,0 +1,216 @@
+using System;
+using System.Linq;
+using System.Text.Json.Nodes;
+using UnityEngine;
+using Xunit;
+
+// J38-J41 from the program's start: the world upkeep in the lobby, the game logs and the local pushes of a pause, the
+// server clock and its errors (maintenance at the title, a server not ready), the play bot and the debug console of a
+// test build; and the rules they rest on (profile batches, the clock, sequenced calls).
+[Collection("Engine")]
+public class UpkeepLobbyTests
+{
+    static readonly Contexts C = Contexts.sharedInstance;
+
+    static double Now => DateTimeOffset.UtcNow.ToUnixTimeMilliseconds() / 1000.0;
+
+    static string[] Sent(GameServer.GameServerStandIn server, string call) => server.Requests.Where(r => r.EndsWith(call)).ToArray();
+
+    static bool Frames(Func<bool> condition) => TestRun.FramesUntil(condition, TimeSpan.FromSeconds(30));
+
+    // ---- J38: the world's upkeep ----
+
+    [Fact]
+    public void TheLobbysWorldAsksForPlayersProfilesInOneBatchEveryThirtyOneFrames()
+    {
+        var server = TestRun.Lobby();
+        // two players shown at once (a ranking, a friend list): their profiles are asked together
+        C.world.TriggerSocialUserQuery("upkeepA");
+        C.world.TriggerSocialUserQuery("upkeepB");
+        int asked = 0, frame = 0;
+        bool Asked() => (asked = server.Calls.Count(c => c.Cmd == "social/getPlayerInfos" && c.PrmFunc == "{\"plGaUIDs\":[\"upkeepA\",\"upkeepB\"]}")) > 0;
+        Assert.True(Frames(Asked), "no profile batch");
+        frame = Time.frameCount;
+        // the stand-in does not know them: they are asked again, 31 frames on
+        Assert.True(Frames(() => Asked() && asked == 2), "not asked again");
+        Assert.InRange(Time.frameCount - frame, 28, 36);
+        foreach (var id in new[] { "upkeepA", "upkeepB" }) C.world.GetSocialUserEntity(id).Destroy();
+    }
+
+    // ---- J39: game logs and local pushes ----
+
+    [Fact]
+    public void TheLaunchLogsReachTheLogServerAndAPauseSchedulesTheLocalPushesThatTheResumeCancels()
+    {
+        var server = TestRun.Lobby();
+        var names = server.Logs.SelectMany(l => JsonNode.Parse(l)["prmFunc"]["logs"].AsArray().Select(x => (string)x["name"])).ToArray();
+        Assert.Equal(1, names.Count(n => n == "common_register"));
+        Assert.Equal(1, names.Count(n => n == "common_login"));
+
+        // the player, who agreed to pushes, leaves the game: the idle reward's pushes are scheduled (the area's stack is
+        // full in 10 x 3600 s; that is more than half the 43200 s limit, so the 12-hour one goes too, not the 24-hour one)
+        var platform = (NotificationSamples.MemoryGameNotificationsPlatform)UnityEngine.Object.FindObjectOfType<FF.LocalNotiController>().manager.Platform;
+        HostLoop.Focus(false);
+        HostLoop.Pause(true);
+        var pushes = platform.ScheduledNotifications.ToArray();
+        Assert.Equal(new[] { "LOCALPUSH_MSG_REWARD_FULL", "LOCALPUSH_MSG_REWARD_12H" }, pushes.Select(n => n.Body));
+        Assert.All(pushes, n => Assert.Equal("LOCAL_PUSH_OFFLINE_REWARD_TITLE", n.Title));
+        Assert.InRange((pushes[0].DeliveryTime.Value - DateTime.Now).TotalSeconds, 36000 - 60, 36000);
+        Assert.InRange((pushes[1].DeliveryTime.Value - DateTime.Now).TotalSeconds, 21600 - 60, 21600);
+        // back in the game: they are cancelled
+        HostLoop.Pause(false);
+        HostLoop.Focus(true);
+        Assert.Empty(platform.ScheduledNotifications);
+    }
+
+    // ---- J40: the server clock, maintenance, a server not ready ----
+
+    [Fact]
+    public void MaintenanceAtTheTitleShowsItsPopupAndItsCloseTakesThePlayerBackToTheTitle()
+    {
+        var server = TestRun.Start();
+        TestRun.Errors();
+        Assert.True(TestRun.FramesUntil(() => C.start.startLaunchState.Value == global::Start.LaunchState.StartingWaiting, TimeSpan.FromMinutes(1)), "no title");
+        // the server goes down for maintenance while the player is at the title; the player's touch logs in
+        var end = Math.Floor(Now) + 3600;
+        var lc = C.meta.LocalConfigService.GetLanguageCode();
+        server.Maintenance = (JsonObject)JsonNode.Parse($"{{\"localMsgs\":[{{\"lc\":\"xx\",\"msg\":\"OTHER\"}},{{\"lc\":\"{lc}\",\"msg\":\"Back at nine\"}}],\"endDateT\":{end}}}");
+        var popups = UI.SystemPopup.Instance;
+        Assert.True(Frames(() => popups.IsPopupOn), "no maintenance popup");
+        var popup = popups.PopupBase.GetChild(0).GetComponent<UI.Popup.ServerCheckPopup>();
+        Assert.Equal("MAINTN_POPUP_TITLE", popup.textTitle.text.text);
+        Assert.Equal("Back at nine", popup.textDesc.text.text);
+        Assert.StartsWith("00:59:", popup.textTimeLeft.text.text);
+        Assert.Single(Sent(server, "player/login"));
+
+        // the maintenance is over and the player closes the popup: the title again (the account and the server list
+        // anew), and the player's next touch logs in and goes on to the lobby
+        server.Maintenance = null;
+        popup.OnClose();
+        Assert.Equal(0, popups.PopupBase.childCount);
+        Assert.True(TestRun.FramesUntil(() => C.start.startLaunchState.Value >= global::Start.LaunchState.MainMenuViewReady, TimeSpan.FromMinutes(1)), "not back in the lobby");
+        Assert.Equal(2, Sent(server, "account/access").Length);
+        Assert.Equal(2, Sent(server, "player/login").Length);
+        Assert.DoesNotContain(TestRun.Errors(), e => e.Contains("SystemPopup") || e.Contains("FFGameServer") || e.Contains("LoadingSceneController"));
+        HostRun.RunFrames(10);
+    }
+
+    static int _answers;
+
+    /// <summary>A sequenced call of the lobby's session (the friends' query), counted when it is answered or fails.</summary>
+    static void Call() => C.start.Server.CallSeqNoAPI("friend/queryFriends", new FF.Param.FriendQueryFriends(), _ => _answers++, _ => _answers++);
+
+    [Fact]
+    public void AServerNotReadyIsTriedFiveTimesMoreThenTheNetworkErrorsOKSendsItAgain()
+    {
+        var server = TestRun.Lobby();
+        int answers = _answers, sent = Sent(server, "friend/queryFriends").Length;
+        server.CmdError = "CMDERR_SERVER_NOT_READY";
+        try
+        {
+            Call();
+            Assert.True(Frames(() => UI.SystemPopup.Instance.IsPopupOn), "no network error popup");
+            Assert.Equal(sent + 6, Sent(server, "friend/queryFriends").Length);
+            Assert.Equal(answers, _answers);
+        }
+        finally { server.CmdError = null; }
+        // the player taps OK: the call goes again and is answered
+        var box = UI.SystemPopup.Instance.PopupBase.GetChild(0).GetComponent<UI.MsgPopup>();
+        Assert.Equal("Network Error. Please Retry.", box._messageText.text.text);
+        box.transform.Find("_okButtonPanel").GetComponentInChildren<UI.ButtonComponents.BaseButton>().onClick.Invoke();
+        Assert.False(UI.SystemPopup.Instance.IsPopupOn);
+        Assert.True(Frames(() => _answers == answers + 1), "not answered after OK");
+        Assert.Equal(sent + 7, Sent(server, "friend/queryFriends").Length);
+
+        // offline, a call is not sent but parked behind the same popup; OK sends it
+        Application.internetReachability = NetworkReachability.NotReachable;
+        try
+        {
+            Call();
+            Assert.True(Frames(() => UI.SystemPopup.Instance.IsPopupOn), "no network error popup offline");
+            HostRun.RunFrames(30);
+        }
+        finally { Application.internetReachability = NetworkReachability.ReachableViaLocalAreaNetwork; }
+        Assert.Equal(sent + 7, Sent(server, "friend/queryFriends").Length);
+        UI.SystemPopup.Instance.PopupBase.GetChild(0).Find("_okButtonPanel").GetComponentInChildren<UI.ButtonComponents.BaseButton>().onClick.Invoke();
+        Assert.True(Frames(() => _answers == answers + 2), "not answered after going online");
+    }
+
+    [Fact]
+    public void TheServerClockOnlyMovesForwardAndTheGameTimeKeepsThePlayersSlip()
+    {
+        var server = TestRun.Lobby();
+        var saved = C.start.startSavedTimes.Server;
+        try
+        {
+            // a server clock an hour behind is not followed; one ahead is
+            server.ClockOffset = -3600;
+            int answers = _answers;
+            Call();
+            Assert.True(Frames(() => _answers > answers));
+            Assert.Equal(saved, C.start.startSavedTimes.Server);
+            server.ClockOffset = 30;
+            Call();
+            Assert.True(Frames(() => _answers > answers + 1));
+            Assert.InRange(C.start.startSavedTimes.Server, Now + 25, Now + 31);
+            HostRun.RunFrames(2);
+            // the estimate goes on with the real time from there, and the game time is it with the player's slip
+            Assert.InRange(C.start.startEstimatedServerTime.Value, Now + 25, Now + 31);
+            Assert.InRange(C.start.startGameTime.Value - C.start.startUserTimeSlip.Value, C.start.startEstimatedServerTime.Value - 1, C.start.startEstimatedServerTime.Value);
+        }
+        finally { server.ClockOffset = 0; }
+    }
+
+    [Fact]
+    public void SequencedCallsGoOneAtATimeAndAReplayedNumberFailsItsCallAndDropsTheQueuedOnes()
+    {
+        var server = TestRun.Lobby();
+        var s = C.start.Server;
+        var log = new System.Collections.Generic.List<string>();
+        int Call(string name) => s.CallSeqNoAPI("friend/queryFriends", new FF.Param.FriendQueryFriends(), _ => log.Add(name + " ok"), _ => log.Add(name + " fail"));
+        Assert.True(Frames(() => !s.IsPendingSeqNoResp() && !s.HasSeqNoInQueue));
+
+        // two calls queued at once go out one after the other, with increasing numbers (the stand-in refuses a gap)
+        int first = Call("a1");
+        Assert.Equal(first + 1, Call("a2"));
+        Assert.True(Frames(() => log.Count == 2), "the two calls were not answered");
+        Assert.Equal(new[] { "a1 ok", "a2 ok" }, log);
+
+        // the client counts again from a number the server has already taken: the replayed call fails, the one queued
+        // behind it is dropped unsent, and the queue moves on
+        s.SetupForSession(s.PlayerGUID, s.SessionKey, first + 1, s.LastActionDate);
+        log.Clear();
+        int sent = Sent(server, "friend/queryFriends").Length;
+        Call("b");
+        Call("c");
+        Assert.True(Frames(() => log.Count == 2), "the replayed call was not answered");
+        Assert.Equal(new[] { "c fail", "b fail" }, log);
+        Assert.Equal(sent + 1, Sent(server, "friend/queryFriends").Length);
+
+        // the queue goes on with the server's next number
+        log.Clear();
+        Assert.Equal(first + 2, Call("d"));
+        Assert.True(Frames(() => log.Count == 1), "the call after the replay was not answered");
+        Assert.Equal(new[] { "d ok" }, log);
+    }
+
+    // ---- J41: the play bot and the debug console of a test build ----
+
+    [Fact]
+    public void ATestBuildsPlayBotTouchesThroughTheLaunchAndItsDebugConsoleHasTheGamesContexts()
+    {
+        // no player touches: the bot's script (the config's playBot.launchScript) touches the title and the test menu
+        TestRun.Lobby(null, "AutoEnterScript");
+        Assert.True(global::Build.IsTestBuild);
+        Assert.True(FF.GameInst.BotManager != null, "the bot manager did not outlive its first scene");
+        Assert.NotNull(FF.GameInst.BotManager.GetComponent<FF.PlayBot.BotScripts.AutoEnterScript>());
+        // past the test menu, its script touches no more
+        var touches = new System.Collections.Generic.List<string>();
+        foreach (var step in new[] { "LoadingSceneReady", "TestMainSceneReady" }) FF.GameInst.BotManager.Step(step, null, (run, data) => touches.Add(run));
+        Assert.Empty(touches);
+        var console = UnityEngine.Object.FindObjectOfType<FF.Debug.DebugConsole>();
+        Assert.NotNull(console);
+        Assert.Same(C, console._contexts);
+        TestRun.Stop();
+    }
+}

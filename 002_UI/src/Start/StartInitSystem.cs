@@ -72,7 +72,12 @@ namespace Start
                     break;
                 case LaunchState.PendLaunch2Resource:
                     if (_startContext.startQueryStatusState.Value == QueryStatusState.Init)
+                    {
+                        // The persistent overlay makes its system popup and toast from "ui_new" (at hand from the start, as
+                        // Launch2's scene UI is) before the first server call, whose errors it shows.
+                        GlobalUI.Instance.Initialize();
                         CallMetaQueryStatus();
+                    }
                     break;
                 case LaunchState.ImgLoaded:
                     if (_startContext.startTitleAnimState.Value == TitleAnimState.AnimEnded)
@@ -92,11 +97,7 @@ namespace Start
                     if (_startContext.startABDownloadState.Value == ABDownloadState.Prepare)
                         DownloadAssets();
                     else if (_startContext.startABDownloadState.Value == ABDownloadState.ABSuccess)
-                    {
-                        // The bundles are in: the persistent overlay makes its system popup and toast from "ui_new".
-                        GlobalUI.Instance.Initialize();
                         _startContext.ReplaceStartLaunchState(LaunchState.ASSBDLoaded);
-                    }
                     break;
                 case LaunchState.ASSBDLoaded:
                 case LaunchState.InTitle:

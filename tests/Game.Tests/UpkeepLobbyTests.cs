@@ -48,15 +48,15 @@ public class UpkeepLobbyTests
         Assert.Equal(1, names.Count(n => n == "common_login"));
 
         // the player, who agreed to pushes, leaves the game: the idle reward's pushes are scheduled (the area's stack is
-        // full in 10 x 3600 s; that is more than half the 43200 s limit, so the 12-hour one goes too, not the 24-hour one)
+        // full in 10 x 30 s; that is more than half the 500 s limit, so the half-time one goes too, not the full-time one)
         var platform = (NotificationSamples.MemoryGameNotificationsPlatform)UnityEngine.Object.FindObjectOfType<FF.LocalNotiController>().manager.Platform;
         HostLoop.Focus(false);
         HostLoop.Pause(true);
         var pushes = platform.ScheduledNotifications.ToArray();
         Assert.Equal(new[] { "LOCALPUSH_MSG_REWARD_FULL", "LOCALPUSH_MSG_REWARD_12H" }, pushes.Select(n => n.Body));
         Assert.All(pushes, n => Assert.Equal("LOCAL_PUSH_OFFLINE_REWARD_TITLE", n.Title));
-        Assert.InRange((pushes[0].DeliveryTime.Value - DateTime.Now).TotalSeconds, 36000 - 60, 36000);
-        Assert.InRange((pushes[1].DeliveryTime.Value - DateTime.Now).TotalSeconds, 21600 - 60, 21600);
+        Assert.InRange((pushes[0].DeliveryTime.Value - DateTime.Now).TotalSeconds, 300 - 60, 300);
+        Assert.InRange((pushes[1].DeliveryTime.Value - DateTime.Now).TotalSeconds, 250 - 60, 250);
         // back in the game: they are cancelled
         HostLoop.Pause(false);
         HostLoop.Focus(true);

@@ -51,7 +51,7 @@ public class LaunchTests
     {
         var scenes = new List<string>();
         Action<Scene, LoadSceneMode> loaded = (s, m) => scenes.Add(s.name);
-        var server = TestRun.Launch(Jp);
+        var server = TestRun.Start(Jp);
         SceneManager.sceneLoaded += loaded;
         try
         {
@@ -88,7 +88,7 @@ public class LaunchTests
     [Fact]
     public void TheTitlesServerSwitchPicksTheServerTheTouchLogsInTo()
     {
-        var server = TestRun.Launch(HostRun.StartData);
+        var server = TestRun.Start(HostRun.StartData);
         Until(() => State == LaunchState.StartingWaiting, "the title was not reached");
         TestRun.Errors();
         Find<LoadingSceneUI>().OnClickServerSwitch();

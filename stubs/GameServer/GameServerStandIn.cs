@@ -1,10 +1,13 @@
 // Stand-in for the game's server, its data host and log server (not rebuilt): a plain HTTP server on 127.0.0.1.
 // POST /ff/{ctrl}/{func}: the API, answered in the envelope the client decodes (L1CmdResMin/L2ApiResMin/L3FuncResMin).
-// The run's input is the data folder: {ctrl}/{func}.json gives the funcRes body of a call; the stand-in computes what
+// The run's input is the data folder: {ctrl}/{func}.json gives the funcRes body of a call (an array: of the calls in turn;
+// field/finishBattle's next zone follows from the zone tried and the outcome when the file names none); the stand-in computes what
 // it must (accounts and players it created, session keys, sequence numbers, time; a day written "today"); planRes.json, when given, is the
 // plan sent with every answer (its operas zlib-packed in base64); newsTicker.json goes to a client that lacks it.
-// GET /gd/...: game-data files from {data}/gd; GET /ab/...: asset bundles from {data}/ab. POST /log/...: log posts,
-// kept in Logs.
+// GET /gd/...: game-data files from {data}/gd; GET /ab/...: asset bundles from {data}/ab; both carry the headers that
+// {data}/cdnHeaders.json names, as the CDN in front of the data host adds them (CloudFront-Viewer-Country: the
+// player's country). POST /log/...: log posts, kept in Logs. A data folder whose file "base" names another folder
+// (a relative path) is a variant of it: what it lacks is read from there.
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
@@ -20,10 +23,10 @@ namespace GameServer
     public sealed class GameServerStandIn : IDisposable
     {
         sealed class Player { public string Guid, AccKey, ServerID, SesKey; public int SeqNo = 1; public double LastActionDate; }
-        sealed class Account { public string AccountID, Guid, PassKey, LastServerID, CountryCode; public List<Player> Players = new List<Player>(); }
+        sealed class Account { public string AccountID, Guid, PassKey, LastServerID, CountryCode; public List<Player> Players = new List<Player>(); public JsonObject Agrees = new JsonObject(); }
 
         readonly HttpListener _listener = new HttpListener();
-        readonly string _dataDir;
+        readonly string _dataDir, _baseDir;
         readonly Dictionary<string, Account> _accounts = new Dictionary<string, Account>();
         readonly object _lock = new object();
         Thread _thread;
@@ -42,10 +45,14 @@ namespace GameServer
         public JsonObject Maintenance;
         /// <summary>Seconds added to the server time that answers carry (a server clock ahead of or behind this machine's).</summary>
         public double ClockOffset;
+        /// <summary>While set, every API call is answered with this command error (cec), as a server that is not ready or fails.</summary>
+        public string CmdError;
 
         public GameServerStandIn(string dataDir, int port = 0)
         {
             _dataDir = Path.GetFullPath(dataDir);
+            var baseFile = Path.Combine(_dataDir, "base");
+            if (File.Exists(baseFile)) _baseDir = Path.GetFullPath(Path.Combine(_dataDir, File.ReadAllText(baseFile).Trim()));
             Port = port != 0 ? port : FreePort();
             _listener.Prefixes.Add(BaseUrl);
         }
@@ -112,6 +119,8 @@ namespace GameServer
                 {
                     answer = File.ReadAllBytes(DataFile(path));
                     type = "application/octet-stream";
+                    if (FuncData("cdnHeaders") is JsonObject headers)
+                        foreach (var h in headers) ctx.Response.Headers[h.Key] = (string)h.Value;
                 }
                 else
                 {
@@ -137,7 +146,11 @@ namespace GameServer
             }
         }
 
-        string DataFile(string rel) => Path.Combine(_dataDir, rel.Replace('/', Path.DirectorySeparatorChar));
+        string DataFile(string rel)
+        {
+            var own = Path.Combine(_dataDir, rel.Replace('/', Path.DirectorySeparatorChar));
+            return File.Exists(own) || _baseDir == null ? own : Path.Combine(_baseDir, rel.Replace('/', Path.DirectorySeparatorChar));
+        }
 
         static string Zb64(string json)
         {
@@ -151,11 +164,17 @@ namespace GameServer
 
         static string NewKey() => Guid.NewGuid().ToString("N");
 
-        /// <summary>The funcRes of a call from the data folder ({ctrl}/{func}.json), or null when the run gives none.</summary>
+        readonly Dictionary<string, int> _served = new Dictionary<string, int>();
+
+        /// <summary>The funcRes of a call from the data folder ({ctrl}/{func}.json), or null when the run gives none; a JSON
+        /// array there answers the successive calls in turn (its last entry every later call).</summary>
         JsonObject FuncData(string cmd)
         {
             var f = DataFile(cmd + ".json");
-            return File.Exists(f) ? (JsonObject)Today(JsonNode.Parse(File.ReadAllText(f))) : null;
+            if (!File.Exists(f)) return null;
+            if (JsonNode.Parse(File.ReadAllText(f)) is not JsonArray answers) return (JsonObject)Today(JsonNode.Parse(File.ReadAllText(f)));
+            _served[cmd] = _served.TryGetValue(cmd, out var n) ? n + 1 : 1;
+            return (JsonObject)Today(answers[Math.Min(n, answers.Count - 1)]);
         }
 
         /// <summary>A day in the data written "today" is the server's day (days since the epoch: the day a slot was rolled).</summary>
@@ -185,6 +204,8 @@ namespace GameServer
             Calls.Enqueue((cmd, prm.ToJsonString()));
             if (Maintenance != null)
                 return new JsonObject { ["time"] = Now + ClockOffset, ["cec"] = "CMDERR_UNDER_MAINTN", ["em"] = "", ["maintn_msg"] = Maintenance.DeepClone() }.ToJsonString();
+            if (CmdError != null)
+                return new JsonObject { ["time"] = Now + ClockOffset, ["cec"] = CmdError, ["em"] = "" }.ToJsonString();
             lock (_lock)
             {
                 // A session call must name a live session; a sequenced call must carry the next number.
@@ -206,7 +227,8 @@ namespace GameServer
                     seqPlayer = sesPlayer;
                 }
 
-                var res = FuncData(cmd) ?? new JsonObject();
+                var data = FuncData(cmd);
+                var res = data ?? new JsonObject();
                 res["fec"] ??= "OK";
                 switch (cmd)
                 {
@@ -214,9 +236,12 @@ namespace GameServer
                     case "account/access": AccountAccess(prm, res); break;
                     case "player/create": PlayerCreate(prm, res); break;
                     case "player/login": PlayerLogin(prm, res); break;
+                    case "account/setAgree": SetAgree(sesPlayer, prm, res); break;
                     case "meta/queryStatus": res["gameTime"] = Now - _startedAt; break;
+                    // the zone played is left for the next one when it was won
+                    case "field/finishBattle": res["victory"] ??= (bool)prm["win"]; res["nextZone"] ??= (int)prm["zoneToTry"] + ((bool)prm["win"] ? 1 : 0); goto default;
                     default:
-                        if (FuncData(cmd) == null)
+                        if (data == null)
                         {
                             res["fec"] = "NO_DATA";
                             Trace($"GameServer: no data for {cmd} in {_dataDir}");
@@ -275,7 +300,7 @@ namespace GameServer
         {
             var j = template ?? new JsonObject();
             j["accountID"] = a.AccountID; j["guid"] = a.Guid; j["passKey"] = a.PassKey;
-            j["lastServerID"] = a.LastServerID; j["countryCode"] = a.CountryCode;
+            j["lastServerID"] = a.LastServerID; j["countryCode"] = a.CountryCode; j["agrees"] = a.Agrees.DeepClone();
             var players = new JsonArray();
             foreach (var p in a.Players)
                 players.Add(new JsonObject { ["guid"] = p.Guid, ["gaUID"] = p.Guid, ["accKey"] = p.AccKey, ["serverID"] = p.ServerID });
@@ -291,6 +316,7 @@ namespace GameServer
                 LastServerID = (string)(res["account"]?["lastServerID"]) ?? "1",
                 CountryCode = (string)prm["countryCode"] ?? "US",
             };
+            if (prm["agrees"] is JsonObject agrees) a.Agrees = (JsonObject)agrees.DeepClone();
             _accounts[a.Guid] = a;
             res["account"] = new JsonObject { ["guid"] = a.Guid, ["passKey"] = a.PassKey, ["lastServerID"] = a.LastServerID, ["countryCode"] = a.CountryCode };
         }
@@ -312,6 +338,16 @@ namespace GameServer
             a.LastServerID = serverID;
             res["account"] = AccountJson(a, res["account"] as JsonObject);
             res["newServerID"] = serverID;
+        }
+
+        /// <summary>account/setAgree: one of the session's account's agreements set; the answer holds them all.</summary>
+        void SetAgree(Player p, JsonObject prm, JsonObject res)
+        {
+            Account acc = null;
+            foreach (var a in _accounts.Values) if (a.Players.Contains(p)) acc = a;
+            if (acc == null) { res["fec"] = "INVALID_ACCOUNT"; return; }
+            acc.Agrees[(string)prm["name"]] = (bool)prm["value"];
+            res["newAgrees"] = acc.Agrees.DeepClone();
         }
 
         void PlayerLogin(JsonObject prm, JsonObject res)

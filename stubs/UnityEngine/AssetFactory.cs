@@ -14,10 +14,13 @@ namespace UnityEngine
     /// </summary>
     public static class AssetFactory
     {
-        /// <summary>Host hook: (asset path, wanted type) → asset, or null to let the default placeholder be made. Setting
-        /// it forgets the assets loaded so far (they were made by the previous loader).</summary>
-        public static Func<string, Type, Object> CustomLoader { get => s_loader; set { s_loader = value; s_cache.Clear(); } }
-        static Func<string, Type, Object> s_loader;
+        /// <summary>Host hook: (asset path, wanted type) → asset, or null to let the default placeholder be made.</summary>
+        public static Func<string, Type, Object> CustomLoader;
+        /// <summary>Forgets the loaded assets whose path matches (made while another loader was set, the host lays them anew).</summary>
+        public static void Forget(Func<string, bool> path)
+        {
+            foreach (var k in s_cache.Keys.Where(k => path(k.Substring(k.IndexOf('|') + 1))).ToList()) s_cache.Remove(k);
+        }
         /// <summary>Host hook: each project component a placeholder is given, once its blank fields are filled.</summary>
         public static Action<Component> Filled;
         /// <summary>Names of the assemblies holding the project's own classes (Unity-serialized fields only; placeholder classes).</summary>
@@ -146,6 +149,13 @@ namespace UnityEngine
             return null;
         }
 
+        static bool Requires(Type t, Type required)
+        {
+            foreach (RequireComponent r in t.GetCustomAttributes(typeof(RequireComponent), true))
+                if (r.m_Type0 == required || r.m_Type1 == required || r.m_Type2 == required) return true;
+            return false;
+        }
+
         static bool NeedsRect(Type t)
         {
             foreach (RequireComponent r in t.GetCustomAttributes(typeof(RequireComponent), true))
@@ -177,6 +187,13 @@ namespace UnityEngine
                 }
                 // an object already under the owner (laid by the host before the class was added) named as the field, of its kind
                 if (laid.FirstOrDefault(x => x.name == f.Name) is Transform l && (ft == typeof(GameObject) ? l.gameObject : (Object)l.GetComponent(ft)) is Object have && !Object.IsNull(have)) { f.SetValue(c, have); continue; }
+                // a component its class requires beside it is the one on its own object (AddComponent put it there), filled in turn
+                if (Requires(c.GetType(), ft) && owner.GetComponent(ft) is Component beside)
+                {
+                    f.SetValue(c, beside);
+                    if (ObjectCloner.IsProjectType(beside.GetType())) FillBlanks(beside, owner, depth + 1);
+                    continue;
+                }
                 // a class that points at its own kind above it (a parent, a manager) gets that one
                 if (ft != typeof(GameObject) && ObjectCloner.IsProjectType(ft) && Ancestor(owner.transform, ft) is Component up) { f.SetValue(c, up); continue; }
                 var child = new GameObject(f.Name, owner.transform is RectTransform ? new[] { typeof(RectTransform) } : null);

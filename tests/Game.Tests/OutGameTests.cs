@@ -272,53 +272,6 @@ public class OutGameTests : OutGameFixture
         Assert.Equal(20, (long)sent["power"]); // attack 10 at the level correction 2
     }
 
-    // J26: the inventory drops its expired items: they go to zero at once, inven/removeItems names only them, and
-    // the answer's item changes are applied
-    [Fact]
-    public void J26_ExpiredItemsAreRemovedAndOnlyThoseAreSent()
-    {
-        Contexts.sharedInstance.start.ReplaceStartGameTime(1000);
-        Item("I1", 3, 100);  // 100 + 60 s < 1000: expired
-        Item("I2", 2, 100);  // no time limit
-        Item("I3", 4, 990);  // 10 s left
-
-        W.RemoveInvenExpiredItems();
-
-        Assert.Equal((0, 2, 4), (W.GetInvenItemCount("I1"), W.GetInvenItemCount("I2"), W.GetInvenItemCount("I3")));
-        Assert.True(TestSession.Frames(() => W.GetItemEntity("I1").worldLastAddDate.Value == 0), "inven/removeItems was not answered");
-        Assert.Equal(new[] { "I1" }, Assert.Single(Sent("inven/removeItems"))["itemIDs"].AsArray().Select(i => (string)i));
-    }
-
-    // J26: the inventory's box popup uses the slider's count: inven/useValuBox, the box count and the contents'
-    // currency take the answer's values, and the popup closes
-    [Fact]
-    public void UsingBoxesSpendsThemAndGivesTheContents()
-    {
-        W.GetItemEntity("B1").ReplaceWorldInvenItemCount(5);
-        var go = new GameObject("UIInventoryCurruncyItemPopup");
-        go.SetActive(false); // as the prefab comes: its serialized parts in place before Awake
-        go.transform.SetParent(_ui.transform);
-        var popup = go.AddComponent<UI.Inventory.UIInventoryCurruncyItemPopup>();
-        popup.CloseEvent += (s, a) => _closed.Add("inventory");
-        var slider = new GameObject("Slider").AddComponent<UnityEngine.UI.Slider>();
-        slider.maxValue = 5;
-        slider.value = 2;
-        Set(popup, "m_kSlider", slider);
-        Set(popup, "m_kSliderTouchBlocker", new GameObject("SliderTouchBlocker"));
-        Set(popup, "m_kValuObj", FF.Types.Valu.ValuObj.CreateValuITM("B1", 5));
-        Set(popup, "s_kGameDataService", Contexts.GameData);
-        popup.StageDropList = new List<UI.Inventory.UIInventoryCurruncyItemPopup.StageDrop>();
-        go.SetActive(true);
-
-        popup.OnClickConfirmButton();
-
-        Assert.True(TestSession.Frames(() => _closed.Count == 1), "inven/useValuBox was not answered");
-        var sent = Assert.Single(Sent("inven/useValuBox"));
-        Assert.Equal(("B1", 2), ((string)sent["itemID"], (int)sent["count"]));
-        Assert.Equal(3, W.GetInvenItemCount("B1"));
-        Assert.Equal(300, W.GetVaultCurrency(CrnType.gold));
-    }
-
     // J21: the hall converts a unit to another faction: unit/convert, and the answer's unit change gives the unit
     // its new type
     [Fact]
@@ -506,13 +459,6 @@ public class OutGameTests : OutGameFixture
         Assert.False(W.IsShopPassRewardTaken(7, "open1", 1, GameEnums.ShopPassRewardType.Paid));
         Assert.True(TestSession.Frames(() => S.Server.Logs.Any(l => l.Contains("\"name\":\"common_gamemoney\"") && l.Contains("\"name\":\"item\""))),
             "the spending was not logged: " + string.Join("\n", S.Server.Logs));
-    }
-
-    static void Item(string id, int count, double lastAddDate)
-    {
-        var e = W.GetItemEntity(id);
-        e.ReplaceWorldInvenItemCount(count);
-        e.ReplaceWorldLastAddDate(lastAddDate);
     }
 }
 

@@ -147,4 +147,50 @@ public class SocialTests
         HostRun.RunFrames(2);
         Assert.Empty(TestRun.Errors());
     }
+
+    // J26: the side menu's inventory lists the box and the unit pieces; the box's popup uses both boxes
+    // (inven/useValuBox: the gold they hold, the reward popup); the pieces' popup uses two fives of the twelve
+    // (inven/useUnitPiece), and a further use of the two left is refused by the popup itself (nothing sent)
+    [Fact]
+    public void J26_InventoryBoxAndPiecesUsed()
+    {
+        var server = TestRun.Lobby();
+        TestRun.Errors();
+        var world = Contexts.sharedInstance.world;
+        UnityEngine.Object.FindObjectOfType<UI.MainBattle.UIBattleScreenSideMenu>().OnClickInventoryButton();
+        HostRun.RunFrames(2);
+        var grid = UnityEngine.Object.FindObjectOfType<UI.IconGrids.InvenIconGrid>();
+        void Tap(string itemID)
+        {
+            grid.IconClickEventHandler(null, grid.GetIconInfos().ToList().FindIndex(i => (i as UI.IconInfos.InvenIconInfo)?.GetItemID() == itemID));
+            HostRun.RunFrames(2);
+        }
+        UI.CommonValuPopup Reward() => UnityEngine.Object.FindObjectOfType<UI.CommonValuPopup>();
+
+        Tap("BOX1");
+        UnityEngine.Object.FindObjectOfType<UI.Inventory.UIInventoryCurruncyItemPopup>().OnClickConfirmButton();
+        Assert.True(TestRun.FramesUntil(() => Reward() != null, Wait), "inven/useValuBox was not answered");
+        Assert.Equal("{\"itemID\":\"BOX1\",\"count\":2}", server.Calls.Single(c => c.Cmd == "inven/useValuBox").PrmFunc);
+        Assert.Equal((0, 200L), (world.GetInvenItemCount("BOX1"), world.GetVaultCurrency(CrnType.gold)));
+        Reward().Close();
+        HostRun.RunFrames(2);
+
+        Tap("UP1");
+        UnityEngine.Object.FindObjectOfType<UI.Inventory.UIInventoryAccumulateItemPopup>().OnClickConfirmButton();
+        Assert.True(TestRun.FramesUntil(() => Reward() != null, Wait), "inven/useUnitPiece was not answered");
+        Assert.Equal("{\"itemID\":\"UP1\",\"times\":2}", server.Calls.Single(c => c.Cmd == "inven/useUnitPiece").PrmFunc);
+        Assert.Equal(2, world.GetInvenItemCount("UP1"));
+        Reward().Close();
+        HostRun.RunFrames(2);
+        Tap("UP1");
+        var pieces = UnityEngine.Object.FindObjectOfType<UI.Inventory.UIInventoryAccumulateItemPopup>();
+        pieces.OnClickConfirmButton();
+        HostRun.RunFrames(2);
+        Assert.Equal("TOASTMSG_CAN_NOT_USE", UIBattle.Instance.GetComponentInChildren<UI.ToastMessage>().Text.text.text);
+        Assert.Single(server.Calls, c => c.Cmd == "inven/useUnitPiece");
+        pieces.Close();
+        UnityEngine.Object.FindObjectOfType<UI.Inventory.UIInventroy>().OnClickBackButton();
+        HostRun.RunFrames(2);
+        Assert.Empty(TestRun.Errors());
+    }
 }

@@ -20,6 +20,7 @@ namespace Utilities
 		public static readonly HashSet<string> PREFIX = new HashSet<string>
         {
             "GDPR/",
+            "UnitThumbnails/", // the collection book's unit portraits (ui_new)
             "ContTest/",
             "Common/Unit/FX_Equip",
             "Common/SimpleHelp_",

@@ -1,6 +1,8 @@
 // Stand-in for the game's server, its data host and log server (not rebuilt): a plain HTTP server on 127.0.0.1.
 // POST /ff/{ctrl}/{func}: the API, answered in the envelope the client decodes (L1CmdResMin/L2ApiResMin/L3FuncResMin).
-// The run's input is the data folder: {ctrl}/{func}.json gives the funcRes body of a call; the stand-in computes what
+// The run's input is the data folder: {ctrl}/{func}.json gives the funcRes body of a call ({ctrl}/{func}/{value}.json
+// the answer to a call with that parameter value; a time written "now", "now-N" is the server time less N seconds; a
+// folder with a file "base" takes what it lacks from the folder that file names); the stand-in computes what
 // it must (accounts and players it created, session keys, sequence numbers, time); planRes.json, when given, is the
 // plan sent with every answer (its operas zlib-packed in base64); newsTicker.json goes to a client that lacks it.
 // GET /gd/...: game-data files from {data}/gd; GET /ab/...: asset bundles from {data}/ab. POST /log/...: log posts,
@@ -137,7 +139,30 @@ namespace GameServer
             }
         }
 
-        string DataFile(string rel) => Path.Combine(_dataDir, rel.Replace('/', Path.DirectorySeparatorChar));
+        /// <summary>A file of the data folder; a folder with a file named "base" (a path relative to it) takes the files it
+        /// lacks from that folder (a variant of another start).</summary>
+        string DataFile(string rel)
+        {
+            var dir = _dataDir;
+            var f = Path.Combine(dir, rel.Replace('/', Path.DirectorySeparatorChar));
+            while (!File.Exists(f) && File.Exists(Path.Combine(dir, "base")))
+            {
+                dir = Path.GetFullPath(Path.Combine(dir, File.ReadAllText(Path.Combine(dir, "base")).Trim()));
+                f = Path.Combine(dir, rel.Replace('/', Path.DirectorySeparatorChar));
+            }
+            return f;
+        }
+
+        /// <summary>A time in the data written as "now" or "now+N" / "now-N" is the server time plus N seconds (a player
+        /// created now, an event started yesterday).</summary>
+        JsonNode Timed(JsonNode n)
+        {
+            if (n is JsonObject o) foreach (var k in new List<string>(((IDictionary<string, JsonNode>)o).Keys)) o[k] = Timed(o[k]);
+            else if (n is JsonArray a) for (int i = 0; i < a.Count; i++) a[i] = Timed(a[i]);
+            else if (n is JsonValue v && v.TryGetValue(out string t) && t.StartsWith("now") && (t.Length == 3 || double.TryParse(t.Substring(3), out _)))
+                return JsonValue.Create(Math.Floor(Now + ClockOffset) + (t.Length == 3 ? 0 : double.Parse(t.Substring(3))));
+            return n?.DeepClone();
+        }
 
         static string Zb64(string json)
         {
@@ -155,7 +180,7 @@ namespace GameServer
         JsonObject FuncData(string cmd)
         {
             var f = DataFile(cmd + ".json");
-            return File.Exists(f) ? (JsonObject)JsonNode.Parse(File.ReadAllText(f)) : null;
+            return File.Exists(f) ? (JsonObject)Timed(JsonNode.Parse(File.ReadAllText(f))) : null;
         }
 
         JsonObject Envelope(JsonObject funcRes, Player seqPlayer, string aec = "OK")
@@ -197,7 +222,12 @@ namespace GameServer
                     seqPlayer = sesPlayer;
                 }
 
-                var res = FuncData(cmd) ?? new JsonObject();
+                // an answer for this call's own parameter ({ctrl}/{func}/{value}.json: the server refuses that one) comes first
+                var given = FuncData(cmd);
+                foreach (var kv in prm)
+                    if (kv.Value is JsonValue pv && pv.TryGetValue(out string ps) && ps.Length > 0 && ps.IndexOfAny(Path.GetInvalidFileNameChars()) < 0)
+                        given = FuncData(cmd + "/" + ps) ?? given;
+                var res = given ?? new JsonObject();
                 res["fec"] ??= "OK";
                 switch (cmd)
                 {
@@ -207,7 +237,7 @@ namespace GameServer
                     case "player/login": PlayerLogin(prm, res); break;
                     case "meta/queryStatus": res["gameTime"] = Now - _startedAt; break;
                     default:
-                        if (FuncData(cmd) == null)
+                        if (given == null)
                         {
                             res["fec"] = "NO_DATA";
                             Trace($"GameServer: no data for {cmd} in {_dataDir}");

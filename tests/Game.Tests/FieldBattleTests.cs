@@ -129,7 +129,7 @@ public class FieldBattleTests : IDisposable, IWorldAnyBattleStatusChangedEventLi
         Contexts.World.CreateEntity().AddWorldAnyBattleStatusChangedEventListener(this);
         Contexts.BattleManager("MainBattle").btlMgrListenerUIEntity.AddBtlMgrAnyStateCombatListener(this); // the main battle's Combat, as BattleUIBase hears it
         _world = new Systems().Add(new FFInput.InputSystems(c)).Add(new WorldEventSystems(Contexts.World)); // EntitasSystem.Update's input and world systems
-        _scene.AddComponent<QuestTests.SystemsRunner>().Systems = _world;
+        _scene.AddComponent<SystemsRunner>().Systems = _world;
         _scene.AddComponent<BattleRunner>().T = this;
         HostLoop.RunFrame();
     }
@@ -231,6 +231,13 @@ public class FieldBattleTests : IDisposable, IWorldAnyBattleStatusChangedEventLi
 
     int _combats;
     public void OnBtlMgrAnyStateCombat(BattleManagerEntity entity) => _combats++;
+
+    /// <summary>EntitasSystem.Update: the input and world systems, once a frame.</summary>
+    public class SystemsRunner : MonoBehaviour
+    {
+        public Entitas.Systems Systems;
+        void Update() { Systems.Execute(); Systems.Cleanup(); }
+    }
 
     /// <summary>EntitasSystem.FixedUpdate: each active battle's systems, executed and cleaned up, once a frame.</summary>
     public class BattleRunner : MonoBehaviour

@@ -47,7 +47,7 @@ static class TestRun
     public static GameServer.GameServerStandIn Lobby(string data = null)
     {
         data ??= HostRun.StartData;
-        if (_run != null && _runData == data) return _run;
+        if (_run != null && _runData == data && OpenUIService() == _lobbyUIService) return _run;
         Stop();
         FreshStart();
         _run = HostRun.Start(data, Port);
@@ -58,8 +58,14 @@ static class TestRun
         Xunit.Assert.True(start.hasStartLaunchState && start.startLaunchState.Value >= global::Start.LaunchState.MainMenuViewReady,
             "LaunchState stopped at " + (start.hasStartLaunchState ? start.startLaunchState.Value.ToString() : "-"));
         HostRun.RunFrames(10);
+        _lobbyUIService = OpenUIService();
         return _run;
     }
+
+    /// <summary>The open-UI service UIBattle installed: a test that puts another in its place (its own menu stack) leaves
+    /// the next test a new start.</summary>
+    static object _lobbyUIService;
+    static object OpenUIService() => typeof(FF.UIOpener).GetField("openUIService", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).GetValue(null);
 
     static readonly System.Collections.Concurrent.ConcurrentQueue<string> s_log = Listen();
 

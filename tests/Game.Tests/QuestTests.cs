@@ -8,9 +8,10 @@ using UnityEngine;
 using Xunit;
 using Object = UnityEngine.Object;
 
-// J34 missions and J35 the beginner quest and the event entry, from the lobby of the start run, through the lobby's
-// side menu (stubs/GameServer/data/start: daily quests dq1 cleared and dq2 not; the beginner event NEWBIE on its first
-// day, its quest nb1 cleared and nb2 not; the login and connection-time events of the event entry).
+// J34 missions and J35 the beginner quest, the event entry and the attendance greeting, from the lobby of the start run,
+// through the lobby's side menu (stubs/GameServer/data/start: daily quests dq1 cleared and dq2 not; the beginner event
+// NEWBIE on its first day, its quest nb1 cleared and nb2 not; the login and connection-time events of the event entry),
+// and the greeting of a new player.
 [Collection("Engine")]
 public class QuestTests
 {
@@ -90,5 +91,24 @@ public class QuestTests
         entry.OnClickCloseButton();
         HostRun.RunFrames(2);
         Assert.Null(Object.FindObjectOfType<UI.Event.UIEventEntryMenu>());
+    }
+
+    // the new player (TutorialTests.NewPlayer) began today: once the opening lesson is over, the greeting on the main tab
+    // opens the attendance window, which takes day 1's login reward, once
+    [Fact]
+    public void TheAttendanceGreetingTakesTodaysLoginRewardOnce()
+    {
+        var server = TestRun.Lobby(TutorialTests.NewPlayer);
+        Assert.True(Answered(server, "event/takeLoginEventReward", 1), "event/takeLoginEventReward");
+        Assert.Equal("{\"eventID\":\"NEWONE\",\"day\":1}", server.Calls.Single(c => c.Cmd == "event/takeLoginEventReward").PrmFunc);
+        var window = Object.FindObjectOfType<UI.AttendanceEventWindowComponents.AttendanceEventWindow>();
+        Assert.Equal(new[] { UI.AttendanceEventWindowComponents.AttendanceCellState.AfterAttendanceChecked, UI.AttendanceEventWindowComponents.AttendanceCellState.BeforeCheckingAttendance },
+            window.CellRoot.GetComponentsInChildren<UI.AttendanceEventWindowComponents.AttendanceCell>(true).Select(c => c.State));
+        Assert.True(TestRun.FramesUntil(() => server.Logs.Any(l => l.Contains("event_reward")), TimeSpan.FromSeconds(10)), "the event_reward game log");
+        TouchAway<CommonValuPopup>();
+        window.GetComponent<UI.AboutEventWindow>().Close();
+        HostRun.RunFrames(30);
+        Assert.Single(server.Calls.Where(c => c.Cmd == "event/takeLoginEventReward"));
+        Assert.Null(Object.FindObjectOfType<FF.GreetingUIOpener>());
     }
 }

@@ -185,6 +185,8 @@ namespace Meta
 
         IEnumerator LoadBundles(List<string> abNames, AssetLoaded assetLoaded, AssetLoading assetLoading)
         {
+            // asynchronous, as Unity's loads are: the bundles are handed over on a later frame, also when already open
+            yield return null;
             for (int i = 0; i < abNames.Count; i++)
             {
                 if (!_bundles.TryGetValue(abNames[i], out var loaded) || loaded == null)

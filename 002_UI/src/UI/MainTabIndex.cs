@@ -12,7 +12,7 @@ namespace ui
         MAIN,
         WORLD,
         LEAGUE,
-        Quests,
+        Quests = MAIN,
         Manage = MANAGE,
         War = MAIN,
     }

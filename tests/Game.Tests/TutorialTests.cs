@@ -33,8 +33,8 @@ public class TutorialTests
         Assert.True(TestRun.FramesUntil(() => server.Calls.Any(c => c.Cmd == "hero/setTutoDone"), TimeSpan.FromMinutes(1)), "the opening lesson did not end");
         Assert.Equal(new[] { "{\"tutoID\":\"Opening\"}" }, server.Calls.Where(c => c.Cmd == "hero/setTutoDone").Select(c => c.PrmFunc));
         Assert.True(TestRun.FramesUntil(IdleBattleOn, TimeSpan.FromSeconds(10)), "the idle battle did not start");
-        Assert.False(Object.FindObjectOfType<M1TutorialHost>().IsStartedTutorialPlayerExist);
-        Assert.Empty(TestRun.Errors());
+        Assert.False(Object.FindObjectOfType<TutorialHostPump>().TutorialHost.IsStartedTutorialPlayerExist);
+        var errs = TestRun.Errors(); Assert.True(errs.Length == 0, string.Join("\n----\n", errs));
     }
 
     [Fact]

@@ -11,8 +11,8 @@ using Object = UnityEngine.Object;
 // J36 the opening lesson of a new player and J37 a contextual guide, from the program's start. The new player
 // (stubs/GameServer/data/newplayer: the start's data with a player who began now in zone 1 and has passed no lesson)
 // gets the opening lesson, which plays its two stories; its end is recorded (hero/setTutoDone) and the idle battle starts.
-// The returning player of the start run is in zone 2, where incident_reset opens: its guide shows on the incident
-// lobby's refill button and, touched, is recorded finished.
+// The returning player of the start run is in zone 2, where incident_reset opens, and has spent the crystal incident's
+// ticket: the reset-incident guide shows on that lobby's refill button and, touched, is recorded finished.
 [Collection("Engine")]
 public class TutorialTests
 {
@@ -42,13 +42,13 @@ public class TutorialTests
     {
         var server = TestRun.Lobby();
         TestRun.Errors();
-        var guides = Object.FindObjectOfType<GuideHost>();
+        var guides = Object.FindObjectOfType<TutorialHostPump>().GuideHost;
         Assert.False(guides.IsPlayingGuideExists());
 
-        // the incident dungeon's lobby, opened as its shortcut opens it: the guide's one step points at its refill button
+        // the crystal incident's lobby, from the incident menu its shortcut opens: the guide's one step points at its refill button
         FF.UITempNavigator.Shortcut_DungeonIncident();
         HostRun.RunFrames(2);
-        Object.FindObjectOfType<UI.IncidentDungeonMenu>().OnClickDpsDungeonButton();
+        Object.FindObjectOfType<UI.IncidentDungeonMenu>().OnClickSlimeDungeonButton();
         Assert.True(TestRun.FramesUntil(guides.IsPlayingGuideExists, TimeSpan.FromSeconds(10)), "the guide did not show");
         var step = guides.GetComponentsInChildren<GuideControl>(true).Single(c => c.name == "ResetIncidentGuide.ResetIncidentGuide_Tutsc_48_01");
         Assert.True(step.Highlight.activeSelf);

@@ -1,8 +1,9 @@
 // Stand-in for the game's server, its data host and log server (not rebuilt): a plain HTTP server on 127.0.0.1.
 // POST /ff/{ctrl}/{func}: the API, answered in the envelope the client decodes (L1CmdResMin/L2ApiResMin/L3FuncResMin).
-// The run's input is the data folder: {ctrl}/{func}.json gives the funcRes body of a call ({ctrl}/{func}/{value}.json
-// the answer to a call with that parameter value; a time written "now", "now-N" is the server time less N seconds; a
-// folder with a file "base" takes what it lacks from the folder that file names); the stand-in computes what
+// The run's input is the data folder: {ctrl}/{func}.json gives the funcRes body of a call (an array: of the calls in turn;
+// field/finishBattle's next zone follows from the zone tried and the outcome when the file names none; a time written
+// "now", "now-N" is the server time less N seconds; a folder with a file "base" takes what it lacks from the folder
+// that file names); the stand-in computes what
 // it must (accounts and players it created, session keys, sequence numbers, time); planRes.json, when given, is the
 // plan sent with every answer (its operas zlib-packed in base64); newsTicker.json goes to a client that lacks it.
 // GET /gd/...: game-data files from {data}/gd; GET /ab/...: asset bundles from {data}/ab. POST /log/...: log posts,
@@ -176,11 +177,18 @@ namespace GameServer
 
         static string NewKey() => Guid.NewGuid().ToString("N");
 
-        /// <summary>The funcRes of a call from the data folder ({ctrl}/{func}.json), or null when the run gives none.</summary>
+        readonly Dictionary<string, int> _served = new Dictionary<string, int>();
+
+        /// <summary>The funcRes of a call from the data folder ({ctrl}/{func}.json), or null when the run gives none; a JSON
+        /// array there answers the successive calls in turn (its last entry every later call).</summary>
         JsonObject FuncData(string cmd)
         {
             var f = DataFile(cmd + ".json");
-            return File.Exists(f) ? (JsonObject)Timed(JsonNode.Parse(File.ReadAllText(f))) : null;
+            if (!File.Exists(f)) return null;
+            var answer = Timed(JsonNode.Parse(File.ReadAllText(f)));
+            if (answer is not JsonArray answers) return (JsonObject)answer;
+            _served[cmd] = _served.TryGetValue(cmd, out var n) ? n + 1 : 1;
+            return (JsonObject)answers[Math.Min(n, answers.Count - 1)].DeepClone();
         }
 
         JsonObject Envelope(JsonObject funcRes, Player seqPlayer, string aec = "OK")
@@ -222,12 +230,8 @@ namespace GameServer
                     seqPlayer = sesPlayer;
                 }
 
-                // an answer for this call's own parameter ({ctrl}/{func}/{value}.json: the server refuses that one) comes first
-                var given = FuncData(cmd);
-                foreach (var kv in prm)
-                    if (kv.Value is JsonValue pv && pv.TryGetValue(out string ps) && ps.Length > 0 && ps.IndexOfAny(Path.GetInvalidFileNameChars()) < 0)
-                        given = FuncData(cmd + "/" + ps) ?? given;
-                var res = given ?? new JsonObject();
+                var data = FuncData(cmd);
+                var res = data ?? new JsonObject();
                 res["fec"] ??= "OK";
                 switch (cmd)
                 {
@@ -236,8 +240,10 @@ namespace GameServer
                     case "player/create": PlayerCreate(prm, res); break;
                     case "player/login": PlayerLogin(prm, res); break;
                     case "meta/queryStatus": res["gameTime"] = Now - _startedAt; break;
+                    // the zone played is left for the next one when it was won
+                    case "field/finishBattle": res["victory"] ??= (bool)prm["win"]; res["nextZone"] ??= (int)prm["zoneToTry"] + ((bool)prm["win"] ? 1 : 0); goto default;
                     default:
-                        if (given == null)
+                        if (data == null)
                         {
                             res["fec"] = "NO_DATA";
                             Trace($"GameServer: no data for {cmd} in {_dataDir}");

@@ -2,12 +2,13 @@
 // POST /ff/{ctrl}/{func}: the API, answered in the envelope the client decodes (L1CmdResMin/L2ApiResMin/L3FuncResMin).
 // The run's input is the data folder: {ctrl}/{func}.json gives the funcRes body of a call (an array: of the calls in turn;
 // field/finishBattle's next zone follows from the zone tried and the outcome when the file names none; a time written
-// "now", "now-N" is the server time less N seconds; a folder with a file "base" takes what it lacks from the folder
-// that file names); the stand-in computes what
+// "now", "now-N" is the server time less N seconds); the stand-in computes what
 // it must (accounts and players it created, session keys, sequence numbers, time); planRes.json, when given, is the
 // plan sent with every answer (its operas zlib-packed in base64); newsTicker.json goes to a client that lacks it.
-// GET /gd/...: game-data files from {data}/gd; GET /ab/...: asset bundles from {data}/ab. POST /log/...: log posts,
-// kept in Logs.
+// GET /gd/...: game-data files from {data}/gd; GET /ab/...: asset bundles from {data}/ab; both carry the headers that
+// {data}/cdnHeaders.json names, as the CDN in front of the data host adds them (CloudFront-Viewer-Country: the
+// player's country). POST /log/...: log posts, kept in Logs. A data folder whose file "base" names another folder
+// (a relative path) is a variant of it: what it lacks is read from there.
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
@@ -23,10 +24,10 @@ namespace GameServer
     public sealed class GameServerStandIn : IDisposable
     {
         sealed class Player { public string Guid, AccKey, ServerID, SesKey; public int SeqNo = 1; public double LastActionDate; }
-        sealed class Account { public string AccountID, Guid, PassKey, LastServerID, CountryCode; public List<Player> Players = new List<Player>(); }
+        sealed class Account { public string AccountID, Guid, PassKey, LastServerID, CountryCode; public List<Player> Players = new List<Player>(); public JsonObject Agrees = new JsonObject(); }
 
         readonly HttpListener _listener = new HttpListener();
-        readonly string _dataDir;
+        readonly string _dataDir, _baseDir;
         readonly Dictionary<string, Account> _accounts = new Dictionary<string, Account>();
         readonly object _lock = new object();
         Thread _thread;
@@ -49,6 +50,8 @@ namespace GameServer
         public GameServerStandIn(string dataDir, int port = 0)
         {
             _dataDir = Path.GetFullPath(dataDir);
+            var baseFile = Path.Combine(_dataDir, "base");
+            if (File.Exists(baseFile)) _baseDir = Path.GetFullPath(Path.Combine(_dataDir, File.ReadAllText(baseFile).Trim()));
             Port = port != 0 ? port : FreePort();
             _listener.Prefixes.Add(BaseUrl);
         }
@@ -115,6 +118,8 @@ namespace GameServer
                 {
                     answer = File.ReadAllBytes(DataFile(path));
                     type = "application/octet-stream";
+                    if (FuncData("cdnHeaders") is JsonObject headers)
+                        foreach (var h in headers) ctx.Response.Headers[h.Key] = (string)h.Value;
                 }
                 else
                 {
@@ -140,18 +145,10 @@ namespace GameServer
             }
         }
 
-        /// <summary>A file of the data folder; a folder with a file named "base" (a path relative to it) takes the files it
-        /// lacks from that folder (a variant of another start).</summary>
         string DataFile(string rel)
         {
-            var dir = _dataDir;
-            var f = Path.Combine(dir, rel.Replace('/', Path.DirectorySeparatorChar));
-            while (!File.Exists(f) && File.Exists(Path.Combine(dir, "base")))
-            {
-                dir = Path.GetFullPath(Path.Combine(dir, File.ReadAllText(Path.Combine(dir, "base")).Trim()));
-                f = Path.Combine(dir, rel.Replace('/', Path.DirectorySeparatorChar));
-            }
-            return f;
+            var own = Path.Combine(_dataDir, rel.Replace('/', Path.DirectorySeparatorChar));
+            return File.Exists(own) || _baseDir == null ? own : Path.Combine(_baseDir, rel.Replace('/', Path.DirectorySeparatorChar));
         }
 
         /// <summary>A time in the data written as "now" or "now+N" / "now-N" is the server time plus N seconds (a player
@@ -239,6 +236,7 @@ namespace GameServer
                     case "account/access": AccountAccess(prm, res); break;
                     case "player/create": PlayerCreate(prm, res); break;
                     case "player/login": PlayerLogin(prm, res); break;
+                    case "account/setAgree": SetAgree(sesPlayer, prm, res); break;
                     case "meta/queryStatus": res["gameTime"] = Now - _startedAt; break;
                     // the zone played is left for the next one when it was won
                     case "field/finishBattle": res["victory"] ??= (bool)prm["win"]; res["nextZone"] ??= (int)prm["zoneToTry"] + ((bool)prm["win"] ? 1 : 0); goto default;
@@ -302,7 +300,7 @@ namespace GameServer
         {
             var j = template ?? new JsonObject();
             j["accountID"] = a.AccountID; j["guid"] = a.Guid; j["passKey"] = a.PassKey;
-            j["lastServerID"] = a.LastServerID; j["countryCode"] = a.CountryCode;
+            j["lastServerID"] = a.LastServerID; j["countryCode"] = a.CountryCode; j["agrees"] = a.Agrees.DeepClone();
             var players = new JsonArray();
             foreach (var p in a.Players)
                 players.Add(new JsonObject { ["guid"] = p.Guid, ["gaUID"] = p.Guid, ["accKey"] = p.AccKey, ["serverID"] = p.ServerID });
@@ -318,6 +316,7 @@ namespace GameServer
                 LastServerID = (string)(res["account"]?["lastServerID"]) ?? "1",
                 CountryCode = (string)prm["countryCode"] ?? "US",
             };
+            if (prm["agrees"] is JsonObject agrees) a.Agrees = (JsonObject)agrees.DeepClone();
             _accounts[a.Guid] = a;
             res["account"] = new JsonObject { ["guid"] = a.Guid, ["passKey"] = a.PassKey, ["lastServerID"] = a.LastServerID, ["countryCode"] = a.CountryCode };
         }
@@ -339,6 +338,16 @@ namespace GameServer
             a.LastServerID = serverID;
             res["account"] = AccountJson(a, res["account"] as JsonObject);
             res["newServerID"] = serverID;
+        }
+
+        /// <summary>account/setAgree: one of the session's account's agreements set; the answer holds them all.</summary>
+        void SetAgree(Player p, JsonObject prm, JsonObject res)
+        {
+            Account acc = null;
+            foreach (var a in _accounts.Values) if (a.Players.Contains(p)) acc = a;
+            if (acc == null) { res["fec"] = "INVALID_ACCOUNT"; return; }
+            acc.Agrees[(string)prm["name"]] = (bool)prm["value"];
+            res["newAgrees"] = acc.Agrees.DeepClone();
         }
 
         void PlayerLogin(JsonObject prm, JsonObject res)

@@ -130,11 +130,16 @@ namespace UnityEngine
 
         static void RunStarts()
         {
-            foreach (var mb in Live())
+            // behaviours that a Start makes are started in the same pass, before the frame's updates
+            for (bool any = true; any;)
             {
-                if (mb.m_started) continue;
-                mb.m_started = true;
-                Messages.Call(mb, "Start");
+                any = false;
+                foreach (var mb in Live())
+                {
+                    if (mb.m_started) continue;
+                    mb.m_started = any = true;
+                    Messages.Call(mb, "Start");
+                }
             }
         }
 

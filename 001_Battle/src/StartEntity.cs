@@ -219,6 +219,18 @@ public sealed partial class StartEntity : Entitas.Entity {
         AddComponent(index, component);
     }
 
+    public void ReplaceStartContOpenTimeState(TimeState newTimeState, int newLoopIdx, double newPreT, double newStartT, double newEndT, double newPostT) {
+        var index = StartComponentsLookup.StartContOpenTimeState;
+        var component = (Start.ContOpen.TimeStateComponent)CreateComponent(index, typeof(Start.ContOpen.TimeStateComponent));
+        component.TimeState = newTimeState;
+        component.LoopIdx = newLoopIdx;
+        component.PreT = newPreT;
+        component.StartT = newStartT;
+        component.EndT = newEndT;
+        component.PostT = newPostT;
+        ReplaceComponent(index, component);
+    }
+
     public Start.EstimatedServerTimeComponent startEstimatedServerTime { get { return (Start.EstimatedServerTimeComponent)GetComponent(StartComponentsLookup.StartEstimatedServerTime); } }
 
     public bool hasStartEstimatedServerTime { get { return HasComponent(StartComponentsLookup.StartEstimatedServerTime); } }

@@ -1,6 +1,7 @@
 using Entitas;
 using GameData.JsonObject;
 using System;
+using System.Linq;
 using FF.Param;
 using FENVOLIA.Backend;
 using FF.Backend;
@@ -68,6 +69,8 @@ public sealed partial class WorldContext
         {
             eclipseGrade    = gradeName.ToString(),
             autoClear       = autoClear,
+            // the season of the opera's eclipse schedule in effect now (running instances come first)
+            seasonOpenID    = Contexts.Start.GetOpenInsts(Contexts.Start.GameOperaHashForNow, ContOpenFeat.GDEclipseSeason, Contexts.Start.GameTime).Select(i => i.openID).FirstOrDefault(),
             testSeasonIdx   = testSeasonIdx
         };
         Contexts.Start.Server.CallSeqNoAPI<FF.Param.TDEclipseStart>("tdEclipse/startEclipse", param, (resL3) =>

@@ -10,7 +10,7 @@ using FENVOLIA.Backend;
 using sys = System;
 
 /// <summary>
-/// On leaving Victory, clears the flag, resets the battle and, when heading to BattleEnd, reports
+/// On leaving Victory, clears the flag, resets the battle and, when heading to Reset (the last wave won), reports
 /// the floor to the server.
 /// </summary>
 public class EclipseBattleStateVictoryTransitionOnExitSystem
@@ -61,7 +61,7 @@ public class EclipseBattleStateVictoryTransitionOnExitSystem
         _battleContext.EntityManageService.ResetBattle();
 
         if (btlMgrStateVictoryE.btlMgrStateTransition.TransitTo ==
-            BattleState.BattleEnd)
+            BattleState.Reset)
         {
             var apiCmd = "tdEclipse/finishEclipse";
 

@@ -32,8 +32,8 @@ public class NightmareBattleStateVictoryTransitionOnExitSystem : ReactiveSystem<
     }
 
     /// <summary>
-    /// Reports the cleared stage; the reply is applied, the battle finished and the reply posted
-    /// as a "tdNightmare/finish" server response, which the nightmare battle UI handles.
+    /// Reports the cleared stage; the reply is applied and the battle finished with it (the room-type
+    /// teardown posts it as the "tdNightmare/finish" server response that the nightmare battle UI handles).
     /// </summary>
     protected override void Execute(System.Collections.Generic.List<BattleManagerEntity> entities)
     {
@@ -54,7 +54,6 @@ public class NightmareBattleStateVictoryTransitionOnExitSystem : ReactiveSystem<
                 Contexts.World.ReplaceWorldNightmareNightmare(res.nightmare);
             }
             _battleManagerContext.BattleFinish(apiCmd, res);
-            Contexts.World.CreateEntity().AddWorldProxyServerResp(apiCmd, res);
         });
     }
 }

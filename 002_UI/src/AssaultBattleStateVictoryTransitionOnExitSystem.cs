@@ -61,6 +61,8 @@ public partial class AssaultBattleStateVictoryTransitionOnExitSystem
                 if (l3FuncRes.IsOK())
                 {
                     Contexts.World.ApplyChanges(l3FuncResMaster);
+                    // the won assault is cleared for this open ID (its gate and the clash gate read it)
+                    Contexts.World.SetRacAssaultCleared(l3FuncResMaster.racID, l3FuncResMaster.openID);
                 }
                 _battleContext.LogicService.GetUnitStatisticsAndRemoveEntity();
                 _battleManagerContext.BattleFinish(apiCmd, l3FuncResMaster);

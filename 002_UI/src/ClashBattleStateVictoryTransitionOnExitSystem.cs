@@ -62,6 +62,8 @@ public partial class ClashBattleStateVictoryTransitionOnExitSystem
                 if (l3FuncRes.IsOK())
                 {
                     Contexts.World.ApplyChanges(l3FuncResMaster);
+                    // the won clash is cleared for this open ID (its gate and the clash gate read it)
+                    Contexts.World.SetRacClashCleared(l3FuncResMaster.racID, l3FuncResMaster.openID);
                 }
                 _battleContext.LogicService.GetUnitStatisticsAndRemoveEntity();
                 _battleManagerContext.BattleFinish(apiCmd, l3FuncResMaster);

@@ -194,9 +194,6 @@ namespace Battle
                     if (spawnerE.battleEnemyGroupUnitLeftCount.Value[cur] > 0) continue;
                     if (spawnerE.hasBattleTimerGroupEnemySpawnListGen) continue;
                 }
-                // the first group's ask made at Ready came before the spawner had its timer (Combat gives it), so the
-                // list generator let it pass: it is asked again once the timer is there
-                else if (spawnerE.hasBattleTimerGroupEnemySpawnListGen && !spawnerE.hasTimer) continue;
 
                 if (!spawnerE.hasTimer) spawnerE.AddTimer(0f);
                 spawnerE.ReplaceBattleTimerGroupEnemySpawnListGen(0f);

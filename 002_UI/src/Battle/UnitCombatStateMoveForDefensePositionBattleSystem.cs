@@ -45,10 +45,10 @@ namespace Battle
             var targetRIVAL = _battleContext.GetGroup(BattleMatcher.BattleUnit)
                 .AsEnumerable().Any(e => e.battleTeam.Value == TeamType.Enemy && _battleContext.LogicService.IsBtlUnitInCombat(e));
 
-            // With no RIVAL unit in combat, every non-RIVAL mover switches to DEFENSE_POSITION.
+            // With no RIVAL unit in combat, every non-RIVAL mover switches back to its slot point (SlotPointMove).
             if (targetRIVAL == false)
             {
-                unitE.ReplaceBattleUnitCombatStateTransition(CUR_STATE, GameEnums.UnitCombatState.DEFENSE_POSITION);
+                unitE.ReplaceBattleUnitCombatStateTransition(CUR_STATE, GameEnums.UnitCombatState.SlotPointMove);
 
                 // 살드의 D.O.P.E. 처리
                 if (unitE.battleGDUnit.GDUnit.LogicGroup == UnitLogicGroup.ATK_DOPESALD)
@@ -56,7 +56,7 @@ namespace Battle
                     // DOPESALD units are assumed to always have a DOPE sub-unit. It moves with its
                     // parent so the pair stays in the same state.
                     var saldDope = _battleContext.GetEntityWithId(unitE.battleSubUnitDOPEEid.Value);
-                    saldDope.ReplaceBattleUnitCombatStateTransition(CUR_STATE, GameEnums.UnitCombatState.DEFENSE_POSITION);
+                    saldDope.ReplaceBattleUnitCombatStateTransition(CUR_STATE, GameEnums.UnitCombatState.SlotPointMove);
                 }
             }
         }

@@ -79,7 +79,7 @@ namespace Battle
                 if(e.battleTeam.Value == TeamType.User && !_battleContext.LogicService.IsTokenUnit(e))
                 {
                     // Assault、IncidentEssence 战斗的时候，Ally 阵营中非召唤的单位进入战斗待机状态
-                    e.ReplaceBattleUnitCombatStateTransition(GameEnums.UnitCombatState.None, GameEnums.UnitCombatState.CombatIdle);
+                    e.ReplaceBattleUnitCombatStateTransition(GameEnums.UnitCombatState.None, GameEnums.UnitCombatState.SlotPointMove);
                     return;
                 }
             }
@@ -126,7 +126,7 @@ namespace Battle
             if(_battleContext.battleName.Value == "IncidentEssenceBattle" || _battleContext.battleName.Value == "AssaultBattle")
             {
                 // Assault、IncidentEssence 战斗的时候，子单位进入战斗待机状态
-                e.ReplaceBattleUnitCombatStateTransition(GameEnums.UnitCombatState.None, GameEnums.UnitCombatState.CombatIdle);
+                e.ReplaceBattleUnitCombatStateTransition(GameEnums.UnitCombatState.None, GameEnums.UnitCombatState.SlotPointMove);
                 return;
             }
             e.ReplaceBattleUnitCombatStateTransition(GameEnums.UnitCombatState.None, GameEnums.UnitCombatState.Combat);

@@ -30,9 +30,9 @@ namespace UI
             // toast.
             Close();
             var contOpenEntity = Contexts.Start.GetContOpenEntity(_feature, _instID);
-            // Entry is allowed only in the BetweenEndUntilNextSpan state; any other state
-            // refreshes the clash views.
-            if (contOpenEntity.TimeState != TimeState.Post)
+            // Entry is allowed only while the instance is open (as its gate requires); any other
+            // state refreshes the clash views.
+            if (contOpenEntity.TimeState != TimeState.Active)
             {
                 FF.UIOpener.OpenToastMessage("POPUP_DUNGEON_INFO_UPDATE");
                 FF.GameInst.EventManager.TriggerEvent<IClashUpdatedEventHandler>((IClashUpdatedEventHandler handler, BaseEventData data) =>

@@ -19,8 +19,6 @@ namespace GameEnums
         /// </summary>
         Digging_D9,
         SlotPointMove,
-        DEFENSE_POSITION,
-        CombatIdle,
         MOVE = Move,
         None = Init,
         ATTACK = Attack,

@@ -13,6 +13,8 @@ namespace UI.WorldMap
             // Registers this object for refresh events. It must be paired with the StopListening
             // call in OnDestroy.
             FF.GameInst.EventManager.StartListening<IAssaultClashRefreshEventHandler>(gameObject);
+            // The gates of the dungeons open now are shown when the map starts.
+            ResettingGate();
         }
 
         public void AssaultClashRefresh()

@@ -88,14 +88,18 @@ namespace Views.Battle
             if (_entity != null)
             {
                 _entity.OnDestroyEntity -= OnDestroyEntity;
-                _entity.RemoveBattleUnitStateTransitionListener(this);
-                _entity.RemoveBattleUnitCombatStateTransitionListener(this);
-                _entity.RemoveBattleEventUnitAnimCommandListener(this);
-                _entity.RemoveBattleEventUnitFearListener(this);
-                _entity.RemoveBattleUnitStatusFearRemovedListener(this);
-                _entity.RemoveBattleEventGlowListener(this);
-                _entity.RemoveBattleEventUnitHitEffectListener(this);
-                _entity.RemoveBattleUnitMoveSpeedRateListener(this);
+                // Entitas removes a destroyed entity's components (these listeners too) before it tells the view
+                if (_entity.isEnabled)
+                {
+                    _entity.RemoveBattleUnitStateTransitionListener(this);
+                    _entity.RemoveBattleUnitCombatStateTransitionListener(this);
+                    _entity.RemoveBattleEventUnitAnimCommandListener(this);
+                    _entity.RemoveBattleEventUnitFearListener(this);
+                    _entity.RemoveBattleUnitStatusFearRemovedListener(this);
+                    _entity.RemoveBattleEventGlowListener(this);
+                    _entity.RemoveBattleEventUnitHitEffectListener(this);
+                    _entity.RemoveBattleUnitMoveSpeedRateListener(this);
+                }
                 _entityLinkerComp.UnLink();
             }
             _bodyEffectComp.ClearEffects();

@@ -27,7 +27,7 @@ public class ArenaBattleStateReadyTransitionOnEnterSystem : DeckTypeBattleStateR
         // Trigger PrepareBattle only when first going combat.
         switch (btlMgrEntity.btlMgrStateTransition.TransitFrom)
         {
-            case GameEnums.BattleState.Default:
+            case GameEnums.BattleState.Initial:
             case GameEnums.BattleState.Finished:
                 PrepareBattle();
                 PreloadUnits();

@@ -34,6 +34,13 @@ public sealed class ArenaBattleVictoryResult : UI.BattleVictoryResultBase
     
     private Dictionary<PlayerType, ArenaVictoryPlayerInfo> PlayerInfo;
 
+    protected override void Awake()
+    {
+        base.Awake();
+        // the battle whose finish closing this result reports, as the other modes' results name theirs
+        _battleName = "ArenaBattle";
+    }
+
 
     protected override void OnDestroy()
     {

@@ -164,6 +164,21 @@ namespace UnityEngine
                 if (f.GetValue(c) is Object o && !Object.IsNull(o)) continue;
                 // a data asset the scene points at: a blank one
                 if (typeof(ScriptableObject).IsAssignableFrom(ft) && !ft.IsAbstract) { f.SetValue(c, MakeScriptable(ft, f.Name)); continue; }
+                // a serialized plain class (Unity gives every such field one): its unset object fields are blank children too
+                if (f.GetValue(c) is object plain && !(plain is System.Collections.IEnumerable) && ft.IsClass && ft.IsDefined(typeof(SerializableAttribute), false) && ObjectCloner.IsProjectType(ft))
+                {
+                    var holder = new GameObject(f.Name, owner.transform is RectTransform ? new[] { typeof(RectTransform) } : null);
+                    holder.transform.SetParent(owner.transform, false);
+                    foreach (var g in ObjectCloner.FieldsOf(ft))
+                    {
+                        var gt = g.FieldType;
+                        if (g.GetValue(plain) != null || gt.IsAbstract || !(gt == typeof(GameObject) || typeof(Component).IsAssignableFrom(gt))) continue;
+                        var part = new GameObject(g.Name, holder.transform is RectTransform ? new[] { typeof(RectTransform) } : null);
+                        part.transform.SetParent(holder.transform, false);
+                        g.SetValue(plain, gt == typeof(GameObject) ? part : typeof(Transform).IsAssignableFrom(gt) ? part.transform : (object)AddFilled(part, gt));
+                    }
+                    continue;
+                }
                 if (!(ft == typeof(GameObject) || typeof(Component).IsAssignableFrom(ft))) continue;
                 if (ft == typeof(Transform) || ft == typeof(RectTransform) || ft == typeof(Component))
                 {

@@ -327,7 +327,7 @@ namespace UI.ContTest
 
         /// <summary>
         /// Order matters here. The listener is registered before the idle battle is pushed toward
-        /// EXTERMINATION, so the teardown event cannot fire before anyone hears it.
+        /// its teardown, so the teardown event cannot fire before anyone hears it.
         /// </summary>
         void StartTestBattle()
         {
@@ -341,7 +341,7 @@ namespace UI.ContTest
             Contexts.BattleManager("TestBattle").ReplaceBtlMgrPartyType(GameEnums.PartyType.NONE);
             // This transition ends the idle battle. Its teardown is what triggers
             // OnBtlMgrEventAnyIdleBattleTeardowned.
-            Contexts.BattleManager("IdleBattle").btlMgrStateEntity.ReplaceBtlMgrStateTransition(GameEnums.BattleState.BATTLE_ING, GameEnums.BattleState.EXTERMINATION, 0);
+            Contexts.BattleManager("IdleBattle").btlMgrStateEntity.ReplaceBtlMgrStateTransition(GameEnums.BattleState.BATTLE_ING, GameEnums.BattleState.Teardown, 0);
         }
 
         /// <summary>

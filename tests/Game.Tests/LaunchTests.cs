@@ -31,7 +31,7 @@ public class LaunchTests
     static string[] Sent(GameServer.GameServerStandIn server, string cmd) => server.Calls.Where(c => c.Cmd == cmd).Select(c => c.PrmFunc).ToArray();
 
     /// <summary>The option menu as the account board's button opens it.</summary>
-    static UI.OptionMenu OpenOptionMenu()
+    internal static UI.OptionMenu OpenOptionMenu()
     {
         var board = Find<UI.BoardAccountInfo>();
         ((UI.ButtonComponents.BaseButton)typeof(UI.BoardAccountInfo).GetField("accountLevelUpRewardButton", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(board)).onClick.Invoke();

@@ -174,12 +174,13 @@ namespace UnityEngine
                 // a serialized plain class (Unity gives every such field one): its unset object fields are blank children too
                 if (f.GetValue(c) is object plain && !(plain is System.Collections.IEnumerable) && ft.IsClass && ft.IsDefined(typeof(SerializableAttribute), false) && ObjectCloner.IsProjectType(ft))
                 {
+                    var parts = ObjectCloner.FieldsOf(ft).Where(g => g.GetValue(plain) == null && !g.FieldType.IsAbstract && (g.FieldType == typeof(GameObject) || typeof(Component).IsAssignableFrom(g.FieldType))).ToList();
+                    if (parts.Count == 0) continue;
                     var holder = new GameObject(f.Name, owner.transform is RectTransform ? new[] { typeof(RectTransform) } : null);
                     holder.transform.SetParent(owner.transform, false);
-                    foreach (var g in ObjectCloner.FieldsOf(ft))
+                    foreach (var g in parts)
                     {
                         var gt = g.FieldType;
-                        if (g.GetValue(plain) != null || gt.IsAbstract || !(gt == typeof(GameObject) || typeof(Component).IsAssignableFrom(gt))) continue;
                         var part = new GameObject(g.Name, holder.transform is RectTransform ? new[] { typeof(RectTransform) } : null);
                         part.transform.SetParent(holder.transform, false);
                         g.SetValue(plain, gt == typeof(GameObject) ? part : typeof(Transform).IsAssignableFrom(gt) ? part.transform : (object)AddFilled(part, gt));

@@ -128,9 +128,9 @@ namespace UnityEngine
             Time.time += dt * Time.timeScale;
         }
 
+        // behaviours made by another's Start are started in the same pass, before any Update
         static void RunStarts()
         {
-            // behaviours that a Start makes are started in the same pass, before the frame's updates
             for (bool any = true; any;)
             {
                 any = false;

@@ -52,19 +52,13 @@ static class TestRun
         data ??= HostRun.StartData;
         var start = Contexts.sharedInstance.start;
         bool AtLobby() => start.hasStartLaunchState && start.startLaunchState.Value >= global::Start.LaunchState.MainMenuViewReady;
-        if (_run == null || _runData != data || _runBot != bot || _lobbyUIService != null && OpenUIService() != _lobbyUIService) Start(data, bot);
+        if (_run == null || _runData != data || _runBot != bot) Start(data, bot);
         else if (AtLobby()) return _run;
         FramesUntil(AtLobby, TimeSpan.FromMinutes(2));
         Xunit.Assert.True(AtLobby(), "LaunchState stopped at " + (start.hasStartLaunchState ? start.startLaunchState.Value.ToString() : "-"));
         HostRun.RunFrames(10);
-        _lobbyUIService = OpenUIService();
         return _run;
     }
-
-    /// <summary>The open-UI service UIBattle installed: a test that puts another in its place (its own menu stack) leaves
-    /// the next test a new start.</summary>
-    static object _lobbyUIService;
-    static object OpenUIService() => typeof(FF.UIOpener).GetField("openUIService", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).GetValue(null);
 
     /// <summary>The program started anew as the README's start does, left at its first frames (for a test that plays the
     /// launch itself: the consent popups, the title): the shared run from here on.</summary>
@@ -72,7 +66,6 @@ static class TestRun
     {
         Stop();
         FreshStart();
-        _lobbyUIService = null;
         HostRun.Bot = bot;
         _run = HostRun.Start(_runData = data ?? HostRun.StartData, Port);
         _runBot = bot;

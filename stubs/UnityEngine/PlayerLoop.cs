@@ -128,13 +128,18 @@ namespace UnityEngine
             Time.time += dt * Time.timeScale;
         }
 
+        // behaviours made by another's Start are started in the same pass, before any Update
         static void RunStarts()
         {
-            foreach (var mb in Live())
+            for (bool any = true; any;)
             {
-                if (mb.m_started) continue;
-                mb.m_started = true;
-                Messages.Call(mb, "Start");
+                any = false;
+                foreach (var mb in Live())
+                {
+                    if (mb.m_started) continue;
+                    mb.m_started = any = true;
+                    Messages.Call(mb, "Start");
+                }
             }
         }
 

@@ -171,7 +171,8 @@ namespace UnityEngine
                     continue;
                 }
                 // a class that points at its own kind above it (a parent, a manager) gets that one
-                if (ft != typeof(GameObject) && ObjectCloner.IsProjectType(ft) && Ancestor(owner.transform, ft) is Component up) { f.SetValue(c, up); continue; }
+                // (one on the same object, added there as a required component, gets its own blanks too)
+                if (ft != typeof(GameObject) && ObjectCloner.IsProjectType(ft) && Ancestor(owner.transform, ft) is Component up) { f.SetValue(c, up); if (up.gameObject == owner) FillBlanks(up, owner, depth + 1); continue; }
                 var child = new GameObject(f.Name, owner.transform is RectTransform ? new[] { typeof(RectTransform) } : null);
                 child.transform.SetParent(owner.transform, false);
                 if (ft == typeof(GameObject)) { f.SetValue(c, child); continue; }

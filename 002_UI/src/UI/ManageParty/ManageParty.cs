@@ -51,8 +51,22 @@ namespace UI.ManageParty
                 UnitCardSlotGrid.SetPartyType(parsed);
             }
             UnitCardSlotGrid.SetUnitEntities(GetOwnedUnits().ToList());
+            UnitCardSlotGrid.UnitCardClickEvent.AddListener(OnUnitCardClickEvent);
             UpdateMemberSlots(_openedEids);
             ShowButton(ButtonFlag.NONE);
+        }
+
+        /// <summary>
+        /// A unit card touched in the grid joins the party in the first empty member slot (a member
+        /// stays where it is).
+        /// </summary>
+        private void OnUnitCardClickEvent(UnitCard.UnitCard card)
+        {
+            var eids = MemberUnitCardSlots.Select(slot => slot.GetUnitCard() != null ? slot.GetUnitCard().GetUnitEntity().id.Value : -1).ToList();
+            int free = eids.IndexOf(-1);
+            if (free < 0 || eids.Contains(card.GetUnitEntity().id.Value)) return;
+            eids[free] = card.GetUnitEntity().id.Value;
+            UpdateMemberSlots(eids);
         }
 
         public void ShowButton(ButtonFlag flags)
@@ -105,10 +119,14 @@ namespace UI.ManageParty
             UpdateMemberSlots(_openedEids);
         }
 
+        /// <summary>
+        /// The members go to the server (party/setUnits, through WorldContext.CallPartySetUnits, which
+        /// also puts them in the party); an empty slot goes as an empty guid.
+        /// </summary>
         public void OnClickSaveButton()
         {
             var eids = MemberUnitCardSlots.Select(slot => slot.GetUnitCard() != null ? slot.GetUnitCard().GetUnitEntity().id.Value : -1).ToList();
-            GetPartyEntity().ReplaceWorldPartyUnitEids(eids);
+            Contexts.World.CallPartySetUnits(_partyType, eids.Select(eid => eid >= 0 ? Contexts.World.GetEntityWithId(eid).worldUnitGuid.Value : string.Empty).ToList());
             _openedEids = eids;
             Close();
         }

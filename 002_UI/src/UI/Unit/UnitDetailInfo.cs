@@ -55,6 +55,20 @@ namespace UI.Unit
             return _unitEids;
         }
 
+        /// <summary>
+        /// The level-up button's press: the unit goes up a level at once, and the level it had before
+        /// the first of the presses is kept (WorldUnitOldLevel) until they rest, when
+        /// UnitLevelCommitSystem sends the change (unit/levelUp).
+        /// </summary>
+        public void OnClickLevelUpButton()
+        {
+            var unitE = Contexts.World.GetEntityWithId(_unitEid);
+            int level = unitE.worldUnitBodyLevel.Value;
+            int oldLevel = unitE.hasWorldUnitOldLevel ? unitE.worldUnitOldLevel.OldLevel : level;
+            unitE.ReplaceWorldUnitOldLevel(unitE.worldUnitGuid.Value, oldLevel, Time.realtimeSinceStartup);
+            unitE.ReplaceWorldUnitBodyLevel(level + 1);
+        }
+
         public void SetActiveTab(TabType tabType)
         {
             ActiveTabType = tabType;

@@ -244,6 +244,7 @@ namespace Utilities
             "VillageLibrary/VillageLibrary",
 
             "MainScreen/Boutique/BoutiqueInven",
+            "Boutique/BoutiqueDisassembly",
 
             "MainScreen/Village/VillageTab",
 

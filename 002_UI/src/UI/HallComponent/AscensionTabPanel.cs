@@ -43,6 +43,27 @@ namespace UI.HallComponent
         }
 
         /// <summary>
+        /// The ascend button: the picked base and materials go to the ascension service ("unit/ascendV2"); once
+        /// answered the picks are cleared and the grid shows the units as they are now.
+        /// </summary>
+        public void OnClickAscendButton()
+        {
+            if (_baseUnitEid < 0)
+            {
+                FF.UIOpener.OpenToastMessage("Ascension_SystemPopup_NeedBasecard");
+                return;
+            }
+            var set = new Meta.AscensionServiceComponents.AscendableUnitSet { BaseUnitEid = _baseUnitEid, MaterialUnitEids = new List<int>(_materialUnitEids) };
+            new Meta.AscensionService().Ascend(set, res =>
+            {
+                _baseUnitEid = -1;
+                _materialUnitEids.Clear();
+                UnitIconGrid.SetUnitEids(Contexts.World.GetGroup(WorldMatcher.AllOf(WorldMatcher.WorldUserOwned, WorldMatcher.WorldUnitGuid)).GetEntities().Select(e => e.id.Value).ToList());
+                UnitIconGrid.SetSelectedUnitEids(new List<int>());
+            });
+        }
+
+        /// <summary>
         /// With no base, the clicked unit becomes the base; clicking the base clears the picks;
         /// any other unit is added to or dropped from the materials.
         /// </summary>

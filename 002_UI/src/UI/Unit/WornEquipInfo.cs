@@ -48,6 +48,35 @@ namespace UI.Unit
             return icons;
         }
 
+        /// <summary>
+        /// A press on a gear slot (its GearPart's name): an empty slot opens the list of gear the unit can put on
+        /// there (UnitDetailInfoEquipGear); a worn gear opens its detail (GearDetailInfoPopup: change, upgrade,
+        /// enchant). Once gear is put on or changed the slots show it.
+        /// </summary>
+        public void OnClickGearSlot(string part)
+        {
+            var gearPart = (GearPart)System.Enum.Parse(typeof(GearPart), part);
+            string gearGuid = Contexts.World.GetEntityWithId(_unitEid).GetUnitGearGuidForPart(gearPart);
+            if (string.IsNullOrEmpty(gearGuid))
+            {
+                FF.UIOpener.OpenMenuUI("ui_unitdetailinfo", "UnitDetailInfoEquipGear", go =>
+                {
+                    var popup = go.GetComponent<UI.EquipSelect.UIGearEquipSelectPopup>();
+                    popup.Initialize(_unitEid, gearPart);
+                    popup.EquipFinishedEvent.AddListener(() => SetUnitEid(_unitEid));
+                    popup.ReplaceFinishedEvent.AddListener(() => SetUnitEid(_unitEid));
+                });
+                return;
+            }
+            FF.UIOpener.OpenMenuUI("ui_gear", "GearDetailInfoPopup", go =>
+            {
+                var popup = go.GetComponent<UI.GearDetailInfoPopup.UIGearDetailInfoPopup>();
+                popup.Initialize(UI.GearDetailInfoPopup.EGearDetailInfoType.GEAR, Contexts.World.GetEntityWithWorldGearGuid(gearGuid).id.Value, _unitEid);
+                popup.ReplaceFinishedEvent.AddListener(() => SetUnitEid(_unitEid));
+                popup.UnequipFinishedEvent.AddListener(() => SetUnitEid(_unitEid));
+            });
+        }
+
         private GearIcon GetSlotIcon(GearPart part)
         {
             switch (part)

@@ -6,7 +6,7 @@ using System.Reflection;
 using UnityEngine;
 using Xunit;
 
-// J20-J29 (out-game): each job's server call through the game's own code as the UI joins it (the WorldContext call
+// J26-J29 (out-game): each job's server call through the game's own code as the UI joins it (the WorldContext call
 // wrappers, or the popup's handler where the UI calls the server itself), against the server stand-in on
 // data/outgame, and the world entities the answer handlers build. The world services are the ones the world's
 // ServiceRegistrationSystem puts in place; the game data is the start's, with the few rows of data/outgame/gd.
@@ -141,137 +141,6 @@ public class OutGameTests : OutGameFixture
 {
     public OutGameTests() : base("outgame") { }
 
-    // J22: the equip popup's button on a free gear: gear/switchGear, and the answer's changes put the gear on the unit
-    [Fact]
-    public void J22_EquipingAFreeGearPutsItOnTheUnitAndClosesThePopup()
-    {
-        var unit = Unit("u1", "U1");
-        var gear = WI.CreateWorldInstGear(new FF.Res.Gear { typeID = "G1", guid = "g1" }, true);
-        var popup = Popup<UI.EquipSelect.UIGearEquipSelectPopup>();
-        Set(popup, "m_nUnitEntityID", unit.id.Value);
-        Set(popup, "m_eGearPart", GameEnums.GearPart.GA);
-        Set(popup, "m_kFindSortHelper", new UI.EquipSelect.GearOrColdGearFindSortHelper());
-
-        Click(popup, "OnClickEquipButton", gear.id.Value);
-
-        Assert.True(_loading.IsOpenedLoadingUIExists("gear/switchGear"));
-        Assert.True(TestSession.Frames(() => _closed.Count == 1), "gear/switchGear was not answered");
-        Assert.Equal("g1", unit.worldUnitGearPartGA.gearGuid);
-        Assert.Equal("u1", gear.worldGearUnitGuid.Value);
-        Assert.False(_loading.IsOpenedLoadingUIExists("gear/switchGear"));
-        var sent = Assert.Single(Sent("gear/switchGear"));
-        Assert.Equal("g1", (string)sent["gearGuid"]);
-    }
-
-    // J22: the blacksmith's magic enchant with a chosen monster card: gear/enchantGear, the gear takes the answer's
-    // imbue, the gold it cost is applied, and equip_enchant is logged
-    [Fact]
-    public void AnEnchantGivesTheGearTheAnswersImbue()
-    {
-        W.isWorldListenerUI = true;
-        W.GetVaultCrnEntity(CrnType.gold).ReplaceWorldVaultValue(new FF.Res.VaultCrn { now = 500 });
-        var gear = WI.CreateWorldInstGear(new FF.Res.Gear { typeID = "G1", guid = "g1" }, true);
-        var enchant = Popup<UI.GearDetailInfoPopup.Enchant.GearMagicEnchant>();
-        Set(enchant, "m_nGearEntityID", gear.id.Value);
-        Set(enchant, "m_strSelectedMonsterItemID", "MC1");
-        Set(enchant, "m_kEnchantAnimator", enchant.gameObject.AddComponent<Animator>());
-        var button = new GameObject("EnchantButton");
-        button.SetActive(false);
-        Set(enchant, "m_kEnchantButton", button.AddComponent<UI.ButtonComponents.DarkableButton>());
-
-        enchant.OnClickEnchantButton();
-
-        Assert.True(TestSession.Frames(() => gear.worldGearMCItemID.Value == "MC1"), "gear/enchantGear was not answered");
-        var sent = Assert.Single(Sent("gear/enchantGear"));
-        Assert.Equal(("g1", "MC1"), ((string)sent["gearGuid"], (string)sent["itemID"]));
-        Assert.Equal(400, W.GetVaultCurrency(CrnType.gold));
-        Assert.True(TestSession.Frames(() => S.Server.Logs.Any(l => l.Contains("\"name\":\"equip_enchant\""))), "equip_enchant was not logged");
-    }
-
-    // J23: a recruit press on the train station (no confirm popup for an item cost): gacha/gachaV4, the drawn unit
-    // joins the world, and the results go on to the station's result flow
-    [Fact]
-    public void J23_RecruitDrawsAUnitIntoTheWorldAndHandsOnTheResults()
-    {
-        var run = Contexts.GameData.Get<GameData.JsonObject.GachaRun>("GR1");
-        var bridge = new UI.Village.TrainStation.TrainStationGachaBridge();
-        bridge.Initialize(_loading, null, null);
-        bridge.UpdateGachaInfos(GameEnums.ETrainType.NORMAL_TRAIN, UI.Village.TrainStation.ETrainStationGachaButtonType.GACHA_ONE_TIME, null,
-            Contexts.GameData.Get<GameData.JsonObject.GachaMenu>("GM1"), run, FF.Types.Valu.ValuObj.CreateValuITM("I2", 1), 1);
-        List<FF.Res.AddValuResult> results = null;
-
-        bridge.TryOpenRecruitPopup(UI.Village.TrainStation.ETrainStationGachaButtonType.GACHA_ONE_TIME, false, r => results = r);
-
-        Assert.True(TestSession.Frames(() => results != null), "gacha/gachaV4 was not answered");
-        var sent = Assert.Single(Sent("gacha/gachaV4"));
-        Assert.Equal(("GM1", 1, 1), ((string)sent["menuID"], (int)sent["pickCount"], (int)sent["costNo"]));
-        var unit = W.GetEntityWithWorldUnitGuid("u9");
-        Assert.Equal("U2", unit.worldGDUnit.GDUnit.id);
-        Assert.True(unit.worldConfNewAdded.Value);
-        Assert.Equal("U2", Assert.Single(results).valuObj.UNT.unitID);
-        Assert.False(_loading.IsOpenedLoadingUIExists("gacha/gachaV4"));
-        Assert.True(TestSession.Frames(() => S.Server.Logs.Any(l => l.Contains("summon_data"))), "summon_data was not logged");
-    }
-
-    // J24: the village market opens a set for its new open ID: market/openSet, and the set's products are those of
-    // the answer, in its order, in place of the old ones
-    [Fact]
-    public void J24_OpeningAMarketSetReplacesItsProducts()
-    {
-        W.CreateMarketPrds(new[] { new FF.Res.Market.MarketPrd { guid = "mp1", msID = "MS1", mpID = "OLD" } });
-        W.GetMarketSetEntity("MS1").ReplaceWorldMarketSetOpenID("open1");
-        FF.Res.MarketOpenSet got = null;
-
-        W.CallMarketOpenSet(Contexts.GameData.Get<GameData.JsonObject.MarketSet>("MS1"), "open2", r => got = r);
-
-        Assert.True(TestSession.Frames(() => got != null), "market/openSet was not answered");
-        Assert.Equal("open2", (string)Assert.Single(Sent("market/openSet"))["openID"]);
-        Assert.Equal(new[] { "mp2", "mp3" }, W.GetMarketPrdsOrdered("MS1").Select(e => e.worldMarketPrdGuid.Value));
-        Assert.Null(W.GetMarketPrdEntity("mp1"));
-        Assert.Equal("open2", W.GetMarketSetEntity("MS1").worldMarketSetOpenID.Value);
-    }
-
-    // J24: buying a village market product: market/buyPrd, the price is applied, the product counts the buy, and
-    // both stuff markets (normal and special) are refreshed
-    [Fact]
-    public void BuyingAMarketProductCountsItAndRefreshesBothStuffMarkets()
-    {
-        W.CreateMarketPrds(new[] { new FF.Res.Market.MarketPrd { guid = "mp1", msID = "MS1", mpID = "A" } });
-        var bridge = new UI.Village.Market.MarketBuyProcessBridge();
-        bridge.Initialize();
-        var refreshed = new List<EMarketType>();
-        bridge.FuncUpdateMarketProducts = (type, reroll) => refreshed.Add(type);
-        Set(bridge, "m_strMarketProductGUID", "mp1");
-        Set(bridge, "m_eMarketType", EMarketType.STUFF_NORMAL);
-
-        bridge.OnClickBuyButtonByAlertPopup(null);
-
-        Assert.True(TestSession.Frames(() => refreshed.Count == 2), "market/buyPrd was not answered");
-        Assert.Equal("mp1", (string)Assert.Single(Sent("market/buyPrd"))["guid"]);
-        Assert.Equal(new[] { EMarketType.STUFF_NORMAL, EMarketType.STUFF_SPECIAL }, refreshed);
-        Assert.Equal(1, W.GetMarketPrdEntity("mp1").worldMarketPrdInst.Inst.boughtCnt);
-        Assert.Equal(50, W.GetVaultCurrency(CrnType.gold));
-    }
-
-    // J20: a unit put into the default party: the party's members change at once, and party/setUnits carries the
-    // party, the members' guids by slot and the party's power
-    [Fact]
-    public void J20_PuttingAUnitInThePartySendsTheNewMembers()
-    {
-        var unit = Unit("u1", "U1");
-        var party = WI.CreateWorldInstUserParty("Default", new List<string> { "", "" }, true);
-
-        W.CallPartySetUnits("Default", new List<string> { "u1", "" });
-
-        Assert.Equal(new[] { unit.id.Value, -1 }, party.worldPartyUnitEids.Value);
-        Assert.False(party.worldPartyInitState.Value);
-        Assert.True(TestSession.Frames(() => Sent("party/setUnits").Length == 1), "party/setUnits was not sent");
-        var sent = Sent("party/setUnits")[0];
-        Assert.Equal("Default", (string)sent["partyID"]);
-        Assert.Equal(new[] { "u1", "" }, sent["unitGuids"].AsArray().Select(g => (string)g));
-        Assert.Equal(20, (long)sent["power"]); // attack 10 at the level correction 2
-    }
-
     // J26: the inventory drops its expired items: they go to zero at once, inven/removeItems names only them, and
     // the answer's item changes are applied
     [Fact]
@@ -317,48 +186,6 @@ public class OutGameTests : OutGameFixture
         Assert.Equal(("B1", 2), ((string)sent["itemID"], (int)sent["count"]));
         Assert.Equal(3, W.GetInvenItemCount("B1"));
         Assert.Equal(300, W.GetVaultCurrency(CrnType.gold));
-    }
-
-    // J21: the hall converts a unit to another faction: unit/convert, and the answer's unit change gives the unit
-    // its new type
-    [Fact]
-    public void J21_ConvertingAUnitGivesItTheAnswersType()
-    {
-        var unit = Unit("u1", "U1");
-        FF.Res.UnitConvert got = null;
-
-        W.CallUnitConvert("u1", GameEnums.Faction.TYPE_B, r => got = r);
-
-        Assert.True(TestSession.Frames(() => got != null), "unit/convert was not answered");
-        var sent = Assert.Single(Sent("unit/convert"));
-        Assert.Equal(("u1", "TYPE_B"), ((string)sent["unitGuid"], (string)sent["faction"]));
-        Assert.Equal("U2", unit.worldGDUnit.GDUnit.id);
-    }
-
-    // J21: the boutique disassembles the chosen units: unit/disassemV2 with their guids, and the answer removes them
-    // from the world and pays the crystal
-    [Fact]
-    public void DisassemblingUnitsRemovesThem()
-    {
-        W.isWorldListenerUI = true;
-        var u1 = Unit("u1", "U1");
-        var u2 = Unit("u2", "U2");
-        WI.CreateWorldInstUserParty("Default", new List<string> { "" }, true);
-        var go = new GameObject("UnitDisassembly");
-        go.SetActive(false);
-        go.transform.SetParent(_ui.transform);
-        var popup = go.AddComponent<UI.Boutique.UnitDisassembly>();
-        W.worldListenerUIEntity.AddWorldAnyUnitWillBeDestroyedListener(popup); // as its Start registers it
-        Set(popup, "m_kEmptyDisassembleCardTextPanel", new GameObject("EmptyDisassembleCardTextPanel"));
-        popup._selectedUnitEntites = new List<WorldEntity> { u1, u2 };
-
-        Click(popup, "Disassemble");
-
-        Assert.True(_loading.IsOpenedLoadingUIExists("unit/disassemV2"));
-        Assert.True(TestSession.Frames(() => u1.isWorldDestroyed && u2.isWorldDestroyed), "unit/disassemV2 was not answered");
-        Assert.Equal(new[] { "u1", "u2" }, Assert.Single(Sent("unit/disassemV2"))["unitGuids"].AsArray().Select(g => (string)g));
-        Assert.Equal(40, W.GetVaultCurrency(CrnType.crystal));
-        Assert.False(_loading.IsOpenedLoadingUIExists("unit/disassemV2"));
     }
 
     // J27: the region-point popup's receive: embassy/updateRegionPoints, the regions grow as answered, and the
@@ -434,26 +261,6 @@ public class OutGameTests : OutGameFixture
         Assert.False(_loading.IsOpenedLoadingUIExists("colbook/takeUnitOpenReward"));
     }
 
-    // J20/J21: a party change that names a unit twice is dropped unsent; cutting a member (the
-    // hall does before it converts or extracts a unit) empties only its slot, and cutting a non-member sends nothing
-    [Fact]
-    public void PartyChangesKeepTheSlotsAndDropADoubledUnit()
-    {
-        var u1 = Unit("u1", "U1");
-        var u2 = Unit("u2", "U2");
-        var party = WI.CreateWorldInstUserParty("Default", new List<string> { "u1", "u2" }, true);
-
-        W.CallPartySetUnits("Default", new List<string> { "u1", "u1" });
-        Assert.False(W.CutMembers("Default", new List<int> { -5 }));
-        Assert.Equal(new[] { u1.id.Value, u2.id.Value }, party.worldPartyUnitEids.Value);
-        Assert.True(party.worldPartyInitState.Value);
-
-        Assert.True(W.CutMembers("Default", new List<int> { u1.id.Value }));
-        Assert.Equal(new[] { -1, u2.id.Value }, party.worldPartyUnitEids.Value);
-        Assert.True(TestSession.Frames(() => Sent("party/setUnits").Length > 0), "party/setUnits was not sent");
-        Assert.Equal(new[] { "", "u2" }, Assert.Single(Sent("party/setUnits"))["unitGuids"].AsArray().Select(g => (string)g));
-    }
-
     // J20/J29: a unit's or relic's lock and a unit's "new" mark change at once and are sent only when they change,
     // and only for the units that carried the mark
     [Fact]
@@ -486,64 +293,6 @@ public class OutGameTests : OutGameFixture
         Assert.False((bool)Assert.Single(Sent("gallery/setRelicLocked"))["locked"]);
     }
 
-    // J20/J23: the player's "no recruit confirm" setting changes at once and is sent only when it changes; with it
-    // on, a recruit that costs currency draws without the confirm popup
-    [Fact]
-    public void WithTheNoConfirmSettingACurrencyRecruitDrawsAtOnce()
-    {
-        const string key = "ucfg#b#no_gacha_recruit_confirm_popup";
-        W.SetUserConfigBool(key, false);
-        W.SetUserConfigBool(key, true);
-        var bridge = new UI.Village.TrainStation.TrainStationGachaBridge();
-        bridge.Initialize(_loading, null, null);
-        bridge.UpdateGachaInfos(GameEnums.ETrainType.NORMAL_TRAIN, UI.Village.TrainStation.ETrainStationGachaButtonType.GACHA_ONE_TIME, null,
-            Contexts.GameData.Get<GameData.JsonObject.GachaMenu>("GM1"), Contexts.GameData.Get<GameData.JsonObject.GachaRun>("GR1"), FF.Types.Valu.ValuObj.CreateValuCRN(CrnType.diamond, 100), 1);
-        List<FF.Res.AddValuResult> results = null;
-
-        bridge.TryOpenRecruitPopup(UI.Village.TrainStation.ETrainStationGachaButtonType.GACHA_ONE_TIME, false, r => results = r);
-
-        Assert.True(TestSession.Frames(() => results != null), "gacha/gachaV4 was not answered");
-        Assert.True(W.GetUserConfigBoolValue(key));
-        var sent = Assert.Single(Sent("player/setConfigBool"));
-        Assert.Equal((key, true), ((string)sent["ucfgKey"], (bool)sent["valBool"]));
-    }
-
-    // J23: a second recruit press within the cooldown draws nothing
-    [Fact]
-    public void ARecruitPressDuringTheCooldownDrawsNothing()
-    {
-        var bridge = new UI.Village.TrainStation.TrainStationGachaBridge();
-        bridge.Initialize(_loading, null, null);
-        bridge.UpdateGachaInfos(GameEnums.ETrainType.NORMAL_TRAIN, UI.Village.TrainStation.ETrainStationGachaButtonType.GACHA_ONE_TIME, null,
-            Contexts.GameData.Get<GameData.JsonObject.GachaMenu>("GM1"), Contexts.GameData.Get<GameData.JsonObject.GachaRun>("GR1"), FF.Types.Valu.ValuObj.CreateValuITM("I2", 1), 1);
-        int answers = 0;
-
-        bridge.TryOpenRecruitPopup(UI.Village.TrainStation.ETrainStationGachaButtonType.GACHA_ONE_TIME, false, r => answers++);
-        bridge.TryOpenRecruitPopup(UI.Village.TrainStation.ETrainStationGachaButtonType.GACHA_ONE_TIME, false, r => answers++);
-
-        Assert.True(TestSession.Frames(() => answers > 0), "gacha/gachaV4 was not answered");
-        HostLoop.RunFrames(3);
-        Assert.Equal(1, answers);
-        Assert.Single(Sent("gacha/gachaV4"));
-    }
-
-    // J24 and every answer's changes: a claimed pass reward marks the pass the answer names, and the answer's
-    // currency and item changes go to the log server (gold as common_gamemoney, items as item)
-    [Fact]
-    public void AClaimedPassIsMarkedAndItsSpendingLogged()
-    {
-        FF.Res.ShopClaimPass got = null;
-
-        W.CallShopClaimPass(1, "open1", GameEnums.ShopPassRewardType.Free, r => got = r, fec => throw new Xunit.Sdk.XunitException(fec));
-
-        Assert.True(TestSession.Frames(() => got != null), "shop/claimPass was not answered");
-        Assert.Equal(0, (int)Assert.Single(Sent("shop/claimPass"))["rewardNo"]);
-        Assert.True(W.IsShopPassRewardTaken(7, "open1", 1, GameEnums.ShopPassRewardType.Free));
-        Assert.False(W.IsShopPassRewardTaken(7, "open1", 1, GameEnums.ShopPassRewardType.Paid));
-        Assert.True(TestSession.Frames(() => S.Server.Logs.Any(l => l.Contains("\"name\":\"common_gamemoney\"") && l.Contains("\"name\":\"item\""))),
-            "the spending was not logged: " + string.Join("\n", S.Server.Logs));
-    }
-
     static void Item(string id, int count, double lastAddDate)
     {
         var e = W.GetItemEntity(id);
@@ -552,62 +301,30 @@ public class OutGameTests : OutGameFixture
     }
 }
 
-// The same jobs against a server that answers otherwise (data/outgame/other): refusals, and a market set that is
-// not refreshed.
+// The same jobs against a server that answers otherwise (data/outgame/other): refusals.
 [Collection("Engine")]
 public class OutGameOtherAnswersTests : OutGameFixture
 {
     public OutGameOtherAnswersTests() : base(Path.Combine("outgame", "other")) { }
 
-    // J22/J24/J28/J29: a refused call changes nothing in the world, its loading UI closes, the equip popup stays
-    // open, a refused market buy says so in a toast, and the callers that take a failure get the server's code
+    // J28/J29: a refused call changes nothing in the world, its loading UI closes, and the callers that take a
+    // failure get the server's code
     [Fact]
     public void ARefusedCallLeavesTheWorldAsItWas()
     {
-        var unit = Unit("u1", "U1");
-        var gear = WI.CreateWorldInstGear(new FF.Res.Gear { typeID = "G1", guid = "g1" }, true);
-        var equip = Popup<UI.EquipSelect.UIGearEquipSelectPopup>();
-        Set(equip, "m_nUnitEntityID", unit.id.Value);
-        Set(equip, "m_eGearPart", GameEnums.GearPart.GA);
-        Set(equip, "m_kFindSortHelper", new UI.EquipSelect.GearOrColdGearFindSortHelper());
         W.ReplaceWorldColBookUnitOpenReward(new HashSet<string>());
         var book = Popup<UI.CollectBook.UICollectBookUnitCardDetailInfoPopup>();
         Set(book, "m_kUnitInfo", Contexts.GameData.GetUnit("U1"));
-        W.CreateMarketPrds(new[] { new FF.Res.Market.MarketPrd { guid = "mp1", msID = "MS1", mpID = "A" } });
-        var market = new UI.Village.Market.MarketBuyProcessBridge();
-        market.Initialize();
-        Set(market, "m_strMarketProductGUID", "mp1");
         var failures = new List<string>();
 
-        Click(equip, "OnClickEquipButton", gear.id.Value);
-        market.OnClickBuyButtonByAlertPopup(null);
         Click(book, "OnClickRewardButton", "gold");
         W.CallOfficeBeginSearch(12, new List<FF.Param.OfficeBeginSearch.Info>(), r => failures.Add("ok"), failures.Add);
-        W.CallShopClaimPass(1, "open1", GameEnums.ShopPassRewardType.Free, r => failures.Add("ok"), failures.Add);
 
-        Assert.True(TestSession.Frames(() => failures.Count == 2 && !_loading.IsOpenedLoadingUIExists()), "the calls were not answered");
-        Assert.Equal(new[] { "OFFICE_BUSY", "PASS_NOT_REACHED" }, failures);
+        Assert.True(TestSession.Frames(() => failures.Count == 1 && !_loading.IsOpenedLoadingUIExists()), "the calls were not answered");
+        Assert.Equal(new[] { "OFFICE_BUSY" }, failures);
         Assert.Empty(_closed);
-        Assert.Equal("", unit.worldUnitGearPartGA.gearGuid);
-        Assert.Equal("", gear.worldGearUnitGuid.Value);
         Assert.Empty(W.worldColBookUnitOpenReward.UnitIDs);
         Assert.Null(W.GetOfficeSearchSlot("OF1"));
-        Assert.Equal(0, W.GetMarketPrdEntity("mp1").worldMarketPrdInst.Inst.boughtCnt);
-        Assert.Equal("MARKET_FAILED_TO_BUY", _toast.text);
     }
 
-    // J24: an opened market set that the server did not refresh keeps its open ID and products
-    [Fact]
-    public void AMarketSetTheServerDidNotRefreshKeepsItsProducts()
-    {
-        W.CreateMarketPrds(new[] { new FF.Res.Market.MarketPrd { guid = "mp1", msID = "MS1", mpID = "OLD" } });
-        W.GetMarketSetEntity("MS1").ReplaceWorldMarketSetOpenID("open1");
-        FF.Res.MarketOpenSet got = null;
-
-        W.CallMarketOpenSet(Contexts.GameData.Get<GameData.JsonObject.MarketSet>("MS1"), "open2", r => got = r);
-
-        Assert.True(TestSession.Frames(() => got != null), "market/openSet was not answered");
-        Assert.Equal(new[] { "mp1" }, W.GetMarketPrdsOrdered("MS1").Select(e => e.worldMarketPrdGuid.Value));
-        Assert.Equal("open1", W.GetMarketSetEntity("MS1").worldMarketSetOpenID.Value);
-    }
 }

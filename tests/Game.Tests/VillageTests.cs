@@ -1,0 +1,276 @@
+using System;
+using System.Linq;
+using System.Reflection;
+using System.Text.Json.Nodes;
+using UnityEngine;
+using Xunit;
+
+// J20-J25 from the lobby of the README's start (stubs/GameServer/data/start): the manage tab's party editor and unit
+// view (party, level, gear), the village's hall, station and market, the lobby's market button; each acts through
+// the handlers the buttons call, and checks the requests the server stand-in got, the world and the toasts.
+[Collection("Engine")]
+public class VillageTests
+{
+    static WorldContext W => Contexts.sharedInstance.world;
+    static T Find<T>() where T : UnityEngine.Object => UnityEngine.Object.FindObjectOfType<T>();
+    static ui.MainTabToggleBar Bar => Find<ui.MainTabToggleBar>();
+    static UI.Village.VillageUI Village => Find<UI.Village.VillageUI>();
+    static UI.Boutique.BoutiqueInventory Manage => Find<UI.Boutique.BoutiqueInventory>();
+    static string Toast => UIBattle.Instance.GetComponentInChildren<UI.ToastMessage>(true).Text.text.text;
+    static bool Loading(string key) => Find<UI.M1LoadingUIPanel>().IsOpenedLoadingUIExists(key);
+
+    static JsonNode[] Sent(GameServer.GameServerStandIn server, string cmd) =>
+        server.Calls.Where(c => c.Cmd == cmd).Select(c => JsonNode.Parse(c.PrmFunc)).ToArray();
+
+    static void Wait(Func<bool> done, string what) => Assert.True(TestRun.FramesUntil(done, TimeSpan.FromSeconds(30)), what);
+
+    static int Eid(string unitGuid) => W.GetEntityWithWorldUnitGuid(unitGuid).id.Value;
+
+    /// <summary>The unit's card in a grid of unit cards, touched.</summary>
+    static void TouchCard(UI.Boutique.UnitCardSlotGrid grid, string unitGuid)
+    {
+        var card = grid.GetUnitCards().First(c => c.GetUnitEntity().worldUnitGuid.Value == unitGuid);
+        card.ClickEvent.Invoke(card);
+        HostRun.RunFrames(3);
+    }
+
+    /// <summary>The menus the test opened closed, back on the lobby's main tab (the idle battle), no exception logged.</summary>
+    static void Leave()
+    {
+        foreach (var menu in UnityEngine.Object.FindObjectsOfType<UI.MenuUI>()) menu.Close();
+        HostRun.RunFrames(3);
+        Bar.OnClickMainToggleEvent(null);
+        HostRun.RunFrames(3);
+        var errors = TestRun.Errors();
+        Assert.True(errors.Length == 0, string.Join("\n", errors));
+    }
+
+    // J20: the manage tab's party editor takes a unit touched in its grid and its save sends the party
+    // (party/setUnits); the unit view's level-up press raises the unit a level, and once the presses rest the change
+    // is sent with its cost (unit/levelUp) and the answer's gold applied
+    [Fact]
+    public void J20_APartyEditedAndSavedAndAUnitLevelledUpAreSent()
+    {
+        var server = TestRun.Lobby();
+        TestRun.Errors();
+        Bar.OnClickManageToggleEvent(null);
+        HostRun.RunFrames(3);
+
+        Manage.OnClickEditPartyButton();
+        HostRun.RunFrames(3);
+        var editor = Find<UI.ManageParty.ManageParty>();
+        TouchCard(editor.UnitCardSlotGrid, "U2");
+        int saves = Sent(server, "party/setUnits").Length;
+        editor.OnClickSaveButton();
+        Wait(() => Sent(server, "party/setUnits").Length > saves, "party/setUnits was not sent");
+        var party = Sent(server, "party/setUnits").Last();
+        Assert.Equal("Default", (string)party["partyID"]);
+        Assert.Equal(new[] { "U1", "U2" }, party["unitGuids"].AsArray().Select(g => (string)g).Where(g => g != ""));
+        Assert.Contains(Eid("U2"), Contexts.WorldInstService.GetUserParty("Default").worldPartyUnitEids.Value);
+
+        TouchCard(Manage.SlotGrid, "U2");
+        var view = Find<UI.Unit.UnitDetailInfo>();
+        int level = W.GetEntityWithWorldUnitGuid("U2").worldUnitBodyLevel.Value;
+        view.OnClickLevelUpButton();
+        Assert.Equal(level + 1, (int)W.GetEntityWithWorldUnitGuid("U2").worldUnitBodyLevel.Value);
+        Wait(() => Sent(server, "unit/levelUp").Length > 0, "unit/levelUp was not sent");
+        var levelUp = Assert.Single(Sent(server, "unit/levelUp"));
+        Assert.Equal(("U2", level, level + 1, 10L), ((string)levelUp["unitGuid"], (int)levelUp["oldLv"], (int)levelUp["newLv"], (long)levelUp["cliReqGold"]));
+        Wait(() => W.GetVaultCurrency(CrnType.gold) == 20, "the level-up's answer was not applied");
+        Leave();
+    }
+
+    // J21: the hall (the village's temple) ascends a picked base with its material (unit/ascendV2, logged as
+    // char_upgrade), converts a unit to the faction picked (unit/convert), resets a grown unit after its confirm
+    // (unit/resetUnit); its locked soul extraction tab shows the toast the unlock gives; the manage tab's
+    // disassembly disassembles a picked unit (unit/disassemV2) and the answer takes it from the world
+    [Fact]
+    public void J21_EachHallActionSendsItsCallAndALockedOneItsToast()
+    {
+        var server = TestRun.Lobby();
+        TestRun.Errors();
+        Bar.OnClickVillageToggleEvent(null);
+        HostRun.RunFrames(3);
+        Village.HandleVillageButton(GameEnums.VillageBuildings.hall);
+        HostRun.RunFrames(3);
+        var hall = Find<UI.Hall>();
+        int U(UI.IconGrids.UnitIconGrid grid, string guid) => grid.GetUnitEids().ToList().IndexOf(Eid(guid));
+
+        var ascension = hall.AscensionTabPanel.GetComponent<UI.HallComponent.AscensionTabPanel>();
+        ascension.OnClickIcon(U(ascension.UnitIconGrid, "U4"));
+        ascension.OnClickIcon(U(ascension.UnitIconGrid, "U2"));
+        ascension.OnClickAscendButton();
+        Wait(() => Sent(server, "unit/ascendV2").Length > 0, "unit/ascendV2 was not sent");
+        var ascend = Assert.Single(Sent(server, "unit/ascendV2"))["infos"][0];
+        Assert.Equal(("U4", "U2"), ((string)ascend["baseUnitGuid"], (string)ascend["matUnitGuids"][0]));
+        Wait(() => server.Logs.Any(l => l.Contains("\"name\":\"char_upgrade\"")), "char_upgrade was not logged");
+
+        hall.SelectConvertTab();
+        var convert = hall.ConvertTypeTabPanel.GetComponent<UI.HallComponent.ConvertTypeTabPanel>();
+        convert.OnClickIcon(U(convert.UnitIconGrid, "U4"));
+        convert.OnClickConvetTypeButton();
+        HostRun.RunFrames(3);
+        var convertPopup = Find<UI.HallComponent.ConvertPopup>();
+        convertPopup.OnClickFactionButton("TYPE_B");
+        convertPopup.OnClickConvertButton();
+        Wait(() => Sent(server, "unit/convert").Length > 0, "unit/convert was not sent");
+        Assert.Equal(("U4", "TYPE_B"), ((string)Sent(server, "unit/convert")[0]["unitGuid"], (string)Sent(server, "unit/convert")[0]["faction"]));
+
+        hall.SelectResetTab();
+        var reset = hall.ResetTabPanel.GetComponent<UI.HallComponent.ResetTabPanel>();
+        reset.OnClickIcon(U(reset.UnitIconGrid, "U4"));
+        reset.OnClickResetButton();
+        HostRun.RunFrames(3);
+        Find<UI.HallComponent.InitMaterialPopup>().OnClickConfirmButton();
+        Wait(() => Sent(server, "unit/resetUnit").Length > 0, "unit/resetUnit was not sent");
+        Assert.Equal("U4", (string)Assert.Single(Sent(server, "unit/resetUnit"))["unitGuid"]);
+
+        int calls = server.Calls.Count;
+        hall.SelectSoulExtractionTab();
+        HostRun.RunFrames(3);
+        Assert.Equal("TOASTMSG_CONTENTS_NOT_OPEN", Toast);
+        Assert.False(hall.SoulExtractionTabPanel.activeSelf);
+        Assert.Equal(calls, server.Calls.Count);
+        hall.CloseHall();
+        HostRun.RunFrames(3);
+
+        Bar.OnClickManageToggleEvent(null);
+        Manage.OnClickOpenUnitDisassemblyButton();
+        HostRun.RunFrames(3);
+        var disassembly = Find<UI.Boutique.UnitDisassembly>();
+        disassembly.SlotGrid.UnitCardSlotClickEvent.Invoke(disassembly.SlotGrid.GetCells().Values.First(s => s.GetUnitCard().GetUnitEntity().worldUnitGuid.Value == "U3"));
+        disassembly.OnClickOpenDisassemblyConfirmButton();
+        Wait(() => W.GetEntityWithWorldUnitGuid("U3") == null, "unit/disassemV2 was not answered");
+        Assert.Equal(new[] { "U3" }, Assert.Single(Sent(server, "unit/disassemV2"))["unitGuids"].AsArray().Select(g => (string)g));
+        Leave();
+    }
+
+    // J22: the unit view's empty gear slot lists the gear the unit can wear; the armory's gear put on
+    // (gear/putOnGearV2) is the unit's; the worn gear's detail opens its upgrade, whose picked material and upgrade
+    // press send gear/upgradeGearV2, and the answer's step is the gear's
+    [Fact]
+    public void J22_GearIsEquippedAndUpgraded()
+    {
+        var server = TestRun.Lobby();
+        TestRun.Errors();
+        Bar.OnClickManageToggleEvent(null);
+        HostRun.RunFrames(3);
+        TouchCard(Manage.SlotGrid, "U2");
+        var worn = Find<UI.Unit.UnitDetailInfo>().WornEquipInfo;
+
+        worn.OnClickGearSlot("GA");
+        HostRun.RunFrames(3);
+        var coldGear = W.GetColdGearEntity("GEAR_B").id.Value;
+        var row = UnityEngine.Object.FindObjectsOfType<UI.EquipSelect.GearEquipSelectRow>()
+            .First(r => (int)typeof(UI.EquipSelect.GearEquipSelectRow).GetField("m_nGearOrColdGearEntityID", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(r) == coldGear);
+        row.GetComponentInChildren<UnityEngine.UI.Button>(true).onClick.Invoke();
+        Wait(() => W.GetEntityWithWorldUnitGuid("U2").worldUnitGearPartGA.gearGuid == "G9", "gear/putOnGearV2 was not answered");
+        var putOn = Assert.Single(Sent(server, "gear/putOnGearV2"));
+        Assert.Equal(("U2", "GEAR_B"), ((string)putOn["unitGuid"], (string)putOn["coldGearUnitGuid"]));
+        Assert.False(Loading("gear/putOnGearV2"));
+
+        worn.OnClickGearSlot("GA");
+        HostRun.RunFrames(3);
+        Find<UI.GearDetailInfoPopup.UIGearDetailInfoPopup>().OnClickUpgradeButton();
+        HostRun.RunFrames(3);
+        var upgrade = Find<UI.GearUpgrade.GearUpgradeMenu>();
+        upgrade.OnClickMaterialPlusButton(0);
+        upgrade.OnClickUpgradeButton();
+        Wait(() => W.GetEntityWithWorldGearGuid("G9").worldGearUpgrade.Value == 1, "gear/upgradeGearV2 was not answered");
+        var up = Assert.Single(Sent(server, "gear/upgradeGearV2"));
+        Assert.Equal(("G9", "GEAR_B", 1), ((string)up["gearGuid"], (string)up["matCGs"][0]["cgID"], (int)up["matCGs"][0]["cnt"]));
+        Leave();
+    }
+
+    // J23: the station's one-run press draws with the ticket the player holds (gacha/gachaV4) and the drawn unit is
+    // in the world; the ten-run press without its price is refused by the station's own check: its toast, no request
+    [Fact]
+    public void J23_ARecruitBringsANewUnitAndARunWithoutThePriceIsRefused()
+    {
+        var server = TestRun.Lobby();
+        TestRun.Errors();
+        Bar.OnClickVillageToggleEvent(null);
+        HostRun.RunFrames(3);
+        Village.HandleVillageButton(GameEnums.VillageBuildings.station);
+        HostRun.RunFrames(3);
+        var buttons = Find<UI.Village.TrainStation.TrainStation>().GetComponentsInChildren<UI.Village.TrainStation.TrainStationGachaButton>(true);
+
+        buttons.First(b => b.name == "m_kGetOneButton").OnClickGachaButton();
+        Wait(() => W.GetEntityWithWorldUnitGuid("U9") != null, "gacha/gachaV4 was not answered");
+        var gacha = Assert.Single(Sent(server, "gacha/gachaV4"));
+        Assert.Equal(("GM_NORMAL", 1, 2), ((string)gacha["menuID"], (int)gacha["pickCount"], (int)gacha["costNo"]));
+        Assert.Equal("HERO1", (string)W.GetEntityWithWorldUnitGuid("U9").worldGDUnit.GDUnit.id_s);
+        Assert.Equal(0, W.GetInvenItemCount("GACHA_PASS_NORMAL"));
+
+        HostRun.RunFrames(30); // the station's press cooldown
+        buttons.First(b => b.name == "m_kGetTenButton").OnClickGachaButton();
+        HostRun.RunFrames(10);
+        Assert.Single(Sent(server, "gacha/gachaV4"));
+        Assert.Equal("TOASTMSG_NOT_ENOUGH_FREE_GACHA_PASS", Toast);
+        Leave();
+    }
+
+    // J24: the village market opens its four sets (market/openSet); a product within the player's gold is bought
+    // (market/buyPrd: the product counts the buy, the answer's gold is applied); one beyond it is refused by the
+    // market's own check (no request, its popup stays); the lobby's market button opens the market tab
+    [Fact]
+    public void J24_AMarketProductIsBoughtAndOneRefusedForWantOfGold()
+    {
+        var server = TestRun.Lobby();
+        TestRun.Errors();
+        int opened = Sent(server, "market/openSet").Length;
+        Bar.OnClickVillageToggleEvent(null);
+        HostRun.RunFrames(3);
+        Village.HandleVillageButton(GameEnums.VillageBuildings.market);
+        Wait(() => Sent(server, "market/openSet").Length == opened + 4, "the market's sets were not opened");
+        HostRun.RunFrames(3);
+
+        void TouchProduct(string guid)
+        {
+            var product = UnityEngine.Object.FindObjectsOfType<UI.Village.Market.MarketProduct>()
+                .First(p => (string)typeof(UI.Village.Market.MarketProduct).GetField("m_strMarketProductGUID", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(p) == guid);
+            ((UI.Icons.Icon)typeof(UI.Village.Market.MarketProduct).GetField("m_kValuIcon", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(product)).PointerClickEvent.Invoke(null);
+            HostRun.RunFrames(3);
+            Find<UI.Village.Market.UIMarketBuyPopup>().OnClickBuyButton();
+        }
+        TouchProduct("MP1");
+        Wait(() => W.GetMarketPrdEntity("MP1").worldMarketPrdInst.Inst.boughtCnt == 1, "market/buyPrd was not answered");
+        Assert.Equal("MP1", (string)Assert.Single(Sent(server, "market/buyPrd"))["guid"]);
+        Assert.Equal(20, W.GetVaultCurrency(CrnType.gold));
+
+        TouchProduct("MP2");
+        HostRun.RunFrames(10);
+        Assert.Single(Sent(server, "market/buyPrd"));
+        Assert.NotNull(Find<UI.Village.Market.UIMarketBuyPopup>());
+        Leave();
+
+        Find<UI.MarketButton>().OnClick();
+        HostRun.RunFrames(3);
+        Assert.NotNull(Find<UI.Market.Market>());
+        Leave();
+    }
+
+    // J25: the market tab's in-app product has its order created (inApp/createPurchaseV3) and handed to the
+    // publisher's SDK, whose stand-in answers unpaid: the purchase's failure path closes its loading UI and grants
+    // nothing (no order polled, no diamond)
+    [Fact]
+    public void J25_APurchaseWithRealMoneyIsAnsweredUnpaidAndGrantsNothing()
+    {
+        var server = TestRun.Lobby();
+        TestRun.Errors();
+        long diamonds = W.GetVaultCurrency(CrnType.diamond);
+        Find<UI.MarketButton>().OnClick();
+        HostRun.RunFrames(3);
+        UnityEngine.Object.FindObjectsOfType<UI.Shop.MarketTab_02.M1ProductContainer>().First(c => c.transform.parent.name != "TabList0").OnClick();
+        HostRun.RunFrames(3);
+
+        Find<UI.Shop.MarketTab_02.M1ProductInfo>().OnClickPurchaseButton();
+        Assert.True(Loading("shop/buyPrd/inApp"));
+        Wait(() => !Loading("shop/buyPrd/inApp"), "the unpaid answer did not close the purchase's loading UI");
+        Assert.Equal("gem_60", (string)Assert.Single(Sent(server, "inApp/createPurchaseV3"))["product_id"]);
+        HostRun.RunFrames(30);
+        Assert.Empty(Sent(server, "shop/orderStatusReq"));
+        Assert.Equal(diamonds, W.GetVaultCurrency(CrnType.diamond));
+        Leave();
+    }
+}

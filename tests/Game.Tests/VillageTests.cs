@@ -34,15 +34,20 @@ public class VillageTests
         HostRun.RunFrames(3);
     }
 
-    /// <summary>The menus the test opened closed, back on the lobby's main tab (the idle battle), no exception logged.</summary>
+    /// <summary>No exception logged since the test began.</summary>
+    static void NoErrors()
+    {
+        var errors = TestRun.Errors();
+        Assert.True(errors.Length == 0, string.Join("\n", errors));
+    }
+
+    /// <summary>The menus the test opened closed, back on the lobby's main tab (the idle battle).</summary>
     static void Leave()
     {
         foreach (var menu in UnityEngine.Object.FindObjectsOfType<UI.MenuUI>()) menu.Close();
         HostRun.RunFrames(3);
         Bar.OnClickMainToggleEvent(null);
         HostRun.RunFrames(3);
-        var errors = TestRun.Errors();
-        Assert.True(errors.Length == 0, string.Join("\n", errors));
     }
 
     // J20: the manage tab's party editor takes a unit touched in its grid and its save sends the party
@@ -53,31 +58,35 @@ public class VillageTests
     {
         var server = TestRun.Lobby();
         TestRun.Errors();
-        Bar.OnClickManageToggleEvent(null);
-        HostRun.RunFrames(3);
+        try
+        {
+            Bar.OnClickManageToggleEvent(null);
+            HostRun.RunFrames(3);
 
-        Manage.OnClickEditPartyButton();
-        HostRun.RunFrames(3);
-        var editor = Find<UI.ManageParty.ManageParty>();
-        TouchCard(editor.UnitCardSlotGrid, "U2");
-        int saves = Sent(server, "party/setUnits").Length;
-        editor.OnClickSaveButton();
-        Wait(() => Sent(server, "party/setUnits").Length > saves, "party/setUnits was not sent");
-        var party = Sent(server, "party/setUnits").Last();
-        Assert.Equal("Default", (string)party["partyID"]);
-        Assert.Equal(new[] { "U1", "U2" }, party["unitGuids"].AsArray().Select(g => (string)g).Where(g => g != ""));
-        Assert.Contains(Eid("U2"), Contexts.WorldInstService.GetUserParty("Default").worldPartyUnitEids.Value);
+            Manage.OnClickEditPartyButton();
+            HostRun.RunFrames(3);
+            var editor = Find<UI.ManageParty.ManageParty>();
+            TouchCard(editor.UnitCardSlotGrid, "U2");
+            int saves = Sent(server, "party/setUnits").Length;
+            editor.OnClickSaveButton();
+            Wait(() => Sent(server, "party/setUnits").Length > saves, "party/setUnits was not sent");
+            var party = Sent(server, "party/setUnits").Last();
+            Assert.Equal("Default", (string)party["partyID"]);
+            Assert.Equal(new[] { "U1", "U2" }, party["unitGuids"].AsArray().Select(g => (string)g).Where(g => g != ""));
+            Assert.Contains(Eid("U2"), Contexts.WorldInstService.GetUserParty("Default").worldPartyUnitEids.Value);
 
-        TouchCard(Manage.SlotGrid, "U2");
-        var view = Find<UI.Unit.UnitDetailInfo>();
-        int level = W.GetEntityWithWorldUnitGuid("U2").worldUnitBodyLevel.Value;
-        view.OnClickLevelUpButton();
-        Assert.Equal(level + 1, (int)W.GetEntityWithWorldUnitGuid("U2").worldUnitBodyLevel.Value);
-        Wait(() => Sent(server, "unit/levelUp").Length > 0, "unit/levelUp was not sent");
-        var levelUp = Assert.Single(Sent(server, "unit/levelUp"));
-        Assert.Equal(("U2", level, level + 1, 10L), ((string)levelUp["unitGuid"], (int)levelUp["oldLv"], (int)levelUp["newLv"], (long)levelUp["cliReqGold"]));
-        Wait(() => W.GetVaultCurrency(CrnType.gold) == 20, "the level-up's answer was not applied");
-        Leave();
+            TouchCard(Manage.SlotGrid, "U2");
+            var view = Find<UI.Unit.UnitDetailInfo>();
+            int level = W.GetEntityWithWorldUnitGuid("U2").worldUnitBodyLevel.Value;
+            view.OnClickLevelUpButton();
+            Assert.Equal(level + 1, (int)W.GetEntityWithWorldUnitGuid("U2").worldUnitBodyLevel.Value);
+            Wait(() => Sent(server, "unit/levelUp").Length > 0, "unit/levelUp was not sent");
+            var levelUp = Assert.Single(Sent(server, "unit/levelUp"));
+            Assert.Equal(("U2", level, level + 1, 10L), ((string)levelUp["unitGuid"], (int)levelUp["oldLv"], (int)levelUp["newLv"], (long)levelUp["cliReqGold"]));
+            Wait(() => W.GetVaultCurrency(CrnType.gold) == 20, "the level-up's answer was not applied");
+            NoErrors();
+        }
+        finally { Leave(); }
     }
 
     // J21: the hall (the village's temple) ascends a picked base with its material (unit/ascendV2, logged as
@@ -89,60 +98,64 @@ public class VillageTests
     {
         var server = TestRun.Lobby();
         TestRun.Errors();
-        Bar.OnClickVillageToggleEvent(null);
-        HostRun.RunFrames(3);
-        Village.HandleVillageButton(GameEnums.VillageBuildings.hall);
-        HostRun.RunFrames(3);
-        var hall = Find<UI.Hall>();
-        int U(UI.IconGrids.UnitIconGrid grid, string guid) => grid.GetUnitEids().ToList().IndexOf(Eid(guid));
+        try
+        {
+            Bar.OnClickVillageToggleEvent(null);
+            HostRun.RunFrames(3);
+            Village.HandleVillageButton(GameEnums.VillageBuildings.hall);
+            HostRun.RunFrames(3);
+            var hall = Find<UI.Hall>();
+            int U(UI.IconGrids.UnitIconGrid grid, string guid) => grid.GetUnitEids().ToList().IndexOf(Eid(guid));
 
-        var ascension = hall.AscensionTabPanel.GetComponent<UI.HallComponent.AscensionTabPanel>();
-        ascension.OnClickIcon(U(ascension.UnitIconGrid, "U4"));
-        ascension.OnClickIcon(U(ascension.UnitIconGrid, "U2"));
-        ascension.OnClickAscendButton();
-        Wait(() => Sent(server, "unit/ascendV2").Length > 0, "unit/ascendV2 was not sent");
-        var ascend = Assert.Single(Sent(server, "unit/ascendV2"))["infos"][0];
-        Assert.Equal(("U4", "U2"), ((string)ascend["baseUnitGuid"], (string)ascend["matUnitGuids"][0]));
-        Wait(() => server.Logs.Any(l => l.Contains("\"name\":\"char_upgrade\"")), "char_upgrade was not logged");
+            var ascension = hall.AscensionTabPanel.GetComponent<UI.HallComponent.AscensionTabPanel>();
+            ascension.OnClickIcon(U(ascension.UnitIconGrid, "U4"));
+            ascension.OnClickIcon(U(ascension.UnitIconGrid, "U2"));
+            ascension.OnClickAscendButton();
+            Wait(() => Sent(server, "unit/ascendV2").Length > 0, "unit/ascendV2 was not sent");
+            var ascend = Assert.Single(Sent(server, "unit/ascendV2"))["infos"][0];
+            Assert.Equal(("U4", "U2"), ((string)ascend["baseUnitGuid"], (string)ascend["matUnitGuids"][0]));
+            Wait(() => server.Logs.Any(l => l.Contains("\"name\":\"char_upgrade\"")), "char_upgrade was not logged");
 
-        hall.SelectConvertTab();
-        var convert = hall.ConvertTypeTabPanel.GetComponent<UI.HallComponent.ConvertTypeTabPanel>();
-        convert.OnClickIcon(U(convert.UnitIconGrid, "U4"));
-        convert.OnClickConvetTypeButton();
-        HostRun.RunFrames(3);
-        var convertPopup = Find<UI.HallComponent.ConvertPopup>();
-        convertPopup.OnClickFactionButton("TYPE_B");
-        convertPopup.OnClickConvertButton();
-        Wait(() => Sent(server, "unit/convert").Length > 0, "unit/convert was not sent");
-        Assert.Equal(("U4", "TYPE_B"), ((string)Sent(server, "unit/convert")[0]["unitGuid"], (string)Sent(server, "unit/convert")[0]["faction"]));
+            hall.SelectConvertTab();
+            var convert = hall.ConvertTypeTabPanel.GetComponent<UI.HallComponent.ConvertTypeTabPanel>();
+            convert.OnClickIcon(U(convert.UnitIconGrid, "U4"));
+            convert.OnClickConvetTypeButton();
+            HostRun.RunFrames(3);
+            var convertPopup = Find<UI.HallComponent.ConvertPopup>();
+            convertPopup.OnClickFactionButton("TYPE_B");
+            convertPopup.OnClickConvertButton();
+            Wait(() => Sent(server, "unit/convert").Length > 0, "unit/convert was not sent");
+            Assert.Equal(("U4", "TYPE_B"), ((string)Sent(server, "unit/convert")[0]["unitGuid"], (string)Sent(server, "unit/convert")[0]["faction"]));
 
-        hall.SelectResetTab();
-        var reset = hall.ResetTabPanel.GetComponent<UI.HallComponent.ResetTabPanel>();
-        reset.OnClickIcon(U(reset.UnitIconGrid, "U4"));
-        reset.OnClickResetButton();
-        HostRun.RunFrames(3);
-        Find<UI.HallComponent.InitMaterialPopup>().OnClickConfirmButton();
-        Wait(() => Sent(server, "unit/resetUnit").Length > 0, "unit/resetUnit was not sent");
-        Assert.Equal("U4", (string)Assert.Single(Sent(server, "unit/resetUnit"))["unitGuid"]);
+            hall.SelectResetTab();
+            var reset = hall.ResetTabPanel.GetComponent<UI.HallComponent.ResetTabPanel>();
+            reset.OnClickIcon(U(reset.UnitIconGrid, "U4"));
+            reset.OnClickResetButton();
+            HostRun.RunFrames(3);
+            Find<UI.HallComponent.InitMaterialPopup>().OnClickConfirmButton();
+            Wait(() => Sent(server, "unit/resetUnit").Length > 0, "unit/resetUnit was not sent");
+            Assert.Equal("U4", (string)Assert.Single(Sent(server, "unit/resetUnit"))["unitGuid"]);
 
-        int calls = server.Calls.Count;
-        hall.SelectSoulExtractionTab();
-        HostRun.RunFrames(3);
-        Assert.Equal("TOASTMSG_CONTENTS_NOT_OPEN", Toast);
-        Assert.False(hall.SoulExtractionTabPanel.activeSelf);
-        Assert.Equal(calls, server.Calls.Count);
-        hall.CloseHall();
-        HostRun.RunFrames(3);
+            int calls = server.Calls.Count;
+            hall.SelectSoulExtractionTab();
+            HostRun.RunFrames(3);
+            Assert.Equal("TOASTMSG_CONTENTS_NOT_OPEN", Toast);
+            Assert.False(hall.SoulExtractionTabPanel.activeSelf);
+            Assert.Equal(calls, server.Calls.Count);
+            hall.CloseHall();
+            HostRun.RunFrames(3);
 
-        Bar.OnClickManageToggleEvent(null);
-        Manage.OnClickOpenUnitDisassemblyButton();
-        HostRun.RunFrames(3);
-        var disassembly = Find<UI.Boutique.UnitDisassembly>();
-        disassembly.SlotGrid.UnitCardSlotClickEvent.Invoke(disassembly.SlotGrid.GetCells().Values.First(s => s.GetUnitCard().GetUnitEntity().worldUnitGuid.Value == "U3"));
-        disassembly.OnClickOpenDisassemblyConfirmButton();
-        Wait(() => W.GetEntityWithWorldUnitGuid("U3") == null, "unit/disassemV2 was not answered");
-        Assert.Equal(new[] { "U3" }, Assert.Single(Sent(server, "unit/disassemV2"))["unitGuids"].AsArray().Select(g => (string)g));
-        Leave();
+            Bar.OnClickManageToggleEvent(null);
+            Manage.OnClickOpenUnitDisassemblyButton();
+            HostRun.RunFrames(3);
+            var disassembly = Find<UI.Boutique.UnitDisassembly>();
+            disassembly.SlotGrid.UnitCardSlotClickEvent.Invoke(disassembly.SlotGrid.GetCells().Values.First(s => s.GetUnitCard().GetUnitEntity().worldUnitGuid.Value == "U3"));
+            disassembly.OnClickOpenDisassemblyConfirmButton();
+            Wait(() => W.GetEntityWithWorldUnitGuid("U3") == null, "unit/disassemV2 was not answered");
+            Assert.Equal(new[] { "U3" }, Assert.Single(Sent(server, "unit/disassemV2"))["unitGuids"].AsArray().Select(g => (string)g));
+            NoErrors();
+        }
+        finally { Leave(); }
     }
 
     // J22: the unit view's empty gear slot lists the gear the unit can wear; the armory's gear put on
@@ -153,33 +166,37 @@ public class VillageTests
     {
         var server = TestRun.Lobby();
         TestRun.Errors();
-        Bar.OnClickManageToggleEvent(null);
-        HostRun.RunFrames(3);
-        TouchCard(Manage.SlotGrid, "U2");
-        var worn = Find<UI.Unit.UnitDetailInfo>().WornEquipInfo;
+        try
+        {
+            Bar.OnClickManageToggleEvent(null);
+            HostRun.RunFrames(3);
+            TouchCard(Manage.SlotGrid, "U2");
+            var worn = Find<UI.Unit.UnitDetailInfo>().WornEquipInfo;
 
-        worn.OnClickGearSlot("GA");
-        HostRun.RunFrames(3);
-        var coldGear = W.GetColdGearEntity("GEAR_B").id.Value;
-        var row = UnityEngine.Object.FindObjectsOfType<UI.EquipSelect.GearEquipSelectRow>()
-            .First(r => (int)typeof(UI.EquipSelect.GearEquipSelectRow).GetField("m_nGearOrColdGearEntityID", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(r) == coldGear);
-        row.GetComponentInChildren<UnityEngine.UI.Button>(true).onClick.Invoke();
-        Wait(() => W.GetEntityWithWorldUnitGuid("U2").worldUnitGearPartGA.gearGuid == "G9", "gear/putOnGearV2 was not answered");
-        var putOn = Assert.Single(Sent(server, "gear/putOnGearV2"));
-        Assert.Equal(("U2", "GEAR_B"), ((string)putOn["unitGuid"], (string)putOn["coldGearUnitGuid"]));
-        Assert.False(Loading("gear/putOnGearV2"));
+            worn.OnClickGearSlot("GA");
+            HostRun.RunFrames(3);
+            var coldGear = W.GetColdGearEntity("GEAR_B").id.Value;
+            var row = UnityEngine.Object.FindObjectsOfType<UI.EquipSelect.GearEquipSelectRow>()
+                .First(r => (int)typeof(UI.EquipSelect.GearEquipSelectRow).GetField("m_nGearOrColdGearEntityID", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(r) == coldGear);
+            row.GetComponentInChildren<UnityEngine.UI.Button>(true).onClick.Invoke();
+            Wait(() => W.GetEntityWithWorldUnitGuid("U2").worldUnitGearPartGA.gearGuid == "G9", "gear/putOnGearV2 was not answered");
+            var putOn = Assert.Single(Sent(server, "gear/putOnGearV2"));
+            Assert.Equal(("U2", "GEAR_B"), ((string)putOn["unitGuid"], (string)putOn["coldGearUnitGuid"]));
+            Assert.False(Loading("gear/putOnGearV2"));
 
-        worn.OnClickGearSlot("GA");
-        HostRun.RunFrames(3);
-        Find<UI.GearDetailInfoPopup.UIGearDetailInfoPopup>().OnClickUpgradeButton();
-        HostRun.RunFrames(3);
-        var upgrade = Find<UI.GearUpgrade.GearUpgradeMenu>();
-        upgrade.OnClickMaterialPlusButton(0);
-        upgrade.OnClickUpgradeButton();
-        Wait(() => W.GetEntityWithWorldGearGuid("G9").worldGearUpgrade.Value == 1, "gear/upgradeGearV2 was not answered");
-        var up = Assert.Single(Sent(server, "gear/upgradeGearV2"));
-        Assert.Equal(("G9", "GEAR_B", 1), ((string)up["gearGuid"], (string)up["matCGs"][0]["cgID"], (int)up["matCGs"][0]["cnt"]));
-        Leave();
+            worn.OnClickGearSlot("GA");
+            HostRun.RunFrames(3);
+            Find<UI.GearDetailInfoPopup.UIGearDetailInfoPopup>().OnClickUpgradeButton();
+            HostRun.RunFrames(3);
+            var upgrade = Find<UI.GearUpgrade.GearUpgradeMenu>();
+            upgrade.OnClickMaterialPlusButton(0);
+            upgrade.OnClickUpgradeButton();
+            Wait(() => W.GetEntityWithWorldGearGuid("G9").worldGearUpgrade.Value == 1, "gear/upgradeGearV2 was not answered");
+            var up = Assert.Single(Sent(server, "gear/upgradeGearV2"));
+            Assert.Equal(("G9", "GEAR_B", 1), ((string)up["gearGuid"], (string)up["matCGs"][0]["cgID"], (int)up["matCGs"][0]["cnt"]));
+            NoErrors();
+        }
+        finally { Leave(); }
     }
 
     // J23: the station's one-run press draws with the ticket the player holds (gacha/gachaV4) and the drawn unit is
@@ -189,25 +206,29 @@ public class VillageTests
     {
         var server = TestRun.Lobby();
         TestRun.Errors();
-        Bar.OnClickVillageToggleEvent(null);
-        HostRun.RunFrames(3);
-        Village.HandleVillageButton(GameEnums.VillageBuildings.station);
-        HostRun.RunFrames(3);
-        var buttons = Find<UI.Village.TrainStation.TrainStation>().GetComponentsInChildren<UI.Village.TrainStation.TrainStationGachaButton>(true);
+        try
+        {
+            Bar.OnClickVillageToggleEvent(null);
+            HostRun.RunFrames(3);
+            Village.HandleVillageButton(GameEnums.VillageBuildings.station);
+            HostRun.RunFrames(3);
+            var buttons = Find<UI.Village.TrainStation.TrainStation>().GetComponentsInChildren<UI.Village.TrainStation.TrainStationGachaButton>(true);
 
-        buttons.First(b => b.name == "m_kGetOneButton").OnClickGachaButton();
-        Wait(() => W.GetEntityWithWorldUnitGuid("U9") != null, "gacha/gachaV4 was not answered");
-        var gacha = Assert.Single(Sent(server, "gacha/gachaV4"));
-        Assert.Equal(("GM_NORMAL", 1, 2), ((string)gacha["menuID"], (int)gacha["pickCount"], (int)gacha["costNo"]));
-        Assert.Equal("HERO1", (string)W.GetEntityWithWorldUnitGuid("U9").worldGDUnit.GDUnit.id_s);
-        Assert.Equal(0, W.GetInvenItemCount("GACHA_PASS_NORMAL"));
+            buttons.First(b => b.name == "m_kGetOneButton").OnClickGachaButton();
+            Wait(() => W.GetEntityWithWorldUnitGuid("U9") != null, "gacha/gachaV4 was not answered");
+            var gacha = Assert.Single(Sent(server, "gacha/gachaV4"));
+            Assert.Equal(("GM_NORMAL", 1, 2), ((string)gacha["menuID"], (int)gacha["pickCount"], (int)gacha["costNo"]));
+            Assert.Equal("HERO1", (string)W.GetEntityWithWorldUnitGuid("U9").worldGDUnit.GDUnit.id_s);
+            Assert.Equal(0, W.GetInvenItemCount("GACHA_PASS_NORMAL"));
 
-        HostRun.RunFrames(30); // the station's press cooldown
-        buttons.First(b => b.name == "m_kGetTenButton").OnClickGachaButton();
-        HostRun.RunFrames(10);
-        Assert.Single(Sent(server, "gacha/gachaV4"));
-        Assert.Equal("TOASTMSG_NOT_ENOUGH_FREE_GACHA_PASS", Toast);
-        Leave();
+            HostRun.RunFrames(30); // the station's press cooldown
+            buttons.First(b => b.name == "m_kGetTenButton").OnClickGachaButton();
+            HostRun.RunFrames(10);
+            Assert.Single(Sent(server, "gacha/gachaV4"));
+            Assert.Equal("TOASTMSG_NOT_ENOUGH_FREE_GACHA_PASS", Toast);
+            NoErrors();
+        }
+        finally { Leave(); }
     }
 
     // J24: the village market opens its four sets (market/openSet); a product within the player's gold is bought
@@ -218,36 +239,40 @@ public class VillageTests
     {
         var server = TestRun.Lobby();
         TestRun.Errors();
-        int opened = Sent(server, "market/openSet").Length;
-        Bar.OnClickVillageToggleEvent(null);
-        HostRun.RunFrames(3);
-        Village.HandleVillageButton(GameEnums.VillageBuildings.market);
-        Wait(() => Sent(server, "market/openSet").Length == opened + 4, "the market's sets were not opened");
-        HostRun.RunFrames(3);
-
-        void TouchProduct(string guid)
+        try
         {
-            var product = UnityEngine.Object.FindObjectsOfType<UI.Village.Market.MarketProduct>()
-                .First(p => (string)typeof(UI.Village.Market.MarketProduct).GetField("m_strMarketProductGUID", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(p) == guid);
-            ((UI.Icons.Icon)typeof(UI.Village.Market.MarketProduct).GetField("m_kValuIcon", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(product)).PointerClickEvent.Invoke(null);
+            int opened = Sent(server, "market/openSet").Length;
+            Bar.OnClickVillageToggleEvent(null);
             HostRun.RunFrames(3);
-            Find<UI.Village.Market.UIMarketBuyPopup>().OnClickBuyButton();
+            Village.HandleVillageButton(GameEnums.VillageBuildings.market);
+            Wait(() => Sent(server, "market/openSet").Length == opened + 4, "the market's sets were not opened");
+            HostRun.RunFrames(3);
+
+            void TouchProduct(string guid)
+            {
+                var product = UnityEngine.Object.FindObjectsOfType<UI.Village.Market.MarketProduct>()
+                    .First(p => (string)typeof(UI.Village.Market.MarketProduct).GetField("m_strMarketProductGUID", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(p) == guid);
+                ((UI.Icons.Icon)typeof(UI.Village.Market.MarketProduct).GetField("m_kValuIcon", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(product)).PointerClickEvent.Invoke(null);
+                HostRun.RunFrames(3);
+                Find<UI.Village.Market.UIMarketBuyPopup>().OnClickBuyButton();
+            }
+            TouchProduct("MP1");
+            Wait(() => W.GetMarketPrdEntity("MP1").worldMarketPrdInst.Inst.boughtCnt == 1, "market/buyPrd was not answered");
+            Assert.Equal("MP1", (string)Assert.Single(Sent(server, "market/buyPrd"))["guid"]);
+            Assert.Equal(20, W.GetVaultCurrency(CrnType.gold));
+
+            TouchProduct("MP2");
+            HostRun.RunFrames(10);
+            Assert.Single(Sent(server, "market/buyPrd"));
+            Assert.NotNull(Find<UI.Village.Market.UIMarketBuyPopup>());
+            Leave();
+
+            Find<UI.MarketButton>().OnClick();
+            HostRun.RunFrames(3);
+            Assert.NotNull(Find<UI.Market.Market>());
+            NoErrors();
         }
-        TouchProduct("MP1");
-        Wait(() => W.GetMarketPrdEntity("MP1").worldMarketPrdInst.Inst.boughtCnt == 1, "market/buyPrd was not answered");
-        Assert.Equal("MP1", (string)Assert.Single(Sent(server, "market/buyPrd"))["guid"]);
-        Assert.Equal(20, W.GetVaultCurrency(CrnType.gold));
-
-        TouchProduct("MP2");
-        HostRun.RunFrames(10);
-        Assert.Single(Sent(server, "market/buyPrd"));
-        Assert.NotNull(Find<UI.Village.Market.UIMarketBuyPopup>());
-        Leave();
-
-        Find<UI.MarketButton>().OnClick();
-        HostRun.RunFrames(3);
-        Assert.NotNull(Find<UI.Market.Market>());
-        Leave();
+        finally { Leave(); }
     }
 
     // J25: the market tab's in-app product has its order created (inApp/createPurchaseV3) and handed to the
@@ -258,19 +283,23 @@ public class VillageTests
     {
         var server = TestRun.Lobby();
         TestRun.Errors();
-        long diamonds = W.GetVaultCurrency(CrnType.diamond);
-        Find<UI.MarketButton>().OnClick();
-        HostRun.RunFrames(3);
-        UnityEngine.Object.FindObjectsOfType<UI.Shop.MarketTab_02.M1ProductContainer>().First(c => c.transform.parent.name != "TabList0").OnClick();
-        HostRun.RunFrames(3);
+        try
+        {
+            long diamonds = W.GetVaultCurrency(CrnType.diamond);
+            Find<UI.MarketButton>().OnClick();
+            HostRun.RunFrames(3);
+            UnityEngine.Object.FindObjectsOfType<UI.Shop.MarketTab_02.M1ProductContainer>().First(c => c.transform.parent.name != "TabList0").OnClick();
+            HostRun.RunFrames(3);
 
-        Find<UI.Shop.MarketTab_02.M1ProductInfo>().OnClickPurchaseButton();
-        Assert.True(Loading("shop/buyPrd/inApp"));
-        Wait(() => !Loading("shop/buyPrd/inApp"), "the unpaid answer did not close the purchase's loading UI");
-        Assert.Equal("gem_60", (string)Assert.Single(Sent(server, "inApp/createPurchaseV3"))["product_id"]);
-        HostRun.RunFrames(30);
-        Assert.Empty(Sent(server, "shop/orderStatusReq"));
-        Assert.Equal(diamonds, W.GetVaultCurrency(CrnType.diamond));
-        Leave();
+            Find<UI.Shop.MarketTab_02.M1ProductInfo>().OnClickPurchaseButton();
+            Assert.True(Loading("shop/buyPrd/inApp"));
+            Wait(() => !Loading("shop/buyPrd/inApp"), "the unpaid answer did not close the purchase's loading UI");
+            Assert.Equal("gem_60", (string)Assert.Single(Sent(server, "inApp/createPurchaseV3"))["product_id"]);
+            HostRun.RunFrames(30);
+            Assert.Empty(Sent(server, "shop/orderStatusReq"));
+            Assert.Equal(diamonds, W.GetVaultCurrency(CrnType.diamond));
+            NoErrors();
+        }
+        finally { Leave(); }
     }
 }

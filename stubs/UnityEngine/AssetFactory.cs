@@ -147,6 +147,13 @@ namespace UnityEngine
             return null;
         }
 
+        static bool Requires(Type t, Type required)
+        {
+            foreach (RequireComponent r in t.GetCustomAttributes(typeof(RequireComponent), true))
+                if (r.m_Type0 == required || r.m_Type1 == required || r.m_Type2 == required) return true;
+            return false;
+        }
+
         static bool NeedsRect(Type t)
         {
             foreach (RequireComponent r in t.GetCustomAttributes(typeof(RequireComponent), true))
@@ -175,9 +182,15 @@ namespace UnityEngine
                     f.SetValue(c, ft == typeof(GameObject) ? (object)child0 : child0.transform);
                     continue;
                 }
+                // a component its class requires beside it is the one on its own object (AddComponent put it there), filled in turn
+                if (Requires(c.GetType(), ft) && owner.GetComponent(ft) is Component beside)
+                {
+                    f.SetValue(c, beside);
+                    if (ObjectCloner.IsProjectType(beside.GetType())) FillBlanks(beside, owner, depth + 1);
+                    continue;
+                }
                 // a class that points at its own kind above it (a parent, a manager) gets that one
-                // (one on the same object, added there as a required component, gets its own blanks too)
-                if (ft != typeof(GameObject) && ObjectCloner.IsProjectType(ft) && Ancestor(owner.transform, ft) is Component up) { f.SetValue(c, up); if (up.gameObject == owner) FillBlanks(up, owner, depth + 1); continue; }
+                if (ft != typeof(GameObject) && ObjectCloner.IsProjectType(ft) && Ancestor(owner.transform, ft) is Component up) { f.SetValue(c, up); continue; }
                 var child = new GameObject(f.Name, owner.transform is RectTransform ? new[] { typeof(RectTransform) } : null);
                 child.transform.SetParent(owner.transform, false);
                 if (ft == typeof(GameObject)) { f.SetValue(c, child); continue; }

@@ -19,6 +19,7 @@ static class TestRun
         Directory.CreateDirectory(persistent);
         Environment.SetEnvironmentVariable("UNITY_PERSISTENT_DATA", persistent);
         global::Build.LoadBuildInfo();
+        UnityEngine.AssetFactory.CustomLoader = HostRun.LoadPrefab; // what the build's assets hold (the bundle map), from the first load on
         return new object();
     }
 
@@ -39,25 +40,36 @@ static class TestRun
     }
 
     static GameServer.GameServerStandIn _run;
-    static string _runData;
+    static string _runData, _runBot;
 
     /// <summary>The program started as the README's start does (HostRun.Start on the server stand-in's data folder,
     /// stubs/GameServer/data/start unless another is named) and run to its lobby (MainMenuViewReady). The tests that act
-    /// from the same start share one run; a test that needs a start of its own calls Stop first.</summary>
-    public static GameServer.GameServerStandIn Lobby(string data = null)
+    /// from the same start share one run (one left elsewhere, at the title, is played on to the lobby); a test that
+    /// needs a start of its own names its data (or calls Stop first). With a play bot script (HostRun.Bot) the bot
+    /// touches in the player's place.</summary>
+    public static GameServer.GameServerStandIn Lobby(string data = null, string bot = null)
     {
         data ??= HostRun.StartData;
-        if (_run != null && _runData == data) return _run;
+        var start = Contexts.sharedInstance.start;
+        bool AtLobby() => start.hasStartLaunchState && start.startLaunchState.Value >= global::Start.LaunchState.MainMenuViewReady;
+        if (_run == null || _runData != data || _runBot != bot) Start(data, bot);
+        else if (AtLobby()) return _run;
+        FramesUntil(AtLobby, TimeSpan.FromMinutes(2));
+        Xunit.Assert.True(AtLobby(), "LaunchState stopped at " + (start.hasStartLaunchState ? start.startLaunchState.Value.ToString() : "-"));
+        HostRun.RunFrames(10);
+        return _run;
+    }
+
+    /// <summary>The program started anew as the README's start does, left at its first frames (for a test that plays the
+    /// launch itself: the consent popups, the title): the shared run from here on.</summary>
+    public static GameServer.GameServerStandIn Start(string data = null, string bot = null)
+    {
         Stop();
         FreshStart();
-        _run = HostRun.Start(data, Port);
-        _runData = data;
+        HostRun.Bot = bot;
+        _run = HostRun.Start(_runData = data ?? HostRun.StartData, Port);
+        _runBot = bot;
         HostRun.RunFrames(5); // EntitasSystem.Start sets the first launch state
-        var start = Contexts.sharedInstance.start;
-        FramesUntil(() => start.hasStartLaunchState && start.startLaunchState.Value >= global::Start.LaunchState.MainMenuViewReady, TimeSpan.FromMinutes(2));
-        Xunit.Assert.True(start.hasStartLaunchState && start.startLaunchState.Value >= global::Start.LaunchState.MainMenuViewReady,
-            "LaunchState stopped at " + (start.hasStartLaunchState ? start.startLaunchState.Value.ToString() : "-"));
-        HostRun.RunFrames(10);
         return _run;
     }
 
@@ -84,6 +96,7 @@ static class TestRun
     /// <summary>Ends the shared run, if one is up: the game quits, its objects go, and the next start is as on a new install.</summary>
     public static void Stop()
     {
+        HostRun.Bot = null;
         if (_run == null) return;
         UnityEngine.HostLoop.Shutdown();
         // hidden roots too (the pools hide themselves), and the assets the run loaded: a pool or a prefab left from the

@@ -57,9 +57,6 @@ namespace UnityEngine
             return asset;
         }
 
-        /// <summary>Host hook: forgets every asset loaded so far (a new start of the program loads its own).</summary>
-        public static void UnloadAll() => s_cache.Clear();
-
         internal static void Unload(Object asset)
         {
             foreach (var k in s_cache.Where(kv => ReferenceEquals(kv.Value, asset)).Select(kv => kv.Key).ToList()) s_cache.Remove(k);

@@ -99,10 +99,7 @@ static class TestRun
         HostRun.Bot = null;
         if (_run == null) return;
         UnityEngine.HostLoop.Shutdown();
-        // hidden roots too (the pools hide themselves), and the assets the run loaded: a pool or a prefab left from the
-        // run would be the next test's
-        foreach (var go in UnityEngine.Object.FindObjectsOfType<UnityEngine.GameObject>(true)) if (go.transform.parent == null) UnityEngine.Object.DestroyImmediate(go);
-        UnityEngine.AssetFactory.UnloadAll();
+        foreach (var go in UnityEngine.Object.FindObjectsOfType<UnityEngine.GameObject>()) if (go.transform.parent == null) UnityEngine.Object.DestroyImmediate(go);
         FreshStart();
         _run.Dispose();
         _run = null;

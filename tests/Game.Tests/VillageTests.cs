@@ -295,7 +295,7 @@ public class VillageTests
             Assert.True(Loading("shop/buyPrd/inApp"));
             Wait(() => !Loading("shop/buyPrd/inApp"), "the unpaid answer did not close the purchase's loading UI");
             Assert.Equal("gem_60", (string)Assert.Single(Sent(server, "inApp/createPurchaseV3"))["product_id"]);
-            HostRun.RunFrames(30);
+            HostRun.RunFrames(60);
             Assert.Empty(Sent(server, "shop/orderStatusReq"));
             Assert.Equal(diamonds, W.GetVaultCurrency(CrnType.diamond));
             NoErrors();

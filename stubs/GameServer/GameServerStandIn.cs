@@ -1,8 +1,9 @@
 // Stand-in for the game's server, its data host and log server (not rebuilt): a plain HTTP server on 127.0.0.1.
 // POST /ff/{ctrl}/{func}: the API, answered in the envelope the client decodes (L1CmdResMin/L2ApiResMin/L3FuncResMin).
 // The run's input is the data folder: {ctrl}/{func}.json gives the funcRes body of a call (an array: of the calls in turn;
-// field/finishBattle's next zone follows from the zone tried and the outcome when the file names none); the stand-in computes what
-// it must (accounts and players it created, session keys, sequence numbers, time; a day written "today"); planRes.json, when given, is the
+// field/finishBattle's next zone follows from the zone tried and the outcome when the file names none; a time written
+// "now", "now-N" is the server time less N seconds, a day written "today" the server's day); the stand-in computes what
+// it must (accounts and players it created, session keys, sequence numbers, time); planRes.json, when given, is the
 // plan sent with every answer (its operas zlib-packed in base64); newsTicker.json goes to a client that lacks it.
 // GET /gd/...: game-data files from {data}/gd; GET /ab/...: asset bundles from {data}/ab; both carry the headers that
 // {data}/cdnHeaders.json names, as the CDN in front of the data host adds them (CloudFront-Viewer-Country: the
@@ -152,6 +153,18 @@ namespace GameServer
             return File.Exists(own) || _baseDir == null ? own : Path.Combine(_baseDir, rel.Replace('/', Path.DirectorySeparatorChar));
         }
 
+        /// <summary>A time in the data written as "now" or "now+N" / "now-N" is the server time plus N seconds (a player
+        /// created now, an event started yesterday).</summary>
+        JsonNode Timed(JsonNode n)
+        {
+            if (n is JsonObject o) foreach (var k in new List<string>(((IDictionary<string, JsonNode>)o).Keys)) o[k] = Timed(o[k]);
+            else if (n is JsonArray a) for (int i = 0; i < a.Count; i++) a[i] = Timed(a[i]);
+            else if (n is JsonValue v && v.TryGetValue(out string t) && t.StartsWith("now") && (t.Length == 3 || double.TryParse(t.Substring(3), out _)))
+                return JsonValue.Create(Math.Floor(Now + ClockOffset) + (t.Length == 3 ? 0 : double.Parse(t.Substring(3))));
+            else if (n is JsonValue d && d.TryGetValue(out string day) && day == "today") return JsonValue.Create((int)Math.Floor((Now + ClockOffset) / 86400));
+            return n?.DeepClone();
+        }
+
         static string Zb64(string json)
         {
             var ms = new MemoryStream();
@@ -172,18 +185,10 @@ namespace GameServer
         {
             var f = DataFile(cmd + ".json");
             if (!File.Exists(f)) return null;
-            if (JsonNode.Parse(File.ReadAllText(f)) is not JsonArray answers) return (JsonObject)Today(JsonNode.Parse(File.ReadAllText(f)));
+            var answer = Timed(JsonNode.Parse(File.ReadAllText(f)));
+            if (answer is not JsonArray answers) return (JsonObject)answer;
             _served[cmd] = _served.TryGetValue(cmd, out var n) ? n + 1 : 1;
-            return (JsonObject)Today(answers[Math.Min(n, answers.Count - 1)]);
-        }
-
-        /// <summary>A day in the data written "today" is the server's day (days since the epoch: the day a slot was rolled).</summary>
-        JsonNode Today(JsonNode n)
-        {
-            if (n is JsonObject o) foreach (var k in new List<string>(((IDictionary<string, JsonNode>)o).Keys)) o[k] = Today(o[k]);
-            else if (n is JsonArray a) for (int i = 0; i < a.Count; i++) a[i] = Today(a[i]);
-            else if (n is JsonValue v && v.TryGetValue(out string t) && t == "today") return JsonValue.Create((int)Math.Floor((Now + ClockOffset) / 86400));
-            return n?.DeepClone();
+            return (JsonObject)answers[Math.Min(n, answers.Count - 1)].DeepClone();
         }
 
         JsonObject Envelope(JsonObject funcRes, Player seqPlayer, string aec = "OK")

@@ -28,6 +28,8 @@ namespace UnityEngine
 
         static AssetFactory() { AppDomain.CurrentDomain.AssemblyLoad += (s, e) => s_types = null; }
         static readonly Dictionary<string, Object> s_cache = new Dictionary<string, Object>();
+        // the blank children made for unset fields (not laid by the host)
+        static readonly HashSet<GameObject> s_blanks = new HashSet<GameObject>();
         static Dictionary<string, List<Type>> s_types;
 
         internal static Type FindType(string name, Type baseType)
@@ -169,7 +171,7 @@ namespace UnityEngine
         static void FillBlanks(Component c, GameObject owner, int depth)
         {
             if (depth > 6) return;
-            var laid = owner.GetComponentsInChildren<Transform>(true).Where(x => x != owner.transform).ToList();
+            var laid = owner.GetComponentsInChildren<Transform>(true).Where(x => x != owner.transform && !s_blanks.Contains(x.gameObject)).ToList();
             foreach (var f in ObjectCloner.FieldsOf(c.GetType()))
             {
                 if (!ObjectCloner.IsProjectType(f.DeclaringType)) continue;
@@ -177,15 +179,33 @@ namespace UnityEngine
                 if (f.GetValue(c) is Object o && !Object.IsNull(o)) continue;
                 // a data asset the scene points at: a blank one
                 if (typeof(ScriptableObject).IsAssignableFrom(ft) && !ft.IsAbstract) { f.SetValue(c, MakeScriptable(ft, f.Name)); continue; }
+                // a serialized plain class (Unity gives every such field one): its unset object fields are blank children too
+                if (f.GetValue(c) is object plain && !(plain is System.Collections.IEnumerable) && ft.IsClass && ft.IsDefined(typeof(SerializableAttribute), false) && ObjectCloner.IsProjectType(ft))
+                {
+                    var parts = ObjectCloner.FieldsOf(ft).Where(g => g.GetValue(plain) == null && !g.FieldType.IsAbstract && (g.FieldType == typeof(GameObject) || typeof(Component).IsAssignableFrom(g.FieldType))).ToList();
+                    if (parts.Count == 0) continue;
+                    var holder = new GameObject(f.Name, owner.transform is RectTransform ? new[] { typeof(RectTransform) } : null);
+                    s_blanks.Add(holder);
+                    holder.transform.SetParent(owner.transform, false);
+                    foreach (var g in parts)
+                    {
+                        var gt = g.FieldType;
+                        var part = new GameObject(g.Name, holder.transform is RectTransform ? new[] { typeof(RectTransform) } : null);
+                        part.transform.SetParent(holder.transform, false);
+                        g.SetValue(plain, gt == typeof(GameObject) ? part : typeof(Transform).IsAssignableFrom(gt) ? part.transform : (object)AddFilled(part, gt));
+                    }
+                    continue;
+                }
                 if (!(ft == typeof(GameObject) || typeof(Component).IsAssignableFrom(ft))) continue;
                 if (ft == typeof(Transform) || ft == typeof(RectTransform) || ft == typeof(Component))
                 {
                     var child0 = new GameObject(f.Name, ft == typeof(RectTransform) || owner.transform is RectTransform ? new[] { typeof(RectTransform) } : null);
+                    s_blanks.Add(child0);
                     child0.transform.SetParent(owner.transform, false);
                     f.SetValue(c, ft == typeof(GameObject) ? (object)child0 : child0.transform);
                     continue;
                 }
-                // an object already under the owner (laid by the host before the class was added) named as the field, of its kind
+                // an object the host laid under the owner before the class was added, named as the field, of its kind
                 if (laid.FirstOrDefault(x => x.name == f.Name) is Transform l && (ft == typeof(GameObject) ? l.gameObject : (Object)l.GetComponent(ft)) is Object have && !Object.IsNull(have)) { f.SetValue(c, have); continue; }
                 // a component its class requires beside it is the one on its own object (AddComponent put it there), filled in turn
                 if (Requires(c.GetType(), ft) && owner.GetComponent(ft) is Component beside)
@@ -197,6 +217,7 @@ namespace UnityEngine
                 // a class that points at its own kind above it (a parent, a manager) gets that one
                 if (ft != typeof(GameObject) && ObjectCloner.IsProjectType(ft) && Ancestor(owner.transform, ft) is Component up) { f.SetValue(c, up); continue; }
                 var child = new GameObject(f.Name, owner.transform is RectTransform ? new[] { typeof(RectTransform) } : null);
+                s_blanks.Add(child);
                 child.transform.SetParent(owner.transform, false);
                 if (ft == typeof(GameObject)) { f.SetValue(c, child); continue; }
                 var concrete = ft.IsAbstract || ft.IsInterface ? null : ft;

@@ -88,11 +88,12 @@ public class SocialTests
         HostRun.RunFrames(2);
         popup.OnClickDispatchButton();
         Assert.Equal("Office_SYS_String_14", UIBattle.Instance.GetComponentInChildren<UI.ToastMessage>().Text.text.text);
+        var first = Contexts.sharedInstance.world.GetEntityWithId(popup.UnitIconGrid.GetUnitEids().First()).worldUnitGuid.Value;
         popup.OnClickIcon(0);
         popup.OnClickDispatchButton();
         Assert.True(TestRun.FramesUntil(() => row.GetAnimationState() == UI.Village.Office.ESearchAnimState.Reward, Wait), "office/beginSearch was not answered");
         var today = (int)(Contexts.sharedInstance.start.GameTime / 86400);
-        Assert.Equal("{\"forGameDay\":" + today + ",\"infos\":[{\"mainID\":\"SM1\",\"unitGuids\":[\"U1\"]}]}", server.Calls.Single(c => c.Cmd == "office/beginSearch").PrmFunc);
+        Assert.Equal("{\"forGameDay\":" + today + ",\"infos\":[{\"mainID\":\"SM1\",\"unitGuids\":[\"" + first + "\"]}]}", server.Calls.Single(c => c.Cmd == "office/beginSearch").PrmFunc);
 
         row.OnClickRewardButton();
         Assert.True(TestRun.FramesUntil(() => UnityEngine.Object.FindObjectOfType<UI.CommonValuPopup>() != null, Wait), "office/finishSearch was not answered");

@@ -245,6 +245,7 @@ namespace Utilities
             "VillageLibrary/VillageLibrary",
 
             "MainScreen/Boutique/BoutiqueInven",
+            "Boutique/BoutiqueDisassembly",
 
             "MainScreen/Village/VillageTab",
 

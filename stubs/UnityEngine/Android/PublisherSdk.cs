@@ -3,7 +3,8 @@
 // this machine: it answers a call as the SDK does, with the JSON message {callbackType, code, msg, arg0, arg1} that it
 // sends on the next frame to the game's callback object (AndroidSZXKCallback.OnUnityGameSdkCallBack). Its login/logout
 // part: the init is done, nobody ever signs in (Login stays unanswered, the game plays on its own guest account), and
-// a logout is done at once. Other parts of the SDK (payment) add their answers to Answers.
+// a logout is done at once. Its payment part answers every payment unpaid (declined); only a test's own call may put
+// another answer in Answers.
 using System;
 using System.Collections.Generic;
 
@@ -18,6 +19,7 @@ namespace UnityEngine
         {
             ["InitSDK"] = args => Message("Init", 100001),      // CODE_INIT_SUCCESS
             ["Logout"] = args => Message("Logout", 1000116),    // CODE_LOGINOUT
+            ["Pay"] = args => Message("Pay", 1000010, "unpaid"), // CODE_PAY_FAIL
         };
 
         public static string Message(string callbackType, int code, string msg = "", string arg0 = "", string arg1 = "") =>

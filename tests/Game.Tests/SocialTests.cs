@@ -194,4 +194,38 @@ public class SocialTests
         HostRun.RunFrames(2);
         Assert.Empty(TestRun.Errors());
     }
+
+    // J29 (as far as it goes): the village's library opens its collection book: the unit entry shows the owned
+    // unit's card, whose tap opens its family's tree with the unit's card; back to the village; the gallery opens
+    // its concert hall and the guild its alchemist house, each with nothing thrown
+    [Fact]
+    public void J29_LibraryGalleryAndGuildOpen()
+    {
+        TestRun.Lobby();
+        TestRun.Errors();
+        var village = UnityEngine.Object.FindObjectOfType<UI.Village.VillageUI>();
+
+        village.HandleVillageButton(GameEnums.VillageBuildings.village_library);
+        var library = UnityEngine.Object.FindObjectOfType<UI.VillageLibrary.VillageLibrary>();
+        library.OnClickCollectBookButton();
+        library.CollectBookGameObject.transform.Find("CollectBookList/Unit").GetComponent<UnityEngine.UI.Button>().onClick.Invoke();
+        HostRun.RunFrames(2);
+        var card = UnityEngine.Object.FindObjectsOfType<UI.CollectBook.UICollectBookUnitCard>().Single(c => c.UnitTreeInfo != null);
+        Assert.Equal("HERO1", card.UnitTreeInfo.unitID);
+        card.GetComponentInChildren<UnityEngine.UI.Button>().onClick.Invoke();
+        var tree = library.CollectBookGameObject.transform.Find("UnitCollectBookTree").GetComponent<UI.CollectBook.UICollectBookUnitTreeSlotObjects>();
+        Assert.Equal("FAMN_FAM1", tree.m_kUnitNameText.text.text);
+        library.OnClickBackButton();
+        library.OnClickBackButton();
+        library.OnClickBackButton();
+        Assert.True(village.GetComponent<Canvas>().enabled);
+
+        village.HandleVillageButton(GameEnums.VillageBuildings.concert);
+        UnityEngine.Object.FindObjectOfType<UI.ConcertHall>().Close();
+        village.HandleVillageButton(GameEnums.VillageBuildings.guild);
+        Assert.NotNull(UnityEngine.Object.FindObjectOfType<UI.AlchemistHouse.AlchemistHouse>());
+        village.ShowGuild(false);
+        HostRun.RunFrames(2);
+        Assert.Empty(TestRun.Errors());
+    }
 }

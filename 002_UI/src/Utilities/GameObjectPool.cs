@@ -36,6 +36,8 @@ namespace Utilities
             if (BaseInstance.gameObject == gameObject)
             {
                 BaseInstance = null;
+                // the pooled objects are its children and go with it
+                _objects.Clear();
             }
         }
         /// <summary>

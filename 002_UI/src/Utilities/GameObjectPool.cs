@@ -36,7 +36,7 @@ namespace Utilities
             if (BaseInstance.gameObject == gameObject)
             {
                 BaseInstance = null;
-                // the pooled objects are its children and go with it (the stacks are shared by the next pool)
+                // the pooled objects are its children and go with it
                 _objects.Clear();
             }
         }

@@ -201,7 +201,7 @@ public class SocialTests
     [Fact]
     public void J29_LibraryGalleryAndGuildOpen()
     {
-        TestRun.Lobby();
+        var server = TestRun.Lobby();
         TestRun.Errors();
         var village = UnityEngine.Object.FindObjectOfType<UI.Village.VillageUI>();
 
@@ -215,6 +215,17 @@ public class SocialTests
         card.GetComponentInChildren<UnityEngine.UI.Button>().onClick.Invoke();
         var tree = library.CollectBookGameObject.transform.Find("UnitCollectBookTree").GetComponent<UI.CollectBook.UICollectBookUnitTreeSlotObjects>();
         Assert.Equal("FAMN_FAM1", tree.m_kUnitNameText.text.text);
+        tree[0].SlotButton.onClick.Invoke();
+        HostRun.RunFrames(2);
+        var detail = UnityEngine.Object.FindObjectOfType<UI.CollectBook.UICollectBookUnitCardDetailInfoPopup>();
+        typeof(UI.CollectBook.UICollectBookUnitCardDetailInfoPopup).GetMethod("OnClickRewardButton", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(detail, new object[] { "diamond" });
+        Assert.True(TestRun.FramesUntil(() => UnityEngine.Object.FindObjectOfType<UI.CommonValuPopup>() != null, Wait), "colbook/takeUnitOpenReward was not answered");
+        Assert.Equal("{\"unitID\":\"HERO1\"}", server.Calls.Single(c => c.Cmd == "colbook/takeUnitOpenReward").PrmFunc);
+        Assert.Equal(10, Contexts.sharedInstance.world.GetVaultCurrency(CrnType.diamond));
+        Assert.Contains("HERO1", Contexts.sharedInstance.world.worldColBookUnitOpenReward.UnitIDs);
+        UnityEngine.Object.FindObjectOfType<UI.CommonValuPopup>().Close();
+        detail.OnClickCloseButton();
+        HostRun.RunFrames(2);
         library.OnClickBackButton();
         library.OnClickBackButton();
         library.OnClickBackButton();
@@ -226,6 +237,6 @@ public class SocialTests
         Assert.NotNull(UnityEngine.Object.FindObjectOfType<UI.AlchemistHouse.AlchemistHouse>());
         village.ShowGuild(false);
         HostRun.RunFrames(2);
-        Assert.Empty(TestRun.Errors());
+        var errs = TestRun.Errors(); Assert.True(errs.Length == 0, string.Join("\n", errs));
     }
 }

@@ -437,6 +437,18 @@ namespace UI.CollectBook
         /// <param name="a_kUnitInfo"></param>
         private void SetHashTags(Unit a_kUnitInfo)
         {
+            // One row per hashtag of the unit, every second row on a clear background (as the relic
+            // book's ability rows).
+            for (int i = 0; i < a_kUnitInfo.Hashtags.Count; i++)
+            {
+                UICollectBookHashTagRow kRow = s_kAssetService.LoadAssetPrefabUI("VillageLibrary/HashTagInfoRow")
+                    .CreateInst(m_kHashTagContentTransform, false).GetComponent<UICollectBookHashTagRow>();
+                kRow.SetHashTagRowTexts("UHN_" + a_kUnitInfo.Hashtags[i].id, "UHD_" + a_kUnitInfo.Hashtags[i].id);
+                if (i % 2 != 0)
+                {
+                    kRow.SetBackgroundAlphaColor(0.0f);
+                }
+            }
         }
         
         #endregion
@@ -448,6 +460,13 @@ namespace UI.CollectBook
         /// </summary>
         private void UpdateStatInfo(Unit a_kUnitInfo)
         {
+            // A level 1 unit of this type made for the view (as the gacha lists' unit info does), its
+            // stats taken, and the unit let go.
+            string strPartyID = GameEnums.PartyType.MainBattle.ToString();
+            WorldEntity kUnitE = Contexts.WorldInstService.CreateWorldInstEnemyUnit(a_kUnitInfo.id_s, 1, strPartyID);
+            Contexts.WorldUnitHelperService.CalcAndReplaceAllUIStats(kUnitE, strPartyID);
+            m_kUnitStatInfo = new CollectBookUnitStatInfo(Contexts.WorldUnitHelperService.GetUnitStatEntity(kUnitE.id.Value, strPartyID));
+            kUnitE.isWorldDestroyed = true;
         }
 
         /// <summary>

@@ -195,11 +195,13 @@ public class SocialTests
         Assert.Empty(TestRun.Errors());
     }
 
-    // J29 (as far as it goes): the village's library opens its collection book: the unit entry shows the owned
-    // unit's card, whose tap opens its family's tree with the unit's card; back to the village; the gallery opens
-    // its concert hall and the guild its alchemist house, each with nothing thrown
+    // J29: the village's library opens its collection book: the unit entry shows the owned unit's card, whose tap
+    // opens its family's tree; the tree's card opens the unit's detail, whose reward button takes the open reward
+    // (colbook/takeUnitOpenReward: 10 diamonds, the unit marked taken); the gallery's concert hall puts the stored
+    // relic picked in its popup on display (gallery/displayRelicV2) and takes it down again (gallery/undisplayRelicV2),
+    // the hall's slot showing each; the guild opens its alchemist house; nothing thrown
     [Fact]
-    public void J29_LibraryGalleryAndGuildOpen()
+    public void J29_CollectionRewardAndARelicTakenFromTheVillage()
     {
         var server = TestRun.Lobby();
         TestRun.Errors();
@@ -232,11 +234,27 @@ public class SocialTests
         Assert.True(village.GetComponent<Canvas>().enabled);
 
         village.HandleVillageButton(GameEnums.VillageBuildings.concert);
-        UnityEngine.Object.FindObjectOfType<UI.ConcertHall>().Close();
+        var hall = UnityEngine.Object.FindObjectOfType<UI.ConcertHall>();
+        HostRun.RunFrames(2);
+        string Shown() => Contexts.sharedInstance.world.GetUserRelicIn(GameEnums.Region.ROYAL, GameEnums.RelicPart.RA)?.worldRelicGuid.Value;
+        hall.OnClickRelicIconSlot((int)GameEnums.RelicPart.RA);
+        HostRun.RunFrames(2);
+        UnityEngine.Object.FindObjectOfType<UI.SetRelicPopup>().ColdRelicIconGrid.IconClickEventHandler(null, 0);
+        UnityEngine.Object.FindObjectOfType<UI.SetRelicPopup>().OnClickMountButton();
+        Assert.True(TestRun.FramesUntil(() => Shown() == "RL1", Wait), "gallery/displayRelicV2 was not answered");
+        Assert.True(hall.RelicSlots[0].MountedRelicDescPanel.activeSelf);
+        Assert.Equal("{\"crID\":\"CR#RLC_R1\"}", server.Calls.Single(c => c.Cmd == "gallery/displayRelicV2").PrmFunc);
+        hall.OnClickRelicIconSlot((int)GameEnums.RelicPart.RA);
+        HostRun.RunFrames(2);
+        UnityEngine.Object.FindObjectOfType<UI.SetRelicPopup>().OnClickPurgeButton();
+        Assert.True(TestRun.FramesUntil(() => Shown() == null, Wait), "gallery/undisplayRelicV2 was not answered");
+        Assert.True(hall.RelicSlots[0].EmptySlotDescPanel.activeSelf);
+        Assert.Equal("{\"relicGuid\":\"RL1\"}", server.Calls.Single(c => c.Cmd == "gallery/undisplayRelicV2").PrmFunc);
+        hall.Close();
         village.HandleVillageButton(GameEnums.VillageBuildings.guild);
         Assert.NotNull(UnityEngine.Object.FindObjectOfType<UI.AlchemistHouse.AlchemistHouse>());
         village.ShowGuild(false);
         HostRun.RunFrames(2);
-        var errs = TestRun.Errors(); Assert.True(errs.Length == 0, string.Join("\n", errs));
+        Assert.Empty(TestRun.Errors());
     }
 }

@@ -229,6 +229,44 @@ namespace UI
             Close();
         }
 
+        /// <summary>
+        /// The mount button (shown dark until a stored relic is picked): the picked relic goes on display in the
+        /// slot (gallery/displayRelicV2), the hall is told and the popup closes.
+        /// </summary>
+        public void OnClickMountButton()
+        {
+            if (string.IsNullOrEmpty(_selectedColdRelicID))
+                return;
+            SendSlotChange("gallery/displayRelicV2", new FF.Param.GalleryDisplayRelicV2() { crID = _selectedColdRelicID });
+        }
+
+        /// <summary>
+        /// The purge button (dark while the slot is empty): the displayed relic leaves the slot
+        /// (gallery/undisplayRelicV2); the hall is told with an empty guid and the popup closes.
+        /// </summary>
+        public void OnClickPurgeButton()
+        {
+            if (string.IsNullOrEmpty(_relicGuid))
+                return;
+            SendSlotChange("gallery/undisplayRelicV2", new FF.Param.GalleryUndisplayRelicV2() { relicGuid = _relicGuid });
+        }
+
+        private void SendSlotChange<T_PARAM>(string apiCmd, T_PARAM param) where T_PARAM : FuncParam
+        {
+            UIOpener.OpenLoadingUI(apiCmd);
+            Contexts.Start.Server.CallSeqNoAPI(apiCmd, param, l3FuncRes =>
+            {
+                UIOpener.CloseLoadingUI(apiCmd);
+                // a display's answer names the relic put up; an undisplay's names none (the slot is left empty)
+                var res = FuncHelper.FuncResFromL3Res<FF.Res.GalleryDisplayRelicV2>(l3FuncRes);
+                if (!res.IsOK)
+                    return;
+                Contexts.World.ApplyChanges(res);
+                RelicMountedEvent.Invoke(_region, _part, res.newRelicGuid ?? string.Empty);
+                Close();
+            });
+        }
+
         public void OnRelicIconHoldEvent(int index, PointerEventData eventData)
         {
             // The detail popup is filled in its open callback, after it exists.

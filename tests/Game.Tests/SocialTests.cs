@@ -105,6 +105,40 @@ public class SocialTests
         Assert.Empty(TestRun.Errors());
     }
 
+    // J28: the office's ranking tab (rank/queryTopRanks, rank/queryTopOrders: ROYAL's order finished): the ROYAL
+    // category opens its list (rank/queryRank), whose reward button lists the order rewards; the finished order's row
+    // takes its reward (rank/takeOrderReward: the diamonds, the reward popup) and turns to taken
+    [Fact]
+    public void J28_RankingOrderRewardTaken()
+    {
+        var server = TestRun.Lobby();
+        TestRun.Errors();
+        UnityEngine.Object.FindObjectOfType<UI.Village.VillageUI>().HandleVillageButton(GameEnums.VillageBuildings.office);
+        HostRun.RunFrames(2);
+        var office = UnityEngine.Object.FindObjectOfType<UI.Village.Office.VillageOffice>();
+        office.OnRankingTabToggleStateChanged(UI.BaseAnimationToggleComponents.ToggleState.Selected);
+        Assert.True(TestRun.FramesUntil(() => server.Calls.Any(c => c.Cmd == "rank/queryTopRanks"), Wait), "rank/queryTopRanks was not sent");
+        office.RankingTabPanel.RankingCategoryButtons[0].GetComponent<UI.ButtonComponents.BaseButton>().onClick.Invoke();
+        Assert.True(TestRun.FramesUntil(() => office.RankingTabPanel.SubTab.gameObject.activeSelf, Wait), "rank/queryRank was not answered");
+        Assert.Equal("{\"rankMainID\":\"RP_ROYAL\"}", server.Calls.Single(c => c.Cmd == "rank/queryRank").PrmFunc);
+
+        office.RankingTabPanel.SubTab.OnClickRankingRewardButton();
+        HostRun.RunFrames(2);
+        var popup = UnityEngine.Object.FindObjectOfType<UI.Village.Office.VillageOfficeRankingPopup>();
+        var row = Assert.Single(popup.RankingRewardScrollView.GetRows());
+        row.OnClickGetRewardButton();
+        Assert.True(TestRun.FramesUntil(() => UnityEngine.Object.FindObjectOfType<UI.CommonValuPopup>() != null, Wait), "rank/takeOrderReward was not answered");
+        Assert.Equal("{\"rankRewScoreTypeID\":\"RRST1\"}", server.Calls.Single(c => c.Cmd == "rank/takeOrderReward").PrmFunc);
+        Assert.Equal(5, Contexts.sharedInstance.world.GetVaultCurrency(CrnType.diamond));
+        Assert.True(Contexts.sharedInstance.world.IsRankOrderRewardTaken("RRST1"));
+        UnityEngine.Object.FindObjectOfType<UI.CommonValuPopup>().Close();
+        popup.Close();
+        office.OnClickBackButton();
+        office.OnClickBackButton();
+        HostRun.RunFrames(2);
+        Assert.Empty(TestRun.Errors());
+    }
+
     // J30: the side menu's friend button queries the friends and opens the friend menu: the recommended player's
     // request (friend/sendFrReq) takes him off the recommendations, the received request's accept (friend/acceptFrReq)
     // makes a friend who shows on the friends tab; his row opens his profile, whose unfriend, confirmed in the

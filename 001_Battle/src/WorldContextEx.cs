@@ -144,7 +144,8 @@ public sealed partial class WorldContext
     public static IAllOfMatcher<WorldEntity> DisplayedUserRelicMatcher { get { return WorldMatcher.AllOf(WorldMatcher.WorldRelicGuid, WorldMatcher.WorldUserOwned); } }
     public IEnumerable<WorldEntity> GetUserRelicsDisplayed()
     {
-        var result = this.GetGroup(DisplayedUserRelicMatcher).GetEntities();
+        // a relic taken down is marked destroyed at once and goes at the frame's cleanup: it is no longer displayed
+        var result = this.GetGroup(DisplayedUserRelicMatcher).GetEntities().Where(e => !e.isWorldDestroyed);
         return result;
     } // GetUserRelicsDisplayed
 

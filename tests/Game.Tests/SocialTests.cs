@@ -230,8 +230,9 @@ public class SocialTests
     }
 
     // J29: the village's library opens its collection book: the unit entry shows the owned unit's card, whose tap
-    // opens its family's tree; the tree's card opens the unit's detail, whose reward button takes the open reward
-    // (colbook/takeUnitOpenReward: 10 diamonds, the unit marked taken); the gallery's concert hall puts the stored
+    // opens its family's tree; the tree's card opens the unit's detail, whose reward button asks for the open reward
+    // (colbook/takeUnitOpenReward): refused, the loading closes and nothing is taken; asked again, it is taken (10
+    // diamonds, the unit marked taken); the gallery's concert hall puts the stored
     // relic picked in its popup on display (gallery/displayRelicV2) and takes it down again (gallery/undisplayRelicV2),
     // the hall's slot showing each; the guild opens its alchemist house; nothing thrown
     [Fact]
@@ -254,9 +255,14 @@ public class SocialTests
         tree[0].SlotButton.onClick.Invoke();
         HostRun.RunFrames(2);
         var detail = UnityEngine.Object.FindObjectOfType<UI.CollectBook.UICollectBookUnitCardDetailInfoPopup>();
-        typeof(UI.CollectBook.UICollectBookUnitCardDetailInfoPopup).GetMethod("OnClickRewardButton", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(detail, new object[] { "diamond" });
+        void TakeReward() => typeof(UI.CollectBook.UICollectBookUnitCardDetailInfoPopup).GetMethod("OnClickRewardButton", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(detail, new object[] { "diamond" });
+        var loading = UIBattle.Instance.GetComponentInChildren<UI.M1LoadingUIPanel>();
+        TakeReward();
+        Assert.True(TestRun.FramesUntil(() => !loading.IsOpenedLoadingUIExists("colbook/takeUnitOpenReward"), Wait), "the refusal was not answered");
+        Assert.Empty(Contexts.sharedInstance.world.worldColBookUnitOpenReward.UnitIDs);
+        TakeReward();
         Assert.True(TestRun.FramesUntil(() => UnityEngine.Object.FindObjectOfType<UI.CommonValuPopup>() != null, Wait), "colbook/takeUnitOpenReward was not answered");
-        Assert.Equal("{\"unitID\":\"HERO1\"}", server.Calls.Single(c => c.Cmd == "colbook/takeUnitOpenReward").PrmFunc);
+        Assert.All(server.Calls.Where(c => c.Cmd == "colbook/takeUnitOpenReward"), c => Assert.Equal("{\"unitID\":\"HERO1\"}", c.PrmFunc));
         Assert.Equal(10, Contexts.sharedInstance.world.GetVaultCurrency(CrnType.diamond));
         Assert.Contains("HERO1", Contexts.sharedInstance.world.worldColBookUnitOpenReward.UnitIDs);
         UnityEngine.Object.FindObjectOfType<UI.CommonValuPopup>().Close();

@@ -101,6 +101,9 @@ static class TestRun
         if (_run == null) return;
         UnityEngine.HostLoop.Shutdown();
         foreach (var go in UnityEngine.Object.FindObjectsOfType<UnityEngine.GameObject>()) if (go.transform.parent == null) UnityEngine.Object.DestroyImmediate(go);
+        // the ended program's scene listeners go with it (EntitasSystem, kept for the program's life, never removes its own)
+        foreach (var e in new[] { "sceneLoaded", "sceneUnloaded", "activeSceneChanged" })
+            typeof(UnityEngine.SceneManagement.SceneManager).GetField(e, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).SetValue(null, null);
         FreshStart();
         _run.Dispose();
         _run = null;

@@ -5,7 +5,7 @@ using UnityEngine;
 using Xunit;
 
 // J38-J41 from the program's start: the world upkeep in the lobby, the game logs and the local pushes of a pause, the
-// server clock and its errors (maintenance at the title, a server not ready), the play bot and the debug console of a
+// server clock and its errors (maintenance at the title and in the lobby, a server not ready), the play bot and the debug console of a
 // test build; and the rules they rest on (profile batches, the clock, sequenced calls).
 [Collection("Engine")]
 public class UpkeepLobbyTests
@@ -103,6 +103,35 @@ public class UpkeepLobbyTests
         Assert.Equal(2, Sent(server, "player/login").Length);
         Assert.DoesNotContain(TestRun.Errors(), e => e.Contains("SystemPopup") || e.Contains("FFGameServer") || e.Contains("LoadingSceneController"));
         HostRun.RunFrames(10);
+    }
+
+    [Fact]
+    public void MaintenanceInTheLobbyShowsItsPopupAndItsCloseRebootsToTheTitle()
+    {
+        var server = TestRun.Lobby();
+        TestRun.Errors();
+        int logins = Sent(server, "player/login").Length, friends = Sent(server, "friend/queryFriends").Length;
+        var end = Math.Floor(Now) + 1800;
+        server.Maintenance = (JsonObject)JsonNode.Parse($"{{\"localMsgs\":[{{\"lc\":\"{C.meta.LocalConfigService.GetLanguageCode()}\",\"msg\":\"Back soon\"}}],\"endDateT\":{end}}}");
+        // the player turns the push agreement in the option menu (a sequenced call): it is refused
+        LaunchTests.OpenOptionMenu().OnClickPushToggle();
+        var popups = UI.SystemPopup.Instance;
+        Assert.True(Frames(() => popups.IsPopupOn), "no maintenance popup");
+        var popup = popups.PopupBase.GetChild(0).GetComponent<UI.Popup.ServerCheckPopup>();
+        Assert.Equal("MAINTN_POPUP_TITLE", popup.textTitle.text.text);
+        Assert.Equal("Back soon", popup.textDesc.text.text);
+        Assert.StartsWith("00:29:", popup.textTimeLeft.text.text);
+
+        // its close reboots the game (the refused call goes with the session); once the maintenance is over, the
+        // relaunch's touch logs in again (its sequenced calls go) and reaches the lobby
+        popup.OnClose();
+        Assert.True(Frames(() => C.start.startLaunchState.Value < global::Start.LaunchState.PrepareWorld), "no reboot");
+        server.Maintenance = null;
+        TestRun.Lobby();
+        Assert.Equal(logins + 1, Sent(server, "player/login").Length);
+        Assert.Equal(friends + 1, Sent(server, "friend/queryFriends").Length);
+        Assert.Null(UnityEngine.Object.FindObjectOfType<UI.OptionMenu>());
+        Assert.Empty(TestRun.Errors());
     }
 
     static int _answers;

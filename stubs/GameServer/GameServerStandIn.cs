@@ -1,7 +1,8 @@
 // Stand-in for the game's server, its data host and log server (not rebuilt): a plain HTTP server on 127.0.0.1.
 // POST /ff/{ctrl}/{func}: the API, answered in the envelope the client decodes (L1CmdResMin/L2ApiResMin/L3FuncResMin).
 // The run's input is the data folder: {ctrl}/{func}.json gives the funcRes body of a call (an array: of the calls in turn;
-// field/finishBattle's next zone follows from the zone tried and the outcome when the file names none; a time written
+// field/finishBattle's next zone follows from the zone tried and the outcome when the file names none, and the player's
+// play counter field#try (hero.arrPlay, which the login answer carries from then on) rises by one; a time written
 // "now", "now-N" is the server time less N seconds, a day written "today" the server's day); the stand-in computes what
 // it must (accounts and players it created, session keys, sequence numbers, time); planRes.json, when given, is the
 // plan sent with every answer (its operas zlib-packed in base64); newsTicker.json goes to a client that lacks it.
@@ -23,7 +24,7 @@ namespace GameServer
 {
     public sealed class GameServerStandIn : IDisposable
     {
-        sealed class Player { public string Guid, AccKey, ServerID, SesKey; public int SeqNo = 1; public double LastActionDate; }
+        sealed class Player { public string Guid, AccKey, ServerID, SesKey; public int SeqNo = 1; public double LastActionDate; public JsonArray Plays; }
         sealed class Account { public string AccountID, Guid, PassKey, LastServerID, CountryCode; public List<Player> Players = new List<Player>(); public JsonObject Agrees = new JsonObject(); }
 
         readonly HttpListener _listener = new HttpListener();
@@ -243,8 +244,8 @@ namespace GameServer
                     case "player/login": PlayerLogin(prm, res); break;
                     case "account/setAgree": SetAgree(sesPlayer, prm, res); break;
                     case "meta/queryStatus": res["gameTime"] = Now - _startedAt; break;
-                    // the zone played is left for the next one when it was won
-                    case "field/finishBattle": res["victory"] ??= (bool)prm["win"]; res["nextZone"] ??= (int)prm["zoneToTry"] + ((bool)prm["win"] ? 1 : 0); goto default;
+                    // the zone played is left for the next one when it was won; the try is counted
+                    case "field/finishBattle": res["victory"] ??= (bool)prm["win"]; res["nextZone"] ??= (int)prm["zoneToTry"] + ((bool)prm["win"] ? 1 : 0); CountPlay(sesPlayer, "field#try", res); goto default;
                     default:
                         if (data == null)
                         {
@@ -370,6 +371,25 @@ namespace GameServer
                 ["sesKey"] = p.SesKey, ["seqNo"] = p.SeqNo, ["lastActionDate"] = p.LastActionDate, ["createDateStamp"] = Now,
             };
             res["loginRes"] = loginRes;
+            // the play counters: the data's at the first login, the player's own from then on
+            if (loginRes["hero"] is JsonObject hero)
+            {
+                p.Plays ??= hero["arrPlay"]?.DeepClone() as JsonArray ?? new JsonArray();
+                hero["arrPlay"] = p.Plays.DeepClone();
+            }
+        }
+
+        /// <summary>One more play of key ({key, count} in hero.arrPlay) for the player; the answer's change carries the new count
+        /// (keys ["play", key], valInt), as the client applies it to its play counter.</summary>
+        void CountPlay(Player p, string key, JsonObject res)
+        {
+            p.Plays ??= new JsonArray();
+            JsonObject play = null;
+            foreach (var x in p.Plays) if ((string)x["key"] == key) play = (JsonObject)x;
+            if (play == null) p.Plays.Add(play = new JsonObject { ["key"] = key, ["count"] = 0L });
+            play["count"] = (long)play["count"] + 1;
+            if (res["wiChanges"] is not JsonArray changes) res["wiChanges"] = changes = new JsonArray();
+            changes.Add(new JsonObject { ["keys"] = new JsonArray("play", key), ["valInt"] = (long)play["count"] });
         }
     }
 }

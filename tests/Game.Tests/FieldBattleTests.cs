@@ -6,8 +6,8 @@ using Xunit;
 // J10 (the main field battle) and J18 (its story), from the lobby of the start data (stubs/GameServer/data/start): the
 // lobby's enter button opens the zone popup, whose enter button sends field/startBattle; the main battle starts in
 // Prepare, where a player who never played the field (play#field#try 0) gets the opening stories, each playing to its
-// end, up to the battle story; the first battle's monster (MON2) outlasts the hero: a loss, the second's (3 MON1) fall:
-// a win. The result windows close back to the idle battle. Zone 3 asks for more power than the party has.
+// end, up to the battle story; the first battle's monster (MON2) outlasts the hero: a loss, whose finish counts the try
+// (the server's play change), so the second starts without the stories, and its monsters (3 MON1) fall: a win. The result windows close back to the idle battle. Zone 3 asks for more power than the party has.
 [Collection("Engine")]
 public class FieldBattleTests
 {
@@ -61,9 +61,12 @@ public class FieldBattleTests
         Assert.Equal(new[] { "{\"zoneToTry\":2,\"win\":false,\"skipped\":false}" }, Finishes());
         Assert.Equal(2, Contexts.World.worldMainDungeonZone.Zone);
 
-        // a win: its victory window closes to the idle battle of the next zone, reported once
+        // a win, without the opening stories (the field tried once): its victory window closes to the idle battle of the
+        // next zone, reported once
+        Assert.Equal(1, Contexts.World.GetWSInt("play#field#try"));
         ZonePopup().OnClickEnterButton();
-        var won = Battle<UI.Field.FieldBattleVictoryResult>(new List<string>());
+        var won = Battle<UI.Field.FieldBattleVictoryResult>(stories = new List<string>());
+        Assert.Empty(stories);
         Assert.True(TestRun.FramesUntil(() => won.buttonPanel.activeSelf, Limit), "the victory window's buttons did not show");
         HostRun.RunFrames(200); // while the window stays open, the win is not reported again
         Assert.Equal("{\"zoneToTry\":2,\"win\":true,\"skipped\":false}", Finishes().Last());

@@ -348,7 +348,7 @@ namespace World {
 
         /// <summary>
         /// Each change names its target by keys[0] (and keys[1]): a unit, gear or relic is made, updated, or
-        /// removed when the server sends it empty; currencies, items and messages take their new values.
+        /// removed when the server sends it empty; currencies, items, messages and play counters take their new values.
         /// </summary>
         public void ApplyChanges(List<WIChange> wiChanges) {
             if (wiChanges == null)
@@ -381,6 +381,9 @@ namespace World {
                     case "msg":
                         if (wic.valMsg != null)
                             Message.ValueComponent.ReplaceFromMessage(_world.GetMessageEntity(wic.valMsg.guid), wic.valMsg);
+                        break;
+                    case "play":
+                        _world.GetWSPlayEntity(wic.keys[1]).ReplaceWorldWSPlayCount(wic.ValInt64);
                         break;
                 }
             }

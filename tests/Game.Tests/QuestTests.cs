@@ -67,7 +67,7 @@ public class QuestTests
     {
         var server = TestRun.Lobby();
         TestRun.Errors();
-        SideMenu.OpenBeginnersQueestPopup();
+        SideMenu.OnClickRecordButton();
         HostRun.RunFrames(2);
         var quest = Object.FindObjectOfType<BeginnersQuest>();
         BeginnersQuestRow[] Rows() => quest.ListPanel.GetComponentsInChildren<BeginnersQuestRow>(false).OrderBy(r => r.transform.GetSiblingIndex()).ToArray();
@@ -80,13 +80,34 @@ public class QuestTests
         Assert.Equal(new[] { GameEnums.AsmtState.doing, GameEnums.AsmtState.finish }, Rows().Select(r => r.CurrAsmtState));
         Assert.Equal("20/20", quest.PointGaugeText.text);
         TouchAway<CommonValuPopup>();
+        // the full gauge's reward: event/takeDailyEventReward for its point, the reward shown, the point marked taken
+        quest.OnClickReceivePointRewardButton();
+        Assert.True(Answered(server, "event/takeDailyEventReward", 1), "event/takeDailyEventReward");
+        Assert.Equal("{\"eventID\":\"NEWBIE\",\"point\":20}", server.Calls.Single(c => c.Cmd == "event/takeDailyEventReward").PrmFunc);
+        Assert.Equal(new[] { 20 }, Contexts.sharedInstance.world.GetDailyEventEntity("NEWBIE").worldEventMgrDailyEvent.Value.pointRcvds);
+        TouchAway<CommonValuPopup>();
         quest.Close();
 
-        // the event entry lists the attendance and connection-time events
+        // the event entry lists the attendance and connection-time events; each row opens its popup: the attendance's
+        // days, the connection time's reward, whose row (its 10 minutes connected) takes it (event/takeConnTimeEventReward)
         SideMenu.OpenEventEntryPopup();
         HostRun.RunFrames(2);
         var entry = Object.FindObjectOfType<UI.Event.UIEventEntryMenu>();
         Assert.True(entry.transform.Find("Attendance").gameObject.activeSelf && entry.transform.Find("Accumulate").gameObject.activeSelf);
+        entry.transform.Find("Attendance/Button").GetComponent<UnityEngine.UI.Button>().onClick.Invoke();
+        HostRun.RunFrames(2);
+        Assert.Equal(2, Object.FindObjectOfType<UI.Event.UISevenDayAccessEventPopup>().ListPanel.GetComponentsInChildren<UI.Event.AttendanceEventRow>().Length);
+        TouchAway<UI.Event.UISevenDayAccessEventPopup>();
+        entry.transform.Find("Accumulate/Button").GetComponent<UnityEngine.UI.Button>().onClick.Invoke();
+        HostRun.RunFrames(2);
+        var row = Object.FindObjectOfType<UI.Event.UIAccumulatedAccessEventPopup>().ListPanel.GetComponentInChildren<Assets.Scripts.I.Event.AccumulateEventRow>();
+        Assert.Equal(Assets.Scripts.I.Event.AccumulateEventRowState.Obtainable, row.State);
+        row.OnClickReceiveRewardButton();
+        Assert.True(Answered(server, "event/takeConnTimeEventReward", 1), "event/takeConnTimeEventReward");
+        Assert.Equal("{\"eventID\":\"CONNTIME_NEW\",\"day\":1,\"minute\":10}", server.Calls.Single(c => c.Cmd == "event/takeConnTimeEventReward").PrmFunc);
+        Assert.Equal(Assets.Scripts.I.Event.AccumulateEventRowState.Obtained, row.State);
+        TouchAway<CommonValuPopup>();
+        TouchAway<UI.Event.UIAccumulatedAccessEventPopup>();
         Assert.Empty(TestRun.Errors());
         entry.OnClickCloseButton();
         HostRun.RunFrames(2);

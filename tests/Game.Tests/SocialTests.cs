@@ -9,10 +9,20 @@ using Xunit;
 public class SocialTests
 {
     static readonly TimeSpan Wait = TimeSpan.FromSeconds(20);
+    static ui.MainTabToggleBar Bar => UnityEngine.Object.FindObjectOfType<ui.MainTabToggleBar>();
+
+    /// <summary>The lobby's village toggle: the village tab it opens.</summary>
+    static UI.Village.VillageUI OpenVillage()
+    {
+        Bar.OnClickVillageToggleEvent(null);
+        var village = UnityEngine.Object.FindObjectOfType<UI.Village.VillageUI>();
+        Assert.True(village.GetComponent<Canvas>().enabled, "the village tab did not open");
+        return village;
+    }
 
     // J31: the lobby's chat button shows the console on the server channel (chat set up at login against the chat
-    // stand-in); a line said there comes back from the server, and another player's line shows beside it, each with
-    // the sender's profile (social/getPlayerInfos)
+    // stand-in); a line typed there, cut to MAX_CHATTING_MESSAGE_LENGTH (40), comes back from the server, and another
+    // player's line shows beside it, each with the sender's profile (social/getPlayerInfos)
     [Fact]
     public void J31_ChatInTheLobbysConsole()
     {
@@ -24,13 +34,14 @@ public class SocialTests
         HostRun.RunFrames(2);
         var console = lobby.chattingConsole.GetComponent<UI.Chat.ChatConsole>();
         Assert.Equal("server_1", console.Channel);
-        console.OnEndEditInputField("hello");
-        Assert.True(TestRun.FramesUntil(() => HostRun.Chat.Received.Any(f => f.StartsWith("server_1/chat:") && f.Contains("\"msg\":\"hello\"")), Wait), "the line did not reach the chat server");
+        console.OnValuChangedInputField("hello, is anyone up for the abyss run tonight?");
+        console.OnEndEditInputField(console.ChatInputField.text);
+        Assert.True(TestRun.FramesUntil(() => HostRun.Chat.Received.Any(f => f.StartsWith("server_1/chat:") && f.Contains("\"msg\":\"hello, is anyone up for the abyss run to\"")), Wait), "the line did not reach the chat server");
         HostRun.Chat.Say("server_1", "P2", "hi there");
 
         var rows = console.ChatMsgList._chatMsgRows;
         Assert.True(TestRun.FramesUntil(() => rows.Count == 2, Wait), "the lines did not show: " + rows.Count);
-        Assert.Equal(new[] { "Me: hello", "Pal: hi there" }, rows.Values.Select(r => r.GetComponent<UI.Chat.ChatMsgBubble>()).Select(b => b.NameText.text + ": " + b.MsgText.text).OrderBy(l => l));
+        Assert.Equal(new[] { "Me: hello, is anyone up for the abyss run to", "Pal: hi there" }, rows.Values.Select(r => r.GetComponent<UI.Chat.ChatMsgBubble>()).Select(b => b.NameText.text + ": " + b.MsgText.text).OrderBy(l => l));
         Assert.Contains(server.Calls, c => c.Cmd == "social/getPlayerInfos");
         Assert.Empty(TestRun.Errors());
     }
@@ -46,7 +57,7 @@ public class SocialTests
         TestRun.Errors();
         var region = Contexts.sharedInstance.world.GetEmbassyRegionEntity(GameEnums.Region.Starlight);
 
-        UnityEngine.Object.FindObjectOfType<UI.Village.VillageUI>().HandleVillageButton(GameEnums.VillageBuildings.embassy);
+        OpenVillage().HandleVillageButton(GameEnums.VillageBuildings.embassy);
         HostRun.RunFrames(2);
         var embassy = UnityEngine.Object.FindObjectOfType<UI.Embassy>();
         var popup = UnityEngine.Object.FindObjectOfType<UI.ReceiveRegionPointPopup>();
@@ -64,6 +75,7 @@ public class SocialTests
         embassy.OnCloseEmbassy();
         HostRun.RunFrames(2);
         Assert.True(UnityEngine.Object.FindObjectOfType<UI.Village.VillageUI>().GetComponent<Canvas>().enabled);
+        Bar.OnClickMainToggleEvent(null);
         Assert.Empty(TestRun.Errors());
     }
 
@@ -75,7 +87,7 @@ public class SocialTests
     {
         var server = TestRun.Lobby();
         TestRun.Errors();
-        UnityEngine.Object.FindObjectOfType<UI.Village.VillageUI>().HandleVillageButton(GameEnums.VillageBuildings.office);
+        OpenVillage().HandleVillageButton(GameEnums.VillageBuildings.office);
         HostRun.RunFrames(2);
         var office = UnityEngine.Object.FindObjectOfType<UI.Village.Office.VillageOffice>();
         office.OnSearchTabToggleStateChanged(UI.BaseAnimationToggleComponents.ToggleState.Selected);
@@ -101,6 +113,7 @@ public class SocialTests
         Assert.Equal(50, Contexts.sharedInstance.world.GetVaultCurrency(CrnType.gold));
         UnityEngine.Object.FindObjectOfType<UI.CommonValuPopup>().Close();
         office.OnClickBackButton();
+        Bar.OnClickMainToggleEvent(null);
         HostRun.RunFrames(2);
         Assert.Empty(TestRun.Errors());
     }
@@ -113,7 +126,7 @@ public class SocialTests
     {
         var server = TestRun.Lobby();
         TestRun.Errors();
-        UnityEngine.Object.FindObjectOfType<UI.Village.VillageUI>().HandleVillageButton(GameEnums.VillageBuildings.office);
+        OpenVillage().HandleVillageButton(GameEnums.VillageBuildings.office);
         HostRun.RunFrames(2);
         var office = UnityEngine.Object.FindObjectOfType<UI.Village.Office.VillageOffice>();
         office.OnRankingTabToggleStateChanged(UI.BaseAnimationToggleComponents.ToggleState.Selected);
@@ -135,6 +148,7 @@ public class SocialTests
         popup.Close();
         office.OnClickBackButton();
         office.OnClickBackButton();
+        Bar.OnClickMainToggleEvent(null);
         HostRun.RunFrames(2);
         Assert.Empty(TestRun.Errors());
     }
@@ -183,7 +197,7 @@ public class SocialTests
         Assert.Empty(TestRun.Errors());
     }
 
-    // J26: the side menu's inventory lists the box and the unit pieces; the box's popup uses both boxes
+    // J26: the side menu's inventory lists the box, the unit pieces and the two stored relics; the box's popup uses both boxes
     // (inven/useValuBox: the gold they hold, the reward popup); the pieces' popup uses two fives of the twelve
     // (inven/useUnitPiece), and a further use of the two left is refused by the popup itself (nothing sent)
     [Fact]
@@ -201,6 +215,7 @@ public class SocialTests
             HostRun.RunFrames(2);
         }
         UI.CommonValuPopup Reward() => UnityEngine.Object.FindObjectOfType<UI.CommonValuPopup>();
+        Assert.Equal(2, grid.GetIconInfos().Count(i => i is UI.IconInfos.DepotIconInfo));
 
         Tap("BOX1");
         UnityEngine.Object.FindObjectOfType<UI.Inventory.UIInventoryCurruncyItemPopup>().OnClickConfirmButton();
@@ -240,7 +255,7 @@ public class SocialTests
     {
         var server = TestRun.Lobby();
         TestRun.Errors();
-        var village = UnityEngine.Object.FindObjectOfType<UI.Village.VillageUI>();
+        var village = OpenVillage();
 
         village.HandleVillageButton(GameEnums.VillageBuildings.village_library);
         var library = UnityEngine.Object.FindObjectOfType<UI.VillageLibrary.VillageLibrary>();
@@ -294,6 +309,7 @@ public class SocialTests
         village.HandleVillageButton(GameEnums.VillageBuildings.guild);
         Assert.NotNull(UnityEngine.Object.FindObjectOfType<UI.AlchemistHouse.AlchemistHouse>());
         village.ShowGuild(false);
+        Bar.OnClickMainToggleEvent(null);
         HostRun.RunFrames(2);
         Assert.Empty(TestRun.Errors());
     }

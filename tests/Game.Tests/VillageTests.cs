@@ -14,8 +14,14 @@ public class VillageTests
     static WorldContext W => Contexts.sharedInstance.world;
     static T Find<T>() where T : UnityEngine.Object => UnityEngine.Object.FindObjectOfType<T>();
     static ui.MainTabToggleBar Bar => Find<ui.MainTabToggleBar>();
-    static UI.Village.VillageUI Village => Find<UI.Village.VillageUI>();
-    static UI.Boutique.BoutiqueInventory Manage => Find<UI.Boutique.BoutiqueInventory>();
+    static UI.Village.VillageUI Village => Shown(Find<UI.Village.VillageUI>());
+    static UI.Boutique.BoutiqueInventory Manage => Shown(Find<UI.Boutique.BoutiqueInventory>());
+    /// <summary>A tab that its toggle opened (its canvas shown).</summary>
+    static T Shown<T>(T tab) where T : Component
+    {
+        Assert.True(tab.GetComponent<Canvas>().enabled, typeof(T).Name + ": its tab did not open");
+        return tab;
+    }
     static string Toast => UIBattle.Instance.GetComponentInChildren<UI.ToastMessage>(true).Text.text.text;
     static bool Loading(string key) => Find<UI.M1LoadingUIPanel>().IsOpenedLoadingUIExists(key);
 

@@ -91,7 +91,8 @@ public class VillageTests
 
     // J21: the hall (the village's temple) ascends a picked base with its material (unit/ascendV2, logged as
     // char_upgrade), converts a unit to the faction picked (unit/convert), resets a grown unit after its confirm
-    // (unit/resetUnit); its locked soul extraction tab shows the toast the unlock gives; the manage tab's
+    // (unit/resetUnit), each tab's panel shown alone as its toggle is touched (it opens on the ascension tab's); its
+    // locked soul extraction tab shows the toast the unlock gives and the panel stays; the manage tab's
     // disassembly disassembles a picked unit (unit/disassemV2) and the answer takes it from the world
     [Fact]
     public void J21_EachHallActionSendsItsCallAndALockedOneItsToast()
@@ -106,6 +107,8 @@ public class VillageTests
             HostRun.RunFrames(3);
             var hall = Find<UI.Hall>();
             int U(UI.IconGrids.UnitIconGrid grid, string guid) => grid.GetUnitEids().ToList().IndexOf(Eid(guid));
+            bool[] Panels() => new[] { hall.AscensionTabPanel, hall.ConvertTypeTabPanel, hall.ResetTabPanel, hall.DecompositionTabPanel, hall.SoulExtractionTabPanel }.Select(p => p.activeSelf).ToArray();
+            Assert.Equal(new[] { true, false, false, false, false }, Panels());
 
             var ascension = hall.AscensionTabPanel.GetComponent<UI.HallComponent.AscensionTabPanel>();
             ascension.OnClickIcon(U(ascension.UnitIconGrid, "U4"));
@@ -116,7 +119,9 @@ public class VillageTests
             Assert.Equal(("U4", "U2"), ((string)ascend["baseUnitGuid"], (string)ascend["matUnitGuids"][0]));
             Wait(() => server.Logs.Any(l => l.Contains("\"name\":\"char_upgrade\"")), "char_upgrade was not logged");
 
-            hall.SelectConvertTab();
+            hall.ConvertTypeTabToggle.OnPointerClick(null);
+            HostRun.RunFrames(3);
+            Assert.Equal(new[] { false, true, false, false, false }, Panels());
             var convert = hall.ConvertTypeTabPanel.GetComponent<UI.HallComponent.ConvertTypeTabPanel>();
             convert.OnClickIcon(U(convert.UnitIconGrid, "U4"));
             convert.OnClickConvetTypeButton();
@@ -127,7 +132,9 @@ public class VillageTests
             Wait(() => Sent(server, "unit/convert").Length > 0, "unit/convert was not sent");
             Assert.Equal(("U4", "TYPE_B"), ((string)Sent(server, "unit/convert")[0]["unitGuid"], (string)Sent(server, "unit/convert")[0]["faction"]));
 
-            hall.SelectResetTab();
+            hall.ResetTabToggle.OnPointerClick(null);
+            HostRun.RunFrames(3);
+            Assert.Equal(new[] { false, false, true, false, false }, Panels());
             var reset = hall.ResetTabPanel.GetComponent<UI.HallComponent.ResetTabPanel>();
             reset.OnClickIcon(U(reset.UnitIconGrid, "U4"));
             reset.OnClickResetButton();
@@ -137,10 +144,10 @@ public class VillageTests
             Assert.Equal("U4", (string)Assert.Single(Sent(server, "unit/resetUnit"))["unitGuid"]);
 
             int calls = server.Calls.Count;
-            hall.SelectSoulExtractionTab();
+            hall.SoulExtractionTabToggle.OnPointerClick(null);
             HostRun.RunFrames(3);
             Assert.Equal("TOASTMSG_CONTENTS_NOT_OPEN", Toast);
-            Assert.False(hall.SoulExtractionTabPanel.activeSelf);
+            Assert.Equal(new[] { false, false, true, false, false }, Panels());
             Assert.Equal(calls, server.Calls.Count);
             hall.CloseHall();
             HostRun.RunFrames(3);

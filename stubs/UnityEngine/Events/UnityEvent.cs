@@ -1,7 +1,8 @@
 // Stand-in for the Unity engine (UnityEngine.Events): UnityAction delegates and UnityEvent, whose Invoke
-// calls the listeners added at run time (and any persistent ones, which stay on unless set Off).
+// calls the persistent listeners (wired in the prefab: an object's method; on unless set Off), then those added at run time.
 using System;
 using System.Collections.Generic;
+using System.Reflection;
 
 namespace UnityEngine.Events
 {
@@ -15,12 +16,21 @@ namespace UnityEngine.Events
     [Serializable]
     public abstract class UnityEventBase
     {
-        // Listeners wired in the editor; none exist here, but their state can still be read and set.
-        // Not readonly: an Instantiate copy gets these lists copied without the run-time listeners, as in the engine.
-        List<(Delegate call, UnityEventCallState state)> m_persistent = new();
+        // A listener wired in the editor: the object and its method. An Instantiate copy gets it with the object
+        // remapped to the copy's (as the engine's serialized calls), and without the run-time listeners.
+        [Serializable]
+        class PersistentCall
+        {
+            public Object target;
+            public MethodInfo method;
+            public UnityEventCallState state = UnityEventCallState.RuntimeOnly;
+        }
+
+        // Not readonly: the copy sets them.
+        List<PersistentCall> m_persistent = new();
         List<Delegate> m_listeners = new();
         List<Delegate> Listeners => m_listeners ??= new List<Delegate>();
-        List<(Delegate call, UnityEventCallState state)> Persistent => m_persistent ??= new();
+        List<PersistentCall> Persistent => m_persistent ??= new();
 
         protected void AddCall(Delegate call) { if (call != null) Listeners.Add(call); }
         protected void RemoveCall(Delegate call)
@@ -33,15 +43,25 @@ namespace UnityEngine.Events
         public int GetPersistentEventCount() => Persistent.Count;
         public void SetPersistentListenerState(int index, UnityEventCallState state)
         {
-            if (index >= 0 && index < Persistent.Count) m_persistent[index] = (m_persistent[index].call, state);
+            if (index >= 0 && index < Persistent.Count) m_persistent[index].state = state;
         }
 
-        // The calls to make now: persistent ones that are on, then the run-time listeners, copied so a
-        // listener may add or remove listeners while the event runs.
-        protected List<Delegate> Calls()
+        /// <summary>Host hook (what the editor's wiring stores in a prefab): target's method (public or not, taking the
+        /// event's arguments) becomes a persistent listener.</summary>
+        public void AddPersistentListener(Object target, string methodName) => Persistent.Add(new PersistentCall
+        {
+            target = target,
+            method = target.GetType().GetMethod(methodName, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic)
+                ?? throw new MissingMethodException(target.GetType().FullName, methodName),
+        });
+
+        // The calls to make now (action: the event's UnityAction type): persistent ones that are on and whose object is
+        // not destroyed, then the run-time listeners, copied so a listener may add or remove listeners while the event runs.
+        protected List<Delegate> Calls(Type action)
         {
             var calls = new List<Delegate>();
-            foreach (var p in Persistent) if (p.state != UnityEventCallState.Off && p.call != null) calls.Add(p.call);
+            foreach (var p in Persistent)
+                if (p.state != UnityEventCallState.Off && !Object.IsNull(p.target)) calls.Add(Delegate.CreateDelegate(action, p.target, p.method));
             calls.AddRange(Listeners);
             return calls;
         }
@@ -53,7 +73,7 @@ namespace UnityEngine.Events
         public UnityEvent() { }
         public void AddListener(UnityAction call) => AddCall(call);
         public void RemoveListener(UnityAction call) => RemoveCall(call);
-        public void Invoke() { foreach (var c in Calls()) ((UnityAction)c)(); }
+        public void Invoke() { foreach (var c in Calls(typeof(UnityAction))) ((UnityAction)c)(); }
     }
 
     [Serializable]
@@ -62,7 +82,7 @@ namespace UnityEngine.Events
         public UnityEvent() { }
         public void AddListener(UnityAction<T0> call) => AddCall(call);
         public void RemoveListener(UnityAction<T0> call) => RemoveCall(call);
-        public void Invoke(T0 arg0) { foreach (var c in Calls()) ((UnityAction<T0>)c)(arg0); }
+        public void Invoke(T0 arg0) { foreach (var c in Calls(typeof(UnityAction<T0>))) ((UnityAction<T0>)c)(arg0); }
     }
 
     [Serializable]
@@ -71,7 +91,7 @@ namespace UnityEngine.Events
         public UnityEvent() { }
         public void AddListener(UnityAction<T0, T1> call) => AddCall(call);
         public void RemoveListener(UnityAction<T0, T1> call) => RemoveCall(call);
-        public void Invoke(T0 arg0, T1 arg1) { foreach (var c in Calls()) ((UnityAction<T0, T1>)c)(arg0, arg1); }
+        public void Invoke(T0 arg0, T1 arg1) { foreach (var c in Calls(typeof(UnityAction<T0, T1>))) ((UnityAction<T0, T1>)c)(arg0, arg1); }
     }
 
     [Serializable]
@@ -80,6 +100,6 @@ namespace UnityEngine.Events
         public UnityEvent() { }
         public void AddListener(UnityAction<T0, T1, T2> call) => AddCall(call);
         public void RemoveListener(UnityAction<T0, T1, T2> call) => RemoveCall(call);
-        public void Invoke(T0 arg0, T1 arg1, T2 arg2) { foreach (var c in Calls()) ((UnityAction<T0, T1, T2>)c)(arg0, arg1, arg2); }
+        public void Invoke(T0 arg0, T1 arg1, T2 arg2) { foreach (var c in Calls(typeof(UnityAction<T0, T1, T2>))) ((UnityAction<T0, T1, T2>)c)(arg0, arg1, arg2); }
     }
 }

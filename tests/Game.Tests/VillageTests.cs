@@ -52,7 +52,8 @@ public class VillageTests
 
     // J20: the manage tab's party editor takes a unit touched in its grid and its save sends the party
     // (party/setUnits); the unit view's level-up press raises the unit a level, and once the presses rest the change
-    // is sent with its cost (unit/levelUp) and the answer's gold applied
+    // is sent with its cost (unit/levelUp) and the answer's gold applied; the next level (40 gold) is more than the
+    // player has, and a press on its button does nothing
     [Fact]
     public void J20_APartyEditedAndSavedAndAUnitLevelledUpAreSent()
     {
@@ -78,12 +79,17 @@ public class VillageTests
             TouchCard(Manage.SlotGrid, "U2");
             var view = Find<UI.Unit.UnitDetailInfo>();
             int level = W.GetEntityWithWorldUnitGuid("U2").worldUnitBodyLevel.Value;
-            view.OnClickLevelUpButton();
+            var press = view.LevelUpButton.button;
+            Assert.True(press.Interactable && press.gameObject.activeSelf);
+            press.OnPointerClick(null);
             Assert.Equal(level + 1, (int)W.GetEntityWithWorldUnitGuid("U2").worldUnitBodyLevel.Value);
             Wait(() => Sent(server, "unit/levelUp").Length > 0, "unit/levelUp was not sent");
             var levelUp = Assert.Single(Sent(server, "unit/levelUp"));
             Assert.Equal(("U2", level, level + 1, 10L), ((string)levelUp["unitGuid"], (int)levelUp["oldLv"], (int)levelUp["newLv"], (long)levelUp["cliReqGold"]));
             Wait(() => W.GetVaultCurrency(CrnType.gold) == 20, "the level-up's answer was not applied");
+            Assert.False(press.Interactable);
+            press.OnPointerClick(null);
+            Assert.Equal(level + 1, (int)W.GetEntityWithWorldUnitGuid("U2").worldUnitBodyLevel.Value);
             NoErrors();
         }
         finally { Leave(); }

@@ -26,6 +26,10 @@ namespace UI.Unit
         public UnityEvent ClickEvent;
         public UnityEvent PointerDownEvent;
         public UnityEvent PointerUpEvent;
+        /// <summary>
+        /// The panel that takes the button's touches (the level-up lesson releases it when the level is reached).
+        /// </summary>
+        public GameObject TouchPanel;
         int _unitEid = -1;
         bool _isPressed;
         

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using UI.ButtonComponents;
 using UnityEngine;
 
 namespace UI.Unit
@@ -18,7 +17,7 @@ namespace UI.Unit
         }
 
         public Animator TabAnimator;
-        public BaseButton LevelUpButton;
+        public LevelUpButton LevelUpButton;
         public WornEquipInfo WornEquipInfo;
         public GameObject BasicTabSelected;
         public GameObject EquipmentTabSelected;
@@ -56,9 +55,9 @@ namespace UI.Unit
         }
 
         /// <summary>
-        /// The level-up button's press: the unit goes up a level at once, and the level it had before
-        /// the first of the presses is kept (WorldUnitOldLevel) until they rest, when
-        /// UnitLevelCommitSystem sends the change (unit/levelUp).
+        /// The level-up button's press (the button takes presses only while the player can pay the level): the unit goes
+        /// up a level at once, and the level it had before the first of the presses is kept (WorldUnitOldLevel) until
+        /// they rest, when UnitLevelCommitSystem sends the change (unit/levelUp).
         /// </summary>
         public void OnClickLevelUpButton()
         {
@@ -92,6 +91,11 @@ namespace UI.Unit
             if (WornEquipInfo != null)
             {
                 WornEquipInfo.SetUnitEid(unitEid);
+            }
+            if (LevelUpButton != null)
+            {
+                LevelUpButton.UnsetUnitEid();
+                LevelUpButton.SetUnitEid(unitEid);
             }
         }
     }

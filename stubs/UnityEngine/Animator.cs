@@ -1,7 +1,9 @@
 // Stand-in for the Unity engine (UnityEngine.Animator and friends): keeps parameter values and the state played;
 // nothing is animated. Triggers stay set until ResetTrigger. The clips' animation events (asset data) come from the
 // host (Animator.ClipEvents) and are sent to the Animator's GameObject as the clip's time passes; an event that names a
-// StateMachineBehaviour class runs that behaviour's OnStateExit then (the clip's state is left).
+// StateMachineBehaviour class runs that behaviour's OnStateExit then (the clip's state is left), or its OnStateEnter when
+// it names that too ("Class.OnStateEnter": the state is entered). The behaviours the states hold, with their serialized
+// fields, come from the host too (Animator.StateBehaviours).
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -96,6 +98,9 @@ namespace UnityEngine
         /// plays: "" for its default state when enabled, else the trigger set or the state played) → (seconds into the
         /// clip, function) pairs, or null. Each function is sent to the Animator's GameObject when its time comes.</summary>
         public static Func<Animator, string, (float time, string function)[]> ClipEvents;
+        /// <summary>Host hook: the behaviours the states of an Animator's controller hold (asset data), or null; a behaviour
+        /// an event names that is not among them is made blank.</summary>
+        public static Func<Animator, StateMachineBehaviour[]> StateBehaviours;
         static readonly List<(Animator animator, float at, string function)> s_events = new List<(Animator, float, string)>();
 
         void Schedule(string what)
@@ -118,8 +123,14 @@ namespace UnityEngine
                 s_events.Remove(e);
                 if (Object.IsNull(e.animator) || !e.animator.isActiveAndEnabled) continue;
                 // a StateMachineBehaviour class named instead of a function: the behaviour of the state that is left then
-                if (Behaviour(e.function) is Type b)
-                    ((StateMachineBehaviour)ScriptableObject.CreateInstance(b)).OnStateExit(e.animator, e.animator.GetCurrentAnimatorStateInfo(0), 0);
+                // (or entered: "Class.OnStateEnter")
+                var enter = e.function.EndsWith(".OnStateEnter");
+                if (Behaviour(enter ? e.function.Substring(0, e.function.Length - 13) : e.function) is Type b)
+                {
+                    var held = StateBehaviours?.Invoke(e.animator)?.FirstOrDefault(s => s.GetType() == b) ?? (StateMachineBehaviour)ScriptableObject.CreateInstance(b);
+                    if (enter) held.OnStateEnter(e.animator, e.animator.GetCurrentAnimatorStateInfo(0), 0);
+                    else held.OnStateExit(e.animator, e.animator.GetCurrentAnimatorStateInfo(0), 0);
+                }
                 else
                     e.animator.gameObject.SendMessage(e.function, null, SendMessageOptions.DontRequireReceiver);
             }

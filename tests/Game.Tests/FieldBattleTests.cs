@@ -5,9 +5,11 @@ using Xunit;
 
 // J10 (the main field battle) and J18 (its story), from the lobby of the start data (stubs/GameServer/data/start): the
 // lobby's enter button opens the zone popup, whose enter button sends field/startBattle; the main battle starts in
-// Prepare, where a player who never played the field (play#field#try 0) gets the opening stories, each playing to its
-// end, up to the battle story; the first battle's monster (MON2) outlasts the hero: a loss, the second's (3 MON1) fall:
-// a win. The result windows close back to the idle battle. Zone 3 asks for more power than the party has.
+// Prepare, where a player who never played the field (play#field#try 0) gets the opening stories up to the battle story,
+// each showing its dialogue, which the player's next touch moves on (the story ends, the next one starts) or the skip
+// ends (the skip popup's OK: the stories skipped to the battle story); the first battle's monster (MON2) outlasts the
+// hero: a loss, the second's (3 MON1) fall: a win. The result windows close back to the idle battle. Zone 3 asks for
+// more power than the party has.
 [Collection("Engine")]
 public class FieldBattleTests
 {
@@ -25,17 +27,37 @@ public class FieldBattleTests
         return popup;
     }
 
-    /// <summary>Frames until a window of type T opens, noting the stories the main battle starts.</summary>
-    static T Battle<T>(List<string> stories) where T : UnityEngine.Object
+    /// <summary>Frames until a window of type T opens, noting the stories the main battle starts and touching their
+    /// dialogues (Touch), skipping the story that skip names.</summary>
+    static T Battle<T>(List<string> stories, string skip = null) where T : UnityEngine.Object
     {
         T window = null;
+        var touched = new HashSet<Views.DialogueControl>();
         Assert.True(TestRun.FramesUntil(() =>
         {
             var e = Main.btlMgrStateEntity;
             if (e != null && e.hasBtlMgrStoryStarted && stories.LastOrDefault() != e.btlMgrStoryStarted.StoryID) stories.Add(e.btlMgrStoryStarted.StoryID);
+            Touch(touched, skip);
             return (window = Find<T>()) != null;
         }, Limit), typeof(T).Name + " did not open");
         return window;
+    }
+
+    /// <summary>A story's dialogue, once it shows a line (its next button's arrow), touched once as a player would: its
+    /// next button, or, for the story skip names, its skip button and the skip popup's OK.</summary>
+    public static void Touch(HashSet<Views.DialogueControl> touched, string skip = null)
+    {
+        var story = Find<Views.DialogueControl>();
+        var chat = story != null ? story.GetComponentInChildren<Views.StoryChatUI>(true) : null;
+        if (chat == null || !chat.DialogNextButton.GetComponentInChildren<UnityEngine.UI.Image>(true).gameObject.activeSelf || !touched.Add(story)) return;
+        if (story.name != skip)
+        {
+            chat.DialogNextButton.OnPointerClick(null);
+            return;
+        }
+        chat.DialogSkipButton.OnPointerClick(null);
+        Assert.True(chat.MsgPopup.gameObject.activeSelf, "the skip popup did not show");
+        chat.MsgPopup._okButtonPanel.GetComponentInChildren<UI.ButtonComponents.BaseButton>().OnPointerClick(null);
     }
 
     [Fact] // J10, J18
@@ -51,8 +73,8 @@ public class FieldBattleTests
         Assert.True(TestRun.FramesUntil(() => server.Calls.Any(c => c.Cmd == "field/startBattle"), Limit), "field/startBattle was not sent");
         Assert.Equal("{\"zoneToTry\":2}", server.Calls.Single(c => c.Cmd == "field/startBattle").PrmFunc);
         var stories = new List<string>();
-        var lost = Battle<UI.Field.FieldBattleDefeatResult>(stories);
-        Assert.Equal(new[] { "StoryCh01_01_R", "StoryCh01_02_R", "StoryCh01_04_R", "StoryCh01_05_R", "StoryCh02_04_Battle" }, stories);
+        var lost = Battle<UI.Field.FieldBattleDefeatResult>(stories, "StoryCh01_02_R");
+        Assert.Equal(new[] { "StoryCh01_01_R", "StoryCh01_02_R", "StoryCh02_04_Battle" }, stories);
         Assert.False(FF.GameInst.StoryPlayer.IsPlayingStory());
         // its home button (shown once the window's animation has played) reports the loss; the idle battle takes over
         Assert.True(TestRun.FramesUntil(() => lost.buttonPanel.activeSelf, Limit), "the defeat window's buttons did not show");
@@ -63,7 +85,7 @@ public class FieldBattleTests
 
         // a win: its victory window closes to the idle battle of the next zone, reported once
         ZonePopup().OnClickEnterButton();
-        var won = Battle<UI.Field.FieldBattleVictoryResult>(new List<string>());
+        var won = Battle<UI.Field.FieldBattleVictoryResult>(new List<string>(), "StoryCh01_01_R");
         Assert.True(TestRun.FramesUntil(() => won.buttonPanel.activeSelf, Limit), "the victory window's buttons did not show");
         HostRun.RunFrames(200); // while the window stays open, the win is not reported again
         Assert.Equal("{\"zoneToTry\":2,\"win\":true,\"skipped\":false}", Finishes().Last());

@@ -99,6 +99,7 @@ public class QuestTests
     public void TheAttendanceGreetingTakesTodaysLoginRewardOnce()
     {
         var server = TestRun.Lobby(TutorialTests.NewPlayer);
+        TutorialTests.PlayOpeningLesson(server);
         Assert.True(Answered(server, "event/takeLoginEventReward", 1), "event/takeLoginEventReward");
         Assert.Equal("{\"eventID\":\"NEWONE\",\"day\":1}", server.Calls.Single(c => c.Cmd == "event/takeLoginEventReward").PrmFunc);
         var window = Object.FindObjectOfType<UI.AttendanceEventWindowComponents.AttendanceEventWindow>();

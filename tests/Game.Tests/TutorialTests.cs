@@ -25,12 +25,20 @@ public class TutorialTests
         return on.TryGetValue("IdleBattle", out var b) && b;
     }
 
+    /// <summary>Frames until the new player's opening lesson is over (hero/setTutoDone), each of its stories' dialogue
+    /// moved on by the player's touch.</summary>
+    public static void PlayOpeningLesson(GameServer.GameServerStandIn server)
+    {
+        var touched = new HashSet<Views.DialogueControl>();
+        Assert.True(TestRun.FramesUntil(() => { FieldBattleTests.Touch(touched); return server.Calls.Any(c => c.Cmd == "hero/setTutoDone"); }, TimeSpan.FromMinutes(1)), "the opening lesson did not end");
+    }
+
     [Fact]
     public void ANewPlayersOpeningLessonPlaysItsStoriesThenTheIdleBattleStarts()
     {
         var server = TestRun.Lobby(NewPlayer);
         TestRun.Errors();
-        Assert.True(TestRun.FramesUntil(() => server.Calls.Any(c => c.Cmd == "hero/setTutoDone"), TimeSpan.FromMinutes(1)), "the opening lesson did not end");
+        PlayOpeningLesson(server);
         Assert.Equal(new[] { "{\"tutoID\":\"Opening\"}" }, server.Calls.Where(c => c.Cmd == "hero/setTutoDone").Select(c => c.PrmFunc));
         Assert.True(TestRun.FramesUntil(IdleBattleOn, TimeSpan.FromSeconds(10)), "the idle battle did not start");
         Assert.False(Object.FindObjectOfType<TutorialHostPump>().TutorialHost.IsStartedTutorialPlayerExist);

@@ -47,7 +47,8 @@ namespace UnityEngine
                 if (m_destroyed) return false;
                 var p = m_transform.parent;
                 if (!m_activeSelf) return false;
-                if (p == null) return !m_isAsset;
+                // a parent being destroyed (its components marked first) is still this one's parent
+                if (ReferenceEquals(p, null)) return !m_isAsset;
                 return p.gameObject.activeInHierarchy;
             }
         }

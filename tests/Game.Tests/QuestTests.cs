@@ -57,9 +57,11 @@ public class QuestTests
         Assert.Equal(GameEnums.AsmtState.doing, Row("dq2").CurrAsmtState);
         Assert.Empty(TestRun.Errors());
 
+        // closed, its quest rows go with it and nothing is logged (a locker hidden before gets no second OnDisable)
         mission.OnClickBackButton();
         HostRun.RunFrames(2);
         Assert.Null(Object.FindObjectOfType<Mission>());
+        Assert.Empty(TestRun.Errors());
     }
 
     [Fact]

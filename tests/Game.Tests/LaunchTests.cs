@@ -113,22 +113,35 @@ public class LaunchTests
     }
 
     // J5 in the lobby: a server row of the option menu's server change logs out; the title's join creates the
-    // account's player on that server, the title starts on it and the touch logs in there.
+    // account's player on that server and the title starts on it; there the title's switch lists the servers (the
+    // title's own pool hands out its rows) and picks the first server back, and the touch logs in there.
     [Fact]
-    public void ASwitchInTheLobbyLogsInOnTheOtherServer()
+    public void ASwitchInTheLobbyAndThenAtTheTitleLogsInOnTheServerPicked()
     {
         var server = TestRun.Lobby();
-        var target = LoggedInServer == "2" ? "1" : "2";
+        var back = LoggedInServer;
+        var target = back == "2" ? "1" : "2";
         var had = Start.startAccountPlayers.AccountPlayers.Any(p => p.serverID == target);
         OpenOptionMenu().OnClickChangeServer();
         HostRun.RunFrames(3);
         UnityEngine.Object.FindObjectsOfType<ServerRow>().Single(r => r.textServer.text == target).OnClick();
         Until(() => State == LaunchState.StartingWaiting, "the title was not reached");
         Assert.Equal(int.Parse(target), Start.startLoginServerInfo.loginServerInfo.curServerId);
-        TestRun.Lobby();
-        Assert.Equal(target, LoggedInServer);
         Assert.Contains(Start.startAccountPlayers.AccountPlayers, p => p.serverID == target && p.guid == Start.startPlayerInst.guid);
         if (!had) Assert.Contains("\"serverID\":\"" + target + "\"", Sent(server, "player/create").Last());
+
+        TestRun.Errors();
+        Find<LoadingSceneUI>().OnClickServerSwitch();
+        HostLoop.RunFrames(2);
+        UnityEngine.Object.FindObjectsOfType<ServerListCell>().Single(c => c.textRow.text == "1 ~ 10").OnClick();
+        HostLoop.RunFrame();
+        UnityEngine.Object.FindObjectsOfType<ServerInfoCell>().Single(c => c.textServer.text == "S" + back).OnClick();
+        HostLoop.RunFrame();
+        Assert.Null(Find<UI.LoginServerSwitch>());
+        Until(() => State == LaunchState.StartingWaiting && Start.startLoginServerInfo.loginServerInfo.curServerId == int.Parse(back), "the title's switch did not join again");
+        Assert.Empty(TestRun.Errors());
+        TestRun.Lobby();
+        Assert.Equal(back, LoggedInServer);
     }
 
     // J7: the start fetches the bundles of this build's platform that the game data's AssetBundleHash rows name

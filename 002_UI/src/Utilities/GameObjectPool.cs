@@ -21,12 +21,14 @@ namespace Utilities
 
         private void Awake()
         {
-            if (BaseInstance && BaseInstance.gameObject != gameObject)
+            if (BaseInstance && BaseInstance.gameObject != gameObject && BaseInstance.gameObject.scene == gameObject.scene)
             {
                 Destroy(gameObject);
                 return;
             }
 
+            // A pool of the scene going out gives way to the new scene's pool, and its pooled objects with it.
+            if (BaseInstance) _objects.Clear();
             BaseInstance = this;
             // Hidden so that pooled children stay inactive.
             gameObject.SetActive(false);

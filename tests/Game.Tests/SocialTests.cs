@@ -38,7 +38,7 @@ public class SocialTests
     // J27: the village's embassy opens on the region point popup for the unit waiting (the embassy tutorial done);
     // a level-up before the points sends nothing; receiving sends embassy/updateRegionPoints and the region takes the
     // points; the level-up button then sends embassy/regionLevelUp for level 1, the region and the total take it, the
-    // level-up popup shows, and the embassy closes back to the village
+    // level-up popup shows, and the embassy closes back to the village; opened again, it has no points to offer
     [Fact]
     public void J27_EmbassyRegionPointsAndALevel()
     {
@@ -64,6 +64,14 @@ public class SocialTests
         embassy.OnCloseEmbassy();
         HostRun.RunFrames(2);
         Assert.True(UnityEngine.Object.FindObjectOfType<UI.Village.VillageUI>().GetComponent<Canvas>().enabled);
+
+        // the units received, the embassy opens again without the point popup and sends nothing more
+        UnityEngine.Object.FindObjectOfType<UI.Village.VillageUI>().HandleVillageButton(GameEnums.VillageBuildings.embassy);
+        HostRun.RunFrames(2);
+        Assert.Null(UnityEngine.Object.FindObjectOfType<UI.ReceiveRegionPointPopup>());
+        UnityEngine.Object.FindObjectOfType<UI.Embassy>().OnCloseEmbassy();
+        HostRun.RunFrames(2);
+        Assert.Single(server.Calls, c => c.Cmd == "embassy/updateRegionPoints");
         Assert.Empty(TestRun.Errors());
     }
 

@@ -82,6 +82,9 @@ namespace UI
                     Contexts.World.GetEmbassyRegionEntity(regionGrowth.regionID)
                         .ReplaceWorldEmbassyRegionGrowth(regionGrowth.point, regionGrowth.level);
                 }
+                // Every unit waiting has been taken into points: the vault's list is empty now, and
+                // its listeners (the embassy badge, the content test's summary) hear it.
+                Contexts.World.ReplaceWorldVaultUnitForERPs(new List<string>());
 
                 RegionPointReceivedEvent(this, EventArgs.Empty);
             }

@@ -14,7 +14,7 @@ using UI.Village.Office;
 using UnityEngine.UI;
 using Utilities;
 
-public partial class ArenaMatching : T2MenuUI, IWorldInvenAnyItemCountListener
+public partial class ArenaMatching : T2MenuUI, IWorldInvenAnyItemCountListener, IWorldProxyAnyServerRespListener
 {
     /// <summary>
     /// Opponent list screen. It keeps the ticket count in step with the inventory and allows a
@@ -36,6 +36,7 @@ public partial class ArenaMatching : T2MenuUI, IWorldInvenAnyItemCountListener
     {
         base.Start();
         Contexts.World.worldListenerUIEntity.AddWorldInvenAnyItemCountListener(this);
+        Contexts.World.worldListenerUIEntity.AddWorldProxyAnyServerRespListener(this);
         this.RequestGetOpponents(this.UpdateOpponentRows);
         this.SetTicketNum();
     }
@@ -60,6 +61,17 @@ public partial class ArenaMatching : T2MenuUI, IWorldInvenAnyItemCountListener
         // The listener added in Start is removed here so the inventory does not call back into a
         // destroyed screen.
         Contexts.World.worldListenerUIEntity.RemoveWorldInvenAnyItemCountListener(this);
+        Contexts.World.worldListenerUIEntity.RemoveWorldProxyAnyServerRespListener(this);
+    }
+
+    /// <summary>
+    /// The battle's start takes down every arena enemy party the rows read, so the list closes with
+    /// the lobby when "arena/startBattle" comes back; opened again, it fetches its rows anew.
+    /// </summary>
+    public void OnWorldProxyAnyServerResp(WorldEntity entity, string ApiCmd, FuncResBase Resp)
+    {
+        if (ApiCmd == "arena/startBattle")
+            Close();
     }
 
     private void RefreshScroll(List<PlayerInfoWithAlr> matchList)

@@ -61,7 +61,7 @@ public class DungeonTests
     }
 
     [Fact] // J12
-    public void ArenaFromTheLeagueTabIsWonAndASecondEntryWithoutTicketIsRefused()
+    public void ArenaFromTheLeagueTabIsWonAgainstEachOpponentAndAnEntryWithoutTicketIsRefused()
     {
         var server = TestRun.Lobby();
         TestRun.Errors();
@@ -69,16 +69,28 @@ public class DungeonTests
         Find<ui.MainTabToggleBar>().OnClickLeagueToggleEvent(null);
         Assert.True(Until(() => Sent(server, from).Contains("arena/queryRank")), "the arena was not queried");
         var main = Find<ArenaMain>();
-        main.OnClickBattleHandler();
-        Assert.True(Until(() => Find<ArenaMatching>()?.Content.GetComponentInChildren<ArenaMatchCell>() != null), "no opponent row");
-        var matching = Find<ArenaMatching>();
-        var row = matching.Content.GetComponentInChildren<ArenaMatchCell>();
-        row.OnClickBattleStart();
+        ArenaMatchCell Row(string nickname)
+        {
+            main.OnClickBattleHandler();
+            Assert.True(Until(() => Find<ArenaMatching>()?.Content.GetComponentsInChildren<ArenaMatchCell>().Length == 2), "no opponent rows");
+            return Find<ArenaMatching>().Content.GetComponentsInChildren<ArenaMatchCell>().Single(r => r.Nickname.text == nickname);
+        }
+        Row("Rival").OnClickBattleStart();
         Find<UI.ArenaLobby2>().OnClickEnterButton();
         PlaysToResult<ArenaBattleVictoryResult>(server, from, "ArenaBattle", "arena/startBattle", "arena/finishBattle", r => Tap(r, "OnHomeButtonClicked"));
         Assert.Contains(server.Calls, c => c.Cmd == "arena/startBattle" && c.PrmFunc.Contains("\"othPlGaUID\":\"rival1\""));
 
-        // the start spent the only ticket: the row refuses a second battle with a toast and asks nothing
+        // the start took down the rows' enemy parties: the list closed with the lobby; opened again, its rows are new and
+        // the other opponent is fought with the second ticket
+        Assert.Null(Find<ArenaMatching>());
+        from = server.Calls.Count;
+        Row("Rival2").OnClickBattleStart();
+        Find<UI.ArenaLobby2>().OnClickEnterButton();
+        PlaysToResult<ArenaBattleVictoryResult>(server, from, "ArenaBattle", "arena/startBattle", "arena/finishBattle", r => Tap(r, "OnHomeButtonClicked"));
+        Assert.Contains(server.Calls, c => c.Cmd == "arena/startBattle" && c.PrmFunc.Contains("\"othPlGaUID\":\"rival2\""));
+
+        // the starts spent both tickets: a row refuses a third battle with a toast and asks nothing
+        var row = Row("Rival");
         from = server.Calls.Count;
         row.OnClickBattleStart();
         HostRun.RunFrames(10);
@@ -86,7 +98,7 @@ public class DungeonTests
         Assert.Null(Find<UI.ArenaLobby2>());
         Assert.DoesNotContain(Sent(server, from), c => c.StartsWith("arena/"));
 
-        matching.Close();
+        Find<ArenaMatching>().Close();
         foreach (var nickname in UnityEngine.Object.FindObjectsOfType<UI.OptionChangeNickname>()) nickname.Close();
         main.Close();
         HostRun.RunFrames(5);

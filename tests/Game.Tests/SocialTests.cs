@@ -234,7 +234,8 @@ public class SocialTests
     // (colbook/takeUnitOpenReward): refused, the loading closes and nothing is taken; asked again, it is taken (10
     // diamonds, the unit marked taken); the gallery's concert hall puts the stored
     // relic picked in its popup on display (gallery/displayRelicV2) and takes it down again (gallery/undisplayRelicV2),
-    // the hall's slot showing each; the guild opens its alchemist house; nothing thrown
+    // the hall's slot showing each and the stored relic leaving the popup's storage and coming back; the guild opens
+    // its alchemist house; nothing thrown
     [Fact]
     public void J29_CollectionRewardAndARelicTakenFromTheVillage()
     {
@@ -286,9 +287,11 @@ public class SocialTests
         Assert.Equal("{\"crID\":\"CR#RLC_R1\"}", server.Calls.Single(c => c.Cmd == "gallery/displayRelicV2").PrmFunc);
         hall.OnClickRelicIconSlot((int)GameEnums.RelicPart.RA);
         HostRun.RunFrames(2);
+        Assert.Empty(UnityEngine.Object.FindObjectOfType<UI.SetRelicPopup>().ColdRelicIconGrid.GetColdRelicIDs());
         UnityEngine.Object.FindObjectOfType<UI.SetRelicPopup>().OnClickPurgeButton();
         Assert.True(TestRun.FramesUntil(() => Shown() == null, Wait), "gallery/undisplayRelicV2 was not answered");
         Assert.True(hall.RelicSlots[0].EmptySlotDescPanel.activeSelf);
+        Assert.Equal(1, Contexts.sharedInstance.world.GetColdRelicCount("RLC_R1"));
         Assert.Equal("{\"relicGuid\":\"RL1\"}", server.Calls.Single(c => c.Cmd == "gallery/undisplayRelicV2").PrmFunc);
         hall.Close();
         village.HandleVillageButton(GameEnums.VillageBuildings.guild);

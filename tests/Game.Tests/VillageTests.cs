@@ -159,7 +159,7 @@ public class VillageTests
     }
 
     // J22: the unit view's empty gear slot lists the gear the unit can wear; the armory's gear put on
-    // (gear/putOnGearV2) is the unit's; the worn gear's detail opens its upgrade, whose picked material and upgrade
+    // (gear/putOnGearV2) is the unit's and leaves one fewer in the armory; the worn gear's detail opens its upgrade, whose picked material and upgrade
     // press send gear/upgradeGearV2, and the answer's step is the gear's
     [Fact]
     public void J22_GearIsEquippedAndUpgraded()
@@ -182,6 +182,7 @@ public class VillageTests
             Wait(() => W.GetEntityWithWorldUnitGuid("U2").worldUnitGearPartGA.gearGuid == "G9", "gear/putOnGearV2 was not answered");
             var putOn = Assert.Single(Sent(server, "gear/putOnGearV2"));
             Assert.Equal(("U2", "GEAR_B"), ((string)putOn["unitGuid"], (string)putOn["coldGearUnitGuid"]));
+            Assert.Equal(1, W.GetColdGearEntity("GEAR_B").worldArmoryColdGearCount.Value);
             Assert.False(Loading("gear/putOnGearV2"));
 
             worn.OnClickGearSlot("GA");

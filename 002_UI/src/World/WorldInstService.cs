@@ -348,7 +348,10 @@ namespace World {
 
         /// <summary>
         /// Each change names its target by keys[0] (and keys[1]): a unit, gear or relic is made, updated, or
-        /// removed when the server sends it empty; currencies, items and messages take their new values.
+        /// removed when the server sends it empty; currencies, items and messages take their new values; the
+        /// armory's and the depot's stored counts (coldGear, coldRelic) take their delta; the VIP level and points,
+        /// an activity's count, a unit map entry, a message's state, the shop's subscriptions, passes, products
+        /// and pass requirements, the badges' alerts (badge) and deferred contents (cont) take their new values.
         /// </summary>
         public void ApplyChanges(List<WIChange> wiChanges) {
             if (wiChanges == null)
@@ -382,8 +385,63 @@ namespace World {
                         if (wic.valMsg != null)
                             Message.ValueComponent.ReplaceFromMessage(_world.GetMessageEntity(wic.valMsg.guid), wic.valMsg);
                         break;
+                    case "coldGear": {
+                        var coldGearE = _world.GetColdGearEntity(wic.deltaColdGear.cgID);
+                        coldGearE.ReplaceWorldArmoryColdGearCount(coldGearE.worldArmoryColdGearCount.Value + wic.deltaColdGear.delta);
+                        break;
+                    }
+                    case "coldRelic": {
+                        var coldRelicE = _world.GetColdRelicEntity(wic.deltaColdRelic.crID);
+                        coldRelicE.ReplaceWorldDepotColdRelicCount(coldRelicE.worldDepotColdRelicCount.Value + wic.deltaColdRelic.delta);
+                        break;
+                    }
+                    case "vip":
+                        _world.ReplaceWorldHeroShopVipPoint(wic.valVip.newPt);
+                        _world.ReplaceWorldHeroShopVipLevel(wic.valVip.newLv);
+                        break;
+                    case "activity":
+                        _world.GetActivityEntity(wic.valObj.id).ReplaceWorldActivityCount(wic.valObj.num);
+                        break;
+                    case "unitMap":
+                        ApplyUnitMap(wic.mapObj);
+                        break;
+                    case "msgState":
+                        _world.GetMsgStateEntity(wic.valMsgSt.msgID).ReplaceWorldMsgMgrMsgState(wic.valMsgSt.readT, wic.valMsgSt.rcvT, wic.valMsgSt.delT);
+                        break;
+                    case "shopSubscr":
+                        _world.GetShopSubscrEntity(wic.valShopSubscr.id).ReplaceWorldShopSubscr(wic.valShopSubscr);
+                        break;
+                    case "shopPass":
+                        _world.GetShopPassEntity(wic.valShopPass.index).ReplaceWorldShopPass(wic.valShopPass);
+                        break;
+                    case "shopPrd":
+                        _world.GetShopShopPrdEntity(wic.valShopPrd.id).ReplaceWorldShopShopPrd(wic.valShopPrd);
+                        break;
+                    case "shopPassReq":
+                        _world.GetShopPassEntity(wic.valCOSPR.passIndex).ReplaceWorldShopPassReq(wic.valCOSPR);
+                        break;
+                    case "badge":
+                        _world.GetBadgeEntity(new UI.Badge.TargetID(wic.valBadgeAlert.id)).ReplaceWorldBadgeAlertOn(wic.valBadgeAlert.on);
+                        break;
+                    case "cont":
+                        _world.GetBadgeEntity(new UI.Badge.TargetID(wic.valBadgeContDefer.id)).ReplaceWorldBadgeContDefer(wic.valBadgeContDefer.on);
+                        break;
                 }
             }
+        }
+
+        /// <summary>
+        /// The hero map entry of the same ID takes the new state (a new ID is added); the list is replaced so its
+        /// listeners hear of it.
+        /// </summary>
+        void ApplyUnitMap(WIChange.UnitMap mapObj) {
+            var heroMapList = new List<FF.Res.UnitMap>(_world.worldUnitMap.HeroMapList);
+            var entry = heroMapList.FirstOrDefault(m => m.id == mapObj.id);
+            if (entry == null)
+                heroMapList.Add(entry = new FF.Res.UnitMap() { id = mapObj.id });
+            entry.active = mapObj.active;
+            entry.receive = mapObj.receive;
+            _world.ReplaceWorldUnitMap(heroMapList);
         }
 
         void ApplyUnit(string guid, FF.Res.Unit unit) {

@@ -58,7 +58,8 @@ public partial class AbyssBattleStateVictoryTransitionOnExitSystem
             // Back to first evo
             _battleContext.LogicService.BackToFirstPartOnLoad();
             
-            // Cleanup and BattleFinish run even when the response is not OK. Only ApplyChanges is
+            // Cleanup and BattleFinish run even when the response is not OK. Only ApplyChanges and
+            // the floor reached (the answer's last level, which the result and the menu read) are
             // skipped on failure.
             Contexts.Start.Server.CallSeqNoAPI(apiCmd, param, ( l3FuncRes ) =>
             {
@@ -66,6 +67,7 @@ public partial class AbyssBattleStateVictoryTransitionOnExitSystem
                 if (l3FuncRes.IsOK())
                 {
                     Contexts.World.ApplyChanges(l3FuncResMaster);
+                    Contexts.World.ReplaceWorldInfiDgnAbyss(param.abyssNo, l3FuncResMaster.newLastLevel);
                 }
                 _battleContext.LogicService.GetUnitStatisticsAndRemoveEntity();
                 // The room level is written onto the response before BattleFinish and the proxy

@@ -127,6 +127,15 @@ public class DungeonTests
         PlaysToResult<UI.Abyss.AbyssBattleVictoryResult>(server, from, "AbyssBattle", "infidgn/startBattle", "infidgn/finishBattleV2", r => Tap(r, "OnHomeButtonClicked"));
         Assert.Contains(server.Calls, c => c.Cmd == "infidgn/startBattle" && c.PrmFunc == "{\"abyssNo\":1,\"level\":1}");
 
+        // the won floor is the abyss's floor reached: the next challenge opens the floor above
+        Assert.Equal(1, Contexts.World.worldInfiDgnAbyss.Level);
+        from = server.Calls.Count;
+        menu.OnClickChallengeButton();
+        HostRun.RunFrames(5);
+        Find<UI.AbyssLobby>().OnClickEnterButton();
+        PlaysToResult<UI.Abyss.AbyssBattleVictoryResult>(server, from, "AbyssBattle", "infidgn/startBattle", "infidgn/finishBattleV2", r => Tap(r, "OnHomeButtonClicked"));
+        Assert.Equal("{\"abyssNo\":1,\"level\":2}", server.Calls.Skip(from).Single(c => c.Cmd == "infidgn/startBattle").PrmFunc);
+
         menu.OnClickBack();
         Find<ui.MainTabToggleBar>().SelectMainToggle();
         HostRun.RunFrames(5);

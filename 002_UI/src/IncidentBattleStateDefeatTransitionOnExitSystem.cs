@@ -37,10 +37,9 @@ public class IncidentBattleStateDefeatTransitionOnExitSystem : ReactiveSystem<Ba
         if (e.btlMgrStateTransition.TransitTo == BattleState.Reset)
         {
             var apiCmd = "tdIncident/finishBattle";
-            var param = new FF.Param.TDIncidentFinishBattle { openID = _battleManagerContext.btlMgrEntryBattleOperaInfo.OpenID, skipped = false, victory = false };
             // The callback always clears units and finishes the battle. Results are applied only
             // on OK.
-            Contexts.Start.Server.CallSeqNoAPI(apiCmd, param, ( l3FuncRes ) => {
+            FuncHelper.FinishAndWaitForTDIncidentStateReady(apiCmd, ( l3FuncRes ) => {
                 var l3FuncResMaster = FuncHelper.FuncResFromL3Res<TDIncidentFinishBattle>(l3FuncRes);
                 if (l3FuncRes.IsOK())
                 {

@@ -38,6 +38,7 @@ namespace ui
         protected Dictionary<string, Command> ExecutableOpenUICommands;
 
         private ExecuteCommandSetEventHandler _executeCommandSetEventHandler;
+        private int _contTestPressCount;
 
         /* **************************************************************************
          * Event
@@ -141,7 +142,15 @@ namespace ui
 
         public void OnClickMainToggleEvent(BaseEventData eventData)
         {
+            // Only taps in a row on the main tab count: the first tap from another tab starts the count anew.
+            if (SelectedToggleIndex != MainTabIndex.MAIN) _contTestPressCount = 0;
             this.SelectMainToggle();
+            // In a test build the third tap in a row opens the test UI.
+            if (Build.IsTestBuild && ++_contTestPressCount == 3)
+            {
+                _contTestPressCount = 0;
+                UIOpener.OpenContTestUI("ContTestMain");
+            }
         }
 
         public void OnClickWorldToggleEvent(BaseEventData eventData)

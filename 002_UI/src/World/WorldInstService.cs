@@ -38,6 +38,8 @@ namespace World {
             unitE.AddWorldUnitAscendAvail(true, false);
             unitE.isWorldUserOwned = isUserOwned;
             unitE.isWorldUnit = true;
+            // made now (a player's unit takes the server's date): every unit is ordered by it (the content test's team)
+            unitE.AddWorldCreateDate(Contexts.Start.GameTime);
             return unitE;
         }
 
@@ -49,7 +51,7 @@ namespace World {
             var unitE = CreateUnit(unit.meta.guid, unit.meta.typeID, unit.growth.level, unit.growth.upperPsvLv, unit.gears, true);
             unitE.AddWorldConfLocked(unit.conf != null && unit.conf.locked);
             unitE.AddWorldConfNewAdded(unit.conf != null && unit.conf.newAdded);
-            unitE.AddWorldCreateDate(unit.createDate);
+            unitE.ReplaceWorldCreateDate(unit.createDate);
             return unitE;
         }
 

@@ -40,6 +40,9 @@ namespace World {
             unitE.isWorldUnit = true;
             // made now (a player's unit takes the server's date): every unit is ordered by it (the content test's team)
             unitE.AddWorldCreateDate(Contexts.Start.GameTime);
+            // its current active skills at once, as the level's system would set them next frame: a unit spawned
+            // as it is made (the test battle's) reads them
+            Contexts.WorldUnitHelperService.UpdateCurrentActiveSkillID(unitE);
             return unitE;
         }
 

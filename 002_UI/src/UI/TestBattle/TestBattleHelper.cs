@@ -4,8 +4,9 @@ using GameEnums;
 namespace UI.TestBattle
 {
     /// <summary>
-    /// Puts units into the test battle. AddUnit makes a test unit and joins it to its team's
-    /// "TestBattle" party, so the next battle start spawns it. SpawnUnit makes one and spawns it
+    /// Puts units into the test battle. AddUnit makes a test unit, joins it to its team's
+    /// "TestBattle" party and spawns it at once, where it waits for the battle start (nothing
+    /// spawns a party's units once the battle is set up). SpawnUnit makes one and spawns it
     /// at once from the team's spawner (joinParty keeps it for restarts too), with the test
     /// switches for moving, normal attacks and active skills. KillAllUnits removes a team's units
     /// from the running battle.
@@ -31,7 +32,7 @@ namespace UI.TestBattle
 
         public static void AddUnit(TeamType team, string unitID, int level = 1)
         {
-            JoinParty(team, CreateUnit(team, unitID, level));
+            SpawnUnit(true, team, unitID, level);
         }
 
         public static void SpawnUnit(bool joinParty, TeamType team, string unitID, int level,

@@ -199,18 +199,61 @@ public class DungeonTests
         NoErrors();
     }
 
+    /// <summary>ContTestMain's buttons that do not open a page: they reset, log out, reboot or leave the game, switch
+    /// a test setting for the rest of the run, or start the skill test battle.</summary>
+    static readonly string[] NotPages = { "OnAccountResetButtonPressed", "OnBattleStatTestButtonPressed", "OnBattlePowerLimitOffButtonPressed",
+        "OnShowBattleEffectButtonPressed", "OnSystemLogoutButtonPressed", "OnSystemRebootButtonPressed", "OnSystemSceneOutButtonPressed",
+        "OnSystemProfilerButtonPressed", "OnMiscInvenExpireItems", "OnMiscTestLocalNotiButtonPressed", "OnMiscSkillTestBattlePressed" };
+
     [Fact] // J19
-    public void ContentTestsSkillTestBattleTakesOverFromTheIdleBattleUntilGivenUp()
+    public void ContentTestOpensOnTheThirdMainTabTapItsPagesOpenAndItsSkillTestBattleFightsAnAddedHeroUntilGivenUp()
     {
         TestRun.Lobby();
         TestRun.Errors();
-        FF.UIOpener.OpenContTestUI("ContTestMain");
-        HostRun.RunFrames(5);
+        var bar = Find<ui.MainTabToggleBar>();
+        bar.OnClickWorldToggleEvent(null);
+        bar.OnClickMainToggleEvent(null);
+        bar.OnClickMainToggleEvent(null);
+        HostRun.RunFrames(3);
+        Assert.Null(Find<UI.ContTest.ContTestMain>());
+        bar.OnClickMainToggleEvent(null);
+        HostRun.RunFrames(3);
         var contTest = Find<UI.ContTest.ContTestMain>();
+        Assert.NotNull(contTest);
+
+        // each page button opens its page, which closes again
+        foreach (var button in typeof(UI.ContTest.ContTestMain).GetMethods(BindingFlags.Public | BindingFlags.Instance | BindingFlags.DeclaredOnly)
+                     .Where(m => m.GetParameters().Length == 0 && !NotPages.Contains(m.Name)).Select(m => m.Name))
+        {
+            Tap(contTest, button);
+            HostRun.RunFrames(3);
+            UnityEngine.Object.FindObjectsOfType<UI.ContTest.ContTestWindowBase>().Single(w => w != contTest).OnClickCloseButton();
+            HostRun.RunFrames(3);
+            var errors = TestRun.Errors();
+            Assert.True(errors.Length == 0, button + "\n" + string.Join("\n", errors));
+        }
+
         contTest.OnMiscSkillTestBattlePressed();
         Assert.True(Until(() => On("TestBattle") && !On("IdleBattle") && Contexts.BattleManager("TestBattle").btlMgrStateEntity.isBtlMgrStateCombat), "TestBattle was not switched on");
+        // the hero through the screen's unit picker (its family's button, then the hero's add button), the scarecrow through
+        // the screen's button; the battle started, the hero hits the scarecrow
+        var screen = Find<UI.Field.TestBattleUI>();
+        screen.OnClickUserUnitAdd();
+        HostRun.RunFrames(3);
+        var families = Find<UI.TestBattle.TestBattleUnitFamilyUI>();
+        families.GetComponentsInChildren<UI.ContTest.ContTestButton>().Single(b => b.Params.Strs["familyID"] == "FAM1").GetComponent<UI.AnimationButton>().OnClick.Invoke();
+        HostRun.RunFrames(3);
+        var family = Find<UI.TestBattle.TestBattleUnitUI>();
+        family.GetComponentsInChildren<UI.TestBattle.TestBattleUnitAddButton>().Single(b => b.UnitID.text == "HERO1").AddButton.OnClick.Invoke();
+        family.OnClickCloseButton();
+        families.OnClickCloseButton();
+        screen.OnClickAddScarecrowEnemyButton();
+        screen.OnClickBattleButton();
+        var units = Contexts.Battle("TestBattle").GetGroup(BattleMatcher.BattleUnit);
+        Assert.True(Until(() => units.GetEntities().Any(u => u.battleTeam.Value == GameEnums.TeamType.User && u.isBattleUnitStateCombat)
+            && units.GetEntities().Any(u => u.battleTeam.Value == GameEnums.TeamType.Enemy && u.battleCurHP.Value < u.battleFinalStatHP.Value)), "the added hero did not fight the scarecrow");
 
-        Find<UI.Field.TestBattleUI>().OnClickGiveUpButton();
+        screen.OnClickGiveUpButton();
         Assert.True(Until(() => !On("TestBattle") && On("IdleBattle") && Find<UI.Field.TestBattleUI>() == null), "the idle battle did not come back");
         contTest.Close();
         HostRun.RunFrames(5);

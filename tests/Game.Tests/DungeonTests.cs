@@ -119,14 +119,14 @@ public class DungeonTests
         lobby.OnClickEnterButton();
         PlaysToResult<UI.Incident.IncidentDpsBattleVictoryResult>(server, from, "IncidentGoldBattle", "tdIncident/startBattle", "tdIncident/finishBattle", r => Tap(r, "OnHomeButtonClicked"));
         Assert.Contains(server.Calls, c => c.Cmd == "tdIncident/startBattle" && c.PrmFunc.Contains("RoomIncident@inci_dps_gold"));
-        // the finish carries the battle's open ID, its victory and its record (the damage its boss took); the answer's
-        // record is the room's, shown in the lobby
+        // the finish carries the battle's open ID, its victory and its record: the damage its boss took (the wave's boss,
+        // MON1 at three times its 50 HP, is beaten: 150); the answer's record is the room's, shown in the lobby
         var start = JsonNode.Parse(server.Calls.Skip(from).Single(c => c.Cmd == "tdIncident/startBattle").PrmFunc);
         var finish = JsonNode.Parse(server.Calls.Skip(from).Single(c => c.Cmd == "tdIncident/finishBattle").PrmFunc);
-        Assert.Equal(((string)start["openID"], true, (long)Contexts.BattleManager("IncidentGoldBattle").btlMgrIncidentDpsAccum.Value),
-            ((string)finish["openID"], (bool)finish["victory"], (long)finish["record"]));
-        Assert.Equal(2, Contexts.World.GetRoomIncidentRecord("R_INC_GOLD"));
-        Assert.Equal(Contexts.Meta.TextService.Get("DUNGEON_DAILY_SUB_RECORD", 2), lobby.RecordText.text);
+        Assert.Equal(((string)start["openID"], true, 150L, 150L),
+            ((string)finish["openID"], (bool)finish["victory"], (long)finish["record"], (long)Contexts.BattleManager("IncidentGoldBattle").btlMgrIncidentDpsAccum.Value));
+        Assert.Equal(150, Contexts.World.GetRoomIncidentRecord("R_INC_GOLD"));
+        Assert.Equal(Contexts.Meta.TextService.Get("DUNGEON_DAILY_SUB_RECORD", 150), lobby.RecordText.text);
 
         lobby.Close();
         menu.Close();

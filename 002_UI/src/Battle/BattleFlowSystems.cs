@@ -367,6 +367,35 @@ namespace Battle
         }
     }
 
+    /// <summary>
+    /// Essence incident: a dying enemy also counts down the units left in its defense group; the groups with none left
+    /// are the cleared groups (the incident's record).
+    /// </summary>
+    public class IncidentEssenceBattleUnitStateDeadTransitionOnEnterSystem : UnitStateDeadTransitionOnEnterSystem
+    {
+        readonly BattleManagerContext _btlMgrCtx;
+
+        public IncidentEssenceBattleUnitStateDeadTransitionOnEnterSystem(BattleContext battleContext) : base(battleContext)
+        {
+            _btlMgrCtx = Contexts.BattleManager(battleContext.battleName.Value);
+        }
+
+        protected override void Execute(List<BattleEntity> entities)
+        {
+            foreach (var e in entities)
+            {
+                if (e.battleTeam.Value != TeamType.Enemy || !e.hasBattleUnitIncidentDefGroupIndex) continue;
+                var left = _btlMgrCtx.btlMgrIncidentDefGroupIndexUnitLeftCount.Value;
+                int idx = e.battleUnitIncidentDefGroupIndex.Value;
+                if (idx < 0 || idx >= left.Count || left[idx] <= 0) continue;
+                left[idx] = left[idx] - 1;
+                _btlMgrCtx.ReplaceBtlMgrIncidentDefGroupIndexUnitLeftCount(left);
+                _btlMgrCtx.ReplaceBtlMgrIncidentDefClearedGroupCount(_btlMgrCtx.btlMgrIncidentDefGroupIndexUnitLeftCount.GetClearedGroupCount());
+            }
+            base.Execute(entities);
+        }
+    }
+
     /// <summary>A dead unit is removed from the battle when its dead delay has run out.</summary>
     public class UnitStateDeadSystem : IExecuteSystem
     {

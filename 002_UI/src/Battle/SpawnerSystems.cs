@@ -79,20 +79,32 @@ namespace Battle
         protected override bool IsHandled(TeamType team) { return true; }
     }
 
-    /// <summary>Gold incident: the enemy spawners spawn their lists (the user's go through UserUnitSpawnerSystem).</summary>
+    /// <summary>Gold incident: the enemy spawners spawn their lists (the user's go through UserUnitSpawnerSystem); the
+    /// wave's boss is the one whose damage taken is measured (IncidentDpsBossDmgAccumSystem).</summary>
     public class IncidentGoldBattleEnemyUnitSpawnerSystem : SpawnerSystemBase
     {
         public IncidentGoldBattleEnemyUnitSpawnerSystem(BattleContext battleContext) : base(battleContext) { }
 
         protected override bool IsHandled(TeamType team) { return team == TeamType.Enemy; }
+
+        protected override void OnSpawned(BattleEntity spawnerE, BattleEntity unitE)
+        {
+            unitE.isBattleUnitIncidentDpsBoss = unitE.isBattleBoss;
+        }
     }
 
-    /// <summary>Crystal incident: the enemy spawners spawn their lists.</summary>
+    /// <summary>Crystal incident: the enemy spawners spawn their lists; each unit is one of the incident's slimes, whose
+    /// kills are counted (IncidentCrystalBattleSlimeCountSystem).</summary>
     public class IncidentCrystalBattleEnemyUnitSpawnerSystem : SpawnerSystemBase
     {
         public IncidentCrystalBattleEnemyUnitSpawnerSystem(BattleContext battleContext) : base(battleContext) { }
 
         protected override bool IsHandled(TeamType team) { return team == TeamType.Enemy; }
+
+        protected override void OnSpawned(BattleEntity spawnerE, BattleEntity unitE)
+        {
+            unitE.isBattleUnitIncidentSlime = true;
+        }
     }
 
     /// <summary>Essence incident: the enemy spawners spawn their lists; each unit keeps the defense group it came with.</summary>

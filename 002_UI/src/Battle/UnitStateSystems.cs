@@ -121,8 +121,8 @@ namespace Battle
             Add(new SubUnitDOPEStateVictoryTransitionOnEnterSystem(battleContext));
             Add(new SubUnitDOPEStateVictoryTransitionOnExitSystem(battleContext));
             
-            // MainBattle and IdleBattle both use the main-battle dead-transition enter system.
-            // Every other battle name uses the generic one.
+            // MainBattle and IdleBattle both use the main-battle dead-transition enter system, the
+            // essence incident its own. Every other battle name uses the generic one.
             if (battleContext.battleName.Value == "MainBattle")
             {
                 Add(new MainBattleUnitStateDeadTransitionOnEnterSystem(battleContext));
@@ -130,6 +130,10 @@ namespace Battle
             else if (battleContext.battleName.Value == "IdleBattle")
             {
                 Add(new MainBattleUnitStateDeadTransitionOnEnterSystem(battleContext));
+            }
+            else if (battleContext.battleName.Value == "IncidentEssenceBattle")
+            {
+                Add(new IncidentEssenceBattleUnitStateDeadTransitionOnEnterSystem(battleContext));
             }
             else
             {

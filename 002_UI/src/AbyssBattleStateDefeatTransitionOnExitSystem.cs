@@ -38,18 +38,18 @@ public class AbyssBattleStateDefeatTransitionOnExitSystem : ReactiveSystem<Battl
         
         if (e.btlMgrStateTransition.TransitTo == BattleState.Reset)
         {
-            // The command sent depends on this being the first play of the level (above the level
-            // reached in the current abyss).
-            var abyss = Contexts.World.worldInfiDgnAbyss;
-            var apiCmd = _battleManagerContext.btlMgrRoomInfo.RoomLevel > abyss.Level ? $"infiDgn/finishInfiDgn" : $"infiDgn/resetInfiDgn";
-            var param = new FF.Param.InfiDgnFinishBattle { abyssNo = abyss.Number, level = _battleManagerContext.btlMgrRoomInfo.RoomLevel, skipped = false, victory = false };
+            // The finish command AbyssBattleUI waits for (its answer's victory tells the defeat).
+            var apiCmd = "infidgn/finishBattleV2";
+            // Looks the room up again by its ID. If no room matches, reading roomID from the
+            // result may fail.
+            var roomID = Contexts.Meta.InfinteDungeon.GetRoomAbyssBy(( d ) => d.roomID == _battleManagerContext.btlMgrRoomInfo.RoomID) .roomID;
 
             // Back to first evo
             _battleContext.LogicService.BackToFirstPartOnLoad();
             
             // Cleanup and BattleFinish run even when the response is not OK. Only ApplyChanges is
             // skipped on failure.
-            Contexts.Start.Server.CallSeqNoAPI(apiCmd, param, ( l3FuncRes ) =>
+            FuncHelper.FinishAndStartInfiDgnRoom(apiCmd, roomID, ( l3FuncRes ) =>
             {
                 var l3FuncResMaster = FuncHelper.FuncResFromL3Res<InfiDgnFinishBattle>(l3FuncRes);
                 if (l3FuncRes.IsOK())

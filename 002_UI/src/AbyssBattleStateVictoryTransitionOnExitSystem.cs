@@ -50,24 +50,23 @@ public partial class AbyssBattleStateVictoryTransitionOnExitSystem
         
         if (e.btlMgrStateTransition.TransitTo == BattleState.Reset)
         {
-            // The victory's finish, the command AbyssBattleUI waits for (the defeat sends finishInfiDgn/resetInfiDgn).
-            var abyss = Contexts.World.worldInfiDgnAbyss;
+            // The finish command AbyssBattleUI waits for (its answer's victory tells the defeat).
             var apiCmd = "infidgn/finishBattleV2";
-            var param = new FF.Param.InfiDgnFinishBattle { abyssNo = abyss.Number, level = _battleManagerContext.btlMgrRoomInfo.RoomLevel, skipped = false, victory = true };
+            // Looks the room up again by its ID. If no room matches, reading roomID from the
+            // result may fail.
+            var roomID = Contexts.Meta.InfinteDungeon.GetRoomAbyssBy(( d ) => d.roomID == _battleManagerContext.btlMgrRoomInfo.RoomID) .roomID;
 
             // Back to first evo
             _battleContext.LogicService.BackToFirstPartOnLoad();
             
-            // Cleanup and BattleFinish run even when the response is not OK. Only ApplyChanges and
-            // the floor reached (the answer's last level, which the result and the menu read) are
+            // Cleanup and BattleFinish run even when the response is not OK. Only ApplyChanges is
             // skipped on failure.
-            Contexts.Start.Server.CallSeqNoAPI(apiCmd, param, ( l3FuncRes ) =>
+            FuncHelper.FinishAndStartInfiDgnRoom(apiCmd, roomID, ( l3FuncRes ) =>
             {
                 var l3FuncResMaster = FuncHelper.FuncResFromL3Res<InfiDgnFinishBattle>(l3FuncRes);
                 if (l3FuncRes.IsOK())
                 {
                     Contexts.World.ApplyChanges(l3FuncResMaster);
-                    Contexts.World.ReplaceWorldInfiDgnAbyss(param.abyssNo, l3FuncResMaster.newLastLevel);
                 }
                 _battleContext.LogicService.GetUnitStatisticsAndRemoveEntity();
                 // The room level is written onto the response before BattleFinish and the proxy

@@ -39,9 +39,7 @@ public class ArenaBattleStateDefeatTransitionOnExitSystem : ReactiveSystem<Battl
         if (e.btlMgrStateTransition.TransitTo == BattleState.Reset)
         {
             var apiCmd = $"arena/finishBattle";
-            var info = _battleManagerContext.btlMgrArenaInfo;
-            var param = new FF.Param.ArenaBattleFinish { battleID = info.BattleID, victory = false, openID = info.OpenID, othPlGaUID = info.OthPlGaUID };
-            Contexts.Start.Server.CallSeqNoAPI(apiCmd, param, (l3FuncRes) => {
+            FuncHelper.ReqMsgClrc(apiCmd, (l3FuncRes) => {
                 // On a failed response, nothing is applied and BattleFinish is never called.
                 if (l3FuncRes.IsOK())
                 {

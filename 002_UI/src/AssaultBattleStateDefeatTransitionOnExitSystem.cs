@@ -38,12 +38,11 @@ public class AssaultBattleStateDefeatTransitionOnExitSystem : ReactiveSystem<Bat
         if (e.btlMgrStateTransition.TransitTo == BattleState.Reset)
         {
             var apiCmd =  $"tdAssaultClash/finishAssault";
-            var param = new FF.Param.TDACFinishAssault { openID = _battleManagerContext.btlMgrEntryBattleOperaInfo.OpenID, skipped = false, victory = false };
             // Back to first evo
             _battleContext.LogicService.BackToFirstPartOnLoad();
             // The callback always clears units and finishes the battle. Results are applied only
             // on OK.
-            Contexts.Start.Server.CallSeqNoAPI(apiCmd, param, ( l3FuncRes ) => {
+            FuncHelper.FinishAndWaitForTDACBasicStateReady(apiCmd, ( l3FuncRes ) => {
                 var l3FuncResMaster = FuncHelper.FuncResFromL3Res<TDACFinishAssault>(l3FuncRes);
                 if (l3FuncRes.IsOK())
                 {

@@ -51,18 +51,15 @@ public partial class AssaultBattleStateVictoryTransitionOnExitSystem
         if (e.btlMgrStateTransition.TransitTo == BattleState.Reset)
         {
             var apiCmd =  $"tdAssaultClash/finishAssault";
-            var param = new FF.Param.TDACFinishAssault { openID = _battleManagerContext.btlMgrEntryBattleOperaInfo.OpenID, skipped = false, victory = true };
             // Back to first evo
             _battleContext.LogicService.BackToFirstPartOnLoad();
             // The callback always clears units and finishes the battle. Results are applied only
             // on OK.
-            Contexts.Start.Server.CallSeqNoAPI(apiCmd, param, ( l3FuncRes ) => {
+            FuncHelper.FinishAndWaitForTDACBasicStateReady(apiCmd, ( l3FuncRes ) => {
                 var l3FuncResMaster = FuncHelper.FuncResFromL3Res<TDACFinishAssault>(l3FuncRes);
                 if (l3FuncRes.IsOK())
                 {
                     Contexts.World.ApplyChanges(l3FuncResMaster);
-                    // the won assault is cleared for this open ID (its gate and the clash gate read it)
-                    Contexts.World.SetRacAssaultCleared(l3FuncResMaster.racID, l3FuncResMaster.openID);
                 }
                 _battleContext.LogicService.GetUnitStatisticsAndRemoveEntity();
                 _battleManagerContext.BattleFinish(apiCmd, l3FuncResMaster);

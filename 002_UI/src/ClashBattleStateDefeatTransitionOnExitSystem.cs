@@ -39,12 +39,11 @@ public class ClashBattleStateDefeatTransitionOnExitSystem : ReactiveSystem<Battl
         {
             // The finish command the clash battle UI waits for.
             var apiCmd = "tdAssaultClash/finishClash";
-            var param = new FF.Param.TDACFinishClash { openID = _battleManagerContext.btlMgrEntryBattleOperaInfo.OpenID, skipped = false, victory = false };
             // Back to first evo
             _battleContext.LogicService.BackToFirstPartOnLoad();
             // The callback always clears units and finishes the battle. Results are applied only
             // on OK.
-            Contexts.Start.Server.CallSeqNoAPI(apiCmd, param, ( l3FuncRes ) => {
+            FuncHelper.FinishAndWaitForTDACBasicStateReady(apiCmd, ( l3FuncRes ) => {
                 var l3FuncResMaster = FuncHelper.FuncResFromL3Res<TDACFinishClash>(l3FuncRes);
                 if (l3FuncRes.IsOK())
                 {

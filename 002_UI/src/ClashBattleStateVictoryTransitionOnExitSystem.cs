@@ -52,18 +52,15 @@ public partial class ClashBattleStateVictoryTransitionOnExitSystem
         {
             // The finish command the clash battle UI waits for.
             var apiCmd = "tdAssaultClash/finishClash";
-            var param = new FF.Param.TDACFinishClash { openID = _battleManagerContext.btlMgrEntryBattleOperaInfo.OpenID, skipped = false, victory = true };
             // Back to first evo
             _battleContext.LogicService.BackToFirstPartOnLoad();
             // The callback always clears units and finishes the battle. Results are applied only
             // on OK.
-            Contexts.Start.Server.CallSeqNoAPI(apiCmd, param, ( l3FuncRes ) => {
+            FuncHelper.FinishAndWaitForTDACBasicStateReady(apiCmd, ( l3FuncRes ) => {
                 var l3FuncResMaster = FuncHelper.FuncResFromL3Res<TDACFinishClash>(l3FuncRes);
                 if (l3FuncRes.IsOK())
                 {
                     Contexts.World.ApplyChanges(l3FuncResMaster);
-                    // the won clash is cleared for this open ID (its gate and the clash gate read it)
-                    Contexts.World.SetRacClashCleared(l3FuncResMaster.racID, l3FuncResMaster.openID);
                 }
                 _battleContext.LogicService.GetUnitStatisticsAndRemoveEntity();
                 _battleManagerContext.BattleFinish(apiCmd, l3FuncResMaster);

@@ -9,7 +9,8 @@ using Xunit;
 // J12-J17, J19: each battle mode from the README's start, in the lobby, as a player reaches it (stubs/GameServer/data/start):
 // the entry the league tab, the world map or the content test opens, the start request and its answer, the mode's
 // battle switched on in EntitasSystem and won, its finish request sent once, its result window closed and the idle
-// battle back.
+// battle back; the assault, the clash and the abyss's third floor are also lost, their defeat windows left by the home
+// button, which has the loss reported.
 [Collection("Engine")]
 public class DungeonTests
 {
@@ -59,6 +60,21 @@ public class DungeonTests
         Assert.True(Until(() => Find<TResult>() == null && !On(battle) && On("IdleBattle") && idle.btlMgrStateEntity.isBtlMgrStateCombat), "the idle battle did not come back");
         HostRun.RunFrames(10);
         Assert.Equal(1, Sent(server, from).Count(c => c == finish));
+    }
+
+    /// <summary>The battle the last tap asked the server for (start): it is switched on and lost; its defeat window opens
+    /// (open) and is left by its home button (home), after which its finish is sent once (finish), telling a loss, and the
+    /// battle is off and the idle battle fighting again.</summary>
+    static void LosesToResult<TResult>(GameServer.GameServerStandIn server, int from, string battle, string start, string finish, Func<bool> open, Action home)
+    {
+        Assert.True(Until(() => On(battle)), battle + " was not switched on");
+        Assert.Equal(1, Sent(server, from).Count(c => c == start));
+        Assert.True(Until(open), "no " + typeof(TResult).Name);
+        home();
+        var idle = Contexts.BattleManager("IdleBattle");
+        Assert.True(Until(() => !On(battle) && On("IdleBattle") && idle.btlMgrStateEntity.isBtlMgrStateCombat), "the idle battle did not come back");
+        HostRun.RunFrames(10);
+        Assert.False((bool)JsonNode.Parse(server.Calls.Skip(from).Single(c => c.Cmd == finish).PrmFunc)["victory"]);
     }
 
     [Fact] // J12
@@ -157,6 +173,18 @@ public class DungeonTests
         PlaysToResult<UI.Abyss.AbyssBattleVictoryResult>(server, from, "AbyssBattle", "infidgn/startBattle", "infidgn/finishBattleV2", r => Tap(r, "OnHomeButtonClicked"));
         Assert.Equal("{\"abyssNo\":1,\"level\":2}", server.Calls.Skip(from).Single(c => c.Cmd == "infidgn/startBattle").PrmFunc);
 
+        // the floor above (3) is lost (MON2 outlasts the hero): the defeat window's home button reports it, and the floor
+        // reached stays 2
+        from = server.Calls.Count;
+        menu.OnClickChallengeButton();
+        HostRun.RunFrames(5);
+        Find<UI.AbyssLobby>().OnClickEnterButton();
+        LosesToResult<UI.Field.AbyssBattleDefeatResult>(server, from, "AbyssBattle", "infidgn/startBattle", "infidgn/finishBattleV2",
+            () => Find<UI.Field.AbyssBattleDefeatResult>()?.buttonPanel.activeSelf == true, () => Find<UI.Field.AbyssBattleDefeatResult>().OnHomeButtonClicked());
+        Assert.Null(Find<UI.Field.AbyssBattleDefeatResult>());
+        Assert.Equal("{\"abyssNo\":1,\"level\":3,\"skipped\":false,\"victory\":false}", server.Calls.Skip(from).Single(c => c.Cmd == "infidgn/finishBattleV2").PrmFunc);
+        Assert.Equal(2, Contexts.World.worldInfiDgnAbyss.Level);
+
         menu.OnClickBack();
         Find<ui.MainTabToggleBar>().SelectMainToggle();
         HostRun.RunFrames(5);
@@ -193,6 +221,14 @@ public class DungeonTests
         Find<UI.AssaultDungeonPopup>().OnClickEnterButton();
         Assert.True(Until(() => Sent(server, from).Contains("tdAssaultClash/openAssault") && Contexts.World.IsRacAssaultSelValSet("RAC1", "GDTimedDgn@ac1")), "the assault was not opened");
         var assaultLobby = Find<UI.AssaultDungeonLobby>();
+        // the first assault is lost (MON2 outlasts the hero): its defeat window's home button reports it, and it stays
+        // uncleared
+        assaultLobby.OnClickEnterButton();
+        LosesToResult<UI.AssaultClash.AssaultBattleDefeatResult>(server, from, "AssaultBattle", "tdAssaultClash/startAssault", "tdAssaultClash/finishAssault",
+            () => Find<UI.AssaultClash.AssaultBattleDefeatResult>()?.buttonPanel.activeSelf == true, () => Find<UI.AssaultClash.AssaultBattleDefeatResult>().OnHomeButtonClicked());
+        Assert.Null(Find<UI.AssaultClash.AssaultBattleDefeatResult>());
+        Assert.False(Contexts.World.IsRacAssaultCleared("RAC1", "GDTimedDgn@ac1"));
+        from = server.Calls.Count;
         assaultLobby.OnClickEnterButton();
         PlaysToResult<UI.AssaultClash.AssaultBattleVictoryResult>(server, from, "AssaultBattle", "tdAssaultClash/startAssault", "tdAssaultClash/finishAssault", r => Tap(r, "OnHomeButtonClicked"));
         assaultLobby.Close();
@@ -204,6 +240,13 @@ public class DungeonTests
         Find<UI.ClashDungeonPopup>().OnClickEnterButton();
         HostRun.RunFrames(5);
         var clashLobby = Find<UI.ClashDungeonLobby>();
+        // lost first, as the assault was
+        clashLobby.OnClickEnterButton();
+        LosesToResult<UI.AssaultClash.ClashBattleDefeatResult>(server, from, "ClashBattle", "tdAssaultClash/startClash", "tdAssaultClash/finishClash",
+            () => Find<UI.AssaultClash.ClashBattleDefeatResult>()?.buttonPanel.activeSelf == true, () => Find<UI.AssaultClash.ClashBattleDefeatResult>().OnHomeButtonClicked());
+        Assert.Null(Find<UI.AssaultClash.ClashBattleDefeatResult>());
+        Assert.False(Contexts.World.IsRacClashCleared("RAC1", "GDTimedDgn@ac1"));
+        from = server.Calls.Count;
         clashLobby.OnClickEnterButton();
         PlaysToResult<UI.AssaultClash.ClashBattleVictoryResult>(server, from, "ClashBattle", "tdAssaultClash/startClash", "tdAssaultClash/finishClash", r => Tap(r, "OnHomeButtonClicked"));
         Assert.True(Contexts.World.IsRacClashCleared("RAC1", "GDTimedDgn@ac1"));

@@ -66,12 +66,12 @@ public class MainBattleStateDefeatSystem : BattleStateDefeatSystem
         // Unpausing happens before any transition is queued.
         base.Process(e);
 
-        // Only an OTHER_EVENT defeat moves straight to Result. Other reasons stay in Defeat until
+        // Only an OTHER_EVENT defeat is finalized on its own. Other reasons stay in Defeat until
         // something else adds a transition.
         if (e.hasBtlMgrTransitToDefeat && e.btlMgrTransitToDefeat.Reason == GameEnums.BattleDefeatType.OTHER_EVENT)
         {
-            // The transition is from Result to Finalize with a delay of 3, so the From and To
-            // states of this pair differ from the entering Defeat state.
+            // Result is the Defeat state being left: after 3 seconds the mode's defeat exit system sees
+            // the transition to Finalize (Teardown) and reports the loss.
             e.AddBtlMgrStateTransition(GameEnums.BattleState.Result, GameEnums.BattleState.Finalize, 3);
         }
     }
@@ -129,7 +129,7 @@ public class ArenaBattleStateDefeatSystem : BattleStateDefeatSystem
     }
 
     /// <summary>
-    /// In this mode every defeat goes to Result, whatever the reason.
+    /// In this mode every defeat is finalized after 3 seconds, whatever the reason.
     /// </summary>
     protected override void Process(BattleManagerEntity e)
     {

@@ -9,8 +9,8 @@ using Xunit;
 // J12-J17, J19: each battle mode from the README's start, in the lobby, as a player reaches it (stubs/GameServer/data/start):
 // the entry the league tab, the world map or the content test opens, the start request and its answer, the mode's
 // battle switched on in EntitasSystem and won, its finish request sent once, its result window closed and the idle
-// battle back; the assault, the clash and the abyss's third floor are also lost, their defeat windows left by the home
-// button, which has the loss reported.
+// battle back; the arena's second opponent, the assault, the clash and the abyss's third floor are also lost, the loss
+// reported and the defeat window left.
 [Collection("Engine")]
 public class DungeonTests
 {
@@ -63,14 +63,14 @@ public class DungeonTests
     }
 
     /// <summary>The battle the last tap asked the server for (start): it is switched on and lost; its defeat window opens
-    /// (open) and is left by its home button (home), after which its finish is sent once (finish), telling a loss, and the
-    /// battle is off and the idle battle fighting again.</summary>
-    static void LosesToResult<TResult>(GameServer.GameServerStandIn server, int from, string battle, string start, string finish, Func<bool> open, Action home)
+    /// (open) and is left (leave); its finish is sent once (finish), telling a loss, and the battle is off and the idle
+    /// battle fighting again.</summary>
+    static void LosesToResult<TResult>(GameServer.GameServerStandIn server, int from, string battle, string start, string finish, Func<bool> open, Action leave)
     {
         Assert.True(Until(() => On(battle)), battle + " was not switched on");
         Assert.Equal(1, Sent(server, from).Count(c => c == start));
         Assert.True(Until(open), "no " + typeof(TResult).Name);
-        home();
+        leave();
         var idle = Contexts.BattleManager("IdleBattle");
         Assert.True(Until(() => !On(battle) && On("IdleBattle") && idle.btlMgrStateEntity.isBtlMgrStateCombat), "the idle battle did not come back");
         HostRun.RunFrames(10);
@@ -78,7 +78,7 @@ public class DungeonTests
     }
 
     [Fact] // J12
-    public void ArenaFromTheLeagueTabIsWonAgainstEachOpponentAndAnEntryWithoutTicketIsRefused()
+    public void ArenaFromTheLeagueTabIsWonAndLostAndAnEntryWithoutTicketIsRefused()
     {
         var server = TestRun.Lobby();
         TestRun.Errors();
@@ -98,12 +98,15 @@ public class DungeonTests
         Assert.Contains(server.Calls, c => c.Cmd == "arena/startBattle" && c.PrmFunc.Contains("\"othPlGaUID\":\"rival1\""));
 
         // the start took down the rows' enemy parties: the list closed with the lobby; opened again, its rows are new and
-        // the other opponent is fought with the second ticket
+        // the other opponent is fought with the second ticket: Rival2's MON2 outlast the hero, the loss is reported and its
+        // defeat window shows the answer's score; closed, it takes the battle screen with it
         Assert.Null(Find<ArenaMatching>());
         from = server.Calls.Count;
         Row("Rival2").OnClickBattleStart();
         Find<UI.ArenaLobby2>().OnClickEnterButton();
-        PlaysToResult<ArenaBattleVictoryResult>(server, from, "ArenaBattle", "arena/startBattle", "arena/finishBattle", r => Tap(r, "OnHomeButtonClicked"));
+        LosesToResult<ArenaBattleDefeatResult>(server, from, "ArenaBattle", "arena/startBattle", "arena/finishBattle",
+            () => Find<ArenaBattleDefeatResult>()?.MyScore.text == "5", () => Find<ArenaBattleDefeatResult>().Close());
+        Assert.Null(Find<UI.ArenaBattleUI2>());
         Assert.Contains(server.Calls, c => c.Cmd == "arena/startBattle" && c.PrmFunc.Contains("\"othPlGaUID\":\"rival2\""));
 
         // the starts spent both tickets: a row refuses a third battle with a toast and asks nothing

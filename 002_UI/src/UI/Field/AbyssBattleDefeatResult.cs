@@ -47,8 +47,8 @@ namespace UI.Field
 			// taps after the transition do nothing.
 			if (!state.isBtlMgrStateDefeat) return;
 
-			// Moves from defeat to the result start after 1.5 seconds, before the loading screen
-			// and finish event.
+			// Moves from defeat to the result start (the teardown, whose defeat exit reports the
+			// loss) after 1.5 seconds, before the loading screen and finish event.
 			state.ReplaceBtlMgrStateTransition(GameEnums.BattleState.DEFEAT, GameEnums.BattleState.DEFEAT_RESULT_START, 1.5f);
 
 			UIOpener.OpenLoadingUI("Room/AbyssBattleDefeatResult");

@@ -37,6 +37,13 @@ public sealed partial class BattleMatcher {
     }
 
     /// <summary>
+    /// The collector trigger for entities that get the matcher's components (Added only).
+    /// </summary>
+    public static TriggerOnEvent<BattleEntity> Added(IMatcher<BattleEntity> matcher) {
+        return matcher.Added();
+    }
+
+    /// <summary>
     /// Holds the Acceleration matcher once built. It stays null until the first read, and every
     /// later read returns the same instance. Code that compares matchers or uses them as keys can
     /// rely on getting that one object back.

@@ -74,7 +74,7 @@ public class GameObjectPoolController : MonoBehaviour
             // The three effect pools share the same Effects parent transform.
             _pools[battlename].Add(Pool.BodyEffect, new GameObjectCacheByType(battles.FindDeepChild("Effects").transform));
             _pools[battlename].Add(Pool.SimpleEffect, new SimpleEffectViewCache<Views.Effect.SimpleEffectView>(battles.FindDeepChild("Effects").transform));
-            _pools[battlename].Add(Pool.MissileEffect, new SimpleEffectViewCache<Views.Effect.SimpleEffectView>(battles.FindDeepChild("Effects").transform));
+            _pools[battlename].Add(Pool.MissileEffect, new SimpleEffectViewCache<Views.Effect.MissileEffectView>(battles.FindDeepChild("Effects").transform));
 
             _pools[battlename].Add(Pool.UI, new GameObjectCacheByType(battles.FindDeepChild("UIs").transform));
 

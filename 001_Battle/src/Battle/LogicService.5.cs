@@ -816,7 +816,7 @@ namespace Battle
             var passiveEs = GetPsvEffInstEsForUnit(unitE);
             var battleName = _currentBattleContext.battleName.Value;
             var immuneEsForCCType = passiveEs.Where(e =>
-                e.battleUnitPassiveEffectImmuneTo.ImmuneType == GetImmuneTypeByCCType(ccType));
+                e.battleUnitPassiveEffectImmuneTo.ImmuneTo == GetImmuneTypeByCCType(ccType));
 
             if (immuneEsForCCType.Any())
             {
@@ -840,7 +840,7 @@ namespace Battle
             var passiveEs = GetPsvEffInstEsForUnit(unitE);
             var battleName = _currentBattleContext.battleName.Value;
             var immuneEsForCCType = passiveEs.Where(e =>
-                e.battleUnitPassiveEffectImmuneTo.ImmuneType == ImmuneType.Dot);
+                e.battleUnitPassiveEffectImmuneTo.ImmuneTo == ImmuneType.Dot);
 
             if (immuneEsForCCType.Any())
             {

@@ -403,7 +403,7 @@ namespace Battle
             // A unit is on LEFT only when it is in the user party; any other unit is treated as
             // RIGHT.
             TeamType team = userParty.worldPartyUnitEids.Value.Contains(worldUnitEid) ? TeamType.User : TeamType.Enemy;
-            var passiveEffectInstEs = Contexts.World.GetEntitiesWithWorldPassiveEffectInstOwnerEid(worldUnitEid).Where(e => e.worldPassiveEffectData.Data is PassiveEffect_TRIGGER trg && trg.isOFD_s);
+            var passiveEffectInstEs = Contexts.World.GetEntitiesWithWorldPassiveEffectInstOwnerEid(worldUnitEid).Where(e => e.worldPassiveEffectData.Data.IsValidTRIGGER());
             foreach (WorldEntity instE in passiveEffectInstEs) {
                 PassiveEffect_TRIGGER eff = instE.worldPassiveEffectData.Data as PassiveEffect_TRIGGER;
                 BattleEntity battlePsvEffE = _currentBattleContext.CreateEntity();

@@ -45,7 +45,7 @@ namespace Battle
 							var arealEntity = _battleContext.LogicService.CreateCurveFireAttackEntityWithCustomProjectile(ownerEntity, target,
 								attackGroupEntity.id.Value, 0, GameEnums.AttackMode.GENERAL, 
 								Views.ActiveSkill.SkinViewEffectSO.GetStatic(ownerEntity.battleGDUnit.GDUnit.PrefabGroup)
-								.GetEffectIDForSkin(ownerEntity.battleGDUnit.GDUnit.ViewID, "MISSILE_ID"),
+								.GetEffectIDForSkin(ownerEntity.battleGDUnit.GDUnit.ViewID, UnitActiveSkill.SkinViewEffectType.MISSILE_ID),
 								(int)HitType.NORMAL, true);
 							
 							_battleContext.LogicService.AddAttackAction(arealEntity, skillData.attackActionA_s);

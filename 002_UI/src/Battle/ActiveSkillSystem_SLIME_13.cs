@@ -48,7 +48,7 @@ namespace Battle
 						UnitActiveSkill skillData = _gdSkillDic[SKILL_KEY];
 
 						float attackCoeff = (float)skillData.valueA_s / 100.0f;
-						string splashEffectId = SkinViewEffectSO.GetStatic(owner.battleGDUnit.GDUnit.PrefabGroup).GetEffectIDForSkin(owner.battleGDUnit.GDUnit.ViewID, "METEOR");
+						string splashEffectId = SkinViewEffectSO.GetStatic(owner.battleGDUnit.GDUnit.PrefabGroup).GetEffectIDForSkin(owner.battleGDUnit.GDUnit.ViewID, UnitActiveSkill.SkinViewEffectType.METEOR);
 
 						// valueB_s is used as the splash range as it stands, without the /100
 						// scaling.

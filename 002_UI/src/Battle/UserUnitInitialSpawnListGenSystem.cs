@@ -24,7 +24,7 @@ namespace Battle
         {
             // Added-only trigger, so replacing the spawner later does not rebuild the list.
             return context.CreateCollector(
-                BattleMatcher.BattleUnitSpawner.Added()
+                BattleMatcher.Added(BattleMatcher.BattleUnitSpawner)
             );
         }
 

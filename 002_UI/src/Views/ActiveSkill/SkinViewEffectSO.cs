@@ -29,6 +29,11 @@ namespace Views.ActiveSkill
             return Contexts.Meta.AssetService.GetStaticSO<SkinViewEffectSO>("so", $"Battle/SkinViewEffect/{ prefabGroup }");
         }
 
+        public string GetEffectIDForSkin(string viewID, GameData.JsonObject.UnitActiveSkill.SkinViewEffectType effectType)
+        {
+            return GetEffectIDForSkin(viewID, effectType.ToString());
+        }
+
         public string GetEffectIDForSkin(string viewID, string effectKey)
         {
             SkinEffect groupDefault = null;

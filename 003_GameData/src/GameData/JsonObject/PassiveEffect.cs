@@ -214,6 +214,11 @@ namespace GameData.JsonObject
                    this is PassiveEffect_OFD_COOL_REDUCE;
         }
 
+        /// <summary>A trigger effect that fires on the unit's OFD (the effects ActivatePassiveEffectsForTriggerOFD starts).</summary>
+        public bool IsValidTRIGGER() {
+            return this is PassiveEffect_TRIGGER trg && trg.isOFD_s;
+        }
+
         public bool IsGlobalApplyType() {
             return this is PassiveEffect_OFD_REVIVE ||
                    this is PassiveEffect_OFD_HP_RECOVER ||

@@ -14,6 +14,13 @@ namespace GameData.JsonObject
     [Serializable]
     public class UnitActiveSkill : BaseGenWithStringID<UnitActiveSkill>
     {
+        /// <summary>Effect keys a skill's view looks up per skin (SkinViewEffectSO), by name.</summary>
+        public enum SkinViewEffectType
+        {
+            MISSILE_ID,
+            METEOR,
+        }
+
         [SerializeField]
         private string groupID;
 

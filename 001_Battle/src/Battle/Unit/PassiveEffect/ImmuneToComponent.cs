@@ -12,5 +12,8 @@ namespace Battle.Unit.PassiveEffect
 	{
 		public ImmuneType ImmuneType;
 		public ObscuredFloat ChancePct;
+
+		/// <summary>The type the unit is immune to, as the immunity checks read it.</summary>
+		public ImmuneType ImmuneTo => ImmuneType;
 	}
 }

@@ -926,6 +926,12 @@ public sealed partial class WorldContext
         throw new System.NotImplementedException("invalid valuObj Category for Consumable " + valuObj.category);
     }
 
+    /// <summary>Whether the vault holds the currency's amount.</summary>
+    public bool HasChargedCurrency(ValuObj crnValuObj)
+    {
+        return crnValuObj.CRN.amount <= GetVaultCurrency(crnValuObj.CRN.Type);
+    }
+
     public Exceed CanAddAllValuables(IEnumerable<ValuObj> valuObjs)
     {
         // 1.재화 ITM, UNIT, GER, RLC

@@ -734,6 +734,28 @@ public sealed partial class WorldEntity : Entitas.Entity, IIdEntity {
         }
     }
 
+    /// <summary>Whether the unit has any gear part set.</summary>
+    public bool hasUnitGear {
+        get { return hasWorldUnitGearPartGA || hasWorldUnitGearPartGB || hasWorldUnitGearPartGC; }
+    }
+
+    /// <summary>The unit's gear by part: Has(part) tells whether a gear is on the part.</summary>
+    public UnitGearParts unitGear {
+        get { return new UnitGearParts(this); }
+    }
+
+    public struct UnitGearParts {
+        readonly WorldEntity _unitE;
+
+        public UnitGearParts(WorldEntity unitE) {
+            _unitE = unitE;
+        }
+
+        public bool Has(string strPart) {
+            return _unitE.GetUnitGearGuidForPart(strPart) != null;
+        }
+    }
+
     public bool IsUnitGearBetterAvail(GearPart gp) {
         switch (gp) {
             case GearPart.GA: {

@@ -12,6 +12,12 @@ public struct CalculatedSlotIndexInfo
 
 	public int LastSlotIndex { get; private set; }
 
+	/// <summary>The top row as the grids number their rows (TopRowIndex).</summary>
+	public int TopRowNumber => TopRowIndex;
+
+	/// <summary>The last row as the grids number their rows (BottomRowIndex).</summary>
+	public int LastRowNumber => BottomRowIndex;
+
 	public CalculatedSlotIndexInfo(int nTopRowIndex,int nBottomIndex,int nTopRowFirstSlotIndex,int nLastSlotIndex)
 	{
 		TopRowIndex = nTopRowIndex;

@@ -135,6 +135,9 @@ namespace FFInput
         public string openID;
         public string cmTypeID;
         public bool sendToMail;
+
+        public string CmTypeID => cmTypeID;
+        public bool SendToMail => sendToMail;
     }
     
     [Input]

@@ -22,10 +22,9 @@ namespace FFInput {
         /// </summary>
         protected override void Execute(List<InputEntity> entities) {
             foreach (var e in entities) {
-                string cmTypeID = e.fFInputShopBuyPrdCrn.cmTypeID;
-                bool sendToMail = e.fFInputShopBuyPrdCrn.sendToMail;
-                var param = new FF.Param.ShopBuyPrdV2 { prdOpenID = e.fFInputShopBuyPrdCrn.openID };
-                Contexts.Start.Server.CallSeqNoAPI(EnumServerCmd.M0211_SHOPBUYPRD_V2, param, (resp) => {
+                string cmTypeID = e.fFInputShopBuyPrdCrn.CmTypeID;
+                bool sendToMail = e.fFInputShopBuyPrdCrn.SendToMail;
+                CrtMall2.Instance.BuyProductFromCurrencyMall(cmTypeID, (resp) => {
                     FF.Res.ShopBuyPrdV2 funcRes = resp.FuncResFromL3Res<FF.Res.ShopBuyPrdV2>();
                     if (funcRes.IsOK) {
                         // Server changes are applied before the response entity is created, so

@@ -21,8 +21,7 @@ namespace FFInput {
 
                 // One request is sent per input entity; nothing here merges duplicate inputs
                 // collected in one frame.
-                var param = new FF.Param.ShopBuyVaryPrice { goHash = e.fFInputShopBuyVaryPrice.goHash, openID = e.fFInputShopBuyVaryPrice.openID };
-                Contexts.Start.Server.CallSeqNoAPI(EnumServerCmd.M0214_SHOPVP, param, (resp) => {
+                CrtMall2.Instance.ShopBuyVaryPrice((resp) => {
                     FF.FuncResBase funcRes = resp.FuncResFromL3Res<FF.FuncResBase>();
                     if (funcRes.IsOK) {
                         Contexts.World.ApplyChanges(funcRes);

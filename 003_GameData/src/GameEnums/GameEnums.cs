@@ -970,4 +970,16 @@ namespace GameEnums
         AbyssPerkRuneSet,
     }
     #endregion
+
+    /// <summary>The loading waits of an assessment's reward, by the name the loading UI is opened and closed under.</summary>
+    public enum WaitAsmtInfo
+    {
+        FINISH_ASMT,
+    }
+
+    /// <summary>The embassy's popups, by their prefab names in the ui_villageembassy bundle.</summary>
+    public enum EmbassyPopupAsset
+    {
+        EmbassyDevelopPopup,
+    }
 }

@@ -437,7 +437,7 @@ namespace UI.Boutique
         public void OnClickHeroMapButton()
         {
             // The loading UI opens before the hero map menu is requested.
-            UIOpener.OpenLoadingUI("FINISH_ASMT");
+            UIOpener.OpenLoadingUI(GameEnums.WaitAsmtInfo.FINISH_ASMT.ToString());
 
             UIOpener.OpenMenuUI("ui_heromap", "HeroMap", delegate (GameObject go)
             {

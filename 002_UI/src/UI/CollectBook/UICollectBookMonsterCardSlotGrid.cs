@@ -147,8 +147,8 @@ namespace UI.CollectBook
             RectTransform kContentRectTransform = RectTransform;
 
             CalculatedSlotIndexInfo kInfo = GetCalculatedSlotIndexInfo(m_nCurrentShowMaxCount);
-            int nTopRowNumber = kInfo.TopRowIndex;
-            int nLastRowNumber = kInfo.BottomRowIndex;
+            int nTopRowNumber = kInfo.TopRowNumber;
+            int nLastRowNumber = kInfo.LastRowNumber;
             int nTopRowFirstSlotIndex = kInfo.TopRowFirstSlotIndex;
             int nLastSlotIndex = kInfo.LastSlotIndex;
 

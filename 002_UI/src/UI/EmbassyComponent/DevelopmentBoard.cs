@@ -278,7 +278,7 @@ namespace UI.EmbassyComponent
             }
 
             // 顯示Popup
-            UIOpener.OpenMenuUI("ui_villageembassy", "EmbassyDevelopPopup", go =>
+            UIOpener.OpenMenuUI("ui_villageembassy", nameof(GameEnums.EmbassyPopupAsset.EmbassyDevelopPopup), go =>
             {
                 var popup = go.GetComponent<EmbassyDevelopedPopup>();
                 // _level is still the pre-level-up value here, so the popup receives the old and

@@ -165,7 +165,7 @@ namespace UI.EquipSelect
             GameData.JsonObject.Gear dGear = Contexts.World.GetEntityWithWorldArmoryColdGearID(strColdGearUnitGuid).worldArmoryColdGearIDObj.GDGear;
             // Checked before the request, because applying the response changes the unit's gear
             // and would change the result.
-            bool replacing = unitE.GetUnitGearGuidForPart(dGear.Part) != null;
+            bool replacing = unitE.hasUnitGear && (unitE.GetUnitGearGuidForPart(dGear.Part) != null);
 
             SimpleNetwork.GetInstance().LockEncryptTrans("gear/putOnGearV2", delegate (L3FuncRes l3FuncRes)
             {
@@ -212,7 +212,7 @@ namespace UI.EquipSelect
         {
             // Replace versus equip depends on whether the unit already had this part before the
             // request.
-            bool replacing = Contexts.World.GetEntityWithWorldUnitGuid(strUnitGuid).GetUnitGearGuidForPart(strGearPart) != null;
+            bool replacing = Contexts.World.GetEntityWithWorldUnitGuid(strUnitGuid).unitGear.Has(strGearPart);
 
             SimpleNetwork.GetInstance().LockEncryptTrans("gear/switchGear", delegate (L3FuncRes l3FuncRes)
             {

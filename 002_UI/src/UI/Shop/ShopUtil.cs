@@ -5,6 +5,7 @@ using FENVOLIA.Backend;
 using System;
 using System.Collections.Generic;
 using UnityEngine;
+using ShopTestBuyPrdInAppV3Req = FF.Param.ShopTestBuyPrdInAppV3;
 
 namespace UI.Shop
 {
@@ -77,10 +78,12 @@ namespace UI.Shop
                 }
             };
 
-            var req = new FF.Param.ShopTestBuyPrdInAppV3 { shopPrdID = prdID };
+            var req = new ShopTestBuyPrdInAppV3Req();
+            req.shopPrdID = prdID;
 
-            // The server decides whether a test purchase is allowed; l2Done handles the reply.
-            Contexts.Start.Server.CallSeqNoAPI<FF.Param.ShopTestBuyPrdInAppV3>("shop/testBuyPrdInAppV3", req, l2Done);
+            // The request is sent as JSON and l2Done handles the reply under REQ_IAP_BUY.
+            string payload = JsonUtility.ToJson(req);
+            IMClient.SendReq(Const.REQ_IAP_BUY, payload, l2Done);
         }
 
         /// <summary>

@@ -666,7 +666,7 @@ public class GearMagicEnchant : T1MenuUI, IWorldInvenAnyItemCountListener
             ValuObj stConsumeCrn = ValuObj.CreateValuCRN( CrnType.gold, nConsumeCrn );
             ApiRequest_enchantGear enchantReq = API.Make.EnchantGear( nGearEntityID, stConsumeCrn, ValuObj.CreateValuITM( m_strSelectedMonsterItemID, 1 ) );
 
-            if ( Contexts.World.HasConsumable( stConsumeCrn ) == false )
+            if ( Contexts.World.HasChargedCurrency( stConsumeCrn ) == false )
             {
                 FF.UIOpener.OpenToastMessage( "//Currency Not Enough" );
                 return ;

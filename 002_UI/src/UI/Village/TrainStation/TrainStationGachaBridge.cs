@@ -417,7 +417,7 @@ namespace UI.Village.TrainStation
             UIOpener.OpenLoadingUI("gacha/gachaV4");
 
             var prmFunc = CreateParamFunc();
-            Contexts.Start.Server.CallSeqNoAPI("gacha/gachaV4", prmFunc,
+            Contexts.FuncService.ShopGacha(prmFunc,
                 delegate(L3FuncRes l3FuncRes)
                 {
                     FF.Res.ShopGachaV4 funcRes1 = FuncHelper.FuncResFromL3Res<FF.Res.ShopGachaV4>(l3FuncRes);

@@ -287,7 +287,7 @@ namespace UI.Market.PassComponent.GrowUpPassComponent
 
             UIOpener.OpenLoadingUI("storybook/finishStoryAsmt");
             
-            Contexts.Start.Server.CallSeqNoAPI("storybook/finishStoryAsmt", new FF.Param.StoryFinishAsmt { asmtID = StoryBookID }, l3FuncRes => {
+            Net.server.storybook.finishStoryAsmt(StoryBookID, l3FuncRes => {
 
                 // The loading UI is closed before checking the result so a failed request does not
                 // leave it open.

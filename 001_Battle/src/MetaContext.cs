@@ -41,6 +41,14 @@ public sealed partial class MetaContext {
     public ResInfo.GradeColorList GetGradeColorList() {
         return Contexts.Meta.AssetService.GetStaticSO<ResInfo.GradeColorList>("ui", "Const/GradeColorList");
     }
+
+    /// <summary>
+    /// The common part of a call to the game server's command cmd (ctrl/func), which Backend.StartFunc sends with
+    /// the command's request.
+    /// </summary>
+    public FENVOLIA.Backend.NetCommonParams NetCommonParams(string cmd) {
+        return new FENVOLIA.Backend.NetCommonParams(cmd);
+    }
 }
 public sealed partial class MetaContext {
 

@@ -557,7 +557,7 @@ public partial class WorldContext
                         UpdateFriendEntities(new System.Collections.Generic.List<FF.Res.Friend> { res.friend });
                     cbSuccess(res);
                 } else {
-                    cbFailure(res.fec);
+                    cbFailure(res.ErrInfo);
                 }
                 return;
             },

@@ -160,7 +160,7 @@ public class UIEventEntryRow
 		{
 			m_kRemainTimeText.SetText (
 				"EVENT_LEFT_TIME"
-				, TextFormatter.FormatTimeString(_remainTime, TextFormatter.TimeFormat.DHM_Without_S)
+				, _remainTime.FormatTimeString(TextFormatter.TimeFormat.DAY_HOUR_MINUTE)
 			);
 		}
 	}

@@ -11,6 +11,7 @@ using Backend = FENVOLIA.Backend;
 
 using GameData.JsonObject;
 using ValuObj = FF.Types.Valu.ValuObj;
+using FF.Types.Valu;
 
 namespace UI
 {
@@ -60,7 +61,7 @@ namespace UI
 
                 foreach (var valuObj in rewardObj)
                 {
-                    FF.Types.Valu.ValuObjUtil.AddValuIntoListMergingMUTABLE(rewardFix, valuObj);
+                    valuObj.AddValuIntoListMergingMUTABLE(rewardFix);
                 }
 
                 foreach (ValuObj valuObj in dropScaledRewardSelect.CandiValuObjs)

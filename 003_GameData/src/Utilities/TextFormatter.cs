@@ -26,6 +26,7 @@ namespace Utilities
             Minute,
             MMSSFF,
             EE,
+            DAY_HOUR_MINUTE = DHM_Without_S,
         }
 
         /// <summary>

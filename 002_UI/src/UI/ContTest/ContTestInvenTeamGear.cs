@@ -150,7 +150,7 @@ namespace UI.ContTest
 				void OnPickItem(ContTestButtonParams buttonParams)
 				{
 					var monCardID = buttonParams.Strs["itemID"];
-					var apiCmd = "gear/enchantGear";
+					var commonParams = Contexts.Meta.NetCommonParams("gear/enchantGear");
 					var workReq = new FF.Param.GearEnchantGear
 					{
 						gearGuid = gearGuid,
@@ -172,7 +172,7 @@ namespace UI.ContTest
 						}
 					};
 					UIOpener.OpenLoadingUI("gear/enchantGear");
-					Contexts.Start.Server.CallSeqNoAPI(apiCmd, workReq, callback);
+					Backend.Instance.StartFunc(commonParams, callback, workReq);
 				}
 			});
 		}
@@ -183,7 +183,7 @@ namespace UI.ContTest
 			if (gearE == null)
 				return;
 
-			var apiCmd = "gear/cheat_fullGrowth";
+			var commonParams = Contexts.Meta.NetCommonParams("gear/cheat_fullGrowth");
 			var workReq = new FF.Param.GearCheatFullGrowth
 			{
 				gearGuid = _gearGuid,
@@ -205,7 +205,7 @@ namespace UI.ContTest
 				}
 			};
 			UIOpener.OpenLoadingUI("gear/cheat_fullGrowth");
-			Contexts.Start.Server.CallSeqNoAPI(apiCmd, workReq, callback);
+			Backend.Instance.StartFunc(commonParams, callback, workReq);
 		}
 
 		void OnGearUpgradeButtonPressed()
@@ -215,7 +215,7 @@ namespace UI.ContTest
 				return;
 			var gearGuid = gearE.worldGearGuid.Value;
 
-			var apiCmd = "gear/upgradeGearV2";
+			var commonParams = Contexts.Meta.NetCommonParams("gear/upgradeGearV2");
 			var workReq = new FF.Param.GearUpgradeGearV2
 			{
 				gearGuid = gearGuid,
@@ -237,7 +237,7 @@ namespace UI.ContTest
 				}
 			};
 			UIOpener.OpenLoadingUI("gear/upgradeGearV2");
-			Contexts.Start.Server.CallSeqNoAPI(apiCmd, workReq, callback);
+			Backend.Instance.StartFunc(commonParams, callback, workReq);
 		}
 
 		public void OnWorldGearUpgrade(WorldEntity entity, int value)

@@ -69,6 +69,12 @@ namespace UI.Icons
             return icon0;
         }
 
+        /// <summary>An icon of the type (the prefab name and pool key) as its class T.</summary>
+        public T Get<T>(string type, Transform newParent = null, bool worldPositionStays = false) where T : Icon
+        {
+            return (T)Get(type, newParent, worldPositionStays);
+        }
+
         protected override string PreReturn(Icon icon)
         {
             // The type is read before CleanUp, which resets state; it is the key the icon goes

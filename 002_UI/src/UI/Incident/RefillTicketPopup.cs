@@ -114,7 +114,7 @@ namespace UI.Incident
 
             if (l3FuncRes.IsOK())
             {
-                var res = FuncHelper.FuncResFromL3Res<FF.Res.TDIncidentAddCount>(l3FuncRes);
+                var res = FuncResFromL3Res<FF.Res.TDIncidentAddCount>(l3FuncRes);
                 Contexts.World.ApplyChanges(res);
                 // Stores the server's add count so the next cost and count lookups use the new
                 // value.

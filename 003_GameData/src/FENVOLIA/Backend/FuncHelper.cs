@@ -11,7 +11,7 @@ namespace FENVOLIA.Backend
         /// Parses the whole command response again to read funcRes as type T_FUNCRES; a funcRes
         /// missing from the JSON gives default(T_FUNCRES).
         /// </summary>
-        public static T_FUNCRES FuncResFromL3Res<T_FUNCRES>(this L3FuncRes l3FuncRes)
+        public static T_FUNCRES FuncResFromL3Res<T_FUNCRES>(L3FuncRes l3FuncRes)
         {
             return JsonUtility.FromJson<CmdApiRes<T_FUNCRES>>(l3FuncRes.strJsCmdRes).funcRes;
         }

@@ -107,5 +107,11 @@ namespace FENVOLIA.Backend
         {
             get { return fec == "OK"; }
         }
+
+        /// <summary>The answer's error code (fec).</summary>
+        public string ErrInfo
+        {
+            get { return fec; }
+        }
     }
 }

@@ -115,7 +115,7 @@ namespace UI.Village.Office
             }
 
             var portrait = myself.worldUserPortrait.Value;
-            _accountIcon = (AccountIcon)IconPool.Instance.Get("AccountIcon");
+            _accountIcon = IconPool.Instance.Get<AccountIcon>("AccountIcon");
             _accountIcon.Init(portrait);
             _accountIcon.transform.SetParent(AccountIconSlot, false);
             _accountIcon.TouchPanel.SetActive(false);
@@ -228,7 +228,7 @@ namespace UI.Village.Office
             }
 
             var portrait = socialEntity.SocialPortrait;
-            _accountIcon = (AccountIcon)IconPool.Instance.Get("AccountIcon");
+            _accountIcon = IconPool.Instance.Get<AccountIcon>("AccountIcon");
             _accountIcon.Init(portrait);
             _accountIcon.transform.SetParent(AccountIconSlot, false);
             if (!_mySelf)

@@ -86,4 +86,15 @@ namespace UI.Icons
             return type;
         }
     }
+
+    /// <summary>
+    /// IconPool.Return called on the pool itself: IconPool.Instance.Return(icon) gives the icon back to the pool.
+    /// </summary>
+    public static class IconPoolEx
+    {
+        public static void Return(this IconPool pool, Icon icon)
+        {
+            IconPool.Return(icon);
+        }
+    }
 }

@@ -151,7 +151,7 @@ public class GearMagicEnchant : T1MenuUI, IWorldInvenAnyItemCountListener
     {
         if ( m_kBeforeEquipMCItemIcon != null )
         {
-            UI.Icons.IconPool.Return( m_kBeforeEquipMCItemIcon );
+            UI.Icons.IconPool.Instance.Return( m_kBeforeEquipMCItemIcon );
             m_kBeforeEquipMCItemIcon = null;
         }
 
@@ -172,7 +172,7 @@ public class GearMagicEnchant : T1MenuUI, IWorldInvenAnyItemCountListener
     {
         if( m_kAfterEquipMCItemIcon != null )
         {
-            UI.Icons.IconPool.Return( m_kAfterEquipMCItemIcon );
+            UI.Icons.IconPool.Instance.Return( m_kAfterEquipMCItemIcon );
             m_kAfterEquipMCItemIcon = null;
         }
 
@@ -450,17 +450,17 @@ public class GearMagicEnchant : T1MenuUI, IWorldInvenAnyItemCountListener
 	{
         if ( m_kGearIcon != null )
         {
-            UI.Icons.IconPool.Return( m_kGearIcon );
+            UI.Icons.IconPool.Instance.Return( m_kGearIcon );
             m_kGearIcon = null;
         }
         if ( m_kBeforeEquipMCItemIcon != null )
         {
-            UI.Icons.IconPool.Return( m_kBeforeEquipMCItemIcon );
+            UI.Icons.IconPool.Instance.Return( m_kBeforeEquipMCItemIcon );
             m_kBeforeEquipMCItemIcon = null;
         }
         if ( m_kAfterEquipMCItemIcon != null )
         {
-            UI.Icons.IconPool.Return( m_kAfterEquipMCItemIcon );
+            UI.Icons.IconPool.Instance.Return( m_kAfterEquipMCItemIcon );
             m_kAfterEquipMCItemIcon = null;
         }
         if ( m_kIconGrid != null )
@@ -496,17 +496,17 @@ public class GearMagicEnchant : T1MenuUI, IWorldInvenAnyItemCountListener
 
         if( m_kGearIcon != null )
         {
-            UI.Icons.IconPool.Return( m_kGearIcon );
+            UI.Icons.IconPool.Instance.Return( m_kGearIcon );
             m_kGearIcon = null;
         }
         if( m_kBeforeEquipMCItemIcon != null )
         {
-            UI.Icons.IconPool.Return( m_kBeforeEquipMCItemIcon );
+            UI.Icons.IconPool.Instance.Return( m_kBeforeEquipMCItemIcon );
             m_kBeforeEquipMCItemIcon = null;
         }
         if( m_kAfterEquipMCItemIcon != null )
         {
-            UI.Icons.IconPool.Return( m_kAfterEquipMCItemIcon );
+            UI.Icons.IconPool.Instance.Return( m_kAfterEquipMCItemIcon );
             m_kAfterEquipMCItemIcon = null;
         }
 		
@@ -584,7 +584,7 @@ public class GearMagicEnchant : T1MenuUI, IWorldInvenAnyItemCountListener
     {
         if ( m_kGearIcon != null )
         {
-            UI.Icons.IconPool.Return( m_kGearIcon );
+            UI.Icons.IconPool.Instance.Return( m_kGearIcon );
             m_kGearIcon = null;
         }
 

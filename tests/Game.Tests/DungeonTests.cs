@@ -229,10 +229,10 @@ public class DungeonTests
         NoErrors();
     }
 
-    [Fact] // J19
+    [Fact] // J19; the content test's gear rows too: a row's cheat sends its gear (gear/cheat_fullGrowth), the answer's step is the gear's
     public void ContentTestsSkillTestBattleTakesOverFromTheIdleBattleUntilGivenUp()
     {
-        TestRun.Lobby();
+        var server = TestRun.Lobby();
         TestRun.Errors();
         FF.UIOpener.OpenContTestUI("ContTestMain");
         HostRun.RunFrames(5);
@@ -242,6 +242,15 @@ public class DungeonTests
 
         Find<UI.Field.TestBattleUI>().OnClickGiveUpButton();
         Assert.True(Until(() => !On("TestBattle") && On("IdleBattle") && Find<UI.Field.TestBattleUI>() == null), "the idle battle did not come back");
+
+        int from = server.Calls.Count;
+        contTest.OnInvenGearsButtonPressed();
+        HostRun.RunFrames(5);
+        var gearRow = UnityEngine.Object.FindObjectsOfType<UI.ContTest.ContTestInvenTeamGear>().First(r => r.GearGuid == "G1");
+        gearRow.CheatFullButton.OnClick.Invoke();
+        Assert.True(Until(() => Contexts.sharedInstance.world.GetEntityWithWorldGearGuid("G1").worldGearUpgrade.Value == 5), "gear/cheat_fullGrowth was not answered");
+        Assert.Contains("\"gearGuid\":\"G1\"", server.Calls.Skip(from).Single(c => c.Cmd == "gear/cheat_fullGrowth").PrmFunc);
+        Find<UI.ContTest.ContTestInvenTeamGears>().OnClickCloseButton();
         contTest.Close();
         HostRun.RunFrames(5);
         NoErrors();

@@ -179,7 +179,8 @@ public class VillageTests
 
     // J22: the unit view's empty gear slot lists the gear the unit can wear; the armory's gear put on
     // (gear/putOnGearV2) is the unit's and leaves one fewer in the armory; the worn gear's detail opens its upgrade, whose picked material and upgrade
-    // press send gear/upgradeGearV2, and the answer's step is the gear's
+    // press send gear/upgradeGearV2, and the answer's step is the gear's; the worn gear's change puts the player's
+    // gear G1 in its place (gear/switchGear, a replacement: the popups close)
     [Fact]
     public void J22_GearIsEquippedAndUpgraded()
     {
@@ -214,6 +215,21 @@ public class VillageTests
             Wait(() => W.GetEntityWithWorldGearGuid("G9").worldGearUpgrade.Value == 1, "gear/upgradeGearV2 was not answered");
             var up = Assert.Single(Sent(server, "gear/upgradeGearV2"));
             Assert.Equal(("G9", "GEAR_B", 1), ((string)up["gearGuid"], (string)up["matCGs"][0]["cgID"], (int)up["matCGs"][0]["cnt"]));
+            upgrade.Close();
+            HostRun.RunFrames(3);
+
+            worn.OnClickGearSlot("GA");
+            HostRun.RunFrames(3);
+            Find<UI.GearDetailInfoPopup.UIGearDetailInfoPopup>().OnClickChangeButton();
+            HostRun.RunFrames(3);
+            var g1 = W.GetEntityWithWorldGearGuid("G1").id.Value;
+            var g1Row = UnityEngine.Object.FindObjectsOfType<UI.EquipSelect.GearEquipSelectRow>()
+                .First(r => (int)typeof(UI.EquipSelect.GearEquipSelectRow).GetField("m_nGearOrColdGearEntityID", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(r) == g1);
+            g1Row.GetComponentInChildren<UnityEngine.UI.Button>(true).onClick.Invoke();
+            Wait(() => Find<UI.GearDetailInfoPopup.UIGearDetailInfoPopup>() == null, "gear/switchGear was not answered");
+            var sw = Assert.Single(Sent(server, "gear/switchGear"));
+            Assert.Equal(("U2", "G1", "GA"), ((string)sw["unitGuid"], (string)sw["gearGuid"], (string)sw["gearPart"]));
+            Assert.False(Loading("gear/switchGear"));
             NoErrors();
         }
         finally { Leave(); }

@@ -281,10 +281,10 @@ public class DungeonTests
         "OnShowBattleEffectButtonPressed", "OnSystemLogoutButtonPressed", "OnSystemRebootButtonPressed", "OnSystemSceneOutButtonPressed",
         "OnSystemProfilerButtonPressed", "OnMiscInvenExpireItems", "OnMiscTestLocalNotiButtonPressed", "OnMiscSkillTestBattlePressed" };
 
-    [Fact] // J19
+    [Fact] // J19; the content test's gear rows too: a row's cheat sends its gear (gear/cheat_fullGrowth), the answer's step is the gear's
     public void ContentTestOpensOnTheThirdMainTabTapItsPagesOpenAndItsSkillTestBattleFightsAnAddedHeroUntilGivenUp()
     {
-        TestRun.Lobby();
+        var server = TestRun.Lobby();
         TestRun.Errors();
         var bar = Find<ui.MainTabToggleBar>();
         bar.OnClickWorldToggleEvent(null);
@@ -331,6 +331,15 @@ public class DungeonTests
 
         screen.OnClickGiveUpButton();
         Assert.True(Until(() => !On("TestBattle") && On("IdleBattle") && Find<UI.Field.TestBattleUI>() == null), "the idle battle did not come back");
+
+        int from = server.Calls.Count;
+        contTest.OnInvenGearsButtonPressed();
+        HostRun.RunFrames(5);
+        var gearRow = UnityEngine.Object.FindObjectsOfType<UI.ContTest.ContTestInvenTeamGear>().First(r => r.GearGuid == "G1");
+        gearRow.CheatFullButton.OnClick.Invoke();
+        Assert.True(Until(() => Contexts.sharedInstance.world.GetEntityWithWorldGearGuid("G1").worldGearUpgrade.Value == 5), "gear/cheat_fullGrowth was not answered");
+        Assert.Contains("\"gearGuid\":\"G1\"", server.Calls.Skip(from).Single(c => c.Cmd == "gear/cheat_fullGrowth").PrmFunc);
+        Find<UI.ContTest.ContTestInvenTeamGears>().OnClickCloseButton();
         contTest.Close();
         HostRun.RunFrames(5);
         NoErrors();

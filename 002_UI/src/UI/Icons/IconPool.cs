@@ -69,6 +69,12 @@ namespace UI.Icons
             return icon0;
         }
 
+        /// <summary>An icon of the type (the prefab name and pool key) as its class T.</summary>
+        public T Get<T>(string type, Transform newParent = null, bool worldPositionStays = false) where T : Icon
+        {
+            return (T)Get(type, newParent, worldPositionStays);
+        }
+
         protected override string PreReturn(Icon icon)
         {
             // The type is read before CleanUp, which resets state; it is the key the icon goes
@@ -78,6 +84,17 @@ namespace UI.Icons
             // Cleared so that OnDestroy does not throw when the pool later destroys it.
             icon.ToBeReturnedToPool = false;
             return type;
+        }
+    }
+
+    /// <summary>
+    /// IconPool.Return called on the pool itself: IconPool.Instance.Return(icon) gives the icon back to the pool.
+    /// </summary>
+    public static class IconPoolEx
+    {
+        public static void Return(this IconPool pool, Icon icon)
+        {
+            IconPool.Return(icon);
         }
     }
 }

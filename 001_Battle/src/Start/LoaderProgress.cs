@@ -170,9 +170,9 @@ namespace Start {
         LaunchFinish,
         BattleSceneReady,
         PlayScene,
+        PlayGame,
         ChangeBattleScene,
         PendBattleResource,
-        PlayGame,
         PlayCastle,
         MainMenuViewReady,
     }

@@ -112,6 +112,8 @@ namespace Start
                 case LaunchState.BattleSceneReady:
                 case LaunchState.PlayScene:
                     // The scene controller has started loading the battle scene; its controller moves on when it is in.
+                    // The play state comes first: the scene's objects show the idle battle as they start.
+                    _startContext.ReplaceStartLaunchState(LaunchState.PlayGame);
                     _startContext.ReplaceStartLaunchState(LaunchState.ChangeBattleScene);
                     break;
                 case LaunchState.ChangeBattleScene:
@@ -121,12 +123,9 @@ namespace Start
                         _startContext.ReplaceStartLaunchState(LaunchState.PendBattleResource);
                     break;
                 case LaunchState.PendBattleResource:
-                    // The battle scene's root and resource manager are up: the play state, then the battles.
+                    // The battle scene's root and resource manager are up: the battles.
                     if (GameInst.BattleRoot != null && GameInst.BattleResourceManager != null)
-                    {
-                        _startContext.ReplaceStartLaunchState(LaunchState.PlayGame);
                         _startContext.ReplaceStartLaunchState(LaunchState.PlayCastle);
-                    }
                     break;
                 case LaunchState.PlayCastle:
                     // The lobby UI has started.

@@ -31,6 +31,7 @@ public class IdleBattleTests
         }, TimeSpan.FromMinutes(3)), $"the idle battle stopped after {waves} waves");
         Assert.Equal(Contexts.World.worldMainDungeonZone.Zone, (int)idle.btlMgrWave.Zone);
         Assert.Equal(1, (int)idle.btlMgrWave.Wave);
+        Assert.Equal("IdleBattle", FF.GameInst.BattleRoot.GetActiveBattleName()); // the battle view shows it (ShowBattleView)
         var errors = TestRun.Errors().Where(e => !e.Contains("UI.UnitCard.")).ToArray(); // the inventory's unit cards (not this job's) redraw on every world unit
         Assert.True(errors.Length == 0, string.Join("\n", errors.Distinct().Take(3)));
     }

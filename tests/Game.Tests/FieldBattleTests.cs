@@ -6,11 +6,12 @@ using Xunit;
 // J10 (the main field battle) and J18 (its story), from the lobby of the start data (stubs/GameServer/data/start): the
 // lobby's enter button opens the zone popup, whose enter button sends field/startBattle; the main battle starts in
 // Prepare, where a player who never played the field (play#field#try 0) gets the opening stories up to the battle story,
-// each showing its dialogue, which the player's next touch moves on (the story ends, the next one starts) or the skip
-// ends (the skip popup's OK: the stories skipped to the battle story); the first battle's monster (MON2) outlasts the
-// hero: a loss, whose finish counts the try (the server's play change), so the second starts without the stories, and
-// its monsters (3 MON1) fall: a win. The result windows close back to the idle battle. Zone 3 asks for more power than
-// the party has.
+// each showing its dialogue, which the player's next touch moves on (the story ends, the next one starts; the last puts
+// YOUNG_CLASSIC in the Default party) or the skip ends (the skip popup's OK: the battle story's skip wins its battle at
+// once, marked skipped); the finish counts the try (the server's play change), so the next starts without the stories,
+// its Prepare taking YOUNG_CLASSIC out of the Default party after the skip; its monster (MON2) outlasts the hero: a loss;
+// the third's monsters (3 MON1) fall: a win. The result windows close back to the idle battle. Zone 4 asks for more
+// power than the party has.
 [Collection("Engine")]
 public class FieldBattleTests
 {
@@ -69,44 +70,60 @@ public class FieldBattleTests
         string[] Finishes() => server.Calls.Where(c => c.Cmd == "field/finishBattle").Select(c => c.PrmFunc).ToArray();
         Assert.Equal(2, Contexts.World.worldMainDungeonZone.Zone);
 
-        // a loss: entered from the lobby, its stories played at Prepare, each to its end (the player is free again)
+        // a win forced by the skip: entered from the lobby, its stories played at Prepare, each moved on by a touch (the
+        // last opening story puts YOUNG_CLASSIC in the Default party) up to the battle story, whose skip wins the battle
+        string[][] Parties() => server.Calls.Where(c => c.Cmd == "party/setUnits").Select(c => System.Text.Json.Nodes.JsonNode.Parse(c.PrmFunc)["unitGuids"].AsArray().Select(g => (string)g).ToArray()).ToArray();
         ZonePopup().OnClickEnterButton();
         Assert.True(TestRun.FramesUntil(() => server.Calls.Any(c => c.Cmd == "field/startBattle"), Limit), "field/startBattle was not sent");
         Assert.Equal("{\"zoneToTry\":2}", server.Calls.Single(c => c.Cmd == "field/startBattle").PrmFunc);
         var stories = new List<string>();
-        var lost = Battle<UI.Field.FieldBattleDefeatResult>(stories, "StoryCh01_02_R");
-        Assert.Equal(new[] { "StoryCh01_01_R", "StoryCh01_02_R", "StoryCh02_04_Battle" }, stories);
+        var won = Battle<UI.Field.FieldBattleVictoryResult>(stories, "StoryCh02_04_Battle");
+        Assert.Equal(new[] { "StoryCh01_01_R", "StoryCh01_02_R", "StoryCh01_04_R", "StoryCh01_05_R", "StoryCh02_04_Battle" }, stories);
+        Assert.Equal(new[] { "U1", "", "U5", "", "" }, Parties().Last());
+        Assert.True(Main.btlMgrStateEntity.isBtlMgrStorySkipped);
+        Assert.True(TestRun.FramesUntil(() => won.buttonPanel.activeSelf, Limit), "the victory window's buttons did not show");
+        won.OnNextStageButtonClicked();
+        Assert.True(TestRun.FramesUntil(() => Idle.isBtlMgrStateCombat, Limit), "the idle battle did not come back after the skip");
+        Assert.Equal("IdleBattle", FF.GameInst.BattleRoot.GetActiveBattleName()); // the battle view shows it again
+        Assert.Equal(new[] { "{\"zoneToTry\":2,\"win\":true,\"skipped\":false}" }, Finishes());
+        Assert.Equal(3, Contexts.World.worldMainDungeonZone.Zone);
+
+        // a loss (the field tried once): its Prepare ends the skipped battle story, whose mark it still holds, and takes
+        // YOUNG_CLASSIC out of the Default party; no story plays; its home button (shown once the window's animation has
+        // played) reports the loss; the idle battle takes over
+        Assert.Equal(1, Contexts.World.GetWSInt("play#field#try"));
+        ZonePopup().OnClickEnterButton();
+        var lost = Battle<UI.Field.FieldBattleDefeatResult>(stories = new List<string>());
+        Assert.Equal(new[] { "StoryCh02_04_Battle" }, stories);
         Assert.False(FF.GameInst.StoryPlayer.IsPlayingStory());
-        // its home button (shown once the window's animation has played) reports the loss; the idle battle takes over
+        Assert.Equal(new[] { "U1", "", "", "", "" }, Parties().Last());
         Assert.True(TestRun.FramesUntil(() => lost.buttonPanel.activeSelf, Limit), "the defeat window's buttons did not show");
         lost.OnHomeButtonClicked();
         Assert.True(TestRun.FramesUntil(() => Idle.isBtlMgrStateCombat, Limit), "the idle battle did not come back after the loss");
-        Assert.Equal(new[] { "{\"zoneToTry\":2,\"win\":false,\"skipped\":false}" }, Finishes());
-        Assert.Equal(2, Contexts.World.worldMainDungeonZone.Zone);
+        Assert.Equal("{\"zoneToTry\":3,\"win\":false,\"skipped\":false}", Finishes().Last());
+        Assert.Equal(3, Contexts.World.worldMainDungeonZone.Zone);
 
-        // a win, without the opening stories (the field tried once): its victory window closes to the idle battle of the
-        // next zone, reported once
-        Assert.Equal(1, Contexts.World.GetWSInt("play#field#try"));
+        // a win: its victory window closes to the idle battle of the next zone, reported once
         ZonePopup().OnClickEnterButton();
-        var won = Battle<UI.Field.FieldBattleVictoryResult>(stories = new List<string>());
+        won = Battle<UI.Field.FieldBattleVictoryResult>(stories = new List<string>());
         Assert.Empty(stories);
         Assert.True(TestRun.FramesUntil(() => won.buttonPanel.activeSelf, Limit), "the victory window's buttons did not show");
         HostRun.RunFrames(200); // while the window stays open, the win is not reported again
-        Assert.Equal("{\"zoneToTry\":2,\"win\":true,\"skipped\":false}", Finishes().Last());
-        Assert.Equal(2, Finishes().Length);
+        Assert.Equal("{\"zoneToTry\":3,\"win\":true,\"skipped\":false}", Finishes().Last());
+        Assert.Equal(3, Finishes().Length);
         won.OnNextStageButtonClicked();
         Assert.True(TestRun.FramesUntil(() => Idle.isBtlMgrStateCombat, Limit), "the idle battle did not come back after the win");
-        Assert.Equal(3, Contexts.World.worldMainDungeonZone.Zone);
-        Assert.Equal(3, (int)Contexts.BattleManager("IdleBattle").btlMgrWave.Zone);
+        Assert.Equal(4, Contexts.World.worldMainDungeonZone.Zone);
+        Assert.Equal(4, (int)Contexts.BattleManager("IdleBattle").btlMgrWave.Zone);
 
-        // zone 3 is refused: its monsters' power (600) times FIELD_BTL_ENEMY_POWER_LIMIT_RATE is beyond the party's
+        // zone 4 is refused: its monsters' power (600) times FIELD_BTL_ENEMY_POWER_LIMIT_RATE is beyond the party's
         var popup = ZonePopup();
         Assert.Equal("600", popup.OpponentPartyPowerText.text);
         popup.OnClickEnterButton(out var entered);
         HostRun.RunFrames(30);
         Assert.False(entered);
         Assert.Contains("Power 480 needed", UnityEngine.Object.FindObjectsOfType<UI.ToastMessage>().Select(t => t.Text.text.text));
-        Assert.Equal(2, server.Calls.Count(c => c.Cmd == "field/startBattle"));
+        Assert.Equal(3, server.Calls.Count(c => c.Cmd == "field/startBattle"));
         popup.OnAndroidBackButton();
         HostRun.RunFrames(10);
         var errors = TestRun.Errors().Where(e => !e.Contains("UI.UnitCard.")).ToArray(); // the inventory's unit cards (not this job's) redraw on every world unit

@@ -94,12 +94,53 @@ namespace Battle
     }
 
     /// <summary>Crystal incident: the enemy spawners spawn their lists; each unit is one of the incident's slimes, whose
-    /// kills are counted (IncidentCrystalBattleSlimeCountSystem).</summary>
+    /// kills are counted (IncidentCrystalBattleSlimeCountSystem). A spawner with a slime step whose list has run out gets
+    /// its next slime from the room's spawn table: the step of the slimes killed so far is the spawner's step and gives its
+    /// cool time; while fewer enemies than the step's maxMonCount are on the field, one of the step's spawn1 units (at
+    /// spawn1UnitPct percent, else of its spawn2 units) is made at the step's level and bonus data and joins the enemy party.</summary>
     public class IncidentCrystalBattleEnemyUnitSpawnerSystem : SpawnerSystemBase
     {
-        public IncidentCrystalBattleEnemyUnitSpawnerSystem(BattleContext battleContext) : base(battleContext) { }
+        readonly IGroup<BattleEntity> _units;
+
+        public IncidentCrystalBattleEnemyUnitSpawnerSystem(BattleContext battleContext) : base(battleContext)
+        {
+            _units = _battleContext.GetGroup(BattleMatcher.BattleUnit);
+        }
 
         protected override bool IsHandled(TeamType team) { return team == TeamType.Enemy; }
+
+        public override void Execute()
+        {
+            var stateE = _battleManagerContext.btlMgrStateEntity;
+            if (!_battleContext.isReadyToDeactivate && stateE != null && stateE.isBtlMgrStateCombat)
+            {
+                foreach (var spawnerE in _spawners.GetEntities())
+                {
+                    if (spawnerE.hasBattleIncidentSlimeSpawnerStep && spawnerE.battleUnitSpawnList.List.Count == 0) AddNextSlime(spawnerE);
+                }
+            }
+            base.Execute();
+        }
+
+        void AddNextSlime(BattleEntity spawnerE)
+        {
+            var battleName = _battleContext.battleName.Value;
+            var step = Contexts.GameData.Get<GameData.JsonObject.RoomIncident>(_battleManagerContext.btlMgrRoomInfo.RoomID).SpawnTable
+                .GetStepForValue(_battleManagerContext.btlMgrIncidentSlimeCount.Value);
+            spawnerE.ReplaceBattleIncidentSlimeSpawnerStep(step.index);
+            spawnerE.ReplaceBattleUnitSpawner((float)step.spawnCool);
+            if (_units.AsEnumerable().Count(u => u.battleTeam.Value == TeamType.Enemy && !u.isBattleDestroyed && !u.isBattleUnitStateDead) >= step.maxMonCount) return;
+
+            var unitID = Contexts.Meta.RandomService.Float(battleName, 0f, 100f) < step.spawn1UnitPct ? step.PickSpawn1Random() : step.PickSpawn2Random();
+            if (unitID == null) return;
+            var partyType = _battleManagerContext.btlMgrPartyType.Value.ToString();
+            var unitE = Contexts.WorldInstService.CreateWorldInstEnemyUnit(unitID, step.unitLevel, partyType);
+            Contexts.WorldUnitHelperService.AppendEnemyBonusData(unitE, step.unit_rarity, step.unit_atkFactor, step.unit_hpFactor, step.unit_gearGrade, step.unit_gearUpgrade);
+            Contexts.WorldInstService.JoinEnemyParty(unitE, partyType);
+            Contexts.WorldUnitHelperService.UpdatePassiveEffectByEnemyPartyMemberChange(Contexts.WorldInstService.GetEnemyParty(partyType));
+            Contexts.WorldUnitHelperService.CalcAndReplaceAllUIStatsInParty(partyType, TeamType.Enemy);
+            spawnerE.ReplaceBattleUnitSpawnList(new List<UnitSpawnData> { new UnitSpawnData(unitE.id.Value, false, _battleContext.LogicService.GetGenPos(battleName, spawnerE)) });
+        }
 
         protected override void OnSpawned(BattleEntity spawnerE, BattleEntity unitE)
         {
@@ -214,8 +255,9 @@ namespace Battle
     }
 
     /// <summary>
-    /// Essence incident: when the enemy spawner's list has run out and no enemy is left on the field, the next
-    /// enemy list is asked for after the battle's spawn delay.
+    /// Essence incident: the enemy spawner's first group is asked for at once (as the group battles' first); when the
+    /// enemy spawner's list has run out and no enemy is left on the field, the next enemy list is asked for after the
+    /// battle's spawn delay.
     /// </summary>
     public class IncidentEssenceBattleStartNextGroupSpawnSystem : IExecuteSystem
     {
@@ -240,7 +282,13 @@ namespace Battle
 
             foreach (var spawnerE in _spawners.GetEntities())
             {
-                if (spawnerE.battleTeam.Value != TeamType.Enemy || spawnerE.battleUnitSpawnList.List.Count > 0) continue;
+                if (spawnerE.battleTeam.Value != TeamType.Enemy) continue;
+                if (!spawnerE.hasBattleSpawnerIncidentDefGroupIndex)
+                {
+                    spawnerE.ReplaceBattleTimerInciEsncEnemySpawnListGen(0f);
+                    continue;
+                }
+                if (spawnerE.battleUnitSpawnList.List.Count > 0) continue;
                 if (spawnerE.hasBattleTimerInciEsncEnemySpawnListGen) continue;
                 if (_units.AsEnumerable().Any(u => u.battleTeam.Value == TeamType.Enemy && !u.isBattlePortal && !u.isBattleDestroyed && !u.isBattleUnitStateDead)) continue;
                 spawnerE.AddBattleTimerInciEsncEnemySpawnListGen(Views.Config.BattlePositionSO.GetStaticForBattleName(_battleContext.battleName.Value).InciEsncEnemySpawnDelay);

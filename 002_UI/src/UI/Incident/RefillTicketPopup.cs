@@ -98,6 +98,15 @@ namespace UI.Incident
                 maxCompleteCount - currentCompleteCount, maxCompleteCount);
         }
 
+        /// <summary>
+        /// The refill button: asks the server for one more entry of the open instance.
+        /// </summary>
+        public void OnClickRefillButton()
+        {
+            UIOpener.OpenLoadingUI("tdIncident/addCountV2");
+            Contexts.Start.Server.CallSeqNoAPI("tdIncident/addCountV2", new FF.Param.TDIncidentAddCount() { openID = _openID }, OnRecvTdIncidentAddCount);
+        }
+
         private void OnHotLinkClicked()
         {
             Close();

@@ -107,7 +107,7 @@ public class DungeonTests
     }
 
     [Fact] // J13
-    public void GoldIncidentFromTheWorldMapIsPlayedToItsResult()
+    public void EachIncidentFromTheWorldMapIsPlayedToItsResult()
     {
         var (server, from) = WorldMap();
         Find<ExpectationMapManager>().OpenExpectaion(EExpectaionType.DUNGEON);
@@ -127,12 +127,46 @@ public class DungeonTests
             ((string)finish["openID"], (bool)finish["victory"], (long)finish["record"], (long)Contexts.BattleManager("IncidentGoldBattle").btlMgrIncidentDpsAccum.Value));
         Assert.Equal(150, Contexts.World.GetRoomIncidentRecord("R_INC_GOLD"));
         Assert.Equal(Contexts.Meta.TextService.Get("DUNGEON_DAILY_SUB_RECORD", 150), lobby.RecordText.text);
+        lobby.Close();
+
+        // the essence incident: the room's spawn table sends its defense groups (two MON1, then one) one after another;
+        // the record is the groups cleared (2)
+        from = server.Calls.Count;
+        menu.OnClickDefDungeonButton();
+        HostRun.RunFrames(5);
+        lobby = Find<UI.IncidentDungeonLobby>();
+        lobby.OnClickEnterButton();
+        PlaysToResult<UI.Incident.IncidentDefenseBattleVictoryResult>(server, from, "IncidentEssenceBattle", "tdIncident/startBattle", "tdIncident/finishBattle", r => Tap(r, "OnHomeButtonClicked"));
+        Assert.Contains(server.Calls.Skip(from), c => c.Cmd == "tdIncident/startBattle" && c.PrmFunc.Contains("RoomIncident@inci_def_essence"));
+        finish = JsonNode.Parse(server.Calls.Skip(from).Single(c => c.Cmd == "tdIncident/finishBattle").PrmFunc);
+        Assert.Equal((true, 2L, 2), ((bool)finish["victory"], (long)finish["record"], (int)Contexts.BattleManager("IncidentEssenceBattle").btlMgrIncidentDefClearedGroupCount.Value));
+        Assert.Equal(2, Contexts.World.GetRoomIncidentRecord("R_INC_ESSENCE"));
+        lobby.Close();
+
+        // the crystal incident, its one play spent: the lobby offers the refill (tdIncident/addCountV2), which enters the
+        // battle; the room's spawn table sends MON1 slimes, two at a time, until three are killed: the record
+        from = server.Calls.Count;
+        menu.OnClickSlimeDungeonButton();
+        HostRun.RunFrames(5);
+        lobby = Find<UI.IncidentDungeonLobby>();
+        Assert.Equal((false, true), (lobby.EnterButton.gameObject.activeSelf, lobby.RefillButton.gameObject.activeSelf));
+        lobby.OnClickRefillButton();
+        HostRun.RunFrames(5);
+        Find<UI.Incident.RefillTicketPopup>().OnClickRefillButton();
+        PlaysToResult<UI.Incident.IncidentSlimeBattleVictoryResult>(server, from, "IncidentCrystalBattle", "tdIncident/startBattle", "tdIncident/finishBattle", r => Tap(r, "OnHomeButtonClicked"));
+        Assert.Equal(new[] { "tdIncident/addCountV2", "tdIncident/startBattle", "tdIncident/finishBattle" }, Sent(server, from).Where(c => c.StartsWith("tdIncident/")));
+        Assert.Contains(server.Calls.Skip(from), c => c.Cmd == "tdIncident/startBattle" && c.PrmFunc.Contains("RoomIncident@inci_slime_crystal"));
+        finish = JsonNode.Parse(server.Calls.Skip(from).Single(c => c.Cmd == "tdIncident/finishBattle").PrmFunc);
+        Assert.Equal((true, 3L, 3), ((bool)finish["victory"], (long)finish["record"], (int)Contexts.BattleManager("IncidentCrystalBattle").btlMgrIncidentSlimeCount.Value));
+        Assert.Equal(3, Contexts.World.GetRoomIncidentRecord("R_INC_CRYSTAL"));
 
         lobby.Close();
         menu.Close();
         Find<ui.MainTabToggleBar>().SelectMainToggle();
         HostRun.RunFrames(5);
         NoErrors();
+        // the crystal's refill is spent: the next test starts anew (the reset-incident guide shows on the refill offered)
+        TestRun.Stop();
     }
 
     [Fact] // J14

@@ -207,7 +207,8 @@ public class SocialTests
 
     // J26: the side menu's inventory lists the box, the unit pieces and the two stored relics; the box's popup uses both boxes
     // (inven/useValuBox: the gold they hold, the reward popup); the pieces' popup uses two fives of the twelve
-    // (inven/useUnitPiece), and a further use of the two left is refused by the popup itself (nothing sent)
+    // (inven/useUnitPiece), and a further use of the two left is refused by the popup itself (nothing sent); a stored
+    // relic's tap opens its detail, which its close button closes
     [Fact]
     public void J26_InventoryBoxAndPiecesUsed()
     {
@@ -230,7 +231,8 @@ public class SocialTests
         Assert.True(TestRun.FramesUntil(() => Reward() != null, Wait), "inven/useValuBox was not answered");
         Assert.Equal("{\"itemID\":\"BOX1\",\"count\":2}", server.Calls.Single(c => c.Cmd == "inven/useValuBox").PrmFunc);
         Assert.Equal((0, 200L), (world.GetInvenItemCount("BOX1"), world.GetVaultCurrency(CrnType.gold)));
-        Reward().Close();
+        HostRun.RunFrames(2);
+        Reward().Touched();
         HostRun.RunFrames(2);
 
         Tap("UP1");
@@ -238,7 +240,8 @@ public class SocialTests
         Assert.True(TestRun.FramesUntil(() => Reward() != null, Wait), "inven/useUnitPiece was not answered");
         Assert.Equal("{\"itemID\":\"UP1\",\"times\":2}", server.Calls.Single(c => c.Cmd == "inven/useUnitPiece").PrmFunc);
         Assert.Equal(2, world.GetInvenItemCount("UP1"));
-        Reward().Close();
+        HostRun.RunFrames(2);
+        Reward().Touched();
         HostRun.RunFrames(2);
         Tap("UP1");
         var pieces = UnityEngine.Object.FindObjectOfType<UI.Inventory.UIInventoryAccumulateItemPopup>();
@@ -246,7 +249,18 @@ public class SocialTests
         HostRun.RunFrames(2);
         Assert.Equal("TOASTMSG_CAN_NOT_USE", UIBattle.Instance.GetComponentInChildren<UI.ToastMessage>().Text.text.text);
         Assert.Single(server.Calls, c => c.Cmd == "inven/useUnitPiece");
-        pieces.Close();
+        pieces.OnClickCancelButton();
+        HostRun.RunFrames(2);
+
+        // the stored relic's tap (inven/unsetNewAdded) opens its detail, which its close button closes
+        grid.IconClickEventHandler(null, grid.GetIconInfos().ToList().FindIndex(i => (i as UI.IconInfos.DepotIconInfo)?.GetColdRelicID().relicID == "RLC_R1"));
+        HostRun.RunFrames(2);
+        var relic = UnityEngine.Object.FindObjectOfType<UI.RelicDetailInfoPopup>();
+        Assert.Equal(("RELIC_N1_RA", "UNIT_REGION_ROYAL"), (relic.RelicNameText.text, relic.RegionText.text));
+        Assert.Contains(server.Calls, c => c.Cmd == "inven/unsetNewAdded");
+        relic.transform.Find("CloseButton").GetComponent<UnityEngine.UI.Button>().onClick.Invoke();
+        HostRun.RunFrames(2);
+        Assert.Null(UnityEngine.Object.FindObjectOfType<UI.RelicDetailInfoPopup>());
         UnityEngine.Object.FindObjectOfType<UI.Inventory.UIInventroy>().OnClickBackButton();
         HostRun.RunFrames(2);
         Assert.Empty(TestRun.Errors());

@@ -271,8 +271,8 @@ public class SocialTests
     // (colbook/takeUnitOpenReward): refused, the loading closes and nothing is taken; asked again, it is taken (10
     // diamonds, the unit marked taken); the gallery's concert hall puts the stored
     // relic picked in its popup on display (gallery/displayRelicV2) and takes it down again (gallery/undisplayRelicV2),
-    // the hall's slot showing each and the stored relic leaving the popup's storage and coming back; the guild opens
-    // its alchemist house; nothing thrown
+    // the hall's slot showing each and the stored relic leaving the popup's storage and coming back; the guild's
+    // alchemist house opens its card sale, which lists the two monster cards and prices the picked ones; nothing thrown
     [Fact]
     public void J29_CollectionRewardAndARelicTakenFromTheVillage()
     {
@@ -303,7 +303,8 @@ public class SocialTests
         Assert.All(server.Calls.Where(c => c.Cmd == "colbook/takeUnitOpenReward"), c => Assert.Equal("{\"unitID\":\"HERO1\"}", c.PrmFunc));
         Assert.Equal(10, Contexts.sharedInstance.world.GetVaultCurrency(CrnType.diamond));
         Assert.Contains("HERO1", Contexts.sharedInstance.world.worldColBookUnitOpenReward.UnitIDs);
-        UnityEngine.Object.FindObjectOfType<UI.CommonValuPopup>().Close();
+        HostRun.RunFrames(2);
+        UnityEngine.Object.FindObjectOfType<UI.CommonValuPopup>().Touched();
         detail.OnClickCloseButton();
         HostRun.RunFrames(2);
         library.OnClickBackButton();
@@ -330,10 +331,29 @@ public class SocialTests
         Assert.True(hall.RelicSlots[0].EmptySlotDescPanel.activeSelf);
         Assert.Equal(1, Contexts.sharedInstance.world.GetColdRelicCount("RLC_R1"));
         Assert.Equal("{\"relicGuid\":\"RL1\"}", server.Calls.Single(c => c.Cmd == "gallery/undisplayRelicV2").PrmFunc);
-        hall.Close();
+        hall.OnAndroidBackButton();
+        HostRun.RunFrames(2);
+
+        // the guild's alchemist sells monster cards: its sale lists the player's two, and the picked ones' price is
+        // sellPriceAmt times the count owned (MC1: 10 x 3, MC2: 5 x 1)
         village.HandleVillageButton(GameEnums.VillageBuildings.guild);
-        Assert.NotNull(UnityEngine.Object.FindObjectOfType<UI.AlchemistHouse.AlchemistHouse>());
-        village.ShowGuild(false);
+        var house = UnityEngine.Object.FindObjectOfType<UI.AlchemistHouse.AlchemistHouse>();
+        house.OnClickOpenMonsterCardSellPopupButton();
+        HostRun.RunFrames(2);
+        var sale = UnityEngine.Object.FindObjectOfType<UI.AlchemistHouse.MonsterCardSellPopup>();
+        var cards = sale.SlotGrid.GetCells().OrderBy(c => c.Key).Select(c => c.Value.GetMonsterCard()).ToList();
+        Assert.Equal(new[] { "MC1", "MC2" }, cards.Select(c => c.GetMonsterID()));
+        Assert.Equal("0", sale.SellPriceText.text);
+        cards[0].OnClickButton();
+        Assert.Equal("30", sale.SellPriceText.text);
+        cards[1].OnClickButton();
+        Assert.Equal("35", sale.SellPriceText.text);
+        Assert.True(sale.SellButton.Interactable);
+        sale.OnAndroidBackButton();
+        HostRun.RunFrames(2);
+        Assert.Null(UnityEngine.Object.FindObjectOfType<UI.AlchemistHouse.MonsterCardSellPopup>());
+        house.BackButton.OnClick.Invoke();
+        Assert.True(village.GetComponent<Canvas>().enabled);
         Bar.OnClickMainToggleEvent(null);
         HostRun.RunFrames(2);
         Assert.Empty(TestRun.Errors());

@@ -207,7 +207,8 @@ public class SocialTests
 
     // J26: the side menu's inventory lists the box, the unit pieces and the two stored relics; the box's popup uses both boxes
     // (inven/useValuBox: the gold they hold, the reward popup); the pieces' popup uses two fives of the twelve
-    // (inven/useUnitPiece), and a further use of the two left is refused by the popup itself (nothing sent)
+    // (inven/useUnitPiece), and a further use of the two left is refused by the popup itself (nothing sent); a stored
+    // relic's tap opens its detail, which its close button closes
     [Fact]
     public void J26_InventoryBoxAndPiecesUsed()
     {
@@ -230,7 +231,8 @@ public class SocialTests
         Assert.True(TestRun.FramesUntil(() => Reward() != null, Wait), "inven/useValuBox was not answered");
         Assert.Equal("{\"itemID\":\"BOX1\",\"count\":2}", server.Calls.Single(c => c.Cmd == "inven/useValuBox").PrmFunc);
         Assert.Equal((0, 200L), (world.GetInvenItemCount("BOX1"), world.GetVaultCurrency(CrnType.gold)));
-        Reward().Close();
+        HostRun.RunFrames(2);
+        Reward().Touched();
         HostRun.RunFrames(2);
 
         Tap("UP1");
@@ -238,7 +240,8 @@ public class SocialTests
         Assert.True(TestRun.FramesUntil(() => Reward() != null, Wait), "inven/useUnitPiece was not answered");
         Assert.Equal("{\"itemID\":\"UP1\",\"times\":2}", server.Calls.Single(c => c.Cmd == "inven/useUnitPiece").PrmFunc);
         Assert.Equal(2, world.GetInvenItemCount("UP1"));
-        Reward().Close();
+        HostRun.RunFrames(2);
+        Reward().Touched();
         HostRun.RunFrames(2);
         Tap("UP1");
         var pieces = UnityEngine.Object.FindObjectOfType<UI.Inventory.UIInventoryAccumulateItemPopup>();
@@ -246,7 +249,18 @@ public class SocialTests
         HostRun.RunFrames(2);
         Assert.Equal("TOASTMSG_CAN_NOT_USE", UIBattle.Instance.GetComponentInChildren<UI.ToastMessage>().Text.text.text);
         Assert.Single(server.Calls, c => c.Cmd == "inven/useUnitPiece");
-        pieces.Close();
+        pieces.OnClickCancelButton();
+        HostRun.RunFrames(2);
+
+        // the stored relic's tap (inven/unsetNewAdded) opens its detail, which its close button closes
+        grid.IconClickEventHandler(null, grid.GetIconInfos().ToList().FindIndex(i => (i as UI.IconInfos.DepotIconInfo)?.GetColdRelicID().relicID == "RLC_R1"));
+        HostRun.RunFrames(2);
+        var relic = UnityEngine.Object.FindObjectOfType<UI.RelicDetailInfoPopup>();
+        Assert.Equal(("RELIC_N1_RA", "UNIT_REGION_ROYAL"), (relic.RelicNameText.text, relic.RegionText.text));
+        Assert.Contains(server.Calls, c => c.Cmd == "inven/unsetNewAdded");
+        relic.transform.Find("CloseButton").GetComponent<UnityEngine.UI.Button>().onClick.Invoke();
+        HostRun.RunFrames(2);
+        Assert.Null(UnityEngine.Object.FindObjectOfType<UI.RelicDetailInfoPopup>());
         UnityEngine.Object.FindObjectOfType<UI.Inventory.UIInventroy>().OnClickBackButton();
         HostRun.RunFrames(2);
         Assert.Empty(TestRun.Errors());
@@ -257,8 +271,8 @@ public class SocialTests
     // (colbook/takeUnitOpenReward): refused, the loading closes and nothing is taken; asked again, it is taken (10
     // diamonds, the unit marked taken); the gallery's concert hall puts the stored
     // relic picked in its popup on display (gallery/displayRelicV2) and takes it down again (gallery/undisplayRelicV2),
-    // the hall's slot showing each and the stored relic leaving the popup's storage and coming back; the guild opens
-    // its alchemist house; nothing thrown
+    // the hall's slot showing each and the stored relic leaving the popup's storage and coming back; the guild's
+    // alchemist house opens its card sale, which lists the two monster cards and prices the picked ones; nothing thrown
     [Fact]
     public void J29_CollectionRewardAndARelicTakenFromTheVillage()
     {
@@ -289,7 +303,8 @@ public class SocialTests
         Assert.All(server.Calls.Where(c => c.Cmd == "colbook/takeUnitOpenReward"), c => Assert.Equal("{\"unitID\":\"HERO1\"}", c.PrmFunc));
         Assert.Equal(10, Contexts.sharedInstance.world.GetVaultCurrency(CrnType.diamond));
         Assert.Contains("HERO1", Contexts.sharedInstance.world.worldColBookUnitOpenReward.UnitIDs);
-        UnityEngine.Object.FindObjectOfType<UI.CommonValuPopup>().Close();
+        HostRun.RunFrames(2);
+        UnityEngine.Object.FindObjectOfType<UI.CommonValuPopup>().Touched();
         detail.OnClickCloseButton();
         HostRun.RunFrames(2);
         library.OnClickBackButton();
@@ -316,10 +331,29 @@ public class SocialTests
         Assert.True(hall.RelicSlots[0].EmptySlotDescPanel.activeSelf);
         Assert.Equal(1, Contexts.sharedInstance.world.GetColdRelicCount("RLC_R1"));
         Assert.Equal("{\"relicGuid\":\"RL1\"}", server.Calls.Single(c => c.Cmd == "gallery/undisplayRelicV2").PrmFunc);
-        hall.Close();
+        hall.OnAndroidBackButton();
+        HostRun.RunFrames(2);
+
+        // the guild's alchemist sells monster cards: its sale lists the player's two, and the picked ones' price is
+        // sellPriceAmt times the count owned (MC1: 10 x 3, MC2: 5 x 1)
         village.HandleVillageButton(GameEnums.VillageBuildings.guild);
-        Assert.NotNull(UnityEngine.Object.FindObjectOfType<UI.AlchemistHouse.AlchemistHouse>());
-        village.ShowGuild(false);
+        var house = UnityEngine.Object.FindObjectOfType<UI.AlchemistHouse.AlchemistHouse>();
+        house.OnClickOpenMonsterCardSellPopupButton();
+        HostRun.RunFrames(2);
+        var sale = UnityEngine.Object.FindObjectOfType<UI.AlchemistHouse.MonsterCardSellPopup>();
+        var cards = sale.SlotGrid.GetCells().OrderBy(c => c.Key).Select(c => c.Value.GetMonsterCard()).ToList();
+        Assert.Equal(new[] { "MC1", "MC2" }, cards.Select(c => c.GetMonsterID()));
+        Assert.Equal("0", sale.SellPriceText.text);
+        cards[0].OnClickButton();
+        Assert.Equal("30", sale.SellPriceText.text);
+        cards[1].OnClickButton();
+        Assert.Equal("35", sale.SellPriceText.text);
+        Assert.True(sale.SellButton.Interactable);
+        sale.OnAndroidBackButton();
+        HostRun.RunFrames(2);
+        Assert.Null(UnityEngine.Object.FindObjectOfType<UI.AlchemistHouse.MonsterCardSellPopup>());
+        house.BackButton.OnClick.Invoke();
+        Assert.True(village.GetComponent<Canvas>().enabled);
         Bar.OnClickMainToggleEvent(null);
         HostRun.RunFrames(2);
         Assert.Empty(TestRun.Errors());

@@ -236,7 +236,9 @@ public class VillageTests
     }
 
     // J23: the station's one-run press draws with the ticket the player holds (gacha/gachaV4) and the drawn unit is
-    // in the world; the ten-run press without its price is refused by the station's own check: its toast, no request
+    // in the world; once the train has arrived the result opens, whose back waits for its card: the open-all button
+    // opens it, and the back closes the result to the station, its platform empty; the ten-run press without its price
+    // is refused by the station's own check: its toast, no request
     [Fact]
     public void J23_ARecruitBringsANewUnitAndARunWithoutThePriceIsRefused()
     {
@@ -256,6 +258,21 @@ public class VillageTests
             Assert.Equal(("GM_NORMAL", 1, 2), ((string)gacha["menuID"], (int)gacha["pickCount"], (int)gacha["costNo"]));
             Assert.Equal("HERO1", (string)W.GetEntityWithWorldUnitGuid("U9").worldGDUnit.GDUnit.id_s);
             Assert.Equal(0, W.GetInvenItemCount("GACHA_PASS_NORMAL"));
+
+            var station = Find<UI.Village.TrainStation.TrainStation>();
+            var platform = station.GetComponentInChildren<UI.Village.TrainStation.TrainStationAnimator>(true);
+            Wait(() => Find<UI.Village.TrainStation.TrainStationGachaAnimationScreen>() != null, "the recruit's result did not open");
+            var result = Find<UI.Village.TrainStation.TrainStationGachaAnimationScreen>();
+            result.OnClickBackButton();
+            HostRun.RunFrames(3);
+            Assert.NotNull(Find<UI.Village.TrainStation.TrainStationGachaAnimationScreen>()); // its card is not open yet
+            result.OnClickAllCardDirectOpenButton();
+            var card = result.GetComponentInChildren<UI.Village.TrainStation.TrainStationGachaSlot>(true);
+            Wait(() => card.OpenAnimationState == UI.Village.TrainStation.ETrainGachaCardAnimState.FINISH, "the result's card did not open");
+            result.OnClickBackButton();
+            Wait(() => Find<UI.Village.TrainStation.TrainStationGachaAnimationScreen>() == null, "the recruit's result did not close");
+            Assert.Equal(UI.Village.TrainStation.TrainStationAnimatorState.EmptyPlatform, platform.GetState());
+            Assert.Same(station, Find<UI.Village.TrainStation.TrainStation>());
 
             HostRun.RunFrames(30); // the station's press cooldown
             buttons.First(b => b.name == "m_kGetTenButton").OnClickGachaButton();

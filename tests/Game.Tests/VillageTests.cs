@@ -47,11 +47,18 @@ public class VillageTests
         Assert.True(errors.Length == 0, string.Join("\n", errors));
     }
 
-    /// <summary>The menus the test opened closed, back on the lobby's main tab (the idle battle).</summary>
+    /// <summary>The menus the test opened left, the newest first, each by the back or close button a player presses on it
+    /// (its own back or close button, else the close button of its kind of menu), back on the lobby's main tab.</summary>
     static void Leave()
     {
-        foreach (var menu in UnityEngine.Object.FindObjectsOfType<UI.MenuUI>()) menu.Close();
-        HostRun.RunFrames(3);
+        foreach (var menu in UnityEngine.Object.FindObjectsOfType<UI.MenuUI>().Reverse())
+        {
+            if (!menu) continue;
+            var t = menu.GetType();
+            (t.GetMethod("OnClickBackButton", Type.EmptyTypes) ?? t.GetMethod("OnClickCloseButton", Type.EmptyTypes)
+                ?? t.GetMethod("CloseMenu") ?? t.GetMethod("CloseModal")).Invoke(menu, null);
+            HostRun.RunFrames(3);
+        }
         Bar.OnClickMainToggleEvent(null);
         HostRun.RunFrames(3);
     }
@@ -215,7 +222,7 @@ public class VillageTests
             Wait(() => W.GetEntityWithWorldGearGuid("G9").worldGearUpgrade.Value == 1, "gear/upgradeGearV2 was not answered");
             var up = Assert.Single(Sent(server, "gear/upgradeGearV2"));
             Assert.Equal(("G9", "GEAR_B", 1), ((string)up["gearGuid"], (string)up["matCGs"][0]["cgID"], (int)up["matCGs"][0]["cnt"]));
-            upgrade.Close();
+            upgrade.CloseMenu();
             HostRun.RunFrames(3);
 
             worn.OnClickGearSlot("GA");
@@ -286,7 +293,8 @@ public class VillageTests
 
     // J24: the village market opens its four sets (market/openSet); a product within the player's gold is bought
     // (market/buyPrd: the product counts the buy, the answer's gold is applied); one beyond it is refused by the
-    // market's own check (no request, its popup stays); the lobby's market button opens the market tab
+    // market's own check (no request, its popup stays); the lobby's market button opens the market tab, whose back
+    // returns to the lobby's main tab and its idle battle
     [Fact]
     public void J24_AMarketProductIsBoughtAndOneRefusedForWantOfGold()
     {
@@ -322,7 +330,11 @@ public class VillageTests
 
             Find<UI.MarketButton>().OnClick();
             HostRun.RunFrames(3);
-            Assert.NotNull(Find<UI.Market.Market>());
+            Find<UI.Market.Market>().OnClickBackButton();
+            HostRun.RunFrames(3);
+            Assert.Null(Find<UI.Market.Market>());
+            Assert.True(Bar.IsMainToggleSelected());
+            Assert.Equal("IdleBattle", FF.GameInst.BattleRoot.GetActiveBattleName());
             NoErrors();
         }
         finally { Leave(); }

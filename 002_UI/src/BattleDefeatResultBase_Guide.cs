@@ -114,6 +114,7 @@ public class BattleDefeatResultBase_Guide : UI.T2MenuUI
 
         battleManagerE.ReplaceBtlMgrStateTransition(GameEnums.BattleState.Starting, GameEnums.BattleState.Lobby, 1.5f);
         FF.UIOpener.OpenLoadingUI("ArenaBattle/ArenaBattleDefeatResult");
+        LeaveForLobby("ArenaBattle/ArenaBattleDefeatResult");
     }
 
     public void OnRetryButtonClicked()
@@ -130,6 +131,20 @@ public class BattleDefeatResultBase_Guide : UI.T2MenuUI
 
         battleManagerE.ReplaceBtlMgrStateTransition(GameEnums.BattleState.Starting, GameEnums.BattleState.Lobby, 1.5f);
         FF.UIOpener.OpenLoadingUI("MainScreen/Boutique/BoutiqueInven");
+        LeaveForLobby("MainScreen/Boutique/BoutiqueInven");
+        UIBattle.Instance.GetMainTabToggleBar().SelectManageToggle();
+    }
+
+    /// <summary>
+    /// The transition to the lobby (its teardown) finds the battle already over and switched off: the window shows on
+    /// the battle's finish answer (the arena's screen opens it there), so no battle system takes the transition. The
+    /// window leaves for the lobby itself: it closes the overlay it opened, then itself, which takes its battle screen
+    /// with it (the screen closes on its CloseEvent); the main tab shows the idle battle again.
+    /// </summary>
+    void LeaveForLobby(string loadingID)
+    {
+        FF.UIOpener.CloseLoadingUI(loadingID);
+        Close();
     }
 
     /// <summary>

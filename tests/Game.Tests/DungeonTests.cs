@@ -10,7 +10,7 @@ using Xunit;
 // the entry the league tab, the world map or the content test opens, the start request and its answer, the mode's
 // battle switched on in EntitasSystem and won, its finish request sent once, its result window closed and the idle
 // battle back; the arena's second opponent, the assault, the clash and the abyss's third floor are also lost, the loss
-// reported and the defeat window left.
+// reported and the defeat window left by its home button.
 [Collection("Engine")]
 public class DungeonTests
 {
@@ -99,14 +99,19 @@ public class DungeonTests
 
         // the start took down the rows' enemy parties: the list closed with the lobby; opened again, its rows are new and
         // the other opponent is fought with the second ticket: Rival2's MON2 outlast the hero, the loss is reported and its
-        // defeat window shows the answer's score; closed, it takes the battle screen with it
+        // defeat window shows the answer's score; its home button leaves it and the overlay it opens, the battle screen
+        // with it, and the lobby shows the idle battle again
         Assert.Null(Find<ArenaMatching>());
         from = server.Calls.Count;
         Row("Rival2").OnClickBattleStart();
         Find<UI.ArenaLobby2>().OnClickEnterButton();
         LosesToResult<ArenaBattleDefeatResult>(server, from, "ArenaBattle", "arena/startBattle", "arena/finishBattle",
-            () => Find<ArenaBattleDefeatResult>()?.MyScore.text == "5", () => Find<ArenaBattleDefeatResult>().Close());
+            () => Find<ArenaBattleDefeatResult>()?.buttonPanel.activeSelf == true && Find<ArenaBattleDefeatResult>().MyScore.text == "5",
+            () => Find<ArenaBattleDefeatResult>().OnHomeButtonClicked());
+        Assert.Null(Find<ArenaBattleDefeatResult>());
         Assert.Null(Find<UI.ArenaBattleUI2>());
+        Assert.False(UIBattle.Instance.IsAnyLoadingWindowOpened());
+        Assert.True(FF.GameInst.BattleRoot.GetIdleBattleCamera().enabled, "the idle battle is not shown");
         Assert.Contains(server.Calls, c => c.Cmd == "arena/startBattle" && c.PrmFunc.Contains("\"othPlGaUID\":\"rival2\""));
 
         // the starts spent both tickets: a row refuses a third battle with a toast and asks nothing

@@ -336,6 +336,18 @@ public class DungeonTests
         var contTest = Find<UI.ContTest.ContTestMain>();
         Assert.NotNull(contTest);
 
+        // the nightmare opened from its page (tdNightmare/open), whatever ran before: the page redraws the start's next stage
+        // (its group's level scale and its clear reward)
+        int from = server.Calls.Count;
+        contTest.OnBattleNightmareButtonPressed();
+        HostRun.RunFrames(3);
+        var nightmare = Find<UI.ContTest.ContTestBattleNightmare>();
+        nightmare.OnOpenPress();
+        Assert.True(Until(() => Sent(server, from).Contains("tdNightmare/open") && nightmare.OpenIDServerText.text == "GDNightmare@nm1"), "the nightmare was not opened");
+        nightmare.OnClickCloseButton();
+        HostRun.RunFrames(3);
+        NoErrors();
+
         // each page button opens its page, which closes again
         foreach (var button in typeof(UI.ContTest.ContTestMain).GetMethods(BindingFlags.Public | BindingFlags.Instance | BindingFlags.DeclaredOnly)
                      .Where(m => m.GetParameters().Length == 0 && !NotPages.Contains(m.Name)).Select(m => m.Name))
@@ -371,7 +383,7 @@ public class DungeonTests
         screen.OnClickGiveUpButton();
         Assert.True(Until(() => !On("TestBattle") && On("IdleBattle") && Find<UI.Field.TestBattleUI>() == null), "the idle battle did not come back");
 
-        int from = server.Calls.Count;
+        from = server.Calls.Count;
         contTest.OnInvenGearsButtonPressed();
         HostRun.RunFrames(5);
         var gearRow = UnityEngine.Object.FindObjectsOfType<UI.ContTest.ContTestInvenTeamGear>().First(r => r.GearGuid == "G1");

@@ -2,7 +2,8 @@
 // POST /ff/{ctrl}/{func}: the API, answered in the envelope the client decodes (L1CmdResMin/L2ApiResMin/L3FuncResMin).
 // The run's input is the data folder: {ctrl}/{func}.json gives the funcRes body of a call (an array: of the calls in turn;
 // field/finishBattle's next zone follows from the zone tried and the outcome when the file names none, and the player's
-// play counter field#try (hero.arrPlay, which the login answer carries from then on) rises by one; a time written
+// play counter field#try (hero.arrPlay, which the login answer carries from then on) rises by one, as a quest's
+// content-open instance (contopen.arrInsts) does on asmt/finishQuestV2's success; a time written
 // "now", "now-N" is the server time less N seconds, a day written "today" the server's day); the stand-in computes what
 // it must (accounts and players it created, session keys, sequence numbers, time); planRes.json, when given, is the
 // plan sent with every answer (its operas zlib-packed in base64); newsTicker.json goes to a client that lacks it.
@@ -24,7 +25,7 @@ namespace GameServer
 {
     public sealed class GameServerStandIn : IDisposable
     {
-        sealed class Player { public string Guid, AccKey, ServerID, SesKey; public int SeqNo = 1; public double LastActionDate; public JsonArray Plays; }
+        sealed class Player { public string Guid, AccKey, ServerID, SesKey; public int SeqNo = 1; public double LastActionDate; public JsonArray Plays, Insts; }
         sealed class Account { public string AccountID, Guid, PassKey, LastServerID, CountryCode; public List<Player> Players = new List<Player>(); public JsonObject Agrees = new JsonObject(); }
 
         readonly HttpListener _listener = new HttpListener();
@@ -246,6 +247,8 @@ namespace GameServer
                     case "meta/queryStatus": res["gameTime"] = Now - _startedAt; break;
                     // the zone played is left for the next one when it was won; the try is counted
                     case "field/finishBattle": res["victory"] ??= (bool)prm["win"]; res["nextZone"] ??= (int)prm["zoneToTry"] + ((bool)prm["win"] ? 1 : 0); CountPlay(sesPlayer, "field#try", res); goto default;
+                    // a quest taken is played once more
+                    case "asmt/finishQuestV2": if ((string)res["fec"] == "OK") PlayInst(sesPlayer, (string)prm["openID"], res); goto default;
                     default:
                         if (data == null)
                         {
@@ -377,6 +380,12 @@ namespace GameServer
                 p.Plays ??= hero["arrPlay"]?.DeepClone() as JsonArray ?? new JsonArray();
                 hero["arrPlay"] = p.Plays.DeepClone();
             }
+            // and the content-open instances (contopen.arrInsts) likewise
+            if (loginRes["contopen"] is JsonObject contopen)
+            {
+                p.Insts ??= contopen["arrInsts"]?.DeepClone() as JsonArray ?? new JsonArray();
+                contopen["arrInsts"] = p.Insts.DeepClone();
+            }
         }
 
         /// <summary>One more play of key ({key, count} in hero.arrPlay) for the player; the answer's change carries the new count
@@ -390,6 +399,20 @@ namespace GameServer
             play["count"] = (long)play["count"] + 1;
             if (res["wiChanges"] is not JsonArray changes) res["wiChanges"] = changes = new JsonArray();
             changes.Add(new JsonObject { ["keys"] = new JsonArray("play", key), ["valInt"] = (long)play["count"] });
+        }
+
+        /// <summary>One more play of the player's content-open instance openID ({openID, playCount, instVals} in
+        /// contopen.arrInsts); the answer's change carries the instance as the login describes it (keys ["coInst", openID],
+        /// valCOInst).</summary>
+        void PlayInst(Player p, string openID, JsonObject res)
+        {
+            p.Insts ??= new JsonArray();
+            JsonObject inst = null;
+            foreach (var x in p.Insts) if ((string)x["openID"] == openID) inst = (JsonObject)x;
+            if (inst == null) p.Insts.Add(inst = new JsonObject { ["openID"] = openID, ["playCount"] = 0, ["instVals"] = new JsonArray() });
+            inst["playCount"] = (int)inst["playCount"] + 1;
+            if (res["wiChanges"] is not JsonArray changes) res["wiChanges"] = changes = new JsonArray();
+            changes.Add(new JsonObject { ["keys"] = new JsonArray("coInst", openID), ["valCOInst"] = inst.DeepClone() });
         }
     }
 }

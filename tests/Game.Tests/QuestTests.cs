@@ -23,7 +23,10 @@ public class QuestTests
     static void TouchAway<T>() where T : MenuUI
     {
         HostRun.RunFrames(2);
-        Object.FindObjectOfType<T>().Close();
+        // a reward popup is touched; another window goes with the device's back key
+        var popup = Object.FindObjectOfType<T>();
+        if (popup is CommonValuPopup rewards) rewards.Touched();
+        else popup.OnAndroidBackButton();
         HostRun.RunFrames(2);
     }
 
@@ -35,12 +38,16 @@ public class QuestTests
         SideMenu.OnClickMissionButton();
         HostRun.RunFrames(2);
         var mission = Object.FindObjectOfType<Mission>();
-        var rows = mission.GetComponentsInChildren<QuestRowManager>(true).Single(m => m.Type == "daily").ListPanel.GetComponentsInChildren<QuestRow>(true);
+        var daily = mission.GetComponentsInChildren<QuestRowManager>(true).Single(m => m.Type == "daily");
+        var rows = daily.ListPanel.GetComponentsInChildren<QuestRow>(true);
+        var board = daily.QuestPointBoard;
+        QuestPointBoard.RewardChestState[] Chests() => board.RewardChestPanels.Select(c => c.RewardChestState).ToArray();
         QuestRow Row(string id) => rows.Single(r => r.id == id);
         Assert.Equal(GameEnums.AsmtState.done, Row("dq1").CurrAsmtState);
         Assert.Equal(GameEnums.AsmtState.doing, Row("dq2").CurrAsmtState);
 
-        // the cleared quest: asmt/finishQuestV2, its rewards shown, the quest_reward game log
+        // the cleared quest: asmt/finishQuestV2, its rewards shown, the quest_reward game log; the row shows it taken and
+        // the tab's points are the answer's (20): the board's first chest (20 points) takeable, the second (40) not
         Row("dq1").OnClickGetRewardButton();
         Assert.True(Answered(server, "asmt/finishQuestV2", 1), "asmt/finishQuestV2");
         Assert.Equal("{\"openID\":\"AsmtV2@dq1\"}", server.Calls.First(c => c.Cmd == "asmt/finishQuestV2").PrmFunc);
@@ -48,6 +55,9 @@ public class QuestTests
         Assert.NotNull(Object.FindObjectOfType<CommonValuPopup>());
         Assert.True(TestRun.FramesUntil(() => server.Logs.Any(l => l.Contains("quest_reward")), TimeSpan.FromSeconds(10)), "the quest_reward game log");
         TouchAway<CommonValuPopup>();
+        Assert.Equal(GameEnums.AsmtState.finish, Row("dq1").CurrAsmtState);
+        Assert.True(TestRun.FramesUntil(() => board.LastPoint == 20, TimeSpan.FromSeconds(10)), "the tab's points");
+        Assert.Equal(new[] { QuestPointBoard.RewardChestState.Obtainable, QuestPointBoard.RewardChestState.Locked }, Chests());
 
         // the uncleared one: the server refuses it; no reward is shown and the quest stays to do
         Row("dq2").OnClickGetRewardButton();
@@ -55,6 +65,23 @@ public class QuestTests
         HostRun.RunFrames(2);
         Assert.Null(Object.FindObjectOfType<CommonValuPopup>());
         Assert.Equal(GameEnums.AsmtState.doing, Row("dq2").CurrAsmtState);
+        Assert.Empty(TestRun.Errors());
+
+        // the chests: the one short of its points sends nothing (its rewards' tooltip shows); the reached one is taken
+        // (asmt/takeQuestRewardV2 for its point), its rewards shown, and it stays taken
+        board.OnClickRewardChest(new UnityEngine.EventSystems.PointerEventData(null), 1);
+        HostRun.RunFrames(2);
+        Assert.DoesNotContain(server.Calls, c => c.Cmd == "asmt/takeQuestRewardV2");
+        var tooltips = UIBattle.Instance.GetComponentInChildren<UI.Tooltip.TooltipManager>();
+        Assert.True(tooltips.IsTooltipOpened());
+        tooltips.OnAndroidBackButton();
+        board.OnClickRewardChest(new UnityEngine.EventSystems.PointerEventData(null), 0);
+        Assert.True(Answered(server, "asmt/takeQuestRewardV2", 1), "asmt/takeQuestRewardV2");
+        Assert.Equal("{\"openID\":\"AsmtV2@qpd\",\"point\":20}", server.Calls.Single(c => c.Cmd == "asmt/takeQuestRewardV2").PrmFunc);
+        HostRun.RunFrames(2);
+        Assert.NotNull(Object.FindObjectOfType<CommonValuPopup>());
+        Assert.Equal(new[] { QuestPointBoard.RewardChestState.Obtained, QuestPointBoard.RewardChestState.Locked }, Chests());
+        TouchAway<CommonValuPopup>();
         Assert.Empty(TestRun.Errors());
 
         // closed, its quest rows go with it and nothing is logged (a locker hidden before gets no second OnDisable)
@@ -88,7 +115,7 @@ public class QuestTests
         Assert.Equal("{\"eventID\":\"NEWBIE\",\"point\":20}", server.Calls.Single(c => c.Cmd == "event/takeDailyEventReward").PrmFunc);
         Assert.Equal(new[] { 20 }, Contexts.sharedInstance.world.GetDailyEventEntity("NEWBIE").worldEventMgrDailyEvent.Value.pointRcvds);
         TouchAway<CommonValuPopup>();
-        quest.Close();
+        quest.OnClickCloseButton();
 
         // the event entry lists the attendance and connection-time events; each row opens its popup: the attendance's
         // days, the connection time's reward, whose row (its 10 minutes connected) takes it (event/takeConnTimeEventReward)
@@ -130,7 +157,7 @@ public class QuestTests
             window.CellRoot.GetComponentsInChildren<UI.AttendanceEventWindowComponents.AttendanceCell>(true).Select(c => c.State));
         Assert.True(TestRun.FramesUntil(() => server.Logs.Any(l => l.Contains("event_reward")), TimeSpan.FromSeconds(10)), "the event_reward game log");
         TouchAway<CommonValuPopup>();
-        window.GetComponent<UI.AboutEventWindow>().Close();
+        window.GetComponent<UI.AboutEventWindow>().OnAndroidBackButton();
         HostRun.RunFrames(30);
         Assert.Single(server.Calls.Where(c => c.Cmd == "event/takeLoginEventReward"));
         Assert.Null(Object.FindObjectOfType<FF.GreetingUIOpener>());

@@ -125,6 +125,8 @@ namespace FFInput
                 {
                     if(asmt.tab == "daily" || asmt.tab == "weekly")
                     {
+                        // the tab's quest point is the answer's (as the tab's receive-all takes its answer's)
+                        Contexts.World.GetCOQuestPointEntity(asmt.tab).ReplaceWorldContOpenQuestPoint(asmtFinishQuestV2.questPoint);
                         // The index is read after ApplyChanges, so it reflects the updated world
                         // state.
                         int iQuest = Contexts.World.GetIndexOfCOInstQuestListForTab(this.coInst.openID, GameEnums.AsmtType.Daily, asmt.tab);

@@ -356,8 +356,8 @@ namespace World {
         /// removed when the server sends it empty; currencies, items and messages take their new values; the
         /// armory's and the depot's stored counts (coldGear, coldRelic) take their delta; the VIP level and points,
         /// an activity's count, a unit map entry, a message's state, the shop's subscriptions, passes, products
-        /// and pass requirements, the badges' alerts (badge), deferred contents (cont) and play counters take their
-        /// new values.
+        /// and pass requirements, the badges' alerts (badge), deferred contents (cont), play counters and a content-open
+        /// instance's play count and mission count (coInst) take their new values.
         /// </summary>
         public void ApplyChanges(List<WIChange> wiChanges) {
             if (wiChanges == null)
@@ -435,6 +435,15 @@ namespace World {
                     case "cont":
                         _world.GetBadgeEntity(new UI.Badge.TargetID(wic.valBadgeContDefer.id)).ReplaceWorldBadgeContDefer(wic.valBadgeContDefer.on);
                         break;
+                    case "coInst": {
+                        // as WorldInstInitSystem takes the login's instances: its play count, and its mission count
+                        var coInstE = _world.GetCOInstEntity(wic.valCOInst.openID);
+                        coInstE.ReplaceWorldContOpenPlayCount(wic.valCOInst.playCount);
+                        foreach (var instVal in wic.valCOInst.instVals)
+                            if (instVal.key == "asmtMisCnt")
+                                coInstE.ReplaceWorldContOpenAsmtMisCnt(instVal.val);
+                        break;
+                    }
                 }
             }
         }

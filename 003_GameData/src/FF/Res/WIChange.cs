@@ -134,6 +134,7 @@ namespace FF.Res
     public Shop.ShopPrd valShopPrd;
 
     public ContOpen.ShopPassReq valCOSPR;
+    public ContOpen.COInst valCOInst; // a content-open instance as the login's contopen.arrInsts describes it
 
     [SerializeField]
     private long valInt;

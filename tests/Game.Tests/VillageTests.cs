@@ -58,8 +58,9 @@ public class VillageTests
 
     // J20: the manage tab's party editor takes a unit touched in its grid and its save sends the party
     // (party/setUnits); the unit view's level-up press raises the unit a level, and once the presses rest the change
-    // is sent with its cost (unit/levelUp) and the answer's gold applied; the next level (40 gold) is more than the
-    // player has, and a press on its button does nothing
+    // is sent with its cost (unit/levelUp) and the answer's gold applied; then quick presses, each level within the gold
+    // left but not their sum, end at a level the player can't pay (a press there does nothing), are refused and the
+    // unit goes back to the level they began at
     [Fact]
     public void J20_APartyEditedAndSavedAndAUnitLevelledUpAreSent()
     {
@@ -93,9 +94,23 @@ public class VillageTests
             var levelUp = Assert.Single(Sent(server, "unit/levelUp"));
             Assert.Equal(("U2", level, level + 1, 10L), ((string)levelUp["unitGuid"], (int)levelUp["oldLv"], (int)levelUp["newLv"], (long)levelUp["cliReqGold"]));
             Wait(() => W.GetVaultCurrency(CrnType.gold) == 20, "the level-up's answer was not applied");
+
+            // quick presses: each level within the 20 gold left (15, then 15) until the next (40) is not, where a press
+            // does nothing; their sum (30) is more than the player has, refused, and the unit goes back to its level
+            Assert.True(press.Interactable);
+            press.OnPointerClick(null);
+            HostRun.RunFrames(1);
+            Assert.True(press.Interactable);
+            press.OnPointerClick(null);
+            HostRun.RunFrames(1);
             Assert.False(press.Interactable);
             press.OnPointerClick(null);
-            Assert.Equal(level + 1, (int)W.GetEntityWithWorldUnitGuid("U2").worldUnitBodyLevel.Value);
+            Assert.Equal(level + 3, (int)W.GetEntityWithWorldUnitGuid("U2").worldUnitBodyLevel.Value);
+            Wait(() => Sent(server, "unit/levelUp").Length > 1, "the quick presses' unit/levelUp was not sent");
+            var refused = Sent(server, "unit/levelUp")[1];
+            Assert.Equal(("U2", level + 1, level + 3, 30L), ((string)refused["unitGuid"], (int)refused["oldLv"], (int)refused["newLv"], (long)refused["cliReqGold"]));
+            Wait(() => (int)W.GetEntityWithWorldUnitGuid("U2").worldUnitBodyLevel.Value == level + 1, "the refused level-up kept the unit's new level");
+            Assert.Equal(20L, W.GetVaultCurrency(CrnType.gold));
             NoErrors();
         }
         finally { Leave(); }

@@ -6,7 +6,8 @@ namespace FFInput
     /// <summary>
     /// Commits a unit's level change to the server once it has rested for COMMIT_DELAY: the
     /// levels from the old to the current one are sent with their summed costs, and the pending
-    /// change is cleared. The reply is applied and posted as a "unit/levelUp" server response.
+    /// change is cleared. The reply is applied (a refusal takes the unit back to its old level) and posted as a
+    /// "unit/levelUp" server response.
     /// </summary>
     public partial class UnitLevelCommitSystem
     {
@@ -46,6 +47,11 @@ namespace FFInput
                     if (l3FuncRes.IsOK())
                     {
                         Contexts.World.ApplyChanges(res);
+                    }
+                    else
+                    {
+                        // refused (more than the player can pay): the unit goes back to the level the presses began at
+                        unitE.ReplaceWorldUnitBodyLevel(oldLevel.OldLevel);
                     }
                     Contexts.World.CreateEntity().AddWorldProxyServerResp(apiCmd, res);
                 });

@@ -49,7 +49,8 @@ public class SocialTests
     // J27: the village's embassy opens on the region point popup for the unit waiting (the embassy tutorial done);
     // a level-up before the points sends nothing; receiving sends embassy/updateRegionPoints and the region takes the
     // points; the level-up button then sends embassy/regionLevelUp for level 1, the region and the total take it, the
-    // level-up popup shows, and the embassy closes back to the village; opened again, it has no points to offer
+    // level-up popup shows and goes with the back key, and the embassy closes back to the village; opened again, it
+    // has no points to offer
     [Fact]
     public void J27_EmbassyRegionPointsAndALevel()
     {
@@ -71,7 +72,9 @@ public class SocialTests
         Assert.True(TestRun.FramesUntil(() => region.worldEmbassyRegionGrowth.Level == 1, Wait), "embassy/regionLevelUp was not answered");
         Assert.Equal("{\"regionID\":\"Starlight\",\"nextLevel\":1}", server.Calls.Single(c => c.Cmd == "embassy/regionLevelUp").PrmFunc);
         Assert.Equal("1", embassy.TotalDevelopmentLevelText.text);
-        UnityEngine.Object.FindObjectOfType<UI.EmbassyDevelopedPopup>().Close();
+        UnityEngine.Object.FindObjectOfType<UI.EmbassyDevelopedPopup>().OnAndroidBackButton();
+        HostRun.RunFrames(2);
+        Assert.Null(UnityEngine.Object.FindObjectOfType<UI.EmbassyDevelopedPopup>());
         embassy.OnCloseEmbassy();
         HostRun.RunFrames(2);
         Assert.True(UnityEngine.Object.FindObjectOfType<UI.Village.VillageUI>().GetComponent<Canvas>().enabled);
@@ -89,7 +92,7 @@ public class SocialTests
 
     // J28: the village's office, search tab: today's search row dispatches through its popup; without a unit the
     // popup refuses (Office_SYS_String_14), with the first unit chosen it sends office/beginSearch for today; the
-    // finished search's reward button sends office/finishSearch, the gold comes and the reward popup shows
+    // finished search's reward button sends office/finishSearch, the gold comes and the reward popup shows (touched away)
     [Fact]
     public void J28_OfficeSearchDispatchedAndFinished()
     {
@@ -119,7 +122,10 @@ public class SocialTests
         Assert.True(TestRun.FramesUntil(() => UnityEngine.Object.FindObjectOfType<UI.CommonValuPopup>() != null, Wait), "office/finishSearch was not answered");
         Assert.Equal("{\"mainIDs\":[\"SM1\"]}", server.Calls.Single(c => c.Cmd == "office/finishSearch").PrmFunc);
         Assert.Equal(50, Contexts.sharedInstance.world.GetVaultCurrency(CrnType.gold));
-        UnityEngine.Object.FindObjectOfType<UI.CommonValuPopup>().Close();
+        HostRun.RunFrames(2);
+        UnityEngine.Object.FindObjectOfType<UI.CommonValuPopup>().Touched();
+        HostRun.RunFrames(2);
+        Assert.Null(UnityEngine.Object.FindObjectOfType<UI.CommonValuPopup>());
         office.OnClickBackButton();
         Bar.OnClickMainToggleEvent(null);
         HostRun.RunFrames(2);
@@ -128,7 +134,8 @@ public class SocialTests
 
     // J28: the office's ranking tab (rank/queryTopRanks, rank/queryTopOrders: ROYAL's order finished): the ROYAL
     // category opens its list (rank/queryRank), whose reward button lists the order rewards; the finished order's row
-    // takes its reward (rank/takeOrderReward: the diamonds, the reward popup) and turns to taken
+    // takes its reward (rank/takeOrderReward: the diamonds, the reward popup touched away) and turns to taken; the
+    // list goes with the back key
     [Fact]
     public void J28_RankingOrderRewardTaken()
     {
@@ -152,8 +159,13 @@ public class SocialTests
         Assert.Equal("{\"rankRewScoreTypeID\":\"RRST1\"}", server.Calls.Single(c => c.Cmd == "rank/takeOrderReward").PrmFunc);
         Assert.Equal(5, Contexts.sharedInstance.world.GetVaultCurrency(CrnType.diamond));
         Assert.True(Contexts.sharedInstance.world.IsRankOrderRewardTaken("RRST1"));
-        UnityEngine.Object.FindObjectOfType<UI.CommonValuPopup>().Close();
-        popup.Close();
+        HostRun.RunFrames(2);
+        UnityEngine.Object.FindObjectOfType<UI.CommonValuPopup>().Touched();
+        HostRun.RunFrames(2);
+        Assert.Null(UnityEngine.Object.FindObjectOfType<UI.CommonValuPopup>());
+        popup.OnAndroidBackButton();
+        HostRun.RunFrames(2);
+        Assert.Null(UnityEngine.Object.FindObjectOfType<UI.Village.Office.VillageOfficeRankingPopup>());
         office.OnClickBackButton();
         office.OnClickBackButton();
         Bar.OnClickMainToggleEvent(null);

@@ -193,7 +193,7 @@ public class LaunchTests
         var menu = OpenOptionMenu();
         menu.OnClickNicknamePanel(); // its price board
         HostRun.RunFrames(2);
-        Find<UI.OptionChangeNickname>().Close();
+        Back<UI.OptionChangeNickname>();
         menu.OnClickStopAccount(); // only the phrase shown opens the last check
         HostRun.RunFrames(2);
         var stop = Find<UI.AccountStopPopup>();
@@ -202,9 +202,10 @@ public class LaunchTests
         Assert.Null(Find<UI.AccountStopCheckPopup>());
         stop.ifStopStr.text = Contexts.Meta.TextService.Get("PopUp_Secession_Text_06");
         stop.OnClickStopAccount();
-        Find<UI.AccountStopCheckPopup>().Close();
-        stop.Close();
-        HostRun.RunFrames(3);
+        HostRun.RunFrames(2);
+        Back<UI.AccountStopCheckPopup>();
+        Back<UI.AccountStopPopup>();
+        Assert.Same(menu, Find<UI.OptionMenu>());
         Assert.Empty(TestRun.Errors());
 
         var volume = Sound.BGMPlayer.Instance.GetVolume();
@@ -235,18 +236,31 @@ public class LaunchTests
         SetLanguage(OpenOptionMenu(), language);
         Until(() => State < LaunchState.PrepareWorld, "the language change did not reboot");
         TestRun.Lobby();
-        Find<UI.OptionMenu>()?.Close();
+        Assert.Null(Find<UI.OptionMenu>()); // it went with the reboot
+    }
+
+    /// <summary>The phone's back key, handed on as AndroidBackbuttonPressedEventHandler does to the menu stack's top
+    /// window (a <typeparamref name="T"/>): it goes.</summary>
+    internal static void Back<T>() where T : UI.MenuUI
+    {
+        var top = UIBattle.Instance.GetMenuUIStack().LastOrDefault()?.GetComponent<UI.MenuUI>();
+        Assert.IsType<T>(top);
+        top.OnAndroidBackButton();
+        HostRun.RunFrames(2);
+        Assert.Null(Find<T>());
+        Assert.DoesNotContain(UIBattle.Instance.GetMenuUIStack(), w => w == top.gameObject);
     }
 
     /// <summary>The option menu's language page: the language's toggle, then the change button.</summary>
     static void SetLanguage(UI.OptionMenu menu, SystemLanguage language)
     {
+        var same = Contexts.Meta.LocalConfigService.GetLanguage() == language;
         menu.OnClickLanguageButton();
         HostRun.RunFrames(3);
         var page = Find<UI.OptionLanguage>();
         typeof(UI.OptionLanguage).GetMethod("OnValueChanged" + language + "Toggle").Invoke(page, new object[] { true });
         page.OnClickChangeButton();
         HostRun.RunFrames(2);
-        page.Close();
+        if (same) Back<UI.OptionLanguage>(); // the page stays (another language reboots the game): the player goes back
     }
 }

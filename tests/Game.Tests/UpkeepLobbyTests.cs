@@ -48,14 +48,15 @@ public class UpkeepLobbyTests
         Assert.Equal(1, names.Count(n => n == "common_login"));
 
         // the player agrees to pushes and night pushes in the option menu
+        TestRun.Errors();
         var menu = LaunchTests.OpenOptionMenu();
         var agrees = Contexts.sharedInstance.start;
         if (!agrees.startAccountAgrees.Agrees.push) menu.OnClickPushToggle();
         Assert.True(Frames(() => agrees.startAccountAgrees.Agrees.push), "push not agreed");
         if (!agrees.startAccountAgrees.Agrees.pushnight) menu.OnClickNightPushToggle();
         Assert.True(Frames(() => agrees.startAccountAgrees.Agrees.pushnight), "night push not agreed");
-        menu.Close();
-        HostRun.RunFrames(3);
+        LaunchTests.Back<UI.OptionMenu>();
+        Assert.Empty(TestRun.Errors());
 
         // then leaves the game: the idle reward's pushes are scheduled (the area's stack is
         // full in 10 x 30 s; that is more than half the 500 s limit, so the half-time one goes too, not the full-time one)

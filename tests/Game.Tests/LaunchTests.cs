@@ -21,7 +21,7 @@ public class LaunchTests
     static T Find<T>() where T : UnityEngine.Object => UnityEngine.Object.FindObjectOfType<T>();
 
     /// <summary>Frames without the host's own touches (the test is the player), until the condition holds.</summary>
-    static void Until(Func<bool> condition, string what)
+    internal static void Until(Func<bool> condition, string what)
     {
         var clock = System.Diagnostics.Stopwatch.StartNew();
         while (!condition() && clock.Elapsed < TimeSpan.FromMinutes(1)) { HostLoop.RunFrame(); Thread.Sleep(1); }

@@ -81,7 +81,8 @@ public class UpkeepLobbyTests
     {
         var server = TestRun.Start();
         TestRun.Errors();
-        Assert.True(TestRun.FramesUntil(() => C.start.startLaunchState.Value == global::Start.LaunchState.StartingWaiting, TimeSpan.FromMinutes(1)), "no title");
+        // frames without the host's touches: one on the frame the title is reached would log in before it is seen
+        LaunchTests.Until(() => C.start.startLaunchState.Value == global::Start.LaunchState.StartingWaiting, "no title");
         // the server goes down for maintenance while the player is at the title; the player's touch logs in
         var end = Math.Floor(Now) + 3600;
         var lc = C.meta.LocalConfigService.GetLanguageCode();

@@ -48,14 +48,15 @@ public class UpkeepLobbyTests
         Assert.Equal(1, names.Count(n => n == "common_login"));
 
         // the player agrees to pushes and night pushes in the option menu
+        TestRun.Errors();
         var menu = LaunchTests.OpenOptionMenu();
         var agrees = Contexts.sharedInstance.start;
         if (!agrees.startAccountAgrees.Agrees.push) menu.OnClickPushToggle();
         Assert.True(Frames(() => agrees.startAccountAgrees.Agrees.push), "push not agreed");
         if (!agrees.startAccountAgrees.Agrees.pushnight) menu.OnClickNightPushToggle();
         Assert.True(Frames(() => agrees.startAccountAgrees.Agrees.pushnight), "night push not agreed");
-        menu.Close();
-        HostRun.RunFrames(3);
+        LaunchTests.Back<UI.OptionMenu>();
+        Assert.Empty(TestRun.Errors());
 
         // then leaves the game: the idle reward's pushes are scheduled (the area's stack is
         // full in 10 x 30 s; that is more than half the 500 s limit, so the half-time one goes too, not the full-time one)
@@ -80,7 +81,8 @@ public class UpkeepLobbyTests
     {
         var server = TestRun.Start();
         TestRun.Errors();
-        Assert.True(TestRun.FramesUntil(() => C.start.startLaunchState.Value == global::Start.LaunchState.StartingWaiting, TimeSpan.FromMinutes(1)), "no title");
+        // frames without the host's touches: one on the frame the title is reached would log in before it is seen
+        LaunchTests.Until(() => C.start.startLaunchState.Value == global::Start.LaunchState.StartingWaiting, "no title");
         // the server goes down for maintenance while the player is at the title; the player's touch logs in
         var end = Math.Floor(Now) + 3600;
         var lc = C.meta.LocalConfigService.GetLanguageCode();

@@ -10,7 +10,8 @@ using Xunit;
 // the entry the league tab, the world map or the content test opens, the start request and its answer, the mode's
 // battle switched on in EntitasSystem and won, its finish request sent once, its result window closed and the idle
 // battle back; the arena's second opponent, the assault, the clash and the abyss's third floor are also lost, the loss
-// reported and the defeat window left by its home button.
+// reported and the defeat window left by its home button; the lobbies and menus are left by their back or close button
+// or the phone's back key, back to the lobby.
 [Collection("Engine")]
 public class DungeonTests
 {
@@ -27,6 +28,20 @@ public class DungeonTests
     static bool Until(Func<bool> condition, int seconds = 60) => TestRun.FramesUntil(condition, TimeSpan.FromSeconds(seconds));
 
     static string[] Sent(GameServer.GameServerStandIn server, int from) => server.Calls.Skip(from).Select(c => c.Cmd).ToArray();
+
+    /// <summary>The window on top of the menu stack, no loading window over it, is left by what the player presses on it
+    /// (press: its back or close button's handler, or the phone's back key, which the game hands the top menu:
+    /// OnAndroidBackButton); it is gone and the menu under it (under; null: none, the lobby) is on top again.</summary>
+    static void Leave(UI.MenuUI window, Action press, UI.MenuUI under = null)
+    {
+        var stack = UIBattle.Instance.GetMenuUIStack();
+        Assert.Same(window.gameObject, stack.Last());
+        Assert.False(UIBattle.Instance.IsAnyLoadingWindowOpened(), "a loading window covers " + window.name);
+        press();
+        HostRun.RunFrames(3);
+        Assert.False(window, window.name + " is still open");
+        Assert.Same(under?.gameObject, stack.LastOrDefault());
+    }
 
     /// <summary>The errors logged since the last call, but the manage tab's unit cards (a lobby piece mended apart) that
     /// redraw whenever a battle makes its world units.</summary>
@@ -123,10 +138,13 @@ public class DungeonTests
         Assert.Null(Find<UI.ArenaLobby2>());
         Assert.DoesNotContain(Sent(server, from), c => c.StartsWith("arena/"));
 
-        Find<ArenaMatching>().Close();
-        foreach (var nickname in UnityEngine.Object.FindObjectsOfType<UI.OptionChangeNickname>()) nickname.Close();
-        main.Close();
-        HostRun.RunFrames(5);
+        // the list is left by the phone's back, the league's window by its back button (the player has a nickname: no
+        // nickname window opened), and the lobby shows the idle battle
+        Assert.Null(Find<UI.OptionChangeNickname>());
+        var matching = Find<ArenaMatching>();
+        Leave(matching, matching.OnAndroidBackButton, main);
+        Leave(main, main.OnClickBackHandler);
+        Assert.True(FF.GameInst.BattleRoot.GetIdleBattleCamera().enabled, "the idle battle is not shown");
         NoErrors();
     }
 
@@ -151,7 +169,7 @@ public class DungeonTests
             ((string)finish["openID"], (bool)finish["victory"], (long)finish["record"], (long)Contexts.BattleManager("IncidentGoldBattle").btlMgrIncidentDpsAccum.Value));
         Assert.Equal(150, Contexts.World.GetRoomIncidentRecord("R_INC_GOLD"));
         Assert.Equal(Contexts.Meta.TextService.Get("DUNGEON_DAILY_SUB_RECORD", 150), lobby.RecordText.text);
-        lobby.Close();
+        Leave(lobby, lobby.OnAndroidBackButton, menu);
 
         // the essence incident: the room's spawn table sends its defense groups (two MON1, then one) one after another;
         // the record is the groups cleared (2)
@@ -165,7 +183,7 @@ public class DungeonTests
         finish = JsonNode.Parse(server.Calls.Skip(from).Single(c => c.Cmd == "tdIncident/finishBattle").PrmFunc);
         Assert.Equal((true, 2L, 2), ((bool)finish["victory"], (long)finish["record"], (int)Contexts.BattleManager("IncidentEssenceBattle").btlMgrIncidentDefClearedGroupCount.Value));
         Assert.Equal(2, Contexts.World.GetRoomIncidentRecord("R_INC_ESSENCE"));
-        lobby.Close();
+        Leave(lobby, lobby.OnAndroidBackButton, menu);
 
         // the crystal incident, its one play spent: the lobby offers the refill (tdIncident/addCountV2), which enters the
         // battle; the room's spawn table sends MON1 slimes, two at a time, until three are killed: the record
@@ -184,8 +202,10 @@ public class DungeonTests
         Assert.Equal((true, 3L, 3), ((bool)finish["victory"], (long)finish["record"], (int)Contexts.BattleManager("IncidentCrystalBattle").btlMgrIncidentSlimeCount.Value));
         Assert.Equal(3, Contexts.World.GetRoomIncidentRecord("R_INC_CRYSTAL"));
 
-        lobby.Close();
-        menu.Close();
+        // the lobby and the menu are left by the phone's back: the world map is back
+        Leave(lobby, lobby.OnAndroidBackButton, menu);
+        Leave(menu, menu.OnAndroidBackButton);
+        Assert.True(Find<UI.WorldMap.NewWorldMap>().GetComponent<Canvas>().enabled, "the world map is not shown");
         Find<ui.MainTabToggleBar>().SelectMainToggle();
         HostRun.RunFrames(5);
         NoErrors();
@@ -273,7 +293,7 @@ public class DungeonTests
         from = server.Calls.Count;
         assaultLobby.OnClickEnterButton();
         PlaysToResult<UI.AssaultClash.AssaultBattleVictoryResult>(server, from, "AssaultBattle", "tdAssaultClash/startAssault", "tdAssaultClash/finishAssault", r => Tap(r, "OnHomeButtonClicked"));
-        assaultLobby.Close();
+        Leave(assaultLobby, assaultLobby.OnAndroidBackButton);
         Assert.True(Contexts.World.IsRacAssaultCleared("RAC1", "GDTimedDgn@ac1"));
 
         // the won assault opens its clash gate
@@ -293,7 +313,8 @@ public class DungeonTests
         PlaysToResult<UI.AssaultClash.ClashBattleVictoryResult>(server, from, "ClashBattle", "tdAssaultClash/startClash", "tdAssaultClash/finishClash", r => Tap(r, "OnHomeButtonClicked"));
         Assert.True(Contexts.World.IsRacClashCleared("RAC1", "GDTimedDgn@ac1"));
 
-        clashLobby.Close();
+        Leave(clashLobby, clashLobby.OnAndroidBackButton);
+        Assert.True(Find<UI.WorldMap.NewWorldMap>().GetComponent<Canvas>().enabled, "the world map is not shown");
         Find<ui.MainTabToggleBar>().SelectMainToggle();
         HostRun.RunFrames(5);
         NoErrors();
@@ -391,8 +412,8 @@ public class DungeonTests
         Assert.True(Until(() => Contexts.sharedInstance.world.GetEntityWithWorldGearGuid("G1").worldGearUpgrade.Value == 5), "gear/cheat_fullGrowth was not answered");
         Assert.Contains("\"gearGuid\":\"G1\"", server.Calls.Skip(from).Single(c => c.Cmd == "gear/cheat_fullGrowth").PrmFunc);
         Find<UI.ContTest.ContTestInvenTeamGears>().OnClickCloseButton();
-        contTest.Close();
-        HostRun.RunFrames(5);
+        Leave(contTest, contTest.OnClickCloseButton);
+        Assert.True(FF.GameInst.BattleRoot.GetIdleBattleCamera().enabled, "the idle battle is not shown");
         NoErrors();
     }
 }

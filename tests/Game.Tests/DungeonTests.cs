@@ -29,20 +29,6 @@ public class DungeonTests
 
     static string[] Sent(GameServer.GameServerStandIn server, int from) => server.Calls.Skip(from).Select(c => c.Cmd).ToArray();
 
-    /// <summary>The window on top of the menu stack, no loading window over it, is left by what the player presses on it
-    /// (press: its back or close button's handler, or the phone's back key, which the game hands the top menu:
-    /// OnAndroidBackButton); it is gone and the menu under it (under; null: none, the lobby) is on top again.</summary>
-    static void Leave(UI.MenuUI window, Action press, UI.MenuUI under = null)
-    {
-        var stack = UIBattle.Instance.GetMenuUIStack();
-        Assert.Same(window.gameObject, stack.Last());
-        Assert.False(UIBattle.Instance.IsAnyLoadingWindowOpened(), "a loading window covers " + window.name);
-        press();
-        HostRun.RunFrames(3);
-        Assert.False(window, window.name + " is still open");
-        Assert.Same(under?.gameObject, stack.LastOrDefault());
-    }
-
     /// <summary>The errors logged since the last call, but the manage tab's unit cards (a lobby piece mended apart) that
     /// redraw whenever a battle makes its world units.</summary>
     static void NoErrors()
@@ -142,8 +128,8 @@ public class DungeonTests
         // nickname window opened), and the lobby shows the idle battle
         Assert.Null(Find<UI.OptionChangeNickname>());
         var matching = Find<ArenaMatching>();
-        Leave(matching, matching.OnAndroidBackButton, main);
-        Leave(main, main.OnClickBackHandler);
+        TestRun.Leave(matching, matching.OnAndroidBackButton, main);
+        TestRun.Leave(main, main.OnClickBackHandler);
         Assert.True(FF.GameInst.BattleRoot.GetIdleBattleCamera().enabled, "the idle battle is not shown");
         NoErrors();
     }
@@ -169,7 +155,7 @@ public class DungeonTests
             ((string)finish["openID"], (bool)finish["victory"], (long)finish["record"], (long)Contexts.BattleManager("IncidentGoldBattle").btlMgrIncidentDpsAccum.Value));
         Assert.Equal(150, Contexts.World.GetRoomIncidentRecord("R_INC_GOLD"));
         Assert.Equal(Contexts.Meta.TextService.Get("DUNGEON_DAILY_SUB_RECORD", 150), lobby.RecordText.text);
-        Leave(lobby, lobby.OnAndroidBackButton, menu);
+        TestRun.Leave(lobby, lobby.OnAndroidBackButton, menu);
 
         // the essence incident: the room's spawn table sends its defense groups (two MON1, then one) one after another;
         // the record is the groups cleared (2)
@@ -183,7 +169,7 @@ public class DungeonTests
         finish = JsonNode.Parse(server.Calls.Skip(from).Single(c => c.Cmd == "tdIncident/finishBattle").PrmFunc);
         Assert.Equal((true, 2L, 2), ((bool)finish["victory"], (long)finish["record"], (int)Contexts.BattleManager("IncidentEssenceBattle").btlMgrIncidentDefClearedGroupCount.Value));
         Assert.Equal(2, Contexts.World.GetRoomIncidentRecord("R_INC_ESSENCE"));
-        Leave(lobby, lobby.OnAndroidBackButton, menu);
+        TestRun.Leave(lobby, lobby.OnAndroidBackButton, menu);
 
         // the crystal incident, its one play spent: the lobby offers the refill (tdIncident/addCountV2), which enters the
         // battle; the room's spawn table sends MON1 slimes, two at a time, until three are killed: the record
@@ -203,8 +189,8 @@ public class DungeonTests
         Assert.Equal(3, Contexts.World.GetRoomIncidentRecord("R_INC_CRYSTAL"));
 
         // the lobby and the menu are left by the phone's back: the world map is back
-        Leave(lobby, lobby.OnAndroidBackButton, menu);
-        Leave(menu, menu.OnAndroidBackButton);
+        TestRun.Leave(lobby, lobby.OnAndroidBackButton, menu);
+        TestRun.Leave(menu, menu.OnAndroidBackButton);
         Assert.True(Find<UI.WorldMap.NewWorldMap>().GetComponent<Canvas>().enabled, "the world map is not shown");
         Find<ui.MainTabToggleBar>().SelectMainToggle();
         HostRun.RunFrames(5);
@@ -293,7 +279,7 @@ public class DungeonTests
         from = server.Calls.Count;
         assaultLobby.OnClickEnterButton();
         PlaysToResult<UI.AssaultClash.AssaultBattleVictoryResult>(server, from, "AssaultBattle", "tdAssaultClash/startAssault", "tdAssaultClash/finishAssault", r => Tap(r, "OnHomeButtonClicked"));
-        Leave(assaultLobby, assaultLobby.OnAndroidBackButton);
+        TestRun.Leave(assaultLobby, assaultLobby.OnAndroidBackButton);
         Assert.True(Contexts.World.IsRacAssaultCleared("RAC1", "GDTimedDgn@ac1"));
 
         // the won assault opens its clash gate
@@ -313,7 +299,7 @@ public class DungeonTests
         PlaysToResult<UI.AssaultClash.ClashBattleVictoryResult>(server, from, "ClashBattle", "tdAssaultClash/startClash", "tdAssaultClash/finishClash", r => Tap(r, "OnHomeButtonClicked"));
         Assert.True(Contexts.World.IsRacClashCleared("RAC1", "GDTimedDgn@ac1"));
 
-        Leave(clashLobby, clashLobby.OnAndroidBackButton);
+        TestRun.Leave(clashLobby, clashLobby.OnAndroidBackButton);
         Assert.True(Find<UI.WorldMap.NewWorldMap>().GetComponent<Canvas>().enabled, "the world map is not shown");
         Find<ui.MainTabToggleBar>().SelectMainToggle();
         HostRun.RunFrames(5);
@@ -412,7 +398,7 @@ public class DungeonTests
         Assert.True(Until(() => Contexts.sharedInstance.world.GetEntityWithWorldGearGuid("G1").worldGearUpgrade.Value == 5), "gear/cheat_fullGrowth was not answered");
         Assert.Contains("\"gearGuid\":\"G1\"", server.Calls.Skip(from).Single(c => c.Cmd == "gear/cheat_fullGrowth").PrmFunc);
         Find<UI.ContTest.ContTestInvenTeamGears>().OnClickCloseButton();
-        Leave(contTest, contTest.OnClickCloseButton);
+        TestRun.Leave(contTest, contTest.OnClickCloseButton);
         Assert.True(FF.GameInst.BattleRoot.GetIdleBattleCamera().enabled, "the idle battle is not shown");
         NoErrors();
     }

@@ -240,15 +240,13 @@ public class LaunchTests
     }
 
     /// <summary>The phone's back key, handed on as AndroidBackbuttonPressedEventHandler does to the menu stack's top
-    /// window (a <typeparamref name="T"/>): it goes.</summary>
+    /// window (a <typeparamref name="T"/>): it goes (TestRun.Leave) and the window under it is on top again.</summary>
     internal static void Back<T>() where T : UI.MenuUI
     {
-        var top = UIBattle.Instance.GetMenuUIStack().LastOrDefault()?.GetComponent<UI.MenuUI>();
-        Assert.IsType<T>(top);
-        top.OnAndroidBackButton();
-        HostRun.RunFrames(2);
+        var stack = UIBattle.Instance.GetMenuUIStack();
+        var top = Assert.IsType<T>(stack.LastOrDefault()?.GetComponent<UI.MenuUI>());
+        TestRun.Leave(top, top.OnAndroidBackButton, stack.Reverse().Skip(1).FirstOrDefault()?.GetComponent<UI.MenuUI>());
         Assert.Null(Find<T>());
-        Assert.DoesNotContain(UIBattle.Instance.GetMenuUIStack(), w => w == top.gameObject);
     }
 
     /// <summary>The option menu's language page: the language's toggle, then the change button.</summary>

@@ -3,6 +3,7 @@ using System.IO;
 using System.Linq;
 using System.Net;
 using System.Threading;
+using Xunit;
 
 /// <summary>The engine stand-in keeps the first StreamingAssets folder it finds, so the run's config (pointing at one
 /// port on 127.0.0.1) is written once, and every server a test starts listens on that port.</summary>
@@ -92,6 +93,20 @@ static class TestRun
         var l = new System.Collections.Generic.List<string>();
         while (s_log.TryDequeue(out var e)) l.Add(e);
         return l.ToArray();
+    }
+
+    /// <summary>The window on top of the menu stack, no loading window over it, is left by what the player presses on it
+    /// (press: its back or close button's handler, or the phone's back key, which the game hands the top menu:
+    /// OnAndroidBackButton); it is gone and the menu under it (under; null: none, the lobby) is on top again.</summary>
+    public static void Leave(UI.MenuUI window, Action press, UI.MenuUI under = null)
+    {
+        var stack = UIBattle.Instance.GetMenuUIStack();
+        Assert.Same(window.gameObject, stack.Last());
+        Assert.False(UIBattle.Instance.IsAnyLoadingWindowOpened(), "a loading window covers " + window.name);
+        press();
+        HostRun.RunFrames(3);
+        Assert.False(window, window.name + " is still open");
+        Assert.Same(under?.gameObject, stack.LastOrDefault());
     }
 
     /// <summary>Ends the shared run, if one is up: the game quits, its objects go, and the next start is as on a new install.</summary>

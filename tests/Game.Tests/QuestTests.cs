@@ -67,15 +67,20 @@ public class QuestTests
         Assert.Equal(GameEnums.AsmtState.doing, Row("dq2").CurrAsmtState);
         Assert.Empty(TestRun.Errors());
 
-        // the chests: the one short of its points sends nothing (its rewards' tooltip shows); the reached one is taken
-        // (asmt/takeQuestRewardV2 for its point), its rewards shown, and it stays taken
-        board.OnClickRewardChest(new UnityEngine.EventSystems.PointerEventData(null), 1);
+        // the chests, touched: the one short of its points sends nothing (its rewards' tooltip shows d40's 100 gold, left by
+        // the back key); the reached one is taken (asmt/takeQuestRewardV2 for its point), its rewards shown, and it stays taken
+        void Touch(int chest) => board.RewardChestPanels[chest].GameObject.GetComponent<MissionQuestRewardBoxTouchListener>().OnPointerClick(new UnityEngine.EventSystems.PointerEventData(null));
+        Touch(1);
         HostRun.RunFrames(2);
         Assert.DoesNotContain(server.Calls, c => c.Cmd == "asmt/takeQuestRewardV2");
         var tooltips = UIBattle.Instance.GetComponentInChildren<UI.Tooltip.TooltipManager>();
         Assert.True(tooltips.IsTooltipOpened());
+        var gold = tooltips.GetComponentInChildren<UI.Tooltip.UIMissionQuestRewardInfoTooltip>().GetComponentInChildren<UI.Icons.CurrencyIcon>();
+        Assert.Equal(("gold", 100L), (gold.Type, gold.Amount));
+        Assert.Empty(TestRun.Errors());
         tooltips.OnAndroidBackButton();
-        board.OnClickRewardChest(new UnityEngine.EventSystems.PointerEventData(null), 0);
+        Assert.False(tooltips.IsTooltipOpened());
+        Touch(0);
         Assert.True(Answered(server, "asmt/takeQuestRewardV2", 1), "asmt/takeQuestRewardV2");
         Assert.Equal("{\"openID\":\"AsmtV2@qpd\",\"point\":20}", server.Calls.Single(c => c.Cmd == "asmt/takeQuestRewardV2").PrmFunc);
         HostRun.RunFrames(2);

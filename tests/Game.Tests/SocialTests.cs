@@ -72,9 +72,8 @@ public class SocialTests
         Assert.True(TestRun.FramesUntil(() => region.worldEmbassyRegionGrowth.Level == 1, Wait), "embassy/regionLevelUp was not answered");
         Assert.Equal("{\"regionID\":\"Starlight\",\"nextLevel\":1}", server.Calls.Single(c => c.Cmd == "embassy/regionLevelUp").PrmFunc);
         Assert.Equal("1", embassy.TotalDevelopmentLevelText.text);
-        UnityEngine.Object.FindObjectOfType<UI.EmbassyDevelopedPopup>().OnAndroidBackButton();
-        HostRun.RunFrames(2);
-        Assert.Null(UnityEngine.Object.FindObjectOfType<UI.EmbassyDevelopedPopup>());
+        var developed = UnityEngine.Object.FindObjectOfType<UI.EmbassyDevelopedPopup>();
+        TestRun.Leave(developed, developed.OnAndroidBackButton, embassy);
         embassy.OnCloseEmbassy();
         HostRun.RunFrames(2);
         Assert.True(UnityEngine.Object.FindObjectOfType<UI.Village.VillageUI>().GetComponent<Canvas>().enabled);
@@ -134,8 +133,9 @@ public class SocialTests
 
     // J28: the office's ranking tab (rank/queryTopRanks, rank/queryTopOrders: ROYAL's order finished): the ROYAL
     // category opens its list (rank/queryRank), whose reward button lists the order rewards; the finished order's row
-    // takes its reward (rank/takeOrderReward: the diamonds, the reward popup touched away) and turns to taken; the
-    // list goes with the back key
+    // takes its reward by its button (rank/takeOrderReward: the diamonds, the reward popup touched away) and turns to
+    // taken; a swipe up the list brings the second order's row (RO2, unfinished), whose button sends nothing; the list
+    // goes with the back key
     [Fact]
     public void J28_RankingOrderRewardTaken()
     {
@@ -153,8 +153,8 @@ public class SocialTests
         office.RankingTabPanel.SubTab.OnClickRankingRewardButton();
         HostRun.RunFrames(2);
         var popup = UnityEngine.Object.FindObjectOfType<UI.Village.Office.VillageOfficeRankingPopup>();
-        var row = Assert.Single(popup.RankingRewardScrollView.GetRows());
-        row.OnClickGetRewardButton();
+        void Press(UI.Village.Office.RankingRewardPopupRow row) => row.transform.Find("GetRewardButton").GetComponent<UnityEngine.UI.Button>().onClick.Invoke();
+        Press(Assert.Single(popup.RankingRewardScrollView.GetRows()));
         Assert.True(TestRun.FramesUntil(() => UnityEngine.Object.FindObjectOfType<UI.CommonValuPopup>() != null, Wait), "rank/takeOrderReward was not answered");
         Assert.Equal("{\"rankRewScoreTypeID\":\"RRST1\"}", server.Calls.Single(c => c.Cmd == "rank/takeOrderReward").PrmFunc);
         Assert.Equal(5, Contexts.sharedInstance.world.GetVaultCurrency(CrnType.diamond));
@@ -163,9 +163,17 @@ public class SocialTests
         UnityEngine.Object.FindObjectOfType<UI.CommonValuPopup>().Touched();
         HostRun.RunFrames(2);
         Assert.Null(UnityEngine.Object.FindObjectOfType<UI.CommonValuPopup>());
-        popup.OnAndroidBackButton();
+        var scroll = popup.RankingRewardScrollView.ScrollRect;
+        var swipe = new UnityEngine.EventSystems.PointerEventData(null);
+        scroll.OnBeginDrag(swipe);
+        swipe.position = new Vector2(0, 100);
+        scroll.OnDrag(swipe);
+        scroll.OnEndDrag(swipe);
         HostRun.RunFrames(2);
-        Assert.Null(UnityEngine.Object.FindObjectOfType<UI.Village.Office.VillageOfficeRankingPopup>());
+        Press(Assert.Single(popup.RankingRewardScrollView.GetRows(), r => r.RowIndex == 1));
+        HostRun.RunFrames(2);
+        Assert.Single(server.Calls, c => c.Cmd == "rank/takeOrderReward");
+        TestRun.Leave(popup, popup.OnAndroidBackButton, office);
         office.OnClickBackButton();
         office.OnClickBackButton();
         Bar.OnClickMainToggleEvent(null);
@@ -212,8 +220,7 @@ public class SocialTests
         Assert.Equal("TOASTMSG_FRIEND_DELETE", Toast());
         Assert.Equal(new[] { "friend/sendFrReq {\"frGaUID\":\"P3\",", "friend/acceptFrReq {\"frGaUID\":\"P2\",", "friend/unfriend {\"frGaUID\":\"P2\"," },
             server.Calls.Where(c => c.Cmd != "friend/queryFriends" && c.Cmd.StartsWith("friend/")).Select(c => c.Cmd + " " + c.PrmFunc.Substring(0, c.PrmFunc.IndexOf(',') + 1)));
-        menu.OnAndroidBackButton();
-        HostRun.RunFrames(2);
+        TestRun.Leave(menu, menu.OnAndroidBackButton);
         Assert.Empty(TestRun.Errors());
     }
 
@@ -279,9 +286,9 @@ public class SocialTests
     }
 
     // J29: the village's library opens its collection book: the unit entry shows the owned unit's card, whose tap
-    // opens its family's tree; the tree's card opens the unit's detail, whose reward button asks for the open reward
-    // (colbook/takeUnitOpenReward): refused, the loading closes and nothing is taken; asked again, it is taken (10
-    // diamonds, the unit marked taken); the gallery's concert hall puts the stored
+    // opens its family's tree; the tree's card opens the unit's detail, whose take button asks for the open reward
+    // (colbook/takeUnitOpenReward): refused, the loading closes and nothing is taken; pressed again, it is taken (10
+    // diamonds, the unit marked taken, the button gone); the gallery's concert hall puts the stored
     // relic picked in its popup on display (gallery/displayRelicV2) and takes it down again (gallery/undisplayRelicV2),
     // the hall's slot showing each and the stored relic leaving the popup's storage and coming back; the guild's
     // alchemist house opens its card sale, which lists the two monster cards and prices the picked ones; nothing thrown
@@ -305,7 +312,8 @@ public class SocialTests
         tree[0].SlotButton.onClick.Invoke();
         HostRun.RunFrames(2);
         var detail = UnityEngine.Object.FindObjectOfType<UI.CollectBook.UICollectBookUnitCardDetailInfoPopup>();
-        void TakeReward() => typeof(UI.CollectBook.UICollectBookUnitCardDetailInfoPopup).GetMethod("OnClickRewardButton", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(detail, new object[] { "diamond" });
+        var take = detail.transform.Find("m_kAcquiredButton").gameObject;
+        void TakeReward() { Assert.True(take.activeSelf); take.GetComponent<UnityEngine.UI.Button>().onClick.Invoke(); }
         var loading = UIBattle.Instance.GetComponentInChildren<UI.M1LoadingUIPanel>();
         TakeReward();
         Assert.True(TestRun.FramesUntil(() => !loading.IsOpenedLoadingUIExists("colbook/takeUnitOpenReward"), Wait), "the refusal was not answered");
@@ -315,6 +323,7 @@ public class SocialTests
         Assert.All(server.Calls.Where(c => c.Cmd == "colbook/takeUnitOpenReward"), c => Assert.Equal("{\"unitID\":\"HERO1\"}", c.PrmFunc));
         Assert.Equal(10, Contexts.sharedInstance.world.GetVaultCurrency(CrnType.diamond));
         Assert.Contains("HERO1", Contexts.sharedInstance.world.worldColBookUnitOpenReward.UnitIDs);
+        Assert.False(take.activeSelf);
         HostRun.RunFrames(2);
         UnityEngine.Object.FindObjectOfType<UI.CommonValuPopup>().Touched();
         detail.OnClickCloseButton();
@@ -343,8 +352,7 @@ public class SocialTests
         Assert.True(hall.RelicSlots[0].EmptySlotDescPanel.activeSelf);
         Assert.Equal(1, Contexts.sharedInstance.world.GetColdRelicCount("RLC_R1"));
         Assert.Equal("{\"relicGuid\":\"RL1\"}", server.Calls.Single(c => c.Cmd == "gallery/undisplayRelicV2").PrmFunc);
-        hall.OnAndroidBackButton();
-        HostRun.RunFrames(2);
+        TestRun.Leave(hall, hall.OnAndroidBackButton);
 
         // the guild's alchemist sells monster cards: its sale lists the player's two, and the picked ones' price is
         // sellPriceAmt times the count owned (MC1: 10 x 3, MC2: 5 x 1)
@@ -361,9 +369,7 @@ public class SocialTests
         cards[1].OnClickButton();
         Assert.Equal("35", sale.SellPriceText.text);
         Assert.True(sale.SellButton.Interactable);
-        sale.OnAndroidBackButton();
-        HostRun.RunFrames(2);
-        Assert.Null(UnityEngine.Object.FindObjectOfType<UI.AlchemistHouse.MonsterCardSellPopup>());
+        TestRun.Leave(sale, sale.OnAndroidBackButton);
         house.BackButton.OnClick.Invoke();
         Assert.True(village.GetComponent<Canvas>().enabled);
         Bar.OnClickMainToggleEvent(null);

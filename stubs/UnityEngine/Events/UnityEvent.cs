@@ -24,6 +24,8 @@ namespace UnityEngine.Events
             public Object target;
             public MethodInfo method;
             public UnityEventCallState state = UnityEventCallState.RuntimeOnly;
+            // the editor's static string argument, the method's one (null: the method takes the event's arguments)
+            public string argument;
         }
 
         // Not readonly: the copy sets them.
@@ -47,10 +49,12 @@ namespace UnityEngine.Events
         }
 
         /// <summary>Host hook (what the editor's wiring stores in a prefab): target's method (public or not, taking the
-        /// event's arguments) becomes a persistent listener.</summary>
-        public void AddPersistentListener(Object target, string methodName) => Persistent.Add(new PersistentCall
+        /// event's arguments, or with argument the string it is called with on a no-argument event: a button's click)
+        /// becomes a persistent listener.</summary>
+        public void AddPersistentListener(Object target, string methodName, string argument = null) => Persistent.Add(new PersistentCall
         {
             target = target,
+            argument = argument,
             method = target.GetType().GetMethod(methodName, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic)
                 ?? throw new MissingMethodException(target.GetType().FullName, methodName),
         });
@@ -61,9 +65,15 @@ namespace UnityEngine.Events
         {
             var calls = new List<Delegate>();
             foreach (var p in Persistent)
-                if (p.state != UnityEventCallState.Off && !Object.IsNull(p.target)) calls.Add(Delegate.CreateDelegate(action, p.target, p.method));
+                if (p.state != UnityEventCallState.Off && !Object.IsNull(p.target)) calls.Add(p.argument == null ? Delegate.CreateDelegate(action, p.target, p.method) : With(p));
             calls.AddRange(Listeners);
             return calls;
+        }
+
+        static UnityAction With(PersistentCall p)
+        {
+            var call = (UnityAction<string>)Delegate.CreateDelegate(typeof(UnityAction<string>), p.target, p.method);
+            return () => call(p.argument);
         }
     }
 

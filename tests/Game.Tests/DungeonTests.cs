@@ -327,7 +327,8 @@ public class DungeonTests
         "OnShowBattleEffectButtonPressed", "OnSystemLogoutButtonPressed", "OnSystemRebootButtonPressed", "OnSystemSceneOutButtonPressed",
         "OnSystemProfilerButtonPressed", "OnMiscInvenExpireItems", "OnMiscTestLocalNotiButtonPressed", "OnMiscSkillTestBattlePressed" };
 
-    [Fact] // J19; the content test's gear rows too: a row's cheat sends its gear (gear/cheat_fullGrowth), the answer's step is the gear's
+    [Fact] // J19; the content test's gear rows too: a row's cheat sends its gear (gear/cheat_fullGrowth), the answer's step is the gear's;
+           // its enchant sends the card picked (gear/enchantGear)
     public void ContentTestOpensOnTheThirdMainTabTapItsPagesOpenAndItsSkillTestBattleFightsAnAddedHeroUntilGivenUp()
     {
         var server = TestRun.Lobby();
@@ -397,6 +398,17 @@ public class DungeonTests
         gearRow.CheatFullButton.OnClick.Invoke();
         Assert.True(Until(() => Contexts.sharedInstance.world.GetEntityWithWorldGearGuid("G1").worldGearUpgrade.Value == 5), "gear/cheat_fullGrowth was not answered");
         Assert.Contains("\"gearGuid\":\"G1\"", server.Calls.Skip(from).Single(c => c.Cmd == "gear/cheat_fullGrowth").PrmFunc);
+        // its enchant lists the held monster cards (MC1, MC2); a pick sends the card for the gear (gear/enchantGear), the
+        // picker closes and the row shows the answer's card
+        gearRow.EnchantButton.OnClick.Invoke();
+        HostRun.RunFrames(3);
+        var cards = Find<UI.ContTest.ContTestCommonSinglePicker>().ItemRows.GetComponentsInChildren<UI.ContTest.ContTestButton>();
+        Assert.Equal(new[] { "MC1", "MC2" }, cards.Select(b => b.GetComponentInChildren<UnityEngine.UI.Text>().text.Split(' ')[0]));
+        from = server.Calls.Count;
+        cards[0].GetComponent<UI.AnimationButton>().OnClick.Invoke();
+        Assert.True(Until(() => gearRow.EnchantEffID.gameObject.activeSelf && gearRow.EnchantEffID.text == "MC1"), "gear/enchantGear was not answered");
+        Assert.Contains("\"gearGuid\":\"G1\",\"itemID\":\"MC1\"", server.Calls.Skip(from).Single(c => c.Cmd == "gear/enchantGear").PrmFunc);
+        Assert.Null(Find<UI.ContTest.ContTestCommonSinglePicker>());
         Find<UI.ContTest.ContTestInvenTeamGears>().OnClickCloseButton();
         TestRun.Leave(contTest, contTest.OnClickCloseButton);
         Assert.True(FF.GameInst.BattleRoot.GetIdleBattleCamera().enabled, "the idle battle is not shown");

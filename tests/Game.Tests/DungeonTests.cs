@@ -10,7 +10,8 @@ using Xunit;
 // the entry the league tab, the world map or the content test opens, the start request and its answer, the mode's
 // battle switched on in EntitasSystem and won, its finish request sent once, its result window closed and the idle
 // battle back; the arena's second opponent, the assault, the clash and the abyss's third floor are also lost, the loss
-// reported and the defeat window left by its home button; the lobbies and menus are left by their back or close button
+// reported and the defeat window left by its home button (the arena's second loss by its partner button, for the manage
+// tab); the lobbies and menus are left by their back or close button
 // or the phone's back key, back to the lobby.
 [Collection("Engine")]
 public class DungeonTests
@@ -29,11 +30,10 @@ public class DungeonTests
 
     static string[] Sent(GameServer.GameServerStandIn server, int from) => server.Calls.Skip(from).Select(c => c.Cmd).ToArray();
 
-    /// <summary>The errors logged since the last call, but the manage tab's unit cards (a lobby piece mended apart) that
-    /// redraw whenever a battle makes its world units.</summary>
+    /// <summary>The errors logged since the last call.</summary>
     static void NoErrors()
     {
-        var errors = TestRun.Errors().Where(e => !e.Contains("UI.Boutique.")).ToArray();
+        var errors = TestRun.Errors();
         Assert.True(errors.Length == 0, string.Join("\n", errors));
     }
 
@@ -115,7 +115,20 @@ public class DungeonTests
         Assert.True(FF.GameInst.BattleRoot.GetIdleBattleCamera().enabled, "the idle battle is not shown");
         Assert.Contains(server.Calls, c => c.Cmd == "arena/startBattle" && c.PrmFunc.Contains("\"othPlGaUID\":\"rival2\""));
 
-        // the starts spent both tickets: a row refuses a third battle with a toast and asks nothing
+        // Rival2 again with the third ticket, lost: the defeat window's partner button leaves it for the manage tab (its
+        // inventory)
+        from = server.Calls.Count;
+        Row("Rival2").OnClickBattleStart();
+        Find<UI.ArenaLobby2>().OnClickEnterButton();
+        LosesToResult<ArenaBattleDefeatResult>(server, from, "ArenaBattle", "arena/startBattle", "arena/finishBattle",
+            () => Find<ArenaBattleDefeatResult>()?.buttonPanel.activeSelf == true && Find<ArenaBattleDefeatResult>().MyScore.text == "2",
+            () => Find<ArenaBattleDefeatResult>().OnPartnerButtonClicked());
+        Assert.Null(Find<ArenaBattleDefeatResult>());
+        Assert.Equal(ui.MainTabIndex.MANAGE, Find<ui.MainTabToggleBar>().SelectedToggleIndex);
+        Assert.True(Find<UI.Boutique.BoutiqueInventory>().GetComponent<Canvas>().enabled, "the manage tab is not shown");
+        NoErrors();
+
+        // the starts spent the three tickets: a row refuses a fourth battle with a toast and asks nothing
         var row = Row("Rival");
         from = server.Calls.Count;
         row.OnClickBattleStart();
@@ -125,11 +138,15 @@ public class DungeonTests
         Assert.DoesNotContain(Sent(server, from), c => c.StartsWith("arena/"));
 
         // the list is left by the phone's back, the league's window by its back button (the player has a nickname: no
-        // nickname window opened), and the lobby shows the idle battle
+        // nickname window opened), and the lobby shows the manage tab that the partner button selected; its main tab shows
+        // the idle battle
         Assert.Null(Find<UI.OptionChangeNickname>());
         var matching = Find<ArenaMatching>();
         TestRun.Leave(matching, matching.OnAndroidBackButton, main);
         TestRun.Leave(main, main.OnClickBackHandler);
+        Assert.True(Find<UI.Boutique.BoutiqueInventory>().GetComponent<Canvas>().enabled, "the manage tab is not shown");
+        Find<ui.MainTabToggleBar>().OnClickMainToggleEvent(null);
+        HostRun.RunFrames(3);
         Assert.True(FF.GameInst.BattleRoot.GetIdleBattleCamera().enabled, "the idle battle is not shown");
         NoErrors();
     }

@@ -257,10 +257,11 @@ public class VillageTests
         finally { Leave(); }
     }
 
-    // J23: the station's one-run press draws with the ticket the player holds (gacha/gachaV4) and the drawn unit is
-    // in the world; once the train has arrived the result opens, whose back waits for its card: the open-all button
-    // opens it, and the back closes the result to the station, its platform empty; the ten-run press without its price
-    // is refused by the station's own check: its toast, no request
+    // J23: the station's one-run press draws with a ticket the player holds (gacha/gachaV4) and the drawn unit is
+    // in the world; once the train has arrived the result opens, whose back waits for its card: once its silhouette's
+    // intro shows the card's button, the card's touch (pressed, held, released) opens it, and the back closes the result
+    // to the station, its platform empty; a second one-run with the other ticket, whose card the result's open-all
+    // button opens; the ten-run press without its price is refused by the station's own check: its toast, no request
     [Fact]
     public void J23_ARecruitBringsANewUnitAndARunWithoutThePriceIsRefused()
     {
@@ -272,34 +273,54 @@ public class VillageTests
             HostRun.RunFrames(3);
             Village.HandleVillageButton(GameEnums.VillageBuildings.station);
             HostRun.RunFrames(3);
-            var buttons = Find<UI.Village.TrainStation.TrainStation>().GetComponentsInChildren<UI.Village.TrainStation.TrainStationGachaButton>(true);
+            var station = Find<UI.Village.TrainStation.TrainStation>();
+            var buttons = station.GetComponentsInChildren<UI.Village.TrainStation.TrainStationGachaButton>(true);
+            var platform = station.GetComponentInChildren<UI.Village.TrainStation.TrainStationAnimator>(true);
 
-            buttons.First(b => b.name == "m_kGetOneButton").OnClickGachaButton();
-            Wait(() => W.GetEntityWithWorldUnitGuid("U9") != null, "gacha/gachaV4 was not answered");
+            // a one-run pressed, its unit drawn: its result opened, whose back waits for its card; the card
+            UI.Village.TrainStation.TrainStationGachaSlot Recruit(string unitGuid)
+            {
+                buttons.First(b => b.name == "m_kGetOneButton").OnClickGachaButton();
+                Wait(() => W.GetEntityWithWorldUnitGuid(unitGuid) != null, "gacha/gachaV4 was not answered");
+                Assert.Equal("HERO1", (string)W.GetEntityWithWorldUnitGuid(unitGuid).worldGDUnit.GDUnit.id_s);
+                Wait(() => Find<UI.Village.TrainStation.TrainStationGachaAnimationScreen>() != null, "the recruit's result did not open");
+                var result = Find<UI.Village.TrainStation.TrainStationGachaAnimationScreen>();
+                result.OnClickBackButton();
+                HostRun.RunFrames(3);
+                Assert.NotNull(Find<UI.Village.TrainStation.TrainStationGachaAnimationScreen>()); // its card is not open yet
+                return result.GetComponentInChildren<UI.Village.TrainStation.TrainStationGachaSlot>(true);
+            }
+            // the card opened: the result's back closes it to the station, its platform empty
+            void Opened(UI.Village.TrainStation.TrainStationGachaSlot card)
+            {
+                Wait(() => card.OpenAnimationState == UI.Village.TrainStation.ETrainGachaCardAnimState.FINISH, "the result's card did not open");
+                card.GetComponentInParent<UI.Village.TrainStation.TrainStationGachaAnimationScreen>().OnClickBackButton();
+                Wait(() => Find<UI.Village.TrainStation.TrainStationGachaAnimationScreen>() == null, "the recruit's result did not close");
+                Assert.Equal(UI.Village.TrainStation.TrainStationAnimatorState.EmptyPlatform, platform.GetState());
+                Assert.Same(station, Find<UI.Village.TrainStation.TrainStation>());
+                HostRun.RunFrames(30); // the station's press cooldown
+            }
+
+            var card = Recruit("U9");
             var gacha = Assert.Single(Sent(server, "gacha/gachaV4"));
             Assert.Equal(("GM_NORMAL", 1, 2), ((string)gacha["menuID"], (int)gacha["pickCount"], (int)gacha["costNo"]));
-            Assert.Equal("HERO1", (string)W.GetEntityWithWorldUnitGuid("U9").worldGDUnit.GDUnit.id_s);
-            Assert.Equal(0, W.GetInvenItemCount("GACHA_PASS_NORMAL"));
-
-            var station = Find<UI.Village.TrainStation.TrainStation>();
-            var platform = station.GetComponentInChildren<UI.Village.TrainStation.TrainStationAnimator>(true);
-            Wait(() => Find<UI.Village.TrainStation.TrainStationGachaAnimationScreen>() != null, "the recruit's result did not open");
-            var result = Find<UI.Village.TrainStation.TrainStationGachaAnimationScreen>();
-            result.OnClickBackButton();
+            Assert.Equal(1, W.GetInvenItemCount("GACHA_PASS_NORMAL"));
+            var touch = card.GetComponentInChildren<UI.TouchPanel>(true);
+            Wait(() => touch.gameObject.activeInHierarchy, "the card's button did not show after its intro");
+            touch.OnPointerDown(null);
             HostRun.RunFrames(3);
-            Assert.NotNull(Find<UI.Village.TrainStation.TrainStationGachaAnimationScreen>()); // its card is not open yet
-            result.OnClickAllCardDirectOpenButton();
-            var card = result.GetComponentInChildren<UI.Village.TrainStation.TrainStationGachaSlot>(true);
-            Wait(() => card.OpenAnimationState == UI.Village.TrainStation.ETrainGachaCardAnimState.FINISH, "the result's card did not open");
-            result.OnClickBackButton();
-            Wait(() => Find<UI.Village.TrainStation.TrainStationGachaAnimationScreen>() == null, "the recruit's result did not close");
-            Assert.Equal(UI.Village.TrainStation.TrainStationAnimatorState.EmptyPlatform, platform.GetState());
-            Assert.Same(station, Find<UI.Village.TrainStation.TrainStation>());
+            touch.OnPointerUp(null);
+            Opened(card);
 
-            HostRun.RunFrames(30); // the station's press cooldown
+            card = Recruit("U10");
+            Assert.Equal(0, W.GetInvenItemCount("GACHA_PASS_NORMAL"));
+            card.GetComponentInParent<UI.Village.TrainStation.TrainStationGachaAnimationScreen>().GetComponentsInChildren<UnityEngine.UI.Button>(true)
+                .First(b => b.name == "AllCardOpenButton").onClick.Invoke();
+            Opened(card);
+
             buttons.First(b => b.name == "m_kGetTenButton").OnClickGachaButton();
             HostRun.RunFrames(10);
-            Assert.Single(Sent(server, "gacha/gachaV4"));
+            Assert.Equal(2, Sent(server, "gacha/gachaV4").Length);
             Assert.Equal("TOASTMSG_NOT_ENOUGH_FREE_GACHA_PASS", Toast);
             NoErrors();
         }

@@ -121,6 +121,7 @@ public class VillageTests
             NoErrors();
         }
         finally { Leave(); }
+        NoErrors(); // nor as its windows were left
     }
 
     // J21: the hall (the village's temple) ascends a picked base with its material (unit/ascendV2, logged as
@@ -197,12 +198,14 @@ public class VillageTests
             NoErrors();
         }
         finally { Leave(); }
+        NoErrors(); // nor as its windows were left
     }
 
     // J22: the unit view's empty gear slot lists the gear the unit can wear; the armory's gear put on
     // (gear/putOnGearV2) is the unit's and leaves one fewer in the armory; the worn gear's detail opens its upgrade, whose picked material and upgrade
     // press send gear/upgradeGearV2, and the answer's step is the gear's; the worn gear's change puts the player's
-    // gear G1 in its place (gear/switchGear, a replacement: the popups close)
+    // gear G1 in its place (gear/switchGear, a replacement: the popups close); the view, its unit wearing gear, is left
+    // with nothing logged (its gear icons cleaned up, their pooled parts returned)
     [Fact]
     public void J22_GearIsEquippedAndUpgraded()
     {
@@ -255,6 +258,7 @@ public class VillageTests
             NoErrors();
         }
         finally { Leave(); }
+        NoErrors(); // nor as its windows were left
     }
 
     // J23: the station's one-run press draws with a ticket the player holds (gacha/gachaV4) and the drawn unit is
@@ -325,6 +329,7 @@ public class VillageTests
             NoErrors();
         }
         finally { Leave(); }
+        NoErrors(); // nor as its windows were left
     }
 
     // J24: the village market opens its four sets (market/openSet); a product within the player's gold is bought
@@ -374,6 +379,7 @@ public class VillageTests
             NoErrors();
         }
         finally { Leave(); }
+        NoErrors(); // nor as its windows were left
     }
 
     // J25: the market tab's in-app product has its order created (inApp/createPurchaseV3) and handed to the
@@ -402,5 +408,6 @@ public class VillageTests
             NoErrors();
         }
         finally { Leave(); }
+        NoErrors(); // nor as its windows were left
     }
 }

@@ -77,6 +77,20 @@ namespace UI.Unit
             });
         }
 
+        /// <summary>
+        /// The worn gear's icons are cleaned up before they go with the view, which returns their pooled parts.
+        /// </summary>
+        protected void OnDestroy()
+        {
+            foreach (var icon in new[] { GearIconA, GearIconB, GearIconC })
+            {
+                if (icon.IsInitialized)
+                {
+                    icon.CleanUp();
+                }
+            }
+        }
+
         private GearIcon GetSlotIcon(GearPart part)
         {
             switch (part)

@@ -84,7 +84,7 @@ public class DungeonTests
         var server = TestRun.Lobby();
         TestRun.Errors();
         int from = server.Calls.Count;
-        Find<ui.MainTabToggleBar>().OnClickLeagueToggleEvent(null);
+        TestRun.Tab(ui.MainTabIndex.LEAGUE);
         Assert.True(Until(() => Sent(server, from).Contains("arena/queryRank")), "the arena was not queried");
         var main = Find<ArenaMain>();
         ArenaMatchCell Row(string nickname)
@@ -145,7 +145,7 @@ public class DungeonTests
         TestRun.Leave(matching, matching.OnAndroidBackButton, main);
         TestRun.Leave(main, main.OnClickBackHandler);
         Assert.True(Find<UI.Boutique.BoutiqueInventory>().GetComponent<Canvas>().enabled, "the manage tab is not shown");
-        Find<ui.MainTabToggleBar>().OnClickMainToggleEvent(null);
+        TestRun.Tab(ui.MainTabIndex.MAIN);
         HostRun.RunFrames(3);
         Assert.True(FF.GameInst.BattleRoot.GetIdleBattleCamera().enabled, "the idle battle is not shown");
         NoErrors();
@@ -350,13 +350,12 @@ public class DungeonTests
     {
         var server = TestRun.Lobby();
         TestRun.Errors();
-        var bar = Find<ui.MainTabToggleBar>();
-        bar.OnClickWorldToggleEvent(null);
-        bar.OnClickMainToggleEvent(null);
-        bar.OnClickMainToggleEvent(null);
+        TestRun.Tab(ui.MainTabIndex.WORLD);
+        TestRun.Tab(ui.MainTabIndex.MAIN);
+        TestRun.Tab(ui.MainTabIndex.MAIN);
         HostRun.RunFrames(3);
         Assert.Null(Find<UI.ContTest.ContTestMain>());
-        bar.OnClickMainToggleEvent(null);
+        TestRun.Tab(ui.MainTabIndex.MAIN);
         HostRun.RunFrames(3);
         var contTest = Find<UI.ContTest.ContTestMain>();
         Assert.NotNull(contTest);

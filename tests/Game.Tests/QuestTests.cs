@@ -35,7 +35,7 @@ public class QuestTests
     {
         var server = TestRun.Lobby();
         TestRun.Errors();
-        SideMenu.OnClickMissionButton();
+        TestRun.Touch(SideMenu, "Pub");
         HostRun.RunFrames(2);
         var mission = Object.FindObjectOfType<Mission>();
         var daily = mission.GetComponentsInChildren<QuestRowManager>(true).Single(m => m.Type == "daily");
@@ -101,7 +101,7 @@ public class QuestTests
     {
         var server = TestRun.Lobby();
         TestRun.Errors();
-        SideMenu.OnClickRecordButton();
+        TestRun.Touch(SideMenu, "BeginnersQuest");
         HostRun.RunFrames(2);
         var quest = Object.FindObjectOfType<BeginnersQuest>();
         BeginnersQuestRow[] Rows() => quest.ListPanel.GetComponentsInChildren<BeginnersQuestRow>(false).OrderBy(r => r.transform.GetSiblingIndex()).ToArray();
@@ -124,7 +124,7 @@ public class QuestTests
 
         // the event entry lists the attendance and connection-time events; each row opens its popup: the attendance's
         // days, the connection time's reward, whose row (its 10 minutes connected) takes it (event/takeConnTimeEventReward)
-        SideMenu.OpenEventEntryPopup();
+        TestRun.Touch(SideMenu, "Event");
         HostRun.RunFrames(2);
         var entry = Object.FindObjectOfType<UI.Event.UIEventEntryMenu>();
         Assert.True(entry.transform.Find("Attendance").gameObject.activeSelf && entry.transform.Find("Accumulate").gameObject.activeSelf);

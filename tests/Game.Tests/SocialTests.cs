@@ -9,12 +9,11 @@ using Xunit;
 public class SocialTests
 {
     static readonly TimeSpan Wait = TimeSpan.FromSeconds(20);
-    static ui.MainTabToggleBar Bar => UnityEngine.Object.FindObjectOfType<ui.MainTabToggleBar>();
 
     /// <summary>The lobby's village toggle: the village tab it opens.</summary>
     static UI.Village.VillageUI OpenVillage()
     {
-        Bar.OnClickVillageToggleEvent(null);
+        TestRun.Tab(ui.MainTabIndex.VILLAGE);
         var village = UnityEngine.Object.FindObjectOfType<UI.Village.VillageUI>();
         Assert.True(village.GetComponent<Canvas>().enabled, "the village tab did not open");
         return village;
@@ -85,7 +84,7 @@ public class SocialTests
         UnityEngine.Object.FindObjectOfType<UI.Embassy>().OnCloseEmbassy();
         HostRun.RunFrames(2);
         Assert.Single(server.Calls, c => c.Cmd == "embassy/updateRegionPoints");
-        Bar.OnClickMainToggleEvent(null);
+        TestRun.Tab(ui.MainTabIndex.MAIN);
         Assert.Empty(TestRun.Errors());
     }
 
@@ -126,7 +125,7 @@ public class SocialTests
         HostRun.RunFrames(2);
         Assert.Null(UnityEngine.Object.FindObjectOfType<UI.CommonValuPopup>());
         office.OnClickBackButton();
-        Bar.OnClickMainToggleEvent(null);
+        TestRun.Tab(ui.MainTabIndex.MAIN);
         HostRun.RunFrames(2);
         Assert.Empty(TestRun.Errors());
     }
@@ -176,7 +175,7 @@ public class SocialTests
         TestRun.Leave(popup, popup.OnAndroidBackButton, office);
         office.OnClickBackButton();
         office.OnClickBackButton();
-        Bar.OnClickMainToggleEvent(null);
+        TestRun.Tab(ui.MainTabIndex.MAIN);
         HostRun.RunFrames(2);
         Assert.Empty(TestRun.Errors());
     }
@@ -191,7 +190,7 @@ public class SocialTests
         var server = TestRun.Lobby();
         TestRun.Errors();
         string Toast() => UIBattle.Instance.GetComponentInChildren<UI.ToastMessage>().Text.text.text;
-        UnityEngine.Object.FindObjectOfType<UI.MainBattle.UIBattleScreenSideMenu>().OnClickOpenFriendMenuButton();
+        TestRun.Touch(UnityEngine.Object.FindObjectOfType<UI.MainBattle.UIBattleScreenSideMenu>(), "Friend");
         Assert.True(TestRun.FramesUntil(() => UnityEngine.Object.FindObjectOfType<UI.FriendMenu>() != null, Wait), "friend/queryFriends was not answered");
         var menu = UnityEngine.Object.FindObjectOfType<UI.FriendMenu>();
         HostRun.RunFrames(2);
@@ -234,7 +233,7 @@ public class SocialTests
         var server = TestRun.Lobby();
         TestRun.Errors();
         var world = Contexts.sharedInstance.world;
-        UnityEngine.Object.FindObjectOfType<UI.MainBattle.UIBattleScreenSideMenu>().OnClickInventoryButton();
+        TestRun.Touch(UnityEngine.Object.FindObjectOfType<UI.MainBattle.UIBattleScreenSideMenu>(), "Inventory");
         HostRun.RunFrames(2);
         var grid = UnityEngine.Object.FindObjectOfType<UI.IconGrids.InvenIconGrid>();
         void Tap(string itemID)
@@ -372,7 +371,7 @@ public class SocialTests
         TestRun.Leave(sale, sale.OnAndroidBackButton);
         house.BackButton.OnClick.Invoke();
         Assert.True(village.GetComponent<Canvas>().enabled);
-        Bar.OnClickMainToggleEvent(null);
+        TestRun.Tab(ui.MainTabIndex.MAIN);
         HostRun.RunFrames(2);
         Assert.Empty(TestRun.Errors());
     }

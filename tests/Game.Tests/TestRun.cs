@@ -109,6 +109,23 @@ static class TestRun
         Assert.Same(under?.gameObject, stack.LastOrDefault());
     }
 
+    /// <summary>A player's touch on what stands at path under root ("" root itself): it is shown, and gets the pointer's
+    /// down, up and click, as the event system hands them to the object a touch lands on (its button, toggle, event
+    /// trigger or touch listener).</summary>
+    public static void Touch(UnityEngine.Component root, string path = "")
+    {
+        var at = path == "" ? root.transform : root.transform.Find(path);
+        Assert.True(at != null, root.name + " holds no " + path);
+        Assert.True(at.gameObject.activeInHierarchy, at.name + " is hidden");
+        var touch = new UnityEngine.EventSystems.PointerEventData(UnityEngine.EventSystems.EventSystem.current);
+        UnityEngine.EventSystems.ExecuteEvents.Execute(at.gameObject, touch, UnityEngine.EventSystems.ExecuteEvents.pointerDownHandler);
+        UnityEngine.EventSystems.ExecuteEvents.Execute(at.gameObject, touch, UnityEngine.EventSystems.ExecuteEvents.pointerUpHandler);
+        Assert.True(UnityEngine.EventSystems.ExecuteEvents.Execute(at.gameObject, touch, UnityEngine.EventSystems.ExecuteEvents.pointerClickHandler), at.name + " takes no touch");
+    }
+
+    /// <summary>A touch on the lobby's tab bar: that tab's toggle.</summary>
+    public static void Tab(ui.MainTabIndex tab) => Touch(UnityEngine.Object.FindObjectOfType<ui.MainTabToggleBar>(), "_toggles" + (int)tab);
+
     /// <summary>Ends the shared run, if one is up: the game quits, its objects go, and the next start is as on a new install.</summary>
     public static void Stop()
     {

@@ -59,7 +59,7 @@ public class VillageTests
                 ?? t.GetMethod("CloseMenu") ?? t.GetMethod("CloseModal")).Invoke(menu, null);
             HostRun.RunFrames(3);
         }
-        Bar.OnClickMainToggleEvent(null);
+        TestRun.Tab(ui.MainTabIndex.MAIN);
         HostRun.RunFrames(3);
     }
 
@@ -75,7 +75,7 @@ public class VillageTests
         TestRun.Errors();
         try
         {
-            Bar.OnClickManageToggleEvent(null);
+            TestRun.Tab(ui.MainTabIndex.MANAGE);
             HostRun.RunFrames(3);
 
             Manage.OnClickEditPartyButton();
@@ -136,7 +136,7 @@ public class VillageTests
         TestRun.Errors();
         try
         {
-            Bar.OnClickVillageToggleEvent(null);
+            TestRun.Tab(ui.MainTabIndex.VILLAGE);
             HostRun.RunFrames(3);
             Village.HandleVillageButton(GameEnums.VillageBuildings.hall);
             HostRun.RunFrames(3);
@@ -187,7 +187,7 @@ public class VillageTests
             hall.CloseHall();
             HostRun.RunFrames(3);
 
-            Bar.OnClickManageToggleEvent(null);
+            TestRun.Tab(ui.MainTabIndex.MANAGE);
             Manage.OnClickOpenUnitDisassemblyButton();
             HostRun.RunFrames(3);
             var disassembly = Find<UI.Boutique.UnitDisassembly>();
@@ -213,7 +213,7 @@ public class VillageTests
         TestRun.Errors();
         try
         {
-            Bar.OnClickManageToggleEvent(null);
+            TestRun.Tab(ui.MainTabIndex.MANAGE);
             HostRun.RunFrames(3);
             TouchCard(Manage.SlotGrid, "U2");
             var worn = Find<UI.Unit.UnitDetailInfo>().WornEquipInfo;
@@ -273,7 +273,7 @@ public class VillageTests
         TestRun.Errors();
         try
         {
-            Bar.OnClickVillageToggleEvent(null);
+            TestRun.Tab(ui.MainTabIndex.VILLAGE);
             HostRun.RunFrames(3);
             Village.HandleVillageButton(GameEnums.VillageBuildings.station);
             HostRun.RunFrames(3);
@@ -344,7 +344,7 @@ public class VillageTests
         try
         {
             int opened = Sent(server, "market/openSet").Length;
-            Bar.OnClickVillageToggleEvent(null);
+            TestRun.Tab(ui.MainTabIndex.VILLAGE);
             HostRun.RunFrames(3);
             Village.HandleVillageButton(GameEnums.VillageBuildings.market);
             Wait(() => Sent(server, "market/openSet").Length == opened + 4, "the market's sets were not opened");

@@ -18,10 +18,6 @@ public class DungeonTests
 {
     static T Find<T>() where T : UnityEngine.Object => UnityEngine.Object.FindObjectOfType<T>();
 
-    /// <summary>The handler a button calls (public or not).</summary>
-    static void Tap(object o, string handler) =>
-        o.GetType().GetMethod(handler, BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance, null, Type.EmptyTypes, null).Invoke(o, null);
-
     static bool On(string battle) =>
         ((Dictionary<string, bool>)typeof(EntitasSystem).GetField("_battlePlaySystemActivated", BindingFlags.NonPublic | BindingFlags.Instance)
             .GetValue(Find<EntitasSystem>())).TryGetValue(battle, out var on) && on;
@@ -42,21 +38,30 @@ public class DungeonTests
     {
         var server = TestRun.Lobby();
         TestRun.Errors();
-        Find<ui.MainTabToggleBar>().SelectWorldToggle();
+        TestRun.Tab(ui.MainTabIndex.WORLD);
         HostRun.RunFrames(5);
         return (server, server.Calls.Count);
     }
 
+    /// <summary>A touch on the world map's entry of a dungeon (its landmark's button), and the quarter second its button
+    /// blocks the game's other buttons.</summary>
+    static void Entry(EExpectaionType type)
+    {
+        TestRun.Touch(Find<ExpectationMapManager>(), $"m_listLandsMarkTransforms{(int)type - 1}/m_kButton");
+        HostRun.RunFrames(10);
+    }
+
     /// <summary>The battle the last tap asked the server for (start): it is switched on, won, finished once (finish), and
-    /// its result window opens; closing it (close) leaves the battle off and the idle battle fighting again.</summary>
-    static void PlaysToResult<TResult>(GameServer.GameServerStandIn server, int from, string battle, string start, string finish, Action<TResult> close)
+    /// its result window opens; closing it by its button (close: its path, once shown) leaves the battle off and the idle
+    /// battle fighting again.</summary>
+    static void PlaysToResult<TResult>(GameServer.GameServerStandIn server, int from, string battle, string start, string finish, string close)
         where TResult : Component
     {
         Assert.True(Until(() => On(battle)), battle + " was not switched on");
         Assert.Equal(1, Sent(server, from).Count(c => c == start));
-        Assert.True(Until(() => Find<TResult>() != null), "no " + typeof(TResult).Name);
+        Assert.True(Until(() => Find<TResult>()?.transform.Find(close).gameObject.activeInHierarchy == true), "no " + typeof(TResult).Name + " with its " + close + " shown");
         Assert.Equal(1, Sent(server, from).Count(c => c == finish));
-        close(Find<TResult>());
+        TestRun.Touch(Find<TResult>(), close);
         var idle = Contexts.BattleManager("IdleBattle");
         Assert.True(Until(() => Find<TResult>() == null && !On(battle) && On("IdleBattle") && idle.btlMgrStateEntity.isBtlMgrStateCombat), "the idle battle did not come back");
         HostRun.RunFrames(10);
@@ -89,13 +94,13 @@ public class DungeonTests
         var main = Find<ArenaMain>();
         ArenaMatchCell Row(string nickname)
         {
-            main.OnClickBattleHandler();
+            TestRun.Touch(main, "BattleButton");
             Assert.True(Until(() => Find<ArenaMatching>()?.Content.GetComponentsInChildren<ArenaMatchCell>().Length == 2), "no opponent rows");
             return Find<ArenaMatching>().Content.GetComponentsInChildren<ArenaMatchCell>().Single(r => r.Nickname.text == nickname);
         }
-        Row("Rival").OnClickBattleStart();
-        Find<UI.ArenaLobby2>().OnClickEnterButton();
-        PlaysToResult<ArenaBattleVictoryResult>(server, from, "ArenaBattle", "arena/startBattle", "arena/finishBattle", r => Tap(r, "OnHomeButtonClicked"));
+        TestRun.Touch(Row("Rival"), "BattleButton");
+        TestRun.Touch(Find<UI.ArenaLobby2>(), "EnterButton");
+        PlaysToResult<ArenaBattleVictoryResult>(server, from, "ArenaBattle", "arena/startBattle", "arena/finishBattle", "buttonPanel/HomeButton");
         Assert.Contains(server.Calls, c => c.Cmd == "arena/startBattle" && c.PrmFunc.Contains("\"othPlGaUID\":\"rival1\""));
 
         // the start took down the rows' enemy parties: the list closed with the lobby; opened again, its rows are new and
@@ -104,11 +109,11 @@ public class DungeonTests
         // with it, and the lobby shows the idle battle again
         Assert.Null(Find<ArenaMatching>());
         from = server.Calls.Count;
-        Row("Rival2").OnClickBattleStart();
-        Find<UI.ArenaLobby2>().OnClickEnterButton();
+        TestRun.Touch(Row("Rival2"), "BattleButton");
+        TestRun.Touch(Find<UI.ArenaLobby2>(), "EnterButton");
         LosesToResult<ArenaBattleDefeatResult>(server, from, "ArenaBattle", "arena/startBattle", "arena/finishBattle",
             () => Find<ArenaBattleDefeatResult>()?.buttonPanel.activeSelf == true && Find<ArenaBattleDefeatResult>().MyScore.text == "5",
-            () => Find<ArenaBattleDefeatResult>().OnHomeButtonClicked());
+            () => TestRun.Touch(Find<ArenaBattleDefeatResult>(), "buttonPanel/HomeButton"));
         Assert.Null(Find<ArenaBattleDefeatResult>());
         Assert.Null(Find<UI.ArenaBattleUI2>());
         Assert.False(UIBattle.Instance.IsAnyLoadingWindowOpened());
@@ -118,11 +123,11 @@ public class DungeonTests
         // Rival2 again with the third ticket, lost: the defeat window's partner button leaves it for the manage tab (its
         // inventory)
         from = server.Calls.Count;
-        Row("Rival2").OnClickBattleStart();
-        Find<UI.ArenaLobby2>().OnClickEnterButton();
+        TestRun.Touch(Row("Rival2"), "BattleButton");
+        TestRun.Touch(Find<UI.ArenaLobby2>(), "EnterButton");
         LosesToResult<ArenaBattleDefeatResult>(server, from, "ArenaBattle", "arena/startBattle", "arena/finishBattle",
             () => Find<ArenaBattleDefeatResult>()?.buttonPanel.activeSelf == true && Find<ArenaBattleDefeatResult>().MyScore.text == "2",
-            () => Find<ArenaBattleDefeatResult>().OnPartnerButtonClicked());
+            () => TestRun.Touch(Find<ArenaBattleDefeatResult>(), "buttonPanel/PartnerButton"));
         Assert.Null(Find<ArenaBattleDefeatResult>());
         Assert.Equal(ui.MainTabIndex.MANAGE, Find<ui.MainTabToggleBar>().SelectedToggleIndex);
         Assert.True(Find<UI.Boutique.BoutiqueInventory>().GetComponent<Canvas>().enabled, "the manage tab is not shown");
@@ -131,7 +136,7 @@ public class DungeonTests
         // the starts spent the three tickets: a row refuses a fourth battle with a toast and asks nothing
         var row = Row("Rival");
         from = server.Calls.Count;
-        row.OnClickBattleStart();
+        TestRun.Touch(row, "BattleButton");
         HostRun.RunFrames(10);
         Assert.Contains("ARENA_TICKET_DEFICIENCY_CLI", UnityEngine.Object.FindObjectsOfType<UI.ToastMessage>().Select(t => t.Text.text.text));
         Assert.Null(Find<UI.ArenaLobby2>());
@@ -143,7 +148,7 @@ public class DungeonTests
         Assert.Null(Find<UI.OptionChangeNickname>());
         var matching = Find<ArenaMatching>();
         TestRun.Leave(matching, matching.OnAndroidBackButton, main);
-        TestRun.Leave(main, main.OnClickBackHandler);
+        TestRun.Leave(main, () => TestRun.Touch(main, "BackButton"));
         Assert.True(Find<UI.Boutique.BoutiqueInventory>().GetComponent<Canvas>().enabled, "the manage tab is not shown");
         TestRun.Tab(ui.MainTabIndex.MAIN);
         HostRun.RunFrames(3);
@@ -155,14 +160,13 @@ public class DungeonTests
     public void EachIncidentFromTheWorldMapIsPlayedToItsResult()
     {
         var (server, from) = WorldMap();
-        Find<ExpectationMapManager>().OpenExpectaion(EExpectaionType.DUNGEON);
-        HostRun.RunFrames(5);
+        Entry(EExpectaionType.DUNGEON);
         var menu = Find<UI.IncidentDungeonMenu>();
-        menu.OnClickDpsDungeonButton();
+        TestRun.Touch(menu, "DpsDungeonButton");
         HostRun.RunFrames(5);
         var lobby = Find<UI.IncidentDungeonLobby>();
-        lobby.OnClickEnterButton();
-        PlaysToResult<UI.Incident.IncidentDpsBattleVictoryResult>(server, from, "IncidentGoldBattle", "tdIncident/startBattle", "tdIncident/finishBattle", r => Tap(r, "OnHomeButtonClicked"));
+        TestRun.Touch(lobby, "EnterButton");
+        PlaysToResult<UI.Incident.IncidentDpsBattleVictoryResult>(server, from, "IncidentGoldBattle", "tdIncident/startBattle", "tdIncident/finishBattle", "buttonPanel/HomeButton");
         Assert.Contains(server.Calls, c => c.Cmd == "tdIncident/startBattle" && c.PrmFunc.Contains("RoomIncident@inci_dps_gold"));
         // the finish carries the battle's open ID, its victory and its record: the damage its boss took (the wave's boss,
         // MON1 at three times its 50 HP, is beaten: 150); the answer's record is the room's, shown in the lobby
@@ -177,11 +181,11 @@ public class DungeonTests
         // the essence incident: the room's spawn table sends its defense groups (two MON1, then one) one after another;
         // the record is the groups cleared (2)
         from = server.Calls.Count;
-        menu.OnClickDefDungeonButton();
+        TestRun.Touch(menu, "DefDungeonButton");
         HostRun.RunFrames(5);
         lobby = Find<UI.IncidentDungeonLobby>();
-        lobby.OnClickEnterButton();
-        PlaysToResult<UI.Incident.IncidentDefenseBattleVictoryResult>(server, from, "IncidentEssenceBattle", "tdIncident/startBattle", "tdIncident/finishBattle", r => Tap(r, "OnHomeButtonClicked"));
+        TestRun.Touch(lobby, "EnterButton");
+        PlaysToResult<UI.Incident.IncidentDefenseBattleVictoryResult>(server, from, "IncidentEssenceBattle", "tdIncident/startBattle", "tdIncident/finishBattle", "buttonPanel/HomeButton");
         Assert.Contains(server.Calls.Skip(from), c => c.Cmd == "tdIncident/startBattle" && c.PrmFunc.Contains("RoomIncident@inci_def_essence"));
         finish = JsonNode.Parse(server.Calls.Skip(from).Single(c => c.Cmd == "tdIncident/finishBattle").PrmFunc);
         Assert.Equal((true, 2L, 2), ((bool)finish["victory"], (long)finish["record"], (int)Contexts.BattleManager("IncidentEssenceBattle").btlMgrIncidentDefClearedGroupCount.Value));
@@ -191,14 +195,14 @@ public class DungeonTests
         // the crystal incident, its one play spent: the lobby offers the refill (tdIncident/addCountV2), which enters the
         // battle; the room's spawn table sends MON1 slimes, two at a time, until three are killed: the record
         from = server.Calls.Count;
-        menu.OnClickSlimeDungeonButton();
+        TestRun.Touch(menu, "SlimeDungeonButton");
         HostRun.RunFrames(5);
         lobby = Find<UI.IncidentDungeonLobby>();
         Assert.Equal((false, true), (lobby.EnterButton.gameObject.activeSelf, lobby.RefillButton.gameObject.activeSelf));
-        lobby.OnClickRefillButton();
+        TestRun.Touch(lobby, "RefillButton");
         HostRun.RunFrames(5);
-        Find<UI.Incident.RefillTicketPopup>().OnClickRefillButton();
-        PlaysToResult<UI.Incident.IncidentSlimeBattleVictoryResult>(server, from, "IncidentCrystalBattle", "tdIncident/startBattle", "tdIncident/finishBattle", r => Tap(r, "OnHomeButtonClicked"));
+        TestRun.Touch(Find<UI.Incident.RefillTicketPopup>(), "RefillButton");
+        PlaysToResult<UI.Incident.IncidentSlimeBattleVictoryResult>(server, from, "IncidentCrystalBattle", "tdIncident/startBattle", "tdIncident/finishBattle", "buttonPanel/HomeButton");
         Assert.Equal(new[] { "tdIncident/addCountV2", "tdIncident/startBattle", "tdIncident/finishBattle" }, Sent(server, from).Where(c => c.StartsWith("tdIncident/")));
         Assert.Contains(server.Calls.Skip(from), c => c.Cmd == "tdIncident/startBattle" && c.PrmFunc.Contains("RoomIncident@inci_slime_crystal"));
         finish = JsonNode.Parse(server.Calls.Skip(from).Single(c => c.Cmd == "tdIncident/finishBattle").PrmFunc);
@@ -209,7 +213,7 @@ public class DungeonTests
         TestRun.Leave(lobby, lobby.OnAndroidBackButton, menu);
         TestRun.Leave(menu, menu.OnAndroidBackButton);
         Assert.True(Find<UI.WorldMap.NewWorldMap>().GetComponent<Canvas>().enabled, "the world map is not shown");
-        Find<ui.MainTabToggleBar>().SelectMainToggle();
+        TestRun.Tab(ui.MainTabIndex.MAIN);
         HostRun.RunFrames(5);
         NoErrors();
         // the crystal's refill is spent: the next test starts anew (the reset-incident guide shows on the refill offered)
@@ -220,38 +224,37 @@ public class DungeonTests
     public void AbyssFloorFromTheWorldMapIsPlayedToItsResult()
     {
         var (server, from) = WorldMap();
-        Find<ExpectationMapManager>().OpenExpectaion(EExpectaionType.ABYSS);
-        HostRun.RunFrames(5);
+        Entry(EExpectaionType.ABYSS);
         var menu = Find<UI.AbyssMenu>();
-        menu.OnClickChallengeButton();
+        TestRun.Touch(menu, "ChallengeButton");
         HostRun.RunFrames(5);
-        Find<UI.AbyssLobby>().OnClickEnterButton();
-        PlaysToResult<UI.Abyss.AbyssBattleVictoryResult>(server, from, "AbyssBattle", "infidgn/startBattle", "infidgn/finishBattleV2", r => Tap(r, "OnHomeButtonClicked"));
+        TestRun.Touch(Find<UI.AbyssLobby>(), "EnterButton");
+        PlaysToResult<UI.Abyss.AbyssBattleVictoryResult>(server, from, "AbyssBattle", "infidgn/startBattle", "infidgn/finishBattleV2", "buttonPanel/HomeButton");
         Assert.Contains(server.Calls, c => c.Cmd == "infidgn/startBattle" && c.PrmFunc == "{\"abyssNo\":1,\"level\":1}");
 
         // the won floor is the abyss's floor reached: the next challenge opens the floor above
         Assert.Equal(1, Contexts.World.worldInfiDgnAbyss.Level);
         from = server.Calls.Count;
-        menu.OnClickChallengeButton();
+        TestRun.Touch(menu, "ChallengeButton");
         HostRun.RunFrames(5);
-        Find<UI.AbyssLobby>().OnClickEnterButton();
-        PlaysToResult<UI.Abyss.AbyssBattleVictoryResult>(server, from, "AbyssBattle", "infidgn/startBattle", "infidgn/finishBattleV2", r => Tap(r, "OnHomeButtonClicked"));
+        TestRun.Touch(Find<UI.AbyssLobby>(), "EnterButton");
+        PlaysToResult<UI.Abyss.AbyssBattleVictoryResult>(server, from, "AbyssBattle", "infidgn/startBattle", "infidgn/finishBattleV2", "buttonPanel/HomeButton");
         Assert.Equal("{\"abyssNo\":1,\"level\":2}", server.Calls.Skip(from).Single(c => c.Cmd == "infidgn/startBattle").PrmFunc);
 
         // the floor above (3) is lost (MON2 outlasts the hero): the defeat window's home button reports it, and the floor
         // reached stays 2
         from = server.Calls.Count;
-        menu.OnClickChallengeButton();
+        TestRun.Touch(menu, "ChallengeButton");
         HostRun.RunFrames(5);
-        Find<UI.AbyssLobby>().OnClickEnterButton();
+        TestRun.Touch(Find<UI.AbyssLobby>(), "EnterButton");
         LosesToResult<UI.Field.AbyssBattleDefeatResult>(server, from, "AbyssBattle", "infidgn/startBattle", "infidgn/finishBattleV2",
-            () => Find<UI.Field.AbyssBattleDefeatResult>()?.buttonPanel.activeSelf == true, () => Find<UI.Field.AbyssBattleDefeatResult>().OnHomeButtonClicked());
+            () => Find<UI.Field.AbyssBattleDefeatResult>()?.buttonPanel.activeSelf == true, () => TestRun.Touch(Find<UI.Field.AbyssBattleDefeatResult>(), "buttonPanel/HomeButton"));
         Assert.Null(Find<UI.Field.AbyssBattleDefeatResult>());
         Assert.Equal("{\"abyssNo\":1,\"level\":3,\"skipped\":false,\"victory\":false}", server.Calls.Skip(from).Single(c => c.Cmd == "infidgn/finishBattleV2").PrmFunc);
         Assert.Equal(2, Contexts.World.worldInfiDgnAbyss.Level);
 
-        menu.OnClickBack();
-        Find<ui.MainTabToggleBar>().SelectMainToggle();
+        TestRun.Touch(menu, "BackButton");
+        TestRun.Tab(ui.MainTabIndex.MAIN);
         HostRun.RunFrames(5);
         NoErrors();
     }
@@ -260,18 +263,18 @@ public class DungeonTests
     public void NightmareStageFromTheWorldMapIsPlayedToItsResult()
     {
         var (server, from) = WorldMap();
-        Find<ExpectationMapManager>().OpenExpectaion(EExpectaionType.NIGHTMARE);
+        Entry(EExpectaionType.NIGHTMARE);
         Assert.True(Until(() => Contexts.World.worldNightmareNightmare.Value.IsOpenIDSet()), "tdNightmare/open was not answered");
         var popup = Find<UI.NightmareDungeonPopup>();
-        popup.OnClickChallengeButton();
+        TestRun.Touch(popup, "ChallengeButton");
         HostRun.RunFrames(5);
-        Find<UI.NightmareDungeonLobby>().OnClickEnterButton();
-        PlaysToResult<UI.Nightmare.NightmareBattleVictoryResult>(server, from, "NightmareBattle", "tdNightmare/start", "tdNightmare/finish", r => Tap(r, "OnHomeButtonClicked"));
+        TestRun.Touch(Find<UI.NightmareDungeonLobby>(), "EnterButton");
+        PlaysToResult<UI.Nightmare.NightmareBattleVictoryResult>(server, from, "NightmareBattle", "tdNightmare/start", "tdNightmare/finish", "buttonPanel/HomeButton");
         Assert.Equal(new[] { "tdNightmare/open", "tdNightmare/start", "tdNightmare/finish" }, Sent(server, from).Where(c => c.StartsWith("tdNightmare/")));
         Assert.Equal(2, Contexts.World.GetNightmareNextStage());
 
-        popup.OnClickCloseButton();
-        Find<ui.MainTabToggleBar>().SelectMainToggle();
+        TestRun.Touch(popup, "CloseButton");
+        TestRun.Tab(ui.MainTabIndex.MAIN);
         HostRun.RunFrames(5);
         NoErrors();
     }
@@ -280,45 +283,42 @@ public class DungeonTests
     public void AssaultFromItsGateIsWonAndThenItsClashOpensAndIsWon()
     {
         var (server, from) = WorldMap();
-        var map = Find<ExpectationMapManager>();
-        map.OpenExpectaion(EExpectaionType.ASSAULT);
-        HostRun.RunFrames(5);
-        Find<UI.AssaultDungeonPopup>().OnClickEnterButton();
+        Entry(EExpectaionType.ASSAULT);
+        TestRun.Touch(Find<UI.AssaultDungeonPopup>(), "EnterButton");
         Assert.True(Until(() => Sent(server, from).Contains("tdAssaultClash/openAssault") && Contexts.World.IsRacAssaultSelValSet("RAC1", "GDTimedDgn@ac1")), "the assault was not opened");
         var assaultLobby = Find<UI.AssaultDungeonLobby>();
         // the first assault is lost (MON2 outlasts the hero): its defeat window's home button reports it, and it stays
         // uncleared
-        assaultLobby.OnClickEnterButton();
+        TestRun.Touch(assaultLobby, "EnterButton");
         LosesToResult<UI.AssaultClash.AssaultBattleDefeatResult>(server, from, "AssaultBattle", "tdAssaultClash/startAssault", "tdAssaultClash/finishAssault",
-            () => Find<UI.AssaultClash.AssaultBattleDefeatResult>()?.buttonPanel.activeSelf == true, () => Find<UI.AssaultClash.AssaultBattleDefeatResult>().OnHomeButtonClicked());
+            () => Find<UI.AssaultClash.AssaultBattleDefeatResult>()?.buttonPanel.activeSelf == true, () => TestRun.Touch(Find<UI.AssaultClash.AssaultBattleDefeatResult>(), "buttonPanel/HomeButton"));
         Assert.Null(Find<UI.AssaultClash.AssaultBattleDefeatResult>());
         Assert.False(Contexts.World.IsRacAssaultCleared("RAC1", "GDTimedDgn@ac1"));
         from = server.Calls.Count;
-        assaultLobby.OnClickEnterButton();
-        PlaysToResult<UI.AssaultClash.AssaultBattleVictoryResult>(server, from, "AssaultBattle", "tdAssaultClash/startAssault", "tdAssaultClash/finishAssault", r => Tap(r, "OnHomeButtonClicked"));
+        TestRun.Touch(assaultLobby, "EnterButton");
+        PlaysToResult<UI.AssaultClash.AssaultBattleVictoryResult>(server, from, "AssaultBattle", "tdAssaultClash/startAssault", "tdAssaultClash/finishAssault", "buttonPanel/HomeButton");
         TestRun.Leave(assaultLobby, assaultLobby.OnAndroidBackButton);
         Assert.True(Contexts.World.IsRacAssaultCleared("RAC1", "GDTimedDgn@ac1"));
 
         // the won assault opens its clash gate
-        map.OpenExpectaion(EExpectaionType.CLASH);
-        HostRun.RunFrames(5);
-        Find<UI.ClashDungeonPopup>().OnClickEnterButton();
+        Entry(EExpectaionType.CLASH);
+        TestRun.Touch(Find<UI.ClashDungeonPopup>(), "EnterButton");
         HostRun.RunFrames(5);
         var clashLobby = Find<UI.ClashDungeonLobby>();
         // lost first, as the assault was
-        clashLobby.OnClickEnterButton();
+        TestRun.Touch(clashLobby, "EnterButton");
         LosesToResult<UI.AssaultClash.ClashBattleDefeatResult>(server, from, "ClashBattle", "tdAssaultClash/startClash", "tdAssaultClash/finishClash",
-            () => Find<UI.AssaultClash.ClashBattleDefeatResult>()?.buttonPanel.activeSelf == true, () => Find<UI.AssaultClash.ClashBattleDefeatResult>().OnHomeButtonClicked());
+            () => Find<UI.AssaultClash.ClashBattleDefeatResult>()?.buttonPanel.activeSelf == true, () => TestRun.Touch(Find<UI.AssaultClash.ClashBattleDefeatResult>(), "buttonPanel/HomeButton"));
         Assert.Null(Find<UI.AssaultClash.ClashBattleDefeatResult>());
         Assert.False(Contexts.World.IsRacClashCleared("RAC1", "GDTimedDgn@ac1"));
         from = server.Calls.Count;
-        clashLobby.OnClickEnterButton();
-        PlaysToResult<UI.AssaultClash.ClashBattleVictoryResult>(server, from, "ClashBattle", "tdAssaultClash/startClash", "tdAssaultClash/finishClash", r => Tap(r, "OnHomeButtonClicked"));
+        TestRun.Touch(clashLobby, "EnterButton");
+        PlaysToResult<UI.AssaultClash.ClashBattleVictoryResult>(server, from, "ClashBattle", "tdAssaultClash/startClash", "tdAssaultClash/finishClash", "buttonPanel/HomeButton");
         Assert.True(Contexts.World.IsRacClashCleared("RAC1", "GDTimedDgn@ac1"));
 
         TestRun.Leave(clashLobby, clashLobby.OnAndroidBackButton);
         Assert.True(Find<UI.WorldMap.NewWorldMap>().GetComponent<Canvas>().enabled, "the world map is not shown");
-        Find<ui.MainTabToggleBar>().SelectMainToggle();
+        TestRun.Tab(ui.MainTabIndex.MAIN);
         HostRun.RunFrames(5);
         NoErrors();
     }
@@ -327,22 +327,18 @@ public class DungeonTests
     public void EclipseFromTheWorldMapStartsInTheOperasSeasonAndIsPlayedToItsResult()
     {
         var (server, from) = WorldMap();
-        Find<ExpectationMapManager>().OpenExpectaion(EExpectaionType.ECLIPSE);
-        HostRun.RunFrames(5);
-        Find<UI.Eclipse.EclipseDungeonPopup>().OnClickEnterButton();
-        PlaysToResult<UI.Eclipse.EclipseBattleResult>(server, from, "EclipseBattle", "tdEclipse/startEclipse", "tdEclipse/finishEclipse", r => r.OnClickCloseButton());
+        Entry(EExpectaionType.ECLIPSE);
+        TestRun.Touch(Find<UI.Eclipse.EclipseDungeonPopup>(), "EnterButton");
+        PlaysToResult<UI.Eclipse.EclipseBattleResult>(server, from, "EclipseBattle", "tdEclipse/startEclipse", "tdEclipse/finishEclipse", "CloseButton");
         Assert.Contains(server.Calls, c => c.Cmd == "tdEclipse/startEclipse" && c.PrmFunc.Contains("\"seasonOpenID\":\"GDEclipseSeason@ecl_s1\""));
 
-        Find<ui.MainTabToggleBar>().SelectMainToggle();
+        TestRun.Tab(ui.MainTabIndex.MAIN);
         HostRun.RunFrames(5);
         NoErrors();
     }
 
-    /// <summary>ContTestMain's buttons that do not open a page: they reset, log out, reboot or leave the game, switch
-    /// a test setting for the rest of the run, or start the skill test battle.</summary>
-    static readonly string[] NotPages = { "OnAccountResetButtonPressed", "OnBattleStatTestButtonPressed", "OnBattlePowerLimitOffButtonPressed",
-        "OnShowBattleEffectButtonPressed", "OnSystemLogoutButtonPressed", "OnSystemRebootButtonPressed", "OnSystemSceneOutButtonPressed",
-        "OnSystemProfilerButtonPressed", "OnMiscInvenExpireItems", "OnMiscTestLocalNotiButtonPressed", "OnMiscSkillTestBattlePressed" };
+    /// <summary>ContTestMain's buttons that do not open a page: its close button and the skill test battle's.</summary>
+    static readonly string[] NotPages = { "CloseButton", "MiscSkillTestBattle" };
 
     [Fact] // J19; the content test's gear rows too: a row's cheat sends its gear (gear/cheat_fullGrowth), the answer's step is the gear's;
            // its enchant sends the card picked (gear/enchantGear)
@@ -363,70 +359,69 @@ public class DungeonTests
         // the nightmare opened from its page (tdNightmare/open), whatever ran before: the page redraws the start's next stage
         // (its group's level scale and its clear reward)
         int from = server.Calls.Count;
-        contTest.OnBattleNightmareButtonPressed();
+        TestRun.Touch(contTest, "BattleNightmareButton");
         HostRun.RunFrames(3);
         var nightmare = Find<UI.ContTest.ContTestBattleNightmare>();
-        nightmare.OnOpenPress();
+        TestRun.Touch(nightmare, "OpenButton");
         Assert.True(Until(() => Sent(server, from).Contains("tdNightmare/open") && nightmare.OpenIDServerText.text == "GDNightmare@nm1"), "the nightmare was not opened");
-        nightmare.OnClickCloseButton();
+        TestRun.Touch(nightmare, "CloseButton");
         HostRun.RunFrames(3);
         NoErrors();
 
         // each page button opens its page, which closes again
-        foreach (var button in typeof(UI.ContTest.ContTestMain).GetMethods(BindingFlags.Public | BindingFlags.Instance | BindingFlags.DeclaredOnly)
-                     .Where(m => m.GetParameters().Length == 0 && !NotPages.Contains(m.Name)).Select(m => m.Name))
+        foreach (var button in contTest.GetComponentsInChildren<UI.AnimationButton>().Select(b => b.name).Where(n => !NotPages.Contains(n)).ToList())
         {
-            Tap(contTest, button);
+            TestRun.Touch(contTest, button);
             HostRun.RunFrames(3);
-            UnityEngine.Object.FindObjectsOfType<UI.ContTest.ContTestWindowBase>().Single(w => w != contTest).OnClickCloseButton();
+            TestRun.Touch(UnityEngine.Object.FindObjectsOfType<UI.ContTest.ContTestWindowBase>().Single(w => w != contTest), "CloseButton");
             HostRun.RunFrames(3);
             var errors = TestRun.Errors();
             Assert.True(errors.Length == 0, button + "\n" + string.Join("\n", errors));
         }
 
-        contTest.OnMiscSkillTestBattlePressed();
+        TestRun.Touch(contTest, "MiscSkillTestBattle");
         Assert.True(Until(() => On("TestBattle") && !On("IdleBattle") && Contexts.BattleManager("TestBattle").btlMgrStateEntity.isBtlMgrStateCombat), "TestBattle was not switched on");
         // the hero through the screen's unit picker (its family's button, then the hero's add button), the scarecrow through
         // the screen's button; the battle started, the hero hits the scarecrow
         var screen = Find<UI.Field.TestBattleUI>();
-        screen.OnClickUserUnitAdd();
+        TestRun.Touch(screen, "UserUnitAddButton");
         HostRun.RunFrames(3);
         var families = Find<UI.TestBattle.TestBattleUnitFamilyUI>();
-        families.GetComponentsInChildren<UI.ContTest.ContTestButton>().Single(b => b.Params.Strs["familyID"] == "FAM1").GetComponent<UI.AnimationButton>().OnClick.Invoke();
+        TestRun.Touch(families.GetComponentsInChildren<UI.ContTest.ContTestButton>().Single(b => b.Params.Strs["familyID"] == "FAM1"));
         HostRun.RunFrames(3);
         var family = Find<UI.TestBattle.TestBattleUnitUI>();
-        family.GetComponentsInChildren<UI.TestBattle.TestBattleUnitAddButton>().Single(b => b.UnitID.text == "HERO1").AddButton.OnClick.Invoke();
-        family.OnClickCloseButton();
-        families.OnClickCloseButton();
-        screen.OnClickAddScarecrowEnemyButton();
-        screen.OnClickBattleButton();
+        TestRun.Touch(family.GetComponentsInChildren<UI.TestBattle.TestBattleUnitAddButton>().Single(b => b.UnitID.text == "HERO1").AddButton);
+        TestRun.Touch(family, "CloseButton");
+        TestRun.Touch(families, "CloseButton");
+        TestRun.Touch(screen, "AddScarecrowEnemyButton");
+        TestRun.Touch(screen, "BattleButton");
         var units = Contexts.Battle("TestBattle").GetGroup(BattleMatcher.BattleUnit);
         Assert.True(Until(() => units.GetEntities().Any(u => u.battleTeam.Value == GameEnums.TeamType.User && u.isBattleUnitStateCombat)
             && units.GetEntities().Any(u => u.battleTeam.Value == GameEnums.TeamType.Enemy && u.battleCurHP.Value < u.battleFinalStatHP.Value)), "the added hero did not fight the scarecrow");
 
-        screen.OnClickGiveUpButton();
+        TestRun.Touch(screen, "GiveUpButton");
         Assert.True(Until(() => !On("TestBattle") && On("IdleBattle") && Find<UI.Field.TestBattleUI>() == null), "the idle battle did not come back");
 
         from = server.Calls.Count;
-        contTest.OnInvenGearsButtonPressed();
+        TestRun.Touch(contTest, "InvenGearsButton");
         HostRun.RunFrames(5);
         var gearRow = UnityEngine.Object.FindObjectsOfType<UI.ContTest.ContTestInvenTeamGear>().First(r => r.GearGuid == "G1");
-        gearRow.CheatFullButton.OnClick.Invoke();
+        TestRun.Touch(gearRow.CheatFullButton);
         Assert.True(Until(() => Contexts.sharedInstance.world.GetEntityWithWorldGearGuid("G1").worldGearUpgrade.Value == 5), "gear/cheat_fullGrowth was not answered");
         Assert.Contains("\"gearGuid\":\"G1\"", server.Calls.Skip(from).Single(c => c.Cmd == "gear/cheat_fullGrowth").PrmFunc);
         // its enchant lists the held monster cards (MC1, MC2); a pick sends the card for the gear (gear/enchantGear), the
         // picker closes and the row shows the answer's card
-        gearRow.EnchantButton.OnClick.Invoke();
+        TestRun.Touch(gearRow.EnchantButton);
         HostRun.RunFrames(3);
         var cards = Find<UI.ContTest.ContTestCommonSinglePicker>().ItemRows.GetComponentsInChildren<UI.ContTest.ContTestButton>();
         Assert.Equal(new[] { "MC1", "MC2" }, cards.Select(b => b.GetComponentInChildren<UnityEngine.UI.Text>().text.Split(' ')[0]));
         from = server.Calls.Count;
-        cards[0].GetComponent<UI.AnimationButton>().OnClick.Invoke();
+        TestRun.Touch(cards[0]);
         Assert.True(Until(() => gearRow.EnchantEffID.gameObject.activeSelf && gearRow.EnchantEffID.text == "MC1"), "gear/enchantGear was not answered");
         Assert.Contains("\"gearGuid\":\"G1\",\"itemID\":\"MC1\"", server.Calls.Skip(from).Single(c => c.Cmd == "gear/enchantGear").PrmFunc);
         Assert.Null(Find<UI.ContTest.ContTestCommonSinglePicker>());
-        Find<UI.ContTest.ContTestInvenTeamGears>().OnClickCloseButton();
-        TestRun.Leave(contTest, contTest.OnClickCloseButton);
+        TestRun.Touch(Find<UI.ContTest.ContTestInvenTeamGears>(), "CloseButton");
+        TestRun.Leave(contTest, () => TestRun.Touch(contTest, "CloseButton"));
         Assert.True(FF.GameInst.BattleRoot.GetIdleBattleCamera().enabled, "the idle battle is not shown");
         NoErrors();
     }

@@ -55,9 +55,13 @@ namespace UnityEngine.Events
         {
             target = target,
             argument = argument,
-            method = target.GetType().GetMethod(methodName, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic)
+            // of a method's overloads, the one taking the event's arguments (or the static string), as the editor picks it
+            method = target.GetType().GetMethod(methodName, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, argument != null ? new[] { typeof(string) } : Arguments(GetType()), null)
+                ?? target.GetType().GetMethod(methodName, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic)
                 ?? throw new MissingMethodException(target.GetType().FullName, methodName),
         });
+
+        static Type[] Arguments(Type t) => t == typeof(UnityEventBase) ? Type.EmptyTypes : t.IsGenericType ? t.GetGenericArguments() : Arguments(t.BaseType);
 
         // The calls to make now (action: the event's UnityAction type): persistent ones that are on and whose object is
         // not destroyed, then the run-time listeners, copied so a listener may add or remove listeners while the event runs.

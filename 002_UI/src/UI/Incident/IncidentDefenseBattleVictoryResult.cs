@@ -7,8 +7,9 @@ namespace UI.Incident
     /// </summary>
     public class IncidentDefenseBattleVictoryResult : IncidentBattleVictoryResultBase
     {
-        protected void Awake()
+        protected override void Awake()
         {
+            base.Awake();
             _battleName = "IncidentEssenceBattle";
             _partyID = "IncidentDef";
             _incidentDungeonIDPrefixConst = "inci_def_essence";

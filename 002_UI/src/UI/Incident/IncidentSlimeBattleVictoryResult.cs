@@ -6,8 +6,9 @@ namespace UI.Incident
     /// </summary>
     public class IncidentSlimeBattleVictoryResult : IncidentBattleVictoryResultBase
     {
-        protected void Awake()
+        protected override void Awake()
         {
+            base.Awake();
             _battleName = "IncidentCrystalBattle";
             _partyID = "IncidentSlime";
             _incidentDungeonIDPrefixConst = "inci_slime_crystal";

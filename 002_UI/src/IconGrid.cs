@@ -154,6 +154,8 @@ namespace UI.IconGrids
 
                 PlaceIconSlot(index, iconSlot);
                 iconSlot.Init(CreateIcon(index, iconSlot.transform));
+                // the pool hands an icon under a parent hidden, for its taker to show
+                iconSlot.Icon.gameObject.SetActive(true);
                 UpdateIcon(index);
             }
         }

@@ -177,9 +177,19 @@ namespace UnityEngine
         public TouchType type { get; set; }
     }
 
-    /// <summary>No input device: no touches, no keys, no mouse buttons.</summary>
+    /// <summary>No input device: no touches, no keys; the mouse's button is the player's touch, which presses and releases
+    /// it (Press), as a touch drives the mouse it simulates (simulateMouseWithTouches): held from its down, and its release
+    /// seen in the frame that follows it.</summary>
     public static class Input
     {
+        static bool s_pressed;
+        static int s_releasedFrame = -1;
+        public static void Press(bool down)
+        {
+            if (s_pressed && !down) s_releasedFrame = Time.frameCount + 1;
+            s_pressed = down;
+        }
+
         public static bool multiTouchEnabled { get; set; } = true;
         public static bool simulateMouseWithTouches { get; set; } = true;
         public static int touchCount => 0;
@@ -202,9 +212,9 @@ namespace UnityEngine
         public static bool GetKeyDown(string name) => false;
         public static bool GetKeyUp(KeyCode key) => false;
         public static bool GetKeyUp(string name) => false;
-        public static bool GetMouseButton(int button) => false;
+        public static bool GetMouseButton(int button) => button == 0 && s_pressed;
         public static bool GetMouseButtonDown(int button) => false;
-        public static bool GetMouseButtonUp(int button) => false;
+        public static bool GetMouseButtonUp(int button) => button == 0 && s_releasedFrame == Time.frameCount;
         public static void ResetInputAxes() { }
     }
 

@@ -111,15 +111,19 @@ static class TestRun
 
     /// <summary>A player's touch on what stands at path under root ("" root itself): it is shown, and gets the pointer's
     /// down, up and click, as the event system hands them to the object a touch lands on (its button, toggle, event
-    /// trigger or touch listener).</summary>
+    /// trigger or touch listener); the mouse button the touch drives is held between them (a unit card reads its release),
+    /// and a press on another object than the selected one deselects it first, as the event system's input module does.</summary>
     public static void Touch(UnityEngine.Component root, string path = "")
     {
         var at = path == "" ? root.transform : root.transform.Find(path);
         Assert.True(at != null, root.name + " holds no " + path);
         Assert.True(at.gameObject.activeInHierarchy, at.name + " is hidden");
         var touch = new UnityEngine.EventSystems.PointerEventData(UnityEngine.EventSystems.EventSystem.current);
+        if (UnityEngine.EventSystems.EventSystem.current.currentSelectedGameObject != at.gameObject) UnityEngine.EventSystems.EventSystem.current.SetSelectedGameObject(null, touch);
+        UnityEngine.Input.Press(true);
         UnityEngine.EventSystems.ExecuteEvents.Execute(at.gameObject, touch, UnityEngine.EventSystems.ExecuteEvents.pointerDownHandler);
         UnityEngine.EventSystems.ExecuteEvents.Execute(at.gameObject, touch, UnityEngine.EventSystems.ExecuteEvents.pointerUpHandler);
+        UnityEngine.Input.Press(false);
         Assert.True(UnityEngine.EventSystems.ExecuteEvents.Execute(at.gameObject, touch, UnityEngine.EventSystems.ExecuteEvents.pointerClickHandler), at.name + " takes no touch");
     }
 

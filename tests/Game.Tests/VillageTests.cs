@@ -7,7 +7,8 @@ using Xunit;
 
 // J20-J25 from the lobby of the README's start (stubs/GameServer/data/start): the manage tab's party editor and unit
 // view (party, level, gear), the village's hall, station and market, the lobby's market button; each acts through
-// the handlers the buttons call, and checks the requests the server stand-in got, the world and the toasts.
+// what a player touches (the buttons, toggles, cards and icons the host holds), and checks the requests the server
+// stand-in got, the world and the toasts.
 [Collection("Engine")]
 public class VillageTests
 {
@@ -32,11 +33,10 @@ public class VillageTests
 
     static int Eid(string unitGuid) => W.GetEntityWithWorldUnitGuid(unitGuid).id.Value;
 
-    /// <summary>The unit's card in a grid of unit cards, touched.</summary>
+    /// <summary>The unit's card in a grid of unit cards, touched (the card takes the click as the touch is released).</summary>
     static void TouchCard(UI.Boutique.UnitCardSlotGrid grid, string unitGuid)
     {
-        var card = grid.GetUnitCards().First(c => c.GetUnitEntity().worldUnitGuid.Value == unitGuid);
-        card.ClickEvent.Invoke(card);
+        TestRun.Touch(grid.GetUnitCards().First(c => c.GetUnitEntity().worldUnitGuid.Value == unitGuid));
         HostRun.RunFrames(3);
     }
 
@@ -47,17 +47,15 @@ public class VillageTests
         Assert.True(errors.Length == 0, string.Join("\n", errors));
     }
 
-    /// <summary>The menus the test opened left, the newest first, each by the back or close button a player presses on it
-    /// (its own back or close button, else the close button of its kind of menu), back on the lobby's main tab.</summary>
+    /// <summary>The menus the test opened left, the newest first, each by the phone's back key (which the game hands the
+    /// menu stack's top window), back on the lobby's main tab.</summary>
     static void Leave()
     {
-        foreach (var menu in UnityEngine.Object.FindObjectsOfType<UI.MenuUI>().Reverse())
+        var stack = UIBattle.Instance.GetMenuUIStack();
+        while (stack.LastOrDefault() is GameObject top)
         {
-            if (!menu) continue;
-            var t = menu.GetType();
-            (t.GetMethod("OnClickBackButton", Type.EmptyTypes) ?? t.GetMethod("OnClickCloseButton", Type.EmptyTypes)
-                ?? t.GetMethod("CloseMenu") ?? t.GetMethod("CloseModal")).Invoke(menu, null);
-            HostRun.RunFrames(3);
+            var window = top.GetComponent<UI.MenuUI>();
+            TestRun.Leave(window, window.OnAndroidBackButton, stack.Reverse().Skip(1).FirstOrDefault()?.GetComponent<UI.MenuUI>());
         }
         TestRun.Tab(ui.MainTabIndex.MAIN);
         HostRun.RunFrames(3);
@@ -78,12 +76,12 @@ public class VillageTests
             TestRun.Tab(ui.MainTabIndex.MANAGE);
             HostRun.RunFrames(3);
 
-            Manage.OnClickEditPartyButton();
+            TestRun.Touch(Manage, "EditPartyButton");
             HostRun.RunFrames(3);
             var editor = Find<UI.ManageParty.ManageParty>();
             TouchCard(editor.UnitCardSlotGrid, "U2");
             int saves = Sent(server, "party/setUnits").Length;
-            editor.OnClickSaveButton();
+            TestRun.Touch(editor, "SaveButton");
             Wait(() => Sent(server, "party/setUnits").Length > saves, "party/setUnits was not sent");
             var party = Sent(server, "party/setUnits").Last();
             Assert.Equal("Default", (string)party["partyID"]);
@@ -95,7 +93,7 @@ public class VillageTests
             int level = W.GetEntityWithWorldUnitGuid("U2").worldUnitBodyLevel.Value;
             var press = view.LevelUpButton.button;
             Assert.True(press.Interactable && press.gameObject.activeSelf);
-            press.OnPointerClick(null);
+            TestRun.Touch(press);
             Assert.Equal(level + 1, (int)W.GetEntityWithWorldUnitGuid("U2").worldUnitBodyLevel.Value);
             Wait(() => Sent(server, "unit/levelUp").Length > 0, "unit/levelUp was not sent");
             var levelUp = Assert.Single(Sent(server, "unit/levelUp"));
@@ -105,13 +103,13 @@ public class VillageTests
             // quick presses: each level within the 20 gold left (15, then 15) until the next (40) is not, where a press
             // does nothing; their sum (30) is more than the player has, refused, and the unit goes back to its level
             Assert.True(press.Interactable);
-            press.OnPointerClick(null);
+            TestRun.Touch(press);
             HostRun.RunFrames(1);
             Assert.True(press.Interactable);
-            press.OnPointerClick(null);
+            TestRun.Touch(press);
             HostRun.RunFrames(1);
             Assert.False(press.Interactable);
-            press.OnPointerClick(null);
+            TestRun.Touch(press);
             Assert.Equal(level + 3, (int)W.GetEntityWithWorldUnitGuid("U2").worldUnitBodyLevel.Value);
             Wait(() => Sent(server, "unit/levelUp").Length > 1, "the quick presses' unit/levelUp was not sent");
             var refused = Sent(server, "unit/levelUp")[1];
@@ -138,61 +136,63 @@ public class VillageTests
         {
             TestRun.Tab(ui.MainTabIndex.VILLAGE);
             HostRun.RunFrames(3);
-            Village.HandleVillageButton(GameEnums.VillageBuildings.hall);
+            TestRun.Touch(Village, "Temple/Building");
             HostRun.RunFrames(3);
             var hall = Find<UI.Hall>();
-            int U(UI.IconGrids.UnitIconGrid grid, string guid) => grid.GetUnitEids().ToList().IndexOf(Eid(guid));
+            // the unit's icon in a hall grid, touched
+            void TouchUnit(UI.IconGrids.UnitIconGrid grid, string guid) => TestRun.Touch(grid.GetIcon(grid.GetUnitEids().ToList().IndexOf(Eid(guid))), "TouchPanel");
             bool[] Panels() => new[] { hall.AscensionTabPanel, hall.ConvertTypeTabPanel, hall.ResetTabPanel, hall.DecompositionTabPanel, hall.SoulExtractionTabPanel }.Select(p => p.activeSelf).ToArray();
             Assert.Equal(new[] { true, false, false, false, false }, Panels());
 
             var ascension = hall.AscensionTabPanel.GetComponent<UI.HallComponent.AscensionTabPanel>();
-            ascension.OnClickIcon(U(ascension.UnitIconGrid, "U4"));
-            ascension.OnClickIcon(U(ascension.UnitIconGrid, "U2"));
-            ascension.OnClickAscendButton();
+            TouchUnit(ascension.UnitIconGrid, "U4");
+            TouchUnit(ascension.UnitIconGrid, "U2");
+            TestRun.Touch(ascension, "AscendButton");
             Wait(() => Sent(server, "unit/ascendV2").Length > 0, "unit/ascendV2 was not sent");
             var ascend = Assert.Single(Sent(server, "unit/ascendV2"))["infos"][0];
             Assert.Equal(("U4", "U2"), ((string)ascend["baseUnitGuid"], (string)ascend["matUnitGuids"][0]));
             Wait(() => server.Logs.Any(l => l.Contains("\"name\":\"char_upgrade\"")), "char_upgrade was not logged");
 
-            hall.ConvertTypeTabToggle.OnPointerClick(null);
+            TestRun.Touch(hall.ConvertTypeTabToggle);
             HostRun.RunFrames(3);
             Assert.Equal(new[] { false, true, false, false, false }, Panels());
             var convert = hall.ConvertTypeTabPanel.GetComponent<UI.HallComponent.ConvertTypeTabPanel>();
-            convert.OnClickIcon(U(convert.UnitIconGrid, "U4"));
-            convert.OnClickConvetTypeButton();
+            TouchUnit(convert.UnitIconGrid, "U4");
+            TestRun.Touch(convert.ConvertTypeButton);
             HostRun.RunFrames(3);
             var convertPopup = Find<UI.HallComponent.ConvertPopup>();
-            convertPopup.OnClickFactionButton("TYPE_B");
-            convertPopup.OnClickConvertButton();
+            TestRun.Touch(convertPopup, "TYPE_B");
+            TestRun.Touch(convertPopup, "ConvertButton");
             Wait(() => Sent(server, "unit/convert").Length > 0, "unit/convert was not sent");
             Assert.Equal(("U4", "TYPE_B"), ((string)Sent(server, "unit/convert")[0]["unitGuid"], (string)Sent(server, "unit/convert")[0]["faction"]));
 
-            hall.ResetTabToggle.OnPointerClick(null);
+            TestRun.Touch(hall.ResetTabToggle);
             HostRun.RunFrames(3);
             Assert.Equal(new[] { false, false, true, false, false }, Panels());
             var reset = hall.ResetTabPanel.GetComponent<UI.HallComponent.ResetTabPanel>();
-            reset.OnClickIcon(U(reset.UnitIconGrid, "U4"));
-            reset.OnClickResetButton();
+            TouchUnit(reset.UnitIconGrid, "U4");
+            HostRun.RunFrames(10); // the convert button's press blocks the next button's for a while
+            TestRun.Touch(reset.ResetButton);
             HostRun.RunFrames(3);
-            Find<UI.HallComponent.InitMaterialPopup>().OnClickConfirmButton();
+            TestRun.Touch(Find<UI.HallComponent.InitMaterialPopup>(), "ConfirmButton");
             Wait(() => Sent(server, "unit/resetUnit").Length > 0, "unit/resetUnit was not sent");
             Assert.Equal("U4", (string)Assert.Single(Sent(server, "unit/resetUnit"))["unitGuid"]);
 
             int calls = server.Calls.Count;
-            hall.SoulExtractionTabToggle.OnPointerClick(null);
+            TestRun.Touch(hall.SoulExtractionTabToggle);
             HostRun.RunFrames(3);
             Assert.Equal("TOASTMSG_CONTENTS_NOT_OPEN", Toast);
             Assert.Equal(new[] { false, false, true, false, false }, Panels());
             Assert.Equal(calls, server.Calls.Count);
-            hall.CloseHall();
-            HostRun.RunFrames(3);
+            TestRun.Leave(hall, hall.OnAndroidBackButton);
 
             TestRun.Tab(ui.MainTabIndex.MANAGE);
-            Manage.OnClickOpenUnitDisassemblyButton();
+            HostRun.RunFrames(3);
+            TestRun.Touch(Manage, "DisassemblyButton");
             HostRun.RunFrames(3);
             var disassembly = Find<UI.Boutique.UnitDisassembly>();
-            disassembly.SlotGrid.UnitCardSlotClickEvent.Invoke(disassembly.SlotGrid.GetCells().Values.First(s => s.GetUnitCard().GetUnitEntity().worldUnitGuid.Value == "U3"));
-            disassembly.OnClickOpenDisassemblyConfirmButton();
+            TouchCard(disassembly.SlotGrid, "U3");
+            TestRun.Touch(disassembly.OpenDisassemblyConfirmButton);
             Wait(() => W.GetEntityWithWorldUnitGuid("U3") == null, "unit/disassemV2 was not answered");
             Assert.Equal(new[] { "U3" }, Assert.Single(Sent(server, "unit/disassemV2"))["unitGuids"].AsArray().Select(g => (string)g));
             NoErrors();
@@ -216,41 +216,41 @@ public class VillageTests
             TestRun.Tab(ui.MainTabIndex.MANAGE);
             HostRun.RunFrames(3);
             TouchCard(Manage.SlotGrid, "U2");
-            var worn = Find<UI.Unit.UnitDetailInfo>().WornEquipInfo;
+            var view = Find<UI.Unit.UnitDetailInfo>();
+            var worn = view.WornEquipInfo;
 
-            worn.OnClickGearSlot("GA");
+            TestRun.Touch(worn, "GearSlotGA");
             HostRun.RunFrames(3);
             var coldGear = W.GetColdGearEntity("GEAR_B").id.Value;
             var row = UnityEngine.Object.FindObjectsOfType<UI.EquipSelect.GearEquipSelectRow>()
                 .First(r => (int)typeof(UI.EquipSelect.GearEquipSelectRow).GetField("m_nGearOrColdGearEntityID", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(r) == coldGear);
-            row.GetComponentInChildren<UnityEngine.UI.Button>(true).onClick.Invoke();
+            TestRun.Touch(row, "m_kEquipButton");
             Wait(() => W.GetEntityWithWorldUnitGuid("U2").worldUnitGearPartGA.gearGuid == "G9", "gear/putOnGearV2 was not answered");
             var putOn = Assert.Single(Sent(server, "gear/putOnGearV2"));
             Assert.Equal(("U2", "GEAR_B"), ((string)putOn["unitGuid"], (string)putOn["coldGearUnitGuid"]));
             Assert.Equal(1, W.GetColdGearEntity("GEAR_B").worldArmoryColdGearCount.Value);
             Assert.False(Loading("gear/putOnGearV2"));
 
-            worn.OnClickGearSlot("GA");
+            TestRun.Touch(worn, "GearSlotGA");
             HostRun.RunFrames(3);
-            Find<UI.GearDetailInfoPopup.UIGearDetailInfoPopup>().OnClickUpgradeButton();
+            TestRun.Touch(Find<UI.GearDetailInfoPopup.UIGearDetailInfoPopup>(), "m_kButtonInfo/m_kUpgradeButtonObject");
             HostRun.RunFrames(3);
             var upgrade = Find<UI.GearUpgrade.GearUpgradeMenu>();
-            upgrade.OnClickMaterialPlusButton(0);
-            upgrade.OnClickUpgradeButton();
+            TestRun.Touch(upgrade, "MaterialPlusButton");
+            TestRun.Touch(upgrade, "UpgradeButton");
             Wait(() => W.GetEntityWithWorldGearGuid("G9").worldGearUpgrade.Value == 1, "gear/upgradeGearV2 was not answered");
             var up = Assert.Single(Sent(server, "gear/upgradeGearV2"));
             Assert.Equal(("G9", "GEAR_B", 1), ((string)up["gearGuid"], (string)up["matCGs"][0]["cgID"], (int)up["matCGs"][0]["cnt"]));
-            upgrade.CloseMenu();
-            HostRun.RunFrames(3);
+            TestRun.Leave(upgrade, upgrade.OnAndroidBackButton, view);
 
-            worn.OnClickGearSlot("GA");
+            TestRun.Touch(worn, "GearSlotGA");
             HostRun.RunFrames(3);
-            Find<UI.GearDetailInfoPopup.UIGearDetailInfoPopup>().OnClickChangeButton();
+            TestRun.Touch(Find<UI.GearDetailInfoPopup.UIGearDetailInfoPopup>(), "m_kButtonInfo/m_kButtonPanelObject/ChangeButton");
             HostRun.RunFrames(3);
             var g1 = W.GetEntityWithWorldGearGuid("G1").id.Value;
             var g1Row = UnityEngine.Object.FindObjectsOfType<UI.EquipSelect.GearEquipSelectRow>()
                 .First(r => (int)typeof(UI.EquipSelect.GearEquipSelectRow).GetField("m_nGearOrColdGearEntityID", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(r) == g1);
-            g1Row.GetComponentInChildren<UnityEngine.UI.Button>(true).onClick.Invoke();
+            TestRun.Touch(g1Row, "m_kEquipButton");
             Wait(() => Find<UI.GearDetailInfoPopup.UIGearDetailInfoPopup>() == null, "gear/switchGear was not answered");
             var sw = Assert.Single(Sent(server, "gear/switchGear"));
             Assert.Equal(("U2", "G1", "GA"), ((string)sw["unitGuid"], (string)sw["gearGuid"], (string)sw["gearPart"]));
@@ -275,21 +275,20 @@ public class VillageTests
         {
             TestRun.Tab(ui.MainTabIndex.VILLAGE);
             HostRun.RunFrames(3);
-            Village.HandleVillageButton(GameEnums.VillageBuildings.station);
+            TestRun.Touch(Village, "Station/Building");
             HostRun.RunFrames(3);
             var station = Find<UI.Village.TrainStation.TrainStation>();
-            var buttons = station.GetComponentsInChildren<UI.Village.TrainStation.TrainStationGachaButton>(true);
             var platform = station.GetComponentInChildren<UI.Village.TrainStation.TrainStationAnimator>(true);
 
             // a one-run pressed, its unit drawn: its result opened, whose back waits for its card; the card
             UI.Village.TrainStation.TrainStationGachaSlot Recruit(string unitGuid)
             {
-                buttons.First(b => b.name == "m_kGetOneButton").OnClickGachaButton();
+                TestRun.Touch(station, "m_kGetOneButton/m_kGachaButton");
                 Wait(() => W.GetEntityWithWorldUnitGuid(unitGuid) != null, "gacha/gachaV4 was not answered");
                 Assert.Equal("HERO1", (string)W.GetEntityWithWorldUnitGuid(unitGuid).worldGDUnit.GDUnit.id_s);
                 Wait(() => Find<UI.Village.TrainStation.TrainStationGachaAnimationScreen>() != null, "the recruit's result did not open");
                 var result = Find<UI.Village.TrainStation.TrainStationGachaAnimationScreen>();
-                result.OnClickBackButton();
+                TestRun.Touch(result, "BackButton");
                 HostRun.RunFrames(3);
                 Assert.NotNull(Find<UI.Village.TrainStation.TrainStationGachaAnimationScreen>()); // its card is not open yet
                 return result.GetComponentInChildren<UI.Village.TrainStation.TrainStationGachaSlot>(true);
@@ -298,7 +297,7 @@ public class VillageTests
             void Opened(UI.Village.TrainStation.TrainStationGachaSlot card)
             {
                 Wait(() => card.OpenAnimationState == UI.Village.TrainStation.ETrainGachaCardAnimState.FINISH, "the result's card did not open");
-                card.GetComponentInParent<UI.Village.TrainStation.TrainStationGachaAnimationScreen>().OnClickBackButton();
+                TestRun.Touch(card.GetComponentInParent<UI.Village.TrainStation.TrainStationGachaAnimationScreen>(), "BackButton");
                 Wait(() => Find<UI.Village.TrainStation.TrainStationGachaAnimationScreen>() == null, "the recruit's result did not close");
                 Assert.Equal(UI.Village.TrainStation.TrainStationAnimatorState.EmptyPlatform, platform.GetState());
                 Assert.Same(station, Find<UI.Village.TrainStation.TrainStation>());
@@ -322,7 +321,7 @@ public class VillageTests
                 .First(b => b.name == "AllCardOpenButton").onClick.Invoke();
             Opened(card);
 
-            buttons.First(b => b.name == "m_kGetTenButton").OnClickGachaButton();
+            TestRun.Touch(station, "m_kGetTenButton/m_kGachaButton");
             HostRun.RunFrames(10);
             Assert.Equal(2, Sent(server, "gacha/gachaV4").Length);
             Assert.Equal("TOASTMSG_NOT_ENOUGH_FREE_GACHA_PASS", Toast);
@@ -346,7 +345,7 @@ public class VillageTests
             int opened = Sent(server, "market/openSet").Length;
             TestRun.Tab(ui.MainTabIndex.VILLAGE);
             HostRun.RunFrames(3);
-            Village.HandleVillageButton(GameEnums.VillageBuildings.market);
+            TestRun.Touch(Village, "Market/Building");
             Wait(() => Sent(server, "market/openSet").Length == opened + 4, "the market's sets were not opened");
             HostRun.RunFrames(3);
 
@@ -354,9 +353,9 @@ public class VillageTests
             {
                 var product = UnityEngine.Object.FindObjectsOfType<UI.Village.Market.MarketProduct>()
                     .First(p => (string)typeof(UI.Village.Market.MarketProduct).GetField("m_strMarketProductGUID", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(p) == guid);
-                ((UI.Icons.Icon)typeof(UI.Village.Market.MarketProduct).GetField("m_kValuIcon", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(product)).PointerClickEvent.Invoke(null);
-                HostRun.RunFrames(3);
-                Find<UI.Village.Market.UIMarketBuyPopup>().OnClickBuyButton();
+                TestRun.Touch(product.GetComponentInChildren<UI.Icons.Icon>(), "TouchPanel");
+                HostRun.RunFrames(10); // a buy button's press blocks the next one for a while
+                TestRun.Touch(Find<UI.Village.Market.UIMarketBuyPopup>(), "m_kBuyButton");
             }
             TouchProduct("MP1");
             Wait(() => W.GetMarketPrdEntity("MP1").worldMarketPrdInst.Inst.boughtCnt == 1, "market/buyPrd was not answered");
@@ -369,10 +368,9 @@ public class VillageTests
             Assert.NotNull(Find<UI.Village.Market.UIMarketBuyPopup>());
             Leave();
 
-            Find<UI.MarketButton>().OnClick();
+            TestRun.Touch(Find<UI.MarketButton>());
             HostRun.RunFrames(3);
-            Find<UI.Market.Market>().OnClickBackButton();
-            HostRun.RunFrames(3);
+            TestRun.Leave(Find<UI.Market.Market>(), () => TestRun.Touch(Find<UI.Market.Market>(), "BackButton"));
             Assert.Null(Find<UI.Market.Market>());
             Assert.True(Bar.IsMainToggleSelected());
             Assert.Equal("IdleBattle", FF.GameInst.BattleRoot.GetActiveBattleName());
@@ -393,12 +391,12 @@ public class VillageTests
         try
         {
             long diamonds = W.GetVaultCurrency(CrnType.diamond);
-            Find<UI.MarketButton>().OnClick();
+            TestRun.Touch(Find<UI.MarketButton>());
             HostRun.RunFrames(3);
-            UnityEngine.Object.FindObjectsOfType<UI.Shop.MarketTab_02.M1ProductContainer>().First(c => c.transform.parent.name != "TabList0").OnClick();
-            HostRun.RunFrames(3);
+            TestRun.Touch(UnityEngine.Object.FindObjectsOfType<UI.Shop.MarketTab_02.M1ProductContainer>().First(c => c.transform.parent.name != "TabList0").BaseButton);
+            HostRun.RunFrames(10); // the product's press blocks the next button's for a while
 
-            Find<UI.Shop.MarketTab_02.M1ProductInfo>().OnClickPurchaseButton();
+            TestRun.Touch(Find<UI.Shop.MarketTab_02.M1ProductInfo>().PurchaseButton);
             Assert.True(Loading("shop/buyPrd/inApp"));
             Wait(() => !Loading("shop/buyPrd/inApp"), "the unpaid answer did not close the purchase's loading UI");
             Assert.Equal("gem_60", (string)Assert.Single(Sent(server, "inApp/createPurchaseV3"))["product_id"]);

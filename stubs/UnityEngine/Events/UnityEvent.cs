@@ -24,7 +24,7 @@ namespace UnityEngine.Events
             public Object target;
             public MethodInfo method;
             public UnityEventCallState state = UnityEventCallState.RuntimeOnly;
-            // the editor's static string argument, the method's one (null: the method takes the event's arguments)
+            // the editor's static argument (a string or an int), the method's one (null: the method takes the event's arguments)
             public string argument;
         }
 
@@ -49,15 +49,19 @@ namespace UnityEngine.Events
         }
 
         /// <summary>Host hook (what the editor's wiring stores in a prefab): target's method (public or not, taking the
-        /// event's arguments, or with argument the string it is called with on a no-argument event: a button's click)
-        /// becomes a persistent listener.</summary>
+        /// event's arguments, or with argument the string or int it is called with on a no-argument event: a button's
+        /// click) becomes a persistent listener.</summary>
         public void AddPersistentListener(Object target, string methodName, string argument = null) => Persistent.Add(new PersistentCall
         {
             target = target,
             argument = argument,
-            method = target.GetType().GetMethod(methodName, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic)
+            // of a method's overloads, the one taking the event's arguments (or the static string), as the editor picks it
+            method = target.GetType().GetMethod(methodName, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, argument != null ? new[] { typeof(string) } : Arguments(GetType()), null)
+                ?? target.GetType().GetMethod(methodName, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic)
                 ?? throw new MissingMethodException(target.GetType().FullName, methodName),
         });
+
+        static Type[] Arguments(Type t) => t == typeof(UnityEventBase) ? Type.EmptyTypes : t.IsGenericType ? t.GetGenericArguments() : Arguments(t.BaseType);
 
         // The calls to make now (action: the event's UnityAction type): persistent ones that are on and whose object is
         // not destroyed, then the run-time listeners, copied so a listener may add or remove listeners while the event runs.
@@ -70,8 +74,14 @@ namespace UnityEngine.Events
             return calls;
         }
 
+        // the static argument as the method takes it: a string, or an int (an index the editor holds)
         static UnityAction With(PersistentCall p)
         {
+            if (p.method.GetParameters()[0].ParameterType == typeof(int))
+            {
+                var index = (UnityAction<int>)Delegate.CreateDelegate(typeof(UnityAction<int>), p.target, p.method);
+                return () => index(int.Parse(p.argument));
+            }
             var call = (UnityAction<string>)Delegate.CreateDelegate(typeof(UnityAction<string>), p.target, p.method);
             return () => call(p.argument);
         }

@@ -154,6 +154,7 @@ namespace UI.IconGrids
 
                 PlaceIconSlot(index, iconSlot);
                 iconSlot.Init(CreateIcon(index, iconSlot.transform));
+                iconSlot.Icon.gameObject.SetActive(true); // the pool hands an icon under a parent back hidden
                 UpdateIcon(index);
             }
         }

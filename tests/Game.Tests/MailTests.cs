@@ -22,43 +22,45 @@ public class MailTests
         TestRun.Errors();
         string[] Calls(string cmd) => server.Calls.Where(c => c.Cmd == cmd).Select(c => c.PrmFunc).ToArray();
         bool Answered(string cmd, int n = 1) => TestRun.FramesUntil(() => Calls(cmd).Length >= n && !UIBattle.Instance._loadingUIPanel.IsOpenedLoadingUIExists(), TimeSpan.FromSeconds(20));
-        Object.FindObjectOfType<MailBoxEntryPoint>().AnimationButton.onClick.Invoke();
+        TestRun.Touch(Object.FindObjectOfType<MailBoxEntryPoint>(), "panel/AnimationButton");
         HostRun.RunFrames(2);
         var mailbox = Object.FindObjectOfType<Mailbox>();
         MailDetailInfo Open(string title)
         {
-            mailbox.mailScrollView.GetRows().Single(r => r.GetComponentsInChildren<LocalizedText>().Any(t => t.text.text.EndsWith(" " + title))).OnClickMail();
+            TestRun.Touch(mailbox.mailScrollView.GetRows().Single(r => r.GetComponentsInChildren<LocalizedText>().Any(t => t.text.text.EndsWith(" " + title))));
             return Object.FindObjectOfType<MailDetailInfo>();
         }
         Assert.Equal(5, mailbox.mailScrollView.GetRows().Count());
 
         // read: the mail without reward is read when opened
-        Open("Welcome").OnCloseButtonClicked();
+        TestRun.Touch(Open("Welcome"), "CloseButton");
         Assert.True(Answered("message/readMsg"), "message/readMsg");
         Assert.Contains("\"msgGUID\":\"read\"", Calls("message/readMsg")[0]);
         Assert.True(World.GetMsgStateEntity("read").IsMsgStateRead());
 
         // receive one: the detail popup's "get" button; the answer's item goes to the inventory, its reward popup is touched away
-        Open("One").OnGetRewardButtonClicked();
+        TestRun.Touch(Open("One"), "GetRewardButton");
         Assert.True(Answered("message/rcvMsg"), "message/rcvMsg");
         Assert.Contains("\"msgGUID\":\"one\"", Calls("message/rcvMsg")[0]);
         Assert.Equal(5, World.GetInvenItemCount("it1"));
         HostRun.RunFrames(2);
-        Object.FindObjectOfType<CommonValuPopup>().Touched();
+        TestRun.Touch(Object.FindObjectOfType<CommonValuPopup>());
 
         // receive all: only the mail whose reward fits and is still to receive goes; Big (20 of at most 10) stays, with the toast
-        mailbox.ReceiveAllMailto1Button.onClick.Invoke();
+        HostRun.RunFrames(10);
+        TestRun.Touch(mailbox, "ReceiveAllMailto1Button");
         Assert.True(Answered("message/rcvAllMailTo1"), "message/rcvAllMailTo1");
         Assert.Equal("{\"msgGUIDs\":[\"all\"]}", Calls("message/rcvAllMailTo1")[0]);
         Assert.Equal("RECEIVE_MAIL_ALL_HAS_OVER_LIMIT", UIBattle.Instance.GetComponentInChildren<ToastMessage>().Text.text.text);
         Assert.True(World.GetMsgStateEntity("all").IsMsgStateReceived());
         HostRun.RunFrames(2);
-        Object.FindObjectOfType<CommonValuPopup>().Touched();
+        TestRun.Touch(Object.FindObjectOfType<CommonValuPopup>());
 
         // delete all: its alert's confirm deletes the finished mails; Big, still to receive, stays
-        mailbox.OnClickAllDeleteMail1Button();
+        HostRun.RunFrames(10);
+        TestRun.Touch(mailbox, "AllDeleteMail1Button");
         HostRun.RunFrames(2);
-        Object.FindObjectOfType<MailboxDeleteMessageAlertPopup>().OnClickConfirmButton();
+        TestRun.Touch(Object.FindObjectOfType<MailboxDeleteMessageAlertPopup>(), "ConfirmButton");
         Assert.True(Answered("message/delMsgs"), "message/delMsgs");
         var deleted = System.Text.Json.JsonDocument.Parse(Calls("message/delMsgs")[0]).RootElement.GetProperty("msgGUIDs").EnumerateArray().Select(g => g.GetString()).OrderBy(g => g);
         Assert.Equal(new[] { "all", "done", "one", "read" }, deleted);
@@ -67,7 +69,7 @@ public class MailTests
         Assert.Single(mailbox.mailScrollView.GetRows());
         Assert.Empty(TestRun.Errors());
 
-        mailbox.CloseButton.OnClick.Invoke();
+        TestRun.Touch(mailbox, "CloseButton");
         HostRun.RunFrames(2);
         Assert.Null(Object.FindObjectOfType<Mailbox>());
     }

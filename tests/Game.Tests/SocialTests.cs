@@ -9,6 +9,7 @@ using Xunit;
 public class SocialTests
 {
     static readonly TimeSpan Wait = TimeSpan.FromSeconds(20);
+    // (the game's buttons, BaseButton, take no touch for 0.25 s after one: HostRun.RunFrames(10) before a second)
 
     /// <summary>The lobby's village toggle: the village tab it opens.</summary>
     static UI.Village.VillageUI OpenVillage()
@@ -29,12 +30,15 @@ public class SocialTests
         TestRun.Errors();
         var lobby = UnityEngine.Object.FindObjectOfType<UI.MainLobby.MainLobby>();
 
-        lobby.OnClickOpenChattingConsoleBtn();
+        TestRun.Touch(lobby, "openChattingConsoleButton");
         HostRun.RunFrames(2);
         var console = lobby.chattingConsole.GetComponent<UI.Chat.ChatConsole>();
         Assert.Equal("server_1", console.Channel);
-        console.OnValuChangedInputField("hello, is anyone up for the abyss run tonight?");
-        console.OnEndEditInputField(console.ChatInputField.text);
+        // the input field touched takes the keyboard; the line typed, the keyboard's done ends the edit
+        TestRun.Touch(console, "ChatInputField");
+        HostRun.RunFrames(1);
+        console.ChatInputField.AppendText("hello, is anyone up for the abyss run tonight?");
+        console.ChatInputField.DeactivateInputField();
         Assert.True(TestRun.FramesUntil(() => HostRun.Chat.Received.Any(f => f.StartsWith("server_1/chat:") && f.Contains("\"msg\":\"hello, is anyone up for the abyss run to\"")), Wait), "the line did not reach the chat server");
         HostRun.Chat.Say("server_1", "P2", "hi there");
 
@@ -57,31 +61,33 @@ public class SocialTests
         TestRun.Errors();
         var region = Contexts.sharedInstance.world.GetEmbassyRegionEntity(GameEnums.Region.Starlight);
 
-        OpenVillage().HandleVillageButton(GameEnums.VillageBuildings.embassy);
+        TestRun.Touch(OpenVillage(), "Embassy/Building");
         HostRun.RunFrames(2);
         var embassy = UnityEngine.Object.FindObjectOfType<UI.Embassy>();
         var popup = UnityEngine.Object.FindObjectOfType<UI.ReceiveRegionPointPopup>();
         Assert.NotNull(popup);
-        embassy.DevelopmentBoard.OnClickLevelUpButton();
-        popup.OnClickReceiveButton();
+        HostRun.RunFrames(10);
+        TestRun.Touch(embassy.DevelopmentBoard, "LevelUpButton");
+        TestRun.Touch(popup, "ReceiveButton");
         Assert.True(TestRun.FramesUntil(() => region.worldEmbassyRegionGrowth.Point == 30, Wait), "embassy/updateRegionPoints was not answered");
         Assert.DoesNotContain(server.Calls, c => c.Cmd == "embassy/regionLevelUp");
 
-        embassy.DevelopmentBoard.OnClickLevelUpButton();
+        HostRun.RunFrames(10);
+        TestRun.Touch(embassy.DevelopmentBoard, "LevelUpButton");
         Assert.True(TestRun.FramesUntil(() => region.worldEmbassyRegionGrowth.Level == 1, Wait), "embassy/regionLevelUp was not answered");
         Assert.Equal("{\"regionID\":\"Starlight\",\"nextLevel\":1}", server.Calls.Single(c => c.Cmd == "embassy/regionLevelUp").PrmFunc);
         Assert.Equal("1", embassy.TotalDevelopmentLevelText.text);
         var developed = UnityEngine.Object.FindObjectOfType<UI.EmbassyDevelopedPopup>();
         TestRun.Leave(developed, developed.OnAndroidBackButton, embassy);
-        embassy.OnCloseEmbassy();
+        TestRun.Touch(embassy, "CloseButton");
         HostRun.RunFrames(2);
         Assert.True(UnityEngine.Object.FindObjectOfType<UI.Village.VillageUI>().GetComponent<Canvas>().enabled);
 
         // the units received, the embassy opens again without the point popup and sends nothing more
-        UnityEngine.Object.FindObjectOfType<UI.Village.VillageUI>().HandleVillageButton(GameEnums.VillageBuildings.embassy);
+        TestRun.Touch(UnityEngine.Object.FindObjectOfType<UI.Village.VillageUI>(), "Embassy/Building");
         HostRun.RunFrames(2);
         Assert.Null(UnityEngine.Object.FindObjectOfType<UI.ReceiveRegionPointPopup>());
-        UnityEngine.Object.FindObjectOfType<UI.Embassy>().OnCloseEmbassy();
+        TestRun.Touch(UnityEngine.Object.FindObjectOfType<UI.Embassy>(), "CloseButton");
         HostRun.RunFrames(2);
         Assert.Single(server.Calls, c => c.Cmd == "embassy/updateRegionPoints");
         TestRun.Tab(ui.MainTabIndex.MAIN);
@@ -96,35 +102,36 @@ public class SocialTests
     {
         var server = TestRun.Lobby();
         TestRun.Errors();
-        OpenVillage().HandleVillageButton(GameEnums.VillageBuildings.office);
+        TestRun.Touch(OpenVillage(), "Office/Building");
         HostRun.RunFrames(2);
         var office = UnityEngine.Object.FindObjectOfType<UI.Village.Office.VillageOffice>();
-        office.OnSearchTabToggleStateChanged(UI.BaseAnimationToggleComponents.ToggleState.Selected);
+        TestRun.Touch(office, "SearchTabToggle");
         HostRun.RunFrames(2);
         var row = UnityEngine.Object.FindObjectOfType<UI.Village.Office.SearchListRow>();
         Assert.Equal(UI.Village.Office.ESearchAnimState.Dispatch, row.GetAnimationState());
 
-        row.OnClickDispatchButton();
+        TestRun.Touch(row, "DispatchButton");
         var popup = UnityEngine.Object.FindObjectOfType<UI.Village.Office.SearchDispatchPopup>();
         HostRun.RunFrames(2);
-        popup.OnClickDispatchButton();
+        TestRun.Touch(popup, "DispatchButton");
         Assert.Equal("Office_SYS_String_14", UIBattle.Instance.GetComponentInChildren<UI.ToastMessage>().Text.text.text);
         var first = Contexts.sharedInstance.world.GetEntityWithId(popup.UnitIconGrid.GetUnitEids().First()).worldUnitGuid.Value;
-        popup.OnClickIcon(0);
-        popup.OnClickDispatchButton();
+        TestRun.Touch(popup.UnitIconGrid.GetIcon(0), "TouchPanel");
+        HostRun.RunFrames(10);
+        TestRun.Touch(popup, "DispatchButton");
         Assert.True(TestRun.FramesUntil(() => row.GetAnimationState() == UI.Village.Office.ESearchAnimState.Reward, Wait), "office/beginSearch was not answered");
         var today = (int)(Contexts.sharedInstance.start.GameTime / 86400);
         Assert.Equal("{\"forGameDay\":" + today + ",\"infos\":[{\"mainID\":\"SM1\",\"unitGuids\":[\"" + first + "\"]}]}", server.Calls.Single(c => c.Cmd == "office/beginSearch").PrmFunc);
 
-        row.OnClickRewardButton();
+        TestRun.Touch(row, "RewardButton");
         Assert.True(TestRun.FramesUntil(() => UnityEngine.Object.FindObjectOfType<UI.CommonValuPopup>() != null, Wait), "office/finishSearch was not answered");
         Assert.Equal("{\"mainIDs\":[\"SM1\"]}", server.Calls.Single(c => c.Cmd == "office/finishSearch").PrmFunc);
         Assert.Equal(50, Contexts.sharedInstance.world.GetVaultCurrency(CrnType.gold));
         HostRun.RunFrames(2);
-        UnityEngine.Object.FindObjectOfType<UI.CommonValuPopup>().Touched();
+        TestRun.Touch(UnityEngine.Object.FindObjectOfType<UI.CommonValuPopup>());
         HostRun.RunFrames(2);
         Assert.Null(UnityEngine.Object.FindObjectOfType<UI.CommonValuPopup>());
-        office.OnClickBackButton();
+        TestRun.Touch(office, "BackButton");
         TestRun.Tab(ui.MainTabIndex.MAIN);
         HostRun.RunFrames(2);
         Assert.Empty(TestRun.Errors());
@@ -133,33 +140,32 @@ public class SocialTests
     // J28: the office's ranking tab (rank/queryTopRanks, rank/queryTopOrders: ROYAL's order finished): the ROYAL
     // category opens its list (rank/queryRank), whose reward button lists the order rewards; the finished order's row
     // takes its reward by its button (rank/takeOrderReward: the diamonds, the reward popup touched away) and turns to
-    // taken; a swipe up the list brings the second order's row (RO2, unfinished), whose button sends nothing; the list
-    // goes with the back key
+    // taken; a swipe up the list brings the second order's row (RO2, unfinished), whose Unable button only tells so
+    // (Office_SYS_String_08) and sends nothing; the list goes with the back key, the office with its back button
     [Fact]
     public void J28_RankingOrderRewardTaken()
     {
         var server = TestRun.Lobby();
         TestRun.Errors();
-        OpenVillage().HandleVillageButton(GameEnums.VillageBuildings.office);
+        TestRun.Touch(OpenVillage(), "Office/Building");
         HostRun.RunFrames(2);
         var office = UnityEngine.Object.FindObjectOfType<UI.Village.Office.VillageOffice>();
-        office.OnRankingTabToggleStateChanged(UI.BaseAnimationToggleComponents.ToggleState.Selected);
+        TestRun.Touch(office, "RankingTabToggle");
         Assert.True(TestRun.FramesUntil(() => server.Calls.Any(c => c.Cmd == "rank/queryTopRanks"), Wait), "rank/queryTopRanks was not sent");
-        office.RankingTabPanel.RankingCategoryButtons[0].GetComponent<UI.ButtonComponents.BaseButton>().onClick.Invoke();
+        TestRun.Touch(office.RankingTabPanel, "RankingCategoryButtons0");
         Assert.True(TestRun.FramesUntil(() => office.RankingTabPanel.SubTab.gameObject.activeSelf, Wait), "rank/queryRank was not answered");
         Assert.Equal("{\"rankMainID\":\"RP_ROYAL\"}", server.Calls.Single(c => c.Cmd == "rank/queryRank").PrmFunc);
 
-        office.RankingTabPanel.SubTab.OnClickRankingRewardButton();
+        TestRun.Touch(office.RankingTabPanel.SubTab, "RewardButton");
         HostRun.RunFrames(2);
         var popup = UnityEngine.Object.FindObjectOfType<UI.Village.Office.VillageOfficeRankingPopup>();
-        void Press(UI.Village.Office.RankingRewardPopupRow row) => row.transform.Find("GetRewardButton").GetComponent<UnityEngine.UI.Button>().onClick.Invoke();
-        Press(Assert.Single(popup.RankingRewardScrollView.GetRows()));
+        TestRun.Touch(Assert.Single(popup.RankingRewardScrollView.GetRows()), "GetRewardButton");
         Assert.True(TestRun.FramesUntil(() => UnityEngine.Object.FindObjectOfType<UI.CommonValuPopup>() != null, Wait), "rank/takeOrderReward was not answered");
         Assert.Equal("{\"rankRewScoreTypeID\":\"RRST1\"}", server.Calls.Single(c => c.Cmd == "rank/takeOrderReward").PrmFunc);
         Assert.Equal(5, Contexts.sharedInstance.world.GetVaultCurrency(CrnType.diamond));
         Assert.True(Contexts.sharedInstance.world.IsRankOrderRewardTaken("RRST1"));
         HostRun.RunFrames(2);
-        UnityEngine.Object.FindObjectOfType<UI.CommonValuPopup>().Touched();
+        TestRun.Touch(UnityEngine.Object.FindObjectOfType<UI.CommonValuPopup>());
         HostRun.RunFrames(2);
         Assert.Null(UnityEngine.Object.FindObjectOfType<UI.CommonValuPopup>());
         var scroll = popup.RankingRewardScrollView.ScrollRect;
@@ -169,12 +175,13 @@ public class SocialTests
         scroll.OnDrag(swipe);
         scroll.OnEndDrag(swipe);
         HostRun.RunFrames(2);
-        Press(Assert.Single(popup.RankingRewardScrollView.GetRows(), r => r.RowIndex == 1));
+        TestRun.Touch(Assert.Single(popup.RankingRewardScrollView.GetRows(), r => r.RowIndex == 1), "UnableRewardButton");
         HostRun.RunFrames(2);
+        Assert.Equal("Office_SYS_String_08", UIBattle.Instance.GetComponentInChildren<UI.ToastMessage>().Text.text.text);
         Assert.Single(server.Calls, c => c.Cmd == "rank/takeOrderReward");
         TestRun.Leave(popup, popup.OnAndroidBackButton, office);
-        office.OnClickBackButton();
-        office.OnClickBackButton();
+        TestRun.Touch(office, "BackButton");
+        TestRun.Touch(office, "BackButton");
         TestRun.Tab(ui.MainTabIndex.MAIN);
         HostRun.RunFrames(2);
         Assert.Empty(TestRun.Errors());
@@ -197,24 +204,25 @@ public class SocialTests
 
         var recommended = UnityEngine.Object.FindObjectOfType<UI.FriendMenuComponents.ManageFriendTabComponents.RecommandFriendTab>().RecommandFriendListPanel.Rows;
         Assert.Equal("Stranger", Assert.Single(recommended).NicknameText.text);
-        recommended[0].OnClickRequestButton();
+        TestRun.Touch(recommended[0], "RequestButtonPanel/RequestButton");
         Assert.True(TestRun.FramesUntil(() => recommended.Count == 0, Wait), "friend/sendFrReq was not answered");
         Assert.Equal("TOASTMSG_FRIEND_ASK_SUCCESS", Toast());
 
         var received = UnityEngine.Object.FindObjectOfType<UI.FriendMenuComponents.ManageFriendTabComponents.ReceivedRequestTab>().ReceivedRequestListPanel.Rows;
         Assert.Equal("Pal", Assert.Single(received).NicknameText.text);
-        received[0].OnClickAcceptRequestButton();
+        TestRun.Touch(received[0], "ProcessReceivedRequestButtonSetPanel/AcceptButton");
         Assert.True(TestRun.FramesUntil(() => received.Count == 0, Wait), "friend/acceptFrReq was not answered");
         Assert.Equal("TOASTMSG_FRIEND_ADD_SUCCESS", Toast());
 
-        menu.OnManageFriendToggleStateChanged(UI.BaseAnimationToggleComponents.ToggleState.Selected);
-        menu.OnMyFriendToggleStateChanged(UI.BaseAnimationToggleComponents.ToggleState.Selected);
+        TestRun.Touch(menu, "ManageFriendToggle");
+        TestRun.Touch(menu, "MyFriendToggle");
         var friends = UnityEngine.Object.FindObjectOfType<UI.FriendMenuComponents.MyFriendTab>().MyFriendListPanel.Rows;
-        Assert.Single(friends).OnClickRow();
+        TestRun.Touch(Assert.Single(friends));
         var profile = UnityEngine.Object.FindObjectOfType<UI.UserInfoPopup>();
         Assert.Equal("Pal", profile.NicknameText.text);
-        profile.OnClickUnfriendButton();
-        UnityEngine.Object.FindObjectOfType<UI.MsgPopup>()._yesButtonPanel.GetComponentInChildren<UI.ButtonComponents.BaseButton>().onClick.Invoke();
+        TestRun.Touch(profile, "UnfriendButtonPanel/UnfriendButton");
+        HostRun.RunFrames(10);
+        TestRun.Touch(UnityEngine.Object.FindObjectOfType<UI.MsgPopup>(), "_yesButtonPanel/Button");
         Assert.True(TestRun.FramesUntil(() => friends.Count == 0, Wait), "friend/unfriend was not answered");
         Assert.Equal("TOASTMSG_FRIEND_DELETE", Toast());
         Assert.Equal(new[] { "friend/sendFrReq {\"frGaUID\":\"P3\",", "friend/acceptFrReq {\"frGaUID\":\"P2\",", "friend/unfriend {\"frGaUID\":\"P2\"," },
@@ -236,50 +244,52 @@ public class SocialTests
         TestRun.Touch(UnityEngine.Object.FindObjectOfType<UI.MainBattle.UIBattleScreenSideMenu>(), "Inventory");
         HostRun.RunFrames(2);
         var grid = UnityEngine.Object.FindObjectOfType<UI.IconGrids.InvenIconGrid>();
-        void Tap(string itemID)
+        void Tap(Predicate<UI.IconInfos.IconInfo> icon)
         {
-            grid.IconClickEventHandler(null, grid.GetIconInfos().ToList().FindIndex(i => (i as UI.IconInfos.InvenIconInfo)?.GetItemID() == itemID));
+            TestRun.Touch(grid.GetIconSlots()[grid.GetIconInfos().ToList().FindIndex(icon)].Icon, "TouchPanel");
             HostRun.RunFrames(2);
         }
+        void TapItem(string itemID) => Tap(i => (i as UI.IconInfos.InvenIconInfo)?.GetItemID() == itemID);
         UI.CommonValuPopup Reward() => UnityEngine.Object.FindObjectOfType<UI.CommonValuPopup>();
         Assert.Equal(2, grid.GetIconInfos().Count(i => i is UI.IconInfos.DepotIconInfo));
 
-        Tap("BOX1");
-        UnityEngine.Object.FindObjectOfType<UI.Inventory.UIInventoryCurruncyItemPopup>().OnClickConfirmButton();
+        TapItem("BOX1");
+        TestRun.Touch(UnityEngine.Object.FindObjectOfType<UI.Inventory.UIInventoryCurruncyItemPopup>(), "m_kConfirmButton");
         Assert.True(TestRun.FramesUntil(() => Reward() != null, Wait), "inven/useValuBox was not answered");
         Assert.Equal("{\"itemID\":\"BOX1\",\"count\":2}", server.Calls.Single(c => c.Cmd == "inven/useValuBox").PrmFunc);
         Assert.Equal((0, 200L), (world.GetInvenItemCount("BOX1"), world.GetVaultCurrency(CrnType.gold)));
         HostRun.RunFrames(2);
-        Reward().Touched();
+        TestRun.Touch(Reward());
         HostRun.RunFrames(2);
 
-        Tap("UP1");
-        UnityEngine.Object.FindObjectOfType<UI.Inventory.UIInventoryAccumulateItemPopup>().OnClickConfirmButton();
+        TapItem("UP1");
+        HostRun.RunFrames(10);
+        TestRun.Touch(UnityEngine.Object.FindObjectOfType<UI.Inventory.UIInventoryAccumulateItemPopup>(), "m_kConfirmButton");
         Assert.True(TestRun.FramesUntil(() => Reward() != null, Wait), "inven/useUnitPiece was not answered");
         Assert.Equal("{\"itemID\":\"UP1\",\"times\":2}", server.Calls.Single(c => c.Cmd == "inven/useUnitPiece").PrmFunc);
         Assert.Equal(2, world.GetInvenItemCount("UP1"));
         HostRun.RunFrames(2);
-        Reward().Touched();
+        TestRun.Touch(Reward());
         HostRun.RunFrames(2);
-        Tap("UP1");
+        TapItem("UP1");
         var pieces = UnityEngine.Object.FindObjectOfType<UI.Inventory.UIInventoryAccumulateItemPopup>();
-        pieces.OnClickConfirmButton();
+        HostRun.RunFrames(10);
+        TestRun.Touch(pieces, "m_kConfirmButton");
         HostRun.RunFrames(2);
         Assert.Equal("TOASTMSG_CAN_NOT_USE", UIBattle.Instance.GetComponentInChildren<UI.ToastMessage>().Text.text.text);
         Assert.Single(server.Calls, c => c.Cmd == "inven/useUnitPiece");
-        pieces.OnClickCancelButton();
+        TestRun.Touch(pieces, "m_kCancelButton");
         HostRun.RunFrames(2);
 
         // the stored relic's tap (inven/unsetNewAdded) opens its detail, which its close button closes
-        grid.IconClickEventHandler(null, grid.GetIconInfos().ToList().FindIndex(i => (i as UI.IconInfos.DepotIconInfo)?.GetColdRelicID().relicID == "RLC_R1"));
-        HostRun.RunFrames(2);
+        Tap(i => (i as UI.IconInfos.DepotIconInfo)?.GetColdRelicID().relicID == "RLC_R1");
         var relic = UnityEngine.Object.FindObjectOfType<UI.RelicDetailInfoPopup>();
         Assert.Equal(("RELIC_N1_RA", "UNIT_REGION_ROYAL"), (relic.RelicNameText.text, relic.RegionText.text));
         Assert.Contains(server.Calls, c => c.Cmd == "inven/unsetNewAdded");
-        relic.transform.Find("CloseButton").GetComponent<UnityEngine.UI.Button>().onClick.Invoke();
+        TestRun.Touch(relic, "CloseButton");
         HostRun.RunFrames(2);
         Assert.Null(UnityEngine.Object.FindObjectOfType<UI.RelicDetailInfoPopup>());
-        UnityEngine.Object.FindObjectOfType<UI.Inventory.UIInventroy>().OnClickBackButton();
+        TestRun.Touch(UnityEngine.Object.FindObjectOfType<UI.Inventory.UIInventroy>(), "BackButton");
         HostRun.RunFrames(2);
         Assert.Empty(TestRun.Errors());
     }
@@ -298,21 +308,20 @@ public class SocialTests
         TestRun.Errors();
         var village = OpenVillage();
 
-        village.HandleVillageButton(GameEnums.VillageBuildings.village_library);
+        TestRun.Touch(village, "VillageLibrary/Building");
         var library = UnityEngine.Object.FindObjectOfType<UI.VillageLibrary.VillageLibrary>();
-        library.OnClickCollectBookButton();
-        library.CollectBookGameObject.transform.Find("CollectBookList/Unit").GetComponent<UnityEngine.UI.Button>().onClick.Invoke();
+        TestRun.Touch(library, "CollectBookTabButton");
+        TestRun.Touch(library.CollectBookGameObject.transform, "CollectBookList/Unit");
         HostRun.RunFrames(2);
         var card = UnityEngine.Object.FindObjectsOfType<UI.CollectBook.UICollectBookUnitCard>().Single(c => c.UnitTreeInfo != null);
         Assert.Equal("HERO1", card.UnitTreeInfo.unitID);
-        card.GetComponentInChildren<UnityEngine.UI.Button>().onClick.Invoke();
+        TestRun.Touch(card, "m_kButton");
         var tree = library.CollectBookGameObject.transform.Find("UnitCollectBookTree").GetComponent<UI.CollectBook.UICollectBookUnitTreeSlotObjects>();
         Assert.Equal("FAMN_FAM1", tree.m_kUnitNameText.text.text);
-        tree[0].SlotButton.onClick.Invoke();
+        TestRun.Touch(tree, "m_listUnitTreeSlots0/Button");
         HostRun.RunFrames(2);
         var detail = UnityEngine.Object.FindObjectOfType<UI.CollectBook.UICollectBookUnitCardDetailInfoPopup>();
-        var take = detail.transform.Find("m_kAcquiredButton").gameObject;
-        void TakeReward() { Assert.True(take.activeSelf); take.GetComponent<UnityEngine.UI.Button>().onClick.Invoke(); }
+        void TakeReward() => TestRun.Touch(detail, "m_kAcquiredButton");
         var loading = UIBattle.Instance.GetComponentInChildren<UI.M1LoadingUIPanel>();
         TakeReward();
         Assert.True(TestRun.FramesUntil(() => !loading.IsOpenedLoadingUIExists("colbook/takeUnitOpenReward"), Wait), "the refusal was not answered");
@@ -322,31 +331,37 @@ public class SocialTests
         Assert.All(server.Calls.Where(c => c.Cmd == "colbook/takeUnitOpenReward"), c => Assert.Equal("{\"unitID\":\"HERO1\"}", c.PrmFunc));
         Assert.Equal(10, Contexts.sharedInstance.world.GetVaultCurrency(CrnType.diamond));
         Assert.Contains("HERO1", Contexts.sharedInstance.world.worldColBookUnitOpenReward.UnitIDs);
-        Assert.False(take.activeSelf);
+        Assert.False(detail.transform.Find("m_kAcquiredButton").gameObject.activeSelf);
         HostRun.RunFrames(2);
-        UnityEngine.Object.FindObjectOfType<UI.CommonValuPopup>().Touched();
-        detail.OnClickCloseButton();
+        TestRun.Touch(UnityEngine.Object.FindObjectOfType<UI.CommonValuPopup>());
+        TestRun.Touch(detail, "CloseButton");
         HostRun.RunFrames(2);
-        library.OnClickBackButton();
-        library.OnClickBackButton();
-        library.OnClickBackButton();
+        TestRun.Touch(library, "BackButton");
+        TestRun.Touch(library, "BackButton");
+        TestRun.Touch(library, "BackButton");
         Assert.True(village.GetComponent<Canvas>().enabled);
 
-        village.HandleVillageButton(GameEnums.VillageBuildings.concert);
+        TestRun.Touch(village, "Gallery/Building");
         var hall = UnityEngine.Object.FindObjectOfType<UI.ConcertHall>();
         HostRun.RunFrames(2);
         string Shown() => Contexts.sharedInstance.world.GetUserRelicIn(GameEnums.Region.ROYAL, GameEnums.RelicPart.RA)?.worldRelicGuid.Value;
-        hall.OnClickRelicIconSlot((int)GameEnums.RelicPart.RA);
+        // the RA slot's button (the hall's first slot)
+        TestRun.Touch(hall, "RelicSlots0/RelicIconSlotButton");
         HostRun.RunFrames(2);
-        UnityEngine.Object.FindObjectOfType<UI.SetRelicPopup>().ColdRelicIconGrid.IconClickEventHandler(null, 0);
-        UnityEngine.Object.FindObjectOfType<UI.SetRelicPopup>().OnClickMountButton();
+        var set = UnityEngine.Object.FindObjectOfType<UI.SetRelicPopup>();
+        TestRun.Touch(set.ColdRelicIconGrid.GetIconSlots()[0].Icon, "TouchPanel");
+        HostRun.RunFrames(10);
+        TestRun.Touch(set, "MountButton");
         Assert.True(TestRun.FramesUntil(() => Shown() == "RL1", Wait), "gallery/displayRelicV2 was not answered");
         Assert.True(hall.RelicSlots[0].MountedRelicDescPanel.activeSelf);
         Assert.Equal("{\"crID\":\"CR#RLC_R1\"}", server.Calls.Single(c => c.Cmd == "gallery/displayRelicV2").PrmFunc);
-        hall.OnClickRelicIconSlot((int)GameEnums.RelicPart.RA);
+        HostRun.RunFrames(10);
+        TestRun.Touch(hall, "RelicSlots0/RelicIconSlotButton");
         HostRun.RunFrames(2);
-        Assert.Empty(UnityEngine.Object.FindObjectOfType<UI.SetRelicPopup>().ColdRelicIconGrid.GetColdRelicIDs());
-        UnityEngine.Object.FindObjectOfType<UI.SetRelicPopup>().OnClickPurgeButton();
+        set = UnityEngine.Object.FindObjectOfType<UI.SetRelicPopup>();
+        Assert.Empty(set.ColdRelicIconGrid.GetColdRelicIDs());
+        HostRun.RunFrames(10);
+        TestRun.Touch(set, "PurgeButton");
         Assert.True(TestRun.FramesUntil(() => Shown() == null, Wait), "gallery/undisplayRelicV2 was not answered");
         Assert.True(hall.RelicSlots[0].EmptySlotDescPanel.activeSelf);
         Assert.Equal(1, Contexts.sharedInstance.world.GetColdRelicCount("RLC_R1"));
@@ -355,21 +370,21 @@ public class SocialTests
 
         // the guild's alchemist sells monster cards: its sale lists the player's two, and the picked ones' price is
         // sellPriceAmt times the count owned (MC1: 10 x 3, MC2: 5 x 1)
-        village.HandleVillageButton(GameEnums.VillageBuildings.guild);
+        TestRun.Touch(village, "Guild/Building");
         var house = UnityEngine.Object.FindObjectOfType<UI.AlchemistHouse.AlchemistHouse>();
-        house.OnClickOpenMonsterCardSellPopupButton();
+        TestRun.Touch(house, "MonsterCardSellButton");
         HostRun.RunFrames(2);
         var sale = UnityEngine.Object.FindObjectOfType<UI.AlchemistHouse.MonsterCardSellPopup>();
         var cards = sale.SlotGrid.GetCells().OrderBy(c => c.Key).Select(c => c.Value.GetMonsterCard()).ToList();
         Assert.Equal(new[] { "MC1", "MC2" }, cards.Select(c => c.GetMonsterID()));
         Assert.Equal("0", sale.SellPriceText.text);
-        cards[0].OnClickButton();
+        TestRun.Touch(cards[0], "Button");
         Assert.Equal("30", sale.SellPriceText.text);
-        cards[1].OnClickButton();
+        TestRun.Touch(cards[1], "Button");
         Assert.Equal("35", sale.SellPriceText.text);
         Assert.True(sale.SellButton.Interactable);
         TestRun.Leave(sale, sale.OnAndroidBackButton);
-        house.BackButton.OnClick.Invoke();
+        TestRun.Touch(house, "BackButton");
         Assert.True(village.GetComponent<Canvas>().enabled);
         TestRun.Tab(ui.MainTabIndex.MAIN);
         HostRun.RunFrames(2);

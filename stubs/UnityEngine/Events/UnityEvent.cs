@@ -49,15 +49,27 @@ namespace UnityEngine.Events
         }
 
         /// <summary>Host hook (what the editor's wiring stores in a prefab): target's method (public or not, taking the
-        /// event's arguments, or with argument the string it is called with on a no-argument event: a button's click)
-        /// becomes a persistent listener.</summary>
+        /// event's arguments, or with argument the string or number it is called with on a no-argument event: a button's
+        /// click) becomes a persistent listener.</summary>
         public void AddPersistentListener(Object target, string methodName, string argument = null) => Persistent.Add(new PersistentCall
         {
             target = target,
             argument = argument,
-            method = target.GetType().GetMethod(methodName, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic)
+            method = (argument == null ? Method(target, methodName, Arguments()) : Method(target, methodName, typeof(string)) ?? Method(target, methodName, typeof(int)))
                 ?? throw new MissingMethodException(target.GetType().FullName, methodName),
         });
+
+        // the method of that name taking those arguments (an overload is picked by them, as the editor's call records them)
+        static MethodInfo Method(Object target, string name, params Type[] arguments) =>
+            target.GetType().GetMethod(name, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, arguments, null);
+
+        // the event's argument types (those of the UnityEvent<…> it is)
+        Type[] Arguments()
+        {
+            for (var t = GetType(); t != null; t = t.BaseType)
+                if (t.IsGenericType && t.Namespace == typeof(UnityEventBase).Namespace) return t.GetGenericArguments();
+            return Type.EmptyTypes;
+        }
 
         // The calls to make now (action: the event's UnityAction type): persistent ones that are on and whose object is
         // not destroyed, then the run-time listeners, copied so a listener may add or remove listeners while the event runs.
@@ -72,6 +84,11 @@ namespace UnityEngine.Events
 
         static UnityAction With(PersistentCall p)
         {
+            if (p.method.GetParameters()[0].ParameterType == typeof(int))
+            {
+                var number = (UnityAction<int>)Delegate.CreateDelegate(typeof(UnityAction<int>), p.target, p.method);
+                return () => number(int.Parse(p.argument));
+            }
             var call = (UnityAction<string>)Delegate.CreateDelegate(typeof(UnityAction<string>), p.target, p.method);
             return () => call(p.argument);
         }

@@ -98,8 +98,10 @@ namespace UnityEngine.UI
 
         string m_Text = "";
         bool m_Focused;
-        public OnChangeEvent onValueChanged { get; set; } = new OnChangeEvent();
-        public SubmitEvent onEndEdit { get; set; } = new SubmitEvent();
+        OnChangeEvent m_OnValueChanged = new OnChangeEvent();
+        SubmitEvent m_OnEndEdit = new SubmitEvent();
+        public OnChangeEvent onValueChanged { get => m_OnValueChanged; set => m_OnValueChanged = value; }
+        public SubmitEvent onEndEdit { get => m_OnEndEdit; set => m_OnEndEdit = value; }
         public OnValidateInput onValidateInput { get; set; }
         public Graphic placeholder { get; set; }
         public Text textComponent { get; set; }

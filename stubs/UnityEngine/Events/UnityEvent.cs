@@ -49,19 +49,28 @@ namespace UnityEngine.Events
         }
 
         /// <summary>Host hook (what the editor's wiring stores in a prefab): target's method (public or not, taking the
-        /// event's arguments, or with argument the string or int it is called with on a no-argument event: a button's
+        /// event's arguments, or with argument the string or number it is called with on a no-argument event: a button's
         /// click) becomes a persistent listener.</summary>
         public void AddPersistentListener(Object target, string methodName, string argument = null) => Persistent.Add(new PersistentCall
         {
             target = target,
             argument = argument,
-            // of a method's overloads, the one taking the event's arguments (or the static string), as the editor picks it
-            method = target.GetType().GetMethod(methodName, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, argument != null ? new[] { typeof(string) } : Arguments(GetType()), null)
+            method = (argument == null ? Method(target, methodName, Arguments()) : Method(target, methodName, typeof(string)) ?? Method(target, methodName, typeof(int)))
                 ?? target.GetType().GetMethod(methodName, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic)
                 ?? throw new MissingMethodException(target.GetType().FullName, methodName),
         });
 
-        static Type[] Arguments(Type t) => t == typeof(UnityEventBase) ? Type.EmptyTypes : t.IsGenericType ? t.GetGenericArguments() : Arguments(t.BaseType);
+        // the method of that name taking those arguments (an overload is picked by them, as the editor's call records them)
+        static MethodInfo Method(Object target, string name, params Type[] arguments) =>
+            target.GetType().GetMethod(name, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, arguments, null);
+
+        // the event's argument types (those of the UnityEvent<…> it is)
+        Type[] Arguments()
+        {
+            for (var t = GetType(); t != null; t = t.BaseType)
+                if (t.IsGenericType && t.Namespace == typeof(UnityEventBase).Namespace) return t.GetGenericArguments();
+            return Type.EmptyTypes;
+        }
 
         // The calls to make now (action: the event's UnityAction type): persistent ones that are on and whose object is
         // not destroyed, then the run-time listeners, copied so a listener may add or remove listeners while the event runs.
@@ -79,8 +88,8 @@ namespace UnityEngine.Events
         {
             if (p.method.GetParameters()[0].ParameterType == typeof(int))
             {
-                var index = (UnityAction<int>)Delegate.CreateDelegate(typeof(UnityAction<int>), p.target, p.method);
-                return () => index(int.Parse(p.argument));
+                var number = (UnityAction<int>)Delegate.CreateDelegate(typeof(UnityAction<int>), p.target, p.method);
+                return () => number(int.Parse(p.argument));
             }
             var call = (UnityAction<string>)Delegate.CreateDelegate(typeof(UnityAction<string>), p.target, p.method);
             return () => call(p.argument);

@@ -82,11 +82,11 @@ public class LoadingSceneUI : MonoBehaviour
     private void Update()
     {
         var launchState = Contexts.sharedInstance.start.startLaunchStateEntity.startLaunchState.Value;
-        if (launchState == Start.LaunchState.ImgLoaded)
+        if (launchState == Start.LaunchState.ImgLoaded || !isTitleAnimEnd && launchState > Start.LaunchState.ASSBDLoaded)
         {
-            // Time builds up while in ImgLoaded; after ANIM_DELAY_TIME (4 s by default, about 241
-            // frames at 60 fps) the title animation is marked ended. The timer resets, so this
-            // repeats while the state stays ImgLoaded.
+            // Time builds up while in ImgLoaded (or, on a title reached again past the downloads, until its
+            // animation has played); after ANIM_DELAY_TIME (4 s by default, about 241 frames at 60 fps) the
+            // title animation is marked ended. The timer resets, so this repeats while the state stays ImgLoaded.
             if (animDelayTime > ANIM_DELAY_TIME)
             {
                 animDelayTime = 0;

@@ -23,7 +23,7 @@ public class FieldBattleTests
     /// <summary>The lobby's enter button: the sword's animation, then the zone popup.</summary>
     static UI.ZoneEnterPopup ZonePopup()
     {
-        Find<UI.MainLobby.MainLobby>().OnClickEnterButton();
+        TestRun.Touch(Find<UI.MainLobby.MainLobby>(), "EnterButton");
         UI.ZoneEnterPopup popup = null;
         Assert.True(TestRun.FramesUntil(() => (popup = Find<UI.ZoneEnterPopup>()) != null, Limit), "the zone popup did not open");
         return popup;
@@ -54,12 +54,12 @@ public class FieldBattleTests
         if (chat == null || !chat.DialogNextButton.GetComponentInChildren<UnityEngine.UI.Image>(true).gameObject.activeSelf || !touched.Add(story)) return;
         if (story.name != skip)
         {
-            chat.DialogNextButton.OnPointerClick(null);
+            TestRun.Touch(chat.DialogNextButton);
             return;
         }
-        chat.DialogSkipButton.OnPointerClick(null);
+        TestRun.Touch(chat.DialogSkipButton);
         Assert.True(chat.MsgPopup.gameObject.activeSelf, "the skip popup did not show");
-        chat.MsgPopup._okButtonPanel.GetComponentInChildren<UI.ButtonComponents.BaseButton>().OnPointerClick(null);
+        TestRun.Touch(chat.MsgPopup, "_okButtonPanel/Button");
     }
 
     [Fact] // J10, J18
@@ -73,7 +73,7 @@ public class FieldBattleTests
         // a win forced by the skip: entered from the lobby, its stories played at Prepare, each moved on by a touch (the
         // last opening story puts YOUNG_CLASSIC in the Default party) up to the battle story, whose skip wins the battle
         string[][] Parties() => server.Calls.Where(c => c.Cmd == "party/setUnits").Select(c => System.Text.Json.Nodes.JsonNode.Parse(c.PrmFunc)["unitGuids"].AsArray().Select(g => (string)g).ToArray()).ToArray();
-        ZonePopup().OnClickEnterButton();
+        TestRun.Touch(ZonePopup(), "EnterButton");
         Assert.True(TestRun.FramesUntil(() => server.Calls.Any(c => c.Cmd == "field/startBattle"), Limit), "field/startBattle was not sent");
         Assert.Equal("{\"zoneToTry\":2}", server.Calls.Single(c => c.Cmd == "field/startBattle").PrmFunc);
         var stories = new List<string>();
@@ -82,7 +82,7 @@ public class FieldBattleTests
         Assert.Equal(new[] { "U1", "", "U5", "", "" }, Parties().Last());
         Assert.True(Main.btlMgrStateEntity.isBtlMgrStorySkipped);
         Assert.True(TestRun.FramesUntil(() => won.buttonPanel.activeSelf, Limit), "the victory window's buttons did not show");
-        won.OnNextStageButtonClicked();
+        TestRun.Touch(won, "buttonPanel/nextButton");
         Assert.True(TestRun.FramesUntil(() => Idle.isBtlMgrStateCombat, Limit), "the idle battle did not come back after the skip");
         Assert.Equal("IdleBattle", FF.GameInst.BattleRoot.GetActiveBattleName()); // the battle view shows it again
         Assert.Equal(new[] { "{\"zoneToTry\":2,\"win\":true,\"skipped\":false}" }, Finishes());
@@ -92,26 +92,26 @@ public class FieldBattleTests
         // YOUNG_CLASSIC out of the Default party; no story plays; its home button (shown once the window's animation has
         // played) reports the loss; the idle battle takes over
         Assert.Equal(1, Contexts.World.GetWSInt("play#field#try"));
-        ZonePopup().OnClickEnterButton();
+        TestRun.Touch(ZonePopup(), "EnterButton");
         var lost = Battle<UI.Field.FieldBattleDefeatResult>(stories = new List<string>());
         Assert.Equal(new[] { "StoryCh02_04_Battle" }, stories);
         Assert.False(FF.GameInst.StoryPlayer.IsPlayingStory());
         Assert.Equal(new[] { "U1", "", "", "", "" }, Parties().Last());
         Assert.True(TestRun.FramesUntil(() => lost.buttonPanel.activeSelf, Limit), "the defeat window's buttons did not show");
-        lost.OnHomeButtonClicked();
+        TestRun.Touch(lost, "buttonPanel/HomeButton");
         Assert.True(TestRun.FramesUntil(() => Idle.isBtlMgrStateCombat, Limit), "the idle battle did not come back after the loss");
         Assert.Equal("{\"zoneToTry\":3,\"win\":false,\"skipped\":false}", Finishes().Last());
         Assert.Equal(3, Contexts.World.worldMainDungeonZone.Zone);
 
         // a win: its victory window closes to the idle battle of the next zone, reported once
-        ZonePopup().OnClickEnterButton();
+        TestRun.Touch(ZonePopup(), "EnterButton");
         won = Battle<UI.Field.FieldBattleVictoryResult>(stories = new List<string>());
         Assert.Empty(stories);
         Assert.True(TestRun.FramesUntil(() => won.buttonPanel.activeSelf, Limit), "the victory window's buttons did not show");
         HostRun.RunFrames(200); // while the window stays open, the win is not reported again
         Assert.Equal("{\"zoneToTry\":3,\"win\":true,\"skipped\":false}", Finishes().Last());
         Assert.Equal(3, Finishes().Length);
-        won.OnNextStageButtonClicked();
+        TestRun.Touch(won, "buttonPanel/nextButton");
         Assert.True(TestRun.FramesUntil(() => Idle.isBtlMgrStateCombat, Limit), "the idle battle did not come back after the win");
         Assert.Equal(4, Contexts.World.worldMainDungeonZone.Zone);
         Assert.Equal(4, (int)Contexts.BattleManager("IdleBattle").btlMgrWave.Zone);
@@ -119,12 +119,11 @@ public class FieldBattleTests
         // zone 4 is refused: its monsters' power (600) times FIELD_BTL_ENEMY_POWER_LIMIT_RATE is beyond the party's
         var popup = ZonePopup();
         Assert.Equal("600", popup.OpponentPartyPowerText.text);
-        popup.OnClickEnterButton(out var entered);
+        TestRun.Touch(popup, "EnterButton");
         HostRun.RunFrames(30);
-        Assert.False(entered);
         Assert.Contains("Power 480 needed", UnityEngine.Object.FindObjectsOfType<UI.ToastMessage>().Select(t => t.Text.text.text));
         Assert.Equal(3, server.Calls.Count(c => c.Cmd == "field/startBattle"));
-        popup.OnAndroidBackButton();
+        TestRun.Leave(popup, popup.OnAndroidBackButton);
         HostRun.RunFrames(10);
         var errors = TestRun.Errors().Where(e => !e.Contains("UI.UnitCard.")).ToArray(); // the inventory's unit cards (not this job's) redraw on every world unit
         Assert.True(errors.Length == 0, string.Join("\n", errors.Distinct().Take(3)));

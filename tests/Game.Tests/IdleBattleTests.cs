@@ -42,11 +42,11 @@ public class IdleBattleTests
         var server = TestRun.Lobby();
         TestRun.Errors();
         int Sent(string cmd) => server.Calls.Count(c => c.Cmd == cmd);
-        Find<UI.MainLobby.ProgressMapManager>().OnClickRewardBox();
+        TestRun.Touch(Find<UI.MainLobby.ProgressMapManager>(), "m_kChestBox");
         UIIdleBattleRewardPopup popup = null;
         Assert.True(TestRun.FramesUntil(() => (popup = Find<UIIdleBattleRewardPopup>()) != null && Sent("field/updateIdleStack") == 1, Limit), "the idle reward popup did not open");
         HostRun.RunFrames(30);
-        popup.OnClickRewardTakeButton();
+        TestRun.Touch(popup, "m_kRewardTakeButton");
         UI.AccountLevelUpPopup levelUp = null;
         Assert.True(TestRun.FramesUntil(() => (levelUp = Find<UI.AccountLevelUpPopup>()) != null, Limit), "the account did not level up");
         Assert.Equal(1, Sent("field/takeIdleStack"));
@@ -54,7 +54,7 @@ public class IdleBattleTests
         Assert.Null(Find<UIIdleBattleRewardPopup>());
         Assert.Equal(2, Contexts.World.worldHeroGrowthLevel.Value);
         Assert.Equal(120, (long)Contexts.World.GetVaultCrnEntity(CrnType.gold).worldVaultValue.Value.now);
-        levelUp.OnAndroidBackButton();
+        TestRun.Leave(levelUp, levelUp.OnAndroidBackButton);
         HostRun.RunFrames(10);
         var errors = TestRun.Errors().Where(e => !e.Contains("UI.UnitCard.")).ToArray(); // the inventory's unit cards (not this job's) redraw on every world unit
         Assert.True(errors.Length == 0, string.Join("\n", errors.Distinct().Take(3)));

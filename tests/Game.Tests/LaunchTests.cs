@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Threading;
 using UnityEngine;
 using UnityEngine.SceneManagement;
@@ -10,7 +9,7 @@ using Xunit;
 using LaunchState = Start.LaunchState;
 
 // J4 consent, J5 server choice, J7 bundle download, J8 logout, J32 options: played from the program's start and lobby,
-// through the handlers the player's taps call.
+// through what the player touches.
 [Collection("Engine")]
 public class LaunchTests
 {
@@ -33,8 +32,7 @@ public class LaunchTests
     /// <summary>The option menu as the account board's button opens it.</summary>
     internal static UI.OptionMenu OpenOptionMenu()
     {
-        var board = Find<UI.BoardAccountInfo>();
-        ((UI.ButtonComponents.BaseButton)typeof(UI.BoardAccountInfo).GetField("accountLevelUpRewardButton", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(board)).onClick.Invoke();
+        TestRun.Touch(Find<UI.BoardAccountInfo>(), "accountLevelUpRewardButton");
         HostRun.RunFrames(5);
         return Find<UI.OptionMenu>();
     }
@@ -58,21 +56,26 @@ public class LaunchTests
             Until(() => Find<UI.Popup.AccGDPRAgePopup>() != null, "the age popup did not open");
             Assert.Equal(new[] { "Launch3Scene", "LoadingScene" }, scenes.Where(n => n != "Launch2Scene"));
             TestRun.Errors();
-            Find<UI.Popup.AccGDPRAgePopup>().OnClose(); // age 0
+            TestRun.Touch(Find<UI.Popup.AccGDPRAgePopup>(), "ConfirmButton"); // age 0
             HostLoop.RunFrame();
-            Find<UI.Popup.AccGDPRAgeCertificatePopup>().OnClickCertificate();
+            TestRun.Touch(Find<UI.Popup.AccGDPRAgeCertificatePopup>(), "CertificateButton");
             HostLoop.RunFrame();
             var mail = Find<UI.Popup.AccGDPRAgeCertificateProcPopup>();
-            mail.OnClickSendMail();
+            TestRun.Touch(mail, "SendMailButton");
             HostLoop.RunFrames(3);
             Assert.Contains(UnityEngine.Object.FindObjectsOfType<UI.MsgPopup>(), p => p._messageText.text.text == Contexts.Meta.TextService.GetText("PopUp_Age_Text_07"));
             Assert.Empty(Sent(server, "account/sendGdprAuthEmail"));
+            // the player closes each message by its OK, back to the e-mail check it covers
+            void Ok(string textID) => TestRun.Touch(UnityEngine.Object.FindObjectsOfType<UI.MsgPopup>().Single(p => p._messageText.text.text == Contexts.Meta.TextService.GetText(textID)), "_okButtonPanel/Button");
+            Ok("PopUp_Age_Text_07");
 
             mail.ifEmail.text = "me@example.com";
-            mail.OnClickSendMail();
+            TestRun.Touch(mail, "SendMailButton");
             Until(() => !mail.loading.activeSelf, "account/sendGdprAuthEmail was not answered");
             Assert.Equal("{\"email\":\"me@example.com\",\"countryCode\":\"JP\"}", Sent(server, "account/sendGdprAuthEmail").Single());
-            mail.OnClickCertificateSuccess();
+            HostLoop.RunFrames(10); // a game button takes no touch for a while after one
+            Ok("Send_Email_Success");
+            TestRun.Touch(mail, "CertificateSuccessButton");
             Until(() => Sent(server, "account/create").Any(), "account/create was not sent");
             Assert.Equal("{\"authKey\":\"mailkey-1\"}", Sent(server, "account/checkGdprAuthEmail").Single());
             var created = System.Text.Json.Nodes.JsonNode.Parse(Sent(server, "account/create").Single());
@@ -91,16 +94,16 @@ public class LaunchTests
         var server = TestRun.Start(HostRun.StartData);
         Until(() => State == LaunchState.StartingWaiting, "the title was not reached");
         TestRun.Errors();
-        Find<LoadingSceneUI>().OnClickServerSwitch();
+        TestRun.Touch(Find<LoadingSceneUI>(), "ServerGroup/ServerSwitchButton");
         HostLoop.RunFrames(2);
-        UnityEngine.Object.FindObjectsOfType<ServerListCell>().Single(c => c.textRow.text == "1 ~ 10").OnClick();
+        TestRun.Touch(UnityEngine.Object.FindObjectsOfType<ServerListCell>().Single(c => c.textRow.text == "1 ~ 10"));
         HostLoop.RunFrame();
         ServerInfoCell Cell(string name) => UnityEngine.Object.FindObjectsOfType<ServerInfoCell>().Single(c => c.textServer.text == name);
 
-        Cell("S3").OnClick();
+        TestRun.Touch(Cell("S3"), "touchPanel");
         Assert.True(Toasted("SYSTEM_MAINTENANCE_SERVER"));
         Assert.NotNull(Find<UI.LoginServerSwitch>());
-        Cell("S2").OnClick();
+        TestRun.Touch(Cell("S2"), "touchPanel");
         HostLoop.RunFrame();
         Assert.Null(Find<UI.LoginServerSwitch>());
         Until(() => State == LaunchState.StartingWaiting && Sent(server, "player/create").Length == 2, "the join did not run again");
@@ -122,20 +125,21 @@ public class LaunchTests
         var back = LoggedInServer;
         var target = back == "2" ? "1" : "2";
         var had = Start.startAccountPlayers.AccountPlayers.Any(p => p.serverID == target);
-        OpenOptionMenu().OnClickChangeServer();
+        TestRun.Touch(OpenOptionMenu(), "ChangeServerButton");
         HostRun.RunFrames(3);
-        UnityEngine.Object.FindObjectsOfType<ServerRow>().Single(r => r.textServer.text == target).OnClick();
+        TestRun.Touch(UnityEngine.Object.FindObjectsOfType<ServerRow>().Single(r => r.textServer.text == target));
         Until(() => State == LaunchState.StartingWaiting, "the title was not reached");
         Assert.Equal(int.Parse(target), Start.startLoginServerInfo.loginServerInfo.curServerId);
         Assert.Contains(Start.startAccountPlayers.AccountPlayers, p => p.serverID == target && p.guid == Start.startPlayerInst.guid);
         if (!had) Assert.Contains("\"serverID\":\"" + target + "\"", Sent(server, "player/create").Last());
+        Until(() => Find<LoadingSceneUI>().ServerGroup.activeInHierarchy, "the title's server switch did not show once its animation played");
 
         TestRun.Errors();
-        Find<LoadingSceneUI>().OnClickServerSwitch();
+        TestRun.Touch(Find<LoadingSceneUI>(), "ServerGroup/ServerSwitchButton");
         HostLoop.RunFrames(2);
-        UnityEngine.Object.FindObjectsOfType<ServerListCell>().Single(c => c.textRow.text == "1 ~ 10").OnClick();
+        TestRun.Touch(UnityEngine.Object.FindObjectsOfType<ServerListCell>().Single(c => c.textRow.text == "1 ~ 10"));
         HostLoop.RunFrame();
-        UnityEngine.Object.FindObjectsOfType<ServerInfoCell>().Single(c => c.textServer.text == "S" + back).OnClick();
+        TestRun.Touch(UnityEngine.Object.FindObjectsOfType<ServerInfoCell>().Single(c => c.textServer.text == "S" + back), "touchPanel");
         HostLoop.RunFrame();
         Assert.Null(Find<UI.LoginServerSwitch>());
         Until(() => State == LaunchState.StartingWaiting && Start.startLoginServerInfo.loginServerInfo.curServerId == int.Parse(back), "the title's switch did not join again");
@@ -169,7 +173,7 @@ public class LaunchTests
         var logins = Sent(server, "player/login").Length;
         var bundles = server.Requests.Count(r => r.StartsWith("GET ab/"));
         TestRun.Errors();
-        OpenOptionMenu().OnClickLoginout();
+        TestRun.Touch(OpenOptionMenu(), "LogoutButton");
         Until(() => State < LaunchState.PrepareWorld, "the logout did not leave the lobby");
         Assert.True(UIBattle.Instance == null);
         Until(() => State == LaunchState.StartingWaiting, "the title was not reached");
@@ -191,34 +195,36 @@ public class LaunchTests
         var server = TestRun.Lobby();
         TestRun.Errors();
         var menu = OpenOptionMenu();
-        menu.OnClickNicknamePanel(); // its price board
+        TestRun.Touch(menu, "NicknamePanel"); // its price board
         HostRun.RunFrames(2);
         Back<UI.OptionChangeNickname>();
-        menu.OnClickStopAccount(); // only the phrase shown opens the last check
+        TestRun.Touch(menu, "StopAccountButton"); // only the phrase shown opens the last check
         HostRun.RunFrames(2);
         var stop = Find<UI.AccountStopPopup>();
         stop.ifStopStr.text = "stop";
-        stop.OnClickStopAccount();
+        TestRun.Touch(stop, "btnStop");
         Assert.Null(Find<UI.AccountStopCheckPopup>());
+        HostRun.RunFrames(10); // a game button takes no touch for a while after one
         stop.ifStopStr.text = Contexts.Meta.TextService.Get("PopUp_Secession_Text_06");
-        stop.OnClickStopAccount();
+        TestRun.Touch(stop, "btnStop");
         HostRun.RunFrames(2);
         Back<UI.AccountStopCheckPopup>();
         Back<UI.AccountStopPopup>();
         Assert.Same(menu, Find<UI.OptionMenu>());
         Assert.Empty(TestRun.Errors());
 
+        // the volume slider dragged to a quarter and back
         var volume = Sound.BGMPlayer.Instance.GetVolume();
-        menu.OnValueChangedBGMVolumeSlider(0.25f);
+        menu.BGMVolumeSlider.value = 0.25f;
         Assert.Equal(0.25f, Sound.BGMPlayer.Instance.GetVolume());
         Assert.Equal(0.25f, PlayerPrefs.GetFloat("ff.bgm.volume"));
-        menu.OnValueChangedBGMVolumeSlider(volume);
+        menu.BGMVolumeSlider.value = volume;
 
         var push = Start.startAccountAgrees.Agrees.push;
-        menu.OnClickPushToggle();
+        TestRun.Touch(menu, "pushToggleAnim");
         TestRun.FramesUntil(() => Start.startAccountAgrees.Agrees.push != push, TimeSpan.FromSeconds(30));
         Assert.Equal("{\"name\":\"push\",\"value\":" + (!push).ToString().ToLower() + "}", Sent(server, "account/setAgree").Last());
-        menu.OnClickPushToggle();
+        TestRun.Touch(menu, "pushToggleAnim");
         TestRun.FramesUntil(() => Start.startAccountAgrees.Agrees.push == push, TimeSpan.FromSeconds(30));
         Assert.Equal(push, Start.startAccountAgrees.Agrees.push);
 
@@ -253,11 +259,12 @@ public class LaunchTests
     static void SetLanguage(UI.OptionMenu menu, SystemLanguage language)
     {
         var same = Contexts.Meta.LocalConfigService.GetLanguage() == language;
-        menu.OnClickLanguageButton();
+        TestRun.Touch(menu, "LanguageButtonPanel/LanguageButton");
         HostRun.RunFrames(3);
         var page = Find<UI.OptionLanguage>();
-        typeof(UI.OptionLanguage).GetMethod("OnValueChanged" + language + "Toggle").Invoke(page, new object[] { true });
-        page.OnClickChangeButton();
+        TestRun.Touch(page, "Languages/" + language);
+        HostRun.RunFrames(10); // a game button takes no touch for a while after one
+        TestRun.Touch(page, "ChangeButton");
         HostRun.RunFrames(2);
         if (same) Back<UI.OptionLanguage>(); // the page stays (another language reboots the game): the player goes back
     }

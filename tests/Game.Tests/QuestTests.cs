@@ -25,8 +25,8 @@ public class QuestTests
         HostRun.RunFrames(2);
         // a reward popup is touched; another window goes with the device's back key
         var popup = Object.FindObjectOfType<T>();
-        if (popup is CommonValuPopup rewards) rewards.Touched();
-        else popup.OnAndroidBackButton();
+        if (popup is CommonValuPopup rewards) TestRun.Touch(rewards, "Background");
+        else LaunchTests.Back<T>();
         HostRun.RunFrames(2);
     }
 
@@ -48,7 +48,7 @@ public class QuestTests
 
         // the cleared quest: asmt/finishQuestV2, its rewards shown, the quest_reward game log; the row shows it taken and
         // the tab's points are the answer's (20): the board's first chest (20 points) takeable, the second (40) not
-        Row("dq1").OnClickGetRewardButton();
+        TestRun.Touch(Row("dq1"), "GetRewardButton");
         Assert.True(Answered(server, "asmt/finishQuestV2", 1), "asmt/finishQuestV2");
         Assert.Equal("{\"openID\":\"AsmtV2@dq1\"}", server.Calls.First(c => c.Cmd == "asmt/finishQuestV2").PrmFunc);
         HostRun.RunFrames(2);
@@ -60,16 +60,16 @@ public class QuestTests
         Assert.Equal(new[] { QuestPointBoard.RewardChestState.Obtainable, QuestPointBoard.RewardChestState.Locked }, Chests());
 
         // the uncleared one: the server refuses it; no reward is shown and the quest stays to do
-        Row("dq2").OnClickGetRewardButton();
+        TestRun.Touch(Row("dq2"), "GetRewardButton");
         Assert.True(Answered(server, "asmt/finishQuestV2", 2), "asmt/finishQuestV2 (refused)");
         HostRun.RunFrames(2);
         Assert.Null(Object.FindObjectOfType<CommonValuPopup>());
         Assert.Equal(GameEnums.AsmtState.doing, Row("dq2").CurrAsmtState);
         Assert.Empty(TestRun.Errors());
 
-        // the chests, touched: the one short of its points sends nothing (its rewards' tooltip shows d40's 100 gold, left by
-        // the back key); the reached one is taken (asmt/takeQuestRewardV2 for its point), its rewards shown, and it stays taken
-        void Touch(int chest) => board.RewardChestPanels[chest].GameObject.GetComponent<MissionQuestRewardBoxTouchListener>().OnPointerClick(new UnityEngine.EventSystems.PointerEventData(null));
+        // the chests, touched: the one short of its points sends nothing (its rewards' tooltip shows d40's 100 gold, closed
+        // by a touch on its background); the reached one is taken (asmt/takeQuestRewardV2 for its point), its rewards shown, and it stays taken
+        void Touch(int chest) => TestRun.Touch(board.RewardChestPanels[chest].GameObject.transform);
         Touch(1);
         HostRun.RunFrames(2);
         Assert.DoesNotContain(server.Calls, c => c.Cmd == "asmt/takeQuestRewardV2");
@@ -78,7 +78,7 @@ public class QuestTests
         var gold = tooltips.GetComponentInChildren<UI.Tooltip.UIMissionQuestRewardInfoTooltip>().GetComponentInChildren<UI.Icons.CurrencyIcon>();
         Assert.Equal(("gold", 100L), (gold.Type, gold.Amount));
         Assert.Empty(TestRun.Errors());
-        tooltips.OnAndroidBackButton();
+        TestRun.Touch(tooltips, "m_kTooltipCloseBackgroundObject");
         Assert.False(tooltips.IsTooltipOpened());
         Touch(0);
         Assert.True(Answered(server, "asmt/takeQuestRewardV2", 1), "asmt/takeQuestRewardV2");
@@ -90,7 +90,7 @@ public class QuestTests
         Assert.Empty(TestRun.Errors());
 
         // closed, its quest rows go with it and nothing is logged (a locker hidden before gets no second OnDisable)
-        mission.OnClickBackButton();
+        TestRun.Touch(mission, "BackButton");
         HostRun.RunFrames(2);
         Assert.Null(Object.FindObjectOfType<Mission>());
         Assert.Empty(TestRun.Errors());
@@ -107,7 +107,7 @@ public class QuestTests
         BeginnersQuestRow[] Rows() => quest.ListPanel.GetComponentsInChildren<BeginnersQuestRow>(false).OrderBy(r => r.transform.GetSiblingIndex()).ToArray();
         // day 1's quests, the cleared one first; taken, it goes last and its points fill the gauge to the first reward
         Assert.Equal(new[] { GameEnums.AsmtState.done, GameEnums.AsmtState.doing }, Rows().Select(r => r.CurrAsmtState));
-        Rows()[0].OnClickReceiveRewardButton();
+        TestRun.Touch(Rows()[0], "ReceiveRewardButton");
         Assert.True(Answered(server, "event/finishDailyEvent", 1), "event/finishDailyEvent");
         Assert.Equal("{\"deaID\":\"nb_1_1\"}", server.Calls.First(c => c.Cmd == "event/finishDailyEvent").PrmFunc);
         HostRun.RunFrames(2);
@@ -115,12 +115,12 @@ public class QuestTests
         Assert.Equal("20/20", quest.PointGaugeText.text);
         TouchAway<CommonValuPopup>();
         // the full gauge's reward: event/takeDailyEventReward for its point, the reward shown, the point marked taken
-        quest.OnClickReceivePointRewardButton();
+        TestRun.Touch(quest, "PointRewardButtonAnimator");
         Assert.True(Answered(server, "event/takeDailyEventReward", 1), "event/takeDailyEventReward");
         Assert.Equal("{\"eventID\":\"NEWBIE\",\"point\":20}", server.Calls.Single(c => c.Cmd == "event/takeDailyEventReward").PrmFunc);
         Assert.Equal(new[] { 20 }, Contexts.sharedInstance.world.GetDailyEventEntity("NEWBIE").worldEventMgrDailyEvent.Value.pointRcvds);
         TouchAway<CommonValuPopup>();
-        quest.OnClickCloseButton();
+        TestRun.Touch(quest, "CloseButton");
 
         // the event entry lists the attendance and connection-time events; each row opens its popup: the attendance's
         // days, the connection time's reward, whose row (its 10 minutes connected) takes it (event/takeConnTimeEventReward)
@@ -128,22 +128,22 @@ public class QuestTests
         HostRun.RunFrames(2);
         var entry = Object.FindObjectOfType<UI.Event.UIEventEntryMenu>();
         Assert.True(entry.transform.Find("Attendance").gameObject.activeSelf && entry.transform.Find("Accumulate").gameObject.activeSelf);
-        entry.transform.Find("Attendance/Button").GetComponent<UnityEngine.UI.Button>().onClick.Invoke();
+        TestRun.Touch(entry, "Attendance/Button");
         HostRun.RunFrames(2);
         Assert.Equal(2, Object.FindObjectOfType<UI.Event.UISevenDayAccessEventPopup>().ListPanel.GetComponentsInChildren<UI.Event.AttendanceEventRow>().Length);
         TouchAway<UI.Event.UISevenDayAccessEventPopup>();
-        entry.transform.Find("Accumulate/Button").GetComponent<UnityEngine.UI.Button>().onClick.Invoke();
+        TestRun.Touch(entry, "Accumulate/Button");
         HostRun.RunFrames(2);
         var row = Object.FindObjectOfType<UI.Event.UIAccumulatedAccessEventPopup>().ListPanel.GetComponentInChildren<Assets.Scripts.I.Event.AccumulateEventRow>();
         Assert.Equal(Assets.Scripts.I.Event.AccumulateEventRowState.Obtainable, row.State);
-        row.OnClickReceiveRewardButton();
+        TestRun.Touch(row, "ReceiveRewardButton");
         Assert.True(Answered(server, "event/takeConnTimeEventReward", 1), "event/takeConnTimeEventReward");
         Assert.Equal("{\"eventID\":\"CONNTIME_NEW\",\"day\":1,\"minute\":10}", server.Calls.Single(c => c.Cmd == "event/takeConnTimeEventReward").PrmFunc);
         Assert.Equal(Assets.Scripts.I.Event.AccumulateEventRowState.Obtained, row.State);
         TouchAway<CommonValuPopup>();
         TouchAway<UI.Event.UIAccumulatedAccessEventPopup>();
         Assert.Empty(TestRun.Errors());
-        entry.OnClickCloseButton();
+        TestRun.Touch(entry, "CloseButton");
         HostRun.RunFrames(2);
         Assert.Null(Object.FindObjectOfType<UI.Event.UIEventEntryMenu>());
     }
@@ -162,7 +162,8 @@ public class QuestTests
             window.CellRoot.GetComponentsInChildren<UI.AttendanceEventWindowComponents.AttendanceCell>(true).Select(c => c.State));
         Assert.True(TestRun.FramesUntil(() => server.Logs.Any(l => l.Contains("event_reward")), TimeSpan.FromSeconds(10)), "the event_reward game log");
         TouchAway<CommonValuPopup>();
-        window.GetComponent<UI.AboutEventWindow>().OnAndroidBackButton();
+        var about = window.GetComponent<UI.AboutEventWindow>();
+        TestRun.Leave(about, about.OnAndroidBackButton);
         HostRun.RunFrames(30);
         Assert.Single(server.Calls.Where(c => c.Cmd == "event/takeLoginEventReward"));
         Assert.Null(Object.FindObjectOfType<FF.GreetingUIOpener>());

@@ -54,24 +54,31 @@ public class TutorialTests
         var guides = Object.FindObjectOfType<TutorialHostPump>().GuideHost;
         Assert.False(guides.IsPlayingGuideExists());
 
-        // the crystal incident's lobby, from the incident menu its shortcut opens: the guide's one step points at its refill button
-        FF.UITempNavigator.Shortcut_DungeonIncident();
+        // the crystal incident's lobby, from the incident menu the world map's incident entry opens: the guide's one step
+        // points at its refill button
+        TestRun.Tab(ui.MainTabIndex.WORLD);
+        HostRun.RunFrames(5);
+        TestRun.Touch(Object.FindObjectOfType<UI.WorldMap.NewWorldMap>(), "ExpectationMenuBar/m_kMapManager/m_listLandsMarkTransforms0/EntryButton/m_kButton");
         HostRun.RunFrames(2);
-        Object.FindObjectOfType<UI.IncidentDungeonMenu>().OnClickSlimeDungeonButton();
+        var menu = Object.FindObjectOfType<UI.IncidentDungeonMenu>();
+        TestRun.Touch(menu, "SlimeDungeonButton");
         Assert.True(TestRun.FramesUntil(guides.IsPlayingGuideExists, TimeSpan.FromSeconds(10)), "the guide did not show");
         var step = guides.GetComponentsInChildren<GuideControl>(true).Single(c => c.name == "ResetIncidentGuide.ResetIncidentGuide_Tutsc_48_01");
         Assert.True(step.Highlight.activeSelf);
         Assert.Equal("TTEXT_48_01", step.GuideTextBox.Text.text);
 
         // touched, the step is done and the guide finished
-        step.TouchPanel.OnPointerClick(null);
+        TestRun.Touch(step.TouchPanel);
         Assert.True(TestRun.FramesUntil(() => server.Calls.Any(c => c.Cmd == "learn/setGuideFinished"), TimeSpan.FromSeconds(10)), "learn/setGuideFinished");
         Assert.Equal(new[] { "{\"guideID\":\"ResetIncidentGuide\",\"stepID\":\"Tutsc_48_01\"}" }, server.Calls.Where(c => c.Cmd == "learn/addGuideStepDone").Select(c => c.PrmFunc));
         Assert.Equal("{\"guideID\":\"ResetIncidentGuide\"}", server.Calls.Single(c => c.Cmd == "learn/setGuideFinished").PrmFunc);
         Assert.False(guides.IsPlayingGuideExists());
         Assert.Empty(TestRun.Errors());
 
-        foreach (var menu in new UI.MenuUI[] { Object.FindObjectOfType<UI.IncidentDungeonLobby>(), Object.FindObjectOfType<UI.IncidentDungeonMenu>() }) menu.OnAndroidBackButton();
+        var lobby = Object.FindObjectOfType<UI.IncidentDungeonLobby>();
+        TestRun.Leave(lobby, lobby.OnAndroidBackButton, menu);
+        TestRun.Leave(menu, menu.OnAndroidBackButton);
+        TestRun.Tab(ui.MainTabIndex.MAIN);
         HostRun.RunFrames(2);
     }
 }

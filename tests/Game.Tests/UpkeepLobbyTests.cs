@@ -51,9 +51,9 @@ public class UpkeepLobbyTests
         TestRun.Errors();
         var menu = LaunchTests.OpenOptionMenu();
         var agrees = Contexts.sharedInstance.start;
-        if (!agrees.startAccountAgrees.Agrees.push) menu.OnClickPushToggle();
+        if (!agrees.startAccountAgrees.Agrees.push) TestRun.Touch(menu, "pushToggleAnim");
         Assert.True(Frames(() => agrees.startAccountAgrees.Agrees.push), "push not agreed");
-        if (!agrees.startAccountAgrees.Agrees.pushnight) menu.OnClickNightPushToggle();
+        if (!agrees.startAccountAgrees.Agrees.pushnight) TestRun.Touch(menu, "nightPushToggleAnim");
         Assert.True(Frames(() => agrees.startAccountAgrees.Agrees.pushnight), "night push not agreed");
         LaunchTests.Back<UI.OptionMenu>();
         Assert.Empty(TestRun.Errors());
@@ -98,7 +98,7 @@ public class UpkeepLobbyTests
         // the maintenance is over and the player closes the popup: the title again (the account and the server list
         // anew), and the player's next touch logs in and goes on to the lobby
         server.Maintenance = null;
-        popup.OnClose();
+        TestRun.Touch(popup, "CloseButton");
         Assert.Equal(0, popups.PopupBase.childCount);
         Assert.True(TestRun.FramesUntil(() => C.start.startLaunchState.Value >= global::Start.LaunchState.MainMenuViewReady, TimeSpan.FromMinutes(1)), "not back in the lobby");
         Assert.Equal(2, Sent(server, "account/access").Length);
@@ -116,7 +116,7 @@ public class UpkeepLobbyTests
         var end = Math.Floor(Now) + 1800;
         server.Maintenance = (JsonObject)JsonNode.Parse($"{{\"localMsgs\":[{{\"lc\":\"{C.meta.LocalConfigService.GetLanguageCode()}\",\"msg\":\"Back soon\"}}],\"endDateT\":{end}}}");
         // the player turns the push agreement in the option menu (a sequenced call): it is refused
-        LaunchTests.OpenOptionMenu().OnClickPushToggle();
+        TestRun.Touch(LaunchTests.OpenOptionMenu(), "pushToggleAnim");
         var popups = UI.SystemPopup.Instance;
         Assert.True(Frames(() => popups.IsPopupOn), "no maintenance popup");
         var popup = popups.PopupBase.GetChild(0).GetComponent<UI.Popup.ServerCheckPopup>();
@@ -126,7 +126,7 @@ public class UpkeepLobbyTests
 
         // its close reboots the game (the refused call goes with the session); once the maintenance is over, the
         // relaunch's touch logs in again (its sequenced calls go) and reaches the lobby
-        popup.OnClose();
+        TestRun.Touch(popup, "CloseButton");
         Assert.True(Frames(() => C.start.startLaunchState.Value < global::Start.LaunchState.PrepareWorld), "no reboot");
         server.Maintenance = null;
         TestRun.Lobby();
@@ -158,7 +158,7 @@ public class UpkeepLobbyTests
         // the player taps OK: the call goes again and is answered
         var box = UI.SystemPopup.Instance.PopupBase.GetChild(0).GetComponent<UI.MsgPopup>();
         Assert.Equal("Network Error. Please Retry.", box._messageText.text.text);
-        box.transform.Find("_okButtonPanel").GetComponentInChildren<UI.ButtonComponents.BaseButton>().onClick.Invoke();
+        TestRun.Touch(box, "_okButtonPanel/Button");
         Assert.False(UI.SystemPopup.Instance.IsPopupOn);
         Assert.True(Frames(() => _answers == answers + 1), "not answered after OK");
         Assert.Equal(sent + 7, Sent(server, "friend/queryFriends").Length);
@@ -173,7 +173,7 @@ public class UpkeepLobbyTests
         }
         finally { Application.internetReachability = NetworkReachability.ReachableViaLocalAreaNetwork; }
         Assert.Equal(sent + 7, Sent(server, "friend/queryFriends").Length);
-        UI.SystemPopup.Instance.PopupBase.GetChild(0).Find("_okButtonPanel").GetComponentInChildren<UI.ButtonComponents.BaseButton>().onClick.Invoke();
+        TestRun.Touch(UI.SystemPopup.Instance.PopupBase.GetChild(0), "_okButtonPanel/Button");
         Assert.True(Frames(() => _answers == answers + 2), "not answered after going online");
     }
 

@@ -50,14 +50,22 @@ namespace UnityEngine.Events
 
         /// <summary>Host hook (what the editor's wiring stores in a prefab): target's method (public or not, taking the
         /// event's arguments, or with argument the string it is called with on a no-argument event: a button's click)
-        /// becomes a persistent listener.</summary>
+        /// becomes a persistent listener; of methods of that name, the one taking as many arguments.</summary>
         public void AddPersistentListener(Object target, string methodName, string argument = null) => Persistent.Add(new PersistentCall
         {
             target = target,
             argument = argument,
-            method = target.GetType().GetMethod(methodName, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic)
+            method = Array.Find(target.GetType().GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic),
+                    m => m.Name == methodName && m.GetParameters().Length == (argument != null ? 1 : Arguments()))
                 ?? throw new MissingMethodException(target.GetType().FullName, methodName),
         });
+
+        // how many arguments the event hands its listeners (UnityEvent<T0…>'s)
+        int Arguments()
+        {
+            for (var t = GetType(); t != null; t = t.BaseType) if (t.IsGenericType) return t.GetGenericArguments().Length;
+            return 0;
+        }
 
         // The calls to make now (action: the event's UnityAction type): persistent ones that are on and whose object is
         // not destroyed, then the run-time listeners, copied so a listener may add or remove listeners while the event runs.

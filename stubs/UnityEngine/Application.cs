@@ -190,6 +190,15 @@ namespace UnityEngine
             s_pressed = down;
         }
 
+        // a key the host presses (the phone's back key: Escape): down on the next frame only
+        static KeyCode s_key = KeyCode.None;
+        static int s_keyFrame = -1;
+        public static void PressKey(KeyCode key)
+        {
+            s_key = key;
+            s_keyFrame = Time.frameCount + 1;
+        }
+
         public static bool multiTouchEnabled { get; set; } = true;
         public static bool simulateMouseWithTouches { get; set; } = true;
         public static int touchCount => 0;
@@ -208,7 +217,7 @@ namespace UnityEngine
         public static bool GetButtonUp(string buttonName) => false;
         public static bool GetKey(KeyCode key) => false;
         public static bool GetKey(string name) => false;
-        public static bool GetKeyDown(KeyCode key) => false;
+        public static bool GetKeyDown(KeyCode key) => key == s_key && s_keyFrame == Time.frameCount;
         public static bool GetKeyDown(string name) => false;
         public static bool GetKeyUp(KeyCode key) => false;
         public static bool GetKeyUp(string name) => false;

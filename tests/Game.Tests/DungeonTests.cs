@@ -147,7 +147,7 @@ public class DungeonTests
         // the idle battle
         Assert.Null(Find<UI.OptionChangeNickname>());
         var matching = Find<ArenaMatching>();
-        TestRun.Leave(matching, matching.OnAndroidBackButton, main);
+        TestRun.Leave(matching, null, main);
         TestRun.Leave(main, () => TestRun.Touch(main, "BackButton"));
         Assert.True(Find<UI.Boutique.BoutiqueInventory>().GetComponent<Canvas>().enabled, "the manage tab is not shown");
         TestRun.Tab(ui.MainTabIndex.MAIN);
@@ -176,7 +176,7 @@ public class DungeonTests
             ((string)finish["openID"], (bool)finish["victory"], (long)finish["record"], (long)Contexts.BattleManager("IncidentGoldBattle").btlMgrIncidentDpsAccum.Value));
         Assert.Equal(150, Contexts.World.GetRoomIncidentRecord("R_INC_GOLD"));
         Assert.Equal(Contexts.Meta.TextService.Get("DUNGEON_DAILY_SUB_RECORD", 150), lobby.RecordText.text);
-        TestRun.Leave(lobby, lobby.OnAndroidBackButton, menu);
+        TestRun.Leave(lobby, null, menu);
 
         // the essence incident: the room's spawn table sends its defense groups (two MON1, then one) one after another;
         // the record is the groups cleared (2)
@@ -190,7 +190,7 @@ public class DungeonTests
         finish = JsonNode.Parse(server.Calls.Skip(from).Single(c => c.Cmd == "tdIncident/finishBattle").PrmFunc);
         Assert.Equal((true, 2L, 2), ((bool)finish["victory"], (long)finish["record"], (int)Contexts.BattleManager("IncidentEssenceBattle").btlMgrIncidentDefClearedGroupCount.Value));
         Assert.Equal(2, Contexts.World.GetRoomIncidentRecord("R_INC_ESSENCE"));
-        TestRun.Leave(lobby, lobby.OnAndroidBackButton, menu);
+        TestRun.Leave(lobby, null, menu);
 
         // the crystal incident, its one play spent: the lobby offers the refill (tdIncident/addCountV2), which enters the
         // battle; the room's spawn table sends MON1 slimes, two at a time, until three are killed: the record
@@ -210,8 +210,8 @@ public class DungeonTests
         Assert.Equal(3, Contexts.World.GetRoomIncidentRecord("R_INC_CRYSTAL"));
 
         // the lobby and the menu are left by the phone's back: the world map is back
-        TestRun.Leave(lobby, lobby.OnAndroidBackButton, menu);
-        TestRun.Leave(menu, menu.OnAndroidBackButton);
+        TestRun.Leave(lobby, null, menu);
+        TestRun.Leave(menu);
         Assert.True(Find<UI.WorldMap.NewWorldMap>().GetComponent<Canvas>().enabled, "the world map is not shown");
         TestRun.Tab(ui.MainTabIndex.MAIN);
         HostRun.RunFrames(5);
@@ -297,7 +297,7 @@ public class DungeonTests
         from = server.Calls.Count;
         TestRun.Touch(assaultLobby, "EnterButton");
         PlaysToResult<UI.AssaultClash.AssaultBattleVictoryResult>(server, from, "AssaultBattle", "tdAssaultClash/startAssault", "tdAssaultClash/finishAssault", "buttonPanel/HomeButton");
-        TestRun.Leave(assaultLobby, assaultLobby.OnAndroidBackButton);
+        TestRun.Leave(assaultLobby);
         Assert.True(Contexts.World.IsRacAssaultCleared("RAC1", "GDTimedDgn@ac1"));
 
         // the won assault opens its clash gate
@@ -316,7 +316,7 @@ public class DungeonTests
         PlaysToResult<UI.AssaultClash.ClashBattleVictoryResult>(server, from, "ClashBattle", "tdAssaultClash/startClash", "tdAssaultClash/finishClash", "buttonPanel/HomeButton");
         Assert.True(Contexts.World.IsRacClashCleared("RAC1", "GDTimedDgn@ac1"));
 
-        TestRun.Leave(clashLobby, clashLobby.OnAndroidBackButton);
+        TestRun.Leave(clashLobby);
         Assert.True(Find<UI.WorldMap.NewWorldMap>().GetComponent<Canvas>().enabled, "the world map is not shown");
         TestRun.Tab(ui.MainTabIndex.MAIN);
         HostRun.RunFrames(5);

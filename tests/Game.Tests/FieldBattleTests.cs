@@ -123,7 +123,7 @@ public class FieldBattleTests
         HostRun.RunFrames(30);
         Assert.Contains("Power 480 needed", UnityEngine.Object.FindObjectsOfType<UI.ToastMessage>().Select(t => t.Text.text.text));
         Assert.Equal(3, server.Calls.Count(c => c.Cmd == "field/startBattle"));
-        TestRun.Leave(popup, popup.OnAndroidBackButton);
+        TestRun.Leave(popup);
         HostRun.RunFrames(10);
         var errors = TestRun.Errors().Where(e => !e.Contains("UI.UnitCard.")).ToArray(); // the inventory's unit cards (not this job's) redraw on every world unit
         Assert.True(errors.Length == 0, string.Join("\n", errors.Distinct().Take(3)));

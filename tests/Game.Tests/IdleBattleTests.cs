@@ -54,7 +54,7 @@ public class IdleBattleTests
         Assert.Null(Find<UIIdleBattleRewardPopup>());
         Assert.Equal(2, Contexts.World.worldHeroGrowthLevel.Value);
         Assert.Equal(120, (long)Contexts.World.GetVaultCrnEntity(CrnType.gold).worldVaultValue.Value.now);
-        TestRun.Leave(levelUp, levelUp.OnAndroidBackButton);
+        TestRun.Leave(levelUp);
         HostRun.RunFrames(10);
         var errors = TestRun.Errors().Where(e => !e.Contains("UI.UnitCard.")).ToArray(); // the inventory's unit cards (not this job's) redraw on every world unit
         Assert.True(errors.Length == 0, string.Join("\n", errors.Distinct().Take(3)));

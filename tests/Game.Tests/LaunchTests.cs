@@ -251,7 +251,7 @@ public class LaunchTests
     {
         var stack = UIBattle.Instance.GetMenuUIStack();
         var top = Assert.IsType<T>(stack.LastOrDefault()?.GetComponent<UI.MenuUI>());
-        TestRun.Leave(top, top.OnAndroidBackButton, stack.Reverse().Skip(1).FirstOrDefault()?.GetComponent<UI.MenuUI>());
+        TestRun.Leave(top, null, stack.Reverse().Skip(1).FirstOrDefault()?.GetComponent<UI.MenuUI>());
         Assert.Null(Find<T>());
     }
 

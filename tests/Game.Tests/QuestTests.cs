@@ -163,7 +163,7 @@ public class QuestTests
         Assert.True(TestRun.FramesUntil(() => server.Logs.Any(l => l.Contains("event_reward")), TimeSpan.FromSeconds(10)), "the event_reward game log");
         TouchAway<CommonValuPopup>();
         var about = window.GetComponent<UI.AboutEventWindow>();
-        TestRun.Leave(about, about.OnAndroidBackButton);
+        TestRun.Leave(about);
         HostRun.RunFrames(30);
         Assert.Single(server.Calls.Where(c => c.Cmd == "event/takeLoginEventReward"));
         Assert.Null(Object.FindObjectOfType<FF.GreetingUIOpener>());

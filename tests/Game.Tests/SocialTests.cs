@@ -78,7 +78,7 @@ public class SocialTests
         Assert.Equal("{\"regionID\":\"Starlight\",\"nextLevel\":1}", server.Calls.Single(c => c.Cmd == "embassy/regionLevelUp").PrmFunc);
         Assert.Equal("1", embassy.TotalDevelopmentLevelText.text);
         var developed = UnityEngine.Object.FindObjectOfType<UI.EmbassyDevelopedPopup>();
-        TestRun.Leave(developed, developed.OnAndroidBackButton, embassy);
+        TestRun.Leave(developed, null, embassy);
         TestRun.Touch(embassy, "CloseButton");
         HostRun.RunFrames(2);
         Assert.True(UnityEngine.Object.FindObjectOfType<UI.Village.VillageUI>().GetComponent<Canvas>().enabled);
@@ -179,7 +179,7 @@ public class SocialTests
         HostRun.RunFrames(2);
         Assert.Equal("Office_SYS_String_08", UIBattle.Instance.GetComponentInChildren<UI.ToastMessage>().Text.text.text);
         Assert.Single(server.Calls, c => c.Cmd == "rank/takeOrderReward");
-        TestRun.Leave(popup, popup.OnAndroidBackButton, office);
+        TestRun.Leave(popup, null, office);
         TestRun.Touch(office, "BackButton");
         TestRun.Touch(office, "BackButton");
         TestRun.Tab(ui.MainTabIndex.MAIN);
@@ -227,7 +227,7 @@ public class SocialTests
         Assert.Equal("TOASTMSG_FRIEND_DELETE", Toast());
         Assert.Equal(new[] { "friend/sendFrReq {\"frGaUID\":\"P3\",", "friend/acceptFrReq {\"frGaUID\":\"P2\",", "friend/unfriend {\"frGaUID\":\"P2\"," },
             server.Calls.Where(c => c.Cmd != "friend/queryFriends" && c.Cmd.StartsWith("friend/")).Select(c => c.Cmd + " " + c.PrmFunc.Substring(0, c.PrmFunc.IndexOf(',') + 1)));
-        TestRun.Leave(menu, menu.OnAndroidBackButton);
+        TestRun.Leave(menu);
         Assert.Empty(TestRun.Errors());
     }
 
@@ -366,7 +366,7 @@ public class SocialTests
         Assert.True(hall.RelicSlots[0].EmptySlotDescPanel.activeSelf);
         Assert.Equal(1, Contexts.sharedInstance.world.GetColdRelicCount("RLC_R1"));
         Assert.Equal("{\"relicGuid\":\"RL1\"}", server.Calls.Single(c => c.Cmd == "gallery/undisplayRelicV2").PrmFunc);
-        TestRun.Leave(hall, hall.OnAndroidBackButton);
+        TestRun.Leave(hall);
 
         // the guild's alchemist sells monster cards: its sale lists the player's two, and the picked ones' price is
         // sellPriceAmt times the count owned (MC1: 10 x 3, MC2: 5 x 1)
@@ -383,7 +383,7 @@ public class SocialTests
         TestRun.Touch(cards[1], "Button");
         Assert.Equal("35", sale.SellPriceText.text);
         Assert.True(sale.SellButton.Interactable);
-        TestRun.Leave(sale, sale.OnAndroidBackButton);
+        TestRun.Leave(sale);
         TestRun.Touch(house, "BackButton");
         Assert.True(village.GetComponent<Canvas>().enabled);
         TestRun.Tab(ui.MainTabIndex.MAIN);

@@ -95,15 +95,23 @@ static class TestRun
         return l.ToArray();
     }
 
+    /// <summary>The phone's back key, pressed: the game's back-key handler (AndroidBackbuttonPressedEventHandler) takes it on
+    /// the next frame and hands it to an open tooltip, else the top window of the menu stack, else the tab bar.</summary>
+    public static void Back()
+    {
+        UnityEngine.Input.PressKey(UnityEngine.KeyCode.Escape);
+        HostRun.RunFrames(1);
+    }
+
     /// <summary>The window on top of the menu stack, no loading window over it, is left by what the player presses on it
-    /// (press: its back or close button's handler, or the phone's back key, which the game hands the top menu:
-    /// OnAndroidBackButton); it is gone and the menu under it (under; null: none, the lobby) is on top again.</summary>
-    public static void Leave(UI.MenuUI window, Action press, UI.MenuUI under = null)
+    /// (press: a touch on its back or close button; by default the phone's back key, Back); it is gone and the menu under
+    /// it (under; null: none, the lobby) is on top again.</summary>
+    public static void Leave(UI.MenuUI window, Action press = null, UI.MenuUI under = null)
     {
         var stack = UIBattle.Instance.GetMenuUIStack();
         Assert.Same(window.gameObject, stack.Last());
         Assert.False(UIBattle.Instance.IsAnyLoadingWindowOpened(), "a loading window covers " + window.name);
-        press();
+        (press ?? Back)();
         HostRun.RunFrames(3);
         Assert.False(window, window.name + " is still open");
         Assert.Same(under?.gameObject, stack.LastOrDefault());

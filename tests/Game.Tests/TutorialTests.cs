@@ -76,8 +76,8 @@ public class TutorialTests
         Assert.Empty(TestRun.Errors());
 
         var lobby = Object.FindObjectOfType<UI.IncidentDungeonLobby>();
-        TestRun.Leave(lobby, lobby.OnAndroidBackButton, menu);
-        TestRun.Leave(menu, menu.OnAndroidBackButton);
+        TestRun.Leave(lobby, null, menu);
+        TestRun.Leave(menu);
         TestRun.Tab(ui.MainTabIndex.MAIN);
         HostRun.RunFrames(2);
     }

@@ -55,7 +55,7 @@ public class VillageTests
         while (stack.LastOrDefault() is GameObject top)
         {
             var window = top.GetComponent<UI.MenuUI>();
-            TestRun.Leave(window, window.OnAndroidBackButton, stack.Reverse().Skip(1).FirstOrDefault()?.GetComponent<UI.MenuUI>());
+            TestRun.Leave(window, null, stack.Reverse().Skip(1).FirstOrDefault()?.GetComponent<UI.MenuUI>());
         }
         TestRun.Tab(ui.MainTabIndex.MAIN);
         HostRun.RunFrames(3);
@@ -184,7 +184,7 @@ public class VillageTests
             Assert.Equal("TOASTMSG_CONTENTS_NOT_OPEN", Toast);
             Assert.Equal(new[] { false, false, true, false, false }, Panels());
             Assert.Equal(calls, server.Calls.Count);
-            TestRun.Leave(hall, hall.OnAndroidBackButton);
+            TestRun.Leave(hall);
 
             TestRun.Tab(ui.MainTabIndex.MANAGE);
             HostRun.RunFrames(3);
@@ -241,7 +241,7 @@ public class VillageTests
             Wait(() => W.GetEntityWithWorldGearGuid("G9").worldGearUpgrade.Value == 1, "gear/upgradeGearV2 was not answered");
             var up = Assert.Single(Sent(server, "gear/upgradeGearV2"));
             Assert.Equal(("G9", "GEAR_B", 1), ((string)up["gearGuid"], (string)up["matCGs"][0]["cgID"], (int)up["matCGs"][0]["cnt"]));
-            TestRun.Leave(upgrade, upgrade.OnAndroidBackButton, view);
+            TestRun.Leave(upgrade, null, view);
 
             TestRun.Touch(worn, "GearSlotGA");
             HostRun.RunFrames(3);

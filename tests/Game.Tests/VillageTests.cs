@@ -317,8 +317,7 @@ public class VillageTests
 
             card = Recruit("U10");
             Assert.Equal(0, W.GetInvenItemCount("GACHA_PASS_NORMAL"));
-            card.GetComponentInParent<UI.Village.TrainStation.TrainStationGachaAnimationScreen>().GetComponentsInChildren<UnityEngine.UI.Button>(true)
-                .First(b => b.name == "AllCardOpenButton").onClick.Invoke();
+            TestRun.Touch(card.GetComponentInParent<UI.Village.TrainStation.TrainStationGachaAnimationScreen>(), "AllCardOpenButton");
             Opened(card);
 
             TestRun.Touch(station, "m_kGetTenButton/m_kGachaButton");

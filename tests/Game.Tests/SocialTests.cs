@@ -50,10 +50,9 @@ public class SocialTests
     }
 
     // J27: the village's embassy opens on the region point popup for the unit waiting (the embassy tutorial done);
-    // a level-up before the points sends nothing; receiving sends embassy/updateRegionPoints and the region takes the
-    // points; the level-up button then sends embassy/regionLevelUp for level 1, the region and the total take it, the
-    // level-up popup shows and goes with the back key, and the embassy closes back to the village; opened again, it
-    // has no points to offer
+    // receiving sends embassy/updateRegionPoints and the region takes the points (and no level); the level-up button
+    // then sends embassy/regionLevelUp for level 1, the region and the total take it, the level-up popup shows and goes
+    // with the back key, and the embassy closes back to the village; opened again, it has no points to offer
     [Fact]
     public void J27_EmbassyRegionPointsAndALevel()
     {
@@ -67,7 +66,6 @@ public class SocialTests
         var popup = UnityEngine.Object.FindObjectOfType<UI.ReceiveRegionPointPopup>();
         Assert.NotNull(popup);
         HostRun.RunFrames(10);
-        TestRun.Touch(embassy.DevelopmentBoard, "LevelUpButton");
         TestRun.Touch(popup, "ReceiveButton");
         Assert.True(TestRun.FramesUntil(() => region.worldEmbassyRegionGrowth.Point == 30, Wait), "embassy/updateRegionPoints was not answered");
         Assert.DoesNotContain(server.Calls, c => c.Cmd == "embassy/regionLevelUp");

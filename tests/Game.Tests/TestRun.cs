@@ -119,13 +119,16 @@ static class TestRun
 
     /// <summary>A player's touch on what stands at path under root ("" root itself): it is shown, and gets the pointer's
     /// down, up and click, as the event system hands them to the object a touch lands on (its button, toggle, event
-    /// trigger or touch listener); the mouse button the touch drives is held between them (a unit card reads its release),
+    /// trigger or touch listener), not under a window above it; the mouse button the touch drives is held between them (a unit card reads its release),
     /// and a press on another object than the selected one deselects it first, as the event system's input module does.</summary>
     public static void Touch(UnityEngine.Component root, string path = "")
     {
         var at = path == "" ? root.transform : root.transform.Find(path);
         Assert.True(at != null, root.name + " holds no " + path);
         Assert.True(at.gameObject.activeInHierarchy, at.name + " is hidden");
+        // a window of the menu stack under its top one is covered by it: no touch lands there
+        var stack = UIBattle.Instance != null ? UIBattle.Instance.GetMenuUIStack().ToList() : new System.Collections.Generic.List<UnityEngine.GameObject>();
+        Assert.True(!stack.SkipLast(1).Any(w => at.IsChildOf(w.transform)), at.name + " is under " + stack.LastOrDefault()?.name);
         var touch = new UnityEngine.EventSystems.PointerEventData(UnityEngine.EventSystems.EventSystem.current);
         if (UnityEngine.EventSystems.EventSystem.current.currentSelectedGameObject != at.gameObject) UnityEngine.EventSystems.EventSystem.current.SetSelectedGameObject(null, touch);
         UnityEngine.Input.Press(true);

@@ -165,6 +165,7 @@ public class VillageTests
             TestRun.Touch(convertPopup, "ConvertButton");
             Wait(() => Sent(server, "unit/convert").Length > 0, "unit/convert was not sent");
             Assert.Equal(("U4", "TYPE_B"), ((string)Sent(server, "unit/convert")[0]["unitGuid"], (string)Sent(server, "unit/convert")[0]["faction"]));
+            Wait(() => Find<UI.HallComponent.ConvertPopup>() == null, "the convert's answer did not close its popup");
 
             TestRun.Touch(hall.ResetTabToggle);
             HostRun.RunFrames(3);

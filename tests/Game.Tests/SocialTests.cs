@@ -166,12 +166,7 @@ public class SocialTests
         TestRun.Touch(UnityEngine.Object.FindObjectOfType<UI.CommonValuPopup>());
         HostRun.RunFrames(2);
         Assert.Null(UnityEngine.Object.FindObjectOfType<UI.CommonValuPopup>());
-        var scroll = popup.RankingRewardScrollView.ScrollRect;
-        var swipe = new UnityEngine.EventSystems.PointerEventData(null);
-        scroll.OnBeginDrag(swipe);
-        swipe.position = new Vector2(0, 100);
-        scroll.OnDrag(swipe);
-        scroll.OnEndDrag(swipe);
+        TestRun.Swipe(popup.RankingRewardScrollView.ScrollRect, "", new Vector2(0, 100));
         HostRun.RunFrames(2);
         TestRun.Touch(Assert.Single(popup.RankingRewardScrollView.GetRows(), r => r.RowIndex == 1), "UnableRewardButton");
         HostRun.RunFrames(2);

@@ -117,11 +117,23 @@ static class TestRun
         Assert.Same(under?.gameObject, stack.LastOrDefault());
     }
 
-    /// <summary>A player's touch on what stands at path under root ("" root itself): it is shown, and gets the pointer's
-    /// down, up and click, as the event system hands them to the object a touch lands on (its button, toggle, event
-    /// trigger or touch listener), not under a window above it; the mouse button the touch drives is held between them (a unit card reads its release),
-    /// and a press on another object than the selected one deselects it first, as the event system's input module does.</summary>
-    public static void Touch(UnityEngine.Component root, string path = "")
+    /// <summary>A player's touch on what stands at path under root ("" root itself), held for hold frames (HostRun.Touch):
+    /// it is shown, not under a window above it, and takes the touch.</summary>
+    public static void Touch(UnityEngine.Component root, string path = "", int hold = 0)
+    {
+        var at = Shown(root, path);
+        Assert.True(HostRun.Touch(at.gameObject, hold), at.name + " takes no touch");
+    }
+
+    /// <summary>A player's swipe on what stands at path under root, by the given offset (HostRun.Drag): it is shown, not
+    /// under a window above it, and takes the drag.</summary>
+    public static void Swipe(UnityEngine.Component root, string path, UnityEngine.Vector2 by)
+    {
+        var at = Shown(root, path);
+        Assert.True(HostRun.Drag(at.gameObject, by), at.name + " takes no drag");
+    }
+
+    static UnityEngine.Transform Shown(UnityEngine.Component root, string path)
     {
         var at = path == "" ? root.transform : root.transform.Find(path);
         Assert.True(at != null, root.name + " holds no " + path);
@@ -129,13 +141,7 @@ static class TestRun
         // a window of the menu stack under its top one is covered by it: no touch lands there
         var stack = UIBattle.Instance != null ? UIBattle.Instance.GetMenuUIStack().ToList() : new System.Collections.Generic.List<UnityEngine.GameObject>();
         Assert.True(!stack.SkipLast(1).Any(w => at.IsChildOf(w.transform)), at.name + " is under " + stack.LastOrDefault()?.name);
-        var touch = new UnityEngine.EventSystems.PointerEventData(UnityEngine.EventSystems.EventSystem.current);
-        if (UnityEngine.EventSystems.EventSystem.current.currentSelectedGameObject != at.gameObject) UnityEngine.EventSystems.EventSystem.current.SetSelectedGameObject(null, touch);
-        UnityEngine.Input.Press(true);
-        UnityEngine.EventSystems.ExecuteEvents.Execute(at.gameObject, touch, UnityEngine.EventSystems.ExecuteEvents.pointerDownHandler);
-        UnityEngine.EventSystems.ExecuteEvents.Execute(at.gameObject, touch, UnityEngine.EventSystems.ExecuteEvents.pointerUpHandler);
-        UnityEngine.Input.Press(false);
-        Assert.True(UnityEngine.EventSystems.ExecuteEvents.Execute(at.gameObject, touch, UnityEngine.EventSystems.ExecuteEvents.pointerClickHandler), at.name + " takes no touch");
+        return at;
     }
 
     /// <summary>A touch on the lobby's tab bar: that tab's toggle.</summary>

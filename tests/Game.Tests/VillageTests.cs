@@ -311,9 +311,7 @@ public class VillageTests
             Assert.Equal(1, W.GetInvenItemCount("GACHA_PASS_NORMAL"));
             var touch = card.GetComponentInChildren<UI.TouchPanel>(true);
             Wait(() => touch.gameObject.activeInHierarchy, "the card's button did not show after its intro");
-            touch.OnPointerDown(null);
-            HostRun.RunFrames(3);
-            touch.OnPointerUp(null);
+            TestRun.Touch(touch, "", hold: 3);
             Opened(card);
 
             card = Recruit("U10");

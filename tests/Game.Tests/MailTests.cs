@@ -67,10 +67,10 @@ public class MailTests
         Assert.Equal(new[] { "big" }, World.GetGroup(WorldMatcher.WorldMessageGUID).GetEntities().Select(e => e.worldMessageGUID.Value));
         HostRun.RunFrames(2);
         Assert.Single(mailbox.mailScrollView.GetRows());
-        Assert.Empty(TestRun.Errors());
 
         TestRun.Touch(mailbox, "CloseButton");
         HostRun.RunFrames(2);
         Assert.Null(Object.FindObjectOfType<Mailbox>());
+        Assert.Empty(TestRun.Errors());
     }
 }

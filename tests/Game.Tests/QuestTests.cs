@@ -142,10 +142,10 @@ public class QuestTests
         Assert.Equal(Assets.Scripts.I.Event.AccumulateEventRowState.Obtained, row.State);
         TouchAway<CommonValuPopup>();
         TouchAway<UI.Event.UIAccumulatedAccessEventPopup>();
-        Assert.Empty(TestRun.Errors());
         TestRun.Touch(entry, "CloseButton");
         HostRun.RunFrames(2);
         Assert.Null(Object.FindObjectOfType<UI.Event.UIEventEntryMenu>());
+        Assert.Empty(TestRun.Errors());
     }
 
     // the new player (TutorialTests.NewPlayer) began today: once the opening lesson is over, the greeting on the main tab

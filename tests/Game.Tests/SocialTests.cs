@@ -22,7 +22,8 @@ public class SocialTests
 
     // J31: the lobby's chat button shows the console on the server channel (chat set up at login against the chat
     // stand-in); a line typed there, cut to MAX_CHATTING_MESSAGE_LENGTH (40), comes back from the server, and another
-    // player's line shows beside it, each with the sender's profile (social/getPlayerInfos)
+    // player's line shows beside it, each with the sender's profile (social/getPlayerInfos); the console's close hides
+    // it, and the chat button opens it again
     [Fact]
     public void J31_ChatInTheLobbysConsole()
     {
@@ -46,6 +47,14 @@ public class SocialTests
         Assert.True(TestRun.FramesUntil(() => rows.Count == 2, Wait), "the lines did not show: " + rows.Count);
         Assert.Equal(new[] { "Me: hello, is anyone up for the abyss run to", "Pal: hi there" }, rows.Values.Select(r => r.GetComponent<UI.Chat.ChatMsgBubble>()).Select(b => b.NameText.text + ": " + b.MsgText.text).OrderBy(l => l));
         Assert.Contains(server.Calls, c => c.Cmd == "social/getPlayerInfos");
+
+        // the console's close hides it and shows the chat button, which opens it again
+        TestRun.Touch(console, "MainPanel/GameObject/ChetOpen/TalkBtn/Close");
+        HostRun.RunFrames(2);
+        Assert.False(lobby.chattingConsole.activeSelf || !lobby.openChattingConsoleButton.activeSelf, "the console did not close");
+        TestRun.Touch(lobby, "openChattingConsoleButton");
+        HostRun.RunFrames(2);
+        Assert.True(lobby.chattingConsole.activeSelf && !lobby.openChattingConsoleButton.activeSelf, "the console did not open again");
         Assert.Empty(TestRun.Errors());
     }
 
@@ -182,8 +191,9 @@ public class SocialTests
 
     // J30: the side menu's friend button queries the friends and opens the friend menu: the recommended player's
     // request (friend/sendFrReq) takes him off the recommendations, the received request's accept (friend/acceptFrReq)
-    // makes a friend who shows on the friends tab; his row opens his profile, whose unfriend, confirmed in the
-    // message box, sends friend/unfriend and empties the friends tab
+    // makes a friend; accept-all (friend/acceptAllFrReqs) makes friends of the two others waiting, and with none left it
+    // only tells so (nothing sent); the three show on the friends tab; Pal's row opens his profile, whose unfriend,
+    // confirmed in the message box, sends friend/unfriend and takes him off the friends tab
     [Fact]
     public void J30_FriendRequestedAcceptedAndDeleted()
     {
@@ -201,31 +211,42 @@ public class SocialTests
         Assert.True(TestRun.FramesUntil(() => recommended.Count == 0, Wait), "friend/sendFrReq was not answered");
         Assert.Equal("TOASTMSG_FRIEND_ASK_SUCCESS", Toast());
 
-        var received = UnityEngine.Object.FindObjectOfType<UI.FriendMenuComponents.ManageFriendTabComponents.ReceivedRequestTab>().ReceivedRequestListPanel.Rows;
-        Assert.Equal("Pal", Assert.Single(received).NicknameText.text);
-        TestRun.Touch(received[0], "ProcessReceivedRequestButtonSetPanel/AcceptButton");
-        Assert.True(TestRun.FramesUntil(() => received.Count == 0, Wait), "friend/acceptFrReq was not answered");
+        var tab = UnityEngine.Object.FindObjectOfType<UI.FriendMenuComponents.ManageFriendTabComponents.ReceivedRequestTab>();
+        var received = tab.ReceivedRequestListPanel.Rows;
+        Assert.Equal(new[] { "Ally", "Buddy", "Pal" }, received.Select(r => r.NicknameText.text).OrderBy(n => n));
+        TestRun.Touch(received.Single(r => r.NicknameText.text == "Pal"), "ProcessReceivedRequestButtonSetPanel/AcceptButton");
+        Assert.True(TestRun.FramesUntil(() => received.Count == 2, Wait), "friend/acceptFrReq was not answered");
         Assert.Equal("TOASTMSG_FRIEND_ADD_SUCCESS", Toast());
+        HostRun.RunFrames(10);
+        TestRun.Touch(tab, "AcceptAllRequestButton");
+        Assert.True(TestRun.FramesUntil(() => received.Count == 0, Wait), "friend/acceptAllFrReqs was not answered");
+        Assert.Equal("TOASTMSG_FRIEND_ADD_SUCCESS", Toast());
+        HostRun.RunFrames(10);
+        TestRun.Touch(tab, "AcceptAllRequestButton");
+        HostRun.RunFrames(2);
+        Assert.Equal("TOASTMSG_NO_FRIEND_REQUEST_ACCEPT_ALL", Toast());
 
         TestRun.Touch(menu, "ManageFriendToggle");
         TestRun.Touch(menu, "MyFriendToggle");
         var friends = UnityEngine.Object.FindObjectOfType<UI.FriendMenuComponents.MyFriendTab>().MyFriendListPanel.Rows;
-        TestRun.Touch(Assert.Single(friends));
+        Assert.Equal(new[] { "Ally", "Buddy", "Pal" }, friends.Select(r => r.NicknameText.text).OrderBy(n => n));
+        TestRun.Touch(friends.Single(r => r.NicknameText.text == "Pal"));
         var profile = UnityEngine.Object.FindObjectOfType<UI.UserInfoPopup>();
         Assert.Equal("Pal", profile.NicknameText.text);
         TestRun.Touch(profile, "UnfriendButtonPanel/UnfriendButton");
         HostRun.RunFrames(10);
         TestRun.Touch(UnityEngine.Object.FindObjectOfType<UI.MsgPopup>(), "_yesButtonPanel/Button");
-        Assert.True(TestRun.FramesUntil(() => friends.Count == 0, Wait), "friend/unfriend was not answered");
+        Assert.True(TestRun.FramesUntil(() => friends.Count == 2, Wait), "friend/unfriend was not answered");
         Assert.Equal("TOASTMSG_FRIEND_DELETE", Toast());
-        Assert.Equal(new[] { "friend/sendFrReq {\"frGaUID\":\"P3\",", "friend/acceptFrReq {\"frGaUID\":\"P2\",", "friend/unfriend {\"frGaUID\":\"P2\"," },
+        Assert.Equal(new[] { "friend/sendFrReq {\"frGaUID\":\"P3\",", "friend/acceptFrReq {\"frGaUID\":\"P2\",", "friend/acceptAllFrReqs ", "friend/unfriend {\"frGaUID\":\"P2\"," },
             server.Calls.Where(c => c.Cmd != "friend/queryFriends" && c.Cmd.StartsWith("friend/")).Select(c => c.Cmd + " " + c.PrmFunc.Substring(0, c.PrmFunc.IndexOf(',') + 1)));
         TestRun.Leave(menu);
         Assert.Empty(TestRun.Errors());
     }
 
-    // J26: the side menu's inventory lists the box, the unit pieces and the two stored relics; the box's popup uses both boxes
-    // (inven/useValuBox: the gold they hold, the reward popup); the pieces' popup uses two fives of the twelve
+    // J26: the side menu's inventory lists the box, the unit pieces and the two stored relics; the box's popup, its amount
+    // taken down by its minus button, uses two of the three boxes (inven/useValuBox: the gold they hold, the reward popup),
+    // and refuses an amount of none (nothing sent); the pieces' popup uses two fives of the twelve
     // (inven/useUnitPiece), and a further use of the two left is refused by the popup itself (nothing sent); a stored
     // relic's tap opens its detail, which its close button closes
     [Fact]
@@ -247,12 +268,27 @@ public class SocialTests
         Assert.Equal(2, grid.GetIconInfos().Count(i => i is UI.IconInfos.DepotIconInfo));
 
         TapItem("BOX1");
-        TestRun.Touch(UnityEngine.Object.FindObjectOfType<UI.Inventory.UIInventoryCurruncyItemPopup>(), "m_kConfirmButton");
+        var box = UnityEngine.Object.FindObjectOfType<UI.Inventory.UIInventoryCurruncyItemPopup>();
+        TestRun.Touch(box, "MinusButton");
+        TestRun.Touch(box, "m_kConfirmButton");
         Assert.True(TestRun.FramesUntil(() => Reward() != null, Wait), "inven/useValuBox was not answered");
         Assert.Equal("{\"itemID\":\"BOX1\",\"count\":2}", server.Calls.Single(c => c.Cmd == "inven/useValuBox").PrmFunc);
-        Assert.Equal((0, 200L), (world.GetInvenItemCount("BOX1"), world.GetVaultCurrency(CrnType.gold)));
+        Assert.Equal((1, 200L), (world.GetInvenItemCount("BOX1"), world.GetVaultCurrency(CrnType.gold)));
         HostRun.RunFrames(2);
         TestRun.Touch(Reward());
+        HostRun.RunFrames(10);
+        // the last box: the minus brings it to none, which the confirm refuses (nothing sent); the plus back to one
+        TapItem("BOX1");
+        box = UnityEngine.Object.FindObjectOfType<UI.Inventory.UIInventoryCurruncyItemPopup>();
+        TestRun.Touch(box, "MinusButton");
+        TestRun.Touch(box, "m_kConfirmButton");
+        HostRun.RunFrames(2);
+        Assert.Equal("TOASTMSG_NOT_SET_AMOUNT_USE_ITEM", UIBattle.Instance.GetComponentInChildren<UI.ToastMessage>().Text.text.text);
+        Assert.Single(server.Calls, c => c.Cmd == "inven/useValuBox");
+        TestRun.Touch(box, "PlusButton");
+        Assert.Equal("1/1", box.transform.Find("m_kCountText").GetComponent<UnityEngine.UI.Text>().text);
+        HostRun.RunFrames(10);
+        TestRun.Touch(box, "m_kCancelButton");
         HostRun.RunFrames(2);
 
         TapItem("UP1");

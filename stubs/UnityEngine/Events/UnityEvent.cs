@@ -24,7 +24,7 @@ namespace UnityEngine.Events
             public Object target;
             public MethodInfo method;
             public UnityEventCallState state = UnityEventCallState.RuntimeOnly;
-            // the editor's static argument (a string or an int), the method's one (null: the method takes the event's arguments)
+            // the editor's static argument (a string, an int or a bool), the method's one (null: the method takes the event's arguments)
             public string argument;
         }
 
@@ -49,13 +49,13 @@ namespace UnityEngine.Events
         }
 
         /// <summary>Host hook (what the editor's wiring stores in a prefab): target's method (public or not, taking the
-        /// event's arguments, or with argument the string or number it is called with on a no-argument event: a button's
+        /// event's arguments, or with argument the string, number or flag it is called with on a no-argument event: a button's
         /// click) becomes a persistent listener.</summary>
         public void AddPersistentListener(Object target, string methodName, string argument = null) => Persistent.Add(new PersistentCall
         {
             target = target,
             argument = argument,
-            method = (argument == null ? Method(target, methodName, Arguments()) : Method(target, methodName, typeof(string)) ?? Method(target, methodName, typeof(int)))
+            method = (argument == null ? Method(target, methodName, Arguments()) : Method(target, methodName, typeof(string)) ?? Method(target, methodName, typeof(int)) ?? Method(target, methodName, typeof(bool)))
                 ?? target.GetType().GetMethod(methodName, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic)
                 ?? throw new MissingMethodException(target.GetType().FullName, methodName),
         });
@@ -83,9 +83,14 @@ namespace UnityEngine.Events
             return calls;
         }
 
-        // the static argument as the method takes it: a string, or an int (an index the editor holds)
+        // the static argument as the method takes it: a string, an int (an index the editor holds) or a bool (SetActive's)
         static UnityAction With(PersistentCall p)
         {
+            if (p.method.GetParameters()[0].ParameterType == typeof(bool))
+            {
+                var flag = (UnityAction<bool>)Delegate.CreateDelegate(typeof(UnityAction<bool>), p.target, p.method);
+                return () => flag(bool.Parse(p.argument));
+            }
             if (p.method.GetParameters()[0].ParameterType == typeof(int))
             {
                 var number = (UnityAction<int>)Delegate.CreateDelegate(typeof(UnityAction<int>), p.target, p.method);

@@ -249,6 +249,7 @@ namespace GameServer
                     case "field/finishBattle": res["victory"] ??= (bool)prm["win"]; res["nextZone"] ??= (int)prm["zoneToTry"] + ((bool)prm["win"] ? 1 : 0); CountPlay(sesPlayer, "field#try", res); goto default;
                     // a quest taken is played once more
                     case "asmt/finishQuestV2": if ((string)res["fec"] == "OK") PlayInst(sesPlayer, (string)prm["openID"], res); goto default;
+                    case "asmt/finishQuestsInTabV2": foreach (var id in (JsonArray)prm["openIDs"]) PlayInst(sesPlayer, (string)id, res); goto default;
                     default:
                         if (data == null)
                         {

@@ -47,7 +47,11 @@ public class MainBattleStateVictoryTransitionOnExitSystem : ReactiveSystem<Battl
     protected override void Execute(List<BattleManagerEntity> entities)
     {
         // The flag is cleared because the state is being left.
-        entities.SingleEntity().isBtlMgrStateVictory = false;
+        var e = entities.SingleEntity();
+        e.isBtlMgrStateVictory = false;
+        // A skipped battle story (DialogueControl.SkipStory: its ending loading shown over the won battle) ends with the
+        // battle, its view gone and the UI shown again; its start and skip marks stay for the next Prepare.
+        if (e.isBtlMgrStorySkipped && e.hasBtlMgrStoryStarted) e.AddBtlMgrEventStoryFinishPending(e.btlMgrStoryStarted.StoryID);
         string apiCmd = "field/finishBattle";
         var param = new FF.Param.FieldFinishBattle
         {

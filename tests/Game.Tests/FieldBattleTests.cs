@@ -6,12 +6,13 @@ using Xunit;
 // J10 (the main field battle) and J18 (its story), from the lobby of the start data (stubs/GameServer/data/start): the
 // lobby's enter button opens the zone popup, whose enter button sends field/startBattle; the main battle starts in
 // Prepare, where a player who never played the field (play#field#try 0) gets the opening stories up to the battle story,
-// each showing its dialogue, which the player's next touch moves on (the story ends, the next one starts; the last puts
-// YOUNG_CLASSIC in the Default party) or the skip ends (the skip popup's OK: the battle story's skip wins its battle at
-// once, marked skipped); the finish counts the try (the server's play change), so the next starts without the stories,
-// its Prepare taking YOUNG_CLASSIC out of the Default party after the skip; its monster (MON2) outlasts the hero: a loss;
-// the third's monsters (3 MON1) fall: a win. The result windows close back to the idle battle. Zone 4 asks for more
-// power than the party has.
+// each showing its dialogue over the hidden UI, which the player's touch on its chat view moves on (the story ends, the
+// next one starts; the last puts YOUNG_CLASSIC in the Default party) or the skip ends (the skip popup's OK: the battle
+// story's skip wins its battle at once, marked skipped, and the story ends with the battle: the lobby takes the back
+// key); the finish counts the try (the server's play change), so the next starts without the stories, its Prepare
+// taking YOUNG_CLASSIC out of the Default party after the skip; its monster (MON2) outlasts the hero: a loss; the
+// third's monsters (3 MON1) fall: a win. The result windows close back to the idle battle. Zone 4 asks for more power
+// than the party has; its popup opens the party edit and closes by its close button.
 [Collection("Engine")]
 public class FieldBattleTests
 {
@@ -45,16 +46,17 @@ public class FieldBattleTests
         return window;
     }
 
-    /// <summary>A story's dialogue, once it shows a line (its next button's arrow), touched once as a player would: its
-    /// next button, or, for the story skip names, its skip button and the skip popup's OK.</summary>
+    /// <summary>A story's dialogue, once it shows a line (its next button's arrow) with the lobby hidden under it, touched
+    /// once as a player would: its chat view, or, for the story skip names, its skip button and the skip popup's OK.</summary>
     public static void Touch(HashSet<Views.DialogueControl> touched, string skip = null)
     {
         var story = Find<Views.DialogueControl>();
         var chat = story != null ? story.GetComponentInChildren<Views.StoryChatUI>(true) : null;
         if (chat == null || !chat.DialogNextButton.GetComponentInChildren<UnityEngine.UI.Image>(true).gameObject.activeSelf || !touched.Add(story)) return;
+        Assert.False(UIBattle.Instance.GetComponent<UnityEngine.Canvas>().enabled, "the UI shows under " + story.name);
         if (story.name != skip)
         {
-            TestRun.Touch(chat.DialogNextButton);
+            TestRun.Touch(chat, "ChatScrollView");
             return;
         }
         TestRun.Touch(chat.DialogSkipButton);
@@ -87,8 +89,20 @@ public class FieldBattleTests
         Assert.Equal("IdleBattle", FF.GameInst.BattleRoot.GetActiveBattleName()); // the battle view shows it again
         Assert.Equal(new[] { "{\"zoneToTry\":2,\"win\":true,\"skipped\":false}" }, Finishes());
         Assert.Equal(3, Contexts.World.worldMainDungeonZone.Zone);
+        // the skipped story ended with its battle: the lobby shows and takes the back key (on the main tab: the quit
+        // question, answered no)
+        Assert.False(FF.GameInst.StoryPlayer.IsPlayingStory());
+        Assert.True(UIBattle.Instance.GetComponent<UnityEngine.Canvas>().enabled);
+        TestRun.Back();
+        HostRun.RunFrames(5);
+        var quit = UnityEngine.Object.FindObjectsOfType<UI.MsgPopup>().Single(p => p.gameObject.activeInHierarchy);
+        Assert.Equal("CONFIRM_APPLICATION_QUIT", quit._messageText.text.text);
+        TestRun.Leave(quit, () => TestRun.Touch(quit, "_noButtonPanel/Button"));
+        HostRun.RunFrames(30); // a button's touch holds the others off for a moment
+        Assert.False(UnityEngine.HostLoop.QuitRequested);
+        Assert.Empty(TestRun.Errors());
 
-        // a loss (the field tried once): its Prepare ends the skipped battle story, whose mark it still holds, and takes
+        // a loss (the field tried once): its Prepare ends the skipped battle story's start, whose mark it still holds, and takes
         // YOUNG_CLASSIC out of the Default party; no story plays; its home button (shown once the window's animation has
         // played) reports the loss; the idle battle takes over
         Assert.Equal(1, Contexts.World.GetWSInt("play#field#try"));
@@ -123,9 +137,15 @@ public class FieldBattleTests
         HostRun.RunFrames(30);
         Assert.Contains("Power 480 needed", UnityEngine.Object.FindObjectsOfType<UI.ToastMessage>().Select(t => t.Text.text.text));
         Assert.Equal(3, server.Calls.Count(c => c.Cmd == "field/startBattle"));
-        TestRun.Leave(popup);
+        // its party edit opens the main battle's party over it; the popup closes by its close button
+        TestRun.Touch(popup, "EditPartyButton");
+        UI.ManageParty.ManageParty party = null;
+        Assert.True(TestRun.FramesUntil(() => (party = UIBattle.Instance.GetMenuUIStack().Last().GetComponent<UI.ManageParty.ManageParty>()) != null, Limit), "the party edit did not open");
         HostRun.RunFrames(10);
-        var errors = TestRun.Errors().Where(e => !e.Contains("UI.UnitCard.")).ToArray(); // the inventory's unit cards (not this job's) redraw on every world unit
+        TestRun.Leave(party, null, popup);
+        TestRun.Leave(popup, () => TestRun.Touch(popup, "CloseButton"));
+        HostRun.RunFrames(10);
+        var errors = TestRun.Errors();
         Assert.True(errors.Length == 0, string.Join("\n", errors.Distinct().Take(3)));
     }
 }

@@ -32,7 +32,7 @@ public class IdleBattleTests
         Assert.Equal(Contexts.World.worldMainDungeonZone.Zone, (int)idle.btlMgrWave.Zone);
         Assert.Equal(1, (int)idle.btlMgrWave.Wave);
         Assert.Equal("IdleBattle", FF.GameInst.BattleRoot.GetActiveBattleName()); // the battle view shows it (ShowBattleView)
-        var errors = TestRun.Errors().Where(e => !e.Contains("UI.UnitCard.")).ToArray(); // the inventory's unit cards (not this job's) redraw on every world unit
+        var errors = TestRun.Errors();
         Assert.True(errors.Length == 0, string.Join("\n", errors.Distinct().Take(3)));
     }
 
@@ -56,7 +56,7 @@ public class IdleBattleTests
         Assert.Equal(120, (long)Contexts.World.GetVaultCrnEntity(CrnType.gold).worldVaultValue.Value.now);
         TestRun.Leave(levelUp);
         HostRun.RunFrames(10);
-        var errors = TestRun.Errors().Where(e => !e.Contains("UI.UnitCard.")).ToArray(); // the inventory's unit cards (not this job's) redraw on every world unit
+        var errors = TestRun.Errors();
         Assert.True(errors.Length == 0, string.Join("\n", errors.Distinct().Take(3)));
     }
 }

@@ -42,8 +42,9 @@ public class TutorialTests
         Assert.Equal(new[] { "{\"tutoID\":\"Opening\"}" }, server.Calls.Where(c => c.Cmd == "hero/setTutoDone").Select(c => c.PrmFunc));
         Assert.True(TestRun.FramesUntil(IdleBattleOn, TimeSpan.FromSeconds(10)), "the idle battle did not start");
         Assert.False(Object.FindObjectOfType<TutorialHostPump>().TutorialHost.IsStartedTutorialPlayerExist);
-        // nothing on the lesson's way threw (the unit cards the story's unit refreshes are another job's)
-        Assert.DoesNotContain(TestRun.Errors(), e => e.Contains("Tutorial") || e.Contains("Story") || e.Contains("LoadingUI"));
+        // nothing on the lesson's way threw or logged an error
+        var errors = TestRun.Errors();
+        Assert.True(errors.Length == 0, string.Join("\n", errors.Distinct().Take(3)));
     }
 
     [Fact]

@@ -78,7 +78,9 @@ namespace UnityEngine.Events
         {
             var calls = new List<Delegate>();
             foreach (var p in Persistent)
-                if (p.state != UnityEventCallState.Off && !Object.IsNull(p.target)) calls.Add(p.argument == null ? Delegate.CreateDelegate(action, p.target, p.method) : With(p));
+                if (p.state != UnityEventCallState.Off && !Object.IsNull(p.target)) calls.Add(p.argument != null ? With(p)
+                    // a method taking no arguments on an event that has them (the editor's "no arguments" call)
+                    : Delegate.CreateDelegate(p.method.GetParameters().Length == 0 ? typeof(UnityAction) : action, p.target, p.method));
             calls.AddRange(Listeners);
             return calls;
         }
@@ -111,7 +113,7 @@ namespace UnityEngine.Events
         public UnityEvent() { }
         public void AddListener(UnityAction<T0> call) => AddCall(call);
         public void RemoveListener(UnityAction<T0> call) => RemoveCall(call);
-        public void Invoke(T0 arg0) { foreach (var c in Calls(typeof(UnityAction<T0>))) ((UnityAction<T0>)c)(arg0); }
+        public void Invoke(T0 arg0) { foreach (var c in Calls(typeof(UnityAction<T0>))) if (c is UnityAction a) a(); else ((UnityAction<T0>)c)(arg0); }
     }
 
     [Serializable]

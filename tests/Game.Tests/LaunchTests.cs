@@ -7,6 +7,7 @@ using UnityEngine;
 using UnityEngine.SceneManagement;
 using Xunit;
 using LaunchState = Start.LaunchState;
+using ButtonState = ButtonComponents.DarkableButtonComponents.ButtonState;
 
 // J4 consent, J5 server choice, J7 bundle download, J8 logout, J32 options: played from the program's start and lobby,
 // through what the player touches.
@@ -41,9 +42,10 @@ public class LaunchTests
 
     static string LoggedInServer => Contexts.sharedInstance.world.GetUserSelf().worldUserAccountInfo.ServerID;
 
-    // J4: a new player in Japan (the CDN's country header) passes Launch3Scene, then the consent step: the age check,
-    // under 16 the guardian's e-mail check (an empty address is refused by the popup; the mail is sent and checked),
-    // the service agreement; the account is created with the country, the agreements and the e-mail key.
+    // J4: a new player in Japan (the CDN's country header) passes Launch3Scene, then the consent step: the age check
+    // (12, by the + and - buttons), under 16 the guardian's e-mail check (an empty address is refused by the popup; the
+    // mail is sent and checked), the service agreement; the account is created with the country, the agreements and the
+    // e-mail key.
     [Fact]
     public void ANewPlayerInJapanGoesThroughLaunch3SceneAndTheConsentPopups()
     {
@@ -55,8 +57,12 @@ public class LaunchTests
         {
             Until(() => Find<UI.Popup.AccGDPRAgePopup>() != null, "the age popup did not open");
             Assert.Equal(new[] { "Launch3Scene", "LoadingScene" }, scenes.Where(n => n != "Launch2Scene"));
-            TestRun.Errors();
-            TestRun.Touch(Find<UI.Popup.AccGDPRAgePopup>(), "ConfirmButton"); // age 0
+            Assert.Empty(TestRun.Errors());
+            var age = Find<UI.Popup.AccGDPRAgePopup>();
+            for (int i = 0; i < 13; i++) TestRun.Touch(age, "AddAgeButton");
+            TestRun.Touch(age, "SubAgeButton");
+            Assert.Equal("12", age.textAge.text);
+            TestRun.Touch(age, "ConfirmButton");
             HostLoop.RunFrame();
             TestRun.Touch(Find<UI.Popup.AccGDPRAgeCertificatePopup>(), "CertificateButton");
             HostLoop.RunFrame();
@@ -83,6 +89,26 @@ public class LaunchTests
             Assert.Empty(TestRun.Errors());
         }
         finally { SceneManager.sceneLoaded -= loaded; }
+        TestRun.Lobby(Jp);
+    }
+
+    // J4: a player in Japan of 16 (the age the guardian's check stops at), chosen by the + button, goes from the age
+    // check to the service agreement: the account is created with no e-mail key, and no mail is sent.
+    [Fact]
+    public void ANewPlayerInJapanOfSixteenHasNoGuardiansCheck()
+    {
+        var server = TestRun.Start(Jp);
+        Until(() => Find<UI.Popup.AccGDPRAgePopup>() != null, "the age popup did not open");
+        var age = Find<UI.Popup.AccGDPRAgePopup>();
+        for (int i = 0; i < 16; i++) TestRun.Touch(age, "AddAgeButton");
+        Assert.Equal("16", age.textAge.text);
+        TestRun.Touch(age, "ConfirmButton");
+        HostLoop.RunFrame();
+        Assert.Null(Find<UI.Popup.AccGDPRAgeCertificatePopup>());
+        Until(() => Sent(server, "account/create").Any(), "account/create was not sent");
+        Assert.Equal("", (string)System.Text.Json.Nodes.JsonNode.Parse(Sent(server, "account/create").Single())["gdprAuthKey"]);
+        Assert.Empty(Sent(server, "account/sendGdprAuthEmail"));
+        Assert.Empty(TestRun.Errors());
         TestRun.Lobby(Jp);
     }
 
@@ -134,7 +160,7 @@ public class LaunchTests
         if (!had) Assert.Contains("\"serverID\":\"" + target + "\"", Sent(server, "player/create").Last());
         Until(() => Find<LoadingSceneUI>().ServerGroup.activeInHierarchy, "the title's server switch did not show once its animation played");
 
-        TestRun.Errors();
+        Assert.Empty(TestRun.Errors());
         TestRun.Touch(Find<LoadingSceneUI>(), "ServerGroup/ServerSwitchButton");
         HostLoop.RunFrames(2);
         TestRun.Touch(UnityEngine.Object.FindObjectsOfType<ServerListCell>().Single(c => c.textRow.text == "1 ~ 10"));
@@ -182,12 +208,13 @@ public class LaunchTests
         Assert.Equal(logins + 1, Sent(server, "player/login").Length);
         Assert.Equal(bundles, server.Requests.Count(r => r.StartsWith("GET ab/")));
         // the bootstrap objects kept across loads are not made again by the second Launch1Scene
-        Assert.DoesNotContain(TestRun.Errors(), e => e.Contains("should be singleton"));
+        Assert.Empty(TestRun.Errors());
         Assert.Single(UnityEngine.Object.FindObjectsOfType<EntitasSystem>());
     }
 
-    // J32: the option menu opens from the account board, and its nickname page and stop-account check, with nothing
-    // thrown; the volume, the push agreement (the server's answer is kept), the same-language refusal, and a language
+    // J32: the option menu opens from the account board; its nickname page's submit button lights for a new name typed
+    // (a character other than a letter or digit is not taken) and darkens for the name it had; the volume sliders
+    // dragged (kept), the push agreement (the server's answer is kept), the same-language refusal, and a language
     // change (kept, the game reboots and logs in with it), then back to the language it had.
     [Fact]
     public void TheOptionMenuSetsVolumePushAndLanguage()
@@ -197,28 +224,23 @@ public class LaunchTests
         var menu = OpenOptionMenu();
         TestRun.Touch(menu, "NicknamePanel"); // its price board
         HostRun.RunFrames(2);
+        var nickname = Find<UI.OptionChangeNickname>();
+        var field = nickname.NicknameInputField;
+        Assert.Equal(ButtonState.Dark, nickname.SubmitButton.State);
+        TestRun.Touch(nickname, "NicknameInputField");
+        field.AppendText("2!");
+        Assert.Equal("Me2", field.text);
+        Assert.Equal(ButtonState.Normal, nickname.SubmitButton.State);
+        field.text = "Me"; // the typed character deleted
+        Assert.Equal(ButtonState.Dark, nickname.SubmitButton.State);
         Back<UI.OptionChangeNickname>();
-        TestRun.Touch(menu, "StopAccountButton"); // only the phrase shown opens the last check
-        HostRun.RunFrames(2);
-        var stop = Find<UI.AccountStopPopup>();
-        stop.ifStopStr.text = "stop";
-        TestRun.Touch(stop, "btnStop");
-        Assert.Null(Find<UI.AccountStopCheckPopup>());
-        HostRun.RunFrames(10); // a game button takes no touch for a while after one
-        stop.ifStopStr.text = Contexts.Meta.TextService.Get("PopUp_Secession_Text_06");
-        TestRun.Touch(stop, "btnStop");
-        HostRun.RunFrames(2);
-        Back<UI.AccountStopCheckPopup>();
-        Back<UI.AccountStopPopup>();
-        Assert.Same(menu, Find<UI.OptionMenu>());
         Assert.Empty(TestRun.Errors());
 
-        // the volume slider dragged to a quarter and back
-        var volume = Sound.BGMPlayer.Instance.GetVolume();
-        menu.BGMVolumeSlider.value = 0.25f;
-        Assert.Equal(0.25f, Sound.BGMPlayer.Instance.GetVolume());
-        Assert.Equal(0.25f, PlayerPrefs.GetFloat("ff.bgm.volume"));
-        menu.BGMVolumeSlider.value = volume;
+        // the volume sliders dragged to a quarter (the left edge is 0, the right edge 1) and three quarters
+        TestRun.Swipe(menu, "BGMVolumeSlider", new Vector2(-25, 0));
+        Assert.Equal((0.25f, 0.25f), (Sound.BGMPlayer.Instance.GetVolume(), PlayerPrefs.GetFloat("ff.bgm.volume")));
+        TestRun.Swipe(menu, "SFXVolumeSlider", new Vector2(25, 0));
+        Assert.Equal((0.75f, 0.75f), (Controllers.AudioController.GetSFXVolume(), PlayerPrefs.GetFloat("ff.sfx.volume")));
 
         var push = Start.startAccountAgrees.Agrees.push;
         TestRun.Touch(menu, "pushToggleAnim");
@@ -243,6 +265,33 @@ public class LaunchTests
         Until(() => State < LaunchState.PrepareWorld, "the language change did not reboot");
         TestRun.Lobby();
         Assert.Null(Find<UI.OptionMenu>()); // it went with the reboot
+    }
+
+    // J32: the account stop: a phrase other than the one shown opens no last check; the last check's stop sends
+    // account/stopAccount, and the OK of its answer's message reboots the game; the touch logs in again.
+    [Fact]
+    public void TheAccountStopIsSentAndItsOKReboots()
+    {
+        var server = TestRun.Lobby();
+        TestRun.Errors();
+        TestRun.Touch(OpenOptionMenu(), "StopAccountButton");
+        HostRun.RunFrames(2);
+        var stop = Find<UI.AccountStopPopup>();
+        stop.ifStopStr.text = "stop";
+        TestRun.Touch(stop, "btnStop");
+        Assert.Null(Find<UI.AccountStopCheckPopup>());
+        HostRun.RunFrames(10); // a game button takes no touch for a while after one
+        stop.ifStopStr.text = Contexts.Meta.TextService.Get("PopUp_Secession_Text_06");
+        TestRun.Touch(stop, "btnStop");
+        HostRun.RunFrames(2);
+        TestRun.Touch(Find<UI.AccountStopCheckPopup>(), "StopButton");
+        Assert.True(TestRun.FramesUntil(() => UI.SystemPopup.Instance.IsPopupOn, TimeSpan.FromSeconds(30)), "account/stopAccount was not answered");
+        Assert.Single(Sent(server, "account/stopAccount"));
+        HostRun.RunFrames(10);
+        TestRun.Touch(UI.SystemPopup.Instance.PopupBase.GetChild(0), "_okButtonPanel/Button");
+        Until(() => State < LaunchState.PrepareWorld, "the OK did not reboot");
+        Assert.Empty(TestRun.Errors());
+        TestRun.Lobby();
     }
 
     /// <summary>The phone's back key, handed on as AndroidBackbuttonPressedEventHandler does to the menu stack's top

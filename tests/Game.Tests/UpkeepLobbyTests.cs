@@ -55,7 +55,8 @@ public class UpkeepLobbyTests
         Assert.True(Frames(() => agrees.startAccountAgrees.Agrees.push), "push not agreed");
         if (!agrees.startAccountAgrees.Agrees.pushnight) TestRun.Touch(menu, "nightPushToggleAnim");
         Assert.True(Frames(() => agrees.startAccountAgrees.Agrees.pushnight), "night push not agreed");
-        LaunchTests.Back<UI.OptionMenu>();
+        TestRun.Leave(menu, () => TestRun.Touch(menu, "CloseButton"));
+        HostRun.RunFrames(10); // a game button takes no touch for a while after one
         Assert.Empty(TestRun.Errors());
 
         // then leaves the game: the idle reward's pushes are scheduled (the area's stack is
@@ -77,18 +78,20 @@ public class UpkeepLobbyTests
     // ---- J40: the server clock, maintenance, a server not ready ----
 
     [Fact]
-    public void MaintenanceAtTheTitleShowsItsPopupAndItsCloseTakesThePlayerBackToTheTitle()
+    public void MaintenanceAtTheTitleRefusesItsTouchWithItsPopupWhoseCloseTakesThePlayerBackToTheTitle()
     {
         var server = TestRun.Start();
         TestRun.Errors();
-        // frames without the host's touches: one on the frame the title is reached would log in before it is seen
-        LaunchTests.Until(() => C.start.startLaunchState.Value == global::Start.LaunchState.StartingWaiting, "no title");
-        // the server goes down for maintenance while the player is at the title; the player's touch logs in
+        // frames without the host's touches: the test is the player at the title
+        bool AtTitle() => C.start.startLaunchState.Value == global::Start.LaunchState.StartingWaiting;
+        LaunchTests.Until(AtTitle, "no title");
+        // the server goes down for maintenance while the player is at the title; the player's touch on it logs in
         var end = Math.Floor(Now) + 3600;
         var lc = C.meta.LocalConfigService.GetLanguageCode();
         server.Maintenance = (JsonObject)JsonNode.Parse($"{{\"localMsgs\":[{{\"lc\":\"xx\",\"msg\":\"OTHER\"}},{{\"lc\":\"{lc}\",\"msg\":\"Back at nine\"}}],\"endDateT\":{end}}}");
+        TestRun.Touch(UnityEngine.Object.FindObjectOfType<LoadingSceneUI>(), "TouchToStartArea");
         var popups = UI.SystemPopup.Instance;
-        Assert.True(Frames(() => popups.IsPopupOn), "no maintenance popup");
+        LaunchTests.Until(() => popups.IsPopupOn, "no maintenance popup");
         var popup = popups.PopupBase.GetChild(0).GetComponent<UI.Popup.ServerCheckPopup>();
         Assert.Equal("MAINTN_POPUP_TITLE", popup.textTitle.text.text);
         Assert.Equal("Back at nine", popup.textDesc.text.text);
@@ -96,14 +99,16 @@ public class UpkeepLobbyTests
         Assert.Single(Sent(server, "player/login"));
 
         // the maintenance is over and the player closes the popup: the title again (the account and the server list
-        // anew), and the player's next touch logs in and goes on to the lobby
+        // anew), and the player's next touch on it logs in and goes on to the lobby
         server.Maintenance = null;
         TestRun.Touch(popup, "CloseButton");
         Assert.Equal(0, popups.PopupBase.childCount);
+        LaunchTests.Until(() => AtTitle() && Sent(server, "account/access").Length == 2, "not back at the title");
+        Assert.Empty(TestRun.Errors());
+        TestRun.Touch(UnityEngine.Object.FindObjectOfType<LoadingSceneUI>(), "TouchToStartArea");
         Assert.True(TestRun.FramesUntil(() => C.start.startLaunchState.Value >= global::Start.LaunchState.MainMenuViewReady, TimeSpan.FromMinutes(1)), "not back in the lobby");
-        Assert.Equal(2, Sent(server, "account/access").Length);
         Assert.Equal(2, Sent(server, "player/login").Length);
-        Assert.DoesNotContain(TestRun.Errors(), e => e.Contains("SystemPopup") || e.Contains("FFGameServer") || e.Contains("LoadingSceneController"));
+        Assert.Empty(TestRun.Errors());
         HostRun.RunFrames(10);
     }
 
@@ -136,23 +141,25 @@ public class UpkeepLobbyTests
         Assert.Empty(TestRun.Errors());
     }
 
-    static int _answers;
+    /// <summary>The side menu's friend button, touched: the friends' query (a sequenced call of the lobby's session) goes,
+    /// and its answer opens the friend menu.</summary>
+    static void Friends() => TestRun.Touch(UnityEngine.Object.FindObjectOfType<UI.MainBattle.UIBattleScreenSideMenu>(), "Friend");
 
-    /// <summary>A sequenced call of the lobby's session (the friends' query), counted when it is answered or fails.</summary>
-    static void Call() => C.start.Server.CallSeqNoAPI("friend/queryFriends", new FF.Param.FriendQueryFriends(), _ => _answers++, _ => _answers++);
+    static bool Answered() => UnityEngine.Object.FindObjectOfType<UI.FriendMenu>() != null;
 
     [Fact]
     public void AServerNotReadyIsTriedFiveTimesMoreThenTheNetworkErrorsOKSendsItAgain()
     {
         var server = TestRun.Lobby();
-        int answers = _answers, sent = Sent(server, "friend/queryFriends").Length;
+        TestRun.Errors();
+        int sent = Sent(server, "friend/queryFriends").Length;
         server.CmdError = "CMDERR_SERVER_NOT_READY";
         try
         {
-            Call();
+            Friends();
             Assert.True(Frames(() => UI.SystemPopup.Instance.IsPopupOn), "no network error popup");
             Assert.Equal(sent + 6, Sent(server, "friend/queryFriends").Length);
-            Assert.Equal(answers, _answers);
+            Assert.False(Answered());
         }
         finally { server.CmdError = null; }
         // the player taps OK: the call goes again and is answered
@@ -160,46 +167,53 @@ public class UpkeepLobbyTests
         Assert.Equal("Network Error. Please Retry.", box._messageText.text.text);
         TestRun.Touch(box, "_okButtonPanel/Button");
         Assert.False(UI.SystemPopup.Instance.IsPopupOn);
-        Assert.True(Frames(() => _answers == answers + 1), "not answered after OK");
+        Assert.True(Frames(Answered), "not answered after OK");
         Assert.Equal(sent + 7, Sent(server, "friend/queryFriends").Length);
+        LaunchTests.Back<UI.FriendMenu>();
+        Assert.Empty(TestRun.Errors());
 
         // offline, a call is not sent but parked behind the same popup; OK sends it
         Application.internetReachability = NetworkReachability.NotReachable;
         try
         {
-            Call();
+            Friends();
             Assert.True(Frames(() => UI.SystemPopup.Instance.IsPopupOn), "no network error popup offline");
             HostRun.RunFrames(30);
         }
         finally { Application.internetReachability = NetworkReachability.ReachableViaLocalAreaNetwork; }
         Assert.Equal(sent + 7, Sent(server, "friend/queryFriends").Length);
         TestRun.Touch(UI.SystemPopup.Instance.PopupBase.GetChild(0), "_okButtonPanel/Button");
-        Assert.True(Frames(() => _answers == answers + 2), "not answered after going online");
+        Assert.True(Frames(Answered), "not answered after going online");
+        LaunchTests.Back<UI.FriendMenu>();
+        Assert.Empty(TestRun.Errors());
     }
 
     [Fact]
     public void TheServerClockOnlyMovesForwardAndTheGameTimeKeepsThePlayersSlip()
     {
         var server = TestRun.Lobby();
+        TestRun.Errors();
         var saved = C.start.startSavedTimes.Server;
         try
         {
             // a server clock an hour behind is not followed; one ahead is
             server.ClockOffset = -3600;
-            int answers = _answers;
-            Call();
-            Assert.True(Frames(() => _answers > answers));
+            Friends();
+            Assert.True(Frames(Answered));
             Assert.Equal(saved, C.start.startSavedTimes.Server);
+            LaunchTests.Back<UI.FriendMenu>();
             server.ClockOffset = 30;
-            Call();
-            Assert.True(Frames(() => _answers > answers + 1));
+            Friends();
+            Assert.True(Frames(Answered));
             Assert.InRange(C.start.startSavedTimes.Server, Now + 25, Now + 31);
             HostRun.RunFrames(2);
             // the estimate goes on with the real time from there, and the game time is it with the player's slip
             Assert.InRange(C.start.startEstimatedServerTime.Value, Now + 25, Now + 31);
             Assert.InRange(C.start.startGameTime.Value - C.start.startUserTimeSlip.Value, C.start.startEstimatedServerTime.Value - 1, C.start.startEstimatedServerTime.Value);
+            LaunchTests.Back<UI.FriendMenu>();
         }
         finally { server.ClockOffset = 0; }
+        Assert.Empty(TestRun.Errors());
     }
 
     [Fact]

@@ -78,9 +78,18 @@ namespace UnityEngine.Events
         {
             var calls = new List<Delegate>();
             foreach (var p in Persistent)
-                if (p.state != UnityEventCallState.Off && !Object.IsNull(p.target)) calls.Add(p.argument == null ? Delegate.CreateDelegate(action, p.target, p.method) : With(p));
+                if (p.state != UnityEventCallState.Off && !Object.IsNull(p.target))
+                    calls.Add(p.argument != null ? With(p) : p.method.GetParameters().Length == 0 && action != typeof(UnityAction) ? Without(action, p) : Delegate.CreateDelegate(action, p.target, p.method));
             calls.AddRange(Listeners);
             return calls;
+        }
+
+        // a method taking none of the event's arguments (the editor's call of a method without parameters on a value's event)
+        static Delegate Without(Type action, PersistentCall p)
+        {
+            var args = Array.ConvertAll(action.GetMethod("Invoke").GetParameters(), a => System.Linq.Expressions.Expression.Parameter(a.ParameterType));
+            var call = System.Linq.Expressions.Expression.Call(System.Linq.Expressions.Expression.Constant(p.target, p.method.DeclaringType), p.method);
+            return System.Linq.Expressions.Expression.Lambda(action, call, args).Compile();
         }
 
         // the static argument as the method takes it: a string, or an int (an index the editor holds)

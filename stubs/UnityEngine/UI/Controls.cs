@@ -1,5 +1,5 @@
 // Stand-in for the Unity engine (UnityEngine.UI Slider, Scrollbar, Dropdown, InputField; uGUI): value
-// controls that keep their value within range and fire onValueChanged when it changes.
+// controls that keep their value within range and fire onValueChanged when it changes (a slider by a drag too).
 using System;
 using System.Collections.Generic;
 using UnityEngine.Events;
@@ -7,7 +7,7 @@ using UnityEngine.EventSystems;
 
 namespace UnityEngine.UI
 {
-    public class Slider : Selectable
+    public class Slider : Selectable, IDragHandler
     {
         [Serializable] public class SliderEvent : UnityEvent<float> { }
 
@@ -19,6 +19,14 @@ namespace UnityEngine.UI
         public float maxValue { get => m_Max; set { m_Max = value; Set(m_Value, true); } }
         public virtual float value { get => m_Value; set => Set(value, true); }
         public virtual void SetValueWithoutNotify(float input) => Set(input, false);
+
+        // A drag sets the value where the finger is along the slider's rect (its position taken in the slider's own space,
+        // no layout here): the left edge is the minimum, the right edge the maximum.
+        public virtual void OnDrag(PointerEventData eventData)
+        {
+            if (!IsActive() || !IsInteractable() || !(transform is RectTransform rt)) return;
+            value = Mathf.Lerp(m_Min, m_Max, Mathf.Clamp01((eventData.position.x - rt.rect.x) / rt.rect.width));
+        }
 
         void Set(float input, bool notify)
         {

@@ -82,8 +82,8 @@ public class UpkeepLobbyTests
     {
         var server = TestRun.Start();
         TestRun.Errors();
-        // frames without the host's touches: the test is the player at the title
-        bool AtTitle() => C.start.startLaunchState.Value == global::Start.LaunchState.StartingWaiting;
+        // frames without the host's touches: the test is the player at the title (it takes a touch once the player is known)
+        bool AtTitle() => C.start.startLaunchState.Value == global::Start.LaunchState.StartingWaiting && C.start.startJoinState.Value == global::Start.JoinState.JoinWaiting;
         LaunchTests.Until(AtTitle, "no title");
         // the server goes down for maintenance while the player is at the title; the player's touch on it logs in
         var end = Math.Floor(Now) + 3600;

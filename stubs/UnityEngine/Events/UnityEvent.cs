@@ -78,11 +78,18 @@ namespace UnityEngine.Events
         {
             var calls = new List<Delegate>();
             foreach (var p in Persistent)
-                if (p.state != UnityEventCallState.Off && !Object.IsNull(p.target)) calls.Add(p.argument != null ? With(p)
-                    // a method taking no arguments on an event that has them (the editor's "no arguments" call)
-                    : Delegate.CreateDelegate(p.method.GetParameters().Length == 0 ? typeof(UnityAction) : action, p.target, p.method));
+                if (p.state != UnityEventCallState.Off && !Object.IsNull(p.target))
+                    calls.Add(p.argument != null ? With(p) : p.method.GetParameters().Length == 0 && action != typeof(UnityAction) ? Without(action, p) : Delegate.CreateDelegate(action, p.target, p.method));
             calls.AddRange(Listeners);
             return calls;
+        }
+
+        // a method taking none of the event's arguments (the editor's call of a method without parameters on a value's event)
+        static Delegate Without(Type action, PersistentCall p)
+        {
+            var args = Array.ConvertAll(action.GetMethod("Invoke").GetParameters(), a => System.Linq.Expressions.Expression.Parameter(a.ParameterType));
+            var call = System.Linq.Expressions.Expression.Call(System.Linq.Expressions.Expression.Constant(p.target, p.method.DeclaringType), p.method);
+            return System.Linq.Expressions.Expression.Lambda(action, call, args).Compile();
         }
 
         // the static argument as the method takes it: a string, an int (an index the editor holds) or a bool (SetActive's)
@@ -118,7 +125,7 @@ namespace UnityEngine.Events
         public UnityEvent() { }
         public void AddListener(UnityAction<T0> call) => AddCall(call);
         public void RemoveListener(UnityAction<T0> call) => RemoveCall(call);
-        public void Invoke(T0 arg0) { foreach (var c in Calls(typeof(UnityAction<T0>))) if (c is UnityAction a) a(); else ((UnityAction<T0>)c)(arg0); }
+        public void Invoke(T0 arg0) { foreach (var c in Calls(typeof(UnityAction<T0>))) ((UnityAction<T0>)c)(arg0); }
     }
 
     [Serializable]

@@ -42,10 +42,19 @@ public class IdleBattleTests
         var server = TestRun.Lobby();
         TestRun.Errors();
         int Sent(string cmd) => server.Calls.Count(c => c.Cmd == cmd);
-        TestRun.Touch(Find<UI.MainLobby.ProgressMapManager>(), "m_kChestBox");
         UIIdleBattleRewardPopup popup = null;
-        Assert.True(TestRun.FramesUntil(() => (popup = Find<UIIdleBattleRewardPopup>()) != null && Sent("field/updateIdleStack") == 1, Limit), "the idle reward popup did not open");
-        HostRun.RunFrames(30);
+        // the popup opened by the lobby's reward box, its stack brought up to date (n updates sent by then)
+        void Open(int n)
+        {
+            TestRun.Touch(Find<UI.MainLobby.ProgressMapManager>(), "m_kChestBox");
+            Assert.True(TestRun.FramesUntil(() => (popup = Find<UIIdleBattleRewardPopup>()) != null && Sent("field/updateIdleStack") == n, Limit), "the idle reward popup did not open");
+            HostRun.RunFrames(30);
+        }
+        Open(1);
+        TestRun.Leave(popup, () => TestRun.Touch(popup, "CloseButton")); // closed by its close button: nothing taken
+        Assert.Equal(0, Sent("field/takeIdleStack"));
+        Assert.Empty(TestRun.Errors());
+        Open(2);
         TestRun.Touch(popup, "m_kRewardTakeButton");
         UI.AccountLevelUpPopup levelUp = null;
         Assert.True(TestRun.FramesUntil(() => (levelUp = Find<UI.AccountLevelUpPopup>()) != null, Limit), "the account did not level up");

@@ -160,6 +160,13 @@ public class VillageTests
             TouchUnit(convert.UnitIconGrid, "U4");
             TestRun.Touch(convert.ConvertTypeButton);
             HostRun.RunFrames(3);
+            int sent = server.Calls.Count;
+            TestRun.Leave(Find<UI.HallComponent.ConvertPopup>(), () => TestRun.Touch(Find<UI.HallComponent.ConvertPopup>(), "CancelButton"), hall);
+            Assert.Equal(sent, server.Calls.Count);
+            NoErrors();
+            HostRun.RunFrames(10); // the convert button's press blocks the next one for a while
+            TestRun.Touch(convert.ConvertTypeButton);
+            HostRun.RunFrames(3);
             var convertPopup = Find<UI.HallComponent.ConvertPopup>();
             TestRun.Touch(convertPopup, "TYPE_B");
             TestRun.Touch(convertPopup, "ConvertButton");
@@ -175,6 +182,11 @@ public class VillageTests
             HostRun.RunFrames(10); // the convert button's press blocks the next button's for a while
             TestRun.Touch(reset.ResetButton);
             HostRun.RunFrames(3);
+            TestRun.Leave(Find<UI.HallComponent.InitMaterialPopup>(), () => TestRun.Touch(Find<UI.HallComponent.InitMaterialPopup>(), "CancelButton"), hall);
+            NoErrors();
+            HostRun.RunFrames(10);
+            TestRun.Touch(reset.ResetButton);
+            HostRun.RunFrames(3);
             TestRun.Touch(Find<UI.HallComponent.InitMaterialPopup>(), "ConfirmButton");
             Wait(() => Sent(server, "unit/resetUnit").Length > 0, "unit/resetUnit was not sent");
             Assert.Equal("U4", (string)Assert.Single(Sent(server, "unit/resetUnit"))["unitGuid"]);
@@ -185,7 +197,9 @@ public class VillageTests
             Assert.Equal("TOASTMSG_CONTENTS_NOT_OPEN", Toast);
             Assert.Equal(new[] { false, false, true, false, false }, Panels());
             Assert.Equal(calls, server.Calls.Count);
-            TestRun.Leave(hall);
+            NoErrors();
+            TestRun.Leave(hall, () => TestRun.Touch(hall, "CloseButton"));
+            NoErrors();
 
             TestRun.Tab(ui.MainTabIndex.MANAGE);
             HostRun.RunFrames(3);
@@ -232,6 +246,11 @@ public class VillageTests
             Assert.Equal(1, W.GetColdGearEntity("GEAR_B").worldArmoryColdGearCount.Value);
             Assert.False(Loading("gear/putOnGearV2"));
 
+            TestRun.Touch(worn, "GearSlotGA");
+            HostRun.RunFrames(3);
+            var detail = Find<UI.GearDetailInfoPopup.UIGearDetailInfoPopup>();
+            TestRun.Leave(detail, () => TestRun.Touch(detail, "BackButton"), view);
+            NoErrors();
             TestRun.Touch(worn, "GearSlotGA");
             HostRun.RunFrames(3);
             TestRun.Touch(Find<UI.GearDetailInfoPopup.UIGearDetailInfoPopup>(), "m_kButtonInfo/m_kUpgradeButtonObject");
@@ -324,6 +343,8 @@ public class VillageTests
             Assert.Equal(2, Sent(server, "gacha/gachaV4").Length);
             Assert.Equal("TOASTMSG_NOT_ENOUGH_FREE_GACHA_PASS", Toast);
             NoErrors();
+            TestRun.Leave(station, () => TestRun.Touch(station, "BackButton"));
+            NoErrors();
         }
         finally { Leave(); }
         NoErrors(); // nor as its windows were left
@@ -363,8 +384,14 @@ public class VillageTests
             TouchProduct("MP2");
             HostRun.RunFrames(10);
             Assert.Single(Sent(server, "market/buyPrd"));
-            Assert.NotNull(Find<UI.Village.Market.UIMarketBuyPopup>());
-            Leave();
+            var popup = Find<UI.Village.Market.UIMarketBuyPopup>();
+            var market = Find<UI.Village.Market.VillageMarket>();
+            TestRun.Leave(popup, () => TestRun.Touch(popup, "CloseButton"), market);
+            NoErrors();
+            TestRun.Leave(market, () => TestRun.Touch(market, "BackButton"));
+            NoErrors();
+            TestRun.Tab(ui.MainTabIndex.MAIN);
+            HostRun.RunFrames(3);
 
             TestRun.Touch(Find<UI.MarketButton>());
             HostRun.RunFrames(3);

@@ -247,6 +247,8 @@ namespace GameServer
                     case "meta/queryStatus": res["gameTime"] = Now - _startedAt; break;
                     // the zone played is left for the next one when it was won; the try is counted
                     case "field/finishBattle": res["victory"] ??= (bool)prm["win"]; res["nextZone"] ??= (int)prm["zoneToTry"] + ((bool)prm["win"] ? 1 : 0); CountPlay(sesPlayer, "field#try", res); goto default;
+                    // the gear is enchanted with the card asked for, unless the run's answer names one
+                    case "gear/enchantGear": res["mcItemID"] ??= (string)prm["itemID"]; goto default;
                     // a quest taken is played once more
                     case "asmt/finishQuestV2": if ((string)res["fec"] == "OK") PlayInst(sesPlayer, (string)prm["openID"], res); goto default;
                     default:

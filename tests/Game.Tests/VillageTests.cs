@@ -61,8 +61,8 @@ public class VillageTests
         HostRun.RunFrames(3);
     }
 
-    // J20: the manage tab's party editor takes a unit touched in its grid and its save sends the party
-    // (party/setUnits); the unit view's level-up press raises the unit a level, and once the presses rest the change
+    // J20: the manage tab's hero map opens and is left by its back button; its party editor takes a unit touched in
+    // its grid (its revert puts the party back as it opened) and its save sends the party (party/setUnits); the unit view's level-up press raises the unit a level, and once the presses rest the change
     // is sent with its cost (unit/levelUp) and the answer's gold applied; then quick presses, each level within the gold
     // left but not their sum, end at a level the player can't pay (a press there does nothing), are refused and the
     // unit goes back to the level they began at
@@ -75,10 +75,19 @@ public class VillageTests
         {
             TestRun.Tab(ui.MainTabIndex.MANAGE);
             HostRun.RunFrames(3);
+            TestRun.Touch(Manage, "HeroMapButton");
+            Wait(() => Find<HeroMap>() != null && !Loading("FINISH_ASMT"), "the hero map did not open");
+            TestRun.Leave(Find<HeroMap>(), () => TestRun.Touch(Find<HeroMap>(), "BackButton"));
+            NoErrors();
 
             TestRun.Touch(Manage, "EditPartyButton");
             HostRun.RunFrames(3);
             var editor = Find<UI.ManageParty.ManageParty>();
+            string[] Members() => editor.GetMemberUnitCards().Select(c => c.GetUnitEntity().worldUnitGuid.Value).ToArray();
+            TouchCard(editor.UnitCardSlotGrid, "U2");
+            Assert.Equal(new[] { "U1", "U2" }, Members());
+            TestRun.Touch(editor, "RevertButton");
+            Assert.Equal(new[] { "U1" }, Members());
             TouchCard(editor.UnitCardSlotGrid, "U2");
             int saves = Sent(server, "party/setUnits").Length;
             TestRun.Touch(editor, "SaveButton");
@@ -99,6 +108,7 @@ public class VillageTests
             var levelUp = Assert.Single(Sent(server, "unit/levelUp"));
             Assert.Equal(("U2", level, level + 1, 10L), ((string)levelUp["unitGuid"], (int)levelUp["oldLv"], (int)levelUp["newLv"], (long)levelUp["cliReqGold"]));
             Wait(() => W.GetVaultCurrency(CrnType.gold) == 20, "the level-up's answer was not applied");
+            HostRun.RunFrames(3); // the button follows the answer's gold (the player may have had less than level 2 costs)
 
             // quick presses: each level within the 20 gold left (15, then 15) until the next (40) is not, where a press
             // does nothing; their sum (30) is more than the player has, refused, and the unit goes back to its level
@@ -123,10 +133,11 @@ public class VillageTests
     }
 
     // J21: the hall (the village's temple) ascends a picked base with its material (unit/ascendV2, logged as
-    // char_upgrade), converts a unit to the faction picked (unit/convert), resets a grown unit after its confirm
-    // (unit/resetUnit), each tab's panel shown alone as its toggle is touched (it opens on the ascension tab's); its
-    // locked soul extraction tab shows the toast the unlock gives and the panel stays; the manage tab's
-    // disassembly disassembles a picked unit (unit/disassemV2) and the answer takes it from the world
+    // char_upgrade), converts a unit to the faction picked (unit/convert; its grid filtered by region, its popup once
+    // cancelled: nothing sent), resets a grown unit after its confirm (unit/resetUnit; once cancelled), each tab's panel
+    // shown alone as its toggle is touched (it opens on the ascension tab's); its locked soul extraction tab shows the
+    // toast the unlock gives and the panel stays; the hall is left by its close button; the manage tab's disassembly
+    // disassembles a picked unit (unit/disassemV2) and the answer takes it from the world
     [Fact]
     public void J21_EachHallActionSendsItsCallAndALockedOneItsToast()
     {
@@ -157,6 +168,12 @@ public class VillageTests
             HostRun.RunFrames(3);
             Assert.Equal(new[] { false, true, false, false, false }, Panels());
             var convert = hall.ConvertTypeTabPanel.GetComponent<UI.HallComponent.ConvertTypeTabPanel>();
+            // its region filter: the Underdog toggle lists none of the player's units (all Royal), the Royal one all
+            int units = convert.UnitIconGrid.GetUnitEids().Count();
+            TestRun.Touch(convert.RegionFilterPanel, "RegionToggles2");
+            Assert.Empty(convert.UnitIconGrid.GetUnitEids());
+            TestRun.Touch(convert.RegionFilterPanel, "RegionToggles1");
+            Assert.Equal(units, convert.UnitIconGrid.GetUnitEids().Count());
             TouchUnit(convert.UnitIconGrid, "U4");
             TestRun.Touch(convert.ConvertTypeButton);
             HostRun.RunFrames(3);
@@ -217,10 +234,12 @@ public class VillageTests
     }
 
     // J22: the unit view's empty gear slot lists the gear the unit can wear; the armory's gear put on
-    // (gear/putOnGearV2) is the unit's and leaves one fewer in the armory; the worn gear's detail opens its upgrade, whose picked material and upgrade
-    // press send gear/upgradeGearV2, and the answer's step is the gear's; the worn gear's change puts the player's
-    // gear G1 in its place (gear/switchGear, a replacement: the popups close); the view, its unit wearing gear, is left
-    // with nothing logged (its gear icons cleaned up, their pooled parts returned)
+    // (gear/putOnGearV2) is the unit's and leaves one fewer in the armory; the worn gear's detail, left once by its back
+    // button, opens its upgrade, whose picked material and upgrade press send gear/upgradeGearV2, and the answer's step is
+    // the gear's; its enchant, whose picked monster card and enchant press send gear/enchantGear (logged as
+    // equip_enchant); the worn gear's change puts the player's gear G1 in its place (gear/switchGear, a replacement: the
+    // popups close); the view, its unit wearing gear, is left with nothing logged (its gear icons cleaned up, their
+    // pooled parts returned)
     [Fact]
     public void J22_GearIsEquippedAndUpgraded()
     {
@@ -263,6 +282,24 @@ public class VillageTests
             Assert.Equal(("G9", "GEAR_B", 1), ((string)up["gearGuid"], (string)up["matCGs"][0]["cgID"], (int)up["matCGs"][0]["cnt"]));
             TestRun.Leave(upgrade, null, view);
 
+            // the detail's enchant: the held monster card picked, its enchant sent (gear/enchantGear) and the gear's card
+            TestRun.Touch(worn, "GearSlotGA");
+            HostRun.RunFrames(3);
+            TestRun.Touch(Find<UI.GearDetailInfoPopup.UIGearDetailInfoPopup>(), "m_kEnchantInfo/m_kEnchantButtonObject");
+            HostRun.RunFrames(3);
+            var enchant = Find<UI.GearDetailInfoPopup.Enchant.GearMagicEnchant>();
+            int enchants = Sent(server, "gear/enchantGear").Length;
+            TestRun.Touch(enchant.GetIconGrid().GetComponentsInChildren<UI.Icons.Icon>().Single(), "TouchPanel");
+            HostRun.RunFrames(10);
+            TestRun.Touch(enchant, "m_kEnchantButton");
+            Wait(() => W.GetEntityWithWorldGearGuid("G9").worldGearMCItemID.Value == "MC3", "gear/enchantGear was not answered");
+            Assert.Equal(("G9", "MC3"), ((string)Sent(server, "gear/enchantGear")[enchants]["gearGuid"], (string)Sent(server, "gear/enchantGear")[enchants]["itemID"]));
+            Wait(() => server.Logs.Any(l => l.Contains("\"name\":\"equip_enchant\"")), "equip_enchant was not logged");
+            HostRun.RunFrames(40); // the enchant's animation, whose end rebuilds the window
+            NoErrors();
+            TestRun.Leave(enchant, null, view);
+            NoErrors();
+
             TestRun.Touch(worn, "GearSlotGA");
             HostRun.RunFrames(3);
             TestRun.Touch(Find<UI.GearDetailInfoPopup.UIGearDetailInfoPopup>(), "m_kButtonInfo/m_kButtonPanelObject/ChangeButton");
@@ -284,8 +321,10 @@ public class VillageTests
     // J23: the station's one-run press draws with a ticket the player holds (gacha/gachaV4) and the drawn unit is
     // in the world; once the train has arrived the result opens, whose back waits for its card: once its silhouette's
     // intro shows the card's button, the card's touch (pressed, held, released) opens it, and the back closes the result
-    // to the station, its platform empty; a second one-run with the other ticket, whose card the result's open-all
-    // button opens; the ten-run press without its price is refused by the station's own check: its toast, no request
+    // to the station, its platform empty; before that, the result's recruit-again button draws again with the other
+    // ticket, its card drawn anew and opened by the result's open-all button; the station's lost coins' shop button
+    // opens the village market at its coin tab, left by its back button; the ten-run press without its price is
+    // refused by the station's own check: its toast, no request; the station is left by its back button
     [Fact]
     public void J23_ARecruitBringsANewUnitAndARunWithoutThePriceIsRefused()
     {
@@ -331,12 +370,24 @@ public class VillageTests
             var touch = card.GetComponentInChildren<UI.TouchPanel>(true);
             Wait(() => touch.gameObject.activeInHierarchy, "the card's button did not show after its intro");
             TestRun.Touch(touch, "", hold: 3);
+            Wait(() => card.OpenAnimationState == UI.Village.TrainStation.ETrainGachaCardAnimState.FINISH, "the result's card did not open");
+
+            var result = card.GetComponentInParent<UI.Village.TrainStation.TrainStationGachaAnimationScreen>();
+            TestRun.Touch(result, "m_kMoreRecruitButton");
+            Wait(() => W.GetEntityWithWorldUnitGuid("U10") != null, "the recruit-again's gacha/gachaV4 was not answered");
+            Assert.Equal(0, W.GetInvenItemCount("GACHA_PASS_NORMAL"));
+            Wait(() => card.OpenAnimationState == UI.Village.TrainStation.ETrainGachaCardAnimState.NONE && touch.gameObject.activeInHierarchy, "the result's card was not drawn anew");
+            TestRun.Touch(result, "AllCardOpenButton");
             Opened(card);
 
-            card = Recruit("U10");
-            Assert.Equal(0, W.GetInvenItemCount("GACHA_PASS_NORMAL"));
-            TestRun.Touch(card.GetComponentInParent<UI.Village.TrainStation.TrainStationGachaAnimationScreen>(), "AllCardOpenButton");
-            Opened(card);
+            int opened = Sent(server, "market/openSet").Length;
+            TestRun.Touch(station, "m_kLostCoin/AncientCoinShopButton");
+            Wait(() => Sent(server, "market/openSet").Length == opened + 4, "the village market did not open");
+            var coins = Find<UI.Village.Market.VillageMarket>();
+            Assert.Equal(new[] { false, false, true, false }, Enumerable.Range(0, 4).Select(i => coins.transform.Find("m_listMarkets" + i).gameObject.activeSelf));
+            TestRun.Leave(coins, () => TestRun.Touch(coins, "BackButton"), station);
+            NoErrors();
+            HostRun.RunFrames(10);
 
             TestRun.Touch(station, "m_kGetTenButton/m_kGachaButton");
             HostRun.RunFrames(10);
@@ -352,8 +403,10 @@ public class VillageTests
 
     // J24: the village market opens its four sets (market/openSet); a product within the player's gold is bought
     // (market/buyPrd: the product counts the buy, the answer's gold is applied); one beyond it is refused by the
-    // market's own check (no request, its popup stays); the lobby's market button opens the market tab, whose back
-    // returns to the lobby's main tab and its idle battle
+    // market's own check (no request, its popup stays, closed by its close button); the set's reroll, its popup closed
+    // once, then confirmed, sends market/refreshSet and the answer's products replace the set's; the market is left by
+    // its back button; the lobby's market button opens the market tab, whose back returns to the lobby's main tab and
+    // its idle battle
     [Fact]
     public void J24_AMarketProductIsBoughtAndOneRefusedForWantOfGold()
     {
@@ -387,6 +440,26 @@ public class VillageTests
             var popup = Find<UI.Village.Market.UIMarketBuyPopup>();
             var market = Find<UI.Village.Market.VillageMarket>();
             TestRun.Leave(popup, () => TestRun.Touch(popup, "CloseButton"), market);
+            NoErrors();
+
+            // the market's reroll: its popup closed once by its close button, then confirmed (market/refreshSet, paid)
+            UI.Village.Market.UIMarketProductRerollPopup Reroll()
+            {
+                HostRun.RunFrames(10);
+                TestRun.Touch(market, "m_listMarkets0/RerollButton");
+                HostRun.RunFrames(10);
+                return Find<UI.Village.Market.UIMarketProductRerollPopup>();
+            }
+            var reroll = Reroll();
+            TestRun.Leave(reroll, () => TestRun.Touch(reroll, "CloseButton"), market);
+            Assert.Empty(Sent(server, "market/refreshSet"));
+            NoErrors();
+            TestRun.Touch(Reroll(), "m_kRerollButton");
+            Wait(() => W.GetMarketPrdEntity("MP3") != null, "market/refreshSet was not answered");
+            var refresh = Assert.Single(Sent(server, "market/refreshSet"));
+            Assert.Equal(("ConsumeGold@MS_MISC", false), ((string)refresh["openID"], (bool)refresh["free"]));
+            Assert.Null(W.GetMarketPrdEntity("MP1"));
+            Assert.Equal(10, W.GetVaultCurrency(CrnType.gold));
             NoErrors();
             TestRun.Leave(market, () => TestRun.Touch(market, "BackButton"));
             NoErrors();

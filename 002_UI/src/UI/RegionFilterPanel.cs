@@ -77,15 +77,13 @@ namespace UI
         public void OnRoyalToggleValueChanged(bool value)
         {
             if (!value) return;
-            // The Royal toggle maps to Chambers.
-            SetRegion(GameEnums.Region.Chambers);
+            SetRegion(GameEnums.Region.ROYAL);
         }
 
         public void OnUnderdogToggleValueChanged(bool value)
         {
             if (!value) return;
-            // The Underdog toggle maps to Slums.
-            SetRegion(GameEnums.Region.Slums);
+            SetRegion(GameEnums.Region.UNDERDOG);
         }
 
         public void OnDelToggleValueChanged(bool value)

@@ -2,6 +2,8 @@
 // calls the persistent listeners (wired in the prefab: an object's method; on unless set Off), then those added at run time.
 using System;
 using System.Collections.Generic;
+using System.Linq;
+using System.Linq.Expressions;
 using System.Reflection;
 
 namespace UnityEngine.Events
@@ -78,9 +80,20 @@ namespace UnityEngine.Events
         {
             var calls = new List<Delegate>();
             foreach (var p in Persistent)
-                if (p.state != UnityEventCallState.Off && !Object.IsNull(p.target)) calls.Add(p.argument == null ? Delegate.CreateDelegate(action, p.target, p.method) : With(p));
+                if (p.state != UnityEventCallState.Off && !Object.IsNull(p.target))
+                    calls.Add(p.argument == null && p.method.GetParameters().Length > 0 ? Delegate.CreateDelegate(action, p.target, p.method)
+                        : Without(action, p.argument == null ? (UnityAction)Delegate.CreateDelegate(typeof(UnityAction), p.target, p.method) : With(p)));
             calls.AddRange(Listeners);
             return calls;
+        }
+
+        // a call that takes none of the event's arguments (a no-argument method, or one with its static argument), made as
+        // the event's action: it drops them
+        static Delegate Without(Type action, UnityAction call)
+        {
+            if (action == typeof(UnityAction)) return call;
+            var args = action.GetMethod("Invoke").GetParameters().Select(a => Expression.Parameter(a.ParameterType)).ToArray();
+            return Expression.Lambda(action, Expression.Invoke(Expression.Constant(call)), args).Compile();
         }
 
         // the static argument as the method takes it: a string, or an int (an index the editor holds)

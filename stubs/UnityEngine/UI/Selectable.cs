@@ -1,4 +1,4 @@
-// Stand-in for the Unity engine (UnityEngine.UI Selectable, Button, Toggle, SpriteState; uGUI): controls
+// Stand-in for the Unity engine (UnityEngine.UI Selectable, Button, Toggle, ToggleGroup, SpriteState; uGUI): controls
 // whose pointer handlers really fire their events (Button.onClick, Toggle.onValueChanged) when interactable.
 using System;
 using UnityEngine.Events;
@@ -80,6 +80,8 @@ namespace UnityEngine.UI
         [Serializable] public class ToggleEvent : UnityEvent<bool> { }
 
         public ToggleEvent onValueChanged = new ToggleEvent();
+        // the group it is one of (a toggle turned on turns the group's others off, each notifying, before it notifies)
+        public ToggleGroup group;
         bool m_IsOn;
 
         public bool isOn { get => m_IsOn; set => Set(value, true); }
@@ -89,13 +91,27 @@ namespace UnityEngine.UI
         {
             if (m_IsOn == value) return;
             m_IsOn = value;
+            if (value && group != null) group.NotifyToggleOn(this);
             if (notify) onValueChanged.Invoke(m_IsOn);
         }
 
         public virtual void OnPointerClick(PointerEventData eventData)
         {
-            if (!IsActive() || !IsInteractable()) return;
+            if (!IsActive() || !IsInteractable() || (isOn && group != null && !group.allowSwitchOff)) return;
             isOn = !isOn;
+        }
+    }
+
+    // The toggles (of its object tree) whose group it is: one of them on at a time (a touch does not turn the one on
+    // off, unless allowSwitchOff).
+    public class ToggleGroup : UIBehaviour
+    {
+        public bool allowSwitchOff;
+
+        public void NotifyToggleOn(Toggle toggle)
+        {
+            foreach (var other in transform.root.GetComponentsInChildren<Toggle>(true))
+                if (other != toggle && other.group == this) other.isOn = false;
         }
     }
 }

@@ -262,6 +262,7 @@ public class Item : BaseGenWithStringID<Item> {
 
         switch( Category ) {
         case ItemCategory.enchant:
+        case ItemCategory.MC: // the gear enchant's monster cards (GearMagicEnchant) show their effects
             _ecEffects = new List<PassiveEffect>();
             // Needs a non-null ecEffectIDs for enchant items, or this loop throws.
             foreach( string peID in ecEffectIDs ) {

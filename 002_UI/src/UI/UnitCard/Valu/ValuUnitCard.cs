@@ -148,7 +148,7 @@ namespace UI.UnitCard.Valu
 	  {
 			string strAssetPath = GetRegionIconPath(strRegion);
 		  GameObject kRegionObj = s_kAssetService.LoadAssetPrefabUI(strAssetPath).CreateInst(m_kRegionIconPanel, false);
-		  Image kIconImage = kRegionObj.GetComponentInChildren<Image>();
+		  Image kIconImage = kRegionObj.GetComponentInChildren<Image>(true);
 		  kRegionObj.transform.localScale = Vector3.one;
 
 		  m_listGrayScaleTargets.Add(kIconImage);
@@ -163,7 +163,7 @@ namespace UI.UnitCard.Valu
 		void SetSpecailityIcon(GameEnums.Specialty eSpecailty)
 		{
 			GameObject kICon = m_kUnitSpecialtyIcon.SetSpecialty(eSpecailty);
-			Image kIconImage = kICon.GetComponentInChildren<Image>();
+			Image kIconImage = kICon.GetComponentInChildren<Image>(true);
 			kICon.transform.localScale = Vector3.one;
 
 			m_listGrayScaleTargets.Add(kIconImage);

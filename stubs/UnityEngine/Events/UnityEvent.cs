@@ -2,6 +2,8 @@
 // calls the persistent listeners (wired in the prefab: an object's method; on unless set Off), then those added at run time.
 using System;
 using System.Collections.Generic;
+using System.Linq;
+using System.Linq.Expressions;
 using System.Reflection;
 
 namespace UnityEngine.Events
@@ -79,17 +81,19 @@ namespace UnityEngine.Events
             var calls = new List<Delegate>();
             foreach (var p in Persistent)
                 if (p.state != UnityEventCallState.Off && !Object.IsNull(p.target))
-                    calls.Add(p.argument != null ? With(p) : p.method.GetParameters().Length == 0 && action != typeof(UnityAction) ? Without(action, p) : Delegate.CreateDelegate(action, p.target, p.method));
+                    calls.Add(p.argument == null && p.method.GetParameters().Length > 0 ? Delegate.CreateDelegate(action, p.target, p.method)
+                        : Without(action, p.argument == null ? (UnityAction)Delegate.CreateDelegate(typeof(UnityAction), p.target, p.method) : With(p)));
             calls.AddRange(Listeners);
             return calls;
         }
 
-        // a method taking none of the event's arguments (the editor's call of a method without parameters on a value's event)
-        static Delegate Without(Type action, PersistentCall p)
+        // a call that takes none of the event's arguments (a no-argument method, or one with its static argument), made as
+        // the event's action: it drops them
+        static Delegate Without(Type action, UnityAction call)
         {
-            var args = Array.ConvertAll(action.GetMethod("Invoke").GetParameters(), a => System.Linq.Expressions.Expression.Parameter(a.ParameterType));
-            var call = System.Linq.Expressions.Expression.Call(System.Linq.Expressions.Expression.Constant(p.target, p.method.DeclaringType), p.method);
-            return System.Linq.Expressions.Expression.Lambda(action, call, args).Compile();
+            if (action == typeof(UnityAction)) return call;
+            var args = action.GetMethod("Invoke").GetParameters().Select(a => Expression.Parameter(a.ParameterType)).ToArray();
+            return Expression.Lambda(action, Expression.Invoke(Expression.Constant(call)), args).Compile();
         }
 
         // the static argument as the method takes it: a string, an int (an index the editor holds) or a bool (SetActive's)

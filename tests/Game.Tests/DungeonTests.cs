@@ -165,6 +165,12 @@ public class DungeonTests
         TestRun.Touch(menu, "DpsDungeonButton");
         HostRun.RunFrames(5);
         var lobby = Find<UI.IncidentDungeonLobby>();
+        // its sweep, with no record yet, is refused with a toast and asks nothing
+        TestRun.Touch(lobby, "AutoFinishButton");
+        HostRun.RunFrames(10);
+        Assert.Contains("POPUP_DUNGEON_SWEEP_NORECORD", UnityEngine.Object.FindObjectsOfType<UI.ToastMessage>().Select(t => t.Text.text.text));
+        Assert.Null(Find<UI.AutoFinishIncidentDungeonPopup>());
+        Assert.DoesNotContain(Sent(server, from), c => c.StartsWith("tdIncident/"));
         TestRun.Touch(lobby, "EnterButton");
         PlaysToResult<UI.Incident.IncidentDpsBattleVictoryResult>(server, from, "IncidentGoldBattle", "tdIncident/startBattle", "tdIncident/finishBattle", "buttonPanel/HomeButton");
         Assert.Contains(server.Calls, c => c.Cmd == "tdIncident/startBattle" && c.PrmFunc.Contains("RoomIncident@inci_dps_gold"));
@@ -176,6 +182,18 @@ public class DungeonTests
             ((string)finish["openID"], (bool)finish["victory"], (long)finish["record"], (long)Contexts.BattleManager("IncidentGoldBattle").btlMgrIncidentDpsAccum.Value));
         Assert.Equal(150, Contexts.World.GetRoomIncidentRecord("R_INC_GOLD"));
         Assert.Equal(Contexts.Meta.TextService.Get("DUNGEON_DAILY_SUB_RECORD", 150), lobby.RecordText.text);
+        // with its record and a play left, its sweep opens the sweep popup, whose button sends the sweep
+        // (tdIncident/autoFinish): the popup closes, the rewards show and the lobby counts the play
+        from = server.Calls.Count;
+        TestRun.Touch(lobby, "AutoFinishButton");
+        HostRun.RunFrames(5);
+        TestRun.Touch(Find<UI.AutoFinishIncidentDungeonPopup>(), "AutoFinishButton");
+        Assert.True(Until(() => Find<UI.AutoFinishIncidentDungeonPopup>() == null && Find<UI.CommonValuPopup>() != null), "the sweep was not answered");
+        Assert.Equal(("tdIncident/autoFinish", $"{{\"openID\":\"{start["openID"]}\"}}"), server.Calls.Skip(from).Single());
+        Assert.Equal(1, Contexts.World.GetCOInstEntity((string)start["openID"]).worldContOpenPlayCount.Value);
+        HostRun.RunFrames(5);
+        TestRun.Touch(Find<UI.CommonValuPopup>());
+        HostRun.RunFrames(3);
         TestRun.Leave(lobby, null, menu);
 
         // the essence incident: the room's spawn table sends its defense groups (two MON1, then one) one after another;
@@ -228,6 +246,12 @@ public class DungeonTests
         var menu = Find<UI.AbyssMenu>();
         TestRun.Touch(menu, "ChallengeButton");
         HostRun.RunFrames(5);
+        // the lobby's buff info lists the player's buff (TNK at level 1), and closes by its button
+        TestRun.Touch(Find<UI.AbyssLobby>(), "OpenAbyssBuffInfoPopupButton");
+        HostRun.RunFrames(5);
+        var buffs = Find<UI.M1DungeonEffectWindow>();
+        Assert.Equal(new[] { "EffectRows0" }, buffs.EffectRows.Where(r => r.gameObject.activeSelf).Select(r => r.name));
+        TestRun.Leave(buffs, () => TestRun.Touch(buffs, "CloseButton"), Find<UI.AbyssLobby>());
         TestRun.Touch(Find<UI.AbyssLobby>(), "EnterButton");
         PlaysToResult<UI.Abyss.AbyssBattleVictoryResult>(server, from, "AbyssBattle", "infidgn/startBattle", "infidgn/finishBattleV2", "buttonPanel/HomeButton");
         Assert.Contains(server.Calls, c => c.Cmd == "infidgn/startBattle" && c.PrmFunc == "{\"abyssNo\":1,\"level\":1}");
@@ -252,6 +276,25 @@ public class DungeonTests
         Assert.Null(Find<UI.Field.AbyssBattleDefeatResult>());
         Assert.Equal("{\"abyssNo\":1,\"level\":3,\"skipped\":false,\"victory\":false}", server.Calls.Skip(from).Single(c => c.Cmd == "infidgn/finishBattleV2").PrmFunc);
         Assert.Equal(2, Contexts.World.worldInfiDgnAbyss.Level);
+
+        // the buffs' reset: its popup's button sends it (infidgn/resetBuff), the buffs go and the buff choice opens, whose
+        // TNK toggle and select button take TNK's first level (infidgn/selectBuff), and it closes
+        from = server.Calls.Count;
+        TestRun.Touch(menu, "ResetButton");
+        HostRun.RunFrames(10);
+        TestRun.Touch(Find<UI.ResetAbyssBuffPopup>(), "ResetBtn");
+        Assert.True(Until(() => Find<UI.ResetAbyssBuffPopup>() == null && Find<UI.Abyss.AbyssBattleBuffSelect>() != null), "the reset was not answered");
+        Assert.Equal(("infidgn/resetBuff", "{\"abyssNo\":1}"), server.Calls.Skip(from).Single());
+        Assert.Equal(0, Contexts.World.worldInfiDgnAbyssBuff.GetBuffLevel("TNK"));
+        var choice = Find<UI.Abyss.AbyssBattleBuffSelect>();
+        HostRun.RunFrames(10);
+        TestRun.Touch(choice, "TnkBuffToggle");
+        HostRun.RunFrames(10);
+        TestRun.Touch(choice, "SelectButton");
+        Assert.True(Until(() => Find<UI.Abyss.AbyssBattleBuffSelect>() == null), "the buff choice did not close");
+        Assert.Equal(("infidgn/selectBuff", "{\"abyssNo\":1,\"buffSpe\":\"TNK\",\"nextBuffLv\":1}"), server.Calls.Skip(from + 1).Single());
+        Assert.Equal(1, Contexts.World.worldInfiDgnAbyssBuff.GetBuffLevel("TNK"));
+        NoErrors();
 
         TestRun.Touch(menu, "BackButton");
         TestRun.Tab(ui.MainTabIndex.MAIN);
@@ -378,6 +421,21 @@ public class DungeonTests
             var errors = TestRun.Errors();
             Assert.True(errors.Length == 0, button + "\n" + string.Join("\n", errors));
         }
+
+        // the eclipse page: its grade's button (the start data's one, EclipseBase), then its start button sends the start
+        // (tdEclipse/startEclipse) for that grade and the opera's season
+        from = server.Calls.Count;
+        TestRun.Touch(contTest, "BattleEclipseButton");
+        HostRun.RunFrames(3);
+        var eclipse = Find<UI.ContTest.ContTestBattleEclipse>();
+        TestRun.Touch(eclipse.GradeButtons.GetComponentInChildren<UI.ContTest.ContTestButton>());
+        TestRun.Touch(eclipse, "EclipseStartButton");
+        Assert.True(Until(() => eclipse.FinishButtons.childCount == 1), "tdEclipse/startEclipse was not answered");
+        Assert.Equal(("tdEclipse/startEclipse", "{\"eclipseGrade\":\"EclipseBase\",\"autoClear\":false,\"seasonOpenID\":\"GDEclipseSeason@ecl_s1\",\"testSeasonIdx\":-1}"),
+            server.Calls.Skip(from).Single());
+        TestRun.Touch(eclipse, "CloseButton");
+        HostRun.RunFrames(3);
+        NoErrors();
 
         TestRun.Touch(contTest, "MiscSkillTestBattle");
         Assert.True(Until(() => On("TestBattle") && !On("IdleBattle") && Contexts.BattleManager("TestBattle").btlMgrStateEntity.isBtlMgrStateCombat), "TestBattle was not switched on");

@@ -47,5 +47,25 @@ namespace UI
         {
             Close();
         }
+
+        /// <summary>The reset button: "infidgn/resetBuff" for the abyss; its answer's buffs replace the world's.</summary>
+        public void OnClickResetButton()
+        {
+            FF.UIOpener.OpenLoadingUI("infidgn/resetBuff");
+            Contexts.Start.Server.CallSeqNoAPI("infidgn/resetBuff", new FF.Param.InfiDgnResetBuff { abyssNo = _abyssNumber }, HandleResetBuffResp);
+        }
+
+        private void HandleResetBuffResp(FENVOLIA.Backend.L3FuncRes l3FuncRes)
+        {
+            FF.UIOpener.CloseLoadingUI("infidgn/resetBuff");
+
+            var res = FENVOLIA.Backend.FuncHelper.FuncResFromL3Res<FF.Res.InfiDgnResetBuff>(l3FuncRes);
+            if (res.IsOK)
+            {
+                Contexts.World.ApplyChanges(res);
+                Contexts.World.ReplaceWorldInfiDgnAbyssBuff(res.buffs);
+                AbyssBuffResetedEvent.Invoke();
+            }
+        }
     }
 }

@@ -146,6 +146,20 @@ namespace UI.Abyss
             }
         }
 
+        /// <summary>The select button: "infidgn/selectBuff" for the chosen type's next level (nothing while none is chosen).</summary>
+        public void OnClickSelectButton()
+        {
+            if (string.IsNullOrEmpty(_selectedBuffType))
+            {
+                return;
+            }
+
+            FF.UIOpener.OpenLoadingUI("infidgn/selectBuff");
+            var param = new FF.Param.InfiDgnSelectBuff { abyssNo = _abyssNumber, buffSpe = _selectedBuffType,
+                nextBuffLv = Contexts.World.worldInfiDgnAbyssBuff.GetBuffLevel(_selectedBuffType) + 1 };
+            Contexts.Start.Server.CallSeqNoAPI("infidgn/selectBuff", param, HandleSelectBuffResp);
+        }
+
         private void HandleSelectBuffResp(FENVOLIA.Backend.L3FuncRes l3FuncRes)
         {
             FF.UIOpener.CloseLoadingUI("infidgn/selectBuff");

@@ -134,8 +134,9 @@ namespace GameEnums
         Eliminated,
         TimeOver,
         GiveUp,
-        OTHER_EVENT,
-        aceHP,
+        // the defeat no defeat window ends (a give-up): the modes' defeat systems finish it themselves
+        OTHER_EVENT = GiveUp,
+        aceHP = 4,
         timeout = TimeOver,
         Giveup = GiveUp,
         GIVE_UP = GiveUp,

@@ -150,7 +150,7 @@ namespace UI.HallComponent
 
         public IEnumerable<int> GetSelectableUnitEids()
         {
-            WorldEntity[] unitEntities = Contexts.World.GetGroup(WorldMatcher.WorldUnitGuid).GetEntities();
+            WorldEntity[] unitEntities = Contexts.World.GetGroup(WorldMatcher.AllOf(WorldMatcher.WorldUserOwned, WorldMatcher.WorldUnitGuid)).GetEntities();
             Region region = RegionFilterPanel.Region;
 
             // With Region.ALL every unit passes; otherwise the unit's region string must match the
@@ -180,7 +180,7 @@ namespace UI.HallComponent
         /// <returns></returns>
         public IEnumerable<int> GetResetableUnitEids()
         {
-            return Contexts.World.GetGroup(WorldMatcher.WorldUnitGuid).GetEntities().Where(item => IsResetable(item)).Select(item => item.id.Value);
+            return Contexts.World.GetGroup(WorldMatcher.AllOf(WorldMatcher.WorldUserOwned, WorldMatcher.WorldUnitGuid)).GetEntities().Where(item => IsResetable(item)).Select(item => item.id.Value);
         }
 
         public void OnClickTargetUnitIcon()

@@ -316,6 +316,22 @@ public class DungeonTests
         Assert.Equal(new[] { "tdNightmare/open", "tdNightmare/start", "tdNightmare/finish" }, Sent(server, from).Where(c => c.StartsWith("tdNightmare/")));
         Assert.Equal(2, Contexts.World.GetNightmareNextStage());
 
+        // the next stage given up by the battle screen's give-up and its pause popup's: the loss is reported (no defeat
+        // window), the battle ends and the popup is back, the stage still to clear
+        from = server.Calls.Count;
+        TestRun.Touch(popup, "ChallengeButton");
+        HostRun.RunFrames(5);
+        TestRun.Touch(Find<UI.NightmareDungeonLobby>(), "EnterButton");
+        Assert.True(Until(() => Contexts.BattleManager("NightmareBattle").btlMgrStateEntity.isBtlMgrStateCombat && Find<UI.Nightmare.NightmareBattleUI>()?.GiveUpButton.gameObject.activeInHierarchy == true), "the stage's battle did not start");
+        TestRun.Touch(Find<UI.Nightmare.NightmareBattleUI>(), "GiveUpButtonPanel/GiveUpButton");
+        HostRun.RunFrames(2);
+        TestRun.Touch(Find<UI.Field.EntryBattlePausePopup>(), "GiveUpButton");
+        Assert.True(Until(() => !On("NightmareBattle") && On("IdleBattle") && Find<UI.Nightmare.NightmareBattleUI>() == null), "the given-up battle did not end");
+        Assert.Equal("{\"openID\":\"GDNightmare@nm1\",\"stage\":2,\"skipped\":false,\"victory\":false}", server.Calls.Skip(from).Single(c => c.Cmd == "tdNightmare/finish").PrmFunc);
+        Assert.Same(popup.gameObject, UIBattle.Instance.GetMenuUIStack().Last());
+        Assert.Null(Find<UI.Nightmare.NightmareBattleDefeatResult>());
+        Assert.Equal(2, Contexts.World.GetNightmareNextStage());
+
         TestRun.Touch(popup, "CloseButton");
         TestRun.Tab(ui.MainTabIndex.MAIN);
         HostRun.RunFrames(5);
@@ -380,8 +396,10 @@ public class DungeonTests
         NoErrors();
     }
 
-    /// <summary>ContTestMain's buttons that do not open a page: its close button and the skill test battle's.</summary>
-    static readonly string[] NotPages = { "CloseButton", "MiscSkillTestBattle" };
+    /// <summary>ContTestMain's buttons that do not open a page: its close button, the skill test battle's and those that switch
+    /// or do something else (the account's reset, logout, reboot and scene change among them).</summary>
+    static readonly string[] NotPages = { "CloseButton", "MiscSkillTestBattle", "AccountResetButton", "BattleStatTestButton", "BattlePowerLimitOffButton",
+        "ShowBattleEffectButton", "SystemLogoutButton", "SystemRebootButton", "SystemSceneOutButton", "SystemProfilerButton", "MiscTestLocalNotiButton", "MiscInvenExpireItems" };
 
     [Fact] // J19; the content test's gear rows too: a row's cheat sends its gear (gear/cheat_fullGrowth), the answer's step is the gear's;
            // its enchant sends the card picked (gear/enchantGear)

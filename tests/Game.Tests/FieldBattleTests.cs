@@ -11,7 +11,8 @@ using Xunit;
 // story's skip wins its battle at once, marked skipped, and the story ends with the battle: the lobby takes the back
 // key); the finish counts the try (the server's play change), so the next starts without the stories, its Prepare
 // taking YOUNG_CLASSIC out of the Default party after the skip; its monster (MON2) outlasts the hero: a loss; the
-// third's monsters (3 MON1) fall: a win. The result windows close back to the idle battle. Zone 4 asks for more power
+// third is given up by its screen's give-up (the pause popup's continue first, then its give up): a loss, no defeat
+// window; the fourth's monsters (3 MON1) fall: a win. The result windows close back to the idle battle. Zone 4 asks for more power
 // than the party has; its popup opens the party edit and closes by its close button.
 [Collection("Engine")]
 public class FieldBattleTests
@@ -117,6 +118,34 @@ public class FieldBattleTests
         Assert.Equal("{\"zoneToTry\":3,\"win\":false,\"skipped\":false}", Finishes().Last());
         Assert.Equal(3, Contexts.World.worldMainDungeonZone.Zone);
 
+        // a battle given up: its give-up button pauses it under the pause popup (no restart: the main battle's readies no
+        // wave), whose continue goes on with it; given up there, the loss is reported (no defeat window), the idle battle back
+        TestRun.Touch(ZonePopup(), "EnterButton");
+        UI.Field.FieldBattleUI screen = null;
+        Assert.True(TestRun.FramesUntil(() => Main.btlMgrStateEntity?.isBtlMgrStateCombat == true && (screen = Find<UI.Field.FieldBattleUI>())?.GiveUpButton.gameObject.activeInHierarchy == true, Limit), "the battle did not start");
+        UI.Field.EntryBattlePausePopup Pause()
+        {
+            HostRun.RunFrames(30); // a button's touch holds the others off for a moment
+            TestRun.Touch(screen, "GiveUpButtonPanel/GiveUpButton");
+            HostRun.RunFrames(2);
+            var pause = Find<UI.Field.EntryBattlePausePopup>();
+            Assert.False(pause.RestartBtn.activeSelf);
+            Assert.Equal(0f, Contexts.Meta.TimeService.GetTimeRate());
+            return pause;
+        }
+        var paused = Pause();
+        TestRun.Leave(paused, () => TestRun.Touch(paused, "ContinueButton"), screen);
+        HostRun.RunFrames(30);
+        Assert.True(Contexts.Meta.TimeService.GetTimeRate() > 0 && Main.btlMgrStateEntity.isBtlMgrStateCombat, "the battle did not go on");
+        Assert.Empty(TestRun.Errors());
+        TestRun.Touch(Pause(), "GiveUpButton");
+        Assert.True(TestRun.FramesUntil(() => Idle.isBtlMgrStateCombat && Find<UI.Field.FieldBattleUI>() == null, Limit), "the given-up battle did not end");
+        Assert.Equal("{\"zoneToTry\":3,\"win\":false,\"skipped\":false}", Finishes().Last());
+        Assert.Equal(3, Finishes().Length);
+        Assert.Null(Find<UI.Field.FieldBattleDefeatResult>());
+        Assert.Equal("IdleBattle", FF.GameInst.BattleRoot.GetActiveBattleName());
+        Assert.Empty(TestRun.Errors());
+
         // a win: its victory window closes to the idle battle of the next zone, reported once
         TestRun.Touch(ZonePopup(), "EnterButton");
         won = Battle<UI.Field.FieldBattleVictoryResult>(stories = new List<string>());
@@ -124,7 +153,7 @@ public class FieldBattleTests
         Assert.True(TestRun.FramesUntil(() => won.buttonPanel.activeSelf, Limit), "the victory window's buttons did not show");
         HostRun.RunFrames(200); // while the window stays open, the win is not reported again
         Assert.Equal("{\"zoneToTry\":3,\"win\":true,\"skipped\":false}", Finishes().Last());
-        Assert.Equal(3, Finishes().Length);
+        Assert.Equal(4, Finishes().Length);
         TestRun.Touch(won, "buttonPanel/nextButton");
         Assert.True(TestRun.FramesUntil(() => Idle.isBtlMgrStateCombat, Limit), "the idle battle did not come back after the win");
         Assert.Equal(4, Contexts.World.worldMainDungeonZone.Zone);
@@ -136,7 +165,7 @@ public class FieldBattleTests
         TestRun.Touch(popup, "EnterButton");
         HostRun.RunFrames(30);
         Assert.Contains("Power 480 needed", UnityEngine.Object.FindObjectsOfType<UI.ToastMessage>().Select(t => t.Text.text.text));
-        Assert.Equal(3, server.Calls.Count(c => c.Cmd == "field/startBattle"));
+        Assert.Equal(4, server.Calls.Count(c => c.Cmd == "field/startBattle"));
         // its party edit opens the main battle's party over it; the popup closes by its close button
         TestRun.Touch(popup, "EditPartyButton");
         UI.ManageParty.ManageParty party = null;

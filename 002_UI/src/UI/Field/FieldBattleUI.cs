@@ -61,6 +61,11 @@ namespace UI.Field
                     victoryResult.SetResult(result.nextZone, result.addValuResults, null);
                 });
             }
+            // A given-up battle has no defeat window whose home button tells the teardown that the battle is over.
+            else if (_defeatByGiveUp)
+            {
+                GameInst.EventManager.TriggerEvent<IDungeonFinishedEventHandler>((handler, data) => handler.OnDungeonFinishedEvent(_battleName));
+            }
         }
     }
 }

@@ -9,7 +9,8 @@ using Object = UnityEngine.Object;
 // J33 mailbox, from the lobby of the start run: the returning player of stubs/GameServer/data/start has five mails
 // (Welcome without reward; One and All with an item each; Big over its item's limit; Done already received). The value
 // board's mailbox button opens the mailbox, a row's tap opens the mail (read), its "get" button receives it, the
-// mailbox's buttons receive all and delete all, against the server stand-in's message/* answers.
+// mailbox's buttons receive all and delete all, against the server stand-in's message/* answers; its notice tab, none
+// there, refuses its delete-all.
 [Collection("Engine")]
 public class MailTests
 {
@@ -67,6 +68,18 @@ public class MailTests
         Assert.Equal(new[] { "big" }, World.GetGroup(WorldMatcher.WorldMessageGUID).GetEntities().Select(e => e.worldMessageGUID.Value));
         HostRun.RunFrames(2);
         Assert.Single(mailbox.mailScrollView.GetRows());
+
+        // the notice tab (no notices): its delete-all only tells so; the mail tab again
+        TestRun.Touch(mailbox, "NotiToggle");
+        bool Shown(string name) => mailbox.transform.Find(name).gameObject.activeSelf;
+        Assert.True(Shown("AllDeleteMailNotiButton") && !Shown("AllDeleteMail1Button") && !Shown("ReceiveAllMailto1Button"), "the notice tab did not show");
+        HostRun.RunFrames(10);
+        TestRun.Touch(mailbox, "AllDeleteMailNotiButton");
+        HostRun.RunFrames(2);
+        Assert.Equal("TOASTMSG_MAILBOX_NO_DELETE_ALL", UIBattle.Instance.GetComponentInChildren<ToastMessage>().Text.text.text);
+        Assert.Single(Calls("message/delMsgs"));
+        TestRun.Touch(mailbox, "MailToggle");
+        Assert.True(!Shown("AllDeleteMailNotiButton") && Shown("AllDeleteMail1Button") && Shown("ReceiveAllMailto1Button"), "the mail tab did not show");
 
         TestRun.Touch(mailbox, "CloseButton");
         HostRun.RunFrames(2);

@@ -22,8 +22,8 @@ public class SocialTests
 
     // J31: the lobby's chat button shows the console on the server channel (chat set up at login against the chat
     // stand-in); a line typed there, cut to MAX_CHATTING_MESSAGE_LENGTH (40), comes back from the server, and another
-    // player's line shows beside it, each with the sender's profile (social/getPlayerInfos); the console's close hides
-    // it, and the chat button opens it again
+    // player's line shows beside it, each with the sender's profile (social/getPlayerInfos); its channel toggles switch
+    // to the language channel and back; the console's close hides it, and the chat button opens it again
     [Fact]
     public void J31_ChatInTheLobbysConsole()
     {
@@ -47,6 +47,13 @@ public class SocialTests
         Assert.True(TestRun.FramesUntil(() => rows.Count == 2, Wait), "the lines did not show: " + rows.Count);
         Assert.Equal(new[] { "Me: hello, is anyone up for the abyss run to", "Pal: hi there" }, rows.Values.Select(r => r.GetComponent<UI.Chat.ChatMsgBubble>()).Select(b => b.NameText.text + ": " + b.MsgText.text).OrderBy(l => l));
         Assert.Contains(server.Calls, c => c.Cmd == "social/getPlayerInfos");
+
+        // its language channel's toggle (the start's opera names no language chat server: none open, its title "-"), then
+        // its server channel's
+        TestRun.Touch(console, "ChannelToggles/LocalChannelToggle");
+        Assert.Equal(("", "-"), (console.Channel ?? "", console.LocalChannelToggleTitleText.text));
+        TestRun.Touch(console, "ChannelToggles/GlobalChannelToggle");
+        Assert.Equal("server_1", console.Channel);
 
         // the console's close hides it and shows the chat button, which opens it again
         TestRun.Touch(console, "MainPanel/GameObject/ChetOpen/TalkBtn/Close");
@@ -190,7 +197,8 @@ public class SocialTests
     }
 
     // J30: the side menu's friend button queries the friends and opens the friend menu: the recommended player's
-    // request (friend/sendFrReq) takes him off the recommendations, the received request's accept (friend/acceptFrReq)
+    // request (friend/sendFrReq) takes him off the recommendations onto the sent requests' sub tab; on the received
+    // requests' sub tab (each shown by its toggle), the received request's accept (friend/acceptFrReq)
     // makes a friend; accept-all (friend/acceptAllFrReqs) makes friends of the two others waiting, and with none left it
     // only tells so (nothing sent); the three show on the friends tab; Pal's row opens his profile, whose unfriend,
     // confirmed in the message box, sends friend/unfriend and takes him off the friends tab
@@ -205,11 +213,21 @@ public class SocialTests
         var menu = UnityEngine.Object.FindObjectOfType<UI.FriendMenu>();
         HostRun.RunFrames(2);
 
-        var recommended = UnityEngine.Object.FindObjectOfType<UI.FriendMenuComponents.ManageFriendTabComponents.RecommandFriendTab>().RecommandFriendListPanel.Rows;
+        var recommendations = UnityEngine.Object.FindObjectOfType<UI.FriendMenuComponents.ManageFriendTabComponents.RecommandFriendTab>();
+        var recommended = recommendations.RecommandFriendListPanel.Rows;
         Assert.Equal("Stranger", Assert.Single(recommended).NicknameText.text);
         TestRun.Touch(recommended[0], "RequestButtonPanel/RequestButton");
         Assert.True(TestRun.FramesUntil(() => recommended.Count == 0, Wait), "friend/sendFrReq was not answered");
         Assert.Equal("TOASTMSG_FRIEND_ASK_SUCCESS", Toast());
+        // the sent requests' sub tab lists him; the received requests' sub tab in its place
+        TestRun.Touch(menu, "ManageFriendTab/SubTabToggles/RequestListToggle");
+        HostRun.RunFrames(2);
+        var sent = UnityEngine.Object.FindObjectOfType<UI.FriendMenuComponents.ManageFriendTabComponents.RequestListTab>();
+        Assert.False(recommendations.gameObject.activeSelf, "the recommendations' sub tab is still shown");
+        Assert.Equal("Stranger", Assert.Single(sent.FriendListPanel.Rows).NicknameText.text);
+        TestRun.Touch(menu, "ManageFriendTab/SubTabToggles/ReceivedRequestToggle");
+        HostRun.RunFrames(2);
+        Assert.False(sent.gameObject.activeSelf, "the sent requests' sub tab is still shown");
 
         var tab = UnityEngine.Object.FindObjectOfType<UI.FriendMenuComponents.ManageFriendTabComponents.ReceivedRequestTab>();
         var received = tab.ReceivedRequestListPanel.Rows;

@@ -14,7 +14,10 @@ public partial class GetSoonRewardPopup
         {
             if (l3FuncRes.IsOK())
             {
-                Contexts.World.ApplyChanges(FuncHelper.FuncResFromL3Res<FF.Res.FieldGetFreeIdleStackInfo>(l3FuncRes));
+                var res = FuncHelper.FuncResFromL3Res<FF.Res.FieldGetFreeIdleStackInfo>(l3FuncRes);
+                // the counts and time Setup shows are the answer's quick stack
+                Contexts.World.ApplyQuickStackUpdate(res.getFreeIdleStack);
+                Contexts.World.ApplyChanges(res);
             }
 
             onUpdated?.Invoke();

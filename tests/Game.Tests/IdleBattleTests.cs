@@ -5,8 +5,9 @@ using Xunit;
 // J9 and J11 from the lobby of the start data (stubs/GameServer/data/start): the idle battle fights the zone's wave
 // again and again (each wave won, or lost, restarts it: Restart, then Ready builds the wave anew); the lobby's reward
 // box opens the idle reward popup, which brings the stack up to date (field/updateIdleStack); its take button takes it
-// (field/takeIdleStack): gold lands in the vault, and the hero experience levels the account up (field/levelUpHero,
-// the level-up popup).
+// (field/takeIdleStack): gold lands in the vault (the value board's gold shows it in its info), and the hero experience
+// levels the account up (field/levelUpHero, the level-up popup); the lobby's quick reward popup shows the quick stack
+// (field/getFreeIdleStackInfo); its help and QQ buttons.
 [Collection("Engine")]
 public class IdleBattleTests
 {
@@ -67,5 +68,38 @@ public class IdleBattleTests
         HostRun.RunFrames(10);
         var errors = TestRun.Errors();
         Assert.True(errors.Length == 0, string.Join("\n", errors.Distinct().Take(3)));
+
+        // the lobby's quick reward button: its popup shows the quick stack it asks for (field/getFreeIdleStackInfo: two
+        // hours, one free use left: its free button, not the paid one), closed by its close button
+        var lobby = Find<UI.MainLobby.MainLobby>();
+        TestRun.Touch(lobby, "OpenGetSoonPanelButton");
+        GetSoonRewardPopup quick = null;
+        Assert.True(TestRun.FramesUntil(() => (quick = Find<GetSoonRewardPopup>()) != null && quick.m_kFreeCountText.text == "1", Limit), "the quick reward popup did not show its counts");
+        Assert.Equal(1, Sent("field/getFreeIdleStackInfo"));
+        Assert.Equal("02:00:00", quick.m_kGetTimeHourText.text);
+        Assert.True(quick.transform.Find("m_kFreeTakeButton").gameObject.activeSelf && !quick.transform.Find("m_kBuyTakeButton").gameObject.activeSelf);
+        HostRun.RunFrames(10);
+        TestRun.Leave(quick, () => TestRun.Touch(quick, "CloseButton"));
+        Assert.Empty(TestRun.Errors());
+        // the value board's gold: its info holds the 120 gold, closed by its confirm button
+        TestRun.Touch(Find<UI.ValuBoardManager>(), "m_kBaordAnyValutInfo/m_kGoldBoard");
+        HostRun.RunFrames(2);
+        var gold = Find<UI.Inventory.UIInventoryItemInfoPopup>();
+        Assert.Equal("120", gold.transform.Find("m_kHasCountText").GetComponent<UnityEngine.UI.Text>().text);
+        TestRun.Leave(gold, () => TestRun.Touch(gold, "m_kConfirmButton"));
+        Assert.Empty(TestRun.Errors());
+        // the lobby's help button: the help popup, left by a touch on the menus' background under it; its QQ button asks
+        // the publisher's SDK to join the group
+        TestRun.Touch(lobby, "OpenHelpPanelButton");
+        HostRun.RunFrames(2);
+        TestRun.Leave(Find<UI.HelpPopup>(), () => TestRun.Touch(Find<UI.UIBackground>()));
+        var logged = new System.Collections.Generic.List<string>();
+        UnityEngine.Application.LogCallback log = (text, stack, type) => logged.Add(text);
+        UnityEngine.Application.logMessageReceived += log;
+        TestRun.Touch(lobby, "JoinQQBtn");
+        UnityEngine.Application.logMessageReceived -= log;
+        Assert.Contains(logged, l => l.EndsWith(".joinQQGroup()"));
+        HostRun.RunFrames(10);
+        Assert.Empty(TestRun.Errors());
     }
 }

@@ -405,8 +405,9 @@ public class VillageTests
     // (market/buyPrd: the product counts the buy, the answer's gold is applied); one beyond it is refused by the
     // market's own check (no request, its popup stays, closed by its close button); the set's reroll, its popup closed
     // once, then confirmed, sends market/refreshSet and the answer's products replace the set's; the market is left by
-    // its back button; the lobby's market button opens the market tab, whose back returns to the lobby's main tab and
-    // its idle battle
+    // its back button; the lobby's market button opens the market tab (its main and sub tabs switch its pages, its
+    // blessing badge opens the blessing benefits, its refund button the refund page), whose back returns to the lobby's
+    // main tab and its idle battle
     [Fact]
     public void J24_AMarketProductIsBoughtAndOneRefusedForWantOfGold()
     {
@@ -468,7 +469,31 @@ public class VillageTests
 
             TestRun.Touch(Find<UI.MarketButton>());
             HostRun.RunFrames(3);
-            TestRun.Leave(Find<UI.Market.Market>(), () => TestRun.Touch(Find<UI.Market.Market>(), "BackButton"));
+            var shop = Find<UI.Market.Market>();
+            // its main tabs: the ordinary tab in the special tab's place, and back to it; the special tab's daily sub tab in its
+            // jewel page's place, and back to it
+            var jewels = shop.SpecialTab.TabList[0].gameObject;
+            TestRun.Touch(shop, "ToggleList2");
+            Assert.True(shop.OrdinaryTab.gameObject.activeSelf && !shop.SpecialTab.gameObject.activeSelf, "the ordinary tab did not show");
+            TestRun.Touch(shop, "ToggleList1");
+            Assert.True(shop.SpecialTab.gameObject.activeSelf && !shop.OrdinaryTab.gameObject.activeSelf && jewels.activeSelf, "the special tab did not show");
+            TestRun.Touch(shop, "SpecialTab/Toggles0");
+            Assert.False(jewels.activeSelf, "the jewel page is still shown");
+            TestRun.Touch(shop, "SpecialTab/Toggles3");
+            Assert.True(jewels.activeSelf, "the jewel page did not show");
+            // its blessing badge opens the blessing benefits (left by the back key); its refund button, the refund page
+            TestRun.Touch(shop, "BlessingIconSlot");
+            HostRun.RunFrames(2);
+            TestRun.Leave(Find<UI.OptionVIP>(), null, shop);
+            var logged = new System.Collections.Generic.List<string>();
+            UnityEngine.Application.LogCallback log = (text, stack, type) => logged.Add(text);
+            UnityEngine.Application.logMessageReceived += log;
+            TestRun.Touch(shop, "OpenAboutRefundPageButton");
+            UnityEngine.Application.logMessageReceived -= log;
+            Assert.Contains("Application.OpenURL: https://www.refund-info.example/ko/refund.txt", logged);
+            NoErrors();
+            HostRun.RunFrames(10);
+            TestRun.Leave(shop, () => TestRun.Touch(shop, "BackButton"));
             Assert.Null(Find<UI.Market.Market>());
             Assert.True(Bar.IsMainToggleSelected());
             Assert.Equal("IdleBattle", FF.GameInst.BattleRoot.GetActiveBattleName());

@@ -78,6 +78,7 @@ public class MailTests
         HostRun.RunFrames(2);
         Assert.Equal("TOASTMSG_MAILBOX_NO_DELETE_ALL", UIBattle.Instance.GetComponentInChildren<ToastMessage>().Text.text.text);
         Assert.Single(Calls("message/delMsgs"));
+        HostRun.RunFrames(10);
         TestRun.Touch(mailbox, "MailToggle");
         Assert.True(!Shown("AllDeleteMailNotiButton") && Shown("AllDeleteMail1Button") && Shown("ReceiveAllMailto1Button"), "the mail tab did not show");
 

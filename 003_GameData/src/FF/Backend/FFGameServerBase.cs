@@ -103,8 +103,8 @@ namespace FF.Backend
         {
             var cmdParam = base.MakeParamsForSessionAPI(prmFunc);
 
-            // Only session-level calls carry the game data hash. Bare calls do not.
-            cmdParam.gdHash = _gdHash;
+            // Only session-level calls carry the game data hash. Bare calls do not. (None without a session: the base's null.)
+            if (cmdParam != null) cmdParam.gdHash = _gdHash;
 
             return cmdParam;
         }
@@ -115,7 +115,7 @@ namespace FF.Backend
             var cmdParam = base.MakeParamsForSeqNoAPI(prmFunc, seqNo);
 
             // Each sequence-numbered call gets a new, empty game parameter object.
-            cmdParam.prmGame = new FFGameParam();
+            if (cmdParam != null) cmdParam.prmGame = new FFGameParam();
             
             return cmdParam;
         }

@@ -296,6 +296,37 @@ public class DungeonTests
         Assert.Equal(1, Contexts.World.worldInfiDgnAbyssBuff.GetBuffLevel("TNK"));
         NoErrors();
 
+        // the floor above won at last: the abyss's last floor is cleared, the challenge goes and the next abyss button
+        // shows lit; its touch sends the next abyss (infidgn/gotoNext) and the menu shows the second abyss's first floor
+        HostRun.RunFrames(10); // the select button's touch block
+        from = server.Calls.Count;
+        TestRun.Touch(menu, "ChallengeButton");
+        HostRun.RunFrames(5);
+        TestRun.Touch(Find<UI.AbyssLobby>(), "EnterButton");
+        PlaysToResult<UI.Abyss.AbyssBattleVictoryResult>(server, from, "AbyssBattle", "infidgn/startBattle", "infidgn/finishBattleV2", "buttonPanel/HomeButton");
+        Assert.Equal((false, ButtonComponents.DarkableButtonComponents.ButtonState.Lit, "DUNGEON_ABYSS_NEXT_ABYSS"),
+            (menu.ChallengeButton.gameObject.activeSelf, menu.GoToNextAbyssButton.State, menu.GoToNextAbyssButtonText.text));
+        from = server.Calls.Count;
+        TestRun.Touch(menu, "GoToNextAbyssButton");
+        Assert.True(Until(() => menu.ChallengeButton.gameObject.activeSelf && !menu.GoToNextAbyssButton.gameObject.activeSelf), "infidgn/gotoNext was not answered");
+        Assert.Equal(("infidgn/gotoNext", "{\"nextAbyssNo\":2}"), server.Calls.Skip(from).Single());
+        Assert.Equal("ABYSS_TOWER_NAME_2", menu.AbyssNameText.text.text);
+
+        // its one floor won: the last abyss is cleared, the button shows dark ("DUNGEON_Abyss_Clear") and sends nothing
+        HostRun.RunFrames(10); // the next abyss button's touch block
+        from = server.Calls.Count;
+        TestRun.Touch(menu, "ChallengeButton");
+        HostRun.RunFrames(5);
+        TestRun.Touch(Find<UI.AbyssLobby>(), "EnterButton");
+        PlaysToResult<UI.Abyss.AbyssBattleVictoryResult>(server, from, "AbyssBattle", "infidgn/startBattle", "infidgn/finishBattleV2", "buttonPanel/HomeButton");
+        Assert.Equal("{\"abyssNo\":2,\"level\":1}", server.Calls.Skip(from).Single(c => c.Cmd == "infidgn/startBattle").PrmFunc);
+        Assert.Equal((ButtonComponents.DarkableButtonComponents.ButtonState.Dark, "DUNGEON_Abyss_Clear"), (menu.GoToNextAbyssButton.State, menu.GoToNextAbyssButtonText.text));
+        from = server.Calls.Count;
+        TestRun.Touch(menu, "GoToNextAbyssButton");
+        HostRun.RunFrames(10);
+        Assert.DoesNotContain(Sent(server, from), c => c.StartsWith("infidgn/"));
+        NoErrors();
+
         TestRun.Touch(menu, "BackButton");
         TestRun.Tab(ui.MainTabIndex.MAIN);
         HostRun.RunFrames(5);

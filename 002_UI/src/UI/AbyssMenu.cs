@@ -432,6 +432,18 @@ namespace UI
                 _isLastAbyssCleared ? "DUNGEON_Abyss_Clear" : "DUNGEON_ABYSS_NEXT_ABYSS");
         }
 
+        /// <summary>The next abyss button: "infidgn/gotoNext" for the abyss after the cleared one (nothing on the last).</summary>
+        public void OnClickGoToNextAbyssButton()
+        {
+            if (_isLastAbyssCleared)
+            {
+                return;
+            }
+
+            UIOpener.OpenLoadingUI("infidgn/gotoNext");
+            Contexts.Start.Server.CallSeqNoAPI("infidgn/gotoNext", new FF.Param.InfiDgnGotoNext { nextAbyssNo = _abyssNumber }, OnResGotoNext);
+        }
+
         private void OnResGotoNext(L3FuncRes l3FuncRes)
         {
             UIOpener.CloseLoadingUI("infidgn/gotoNext");

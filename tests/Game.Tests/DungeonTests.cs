@@ -142,6 +142,18 @@ public class DungeonTests
         Assert.Null(Find<UI.ArenaLobby2>());
         Assert.DoesNotContain(Sent(server, from), c => c.StartsWith("arena/"));
 
+        // the list's ticket button opens the tickets' purchase (its product's guid from special/getPrdsGuid): its plus
+        // chooses two, its buy sends them (special/buyPrd) and it closes; the list shows the two tickets
+        TestRun.Touch(Find<ArenaMatching>(), "BuyTicketButton");
+        HostRun.RunFrames(3);
+        var buy = Find<TicketBuyUI>();
+        Assert.True(Until(() => (string)typeof(TicketBuyUI).GetField("_ticketGuid", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(buy) == "TK1"), "special/getPrdsGuid was not answered");
+        TestRun.Touch(buy, "PlusButton");
+        from = server.Calls.Count;
+        TestRun.Touch(buy, "BuyButton");
+        Assert.True(Until(() => Find<TicketBuyUI>() == null && Find<ArenaMatching>().TicketNum.text == "2"), "special/buyPrd was not answered");
+        Assert.Equal(("special/buyPrd", "{\"guid\":\"TK1\",\"buycount\":2}"), server.Calls.Skip(from).Single());
+
         // the list is left by the phone's back, the league's window by its back button (the player has a nickname: no
         // nickname window opened), and the lobby shows the manage tab that the partner button selected; its main tab shows
         // the idle battle

@@ -142,6 +142,18 @@ public class DungeonTests
         Assert.Null(Find<UI.ArenaLobby2>());
         Assert.DoesNotContain(Sent(server, from), c => c.StartsWith("arena/"));
 
+        // the list's ticket button opens the tickets' purchase (its product's guid from special/getPrdsGuid): its plus
+        // chooses two, its buy sends them (special/buyPrd) and it closes; the list shows the two tickets
+        TestRun.Touch(Find<ArenaMatching>(), "BuyTicketButton");
+        HostRun.RunFrames(3);
+        var buy = Find<TicketBuyUI>();
+        Assert.True(Until(() => (string)typeof(TicketBuyUI).GetField("_ticketGuid", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(buy) == "TK1"), "special/getPrdsGuid was not answered");
+        TestRun.Touch(buy, "PlusButton");
+        from = server.Calls.Count;
+        TestRun.Touch(buy, "BuyButton");
+        Assert.True(Until(() => Find<TicketBuyUI>() == null && Find<ArenaMatching>().TicketNum.text == "2"), "special/buyPrd was not answered");
+        Assert.Equal(("special/buyPrd", "{\"guid\":\"TK1\",\"buycount\":2}"), server.Calls.Skip(from).Single());
+
         // the list is left by the phone's back, the league's window by its back button (the player has a nickname: no
         // nickname window opened), and the lobby shows the manage tab that the partner button selected; its main tab shows
         // the idle battle
@@ -294,6 +306,37 @@ public class DungeonTests
         Assert.True(Until(() => Find<UI.Abyss.AbyssBattleBuffSelect>() == null), "the buff choice did not close");
         Assert.Equal(("infidgn/selectBuff", "{\"abyssNo\":1,\"buffSpe\":\"TNK\",\"nextBuffLv\":1}"), server.Calls.Skip(from + 1).Single());
         Assert.Equal(1, Contexts.World.worldInfiDgnAbyssBuff.GetBuffLevel("TNK"));
+        NoErrors();
+
+        // the floor above won at last: the abyss's last floor is cleared, the challenge goes and the next abyss button
+        // shows lit; its touch sends the next abyss (infidgn/gotoNext) and the menu shows the second abyss's first floor
+        HostRun.RunFrames(10); // the select button's touch block
+        from = server.Calls.Count;
+        TestRun.Touch(menu, "ChallengeButton");
+        HostRun.RunFrames(5);
+        TestRun.Touch(Find<UI.AbyssLobby>(), "EnterButton");
+        PlaysToResult<UI.Abyss.AbyssBattleVictoryResult>(server, from, "AbyssBattle", "infidgn/startBattle", "infidgn/finishBattleV2", "buttonPanel/HomeButton");
+        Assert.Equal((false, ButtonComponents.DarkableButtonComponents.ButtonState.Lit, "DUNGEON_ABYSS_NEXT_ABYSS"),
+            (menu.ChallengeButton.gameObject.activeSelf, menu.GoToNextAbyssButton.State, menu.GoToNextAbyssButtonText.text));
+        from = server.Calls.Count;
+        TestRun.Touch(menu, "GoToNextAbyssButton");
+        Assert.True(Until(() => menu.ChallengeButton.gameObject.activeSelf && !menu.GoToNextAbyssButton.gameObject.activeSelf), "infidgn/gotoNext was not answered");
+        Assert.Equal(("infidgn/gotoNext", "{\"nextAbyssNo\":2}"), server.Calls.Skip(from).Single());
+        Assert.Equal("ABYSS_TOWER_NAME_2", menu.AbyssNameText.text.text);
+
+        // its one floor won: the last abyss is cleared, the button shows dark ("DUNGEON_Abyss_Clear") and sends nothing
+        HostRun.RunFrames(10); // the next abyss button's touch block
+        from = server.Calls.Count;
+        TestRun.Touch(menu, "ChallengeButton");
+        HostRun.RunFrames(5);
+        TestRun.Touch(Find<UI.AbyssLobby>(), "EnterButton");
+        PlaysToResult<UI.Abyss.AbyssBattleVictoryResult>(server, from, "AbyssBattle", "infidgn/startBattle", "infidgn/finishBattleV2", "buttonPanel/HomeButton");
+        Assert.Equal("{\"abyssNo\":2,\"level\":1}", server.Calls.Skip(from).Single(c => c.Cmd == "infidgn/startBattle").PrmFunc);
+        Assert.Equal((ButtonComponents.DarkableButtonComponents.ButtonState.Dark, "DUNGEON_Abyss_Clear"), (menu.GoToNextAbyssButton.State, menu.GoToNextAbyssButtonText.text));
+        from = server.Calls.Count;
+        TestRun.Touch(menu, "GoToNextAbyssButton");
+        HostRun.RunFrames(10);
+        Assert.DoesNotContain(Sent(server, from), c => c.StartsWith("infidgn/"));
         NoErrors();
 
         TestRun.Touch(menu, "BackButton");

@@ -214,8 +214,9 @@ public class LaunchTests
 
     // J32: the option menu opens from the account board; its nickname page's submit button lights for a new name typed
     // (a character other than a letter or digit is not taken) and darkens for the name it had; the volume sliders
-    // dragged (kept), the push agreement (the server's answer is kept), the same-language refusal, and a language
-    // change (kept, the game reboots and logs in with it), then back to the language it had.
+    // dragged (kept), the push agreement (the server's answer is kept), the account manage pages, the community link, the
+    // same-language refusal (the page ticks the language in use), and a language change (kept, the game reboots and logs
+    // in with it), then back to the language it had.
     [Fact]
     public void TheOptionMenuSetsVolumePushAndLanguage()
     {
@@ -249,6 +250,28 @@ public class LaunchTests
         TestRun.Touch(menu, "pushToggleAnim");
         TestRun.FramesUntil(() => Start.startAccountAgrees.Agrees.push == push, TimeSpan.FromSeconds(30));
         Assert.Equal(push, Start.startAccountAgrees.Agrees.push);
+
+        // the account manage page and its connect page (the platform logins shown, Apple's not on Android; no account
+        // connected: no logout), each left by its close button; the community page's link opens its address
+        TestRun.Touch(menu, "AccountButtonPanel/AccountManageButton");
+        HostRun.RunFrames(2);
+        var manage = Find<UI.OptionAccountManage>();
+        TestRun.Touch(manage, "ConnectButton");
+        HostRun.RunFrames(2);
+        var connect = Find<UI.OptionAMConnect>();
+        Assert.Equal(new[] { "buttonGoogle", "buttonFacebook" }, connect.GetComponentsInChildren<UnityEngine.UI.Button>().Select(b => b.name).Where(n => n != "CloseButton"));
+        TestRun.Leave(connect, () => TestRun.Touch(connect, "CloseButton"), manage);
+        TestRun.Leave(manage, () => TestRun.Touch(manage, "CloseButton"), menu);
+        TestRun.Touch(menu, "CommunityButtonPanel/CommunityButton");
+        HostRun.RunFrames(2);
+        var logged = new List<string>();
+        Application.LogCallback log = (text, stack, type) => logged.Add(text);
+        Application.logMessageReceived += log;
+        TestRun.Touch(Find<UI.OptionCommunity>(), "FacebookButton");
+        Application.logMessageReceived -= log;
+        Assert.Contains("Application.OpenURL: https://example.com/community", logged);
+        Back<UI.OptionCommunity>();
+        Assert.Empty(TestRun.Errors());
 
         var language = Contexts.Meta.LocalConfigService.GetLanguage();
         SetLanguage(menu, language);
@@ -311,6 +334,7 @@ public class LaunchTests
         TestRun.Touch(menu, "LanguageButtonPanel/LanguageButton");
         HostRun.RunFrames(3);
         var page = Find<UI.OptionLanguage>();
+        Assert.True(page.LanguageToggles.Single(t => t.Toggle.isOn).Language == Contexts.Meta.LocalConfigService.GetLanguage(), "the language in use is not ticked");
         TestRun.Touch(page, "Languages/" + language);
         HostRun.RunFrames(10); // a game button takes no touch for a while after one
         TestRun.Touch(page, "ChangeButton");

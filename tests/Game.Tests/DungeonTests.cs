@@ -429,6 +429,24 @@ public class DungeonTests
         HostRun.RunFrames(3);
         NoErrors();
 
+        // the snapshot page lists the start's snapshot; its row's touch selects it, and the delete button, once the question
+        // is answered yes, sends it (snapshot/deleteSnapshot) and lists again
+        from = server.Calls.Count;
+        TestRun.Touch(contTest, "AccountSnapshotButton");
+        var snapshot = Find<UI.ContTest.ContTestSnapshot>();
+        Assert.True(Until(() => snapshot.SnapshotInsts.transform.childCount == 1), "snapshot/listSnapshot was not answered");
+        var row = snapshot.SnapshotInsts.GetComponentInChildren<SnapshotInstUI>();
+        Assert.Equal("snap1", row.NameText.text);
+        TestRun.Touch(row, "InstTouch");
+        TestRun.Touch(snapshot, "DeleteButton");
+        HostRun.RunFrames(3);
+        TestRun.Touch(Find<UI.MsgPopup>(), "_yesButtonPanel/Button");
+        Assert.True(Until(() => server.Calls.Skip(from).Count(c => c.Cmd == "snapshot/listSnapshot") == 2 && !snapshot.SnapshotLoading.activeSelf), "the list was not asked again");
+        Assert.Equal(("snapshot/deleteSnapshot", "{\"ssname\":\"snap1\"}"), server.Calls.Skip(from).Single(c => c.Cmd == "snapshot/deleteSnapshot"));
+        TestRun.Touch(snapshot, "CloseButton");
+        HostRun.RunFrames(3);
+        NoErrors();
+
         // each page button opens its page, which closes again
         foreach (var button in contTest.GetComponentsInChildren<UI.AnimationButton>().Select(b => b.name).Where(n => !NotPages.Contains(n)).ToList())
         {

@@ -347,7 +347,8 @@ public class SocialTests
     // diamonds, the unit marked taken, the button gone); the gallery's concert hall puts the stored
     // relic picked in its popup on display (gallery/displayRelicV2) and takes it down again (gallery/undisplayRelicV2),
     // the hall's slot showing each and the stored relic leaving the popup's storage and coming back; the guild's
-    // alchemist house opens its card sale, which lists the two monster cards and prices the picked ones; nothing thrown
+    // alchemist house opens its card sale, which lists the two monster cards and prices the picked ones, and its sell
+    // button sells their whole stacks (inven/sellItems): the cards gone, the price shown added to the gold; nothing thrown
     [Fact]
     public void J29_CollectionRewardAndARelicTakenFromTheVillage()
     {
@@ -430,11 +431,20 @@ public class SocialTests
         TestRun.Touch(cards[1], "Button");
         Assert.Equal("35", sale.SellPriceText.text);
         Assert.True(sale.SellButton.Interactable);
+        TestRun.Touch(sale, "SellButton");
+        Assert.True(TestRun.FramesUntil(() => Contexts.sharedInstance.world.GetInvenItemCount("MC1") == 0, Wait), "inven/sellItems was not answered");
+        Assert.Equal("{\"itemIDs\":[\"MC1\",\"MC2\"],\"counts\":[3,1]}", server.Calls.Single(c => c.Cmd == "inven/sellItems").PrmFunc);
+        Assert.Equal((0, 30L + 35), ( // the start's 30 gold and the 35 shown
+            Contexts.sharedInstance.world.GetInvenItemCount("MC2"), Contexts.sharedInstance.world.GetVaultCurrency(CrnType.gold)));
+        HostRun.RunFrames(2);
+        Assert.Empty(sale.SlotGrid.GetCells());
         TestRun.Leave(sale);
         TestRun.Touch(house, "BackButton");
         Assert.True(village.GetComponent<Canvas>().enabled);
         TestRun.Tab(ui.MainTabIndex.MAIN);
         HostRun.RunFrames(2);
         Assert.Empty(TestRun.Errors());
+        // the monster cards are sold: the next test starts anew (the content test's enchant lists them)
+        TestRun.Stop();
     }
 }

@@ -190,6 +190,27 @@ namespace UI.AlchemistHouse
 			return sellPrice;
 		}
 		
+		/// <summary>
+		/// Sells each picked card's whole owned stack (inven/sellItems), as GetSellPrice prices them; the answer's
+		/// count changes redraw the grid through OnWorldInvenAnyItemCount.
+		/// </summary>
+		public void OnClickSellButton()
+		{
+			var param = new FF.Param.InvenSellItems
+			{
+				itemIDs = _selectedMonsterCardIDList.ToList(),
+				counts = _selectedMonsterCardIDList.Select(Contexts.World.GetInvenItemCount).ToList()
+			};
+			FF.UIOpener.OpenLoadingUI("inven/sellItems");
+			Contexts.Start.Server.CallSeqNoAPI("inven/sellItems", param, l3FuncRes =>
+			{
+				FF.UIOpener.CloseLoadingUI("inven/sellItems");
+				var res = FENVOLIA.Backend.FuncHelper.FuncResFromL3Res<FF.Res.FuncResWithAddValuRes>(l3FuncRes);
+				if (res.IsOK)
+					Contexts.World.ApplyChanges(res);
+			});
+		}
+
 		public void OnSortTypeChangedEvent(UI.Boutique.SortType sortType)
 		{
 			UpdateSlotGrid();

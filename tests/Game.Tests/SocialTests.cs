@@ -266,7 +266,8 @@ public class SocialTests
     // taken down by its minus button, uses two of the three boxes (inven/useValuBox: the gold they hold, the reward popup),
     // and refuses an amount of none (nothing sent); the pieces' popup uses two fives of the twelve
     // (inven/useUnitPiece), and a further use of the two left is refused by the popup itself (nothing sent); a stored
-    // relic's tap opens its detail, which its close button closes
+    // relic's tap opens its detail, which its close button closes; the other's detail sells it by its sale's sell button
+    // (gallery/sellRelicV2, the slider's one): the relic gone, its 50 gold added, the sale and the detail closed
     [Fact]
     public void J26_InventoryBoxAndPiecesUsed()
     {
@@ -335,6 +336,16 @@ public class SocialTests
         Assert.Contains(server.Calls, c => c.Cmd == "inven/unsetNewAdded");
         TestRun.Touch(relic, "CloseButton");
         HostRun.RunFrames(2);
+        Assert.Null(UnityEngine.Object.FindObjectOfType<UI.RelicDetailInfoPopup>());
+        Tap(i => (i as UI.IconInfos.DepotIconInfo)?.GetColdRelicID().relicID == "RLC_S1");
+        TestRun.Touch(UnityEngine.Object.FindObjectOfType<UI.RelicDetailInfoPopup>(), "SellButton");
+        HostRun.RunFrames(2);
+        TestRun.Touch(UnityEngine.Object.FindObjectOfType<UI.Inventory.InventoryItemSellPopup>(), "m_kSellButton");
+        Assert.True(TestRun.FramesUntil(() => world.GetColdRelicCount("RLC_S1") == 0, Wait), "gallery/sellRelicV2 was not answered");
+        Assert.Equal("{\"crIDCounts\":[{\"crID\":\"CR#RLC_S1\",\"count\":1}]}", server.Calls.Single(c => c.Cmd == "gallery/sellRelicV2").PrmFunc);
+        Assert.Equal(250L, world.GetVaultCurrency(CrnType.gold));
+        HostRun.RunFrames(2);
+        Assert.Null(UnityEngine.Object.FindObjectOfType<UI.Inventory.InventoryItemSellPopup>());
         Assert.Null(UnityEngine.Object.FindObjectOfType<UI.RelicDetailInfoPopup>());
         TestRun.Touch(UnityEngine.Object.FindObjectOfType<UI.Inventory.UIInventroy>(), "BackButton");
         HostRun.RunFrames(2);

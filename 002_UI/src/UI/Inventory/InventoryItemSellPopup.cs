@@ -213,6 +213,26 @@ namespace UI.Inventory
         }
 
         #region Sell Function
+        /// <summary>
+        /// Sells the slider's count of the relic (gallery/sellRelicV2); on the answer this popup and the relic's detail
+        /// close.
+        /// </summary>
+        public void OnClickSellButton()
+        {
+            var param = new FF.Param.GallerySellRelicV2(m_kColdRelicIDObj.ToString(), (int)m_kSlider.value);
+            UIOpener.OpenLoadingUI("gallery/sellRelicV2");
+            Contexts.Start.Server.CallSeqNoAPI("gallery/sellRelicV2", param, l3FuncRes =>
+            {
+                UIOpener.CloseLoadingUI("gallery/sellRelicV2");
+                var res = FENVOLIA.Backend.FuncHelper.FuncResFromL3Res<FF.Res.GallerySellRelicV2>(l3FuncRes);
+                if (!res.IsOK)
+                    return;
+                Contexts.World.ApplyChanges(res);
+                Close();
+                _closeRelicDetailInfo?.Invoke();
+            });
+        }
+
         public void OnClickCloseButton()
         {
             Close();

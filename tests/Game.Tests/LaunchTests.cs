@@ -213,7 +213,8 @@ public class LaunchTests
     }
 
     // J32: the option menu opens from the account board; its nickname page's submit button lights for a new name typed
-    // (a character other than a letter or digit is not taken) and darkens for the name it had; the volume sliders
+    // (a character other than a letter or digit is not taken) and darkens for the name it had (its touch sends nothing);
+    // lit, it sends the name (player/setNickname), the account board's new nickname; the volume sliders
     // dragged (kept), the push agreement (the server's answer is kept), the same-language refusal, and a language
     // change (kept, the game reboots and logs in with it), then back to the language it had.
     [Fact]
@@ -233,6 +234,14 @@ public class LaunchTests
         Assert.Equal(ButtonState.Normal, nickname.SubmitButton.State);
         field.text = "Me"; // the typed character deleted
         Assert.Equal(ButtonState.Dark, nickname.SubmitButton.State);
+        HostRun.RunFrames(10); // a game button takes no touch for a while after one (the account board's)
+        TestRun.Touch(nickname, "SubmitButton");
+        HostRun.RunFrames(10);
+        field.AppendText("2");
+        TestRun.Touch(nickname, "SubmitButton");
+        var board = Find<UI.BoardAccountInfo>().transform.Find("NickNameText").GetComponent<UnityEngine.UI.Text>();
+        Assert.True(TestRun.FramesUntil(() => board.text == "Me2", TimeSpan.FromSeconds(30)), "player/setNickname was not answered");
+        Assert.Equal("{\"nickname\":\"Me2\"}", Assert.Single(Sent(server, "player/setNickname")));
         Back<UI.OptionChangeNickname>();
         Assert.Empty(TestRun.Errors());
 

@@ -78,6 +78,27 @@ namespace UI
             Close();
         }
 
+        /// <summary>
+        /// Sends the typed name (player/setNickname) unless the button is dark; on the answer it is the player's name.
+        /// </summary>
+        public void OnClickSubmitButton()
+        {
+            if (SubmitButton.State == global::ButtonComponents.DarkableButtonComponents.ButtonState.Dark)
+                return;
+            string nickname = _nickname;
+            FF.UIOpener.OpenLoadingUI("player/setNickname");
+            Contexts.Start.Server.CallSeqNoAPI("player/setNickname", new FF.Param.PlayerSetNickname { nickname = nickname }, l3FuncRes =>
+            {
+                FF.UIOpener.CloseLoadingUI("player/setNickname");
+                var res = FuncHelper.FuncResFromL3Res<FF.Res.PlayerSetNickname>(l3FuncRes);
+                if (!res.IsOK)
+                    return;
+                Contexts.World.ApplyChanges(res);
+                Contexts.World.UpdateNicknameMine(nickname);
+                Contexts.World.GetUserSelf().ReplaceWorldUserNickChangeCount(res.newNickChangeCount);
+            });
+        }
+
         public void OnValuChangedNicknameInputField(string value)
         {
             // 우선 값을 시스템에도 넣지만 닉네임 최대 글자수 만큼 캐릭터를 깎아버려 체크하게 만든다.

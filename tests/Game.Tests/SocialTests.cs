@@ -266,7 +266,8 @@ public class SocialTests
     // taken down by its minus button, uses two of the three boxes (inven/useValuBox: the gold they hold, the reward popup),
     // and refuses an amount of none (nothing sent); the pieces' popup uses two fives of the twelve
     // (inven/useUnitPiece), and a further use of the two left is refused by the popup itself (nothing sent); a stored
-    // relic's tap opens its detail, which its close button closes
+    // relic's tap opens its detail, which its close button closes; the other's detail sells it by its sale's sell button
+    // (gallery/sellRelicV2, the slider's one): the relic gone, its 50 gold added, the sale and the detail closed
     [Fact]
     public void J26_InventoryBoxAndPiecesUsed()
     {
@@ -336,6 +337,16 @@ public class SocialTests
         TestRun.Touch(relic, "CloseButton");
         HostRun.RunFrames(2);
         Assert.Null(UnityEngine.Object.FindObjectOfType<UI.RelicDetailInfoPopup>());
+        Tap(i => (i as UI.IconInfos.DepotIconInfo)?.GetColdRelicID().relicID == "RLC_S1");
+        TestRun.Touch(UnityEngine.Object.FindObjectOfType<UI.RelicDetailInfoPopup>(), "SellButton");
+        HostRun.RunFrames(2);
+        TestRun.Touch(UnityEngine.Object.FindObjectOfType<UI.Inventory.InventoryItemSellPopup>(), "m_kSellButton");
+        Assert.True(TestRun.FramesUntil(() => world.GetColdRelicCount("RLC_S1") == 0, Wait), "gallery/sellRelicV2 was not answered");
+        Assert.Equal("{\"crIDCounts\":[{\"crID\":\"CR#RLC_S1\",\"count\":1}]}", server.Calls.Single(c => c.Cmd == "gallery/sellRelicV2").PrmFunc);
+        Assert.Equal(250L, world.GetVaultCurrency(CrnType.gold));
+        HostRun.RunFrames(2);
+        Assert.Null(UnityEngine.Object.FindObjectOfType<UI.Inventory.InventoryItemSellPopup>());
+        Assert.Null(UnityEngine.Object.FindObjectOfType<UI.RelicDetailInfoPopup>());
         TestRun.Touch(UnityEngine.Object.FindObjectOfType<UI.Inventory.UIInventroy>(), "BackButton");
         HostRun.RunFrames(2);
         Assert.Empty(TestRun.Errors());
@@ -347,7 +358,8 @@ public class SocialTests
     // diamonds, the unit marked taken, the button gone); the gallery's concert hall puts the stored
     // relic picked in its popup on display (gallery/displayRelicV2) and takes it down again (gallery/undisplayRelicV2),
     // the hall's slot showing each and the stored relic leaving the popup's storage and coming back; the guild's
-    // alchemist house opens its card sale, which lists the two monster cards and prices the picked ones; nothing thrown
+    // alchemist house opens its card sale, which lists the two monster cards and prices the picked ones, and its sell
+    // button sells their whole stacks (inven/sellItems): the cards gone, the price shown added to the gold; nothing thrown
     [Fact]
     public void J29_CollectionRewardAndARelicTakenFromTheVillage()
     {
@@ -430,11 +442,20 @@ public class SocialTests
         TestRun.Touch(cards[1], "Button");
         Assert.Equal("35", sale.SellPriceText.text);
         Assert.True(sale.SellButton.Interactable);
+        TestRun.Touch(sale, "SellButton");
+        Assert.True(TestRun.FramesUntil(() => Contexts.sharedInstance.world.GetInvenItemCount("MC1") == 0, Wait), "inven/sellItems was not answered");
+        Assert.Equal("{\"itemIDs\":[\"MC1\",\"MC2\"],\"counts\":[3,1]}", server.Calls.Single(c => c.Cmd == "inven/sellItems").PrmFunc);
+        Assert.Equal((0, 30L + 35), ( // the start's 30 gold and the 35 shown
+            Contexts.sharedInstance.world.GetInvenItemCount("MC2"), Contexts.sharedInstance.world.GetVaultCurrency(CrnType.gold)));
+        HostRun.RunFrames(2);
+        Assert.Empty(sale.SlotGrid.GetCells());
         TestRun.Leave(sale);
         TestRun.Touch(house, "BackButton");
         Assert.True(village.GetComponent<Canvas>().enabled);
         TestRun.Tab(ui.MainTabIndex.MAIN);
         HostRun.RunFrames(2);
         Assert.Empty(TestRun.Errors());
+        // the monster cards are sold: the next test starts anew (the content test's enchant lists them)
+        TestRun.Stop();
     }
 }

@@ -70,7 +70,7 @@ public class IdleBattleTests
         Assert.True(errors.Length == 0, string.Join("\n", errors.Distinct().Take(3)));
 
         // the lobby's quick reward button: its popup shows the quick stack it asks for (field/getFreeIdleStackInfo: two
-        // hours, one free use left: its free button, not the paid one), closed by its close button
+        // hours, one free use left: its free button, not the paid one) and its countdown's time, closed by its close button
         var lobby = Find<UI.MainLobby.MainLobby>();
         TestRun.Touch(lobby, "OpenGetSoonPanelButton");
         GetSoonRewardPopup quick = null;
@@ -79,6 +79,7 @@ public class IdleBattleTests
         Assert.Equal("02:00:00", quick.m_kGetTimeHourText.text);
         Assert.True(quick.transform.Find("m_kFreeTakeButton").gameObject.activeSelf && !quick.transform.Find("m_kBuyTakeButton").gameObject.activeSelf);
         HostRun.RunFrames(10);
+        Assert.Matches(@"^\d+d \d\dh$", quick.m_LastTimeText.text);
         TestRun.Leave(quick, () => TestRun.Touch(quick, "CloseButton"));
         Assert.Empty(TestRun.Errors());
         // the value board's gold: its info holds the 120 gold, closed by its confirm button

@@ -91,6 +91,7 @@ namespace Start
                     else if (_startContext.startGDDownloadState.Value == GDDownloadState.Succeed)
                     {
                         Contexts.GameData.SetupCache();
+                        Utilities.TextFormatter.SetGameData(Contexts.GameData.GameData);
                         Contexts.Meta.TextService.SetupText(_textData);
                         _startContext.ReplaceStartLaunchState(LaunchState.ABenchmarkDetectingWaiting);
                     }

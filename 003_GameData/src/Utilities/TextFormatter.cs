@@ -108,6 +108,8 @@ namespace Utilities
                         timeSpan.Minutes.ToString("D2"), timeSpan.Seconds.ToString("D2"));
                 }
 
+                // the events' panels: their days, hours and minutes left
+                case TimeFormat.EventPanel:
                 case TimeFormat.DHM_Without_S:
                 {
                     if (timeSpan.Days > 0)
@@ -133,11 +135,18 @@ namespace Utilities
                     }
                 }
 
+                // the arena's refresh, a battle's last ten minutes and the time a slime adds: minutes and seconds
+                case TimeFormat.MIN_DEC:
+                case TimeFormat.SHORT:
+                case TimeFormat.Minute:
                 case TimeFormat.MS_Without_TEXT:
                 {
                     // 125 s gives 02:05. D2 pads to two digits but does not cap.
                     return $"{timeSpan.Minutes:D2}:{timeSpan.Seconds:D2}";
                 }
+                // the content test's timer and an office search's time left
+                case TimeFormat.LSTimeFormat_HMS:
+                case TimeFormat.EE:
                 case TimeFormat.HMS_Without_TEXT:
                 {
                     int hours = 0;
@@ -149,6 +158,13 @@ namespace Utilities
                     
                     return $"{hours:D2}:{timeSpan.Minutes:D2}:{timeSpan.Seconds:D2}";
                 }
+
+                // the arena week's end: days and hours beyond a day, else its clock
+                case TimeFormat.HourDayDigital:
+                    return FormatTimeStringByInGame(timeSec);
+                // minutes, seconds and hundredths (an office search's length)
+                case TimeFormat.MMSSFF:
+                    return $"{(int)timeSpan.TotalMinutes:D2}:{timeSpan.Seconds:D2}:{timeSpan.Milliseconds / 10:D2}";
 
                 // Shows only the largest nonzero unit, truncated: 5400 s gives 1 hour, and zero
                 // gives 0 seconds.

@@ -3,6 +3,7 @@ using FENVOLIA.Backend;
 public partial class GetSoonRewardPopup
 {
     private const string API_COMMAND_FIELD_GET_FREE_IDLE_STACK_INFO = "field/getFreeIdleStackInfo";
+    private const string API_COMMAND_FIELD_TAKE_QUICK_STACK = "field/takeQuickStack";
 
     /// <summary>
     /// Brings the quick idle reward counts up to date from the server, then runs onUpdated
@@ -22,5 +23,19 @@ public partial class GetSoonRewardPopup
 
             onUpdated?.Invoke();
         });
+    }
+
+    /// <summary>
+    /// The free and paid take buttons: takes the quick reward, free while free uses remain (category 0), else paid
+    /// (category 1); OnUpdateIdleBattleRewardInfo applies the answer.
+    /// </summary>
+    public void OnClickTakeButton()
+    {
+        FF.UIOpener.OpenLoadingUI(API_COMMAND_FIELD_TAKE_QUICK_STACK);
+        s_kServer.CallSeqNoAPI(API_COMMAND_FIELD_TAKE_QUICK_STACK, new FF.Param.FieldTakeQuickStack { category = freeCount > 0 ? 0 : 1 }, l3FuncRes =>
+        {
+            FF.UIOpener.CloseLoadingUI(API_COMMAND_FIELD_TAKE_QUICK_STACK);
+            OnUpdateIdleBattleRewardInfo(l3FuncRes);
+        }, strJsError => FF.UIOpener.CloseLoadingUI(API_COMMAND_FIELD_TAKE_QUICK_STACK));
     }
 }

@@ -7,7 +7,7 @@ using Xunit;
 // box opens the idle reward popup, which brings the stack up to date (field/updateIdleStack); its take button takes it
 // (field/takeIdleStack): gold lands in the vault (the value board's gold shows it in its info), and the hero experience
 // levels the account up (field/levelUpHero, the level-up popup); the lobby's quick reward popup shows the quick stack
-// (field/getFreeIdleStackInfo); its help and QQ buttons.
+// (field/getFreeIdleStackInfo) and takes it (field/takeQuickStack); its help and QQ buttons.
 [Collection("Engine")]
 public class IdleBattleTests
 {
@@ -70,7 +70,8 @@ public class IdleBattleTests
         Assert.True(errors.Length == 0, string.Join("\n", errors.Distinct().Take(3)));
 
         // the lobby's quick reward button: its popup shows the quick stack it asks for (field/getFreeIdleStackInfo: two
-        // hours, one free use left: its free button, not the paid one) and its countdown's time, closed by its close button
+        // hours, one free use left: its free button, not the paid one) and its countdown's time; its free take
+        // (field/takeQuickStack) shows the rewards (30 gold) and leaves the paid button; closed by its close button
         var lobby = Find<UI.MainLobby.MainLobby>();
         TestRun.Touch(lobby, "OpenGetSoonPanelButton");
         GetSoonRewardPopup quick = null;
@@ -80,13 +81,20 @@ public class IdleBattleTests
         Assert.True(quick.transform.Find("m_kFreeTakeButton").gameObject.activeSelf && !quick.transform.Find("m_kBuyTakeButton").gameObject.activeSelf);
         HostRun.RunFrames(10);
         Assert.Matches(@"^\d+d \d\dh$", quick.m_LastTimeText.text);
+        TestRun.Touch(quick, "m_kFreeTakeButton");
+        Assert.True(TestRun.FramesUntil(() => Find<UI.CommonValuPopup>() != null, Limit), "the quick reward's rewards did not show");
+        Assert.Equal("{\"category\":0}", server.Calls.Single(c => c.Cmd == "field/takeQuickStack").PrmFunc);
+        Assert.True(!quick.transform.Find("m_kFreeTakeButton").gameObject.activeSelf && quick.transform.Find("m_kBuyTakeButton").gameObject.activeSelf);
+        HostRun.RunFrames(5);
+        TestRun.Touch(Find<UI.CommonValuPopup>());
+        HostRun.RunFrames(3);
         TestRun.Leave(quick, () => TestRun.Touch(quick, "CloseButton"));
         Assert.Empty(TestRun.Errors());
-        // the value board's gold: its info holds the 120 gold, closed by its confirm button
+        // the value board's gold: its info holds the 150 gold, closed by its confirm button
         TestRun.Touch(Find<UI.ValuBoardManager>(), "m_kBaordAnyValutInfo/m_kGoldBoard");
         HostRun.RunFrames(2);
         var gold = Find<UI.Inventory.UIInventoryItemInfoPopup>();
-        Assert.Equal("120", gold.transform.Find("m_kHasCountText").GetComponent<UnityEngine.UI.Text>().text);
+        Assert.Equal("150", gold.transform.Find("m_kHasCountText").GetComponent<UnityEngine.UI.Text>().text);
         TestRun.Leave(gold, () => TestRun.Touch(gold, "m_kConfirmButton"));
         Assert.Empty(TestRun.Errors());
         // the lobby's help button: the help popup, left by a touch on the menus' background under it; its QQ button asks

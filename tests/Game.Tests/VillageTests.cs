@@ -318,13 +318,14 @@ public class VillageTests
         NoErrors(); // nor as its windows were left
     }
 
-    // J23: the station's one-run press draws with a ticket the player holds (gacha/gachaV4) and the drawn unit is
-    // in the world; once the train has arrived the result opens, whose back waits for its card: once its silhouette's
-    // intro shows the card's button, the card's touch (pressed, held, released) opens it, and the back closes the result
+    // J23: the station opens on its main tab (its express tab's panel hidden); its one-run press draws with a ticket the
+    // player holds (gacha/gachaV4) and the drawn unit is in the world; once the train has arrived the result opens, whose
+    // back waits for its card: once its silhouette's intro shows the card's button, the card's touch (pressed, held, released) opens it, and the back closes the result
     // to the station, its platform empty; before that, the result's recruit-again button draws again with the other
     // ticket, its card drawn anew and opened by the result's open-all button; the station's lost coins' shop button
     // opens the village market at its coin tab, left by its back button; the ten-run press without its price is
-    // refused by the station's own check: its toast, no request; the station is left by its back button
+    // refused by the station's own check: its toast, no request; the board's region train button shows the region train, the
+    // locked free train's tells so (the region train staying); the station is left by its back button
     [Fact]
     public void J23_ARecruitBringsANewUnitAndARunWithoutThePriceIsRefused()
     {
@@ -338,6 +339,7 @@ public class VillageTests
             HostRun.RunFrames(3);
             var station = Find<UI.Village.TrainStation.TrainStation>();
             var platform = station.GetComponentInChildren<UI.Village.TrainStation.TrainStationAnimator>(true);
+            Assert.False(station.ExpressTab.activeSelf);
 
             // a one-run pressed, its unit drawn: its result opened, whose back waits for its card; the card
             UI.Village.TrainStation.TrainStationGachaSlot Recruit(string unitGuid)
@@ -393,6 +395,14 @@ public class VillageTests
             HostRun.RunFrames(10);
             Assert.Equal(2, Sent(server, "gacha/gachaV4").Length);
             Assert.Equal("TOASTMSG_NOT_ENOUGH_FREE_GACHA_PASS", Toast);
+            NoErrors();
+
+            bool[] Trains() => Enumerable.Range(0, 4).Select(i => station.transform.Find("m_listTrains" + i).gameObject.activeSelf).ToArray();
+            TestRun.Touch(station, "m_kTrainBoard/m_listTrainButtons2");
+            Assert.Equal(new[] { false, false, true, false }, Trains());
+            TestRun.Touch(station, "m_kTrainBoard/m_listTrainButtons0");
+            Assert.Equal("TOASTMSG_CONTENTS_NOT_OPEN", Toast);
+            Assert.Equal(new[] { false, false, true, false }, Trains());
             NoErrors();
             TestRun.Leave(station, () => TestRun.Touch(station, "BackButton"));
             NoErrors();

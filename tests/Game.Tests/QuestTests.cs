@@ -90,6 +90,15 @@ public class QuestTests
         Assert.Empty(TestRun.Errors());
 
         // closed, its quest rows go with it and nothing is logged (a locker hidden before gets no second OnDisable)
+        // the achievements' tab: the cleared achievement is taken by its row (asmt/finishAchieve), its rewards shown
+        TestRun.Touch(mission, "AchievementTabButton");
+        TestRun.Touch(mission.GetComponentInChildren<AchievementRow>(), "ReceiveRewardButton");
+        Assert.True(Answered(server, "asmt/finishAchieve", 1), "asmt/finishAchieve");
+        Assert.Equal("{\"asmtID\":\"ac1\"}", server.Calls.Single(c => c.Cmd == "asmt/finishAchieve").PrmFunc);
+        HostRun.RunFrames(2);
+        TouchAway<CommonValuPopup>();
+        Assert.Empty(TestRun.Errors());
+
         TestRun.Touch(mission, "BackButton");
         HostRun.RunFrames(2);
         Assert.Null(Object.FindObjectOfType<Mission>());

@@ -3,7 +3,7 @@
 // host (Animator.ClipEvents) and are sent to the Animator's GameObject as the clip's time passes; an event that names a
 // StateMachineBehaviour class runs that behaviour's OnStateExit then (the clip's state is left), or its OnStateEnter when
 // it names that too ("Class.OnStateEnter": the state is entered). The behaviours the states hold, with their serialized
-// fields, come from the host too (Animator.StateBehaviours).
+// fields, come from the host too (Animator.StateBehaviours), and so do the children a state shows or hides (Animator.StateShows).
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -101,10 +101,14 @@ namespace UnityEngine
         /// <summary>Host hook: the behaviours the states of an Animator's controller hold (asset data), or null; a behaviour
         /// an event names that is not among them is made blank.</summary>
         public static Func<Animator, StateMachineBehaviour[]> StateBehaviours;
+        /// <summary>Host hook: what the state an Animator plays shows and hides, as its clip sets them active (asset data):
+        /// (animator, the trigger set or the state played) → (child path under the Animator's object, shown) pairs, or null.</summary>
+        public static Func<Animator, string, (string path, bool shown)[]> StateShows;
         static readonly List<(Animator animator, float at, string function)> s_events = new List<(Animator, float, string)>();
 
         void Schedule(string what)
         {
+            foreach (var (path, shown) in StateShows?.Invoke(this, what) ?? new (string, bool)[0]) transform.Find(path)?.gameObject.SetActive(shown);
             var events = ClipEvents?.Invoke(this, what);
             if (events == null) return;
             s_events.RemoveAll(e => e.animator == this);

@@ -46,8 +46,8 @@ public class QuestTests
         Assert.Equal(GameEnums.AsmtState.done, Row("dq1").CurrAsmtState);
         Assert.Equal(GameEnums.AsmtState.doing, Row("dq2").CurrAsmtState);
 
-        // the cleared quest: asmt/finishQuestV2, its rewards shown, the quest_reward game log; the row shows it taken and
-        // the tab's points are the answer's (20): the board's first chest (20 points) takeable, the second (40) not
+        // the cleared quest: asmt/finishQuestV2, its rewards shown, the quest_reward game log; the row shows it taken (its get
+        // button gone) and the tab's points are the answer's (20): the board's first chest (20 points) takeable, the second (40) not
         TestRun.Touch(Row("dq1"), "GetRewardButton");
         Assert.True(Answered(server, "asmt/finishQuestV2", 1), "asmt/finishQuestV2");
         Assert.Equal("{\"openID\":\"AsmtV2@dq1\"}", server.Calls.First(c => c.Cmd == "asmt/finishQuestV2").PrmFunc);
@@ -56,6 +56,7 @@ public class QuestTests
         Assert.True(TestRun.FramesUntil(() => server.Logs.Any(l => l.Contains("quest_reward")), TimeSpan.FromSeconds(10)), "the quest_reward game log");
         TouchAway<CommonValuPopup>();
         Assert.Equal(GameEnums.AsmtState.finish, Row("dq1").CurrAsmtState);
+        Assert.False(Row("dq1").transform.Find("GetRewardButton").gameObject.activeSelf);
         Assert.True(TestRun.FramesUntil(() => board.LastPoint == 20, TimeSpan.FromSeconds(10)), "the tab's points");
         Assert.Equal(new[] { QuestPointBoard.RewardChestState.Obtainable, QuestPointBoard.RewardChestState.Locked }, Chests());
 
@@ -89,7 +90,6 @@ public class QuestTests
         TouchAway<CommonValuPopup>();
         Assert.Empty(TestRun.Errors());
 
-        // closed, its quest rows go with it and nothing is logged (a locker hidden before gets no second OnDisable)
         // the achievements' tab: the cleared achievement is taken by its row (asmt/finishAchieve), its rewards shown
         TestRun.Touch(mission, "AchievementTabButton");
         TestRun.Touch(mission.GetComponentInChildren<AchievementRow>(), "ReceiveRewardButton");
@@ -99,6 +99,7 @@ public class QuestTests
         TouchAway<CommonValuPopup>();
         Assert.Empty(TestRun.Errors());
 
+        // closed, its quest rows go with it and nothing is logged (a locker hidden before gets no second OnDisable)
         TestRun.Touch(mission, "BackButton");
         HostRun.RunFrames(2);
         Assert.Null(Object.FindObjectOfType<Mission>());
@@ -132,14 +133,23 @@ public class QuestTests
         TestRun.Touch(quest, "CloseButton");
 
         // the event entry lists the attendance and connection-time events; each row opens its popup: the attendance's
-        // days, the connection time's reward, whose row (its 10 minutes connected) takes it (event/takeConnTimeEventReward)
+        // days, today's (day 2) the only one offering its take, taken by its row (event/takeLoginEventReward), then none;
+        // the connection time's reward, whose row (its 10 minutes connected) takes it (event/takeConnTimeEventReward)
         TestRun.Touch(SideMenu, "Event");
         HostRun.RunFrames(2);
         var entry = Object.FindObjectOfType<UI.Event.UIEventEntryMenu>();
         Assert.True(entry.transform.Find("Attendance").gameObject.activeSelf && entry.transform.Find("Accumulate").gameObject.activeSelf);
         TestRun.Touch(entry, "Attendance/Button");
         HostRun.RunFrames(2);
-        Assert.Equal(2, Object.FindObjectOfType<UI.Event.UISevenDayAccessEventPopup>().ListPanel.GetComponentsInChildren<UI.Event.AttendanceEventRow>().Length);
+        var days = Object.FindObjectOfType<UI.Event.UISevenDayAccessEventPopup>().ListPanel.GetComponentsInChildren<UI.Event.AttendanceEventRow>().OrderBy(r => r.transform.GetSiblingIndex()).ToArray();
+        bool[] Takes() => days.Select(r => r.transform.Find("ReceiveRewardButton").gameObject.activeSelf).ToArray();
+        Assert.Equal(new[] { true, false }, Takes());
+        TestRun.Touch(days[0], "ReceiveRewardButton");
+        Assert.True(Answered(server, "event/takeLoginEventReward", 1), "event/takeLoginEventReward");
+        Assert.Equal("{\"eventID\":\"NEWONE\",\"day\":2}", server.Calls.Single(c => c.Cmd == "event/takeLoginEventReward").PrmFunc);
+        HostRun.RunFrames(2);
+        Assert.Equal(new[] { false, false }, Takes());
+        TouchAway<CommonValuPopup>();
         TouchAway<UI.Event.UISevenDayAccessEventPopup>();
         TestRun.Touch(entry, "Accumulate/Button");
         HostRun.RunFrames(2);

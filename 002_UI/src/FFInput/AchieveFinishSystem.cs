@@ -4,7 +4,7 @@ using FENVOLIA.Backend;
 
 namespace FFInput {
     /// <summary>
-    /// Claims a finished achievement; the reply, good or not, is posted as an "asmt/finishAchieve"
+    /// Claims a finished achievement's next reward; the reply, good or not, is posted as an "asmt/finishAchieve"
     /// server response, which the mission screens handle.
     /// </summary>
     public class AchieveFinishSystem : ReactiveSystem<InputEntity> {
@@ -22,11 +22,17 @@ namespace FFInput {
         protected override void Execute(List<InputEntity> entities) {
             foreach (var e in entities) {
                 const string apiCmd = "asmt/finishAchieve";
-                var param = new FF.Param.AsmtFinishAchieve { asmtID = e.fFInputAchieveFinish.groupID };
+                // the group's next reward, named as the receive-all names each ("{groupID}_{rewardNo}")
+                var achiCompE = Contexts.World.GetAchieveCompleteEntity(e.fFInputAchieveFinish.groupID);
+                var rewardNo = achiCompE.worldAchieveLastRewardNo.Value + 1;
+                var param = new FF.Param.AsmtFinishAchieve { asmtID = $"{e.fFInputAchieveFinish.groupID}_{rewardNo}" };
                 Contexts.Start.Server.CallSeqNoAPI(apiCmd, param, l3FuncRes => {
                     var funcRes = FuncHelper.FuncResFromL3Res<FF.Res.AsmtFinishAchieve>(l3FuncRes);
                     if (funcRes.IsOK) {
                         Contexts.World.ApplyChanges(funcRes);
+                        // the claim point moves to the next reward, as the pass rows' takes move theirs
+                        achiCompE.ReplaceWorldAchieveLastRewardNo(rewardNo);
+                        achiCompE.ReplaceWorldAchieveAsmtState(GameEnums.AsmtState.Waiting, 0, 0);
                     }
                     Contexts.World.CreateEntity().AddWorldProxyServerResp(apiCmd, funcRes);
                 });

@@ -33,7 +33,8 @@ public class IncidentCrystalBattleStateReadyTransitionOnEnterSystem : RoomTypeBa
 
         // Transitions from any other state do nothing beyond marking the state ready.
         if (e.btlMgrStateTransition.TransitFrom == GameEnums.BattleState.PrepareForUserInteraction
-            || e.btlMgrStateTransition.TransitFrom == GameEnums.BattleState.Failed) {
+            || e.btlMgrStateTransition.TransitFrom == GameEnums.BattleState.Failed
+            || e.btlMgrStateTransition.TransitFrom == GameEnums.BattleState.Restart) {
             var firstWaveSpawn = BattleSpawn.GetWaveSpawn(1);
             PrepareWave(firstWaveSpawn);
 

@@ -28,8 +28,9 @@ public class IncidentEssenceBattleStateReadyTransitionOnEnterSystem : RoomTypeBa
         e.isBtlMgrStateReady = true;
 
         if ( e.btlMgrStateTransition.TransitFrom == GameEnums.BattleState.PrepareForUserInteraction
-             || e.btlMgrStateTransition.TransitFrom == GameEnums.BattleState.Failed ) {
-            // Restarting after failure or from user interaction begins again at wave 1.
+             || e.btlMgrStateTransition.TransitFrom == GameEnums.BattleState.Failed
+             || e.btlMgrStateTransition.TransitFrom == GameEnums.BattleState.Restart ) {
+            // Restarting after failure, from user interaction or by a restart begins again at wave 1.
             var waveSpawnGen = WaveSpawn.CreateEmpty( 1 );
             _battleManagerContext.ReplaceBtlMgrWave( -1, waveSpawnGen.Wave, waveSpawnGen );
             PrepareWave( waveSpawnGen );

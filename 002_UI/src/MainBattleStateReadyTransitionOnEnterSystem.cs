@@ -55,10 +55,11 @@ public class MainBattleStateReadyTransitionOnEnterSystem : BattleStateReadyTrans
 
         int zone = Contexts.World.worldMainDungeonZone.Zone;
         
-        // Coming from INIT or REWARD always restarts at wave 1. Coming from RESULT moves on by one
+        // Coming from INIT, REWARD or a restart always restarts at wave 1. Coming from RESULT moves on by one
         // from the wave number that was stored.
         if (battleMgrE.btlMgrStateTransition.TransitFrom == GameEnums.BattleState.INIT ||
-            battleMgrE.btlMgrStateTransition.TransitFrom == GameEnums.BattleState.REWARD)
+            battleMgrE.btlMgrStateTransition.TransitFrom == GameEnums.BattleState.REWARD ||
+            battleMgrE.btlMgrStateTransition.TransitFrom == GameEnums.BattleState.Restart)
         {
             WaveSpawn waveSpawnGen = BattleSpawn.GetWaveSpawn(1);
             

@@ -36,10 +36,11 @@ public abstract class RoomTypeBattleStateReadyTransitionOnEnterSystemBase : Batt
 
         // Transition to ready
         if (btlMgrE.btlMgrStateTransition.TransitFrom == GameEnums.BattleState.INITIAL ||
-            btlMgrE.btlMgrStateTransition.TransitFrom == GameEnums.BattleState.BATTLE_METHODS_INITIALIZED)
+            btlMgrE.btlMgrStateTransition.TransitFrom == GameEnums.BattleState.BATTLE_METHODS_INITIALIZED ||
+            btlMgrE.btlMgrStateTransition.TransitFrom == GameEnums.BattleState.Restart)
         {
-            // Waves are numbered from 1. A fresh start, or one right after the battle methods are
-            // initialized, always begins at wave 1.
+            // Waves are numbered from 1. A fresh start, one right after the battle methods are
+            // initialized, or a restart, always begins at wave 1.
             var waveSpawn = BattleSpawn.GetWaveSpawn(1);
             PrepareWave(waveSpawn);
             _battleContext.LogicService.PreloadAllUnits(waveSpawn, PARTY_ID, BATTLE_NAME);

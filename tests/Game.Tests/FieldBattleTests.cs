@@ -118,8 +118,9 @@ public class FieldBattleTests
         Assert.Equal("{\"zoneToTry\":3,\"win\":false,\"skipped\":false}", Finishes().Last());
         Assert.Equal(3, Contexts.World.worldMainDungeonZone.Zone);
 
-        // a battle given up: its give-up button pauses it under the pause popup (no restart: the main battle's readies no
-        // wave), whose continue goes on with it; given up there, the loss is reported (no defeat window), the idle battle back
+        // a battle given up: its give-up button pauses it under the pause popup, whose continue goes on with it and whose
+        // restart fights wave 1 again (units on both sides), nothing reported; given up there, the loss is reported once (no
+        // defeat window), the idle battle back
         TestRun.Touch(ZonePopup(), "EnterButton");
         UI.Field.FieldBattleUI screen = null;
         Assert.True(TestRun.FramesUntil(() => Main.btlMgrStateEntity?.isBtlMgrStateCombat == true && (screen = Find<UI.Field.FieldBattleUI>())?.GiveUpButton.gameObject.activeInHierarchy == true, Limit), "the battle did not start");
@@ -129,7 +130,7 @@ public class FieldBattleTests
             TestRun.Touch(screen, "GiveUpButtonPanel/GiveUpButton");
             HostRun.RunFrames(2);
             var pause = Find<UI.Field.EntryBattlePausePopup>();
-            Assert.False(pause.RestartBtn.activeSelf);
+            Assert.True(pause.RestartBtn.activeSelf);
             Assert.Equal(0f, Contexts.Meta.TimeService.GetTimeRate());
             return pause;
         }
@@ -138,6 +139,13 @@ public class FieldBattleTests
         HostRun.RunFrames(30);
         Assert.True(Contexts.Meta.TimeService.GetTimeRate() > 0 && Main.btlMgrStateEntity.isBtlMgrStateCombat, "the battle did not go on");
         Assert.Empty(TestRun.Errors());
+        TestRun.Touch(Pause(), "RestartBtn");
+        Assert.True(TestRun.FramesUntil(() => Main.btlMgrStateEntity.isBtlMgrStateRestart, Limit), "the battle did not restart");
+        var units = Contexts.Battle("MainBattle").GetGroup(BattleMatcher.BattleUnit);
+        Assert.True(TestRun.FramesUntil(() => Main.btlMgrStateEntity.isBtlMgrStateCombat && units.GetEntities().Any(u => u.battleTeam.Value == GameEnums.TeamType.User)
+            && units.GetEntities().Any(u => u.battleTeam.Value == GameEnums.TeamType.Enemy), Limit), "the restarted battle did not fight");
+        Assert.Equal(1, (int)Main.btlMgrWave.Wave);
+        Assert.Equal(2, Finishes().Length);
         TestRun.Touch(Pause(), "GiveUpButton");
         Assert.True(TestRun.FramesUntil(() => Idle.isBtlMgrStateCombat && Find<UI.Field.FieldBattleUI>() == null, Limit), "the given-up battle did not end");
         Assert.Equal("{\"zoneToTry\":3,\"win\":false,\"skipped\":false}", Finishes().Last());

@@ -35,6 +35,8 @@ public class AbyssBattleStateDefeatTransitionOnExitSystem : ReactiveSystem<Battl
     protected override void Execute(List<BattleManagerEntity> entities)
     {
         var e = entities.SingleEntity();
+        // The flag is cleared as the state is left (a retry fights again; its defeat sets it anew).
+        e.isBtlMgrStateDefeat = false;
         
         if (e.btlMgrStateTransition.TransitTo == BattleState.Reset)
         {

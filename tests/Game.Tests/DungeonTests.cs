@@ -346,11 +346,24 @@ public class DungeonTests
         TestRun.Touch(Find<UI.AssaultDungeonPopup>(), "EnterButton");
         Assert.True(Until(() => Sent(server, from).Contains("tdAssaultClash/openAssault") && Contexts.World.IsRacAssaultSelValSet("RAC1", "GDTimedDgn@ac1")), "the assault was not opened");
         var assaultLobby = Find<UI.AssaultDungeonLobby>();
-        // the first assault is lost (MON2 outlasts the hero): its defeat window's home button reports it, and it stays
+        // the first assault is lost (MON2 outlasts the hero): its defeat window's retry fights it again from its first wave
+        // (units on both sides), nothing reported; lost again, the window's home button reports it once, and it stays
         // uncleared
         TestRun.Touch(assaultLobby, "EnterButton");
         LosesToResult<UI.AssaultClash.AssaultBattleDefeatResult>(server, from, "AssaultBattle", "tdAssaultClash/startAssault", "tdAssaultClash/finishAssault",
-            () => Find<UI.AssaultClash.AssaultBattleDefeatResult>()?.buttonPanel.activeSelf == true, () => TestRun.Touch(Find<UI.AssaultClash.AssaultBattleDefeatResult>(), "buttonPanel/HomeButton"));
+            () => Find<UI.AssaultClash.AssaultBattleDefeatResult>()?.buttonPanel.activeSelf == true, () =>
+            {
+                var assault = Contexts.BattleManager("AssaultBattle");
+                var units = Contexts.Battle("AssaultBattle").GetGroup(BattleMatcher.BattleUnit);
+                TestRun.Touch(Find<UI.AssaultClash.AssaultBattleDefeatResult>(), "buttonPanel/RetryButton");
+                Assert.True(Until(() => Find<UI.AssaultClash.AssaultBattleDefeatResult>() == null && assault.btlMgrStateEntity.isBtlMgrStateRestart), "the retry did not restart the assault");
+                Assert.True(Until(() => assault.btlMgrStateEntity.isBtlMgrStateCombat && units.GetEntities().Any(u => u.battleTeam.Value == GameEnums.TeamType.User)
+                    && units.GetEntities().Any(u => u.battleTeam.Value == GameEnums.TeamType.Enemy)), "the retried assault did not fight");
+                Assert.Equal(1, (int)assault.btlMgrWave.Wave);
+                Assert.DoesNotContain("tdAssaultClash/finishAssault", Sent(server, from));
+                Assert.True(Until(() => Find<UI.AssaultClash.AssaultBattleDefeatResult>()?.buttonPanel.activeSelf == true), "the retried assault was not lost");
+                TestRun.Touch(Find<UI.AssaultClash.AssaultBattleDefeatResult>(), "buttonPanel/HomeButton");
+            });
         Assert.Null(Find<UI.AssaultClash.AssaultBattleDefeatResult>());
         Assert.False(Contexts.World.IsRacAssaultCleared("RAC1", "GDTimedDgn@ac1"));
         from = server.Calls.Count;

@@ -47,8 +47,10 @@ public partial class ArenaBattleStateVictoryTransitionOnExitSystem
     protected override void Execute(List<BattleManagerEntity> entities)
     {
         var e = entities.SingleEntity();
+        // The flag is cleared as the state is left (else the Victory state system adds its transition, and the finish, again).
+        e.isBtlMgrStateVictory = false;
         
-        // Any target other than Reset does nothing here, and no cleanup runs.
+        // Any target other than Reset sends nothing here, and no cleanup runs.
         if (e.btlMgrStateTransition.TransitTo == BattleState.Reset)
         {
             var apiCmd = $"arena/finishBattle";

@@ -47,6 +47,8 @@ public partial class AssaultBattleStateVictoryTransitionOnExitSystem
     protected override void Execute(List<BattleManagerEntity> entities)
     {
         var e = entities.SingleEntity();
+        // The flag is cleared as the state is left (else the Victory state system adds its transition, and the finish, again).
+        e.isBtlMgrStateVictory = false;
         
         if (e.btlMgrStateTransition.TransitTo == BattleState.Reset)
         {

@@ -133,8 +133,9 @@ public class ArenaBattleStateDefeatSystem : BattleStateDefeatSystem
     /// </summary>
     protected override void Process(BattleManagerEntity e)
     {
-        // NOTE: Already transiting to other state
-        if (e.hasBtlMgrStateTransition)
+        // NOTE: Already transiting to other state (or left for the teardown, which waits for the finish's answer: the
+        // Defeat flag stays on there for the defeat window's buttons, and another leave would report the loss again)
+        if (e.hasBtlMgrStateTransition || e.isBtlMgrStateTeardown)
         {
             return;
         }

@@ -34,6 +34,8 @@ public class IncidentBattleStateDefeatTransitionOnExitSystem : ReactiveSystem<Ba
     protected override void Execute(List<BattleManagerEntity> entities)
     {
         var e = entities.SingleEntity();
+        // The flag is cleared as the state is left (else the Defeat state system adds its transition, and the finish, again).
+        e.isBtlMgrStateDefeat = false;
         if (e.btlMgrStateTransition.TransitTo == BattleState.Reset)
         {
             var apiCmd = "tdIncident/finishBattle";

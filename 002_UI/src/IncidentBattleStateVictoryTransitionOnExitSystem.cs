@@ -45,6 +45,8 @@ public class IncidentBattleStateVictoryTransitionOnExitSystem : ReactiveSystem<B
     protected override void Execute(List<BattleManagerEntity> entities)
     {
         var e = entities.SingleEntity();
+        // The flag is cleared as the state is left (else the Victory state system adds its transition, and the finish, again).
+        e.isBtlMgrStateVictory = false;
         if (e.btlMgrStateTransition.TransitTo == BattleState.Reset)
         {
             var apiCmd = "tdIncident/finishBattle";

@@ -37,6 +37,8 @@ public class NightmareBattleStateVictoryTransitionOnExitSystem : ReactiveSystem<
     /// </summary>
     protected override void Execute(System.Collections.Generic.List<BattleManagerEntity> entities)
     {
+        // The flag is cleared as the state is left (else the Victory state system adds its transition, and the finish, again).
+        entities.SingleEntity().isBtlMgrStateVictory = false;
         string apiCmd = "tdNightmare/finish";
         var param = new FF.Param.TDNightmareFinish
         {

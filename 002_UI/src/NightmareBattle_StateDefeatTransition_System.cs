@@ -70,6 +70,8 @@ public class NightmareBattleStateDefeatTransitionOnExitSystem : ReactiveSystem<B
     /// <param name="entities"></param>
     protected override void Execute(List<BattleManagerEntity> entities)
     {
+        // The flag is cleared as the state is left (else the Defeat state system adds its transition, and the finish, again).
+        entities.SingleEntity().isBtlMgrStateDefeat = false;
         string apiCmd = "tdNightmare/finish";
         var param = new FF.Param.TDNightmareFinish
         {

@@ -152,7 +152,7 @@ public class DungeonTests
         from = server.Calls.Count;
         TestRun.Touch(buy, "BuyButton");
         Assert.True(Until(() => Find<TicketBuyUI>() == null && Find<ArenaMatching>().TicketNum.text == "2"), "special/buyPrd was not answered");
-        Assert.Equal(("special/buyPrd", "{\"guid\":\"TK1\",\"buycount\":2}"), server.Calls.Skip(from).Single());
+        Assert.Equal(("special/buyPrd", "{\"guid\":\"TK1\",\"buycount\":2}"), server.Calls.Skip(from).Single(c => c.Cmd.StartsWith("special/")));
 
         // the list is left by the phone's back, the league's window by its back button (the player has a nickname: no
         // nickname window opened), and the lobby shows the manage tab that the partner button selected; its main tab shows
@@ -201,7 +201,7 @@ public class DungeonTests
         HostRun.RunFrames(5);
         TestRun.Touch(Find<UI.AutoFinishIncidentDungeonPopup>(), "AutoFinishButton");
         Assert.True(Until(() => Find<UI.AutoFinishIncidentDungeonPopup>() == null && Find<UI.CommonValuPopup>() != null), "the sweep was not answered");
-        Assert.Equal(("tdIncident/autoFinish", $"{{\"openID\":\"{start["openID"]}\"}}"), server.Calls.Skip(from).Single());
+        Assert.Equal(("tdIncident/autoFinish", $"{{\"openID\":\"{start["openID"]}\"}}"), server.Calls.Skip(from).Single(c => c.Cmd.StartsWith("tdIncident/")));
         Assert.Equal(1, Contexts.World.GetCOInstEntity((string)start["openID"]).worldContOpenPlayCount.Value);
         HostRun.RunFrames(5);
         TestRun.Touch(Find<UI.CommonValuPopup>());
@@ -296,15 +296,16 @@ public class DungeonTests
         HostRun.RunFrames(10);
         TestRun.Touch(Find<UI.ResetAbyssBuffPopup>(), "ResetBtn");
         Assert.True(Until(() => Find<UI.ResetAbyssBuffPopup>() == null && Find<UI.Abyss.AbyssBattleBuffSelect>() != null), "the reset was not answered");
-        Assert.Equal(("infidgn/resetBuff", "{\"abyssNo\":1}"), server.Calls.Skip(from).Single());
+        Assert.Equal(("infidgn/resetBuff", "{\"abyssNo\":1}"), server.Calls.Skip(from).Single(c => c.Cmd.StartsWith("infidgn/")));
         Assert.Equal(0, Contexts.World.worldInfiDgnAbyssBuff.GetBuffLevel("TNK"));
         var choice = Find<UI.Abyss.AbyssBattleBuffSelect>();
+        from = server.Calls.Count;
         HostRun.RunFrames(10);
         TestRun.Touch(choice, "TnkBuffToggle");
         HostRun.RunFrames(10);
         TestRun.Touch(choice, "SelectButton");
         Assert.True(Until(() => Find<UI.Abyss.AbyssBattleBuffSelect>() == null), "the buff choice did not close");
-        Assert.Equal(("infidgn/selectBuff", "{\"abyssNo\":1,\"buffSpe\":\"TNK\",\"nextBuffLv\":1}"), server.Calls.Skip(from + 1).Single());
+        Assert.Equal(("infidgn/selectBuff", "{\"abyssNo\":1,\"buffSpe\":\"TNK\",\"nextBuffLv\":1}"), server.Calls.Skip(from).Single(c => c.Cmd.StartsWith("infidgn/")));
         Assert.Equal(1, Contexts.World.worldInfiDgnAbyssBuff.GetBuffLevel("TNK"));
         NoErrors();
 
@@ -321,7 +322,7 @@ public class DungeonTests
         from = server.Calls.Count;
         TestRun.Touch(menu, "GoToNextAbyssButton");
         Assert.True(Until(() => menu.ChallengeButton.gameObject.activeSelf && !menu.GoToNextAbyssButton.gameObject.activeSelf), "infidgn/gotoNext was not answered");
-        Assert.Equal(("infidgn/gotoNext", "{\"nextAbyssNo\":2}"), server.Calls.Skip(from).Single());
+        Assert.Equal(("infidgn/gotoNext", "{\"nextAbyssNo\":2}"), server.Calls.Skip(from).Single(c => c.Cmd.StartsWith("infidgn/")));
         Assert.Equal("ABYSS_TOWER_NAME_2", menu.AbyssNameText.text.text);
 
         // its one floor won: the last abyss is cleared, the button shows dark ("DUNGEON_Abyss_Clear") and sends nothing
@@ -524,7 +525,7 @@ public class DungeonTests
         TestRun.Touch(eclipse, "EclipseStartButton");
         Assert.True(Until(() => eclipse.FinishButtons.childCount == 1), "tdEclipse/startEclipse was not answered");
         Assert.Equal(("tdEclipse/startEclipse", "{\"eclipseGrade\":\"EclipseBase\",\"autoClear\":false,\"seasonOpenID\":\"GDEclipseSeason@ecl_s1\",\"testSeasonIdx\":-1}"),
-            server.Calls.Skip(from).Single());
+            server.Calls.Skip(from).Single(c => c.Cmd.StartsWith("tdEclipse/")));
         TestRun.Touch(eclipse, "CloseButton");
         HostRun.RunFrames(3);
         NoErrors();

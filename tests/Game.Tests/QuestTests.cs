@@ -91,14 +91,17 @@ public class QuestTests
         Assert.Empty(TestRun.Errors());
 
         // the achievements' tab: the cleared achievement's reward is taken by its row (asmt/finishAchieve), its rewards
-        // shown; the row offers no second take
+        // shown; the row shows the next step (ac1_2: hero level 5, under way) and offers no second take
         TestRun.Touch(mission, "AchievementTabButton");
         TestRun.Touch(mission.GetComponentInChildren<AchievementRow>(), "ReceiveRewardButton");
         Assert.True(Answered(server, "asmt/finishAchieve", 1), "asmt/finishAchieve");
         Assert.Equal("{\"asmtID\":\"ac1_1\"}", server.Calls.Single(c => c.Cmd == "asmt/finishAchieve").PrmFunc);
         HostRun.RunFrames(2);
         TouchAway<CommonValuPopup>();
-        Assert.DoesNotContain(mission.GetComponentsInChildren<AchievementRow>(), r => r.transform.Find("ReceiveRewardButton").gameObject.activeSelf);
+        var achievement = mission.GetComponentsInChildren<AchievementRow>().Single();
+        Assert.Equal(GameEnums.AsmtState.doing, achievement.CurrAsmtState);
+        Assert.EndsWith("/5", achievement.transform.Find("StateCountText").GetComponent<UnityEngine.UI.Text>().text);
+        Assert.False(achievement.transform.Find("ReceiveRewardButton").gameObject.activeSelf);
         Assert.Empty(TestRun.Errors());
 
         // closed, its quest rows go with it and nothing is logged (a locker hidden before gets no second OnDisable)

@@ -30,9 +30,9 @@ namespace FFInput {
                     var funcRes = FuncHelper.FuncResFromL3Res<FF.Res.AsmtFinishAchieve>(l3FuncRes);
                     if (funcRes.IsOK) {
                         Contexts.World.ApplyChanges(funcRes);
-                        // the claim point moves to the next reward, as the pass rows' takes move theirs
+                        // the claim point moves to the next reward, whose state the row shows as AchieveUpdateSystem sets it
                         achiCompE.ReplaceWorldAchieveLastRewardNo(rewardNo);
-                        achiCompE.ReplaceWorldAchieveAsmtState(GameEnums.AsmtState.Waiting, 0, 0);
+                        Contexts.World.UpdateAchievementState(achiCompE);
                     }
                     Contexts.World.CreateEntity().AddWorldProxyServerResp(apiCmd, funcRes);
                 });

@@ -325,7 +325,8 @@ public class VillageTests
     // ticket, its card drawn anew and opened by the result's open-all button; the station's lost coins' shop button
     // opens the village market at its coin tab, left by its back button; the ten-run press without its price is
     // refused by the station's own check: its toast, no request; the board's region train button shows the region train, the
-    // locked free train's tells so (the region train staying); the station is left by its back button
+    // locked free train's tells so (the region train staying), a swipe on the board shows the train before, another the
+    // region train again; the station is left by its back button
     [Fact]
     public void J23_ARecruitBringsANewUnitAndARunWithoutThePriceIsRefused()
     {
@@ -402,6 +403,10 @@ public class VillageTests
             Assert.Equal(new[] { false, false, true, false }, Trains());
             TestRun.Touch(station, "m_kTrainBoard/m_listTrainButtons0");
             Assert.Equal("TOASTMSG_CONTENTS_NOT_OPEN", Toast);
+            Assert.Equal(new[] { false, false, true, false }, Trains());
+            TestRun.Swipe(station, "SwipeEventTrigger", new Vector2(100, 0));
+            Assert.Equal(new[] { false, true, false, false }, Trains());
+            TestRun.Swipe(station, "SwipeEventTrigger", new Vector2(-100, 0));
             Assert.Equal(new[] { false, false, true, false }, Trains());
             NoErrors();
             TestRun.Leave(station, () => TestRun.Touch(station, "BackButton"));

@@ -326,7 +326,9 @@ public class VillageTests
     // opens the village market at its coin tab, left by its back button; the ten-run press without its price is
     // refused by the station's own check: its toast, no request; the board's region train button shows the region train, the
     // locked free train's tells so (the region train staying), a swipe on the board shows the train before, another the
-    // region train again; the station is left by its back button
+    // region train again; its region change opens on its own region, another opened by its button and confirm
+    // (shop/gachaOpenRegionMenu) shows open and selected, a third one short of the cost is refused (its toast, nothing sent), a
+    // confirm once closed, the popup left by its back (the train then on the region opened); the station is left by its back button
     [Fact]
     public void J23_ARecruitBringsANewUnitAndARunWithoutThePriceIsRefused()
     {
@@ -404,10 +406,40 @@ public class VillageTests
             TestRun.Touch(station, "m_kTrainBoard/m_listTrainButtons0");
             Assert.Equal("TOASTMSG_CONTENTS_NOT_OPEN", Toast);
             Assert.Equal(new[] { false, false, true, false }, Trains());
+            NoErrors();
             TestRun.Swipe(station, "SwipeEventTrigger", new Vector2(100, 0));
             Assert.Equal(new[] { false, true, false, false }, Trains());
             TestRun.Swipe(station, "SwipeEventTrigger", new Vector2(-100, 0));
             Assert.Equal(new[] { false, false, true, false }, Trains());
+            NoErrors();
+
+            TestRun.Touch(station, "m_listTrains2/RegionChangeButton");
+            Wait(() => Find<UI.Village.TrainStation.TrainRegionChangePopup>() != null, "the region change did not open");
+            var regions = Find<UI.Village.TrainStation.TrainRegionChangePopup>();
+            bool[] Open() => Enumerable.Range(0, 3).Select(i => !regions.transform.Find($"m_listRegionToggles{i}/m_kInactiveIconCoverObject").gameObject.activeSelf).ToArray();
+            UI.Village.TrainStation.TrainRegionChangeConfirmPopup Confirm(int region)
+            {
+                HostRun.RunFrames(10);
+                TestRun.Touch(regions, $"m_listRegionToggles{region}/m_kButton");
+                Wait(() => Find<UI.Village.TrainStation.TrainRegionChangeConfirmPopup>() != null, "the region's confirm did not open");
+                HostRun.RunFrames(10);
+                return Find<UI.Village.TrainStation.TrainRegionChangeConfirmPopup>();
+            }
+            Assert.Equal(new[] { true, false, false }, Open());
+            var confirm = Confirm(2);
+            TestRun.Leave(confirm, () => TestRun.Touch(confirm, "CloseButton"), regions);
+            TestRun.Touch(Confirm(1), "AddBtn");
+            Wait(() => Open()[1], "shop/gachaOpenRegionMenu was not answered");
+            var open = Assert.Single(Sent(server, "shop/gachaOpenRegionMenu"));
+            Assert.Equal(("GDGachaRegionOpen@gr1", "GM_REGION_UNDERDOG"), ((string)open["regionOpenID"], (string)open["menuID"]));
+            Assert.True(regions.transform.Find("m_listRegionToggles1/m_kSelectCoverObject").gameObject.activeSelf);
+            TestRun.Touch(Confirm(2), "AddBtn");
+            HostRun.RunFrames(10);
+            Assert.Equal("TOASTMSG_FAIL_REGION_CHANGE_LACK_VALUE", Toast);
+            Assert.Single(Sent(server, "shop/gachaOpenRegionMenu"));
+            Assert.Equal(new[] { true, true, false }, Open());
+            TestRun.Leave(regions, () => TestRun.Touch(regions, "BackButton"), station);
+            Assert.Equal("UNIT_REGION_UNDERDOG", station.transform.Find("m_listTrains2/m_kNowSelectRegionText").GetComponent<LocalizedText>().text.text);
             NoErrors();
             TestRun.Leave(station, () => TestRun.Touch(station, "BackButton"));
             NoErrors();

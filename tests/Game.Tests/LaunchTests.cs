@@ -214,7 +214,7 @@ public class LaunchTests
 
     // J32: the option menu opens from the account board; its nickname page's submit button lights for a new name typed
     // (a character other than a letter or digit is not taken) and darkens for the name it had (its touch sends nothing);
-    // lit, it sends the name (player/setNickname), the account board's new nickname; the volume sliders
+    // lit, it sends the name (player/setNickname), the account board's new nickname, and the page closes; the volume sliders
     // dragged (kept), the push agreement (the server's answer is kept), the account manage pages, the community link, the
     // same-language refusal (the page ticks the language in use), and a language change (kept, the game reboots and logs
     // in with it), then back to the language it had.
@@ -242,8 +242,8 @@ public class LaunchTests
         TestRun.Touch(nickname, "SubmitButton");
         var board = Find<UI.BoardAccountInfo>().transform.Find("NickNameText").GetComponent<UnityEngine.UI.Text>();
         Assert.True(TestRun.FramesUntil(() => board.text == "Me2", TimeSpan.FromSeconds(30)), "player/setNickname was not answered");
+        Assert.Null(Find<UI.OptionChangeNickname>()); // closed on its answer: no second touch sends the name again
         Assert.Equal("{\"nickname\":\"Me2\"}", Assert.Single(Sent(server, "player/setNickname")));
-        Back<UI.OptionChangeNickname>();
         Assert.Empty(TestRun.Errors());
 
         // the volume sliders dragged to a quarter (the left edge is 0, the right edge 1) and three quarters

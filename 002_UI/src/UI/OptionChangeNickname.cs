@@ -79,7 +79,7 @@ namespace UI
         }
 
         /// <summary>
-        /// Sends the typed name (player/setNickname) unless the button is dark; on the answer it is the player's name.
+        /// Sends the typed name (player/setNickname) unless the button is dark; on the answer it is the player's name and the page closes.
         /// </summary>
         public void OnClickSubmitButton()
         {
@@ -96,6 +96,7 @@ namespace UI
                 Contexts.World.ApplyChanges(res);
                 Contexts.World.UpdateNicknameMine(nickname);
                 Contexts.World.GetUserSelf().ReplaceWorldUserNickChangeCount(res.newNickChangeCount);
+                Close();
             });
         }
 

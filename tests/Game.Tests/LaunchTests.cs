@@ -214,7 +214,8 @@ public class LaunchTests
 
     // J32: the option menu opens from the account board; its nickname page's submit button lights for a new name typed
     // (a character other than a letter or digit is not taken) and darkens for the name it had (its touch sends nothing);
-    // lit, it sends the name (player/setNickname), the account board's new nickname, and the page closes; the volume sliders
+    // lit, it sends the name (player/setNickname), the account board's new nickname, and the page closes; the greeting
+    // popup's change button sends the typed greeting (player/setGreeting), which the menu then shows; the volume sliders
     // dragged (kept), the push agreement (the server's answer is kept), the account manage pages, the community link, the
     // same-language refusal (the page ticks the language in use), and a language change (kept, the game reboots and logs
     // in with it), then back to the language it had.
@@ -244,6 +245,16 @@ public class LaunchTests
         Assert.True(TestRun.FramesUntil(() => board.text == "Me2", TimeSpan.FromSeconds(30)), "player/setNickname was not answered");
         Assert.Null(Find<UI.OptionChangeNickname>()); // closed on its answer: no second touch sends the name again
         Assert.Equal("{\"nickname\":\"Me2\"}", Assert.Single(Sent(server, "player/setNickname")));
+        TestRun.Touch(menu, "GreetingPanel");
+        HostRun.RunFrames(2);
+        var greeting = Find<UI.ChangeGreetingPopup>();
+        TestRun.Touch(greeting, "GreetingInputField");
+        greeting.GreetingInputField.AppendText("Hi all");
+        HostRun.RunFrames(10);
+        TestRun.Touch(greeting, "ChangeBtn");
+        Assert.True(TestRun.FramesUntil(() => Find<UI.ChangeGreetingPopup>() == null, TimeSpan.FromSeconds(30)), "player/setGreeting was not answered");
+        Assert.Equal("{\"greeting\":\"Hi all\"}", Assert.Single(Sent(server, "player/setGreeting")));
+        Assert.Equal("Hi all", menu.GreetingText.text);
         Assert.Empty(TestRun.Errors());
 
         // the volume sliders dragged to a quarter (the left edge is 0, the right edge 1) and three quarters

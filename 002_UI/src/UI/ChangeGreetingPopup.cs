@@ -59,6 +59,27 @@ namespace UI
             UpdateButton();
         }
 
+        /// <summary>
+        /// Sends the typed greeting (player/setGreeting) unless the button is dark; on the answer it is the player's greeting and the popup closes.
+        /// </summary>
+        public void OnClickChangeButton()
+        {
+            if (ChangeBtn.State == DarkableButtonComponents.ButtonState.Dark)
+                return;
+            string greeting = _newGreeting;
+            FF.UIOpener.OpenLoadingUI("player/setGreeting");
+            Contexts.Start.Server.CallSeqNoAPI("player/setGreeting", new FF.Param.PlayerSetGreeting { greeting = greeting }, l3FuncRes =>
+            {
+                FF.UIOpener.CloseLoadingUI("player/setGreeting");
+                var res = l3FuncRes.FuncResFromL3Res<FF.FuncResBase>();
+                if (!res.IsOK)
+                    return;
+                Contexts.World.ApplyChanges(res);
+                Contexts.World.GetUserSelf().ReplaceWorldUserGreeting(greeting);
+                Close();
+            });
+        }
+
         private void UpdateButton()
         {
             // Banned words are checked first, and the button is darkened instead of hidden.

@@ -141,9 +141,10 @@ public class LaunchTests
         Assert.Equal("2", LoggedInServer);
     }
 
-    // J5 in the lobby: a server row of the option menu's server change logs out; the title's join creates the
-    // account's player on that server and the title starts on it; there the title's switch lists the servers (the
-    // title's own pool hands out its rows) and picks the first server back, and the touch logs in there.
+    // J5 in the lobby: once the inventory's item icons were shown, a server row of the option menu's server change logs
+    // out (nothing of the pooled icons destroyed outside its pool); the title's join creates the account's player on that
+    // server and the title starts on it; there the title's switch lists the servers (the title's own pool hands out its
+    // rows) and picks the first server back, and the touch logs in there.
     [Fact]
     public void ASwitchInTheLobbyAndThenAtTheTitleLogsInOnTheServerPicked()
     {
@@ -151,6 +152,9 @@ public class LaunchTests
         var back = LoggedInServer;
         var target = back == "2" ? "1" : "2";
         var had = Start.startAccountPlayers.AccountPlayers.Any(p => p.serverID == target);
+        TestRun.Touch(Find<UI.MainBattle.UIBattleScreenSideMenu>(), "Inventory");
+        HostRun.RunFrames(2);
+        TestRun.Touch(Find<UI.Inventory.UIInventroy>(), "BackButton");
         TestRun.Touch(OpenOptionMenu(), "ChangeServerButton");
         HostRun.RunFrames(3);
         TestRun.Touch(UnityEngine.Object.FindObjectsOfType<ServerRow>().Single(r => r.textServer.text == target));

@@ -116,6 +116,8 @@ public class QuestTests
         TestRun.Touch(SideMenu, "BeginnersQuest");
         HostRun.RunFrames(2);
         var quest = Object.FindObjectOfType<BeginnersQuest>();
+        const string Time = @"\d+\w( \d+\w)*", Left = "^" + Time + " left$"; // a time as the events' panels show it
+        Assert.Matches(Left, quest.RemainNewbiePeriodText.text);
         BeginnersQuestRow[] Rows() => quest.ListPanel.GetComponentsInChildren<BeginnersQuestRow>(false).OrderBy(r => r.transform.GetSiblingIndex()).ToArray();
         // day 1's quests, the cleared one first; taken, it goes last and its points fill the gauge to the first reward
         Assert.Equal(new[] { GameEnums.AsmtState.done, GameEnums.AsmtState.doing }, Rows().Select(r => r.CurrAsmtState));
@@ -134,15 +136,18 @@ public class QuestTests
         TouchAway<CommonValuPopup>();
         TestRun.Touch(quest, "CloseButton");
 
-        // the event entry lists the attendance and connection-time events; each row opens its popup: the attendance's
-        // days, today's (day 2) the only one offering its take, taken by its row (event/takeLoginEventReward), then none;
-        // the connection time's reward, whose row (its 10 minutes connected) takes it (event/takeConnTimeEventReward)
+        // the event entry lists the attendance and connection-time events (each with its time left, as the beginner quest);
+        // each row opens its popup: the attendance's days, today's (day 2) the only one offering its take, taken by its row
+        // (event/takeLoginEventReward), then none; the connection time's reward, whose row (its 10 minutes connected) takes
+        // it (event/takeConnTimeEventReward), and the time to its next step
         TestRun.Touch(SideMenu, "Event");
         HostRun.RunFrames(2);
         var entry = Object.FindObjectOfType<UI.Event.UIEventEntryMenu>();
         Assert.True(entry.transform.Find("Attendance").gameObject.activeSelf && entry.transform.Find("Accumulate").gameObject.activeSelf);
+        Assert.Matches(Left, entry.transform.Find("Accumulate/TimeLimit/RemainTimeText").GetComponent<UnityEngine.UI.Text>().text);
         TestRun.Touch(entry, "Attendance/Button");
         HostRun.RunFrames(2);
+        Assert.Matches(Left, Object.FindObjectOfType<UI.Event.UISevenDayAccessEventPopup>().RemainTimeText.text);
         var days = Object.FindObjectOfType<UI.Event.UISevenDayAccessEventPopup>().ListPanel.GetComponentsInChildren<UI.Event.AttendanceEventRow>().OrderBy(r => r.transform.GetSiblingIndex()).ToArray();
         bool[] Takes() => days.Select(r => r.transform.Find("ReceiveRewardButton").gameObject.activeSelf).ToArray();
         Assert.Equal(new[] { true, false }, Takes());
@@ -155,7 +160,10 @@ public class QuestTests
         TouchAway<UI.Event.UISevenDayAccessEventPopup>();
         TestRun.Touch(entry, "Accumulate/Button");
         HostRun.RunFrames(2);
-        var row = Object.FindObjectOfType<UI.Event.UIAccumulatedAccessEventPopup>().ListPanel.GetComponentInChildren<Assets.Scripts.I.Event.AccumulateEventRow>();
+        var connTime = Object.FindObjectOfType<UI.Event.UIAccumulatedAccessEventPopup>();
+        Assert.Matches(Left, connTime.RemainTimeText.text);
+        Assert.Matches("^Next reward in " + Time + "$", connTime.NextRewardTimeText.text); // the 120 minutes' step
+        var row = connTime.ListPanel.GetComponentInChildren<Assets.Scripts.I.Event.AccumulateEventRow>();
         Assert.Equal(Assets.Scripts.I.Event.AccumulateEventRowState.Obtainable, row.State);
         TestRun.Touch(row, "ReceiveRewardButton");
         Assert.True(Answered(server, "event/takeConnTimeEventReward", 1), "event/takeConnTimeEventReward");

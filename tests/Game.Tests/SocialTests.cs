@@ -200,7 +200,7 @@ public class SocialTests
     // request (friend/sendFrReq) takes him off the recommendations onto the sent requests' sub tab; on the received
     // requests' sub tab (each shown by its toggle), the received request's accept (friend/acceptFrReq)
     // makes a friend; accept-all (friend/acceptAllFrReqs) makes friends of the two others waiting, and with none left it
-    // only tells so (nothing sent); the three show on the friends tab; Pal's row opens his profile, whose unfriend,
+    // only tells so (nothing sent); the three show on the friends tab (its count, their levels); Pal's row opens his profile, whose unfriend,
     // confirmed in the message box, sends friend/unfriend and takes him off the friends tab
     [Fact]
     public void J30_FriendRequestedAcceptedAndDeleted()
@@ -246,8 +246,10 @@ public class SocialTests
 
         TestRun.Touch(menu, "ManageFriendToggle");
         TestRun.Touch(menu, "MyFriendToggle");
-        var friends = UnityEngine.Object.FindObjectOfType<UI.FriendMenuComponents.MyFriendTab>().MyFriendListPanel.Rows;
+        var myFriends = UnityEngine.Object.FindObjectOfType<UI.FriendMenuComponents.MyFriendTab>();
+        var friends = myFriends.MyFriendListPanel.Rows;
         Assert.Equal(new[] { "Ally", "Buddy", "Pal" }, friends.Select(r => r.NicknameText.text).OrderBy(n => n));
+        Assert.Equal(("3/30", "Lv.1"), (myFriends.FriendCountTextPanel.Text.text, friends[0].AccountLevelText.text)); // of FRIEND_MAX_COUNT; hero level 1
         TestRun.Touch(friends.Single(r => r.NicknameText.text == "Pal"));
         var profile = UnityEngine.Object.FindObjectOfType<UI.UserInfoPopup>();
         Assert.Equal("Pal", profile.NicknameText.text);

@@ -359,7 +359,8 @@ public class SocialTests
     // relic picked in its popup on display (gallery/displayRelicV2) and takes it down again (gallery/undisplayRelicV2),
     // the hall's slot showing each and the stored relic leaving the popup's storage and coming back; the guild's
     // alchemist house opens its card sale, which lists the two monster cards and prices the picked ones, and its sell
-    // button sells their whole stacks (inven/sellItems): the cards gone, the price shown added to the gold; nothing thrown
+    // button sells their whole stacks (inven/sellItems): the cards gone, the price shown added to the gold, the button
+    // dark and the price 0, a second touch sending nothing; nothing thrown
     [Fact]
     public void J29_CollectionRewardAndARelicTakenFromTheVillage()
     {
@@ -444,6 +445,10 @@ public class SocialTests
         Assert.True(sale.SellButton.Interactable);
         TestRun.Touch(sale, "SellButton");
         Assert.True(TestRun.FramesUntil(() => Contexts.sharedInstance.world.GetInvenItemCount("MC1") == 0, Wait), "inven/sellItems was not answered");
+        // the picks emptied: the button dark, the price 0; a second touch sends nothing
+        Assert.Equal((false, "0"), (sale.SellButton.Interactable, sale.SellPriceText.text));
+        TestRun.Touch(sale, "SellButton");
+        Assert.True(TestRun.FramesUntil(() => !loading.IsOpenedLoadingUIExists("inven/sellItems"), Wait));
         Assert.Equal("{\"itemIDs\":[\"MC1\",\"MC2\"],\"counts\":[3,1]}", server.Calls.Single(c => c.Cmd == "inven/sellItems").PrmFunc);
         Assert.Equal((0, 30L + 35), ( // the start's 30 gold and the 35 shown
             Contexts.sharedInstance.world.GetInvenItemCount("MC2"), Contexts.sharedInstance.world.GetVaultCurrency(CrnType.gold)));

@@ -192,7 +192,8 @@ namespace UI.AlchemistHouse
 		
 		/// <summary>
 		/// Sells each picked card's whole owned stack (inven/sellItems), as GetSellPrice prices them; the answer's
-		/// count changes redraw the grid through OnWorldInvenAnyItemCount.
+		/// count changes redraw the grid through OnWorldInvenAnyItemCount; the picks are emptied and redrawn as a card's click
+		/// redraws them.
 		/// </summary>
 		public void OnClickSellButton()
 		{
@@ -206,8 +207,13 @@ namespace UI.AlchemistHouse
 			{
 				FF.UIOpener.CloseLoadingUI("inven/sellItems");
 				var res = FENVOLIA.Backend.FuncHelper.FuncResFromL3Res<FF.Res.FuncResWithAddValuRes>(l3FuncRes);
-				if (res.IsOK)
-					Contexts.World.ApplyChanges(res);
+				if (!res.IsOK)
+					return;
+				Contexts.World.ApplyChanges(res);
+				_selectedMonsterCardIDList.Clear();
+				UpdateSellButton();
+				UpdateSellPriceText();
+				SlotGrid.SetAllSelectedMonsterID(_selectedMonsterCardIDList);
 			});
 		}
 

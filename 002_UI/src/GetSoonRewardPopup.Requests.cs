@@ -27,10 +27,20 @@ public partial class GetSoonRewardPopup
 
     /// <summary>
     /// The free and paid take buttons: takes the quick reward, free while free uses remain (category 0), else paid
-    /// (category 1); OnUpdateIdleBattleRewardInfo applies the answer.
+    /// (category 1); OnUpdateIdleBattleRewardInfo applies the answer. Short of the paid take's diamonds, the lack popup
+    /// (its button closes this one for the shop's jewel tab, as the market's reroll does) and nothing sent.
     /// </summary>
     public void OnClickTakeButton()
     {
+        if (freeCount <= 0 && Contexts.World.GetValuBoardCurrencyAmount(GameEnums.EValuBoardCurrencyType.DIAMOND) < Contexts.World.worldIdleStackDiamondNum.Value)
+        {
+            FF.UIOpener.OpenMessageBox("POPUP_LACK_DIA_TITLE", "POPUP_LACK_DIA_DESC", UI.MsgPopup.ButtonFlag.OK, () =>
+            {
+                Close();
+                FF.UITempNavigator.Shortcut_ShopJewelTab();
+            }, go => go.GetComponent<UI.MsgPopup>().SetButtonText(UI.MsgPopup.ButtonFlag.OK, "INAPPSHOP_BTN_HOTLINK"));
+            return;
+        }
         FF.UIOpener.OpenLoadingUI(API_COMMAND_FIELD_TAKE_QUICK_STACK);
         s_kServer.CallSeqNoAPI(API_COMMAND_FIELD_TAKE_QUICK_STACK, new FF.Param.FieldTakeQuickStack { category = freeCount > 0 ? 0 : 1 }, l3FuncRes =>
         {

@@ -71,7 +71,7 @@ public class IdleBattleTests
 
         // the lobby's quick reward button: its popup shows the quick stack it asks for (field/getFreeIdleStackInfo: two
         // hours, one free use left: its free button, not the paid one) and its countdown's time; its free take
-        // (field/takeQuickStack) shows the rewards (30 gold) and leaves the paid button; closed by its close button
+        // (field/takeQuickStack) shows the rewards (30 gold) and leaves the paid button and its cost
         var lobby = Find<UI.MainLobby.MainLobby>();
         TestRun.Touch(lobby, "OpenGetSoonPanelButton");
         GetSoonRewardPopup quick = null;
@@ -85,10 +85,21 @@ public class IdleBattleTests
         Assert.True(TestRun.FramesUntil(() => Find<UI.CommonValuPopup>() != null, Limit), "the quick reward's rewards did not show");
         Assert.Equal("{\"category\":0}", server.Calls.Single(c => c.Cmd == "field/takeQuickStack").PrmFunc);
         Assert.True(!quick.transform.Find("m_kFreeTakeButton").gameObject.activeSelf && quick.transform.Find("m_kBuyTakeButton").gameObject.activeSelf);
+        Assert.Equal("50", quick.m_kUseDaimondText.text); // the paid take's cost, more than the player's diamonds
         HostRun.RunFrames(5);
         TestRun.Touch(Find<UI.CommonValuPopup>());
         HostRun.RunFrames(3);
-        TestRun.Leave(quick, () => TestRun.Touch(quick, "CloseButton"));
+        // the paid take, short of its cost: the lack popup, nothing sent; its button leaves the popup for the market's
+        // jewel tab, left by its back button
+        TestRun.Touch(quick, "m_kBuyTakeButton");
+        HostRun.RunFrames(10); // a button's touch blocks the next for a while
+        var lack = UnityEngine.Object.FindObjectsOfType<UI.MsgPopup>().Single(p => p.gameObject.activeInHierarchy);
+        Assert.Equal(Contexts.Meta.TextService.Get("POPUP_LACK_DIA_DESC"), lack._messageText.text.text);
+        TestRun.Touch(lack, "_okButtonPanel/Button");
+        HostRun.RunFrames(3);
+        Assert.Null(Find<GetSoonRewardPopup>());
+        TestRun.Leave(Find<UI.Market.Market>(), () => TestRun.Touch(Find<UI.Market.Market>(), "BackButton"));
+        Assert.Equal(1, Sent("field/takeQuickStack"));
         Assert.Empty(TestRun.Errors());
         // the value board's gold: its info holds the 150 gold, closed by its confirm button
         TestRun.Touch(Find<UI.ValuBoardManager>(), "m_kBaordAnyValutInfo/m_kGoldBoard");

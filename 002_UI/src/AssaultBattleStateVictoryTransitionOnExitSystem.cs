@@ -68,10 +68,10 @@ public partial class AssaultBattleStateVictoryTransitionOnExitSystem
             });
             
         }
-        else  // Quit the game, won't be reset.
+        else  // A won wave that is not the last (-> None) goes on: the field is cleared and the next wave readied as the Ready system reads it.
         {
-            _battleContext.LogicService.GetUnitStatisticsAndRemoveEntity();
-            _battleContext.LogicService.DestroyAllAreaEffect();
+            _battleContext.EntityManageService.ResetBattle();
+            e.ReplaceBtlMgrStateTransition(BattleState.BATTLE_ROUND_CLEAN_UP, BattleState.Ready, 0);
         }
     }
 }

@@ -79,5 +79,10 @@ public class EclipseBattleStateVictoryTransitionOnExitSystem
                 {
                 });
         }
+        // A won wave that is not the last (-> None) goes on: the Ready system readies the next wave from the round's clean-up.
+        else if (btlMgrStateVictoryE.btlMgrStateTransition.TransitTo == BattleState.None)
+        {
+            btlMgrStateVictoryE.ReplaceBtlMgrStateTransition(BattleState.BATTLE_ROUND_CLEAN_UP, BattleState.Ready, 0);
+        }
     }
 }

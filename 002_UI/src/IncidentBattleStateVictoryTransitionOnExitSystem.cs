@@ -62,10 +62,10 @@ public class IncidentBattleStateVictoryTransitionOnExitSystem : ReactiveSystem<B
                 _battleManagerContext.BattleFinish(apiCmd, l3FuncResMaster);
             });
         }
-        else  // Quit the game, won't be reset.
+        else  // A won wave that is not the last (-> None) goes on: the field is cleared and the next wave readied as the Ready system reads it.
         {
-            _battleContext.LogicService.GetUnitStatisticsAndRemoveEntity();
-            _battleContext.LogicService.DestroyAllAreaEffect();
+            _battleContext.EntityManageService.ResetBattle();
+            e.ReplaceBtlMgrStateTransition(_battleManagerContext.battleName.Value == GameConsts.BattleNameConst.IncidentGoldBattleName ? BattleState.BATTLE_ROUND_CLEAN_UP : BattleState.Cleared, BattleState.Ready, 0);
         }
     }
 }

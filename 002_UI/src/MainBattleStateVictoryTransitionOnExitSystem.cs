@@ -41,7 +41,7 @@ public class MainBattleStateVictoryTransitionOnExitSystem : ReactiveSystem<Battl
 
     /// <summary>
     /// Reports the won zone ("field/finishBattle", the command the field and shop handlers wait
-    /// for); on success the changes and the next zone are applied before the battle finishes, and
+    /// for) once its last wave is won; on success the changes and the next zone are applied before the battle finishes, and
     /// the reply is posted as a server response.
     /// </summary>
     protected override void Execute(List<BattleManagerEntity> entities)
@@ -49,6 +49,14 @@ public class MainBattleStateVictoryTransitionOnExitSystem : ReactiveSystem<Battl
         // The flag is cleared because the state is being left.
         var e = entities.SingleEntity();
         e.isBtlMgrStateVictory = false;
+        // A won wave that is not the zone's last (Victory -> None) goes on: the field is cleared as a restart clears it and
+        // the Ready system readies the next wave, as it does on leaving RESULT; the win is reported after the last.
+        if (e.btlMgrStateTransition.TransitTo == GameEnums.BattleState.None)
+        {
+            _battleContext.EntityManageService.ResetBattle();
+            e.ReplaceBtlMgrStateTransition(GameEnums.BattleState.RESULT, GameEnums.BattleState.READY, 0);
+            return;
+        }
         // A skipped battle story (DialogueControl.SkipStory: its ending loading shown over the won battle) ends with the
         // battle, its view gone and the UI shown again; its start and skip marks stay for the next Prepare.
         if (e.isBtlMgrStorySkipped && e.hasBtlMgrStoryStarted) e.AddBtlMgrEventStoryFinishPending(e.btlMgrStoryStarted.StoryID);

@@ -32,13 +32,21 @@ public class NightmareBattleStateVictoryTransitionOnExitSystem : ReactiveSystem<
     }
 
     /// <summary>
-    /// Reports the cleared stage; the reply is applied and the battle finished with it (the room-type
+    /// Reports the cleared stage once its last wave is won; the reply is applied and the battle finished with it (the room-type
     /// teardown posts it as the "tdNightmare/finish" server response that the nightmare battle UI handles).
     /// </summary>
     protected override void Execute(System.Collections.Generic.List<BattleManagerEntity> entities)
     {
         // The flag is cleared as the state is left (else the Victory state system adds its transition, and the finish, again).
-        entities.SingleEntity().isBtlMgrStateVictory = false;
+        var e = entities.SingleEntity();
+        e.isBtlMgrStateVictory = false;
+        // A won wave that is not the last (-> None) goes on: the field is cleared and the next wave readied as the Ready system reads it.
+        if (e.btlMgrStateTransition.TransitTo == GameEnums.BattleState.None)
+        {
+            _battleContext.EntityManageService.ResetBattle();
+            e.ReplaceBtlMgrStateTransition(GameEnums.BattleState.BATTLE_ROUND_CLEAN_UP, GameEnums.BattleState.Ready, 0);
+            return;
+        }
         string apiCmd = "tdNightmare/finish";
         var param = new FF.Param.TDNightmareFinish
         {

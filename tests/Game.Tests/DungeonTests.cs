@@ -33,10 +33,10 @@ public class DungeonTests
         Assert.True(errors.Length == 0, string.Join("\n", errors));
     }
 
-    /// <summary>The lobby at its start, the world tab shown.</summary>
-    static (GameServer.GameServerStandIn, int) WorldMap()
+    /// <summary>The lobby at its start (of the start data, or of data), the world tab shown.</summary>
+    static (GameServer.GameServerStandIn, int) WorldMap(string data = null)
     {
-        var server = TestRun.Lobby();
+        var server = TestRun.Lobby(data);
         TestRun.Errors();
         TestRun.Tab(ui.MainTabIndex.WORLD);
         HostRun.RunFrames(5);
@@ -385,7 +385,7 @@ public class DungeonTests
     [Fact] // J16
     public void AssaultFromItsGateIsWonAndThenItsClashOpensAndIsWon()
     {
-        var (server, from) = WorldMap();
+        var (server, from) = WorldMap(TestRun.DataWith("waves"));
         Entry(EExpectaionType.ASSAULT);
         TestRun.Touch(Find<UI.AssaultDungeonPopup>(), "EnterButton");
         Assert.True(Until(() => Sent(server, from).Contains("tdAssaultClash/openAssault") && Contexts.World.IsRacAssaultSelValSet("RAC1", "GDTimedDgn@ac1")), "the assault was not opened");
@@ -410,8 +410,14 @@ public class DungeonTests
             });
         Assert.Null(Find<UI.AssaultClash.AssaultBattleDefeatResult>());
         Assert.False(Contexts.World.IsRacAssaultCleared("RAC1", "GDTimedDgn@ac1"));
+        // the second assault, of two waves (tests/Game.Tests/data/waves): its first won, nothing reported, the second is
+        // fought (its monster spawned), then the win is reported once
         from = server.Calls.Count;
         TestRun.Touch(assaultLobby, "EnterButton");
+        var assault = Contexts.BattleManager("AssaultBattle");
+        Assert.True(Until(() => assault.btlMgrStateEntity?.isBtlMgrStateCombat == true && (int)assault.btlMgrWave.Wave == 2
+            && Contexts.Battle("AssaultBattle").GetGroup(BattleMatcher.BattleUnit).GetEntities().Any(u => u.battleTeam.Value == GameEnums.TeamType.Enemy)), "the second wave was not fought");
+        Assert.DoesNotContain("tdAssaultClash/finishAssault", Sent(server, from));
         PlaysToResult<UI.AssaultClash.AssaultBattleVictoryResult>(server, from, "AssaultBattle", "tdAssaultClash/startAssault", "tdAssaultClash/finishAssault", "buttonPanel/HomeButton");
         TestRun.Leave(assaultLobby);
         Assert.True(Contexts.World.IsRacAssaultCleared("RAC1", "GDTimedDgn@ac1"));

@@ -3,8 +3,9 @@ using System.Collections.Generic;
 using System.Linq;
 using Xunit;
 
-// J10 (the main field battle) and J18 (its story), from the lobby of the start data (stubs/GameServer/data/start): the
-// lobby's enter button opens the zone popup, whose enter button sends field/startBattle; the main battle starts in
+// J10 (the main field battle) and J18 (its story), from the lobby of the start data (stubs/GameServer/data/start; zone 3
+// of two waves: tests/Game.Tests/data/waves): the lobby's enter button opens the zone popup, whose enter button sends
+// field/startBattle; the main battle starts in
 // Prepare, where a player who never played the field (play#field#try 0) gets the opening stories up to the battle story,
 // each showing its dialogue over the hidden UI, which the player's touch on its chat view moves on (the story ends, the
 // next one starts; the last puts YOUNG_CLASSIC in the Default party) or the skip ends (the skip popup's OK: the battle
@@ -12,7 +13,7 @@ using Xunit;
 // key); the finish counts the try (the server's play change), so the next starts without the stories, its Prepare
 // taking YOUNG_CLASSIC out of the Default party after the skip; its monster (MON2) outlasts the hero: a loss; the
 // third is given up by its screen's give-up (the pause popup's continue first, then its give up): a loss, no defeat
-// window; the fourth's monsters (3 MON1) fall: a win. The result windows close back to the idle battle. Zone 4 asks for more power
+// window; the fourth is won wave after wave (2 MON1, then 1): a win. The result windows close back to the idle battle. Zone 4 asks for more power
 // than the party has; its popup opens the party edit and closes by its close button.
 [Collection("Engine")]
 public class FieldBattleTests
@@ -68,7 +69,7 @@ public class FieldBattleTests
     [Fact] // J10, J18
     public void ZoneBattlesAreLostAndWonFromTheLobby()
     {
-        var server = TestRun.Lobby();
+        var server = TestRun.Lobby(TestRun.DataWith("waves"));
         TestRun.Errors();
         string[] Finishes() => server.Calls.Where(c => c.Cmd == "field/finishBattle").Select(c => c.PrmFunc).ToArray();
         Assert.Equal(2, Contexts.World.worldMainDungeonZone.Zone);
@@ -154,8 +155,17 @@ public class FieldBattleTests
         Assert.Equal("IdleBattle", FF.GameInst.BattleRoot.GetActiveBattleName());
         Assert.Empty(TestRun.Errors());
 
-        // a win: its victory window closes to the idle battle of the next zone, reported once
+        // a win of the zone's two waves: the first won, nothing reported, the second is fought (its monster spawned) by the
+        // hero with the HP it had left; its victory window closes to the idle battle of the next zone, the win reported once
         TestRun.Touch(ZonePopup(), "EnterButton");
+        BattleEntity Hero() => units.GetEntities().Single(u => u.battleTeam.Value == GameEnums.TeamType.User);
+        Assert.True(TestRun.FramesUntil(() => Main.btlMgrStateEntity?.isBtlMgrStateVictory == true, Limit), "the first wave was not won");
+        long left = Hero().battleCurHP.Value;
+        Assert.True(left < Hero().battleFinalStatHP.Value);
+        Assert.True(TestRun.FramesUntil(() => Main.btlMgrStateEntity.isBtlMgrStateCombat && (int)Main.btlMgrWave.Wave == 2
+            && units.GetEntities().Any(u => u.battleTeam.Value == GameEnums.TeamType.Enemy), Limit), "the second wave was not fought");
+        Assert.InRange((long)Hero().battleCurHP.Value, 1, left);
+        Assert.Equal(3, Finishes().Length);
         won = Battle<UI.Field.FieldBattleVictoryResult>(stories = new List<string>());
         Assert.Empty(stories);
         Assert.True(TestRun.FramesUntil(() => won.buttonPanel.activeSelf, Limit), "the victory window's buttons did not show");

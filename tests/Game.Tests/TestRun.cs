@@ -179,6 +179,23 @@ static class TestRun
         return start.ToJsonString();
     }
 
+    /// <summary>A data folder of this run for a test's own start: the answers of tests/Game.Tests/data/{name}, its game-data
+    /// tables (gd.json) laid over the start's (StartGameDataWith), and what it lacks read from the start data (its "base").</summary>
+    public static string DataWith(string name)
+    {
+        var mine = Path.Combine(HostRun.FindUp("tests"), "Game.Tests", "data", name);
+        var dir = Path.Combine(Path.GetTempPath(), $"host-data-{name}-{Port}");
+        foreach (var f in Directory.GetFiles(mine, "*.json", SearchOption.AllDirectories))
+        {
+            Directory.CreateDirectory(Path.GetDirectoryName(Path.Combine(dir, Path.GetRelativePath(mine, f))));
+            File.Copy(f, Path.Combine(dir, Path.GetRelativePath(mine, f)), true);
+        }
+        Directory.CreateDirectory(Path.Combine(dir, "gd", "cli"));
+        File.WriteAllText(Path.Combine(dir, "gd", "cli", "gd1.json"), StartGameDataWith(Path.Combine(name, "gd.json")));
+        File.WriteAllText(Path.Combine(dir, "base"), Path.GetFullPath(HostRun.StartData));
+        return dir;
+    }
+
     /// <summary>Host frames, a little apart, until the condition holds or the wall-time limit passes (the stand-in's
     /// answers take real time on a busy machine).</summary>
     public static bool FramesUntil(Func<bool> condition, TimeSpan limit)

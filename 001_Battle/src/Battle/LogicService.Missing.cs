@@ -1057,7 +1057,8 @@ namespace Battle
             return team == TeamType.User ? Contexts.WorldInstService.GetUserParty(partyID) : Contexts.WorldInstService.GetEnemyParty(partyID);
         }
 
-        /// <summary>The spawn list of a playable team: its in-field units (else its party's units), each at the spawner's spawn position.</summary>
+        /// <summary>The spawn list of a playable team: its in-field units (else its party's units), each at the spawner's spawn position
+        /// with the HP it remains with.</summary>
         public void GenerateSpawnListForPlayableUnit(BattleEntity spawnerE)
         {
             var team = spawnerE.battleTeam.Value;
@@ -1070,8 +1071,19 @@ namespace Battle
                 var partyE = GetPartyOfTeam(team);
                 worldEids = partyE != null ? partyE.worldPartyUnitEids.Value.Where(eid => eid >= 0).ToList() : new List<int>();
             }
-            var list = worldEids.Select(eid => new UnitSpawnData(eid, false, GetGenPos(_currentBattleContext.battleName.Value, spawnerE))).ToList();
+            var list = worldEids.Select(eid => new UnitSpawnData(eid, false, GetGenPos(_currentBattleContext.battleName.Value, spawnerE), TakeRemainHP(eid))).ToList();
             spawnerE.ReplaceBattleUnitSpawnList(list);
+        }
+
+        /// <summary>The HP a deck unit remains with from the battle's previous part (a survivor's, which the Ready system's
+        /// PrepareWave sets from the stash), taken once; -1 (its own HP) when it has none.</summary>
+        long TakeRemainHP(int eid)
+        {
+            var deckE = _currentBattleContext.GetEntityWithBattleDeckUnit(eid);
+            if (deckE == null || !deckE.hasBattleDeckUnitRemainHP) return -1;
+            long hp = deckE.battleDeckUnitRemainHP.Value;
+            deckE.RemoveBattleDeckUnitRemainHP();
+            return hp;
         }
 
         /// <summary>Creates the battle unit of one spawn entry on the spawner's team.</summary>
@@ -1478,7 +1490,8 @@ namespace Battle
             }
         }
 
-        /// <summary>The HP, skill cooltime and active effects of the units on the field are kept for the next battle part.</summary>
+        /// <summary>The HP, skill cooltime and active effects of the units on the field are kept for the next battle part (past the
+        /// reset that clears the field for it).</summary>
         public void StashUnitDataForNextBattle()
         {
             var dicHP = new Dictionary<int, ObscuredLong>();
@@ -1501,6 +1514,7 @@ namespace Battle
                     }).ToList();
             }
             _currentBattleContext.ReplaceBattleUnitStatStash(dicHP, dicCool, dicAE);
+            _currentBattleContext.battleUnitStatStashEntity.isDontDestroyOnReset = true;
         }
 
         /// <summary>The battle goes back to its first part: what was kept from earlier parts is dropped.</summary>

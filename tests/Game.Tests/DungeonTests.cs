@@ -448,7 +448,7 @@ public class DungeonTests
     [Fact] // J17
     public void EclipseFromTheWorldMapStartsInTheOperasSeasonAndIsPlayedToItsResult()
     {
-        var (server, from) = WorldMap();
+        var (server, from) = WorldMap(TestRun.DataWith("waves"));
         Entry(EExpectaionType.ECLIPSE);
         TestRun.Touch(Find<UI.Eclipse.EclipseDungeonPopup>(), "EnterButton");
         PlaysToResult<UI.Eclipse.EclipseBattleResult>(server, from, "EclipseBattle", "tdEclipse/startEclipse", "tdEclipse/finishEclipse", "CloseButton");

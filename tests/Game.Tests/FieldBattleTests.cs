@@ -164,6 +164,7 @@ public class FieldBattleTests
         Assert.True(left < Hero().battleFinalStatHP.Value);
         Assert.True(TestRun.FramesUntil(() => Main.btlMgrStateEntity.isBtlMgrStateCombat && (int)Main.btlMgrWave.Wave == 2
             && units.GetEntities().Any(u => u.battleTeam.Value == GameEnums.TeamType.Enemy), Limit), "the second wave was not fought");
+        Assert.Equal("Wave 2/2", Find<UI.Field.FieldBattleUI>().WaveText.text.text);
         Assert.InRange((long)Hero().battleCurHP.Value, 1, left);
         Assert.Equal(3, Finishes().Length);
         won = Battle<UI.Field.FieldBattleVictoryResult>(stories = new List<string>());

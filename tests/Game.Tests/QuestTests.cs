@@ -142,7 +142,7 @@ public class QuestTests
         // the event entry lists the attendance and connection-time events (each with its time left, as the beginner quest);
         // each row opens its popup: the attendance's days, today's (day 2) the only one offering its take, taken by its row
         // (event/takeLoginEventReward), then none; the connection time's reward, whose row (its 10 minutes connected) takes
-        // it (event/takeConnTimeEventReward), and the time to its next step
+        // it (event/takeConnTimeEventReward), its step, minutes and levels, and the time to its next step
         TestRun.Touch(SideMenu, "Event");
         HostRun.RunFrames(2);
         var entry = Object.FindObjectOfType<UI.Event.UIEventEntryMenu>();
@@ -167,6 +167,7 @@ public class QuestTests
         Assert.Matches(Left, connTime.RemainTimeText.text);
         Assert.Matches("^Next reward in " + Time + "$", connTime.NextRewardTimeText.text); // the 120 minutes' step
         var row = connTime.ListPanel.GetComponentInChildren<Assets.Scripts.I.Event.AccumulateEventRow>();
+        Assert.Equal(("Step 1", "10 min", "Lv.1~99"), (row.StepText.text.text, row.RequireTimeText.text.text, row.AccountLevelRangeText.text.text)); // CTR_NEW_10
         Assert.Equal(Assets.Scripts.I.Event.AccumulateEventRowState.Obtainable, row.State);
         TestRun.Touch(row, "ReceiveRewardButton");
         Assert.True(Answered(server, "event/takeConnTimeEventReward", 1), "event/takeConnTimeEventReward");

@@ -198,7 +198,7 @@ public class SocialTests
 
     // J30: the side menu's friend button queries the friends and opens the friend menu: the recommended player's
     // request (friend/sendFrReq) takes him off the recommendations onto the sent requests' sub tab; on the received
-    // requests' sub tab (each shown by its toggle), the received request's accept (friend/acceptFrReq)
+    // requests' sub tab (each shown by its toggle, with its count), the received request's accept (friend/acceptFrReq)
     // makes a friend; accept-all (friend/acceptAllFrReqs) makes friends of the two others waiting, and with none left it
     // only tells so (nothing sent); the three show on the friends tab (its count, their levels); Pal's row opens his profile, whose unfriend,
     // confirmed in the message box, sends friend/unfriend and takes him off the friends tab
@@ -219,12 +219,13 @@ public class SocialTests
         TestRun.Touch(recommended[0], "RequestButtonPanel/RequestButton");
         Assert.True(TestRun.FramesUntil(() => recommended.Count == 0, Wait), "friend/sendFrReq was not answered");
         Assert.Equal("TOASTMSG_FRIEND_ASK_SUCCESS", Toast());
-        // the sent requests' sub tab lists him; the received requests' sub tab in its place
+        // the sent requests' sub tab lists him (its count); the received requests' sub tab in its place
         TestRun.Touch(menu, "ManageFriendTab/SubTabToggles/RequestListToggle");
         HostRun.RunFrames(2);
         var sent = UnityEngine.Object.FindObjectOfType<UI.FriendMenuComponents.ManageFriendTabComponents.RequestListTab>();
         Assert.False(recommendations.gameObject.activeSelf, "the recommendations' sub tab is still shown");
         Assert.Equal("Stranger", Assert.Single(sent.FriendListPanel.Rows).NicknameText.text);
+        Assert.Equal("1/30", sent.SentRequestCountTextPanel.Text.text); // of FRIEND_REQ_SEND_MAX_COUNT
         TestRun.Touch(menu, "ManageFriendTab/SubTabToggles/ReceivedRequestToggle");
         HostRun.RunFrames(2);
         Assert.False(sent.gameObject.activeSelf, "the sent requests' sub tab is still shown");
@@ -232,6 +233,7 @@ public class SocialTests
         var tab = UnityEngine.Object.FindObjectOfType<UI.FriendMenuComponents.ManageFriendTabComponents.ReceivedRequestTab>();
         var received = tab.ReceivedRequestListPanel.Rows;
         Assert.Equal(new[] { "Ally", "Buddy", "Pal" }, received.Select(r => r.NicknameText.text).OrderBy(n => n));
+        Assert.Equal("3/30", tab.ReceivedRequestCountTextPanel.Text.text); // of FRIEND_REQ_RCV_MAX_COUNT
         TestRun.Touch(received.Single(r => r.NicknameText.text == "Pal"), "ProcessReceivedRequestButtonSetPanel/AcceptButton");
         Assert.True(TestRun.FramesUntil(() => received.Count == 2, Wait), "friend/acceptFrReq was not answered");
         Assert.Equal("TOASTMSG_FRIEND_ADD_SUCCESS", Toast());

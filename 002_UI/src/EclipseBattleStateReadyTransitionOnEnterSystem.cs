@@ -35,7 +35,11 @@ RoomTypeBattleStateReadyTransitionOnEnterSystemBase
 
         if (
             battleManagerEntity.btlMgrStateTransition.TransitFrom == GameEnums.BattleState.None ||
-            battleManagerEntity.btlMgrStateTransition.TransitFrom == GameEnums.BattleState.WaveCleared
+            battleManagerEntity.btlMgrStateTransition.TransitFrom == GameEnums.BattleState.WaveCleared ||
+            // the battle's start (or its restart), as the base reads it
+            battleManagerEntity.btlMgrStateTransition.TransitFrom == GameEnums.BattleState.INITIAL ||
+            battleManagerEntity.btlMgrStateTransition.TransitFrom == GameEnums.BattleState.BATTLE_METHODS_INITIALIZED ||
+            battleManagerEntity.btlMgrStateTransition.TransitFrom == GameEnums.BattleState.Restart
         )
         {
             var enemyUnitInfos = GetAutoClearEnemyUnitInfos();
@@ -50,10 +54,12 @@ RoomTypeBattleStateReadyTransitionOnEnterSystemBase
             Controllers.AudioController.PlaySFX("UI_BEGIN_BATTLE");
         }
         else if (
-            battleManagerEntity.btlMgrStateTransition.TransitFrom == GameEnums.BattleState.DropReward
+            battleManagerEntity.btlMgrStateTransition.TransitFrom == GameEnums.BattleState.DropReward ||
+            battleManagerEntity.btlMgrStateTransition.TransitFrom == GameEnums.BattleState.BATTLE_ROUND_CLEAN_UP
         )
         {
-            // After rewards in auto clear, the battle goes straight to the last wave.
+            // After the combined wave is won (the Victory exit hands on to the round's clean-up), the battle goes straight
+            // to the last wave.
             var waveCount = BattleSpawn.GetTotalWaveCount();
             var waveSpawn = BattleSpawn.GetWaveSpawn(waveCount);
 

@@ -454,6 +454,31 @@ public class DungeonTests
         PlaysToResult<UI.Eclipse.EclipseBattleResult>(server, from, "EclipseBattle", "tdEclipse/startEclipse", "tdEclipse/finishEclipse", "CloseButton");
         Assert.Contains(server.Calls, c => c.Cmd == "tdEclipse/startEclipse" && c.PrmFunc.Contains("\"seasonOpenID\":\"GDEclipseSeason@ecl_s1\""));
 
+        // the auto-clear: the popup's clear ticket icon turns it on, the enter sends it, and the answer (data/waves' second,
+        // of two waves) grants it: the battle fights the combined wave (the first unit of each wave but the last: one of
+        // wave 1's two), then the last wave's one, and reports once
+        from = server.Calls.Count;
+        Entry(EExpectaionType.ECLIPSE);
+        var popup = Find<UI.Eclipse.EclipseDungeonPopup>();
+        TestRun.Touch(popup.ClearTicketSlot.GetComponentInChildren<UI.Icons.Icon>(), "TouchPanel");
+        TestRun.Touch(popup, "EnterButton");
+        var eclipse = Contexts.BattleManager("EclipseBattle");
+        var units = Contexts.Battle("EclipseBattle").GetGroup(BattleMatcher.BattleUnit);
+        var enemies = new SortedDictionary<int, HashSet<int>>(); // each wave's enemies spawned
+        Assert.True(Until(() =>
+        {
+            if (eclipse.btlMgrStateEntity?.isBtlMgrStateCombat == true)
+                foreach (var u in units.GetEntities().Where(u => u.battleTeam.Value == GameEnums.TeamType.Enemy))
+                    (enemies.TryGetValue(eclipse.btlMgrWave.Wave, out var seen) ? seen : enemies[eclipse.btlMgrWave.Wave] = new()).Add(u.battleUnitWorldEid.Value);
+            return enemies.ContainsKey(2);
+        }), "the auto-clear's last wave was not fought; the battle in " + (eclipse.btlMgrStateEntity?.isBtlMgrStateReady == true ? "Ready" : "another state"));
+        Assert.Equal("{\"eclipseGrade\":\"EclipseBase\",\"autoClear\":true,\"seasonOpenID\":\"GDEclipseSeason@ecl_s1\",\"testSeasonIdx\":-1}",
+            server.Calls.Skip(from).Single(c => c.Cmd == "tdEclipse/startEclipse").PrmFunc);
+        Assert.Equal("wave 1: 1, wave 2: 1", string.Join(", ", enemies.Select(w => $"wave {w.Key}: {w.Value.Count}")));
+        Assert.DoesNotContain("tdEclipse/finishEclipse", Sent(server, from));
+        PlaysToResult<UI.Eclipse.EclipseBattleResult>(server, from, "EclipseBattle", "tdEclipse/startEclipse", "tdEclipse/finishEclipse", "CloseButton");
+        Assert.Equal("{\"waveCount\":2}", server.Calls.Skip(from).Single(c => c.Cmd == "tdEclipse/finishEclipse").PrmFunc);
+
         TestRun.Tab(ui.MainTabIndex.MAIN);
         HostRun.RunFrames(5);
         NoErrors();

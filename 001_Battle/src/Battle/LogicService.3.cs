@@ -197,9 +197,10 @@ namespace Battle
                     // 自己以外己方單位 - 範圍內隨機
                     var teamUnitListTwelve =
                         GetTargetableUnitsOfTeam(ownerTeam).Where(unitE =>
-                            unitE.id.Value != selfUnitEid);
-                    // Unlike the case above, this case never appends the caster and applies no
-                    // front-row check, so it returns only the drawn allies.
+                            unitE.id.Value != selfUnitEid &&
+                            unitE.battleGDUnit.GDUnit.Region == GameEnums.Region.FRONT);
+                    // Unlike the case above, this case never appends the caster, so it returns
+                    // only the drawn allies.
                     var filteredListTwelve = GetFilteredTargetUnitsByRange(gdPsvEff, teamUnitListTwelve, positionX, faceDir);
 
                     var resultTwelve = Contexts.Meta.RandomService.GetRandomElements(_currentBattleContext.battleName.Value, filteredListTwelve, applyNum).ToList();
@@ -291,7 +292,8 @@ namespace Battle
                     // ③ 只保留「正在攻擊」且「有仇恨目標」的敵人
                     var attackingEnemies = enemyFiltered.Where(e =>
                         e.isBattleUnitCombatStateAttack &&
-                        e.battleUnitAggroEid.Value > 0
+                        e.battleUnitAggroEid.Value > 0 &&
+                        _currentBattleContext.GetEntityWithId(e.battleUnitAggroEid.Value) != null
                     );
 
                     // Returning early here keeps the grouping and First below from running on an

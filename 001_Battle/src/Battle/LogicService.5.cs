@@ -639,6 +639,11 @@ namespace Battle
             }
 
             unitE.RemoveBattleUnitStatusTaunt();
+            
+            if (IsBtlUnitHasAnySkillAttackForbiddenCC(unitE) == false)
+            {
+                unitE.ReplaceBattleUnitSkillAttackForbidden(false);
+            }
         }
 
         public void RemoveSilence(BattleEntity unitE)

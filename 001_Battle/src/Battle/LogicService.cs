@@ -355,10 +355,10 @@ namespace Battle
                 return null;
             }
 
-            // An owner has at most one protector entity. A second grant reuses and refreshes it
+            // An owner has at most one live protector entity. A second grant reuses and refreshes it
             // with the new count and duration instead of stacking.
             HashSet<BattleEntity> existingProtectorEnts = _currentBattleContext.GetEntitiesWithBattleProtectorInst(ownerE.id.Value);
-            BattleEntity protectorE = existingProtectorEnts.Any() ? existingProtectorEnts.First() : _currentBattleContext.CreateEntity();
+            BattleEntity protectorE = existingProtectorEnts.FirstOrDefault(instE => !instE.isBattleDestroyed) ?? _currentBattleContext.CreateEntity();
             protectorE.ReplaceBattleProtectorInst(ownerE.id.Value, maxProtectCount, duration);
             protectorE.ReplaceBattleOwnerUnitEID(ownerE.id.Value);
             protectorE.ReplaceTimer(duration);

@@ -418,14 +418,14 @@ public sealed class StartContext : Entitas.Context<StartEntity> {
 		if (cond.lv.StartsWith("specialty#"))
 		{
 			var specialty = SpecialtyText.Parse(cond.lv.Split('#')[1]);
-			return string.Format(txtForm, SpecialtyText.ToNameTextID(specialty), fmtInt);
+			return string.Format(txtForm, Contexts.Meta.TextService.Get(SpecialtyText.ToNameTextID(specialty)), fmtInt);
 		}
 
 		if (cond.lv.StartsWith("faction#"))
 		{
 			// Faction names that do not parse become Faction.Unknown instead of throwing.
 			var faction = Enum.TryParse(cond.lv.Split('#')[1], out Faction conv) ? conv : Faction.NULL_VAL;
-			return string.Format(txtForm, FactionText.ToNameTextID(faction), fmtInt);
+			return string.Format(txtForm, Contexts.Meta.TextService.Get(FactionText.ToNameTextID(faction)), fmtInt);
 		}
 
 		if (cond.lv.StartsWith("unit#"))
@@ -795,6 +795,8 @@ public sealed class StartContext : Entitas.Context<StartEntity> {
 		var rtvList = Contexts.Start.GetOpenInsts(goHash, ContOpenFeat.ArenaLoop, gameTime);
 		// Instances whose ID starts with "test" are dropped before taking the first.
 		rtvList = rtvList.FindAll(coI => { return !coI.oContOpen.instID.StartsWith("test");});
+		if (rtvList.Count <= 0)
+			return null;
 		return rtvList[0];
 	}
 

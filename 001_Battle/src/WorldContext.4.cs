@@ -783,7 +783,7 @@ public sealed partial class WorldContext : Context<WorldEntity>, IUnlockState {
 				(eid >= 0 && !materialMemberEids.Contains(eid)) ? Contexts.World.GetEntityWithId(eid).worldUnitGuid.Value : string.Empty
 			).ToList();
 
-		Contexts.World.CallPartySetUnits("Default", newUnitGuids);
+		Contexts.World.CallPartySetUnits(partyID, newUnitGuids);
 		return true;
 	}
 

@@ -73,9 +73,9 @@ public sealed partial class WorldContext
         ShopPage dSP = Contexts.GameData.Get<ShopPage>(shopPageID);
         if (dSP == null) gbday = 0;
         if (dSP != null && dSP.DaysSinceStart <= 0) gbday = 0;
-        // The close time is driven by LaysSinceStart, not DaysSinceStart; when it is 0 or the page
+        // The close time is driven by DaysSinceStart, as in IsShopPageClosedByDay; when it is not positive or the page
         // data is missing, the result is the start of the game begin day itself.
-        if (dSP != null && dSP.LaysSinceStart != 0) gbday = dSP.LaysSinceStart;
+        if (dSP != null && dSP.DaysSinceStart > 0) gbday = dSP.DaysSinceStart;
 
         return FENVOLIA.Helper.Utils.GetEpochTimeOfDayStart(Contexts.World.GetGameBeginDay() + gbday);
     }

@@ -601,7 +601,7 @@ public sealed partial class WorldContext
         if (IsVillageBuildingOpen(buildingID))
             return;
 
-        var openedBuilding = worldHeroVillageOpens.Value;
+        var openedBuilding = worldHeroVillageOpens.Value ?? new List<string>();
         openedBuilding.Add(buildingID);
 
         ReplaceWorldHeroVillageOpens(openedBuilding);

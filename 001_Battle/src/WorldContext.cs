@@ -850,7 +850,7 @@ public sealed partial class WorldContext : Entitas.Context<WorldEntity>, GameDat
 
         if (sync.lead == unitGuid)
         {
-            sync.lead = unitGuid;
+            sync.lead = null;
             regionE.ReplaceWorldEmbassyRegionLvSync(sync);
         }
 
@@ -859,7 +859,7 @@ public sealed partial class WorldContext : Entitas.Context<WorldEntity>, GameDat
             var itemF = sync.follows.Find(e => e.guid == unitGuid);
             if(itemF != null)
             {
-                itemF.guid = unitGuid;
+                itemF.guid = null;
             }
 
             regionE.ReplaceWorldEmbassyRegionLvSync(sync);

@@ -364,8 +364,8 @@ public sealed partial class WorldContext
 
     public bool IsRelicSetActive(Region region)
     {
-        // Returns true when GetActiveRelicSetID gives an empty result.
-        return string.IsNullOrEmpty(GetActiveRelicSetID(region));
+        // Returns true when GetActiveRelicSetID gives a non-empty result.
+        return !string.IsNullOrEmpty(GetActiveRelicSetID(region));
     }
 
     /// <summary>

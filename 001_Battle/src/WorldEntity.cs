@@ -584,6 +584,9 @@ public sealed partial class WorldEntity : Entitas.Entity, IIdEntity {
 
     public string SocialLangCodeTextID {
         get {
+            if (!IsSocialPlInfoReady) {
+                return string.Empty;
+            }
             var sysLang = GameEnums.LangCodeConvert.LangCodeToSystemLanguage(SocialPlInfo.langCode);
             return GameEnums.LangCodeConvert.ToTextID(sysLang);
         }
@@ -808,17 +811,17 @@ public sealed partial class WorldEntity : Entitas.Entity, IIdEntity {
     public void SetUnitGearBetterAvail(GearPart gp, bool betterAvail) {
         switch (gp) {
             case GearPart.GA:
-                if (worldUnitGearPartGABetterAvail.Value != betterAvail) {
+                if (!hasWorldUnitGearPartGABetterAvail || worldUnitGearPartGABetterAvail.Value != betterAvail) {
                     ReplaceWorldUnitGearPartGABetterAvail(betterAvail);
                 }
                 break;
             case GearPart.GB:
-                if (worldUnitGearPartGBBetterAvail.Value != betterAvail) {
+                if (!hasWorldUnitGearPartGBBetterAvail || worldUnitGearPartGBBetterAvail.Value != betterAvail) {
                     ReplaceWorldUnitGearPartGBBetterAvail(betterAvail);
                 }
                 break;
             case GearPart.GC:
-                if (worldUnitGearPartGCBetterAvail.Value != betterAvail) {
+                if (!hasWorldUnitGearPartGCBetterAvail || worldUnitGearPartGCBetterAvail.Value != betterAvail) {
                     ReplaceWorldUnitGearPartGCBetterAvail(betterAvail);
                 }
                 break;

@@ -269,8 +269,8 @@ public class ArenaBattleStateReadyTransitionOnEnterSystem : DeckTypeBattleStateR
 
         foreach (int eid in partyMemberLists)
         {
-            // Unlike PrepareBattle, an eid of zero passes this check and is looked up.
-            if (eid >= 0)
+            // As in PrepareBattle, eids of zero or less are empty slots and are skipped.
+            if (eid > 0)
             {
                 string id_s = Contexts.World.GetEntityWithId(eid).worldGDUnit.GDUnit.id_s;
                 if (!unitIdCountDict.ContainsKey(id_s))

@@ -53,8 +53,8 @@ public class ArenaManager : T2MenuUI, IArenaLobbyButton, IWorldProxyAnyServerRes
     }
 
     /// <summary>
-    /// The start loading screen gives way to the preload one; on failure nothing closes the preload
-    /// screen here.
+    /// The start loading screen gives way to the preload one; on failure the preload screen is closed
+    /// here.
     /// </summary>
     void HandleArenaBattleStartResp(FuncResBase resp)
     {
@@ -154,6 +154,10 @@ public class ArenaManager : T2MenuUI, IArenaLobbyButton, IWorldProxyAnyServerRes
             // This manager is passed to BattleStart and reaches ProceedToBattle through the idle
             // battle teardown callback.
             Contexts.BattleManager(battleName).BattleStart(battleName, resp, null, this);
+        }
+        else
+        {
+            UIOpener.CloseLoadingUI("entryBattle/preloadUnits");
         }
     }
 

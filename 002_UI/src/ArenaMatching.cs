@@ -1,6 +1,7 @@
 using Text = UnityEngine.UI.Text;
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using FF.Types.Valu;
 using GameData.JsonObject;
 using FF;
@@ -123,7 +124,7 @@ public partial class ArenaMatching : T2MenuUI, IWorldInvenAnyItemCountListener, 
             if (gameUID.Contains("abyss#"))
             {
                 // If there are no waves, nothing is added and the party stays empty.
-                var waveSpawn = arenaE.alr.dfPartyInfo.waveSpawns?[0];
+                var waveSpawn = arenaE.alr.dfPartyInfo.waveSpawns?.FirstOrDefault();
                 if (waveSpawn != null)
                 {
                     foreach (var group in waveSpawn.Groups)

@@ -71,6 +71,11 @@ namespace Battle
             foreach (var e in entities)
             {
                 var skillOwnerE = _battleContext.GetEntityWithId(e.battleActiveSkillTriggered.OwnerEID);
+                if (skillOwnerE == null)
+                {
+                    e.isBattleDestroyed = true;
+                    continue;
+                }
                 // 如果角色被暫時暫停則暫時不創建主動技，等復原後再創建
                 void SkillDelay()
                 {

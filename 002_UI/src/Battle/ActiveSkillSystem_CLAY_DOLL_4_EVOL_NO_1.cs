@@ -24,7 +24,7 @@ namespace Battle
                 {
                     BattleEntity owner = _battleContext.GetEntityWithId(entity.battleActiveSkillTriggered.OwnerEID);
                     BattleEntity target = _battleContext.GetEntityWithId(entity.battleTargetInfo.Eid);
-                    if (_battleContext.LogicService.IsBtlUnitInCombat(target))
+                    if (owner != null && _battleContext.LogicService.IsBtlUnitInCombat(target))
                     {
                         var skillID = entity.battleActiveSkillTriggered.SkillID;
                         UnitActiveSkill skillJsonData = _gdSkillDic[skillID];

@@ -63,8 +63,8 @@ namespace Battle
                     SECOND_ATK_DELAY, true);
                 // The target ID is always stored. If the target has left combat, the owner's own
                 // position is used instead of the target's.
-                skillOwnerE.ReplaceBattleUnitAttackSequenceD9TargetUnit(targetUnitE.id.Value,
-                    _battleContext.LogicService.IsBtlUnitInCombat(targetUnitE) 
+                skillOwnerE.ReplaceBattleUnitAttackSequenceD9TargetUnit(ownerE.battleTargetInfo.Eid,
+                    targetUnitE != null && _battleContext.LogicService.IsBtlUnitInCombat(targetUnitE) 
                         ? targetUnitE.position.Value 
                         : skillOwnerE.position.Value);
 

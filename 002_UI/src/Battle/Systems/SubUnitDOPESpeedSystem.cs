@@ -78,7 +78,7 @@ namespace Battle.Systems
                 {
                     var targetUnitId = parentEntity.battleUnitAggroEid.Value;
 
-                    if (targetUnitId < 0 && unit.hasBattleUnitMoveTargetEid)
+                    if (targetUnitId < 0 && parentEntity.hasBattleUnitMoveTargetEid)
                     {
                         targetUnitId = parentEntity.battleUnitMoveTargetEid.Value;
                     }
@@ -93,6 +93,12 @@ namespace Battle.Systems
                     }
 
                     var targetEntity = _battleContext.GetEntityWithId(targetUnitId);
+
+                    if (targetEntity == null)
+                    {
+                        _battleContext.LogicService.StopUnit(unit);
+                        continue;
+                    }
 
                     //判斷是否不能移動
                     if (_battleContext.LogicService.IsBtlUnitMoveForbidden(parentEntity))

@@ -40,7 +40,7 @@ namespace Battle
                 // keeping both in step.
                 if (entity.battleGDUnit.GDUnit.LogicGroup == GameEnums.UnitLogicGroup.BATI)
                 {
-                    _battleContext.GetEntitiesWithBattleParentUnitDOPEEid(entity.id.Value).FirstOrDefault().ReplaceBattleUnitAtkSpeedRate(atkSpeedRate);
+                    _battleContext.GetEntitiesWithBattleParentUnitDOPEEid(entity.id.Value).FirstOrDefault()?.ReplaceBattleUnitAtkSpeedRate(atkSpeedRate);
                 }
             }
         }

@@ -46,7 +46,8 @@ namespace Battle
                         // Electronic units mirror the rate onto the entity whose parent-DOPE id
                         // points at them; FirstOrDefault gives null when there is none.
                         var parentE = _battleContext.GetEntitiesWithBattleParentUnitDOPEEid(battleUnitE.id.Value).FirstOrDefault();
-                        parentE.ReplaceBattleUnitMoveSpeedRate(newRate);
+                        if (parentE != null)
+                            parentE.ReplaceBattleUnitMoveSpeedRate(newRate);
                     }
                 }
             }

@@ -16,7 +16,7 @@ public class BattleStateStorySystem : IExecuteSystem
     {
         var e = _battleManagerContext.btlMgrStateEntity;
 
-        if (!e.isBtlMgrStatePrepare)
+        if (!e.isBtlMgrStateStory)
         {
             return;
         }
@@ -26,7 +26,7 @@ public class BattleStateStorySystem : IExecuteSystem
 
     protected virtual void Process(BattleManagerEntity e)
     {
-        // Reads the Prepare flag, not the Story flag, and sets the Story to Ready transition
+        // Runs only in the Story state, and sets the Story to Ready transition
         // directly. Replace overwrites any transition that is already pending.
         if (e.isBtlMgrStoryFinished)
         {

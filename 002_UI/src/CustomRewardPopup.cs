@@ -150,10 +150,10 @@ public class CustomRewardPopup : T2MenuUI
             }
         }
         // Before placing the new icon on the group toggle, one earlier preview icon is returned,
-        // taken by the group's position lengIndex.
+        // the one already placed on this group's toggle.
         if (tempIconList.Count == idList.Count)
         {
-            Icon icons = tempIconList[lengIndex];
+            Icon icons = tempIconList.FirstOrDefault(item => item.transform.parent == toggle.transform.Find("Background"));
             if (icons != null)
             {
                 Utilities.GameObjectPool<string, Icon>.Return(icons);
@@ -162,7 +162,7 @@ public class CustomRewardPopup : T2MenuUI
         }
         else if (tempIconList.Count > 0 && upLoadObj != null)
         {
-            Icon icons = tempIconList[lengIndex];
+            Icon icons = tempIconList.FirstOrDefault(item => item.transform.parent == toggle.transform.Find("Background"));
             if (icons != null)
             {
                 Utilities.GameObjectPool<string, Icon>.Return(icons);

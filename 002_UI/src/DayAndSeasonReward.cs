@@ -70,7 +70,7 @@ public class DayAndSeasonReward : T2MenuUI
         // A rank of zero or less falls back to the last tier in the list. If no tier matches a
         // positive rank, FirstOrDefault returns null.
         var tierReward = myRank > 0
-            ? tiers.Where(e => e.left >= myRank && myRank < e.right && e.id.Contains(rewType)).FirstOrDefault()
+            ? tiers.Where(e => e.left <= myRank && myRank < e.right && e.id.Contains(rewType)).FirstOrDefault()
             : tiers[tiers.Count - 1];
         return tierReward.arrValus.FirstOrDefault();
     }

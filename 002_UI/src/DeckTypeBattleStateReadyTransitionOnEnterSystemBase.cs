@@ -96,8 +96,8 @@ public abstract class DeckTypeBattleStateReadyTransitionOnEnterSystemBase : Room
         WorldEntity enemyPartyEntity = Contexts.WorldInstService.CreateWorldInstEnemyParty(PARTY_ID);
 
         // Ten slots, all null to start. Units go in slots 0 to 4 and 6 to 8; slots 5 and 9 stay
-        // null even when a unit is read for them. Example: with 7 units, units 0 to 4 fill slots 0
-        // to 4, unit 5 is read but dropped, and unit 6 goes in slot 6.
+        // null. Example: with 7 units, units 0 to 4 fill slots 0 to 4, and units 5 and 6 go in
+        // slots 6 and 7.
         List<FF.Res.GroupSpawnBase.UnitInfo> awakenInfos = Enumerable.Repeat((FF.Res.GroupSpawnBase.UnitInfo)null, 10).ToList();
         int unitCount = group.UnitCount;
         int i = 0;
@@ -121,7 +121,10 @@ public abstract class DeckTypeBattleStateReadyTransitionOnEnterSystemBase : Room
                 awakenInfos[j] = unitInfo;
             }
 
-            i++;
+            if (j < 5 || (j > 5 && j < 9))
+            {
+                i++;
+            }
         }
 
 #region AddUnitEnemy
@@ -186,8 +189,9 @@ public abstract class DeckTypeBattleStateReadyTransitionOnEnterSystemBase : Room
         {
             eids.ForEach(eid => {
 
-                // Eids of zero or below mark empty slots and get no deck unit.
-                if (eid > 0)
+                // Eids of zero or below mark empty slots and get no deck unit; eids that already
+                // have a kept deck unit get no second one.
+                if (eid > 0 && _battleContext.GetEntityWithBattleDeckUnit(eid) == null)
                 {
                     BattleEntity battleDeckUnitEntityWillBeAdd = _battleContext.CreateEntity();
 

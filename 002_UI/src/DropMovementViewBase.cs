@@ -155,6 +155,9 @@ public abstract class DropMovementViewBase : BattleViewBase, IEntityView
         _entityLinkerComp.BtlMgrCtx.btlMgrListenerUIEntity?.RemoveBtlMgrAnyUnpausedListener(this);
 
         _entityLinkerComp.UnLink();
+        if (_tweener != null && _tweener.IsActive())
+            _tweener.Kill();
+        _tweener = null;
         // _appearDelay is not reset here.
         _showDelay = 0f;
         _stopDelay = 0f;

@@ -9,6 +9,8 @@ namespace DG.Tweening
         /// <summary>Stops the tween for good (completing it first when asked) and fires OnKill.</summary>
         public static void Kill(this Tween t, bool complete = false) => t?.Kill(complete);
 
+        public static bool IsActive(this Tween t) => t != null && t.active;
+
         public static T Pause<T>(this T t) where T : Tween
         {
             if (t != null && t.active) t.playing = false;

@@ -103,9 +103,11 @@ public class ExpectationMapManager : MonoBehaviour
             case EExpectaionType.ASSAULT:
                 if (Contexts.World.IsUnlocked("dungeon_assault"))
                 {
-                    // The gate's own click handles entry; unlike MoveToLandMark, this path does
-                    // not null-check the active gate.
-                    AssaultDungeonGateManager.GetActiveDungeonGate().OnClick();
+                    // The gate's own click handles entry; as in MoveToLandMark, nothing happens
+                    // without an active gate.
+                    var assaultGate = AssaultDungeonGateManager.GetActiveDungeonGate();
+                    if (assaultGate != null)
+                        assaultGate.OnClick();
                 }
                 else
                 {
@@ -143,7 +145,9 @@ public class ExpectationMapManager : MonoBehaviour
             case EExpectaionType.CLASH:
                 if(Contexts.World.IsUnlocked("dungeon_clash"))
                 {
-                    ClashDungeonGateManager.GetActiveDungeonGate().OnClick();
+                    var clashGate = ClashDungeonGateManager.GetActiveDungeonGate();
+                    if (clashGate != null)
+                        clashGate.OnClick();
                 }
                 else
                 {

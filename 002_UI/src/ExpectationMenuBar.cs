@@ -50,7 +50,7 @@ public class ExpectationMenuBar : MonoBehaviour
         m_listExpectationTypes.Add(EExpectaionType.NIGHTMARE);
         m_listExpectationTypes.Add(EExpectaionType.ECLIPSE);
 
-        UpdateLandMarkText();
+        UpdateMenuBar(EExpectaionType.DUNGEON);
 
         // The menu starts on the first button, which matches the DUNGEON type.
         _centerIndex = 0;

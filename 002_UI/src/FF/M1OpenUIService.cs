@@ -208,9 +208,9 @@ namespace FF
             // The caller's list is copied so removing the pass items never changes the list that
             // was passed in.
             var filteredResults = new List<AddValuResult>(addValuResults);
-            // Reward results for either area-pass item suppress the whole reward popup: if any are
-            // removed, only the unlock toast is shown and the callback gets null, even when other
-            // rewards remain in the list.
+            // Reward results for either area-pass item are left out of the reward popup: if any are
+            // removed, the unlock toast is shown, and the popup still opens when other rewards
+            // remain in the list.
             if (filteredResults.RemoveAll(
                     e => e.valuObj != null && e.valuObj.IsValid && e.valuObj.Category == Types.Valu.Category.ITM &&
                          (e.valuObj.ITM.itemID.Equals("ITEM_AREA_PASS") || e.valuObj.ITM.itemID.Equals("ITEM_AREA_PASS2"))
@@ -220,9 +220,12 @@ namespace FF
                 OpenToastMessage("SHOP_AREA_PASS_UNLOCKED");
                 // The callback receives null when no popup is created, so callers must check for
                 // null before using the object.
-                callback(null);
+                if (!filteredResults.Any())
+                {
+                    callback(null);
 
-                return;
+                    return;
+                }
             }
 
             // An empty list (before or after filtering) opens nothing and still calls the callback

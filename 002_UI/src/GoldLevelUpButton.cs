@@ -35,8 +35,8 @@ public abstract class GoldLevelUpButton : MonoBehaviour, IWorldAnyVaultValueList
 
     public void SetEntity(WorldEntity entity)
     {
-        // The follow-level listener added to a previous entity is not removed here; UnsetEntity
-        // only clears the reference.
+        // UnsetEntity removes the follow-level listener from a previous entity and clears the
+        // reference.
         UnsetEntity();
 
         _targetEntity = entity;
@@ -48,6 +48,10 @@ public abstract class GoldLevelUpButton : MonoBehaviour, IWorldAnyVaultValueList
 
     public void UnsetEntity()
     {
+        if (_targetEntity != null && _targetEntity.isEnabled)
+        {
+            _targetEntity.RemoveWorldUnitFollowLevelListener(this);
+        }
         _targetEntity = null;
     }
     public abstract void OnWorldAnyVaultValue(WorldEntity entity, VaultCrn vaultCrn);

@@ -23,6 +23,13 @@ public class HealthPointEventHandler : MonoBehaviour, IBattleCurHPListener, IBat
 
     public void UnsetEntity()
     {
+        if (_entity != null && _entity.isEnabled)
+        {
+            _entity.RemoveBattleFinalStatHPListener(this);
+            _entity.RemoveBattleCurHPListener(this);
+            _entity.RemoveBattleUnitShieldTotalCurHPListener(this);
+            _entity.RemoveBattleUnitShieldTotalMaxHPListener(this);
+        }
         _entity = null;
     }
 

@@ -223,7 +223,7 @@ public class HeroMap : UI.T1MenuUI
             perPosVal = Mathf.Abs(_contentHeroMapItemTransform.localPosition.y) + (_lineIndex * 175) + (_lineIndex * 20) + (70);
         }
 
-        ScrollRect.content.localPosition = new Vector2(ScrollRect.content.position.x, perPosVal);
+        ScrollRect.content.localPosition = new Vector2(ScrollRect.content.localPosition.x, perPosVal);
         UIOpener.CloseLoadingUI("FINISH_ASMT");
     }
 

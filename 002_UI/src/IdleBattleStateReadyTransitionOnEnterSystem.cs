@@ -248,7 +248,7 @@ public class IdleBattleStateReadyTransitionOnEnterSystem : BattleStateReadyTrans
 
         #region Initiailize States in BattleManager
         _battleManagerContext.ReplaceBtlMgrUnitEnteredCount( new Dictionary<GameEnums.TeamType, ObscuredInt> {
-                { GameEnums.TeamType.User, userPartyEs.worldPartyUnitEids.Value.Count( _ => _ >= 0 ) },
+                { GameEnums.TeamType.User, userPartyEs.worldPartyUnitEids.Value.Count( _ => _ > 0 ) },
                 { GameEnums.TeamType.Enemy, spawnCount }
             } );
         InitializeUnitDeadCount();

@@ -60,7 +60,7 @@ public class LoadingSceneUI : MonoBehaviour
                     CopyrightText.SetText("PUBLISH_COPYRIGHT_TORDENIX"); 
             }
             else if (Contexts.Meta.hasMetaTextService && Contexts.Meta.TextService.Has("PUBLISH_COPYRIGHT"))
-                CopyrightText.SetText("COPYRIGHT_PUBLISHER"); 
+                CopyrightText.SetText("PUBLISH_COPYRIGHT"); 
         }
 
         // Login buttons and the server group stay hidden until downloads pass ASSBDLoaded and the

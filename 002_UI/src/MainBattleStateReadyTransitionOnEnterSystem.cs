@@ -439,7 +439,7 @@ public class MainBattleStateReadyTransitionOnEnterSystem : BattleStateReadyTrans
         
         _battleManagerContext.ReplaceBtlMgrUnitEnteredCount(new Dictionary<GameEnums.TeamType, ObscuredInt>
         {
-            { GameEnums.TeamType.User, inFieldUnitsEntity.battleDeckInFieldUnits.WorldEids.Count(eid => eid >= 0 && (long)_battleContext.GetEntityWithBattleDeckUnit(eid).battleDeckUnitHP.Value > 0)},
+            { GameEnums.TeamType.User, inFieldUnitsEntity.battleDeckInFieldUnits.WorldEids.Count(eid => eid > 0 && (long)_battleContext.GetEntityWithBattleDeckUnit(eid).battleDeckUnitHP.Value > 0)},
             { GameEnums.TeamType.Enemy, waveSpawnGen.GetAllUnitInfos().Count }
         });
 

@@ -34,7 +34,7 @@
                  SetupAnimatorUpdateModeUnscaled(go);
                  // Children marked NonUnscaledUIComponent return to scaled time after the whole
                  // tree was set unscaled, so order matters.
-                 foreach (var comp in go.GetComponentsInChildren<NonUnscaledUIComponent>())
+                 foreach (var comp in go.GetComponentsInChildren<NonUnscaledUIComponent>(includeInactive: true))
                  {
                      SetupAnimatorUpdateModeScaled(comp.gameObject);
                  }

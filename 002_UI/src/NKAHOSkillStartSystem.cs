@@ -162,7 +162,7 @@ public class NKAHOSkillStartSystem : ReactiveSystem<BattleEntity> {
         var SPORE_EFF_ID_ = _skinViewEffectSO.GetEffectIDForSkin(skillOwnerE.battleGDUnit.GDUnit.ViewID, SPORE_EFF_ID);
         var effectData = new Views.Effect.EffectData() {
             Pos = new UnityEngine.Vector2(skillOwnerE.battleFaceDir.Value == GameEnums.DirX.Left ? (skillOwnerPos.X - 5) : (skillOwnerPos.X + 5), skillOwnerPos.Y),
-            FaceDir = GameEnums.DirX.Left,
+            FaceDir = skillOwnerE.battleFaceDir.Value,
             PrefabID = SPORE_EFF_ID_,
             LifeTime = 5,
         };

@@ -34,7 +34,7 @@ public class PageRect : ScrollRect
 		m_pageCount = Pages.Count;
 		// Page k sits at normalized position k * m_pageAreaSize. For example, with 5 pages the
 		// step is 0.25, so page 3 is at 0.75.
-		m_pageAreaSize = 1.0f / (m_pageCount - 1);
+		m_pageAreaSize = m_pageCount > 1 ? 1.0f / (m_pageCount - 1) : 0.0f;
 	}
 
 	// Update is called once per frame

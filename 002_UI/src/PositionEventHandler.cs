@@ -16,6 +16,10 @@ public class PositionEventHandler : MonoBehaviour, IPositionListener
 
     public void UnsetEntity()
     {
+        if (_entity != null && _entity.isEnabled)
+        {
+            _entity.RemovePositionListener(this);
+        }
         _entity = null;
     }
 

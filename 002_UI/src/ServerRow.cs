@@ -147,6 +147,7 @@ public class ServerRow : MonoBehaviour, IWorldSocialPlayerInfoListener
     private void SetAccountIcon(string portrait)
     {
         // Each call takes a new icon from SPAPool under accIconSlot.
+        ClearAccountIcon();
         accIcon = SPAPool.GetUI("ui_icon", "AccountIcon", accIconSlot);
         var accountIcon = accIcon.GetComponent<AccountIcon>();
         accIcon.gameObject.SetActive(true);

@@ -342,6 +342,12 @@ namespace Sound
                 return;
             }
 
+            if (playedList.Count == 1 && playList.Count == 0)
+            {
+                Play(soundTrack, playedList.Last.Value);
+                return;
+            }
+
             if (playedList.Count == 1)
             {
                 Swap(ref playList, ref playedList);

@@ -65,8 +65,6 @@ namespace Sound
 
                 if(track.Sounds.Count == 0) return null;
 
-                _soundtracks.Add(track);
-
                 return track;
             }
             

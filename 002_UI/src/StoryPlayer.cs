@@ -113,7 +113,7 @@ public class StoryPlayer : MonoBehaviour, IBtlMgrAnyStoryStartedListener, IBtlMg
             prefab = (asyncOp as AssetBundleRequest).asset as GameObject;
         }
 
-        callback?.Invoke(new PrefabAsset(prefab, "[Story]/" + storyID));
+        callback?.Invoke(prefab != null ? new PrefabAsset(prefab, "[Story]/" + storyID) : null);
     }
 
     /// <summary>
@@ -464,8 +464,7 @@ public class StoryPlayer : MonoBehaviour, IBtlMgrAnyStoryStartedListener, IBtlMg
             }
             else
             {
-                FinishStory(_storyIDInPlay);
-                _storyPlayerBusy = false;
+                _storyInPlay.GetComponent<StoryController>().OnFinished.Invoke(true);
             }
         }
     }

@@ -101,10 +101,12 @@ namespace UI.Activity
             {
                 Shortcut.SetActive(false);
                 Completed.SetActive(true);
+                Get.SetActive(false);
             }
             else if (currMisCount >= maxMisCount)
             {
                 Shortcut.SetActive(false);
+                Get.SetActive(true);
                 Completed.SetActive(false);                
             }            
         }

@@ -114,7 +114,7 @@ namespace UI.AlchemistHouse
             Vector3 localPos = transform.InverseTransformPoint(corners[1]);
             Vector3 localPos2 = transform.InverseTransformPoint(corners[3]);
 
-            int viewportCellXCount = Mathf.FloorToInt((Mathf.Abs(localPos.x - localPos2.x) - (Padding.left + Padding.right) + Spacing.x) / (CellSize.x + Spacing.x));
+            int viewportCellXCount = Mathf.Max(1, Mathf.FloorToInt((Mathf.Abs(localPos.x - localPos2.x) - (Padding.left + Padding.right) + Spacing.x) / (CellSize.x + Spacing.x)));
             Mathf.CeilToInt(_allMonsterID.Count / viewportCellXCount);
             // Rows above the content top clamp to row 0; the visible row range is derived from how
             // far the viewport corners sit below the top padding.

@@ -23,6 +23,7 @@ namespace UI
 
             if (rate >= startRate)
             {
+                _tweener?.Kill();
                 base.SetRate(rate);
                 return;
             }

@@ -98,6 +98,7 @@ namespace UI.AssaultClash
                 // A failed response only shows a message; neither result window is opened.
                 if (resp.IsOK == false)
                 {
+                    UIOpener.CloseLoadingUI("AssaultClash/AssaultBattleDefeatResult");
                     UIOpener.OpenMessageBox("INCIDENT_CO_INVALID", MsgPopup.ButtonFlag.OK);
                     return;
                 }

@@ -99,6 +99,7 @@ namespace UI.AssaultClash
                 if (resp.IsOK == false)
                 {
                     UIOpener.OpenMessageBox("INCIDENT_CO_INVALID", MsgPopup.ButtonFlag.OK);
+                    UIOpener.CloseLoadingUI("AssaultClash/ClashBattleDefeatResult");
                     return;
                 }
 

@@ -27,9 +27,19 @@ namespace UI.Badge
             Refresh();
         }
 
+        void OnEnable()
+        {
+            // Before Start the list does not exist yet; Start adds the listeners then.
+            if (_targetIDs == null)
+                return;
+
+            UpdateTargetIDs();
+
+            Refresh();
+        }
+
         /// <summary>
-        /// Listeners are removed on disable and only added in Start, so after one disable and
-        /// enable this stops reacting.
+        /// Listeners are removed on disable and added again in OnEnable.
         /// </summary>
         void OnDisable()
         {

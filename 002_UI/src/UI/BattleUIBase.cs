@@ -113,7 +113,8 @@ namespace UI
         {
             // The back key acts like the give-up button only when that button is visible and
             // usable.
-            if (GiveUpButton.State == DarkableButtonComponents.ButtonState.Normal
+            if (GiveUpButton != null
+                && GiveUpButton.State == DarkableButtonComponents.ButtonState.Normal
                 && GiveUpButton.gameObject.activeSelf)
             {
                 OnClickGiveUpButton();

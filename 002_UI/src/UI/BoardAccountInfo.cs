@@ -35,6 +35,8 @@ namespace UI
         private int _accountLevel;
         private float _accountXp;
         private float _maxAccountXp;
+        private int _queuedAccountLevel;
+        private float _queuedAccountXp;
         private bool _disabledTouch = false;
 
         /// <summary>
@@ -117,21 +119,21 @@ namespace UI
         }
 
         /// <summary>
-        /// Adds one tween per level from _accountLevel to newLv; when levels are crossed,
+        /// Adds one tween per level from the last queued level to newLv; when levels are crossed,
         /// ACCOUNT_XP_TWEEN_TIME is split between the level gaps, e.g. 1s over 2 levels gives 0.5s
         /// per tween, with three tweens in total.
         /// </summary>
         private void AppendAccountXpTweener(int newLv, int newXp)
         {
             var heroLevels = Contexts.Meta.GD.GetList<GameData.JsonObject.HeroLevel>();
-            var time = newLv == _accountLevel ? ACCOUNT_XP_TWEEN_TIME : ACCOUNT_XP_TWEEN_TIME / (newLv - _accountLevel);
+            var time = newLv == _queuedAccountLevel ? ACCOUNT_XP_TWEEN_TIME : ACCOUNT_XP_TWEEN_TIME / (newLv - _queuedAccountLevel);
 
-            for (int level = _accountLevel; level <= newLv; level++)
+            for (int level = _queuedAccountLevel; level <= newLv; level++)
             {
                 var heroLevel = heroLevels.Where(item => item.level == level).FirstOrDefault();
 
                 // Only the first tween starts from the current XP; later levels start from 0.
-                var accountXp = _accountLevel == heroLevel.level ? (float)_accountXp : 0;
+                var accountXp = _queuedAccountLevel == heroLevel.level ? (float)_queuedAccountXp : 0;
                 // Intermediate levels fill to their wxp, and the last level stops at newXp.
                 var newAccountXp = newLv == heroLevel.level ? newXp : heroLevel.wxp;
                 var accountMaxXp = heroLevel.wxp;
@@ -152,6 +154,8 @@ namespace UI
                 }
                 _accountXPTweenerSequence.Append(tween);
             }
+            _queuedAccountLevel = newLv;
+            _queuedAccountXp = newXp;
         }
 
         private void UpdateNickNameText()
@@ -223,6 +227,8 @@ namespace UI
             if (_accountXPTweenerSequence == null)
             {
                 _accountXPTweenerSequence = DOTween.Sequence();
+                _queuedAccountLevel = _accountLevel;
+                _queuedAccountXp = _accountXp;
 
                 AppendAccountXpTweener(newLv, newXp);
                 _accountXPTweenerSequence.OnKill(() => { _accountXPTweenerSequence = null; }).SetUpdate(true);

@@ -61,6 +61,8 @@ namespace UI
             // HP listeners are added to the entity each time this runs and are never removed here.
             entity.AddBattleFinalStatHPListener(this);
             entity.AddBattleCurHPListener(this);
+            entity.AddBattleUnitShieldTotalMaxHPListener(this);
+            entity.AddBattleUnitShieldTotalCurHPListener(this);
 
             var unitStringID = entity.battleGDUnit.GDUnit.id_s;
             // The thumbnail reloads only when the boss type changes, so the same boss returning
@@ -72,7 +74,7 @@ namespace UI
             }
 
             SetGaugeBar(entity.battleCurHP.Value, entity.battleFinalStatHP.Value);
-            // The shield bar is cleared on each boss change; shield listeners are not added here.
+            // The shield bar is cleared on each boss change; shield listeners update it afterwards.
             SetShieldGaugeBar(0, 0);
         }
 

@@ -103,8 +103,8 @@ namespace UI.Chat
 
         private void SetChannel(string category)
         {
-            // Can be null or empty while no channel is open for the category; sending and the
-            // title text both check for that.
+            // Can be null or empty while no channel is open for the category; sending checks for
+            // that, and the title text checks the language channel the same way.
             Channel = Contexts.Start.Chat.GetOpenChannelForCategory(category);
 
             ChatMsgList.SetChannel(category);
@@ -143,7 +143,8 @@ namespace UI.Chat
 
         private void UpdateLocalChannelToggleTitleText()
         {
-            if (string.IsNullOrEmpty(Channel))
+            string langChannel = Contexts.Start.Chat.GetOpenChannelForCategory("lang");
+            if (string.IsNullOrEmpty(langChannel))
             {
                 // Shown as a placeholder while no channel is open.
                 LocalChannelToggleTitleText.text = "-";
@@ -151,7 +152,7 @@ namespace UI.Chat
             }
 
             string language = Contexts.Meta.TextService.Get(LangCodeConvert.ToTextID(Contexts.Meta.LocalConfigService.GetLanguage()));
-            int channelNo = Contexts.Start.Chat.GetChannelStatusForChannel(Channel).ServerInfo.channelNo;
+            int channelNo = Contexts.Start.Chat.GetChannelStatusForChannel(langChannel).ServerInfo.channelNo;
             LocalChannelToggleTitleText.text = Contexts.Meta.TextService.Get("CHAT_CHANNEL_NAME_LANG", language, channelNo);
         }
 

@@ -30,9 +30,9 @@ namespace UI.Chat
                 return;
             }
 
-            // Only the channel changes here; the preview keeps showing until the next chat or
-            // player-info event.
+            // The preview is refreshed for the newly opened channel.
             Channel = Contexts.Start.Chat.GetOpenChannelForCategory("lang");
+            UpdateRecentChatMessage();
         }
 
         public void OnGlobalChannelToggleStateChangedEvent(BaseAnimationToggleComponents.ToggleState state)
@@ -43,6 +43,7 @@ namespace UI.Chat
             }
 
             Channel = Contexts.Start.Chat.GetOpenChannelForCategory("server");
+            UpdateRecentChatMessage();
         }
 
         protected void Awake()

@@ -15,7 +15,7 @@ namespace UI
 
         public void ClearMenuUIStack()
         {
-            // This loops until the stack is empty and relies on Close removing the top entry.
+            // This loops until the stack is empty or the top entry has no menu component, and relies on Close removing the top entry.
             while (true)
             {
                 var ui = _uiStack.LastOrDefault();
@@ -28,9 +28,9 @@ namespace UI
                 if (menuComponent == null)
                 {
                     Debug.LogError("There is no MenuUI components in menu ui.");
-                    // Continue does not remove the entry, so the same top item is fetched again on
-                    // the next pass.
-                    continue;
+                    // The entry cannot be closed here, so stop instead of fetching the same top item
+                    // again.
+                    break;
                 }
 
                 menuComponent.Close();

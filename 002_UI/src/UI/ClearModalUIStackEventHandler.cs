@@ -15,7 +15,7 @@ namespace UI
 
         public void ClearModalUIStack()
         {
-            // This ends only when Close pops each top entry off the stack.
+            // This ends when Close has popped each top entry off the stack, or at an entry that cannot be closed.
             while (true)
             {
                 var ui = _uiStack.LastOrDefault();
@@ -28,8 +28,8 @@ namespace UI
                 if (modalComponent == null)
                 {
                     Debug.LogError("There is no ModalUI components in modal ui.");
-                    // The item is not removed here, so the next pass returns the same entry again.
-                    continue;
+                    // The item is not removed here, so stop rather than fetch the same entry again.
+                    break;
                 }
 
                 modalComponent.Close();

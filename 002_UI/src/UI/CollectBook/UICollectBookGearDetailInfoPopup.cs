@@ -144,8 +144,12 @@ namespace UI.CollectBook
 
         private void UpdateGearBasicStatText(Gear kGearInfo, int nUpgrade)
         {
-            // Title and value come from the first effect ID, so a gear with no effects throws here
-            // before the empty panel check runs.
+            // Title and value come from the first effect ID, so a gear with no effects leaves them
+            // as they are.
+            if (kGearInfo.effectIDs.Count == 0)
+            {
+                return;
+            }
             UIStatInfo kTempUIStatInfo = GetPassiveEffectStatInfo(kGearInfo, kGearInfo.effectIDs[0], nUpgrade);
             m_kBasicStatTitleText.SetText(kTempUIStatInfo.StatTitleTextID);
             // The value is formatted to at most one decimal, e.g. 12.35 becomes 12.4, then put

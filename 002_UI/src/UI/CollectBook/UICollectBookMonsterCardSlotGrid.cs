@@ -167,8 +167,9 @@ namespace UI.CollectBook
 
                 if (kItemSlot.SlotIndex < nTopRowFirstSlotIndex || kItemSlot.SlotIndex > nLastSlotIndex)
                 {
-                    // Slots that scroll out keep their portrait until the card is reset, which
-                    // hands the old one back.
+                    // Slots that scroll out hand their portrait back before the slot returns to
+                    // the pool.
+                    kItemSlot.GetMonsterCard().CollectBookMonsterCard.Clear();
                     m_kItemCardSlotPool.ReturnCardSlot(kItemSlot);
                     m_listViewingCells.RemoveAt(nSlotIndex);
                 }

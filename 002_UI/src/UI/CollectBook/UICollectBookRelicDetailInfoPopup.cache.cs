@@ -96,8 +96,9 @@ namespace UI.CollectBook
             for (int i = 0; i < nCount; ++i)
             {
                 strEffectID     = listEffectIDs[i];
+                strEffectText   = Contexts.GameData.GameData.GetPE(strEffectID).GetEffectTextFull();
 
-                kTextAccumulator.Append(strEffectID);
+                kTextAccumulator.Append(strEffectText);
                 // The separator goes only between entries; a single effect gets no line feed.
                 if(i < nCount - 1)
                 {
@@ -105,7 +106,7 @@ namespace UI.CollectBook
                 }
             }
             
-            m_kSetEffectListLocalizedText.SetText(kTextAccumulator.ToString());
+            m_kSetEffectListLocalizedText.GetComponent<Text>().text = kTextAccumulator.ToString();
         }
 
 

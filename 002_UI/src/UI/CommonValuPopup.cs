@@ -273,8 +273,8 @@ namespace UI
                 }
             }
 
-            // One close handler is added for each VIP point reward. Repeated handlers re-check the
-            // level, and the first one that sees AlreadyVIPLevel caught up opens nothing.
+            // One close handler is added if any reward is a VIP point item. It re-checks the
+            // level, and opens nothing once AlreadyVIPLevel has caught up.
             foreach (var valuObj in iconValuObjs)
             {
                 if (valuObj.Category == Category.ITM)
@@ -287,6 +287,7 @@ namespace UI
                         {
                             OnGenerateVIPLevelUpEffect();
                         };
+                        break;
                     }
                 }
             }

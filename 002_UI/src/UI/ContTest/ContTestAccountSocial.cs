@@ -76,12 +76,13 @@ namespace UI.ContTest
                 string plGaUID = socialUserE.worldSocialPlGaUID.Value;
                 // Each row is matched by PlGaUID; a row that is matched is taken out of oldRows so
                 // it is not destroyed below.
-                Transform oldRow = oldRows.Find(tf => tf.GetComponent<ContTestAccountSocialUserRow>().PlGaUID == plGaUID);
+                Transform oldRow = oldRows.Find(tf => tf.name == plGaUID);
                 if (oldRow == null)
                 {
-                    Contexts.Meta.AssetService.LoadAssetPrefab("ui_conttest", "Account/SocialUserRow")
-                        .CreateInst(SocialUserRows.transform, false)
-                        .GetComponent<ContTestAccountSocialUserRow>()
+                    var newRow = Contexts.Meta.AssetService.LoadAssetPrefab("ui_conttest", "Account/SocialUserRow")
+                        .CreateInst(SocialUserRows.transform, false);
+                    newRow.name = plGaUID;
+                    newRow.GetComponent<ContTestAccountSocialUserRow>()
                         .SetPlGaUID(plGaUID);
                 }
                 else

@@ -389,7 +389,11 @@ namespace UI.ContTest
         /// </summary>
         public void OnWorldIncidentAnyAdd(WorldEntity entity, string openID, int count)
         {
-            UpdatePlayCount();
+            // An expired row has no open id and keeps its NOT_ACTIVE play count text.
+            if (_openID != null)
+            {
+                UpdatePlayCount();
+            }
             UpdateAddState();
         }
     }

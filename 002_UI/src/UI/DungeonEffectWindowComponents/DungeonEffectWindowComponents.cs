@@ -68,6 +68,10 @@ namespace UI.DungeonEffectWindowComponents {
 
         protected override void UpdateIcon()
         {
+            if (Icon != null)
+            {
+                SPAPool.Return(ref Icon);
+            }
             // A null prefab path is passed as an empty string.
             Icon = SPAPool.GetUI(_effectRowModelView.GetEffectIconAssetBundlePath(), _effectRowModelView.GetEffectIconPrefabPath() ?? "", IconPanel);
             Icon.gameObject.SetActive(true);

@@ -203,9 +203,8 @@ namespace UI.EmbassyComponent
         private bool IsSkillLevelMax(int level)
         {
             var bonusEffects = GetBonusEffects();
-            var lastBonusEffect = bonusEffects.LastOrDefault();
 
-            return lastBonusEffect.level == level;
+            return bonusEffects.Count() == level;
         }
 
         /// <summary>

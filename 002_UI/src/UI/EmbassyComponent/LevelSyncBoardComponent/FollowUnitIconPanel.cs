@@ -137,9 +137,13 @@ namespace UI.EmbassyComponent.LevelSyncBoardComponent
             var lvSyncMaxSlot = Contexts.World.GetEmbassyRegionEntity(_region.ToString()).GetEmbassyRegionLvSyncMaxSlot();
             var locked = _index >= lvSyncMaxSlot;
             var noCooldown = !IsOnCooldown(_index);
+            var lvSync = Contexts.World.GetEmbassyRegionEntity(_region).worldEmbassyRegionLvSync.LvSync;
+            var occupied = !(lvSync is null)
+                && lvSync.follows.Count > _index
+                && !string.IsNullOrEmpty(lvSync.follows[_index].guid);
 
             // The plus icon appears only for an unlocked, empty slot that is off cooldown.
-            PlusIconPanel.SetActive(!locked && noCooldown);
+            PlusIconPanel.SetActive(!locked && noCooldown && !occupied);
         }
 
         public void OnClick()

@@ -30,8 +30,12 @@ namespace UI.EmbassyComponent
                 return;
             }
 
-            // Only the list is cleared; the row objects go back to the pool with their spa
-            // objects.
+            // Each row's subscription is removed and the list is cleared; the row objects go back
+            // to the pool with their spa objects.
+            _skillRows.ForEach(delegate (SkillRow item)
+            {
+                item.LevelUpEvent -= OnSkillLevelUpEvent;
+            });
             _skillRows.Clear();
         }
 
@@ -103,8 +107,7 @@ namespace UI.EmbassyComponent
                 row.Initiailize(region, s);
 
                 // Each row's level-up is broadcast to all rows, so every row refreshes on any
-                // skill change. Pooled rows reused here keep this subscription and get one more
-                // each time they are taken.
+                // skill change. The subscription is removed when the rows are cleared.
                 row.LevelUpEvent += OnSkillLevelUpEvent;
 
                 _skillRows.Add(row);

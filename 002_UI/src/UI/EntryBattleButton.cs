@@ -17,6 +17,7 @@ namespace UI
 
 		private Animator _animator;
 		private State _state;
+		private bool _hasState;
 
 		void Awake()
 		{
@@ -27,13 +28,14 @@ namespace UI
 
 		public void Init(State state)
 		{
+			_hasState = false;
 			SetState(state);
 		}
 
 		public void SetState(State state)
 		{
 			// Setting the state it already has fires no trigger, so animations are not restarted.
-			if (_state == state) return;
+			if (_hasState && _state == state) return;
 
 			switch (state)
 			{
@@ -52,6 +54,7 @@ namespace UI
 			}
 
 			_state = state;
+			_hasState = true;
 		}
 
 

@@ -12,6 +12,7 @@ namespace UI.EntryBattleTab.Arena
         public Party.Party Party;
 
         AnimationButton _giveUpButton;
+        BattleManagerEntity _battleManagerEntity;
         private void Awake()
         {
             _giveUpButton = TransformDeepChildExtension.FindDeepChild(gameObject, "btn_giveup").GetComponent<AnimationButton>();
@@ -21,6 +22,14 @@ namespace UI.EntryBattleTab.Arena
             var battleManagerEntity = Contexts.BattleManager("ArenaBattle").CreateEntity();
             battleManagerEntity.AddBtlMgrAnyStateCombatListener(this);
             battleManagerEntity.isDontDestroyOnReset = true; //값을 true 자란면 리셋시에도 파괴되지 않는다 
+            _battleManagerEntity = battleManagerEntity;
+        }
+
+        private void OnDestroy()
+        {
+            if (_battleManagerEntity != null && _battleManagerEntity.isEnabled)
+                _battleManagerEntity.Destroy();
+            _battleManagerEntity = null;
         }
 
         private void OnEnable()

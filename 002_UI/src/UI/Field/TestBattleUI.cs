@@ -207,12 +207,13 @@ namespace UI.Field
 
         /// <summary>
         /// Saves the current rate in _prevGameSpeed, which the pause button and the picker's close
-        /// event both restore from. Pausing while already paused would save 0.
+        /// event both restore from. Pausing while already paused keeps the rate saved earlier.
         /// </summary>
         void Pause()
         {
             var curr = Contexts.Meta.TimeService.GetTimeRate();
-            _prevGameSpeed = curr;
+            if (curr != 0f)
+                _prevGameSpeed = curr;
             Contexts.Meta.TimeService.SetTimeRate(0f);
         }
 

@@ -94,15 +94,19 @@ namespace UI.FriendMenuComponents.ManageFriendTabComponents
 
         /// <summary>
         /// The limit is in bytes of Encoding.Default, not characters. With the limit at 16, input
-        /// is cut to its first 16 bytes and written back into the field.
+        /// is cut to the whole characters that fit in 16 bytes and written back into the field.
         /// </summary>
         public void OnValueChangedKeywordInputField(string value)
         {
             // 글자 길이 제한 보정
             if (System.Text.Encoding.Default.GetBytes(value).Length > MAX_KEYWORD_LENGTH)
             {
-                byte[] textByte = System.Text.Encoding.Default.GetBytes(value);
-                _keyword = System.Text.Encoding.Default.GetString(textByte, 0, MAX_KEYWORD_LENGTH);
+                int length = value.Length;
+                while (length > 0 && (System.Text.Encoding.Default.GetByteCount(value.Substring(0, length)) > MAX_KEYWORD_LENGTH || char.IsHighSurrogate(value[length - 1])))
+                {
+                    length--;
+                }
+                _keyword = value.Substring(0, length);
                 KeywordInputField.text = _keyword;
             }
             else

@@ -198,6 +198,7 @@ namespace UI
             WorldEntity worldEntity = ContextsExtensions.GetEntityWithId(Contexts.World, _gearEid);
             if (worldEntity == null)
             {
+                LockPanel.SetActive(false);
                 return;
             }
             
@@ -242,8 +243,7 @@ namespace UI
         }
 
         /// <summary>
-        /// The default of 0 hides the label. Nonzero counts set the text but never reactivate a
-        /// label that was hidden earlier.
+        /// The default of 0 hides the label. Nonzero counts set the text and show the label.
         /// </summary>
         public void UpdateCountText(int count = 0)
         {
@@ -254,6 +254,7 @@ namespace UI
             else
             {
                 CountText.text = $"x{count}";
+                CountText.gameObject.SetActive(true);
             }
         }
 

@@ -386,14 +386,16 @@ public class GearMagicEnchant : T1MenuUI, IWorldInvenAnyItemCountListener
     }
 
     /// <summary>
-    /// Rebuilds the screen from the gear's new imbue and clears the selection panels. It does not
-    /// reset m_strSelectedMonsterItemID.
+    /// Rebuilds the screen from the gear's new imbue and clears the selection panels. It also
+    /// resets m_strSelectedMonsterItemID.
     /// </summary>
     public void OnFinishEnchant()
     {
         WorldEntity gearE = Contexts.World.GetEntityWithId( m_nGearEntityID );
         string strMCItemID = gearE.worldGearMCItemID.Value;
         
+        m_strSelectedMonsterItemID = null;
+        m_nSelectedIconIndex = -1;
         UpdateIconGrid();
         UpdateBeforeEquipMCItemIcon( strMCItemID );
         UpdateBeforeStatPanel( strMCItemID );

@@ -59,7 +59,7 @@ namespace UI.GearDetailInfoPopup
 
             // The later checks look up the gear entity of each part by GUID, so they need all
             // three slots filled first.
-            if(!IsEquipedAllPartGear(unitEntity))
+            if(unitEntity == null || !IsEquipedAllPartGear(unitEntity))
             {
                 SetEffectTextColor(false);
                 SetEffectText(kGearData);

@@ -78,7 +78,14 @@ namespace UI
 				{
 					return;
 				}
-				_checkMCItemIndex = index;
+				if( bIsActive )
+				{
+					_checkMCItemIndex = index;
+				}
+				else if( _checkMCItemIndex == index )
+				{
+					_checkMCItemIndex = -1;
+				}
 				
 				if (_iconSlots.ContainsKey(index))
 				{

@@ -127,8 +127,8 @@ namespace UI.GearUpgrade
             // 재료들을 Sorting 한 다음에 리스트로 저장함.
             this.m_listMaterialEntites = m_kSortFindHelper.GetSortedUpgradeMaterialEnitites();
 
-            // Counts are appended rather than reset, so calling this again without CleanUp leaves
-            // stale counts at the front and makes the count list longer than the entity list.
+            // Counts are reset and rebuilt, so the count list matches the entity list slot for slot.
+            m_listMaterialSelectedCount.Clear();
             for (int i = 0, size = m_listMaterialEntites.Count; i < size; i++) {
                 m_listMaterialSelectedCount.Add(0);
             }

@@ -75,9 +75,9 @@ namespace ui
             {
                 case MODE.Flexible:
                     // Worked example: a width of 500 with 100-wide cells gives 5 columns, and 12
-                    // active items then need 3 rows. A width below one cell gives 0 columns and a
-                    // division by zero.
-                    GridSize.x = Mathf.Floor(_rect.rect.size.x / CellSize.x);
+                    // active items then need 3 rows. A width below one cell still gives 1
+                    // column.
+                    GridSize.x = Mathf.Max(1f, Mathf.Floor(_rect.rect.size.x / CellSize.x));
                     GridSize.y = Mathf.Ceil(activeCount / GridSize.x);
                     break;
                 case MODE.FixedColumnIndex:

@@ -240,7 +240,7 @@ namespace UI.HallComponent
             }
 
             var unitE = Contexts.World.GetEntityWithId(unitEid);
-            if (!IsConverable(unitE))
+            if (Contexts.GameData.GetUnitConvertFor(unitE.worldGDUnit.GDUnit.Rarity, unitE.worldGDUnit.GDUnit.Faction) == null)
             {
                 UIOpener.OpenToastMessage("TOASTMSG_UNIT_CAN_NOT_TYPE_CONVERT");
                 return;

@@ -259,7 +259,7 @@ namespace UI.HallComponent
             }
             else
             {
-                ValuObj costReset = Contexts.GetConstValu("UNIT_RESET_COST_VALU_2");
+                ValuObj costReset = Contexts.GetConstValu("UNIT_RESET_COST_VALU_1");
                 CostBoard.SetCostValu(costReset, false);
             }
         }
@@ -337,7 +337,7 @@ namespace UI.HallComponent
             }
 
             ValuObj resetCost = Contexts.GetConstValu("UNIT_RESET_COST_VALU_1");
-            // The check uses cost 1, while the board shows cost 2 for a selected unit.
+            // The check uses cost 1, which the board shows for a selected unit and the reset request pays.
             if (false == Contexts.World.HasConsumable(resetCost))
             {
                 UIOpener.OpenValuNotEnoughToastMessage(resetCost);

@@ -88,7 +88,8 @@ namespace UI.HallComponent
             var userPartyE = Contexts.WorldInstService.GetUserParty("Default");
             UnitIconGrid.SetMemberUnitEids(userPartyE.worldPartyUnitEids.Value);
             // Units that are not extractable still appear in the grid but are shown as inactive.
-            // Tapping one shows a toast instead of selecting it.
+            // Tapping one shows a toast, or for a locked Legend unit the unlock prompt, instead of
+            // selecting it.
             UnitIconGrid.SetInactiveUnitEids(values.Where(eid => !IsExtractable(Contexts.World.GetEntityWithId(eid))).ToList());
         }
 
@@ -205,7 +206,7 @@ namespace UI.HallComponent
 
             var unitE = Contexts.World.GetEntityWithId(eid);
 
-            if (IsExtractable(unitE) == false)
+            if (unitE.worldGDUnit.GDUnit.GradeName.Equals(GameEnums.GradeName.Legendary) == false)
             {
                 UIOpener.OpenToastMessage("TOASTMSG_UNIT_CAN_NOT_LEGEND_DISASSEMBLE");
                 return;

@@ -73,7 +73,7 @@ namespace UI.IconGrids
             if (FillEmptyIconSlot == false && rowIdx == rowCount - 1)
             {
                 var blankWidth =
-                    (GetTotalIconCount() - rowIdx * colCount) * IconSlotSize.x + colIdx * Spacing.x - colIdx + Padding.right;
+                    (GetTotalIconCount() - rowIdx * colCount) * IconSlotSize.x + (GetTotalIconCount() - rowIdx * colCount - 1) * Spacing.x + Padding.left + Padding.right;
                 var offset = (blankWidth * 0.5f);
                 var newPivotPosX = (RectTransform.sizeDelta.x * 0.5f) - offset;
                 iconSlot.GetIconSlotTF().localPosition = new Vector3(x + (IconSlotSize.x * anchor.x) - ((RectTransform.sizeDelta.x - (Padding.left + Padding.right)) * RectTransform.pivot.x) - Padding.left + newPivotPosX,  -y - (IconSlotSize.y * anchor.y), 0);

@@ -149,8 +149,11 @@ namespace UI.IconGrids
             var unitEid = _unitEids[index];
             var icon    = (UnitIcon) IconPool.Instance.Get("UnitIcon", newParent);
             var entity  = Contexts.World.GetEntityWithId(unitEid);
-            var unit    = entity.worldGDUnit.GDUnit;
-            icon.Init(unit.id_s, (int)entity.worldUnitFollowLevel.Value, entity.IsUnitLevelSynced());
+            if (entity != null)
+            {
+                var unit    = entity.worldGDUnit.GDUnit;
+                icon.Init(unit.id_s, (int)entity.worldUnitFollowLevel.Value, entity.IsUnitLevelSynced());
+            }
             icon.SetActiveHoldEventTrigger(_isIconHoldEventTriggerEnabled);
 
             // The slot key is found at click time by the icon's instance id, since pooled icons

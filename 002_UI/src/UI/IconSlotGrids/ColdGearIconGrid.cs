@@ -49,19 +49,22 @@ namespace UI.IconSlotGrids
         /// </summary>
         public void UpdateGrid(bool repeat = false)
         {
-            // With no materials the list and content size are left as they were, so slots from an
-            // earlier fill are not cleared here.
+            // The list is rebuilt before the emptiness check, and with no materials the grid is
+            // still refreshed so slots from an earlier fill are cleared.
+            m_kMaterialContiner.UpdateMaterialList();
+
             if (m_kMaterialContiner.HasMaterials == false)
             {
                 m_kEmptyTextObject.SetActive(true);
+                UpdateContentSize();
+                UpdateContent();
                 return;
             }
 
             m_kEmptyTextObject.SetActive(false);
             
-            // The list is rebuilt before the size is measured, because GetTotalIconCount reads
-            // from the container and would otherwise report a stale count.
-            m_kMaterialContiner.UpdateMaterialList();
+            // The list was rebuilt above, before the size is measured, because GetTotalIconCount
+            // reads from the container and would otherwise report a stale count.
             UpdateContentSize();
             UpdateContent();
         }

@@ -310,6 +310,7 @@ namespace UI.Icons
 			SPAPool.Return(ref _memberMark);
 			SPAPool.Return(ref _bannedMark);
 			SPAPool.Return(ref _selectableAnimation);
+			SPAPool.Return(ref _speciallySelectedMark);
 
 			// Pooled icons can be reused, so the touch panel is turned back on in case it was left
 			// off.

@@ -131,6 +131,7 @@ namespace UI.Incident
 
         public void OnBattleFinalStatHP(BattleEntity entity, ObscuredLong value)
         {
+            _incidentDpsBossHPList[_incidentDpsBossHPList.Count - 1] = value;
             SetGaugeBar(entity.battleCurHP.Value, value);
         }
 

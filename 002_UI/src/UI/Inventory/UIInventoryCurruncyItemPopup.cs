@@ -211,7 +211,7 @@ namespace UI.Inventory
             {
                 for (int i = 0; i < kItemInfo.vbValus.Count; ++i)
                 {
-                    nCount = GetExpectedValueByValuBox(kItemInfo, nSliderValue, i); 
+                    nCount = (long)GetExpectedValueByValuBox(kItemInfo, 1, i) * nSliderValue; 
                     SetExpectedValueText(i, nCount);
                 }
             }

@@ -18,7 +18,7 @@ namespace UI.Inventory
             SetHasCountText(kValuObj.GetCount());
             SetItemNameText();
             SetSubNameText();
-            base.SetDescriptionText(); 
+            SetDescriptionText(); 
         }
 
         /// <summary>

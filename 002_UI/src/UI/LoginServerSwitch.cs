@@ -39,7 +39,7 @@ namespace UI
             loginServerInfo = Contexts.sharedInstance.start.startLoginServerInfo.loginServerInfo;
             recommendServerArray = new int[DIVIDE_SERVER];
             // Elapsed time since the Unix epoch, passed to each server cell as ticks.
-            curTimeSpan = DateTime.UtcNow - new DateTime(1970, 1, 1, 0, 0, 0).ToLocalTime();
+            curTimeSpan = DateTime.UtcNow - new DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Utc);
             Init();
         }
         public void Init()
@@ -99,9 +99,9 @@ namespace UI
             foreach (ServerInfo info in loginServerInfo.serverInfoDic.Values)
             {
                 // The recent server is skipped so it is not listed twice.
-                if (info.is_recommend == 1 && info.server_id != iServerId)
+                if (info.is_recommend == 1 && info.server_id != iServerId && iValue < DIVIDE_SERVER)
                 {
-                    // Writing past DIVIDE_SERVER slots throws, so at most nine recommended servers
+                    // Only DIVIDE_SERVER slots exist, so at most nine recommended servers
                     // fit next to the recent one.
                     recommendServerArray.SetValue(info.server_id, iValue++);
                 }

@@ -94,10 +94,11 @@ namespace UI.MainLobby.ChestBox
             m_vecGuideTopLeft = Vector3.zero;
             m_vecGuideBottomRight = Vector3.zero;
 
-            // Returns in-flight icons to the pool; their tweens are not killed here.
+            // Returns in-flight icons to the pool after killing their tweens.
             foreach (var iconSPA in _listEffectSPAs)
             {
                 ObjectFromSPA spaPool = iconSPA;
+                spaPool.gameObject.transform.DOKill();
                 SPAPool.Return(ref spaPool);
             }
 

@@ -130,7 +130,7 @@ namespace UI.MainLobby
             m_kMapDataHelper = null;
         }
 
-        private bool _isOpen = true;
+        private bool _isOpen = false;
         public void OnClickButton()
         {
             _isOpen = !_isOpen;

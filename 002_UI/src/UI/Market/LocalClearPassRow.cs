@@ -272,6 +272,11 @@ namespace UI.Market
 
         public void OnWorldInvenAnyItemCount(WorldEntity entity, int value)
         {
+            if (StoryBookID == null)
+            {
+                return;
+            }
+
             UpdateState();
         }
     }

@@ -652,6 +652,7 @@ namespace UI.Market
         protected override void OnDestroy()
         {
             base.OnDestroy();
+            Contexts.World.worldListenerUIEntity.RemoveWorldHeroShopAnyVipLevelListener(this, true);
             // The pooled icon is returned to the shared cache instead of being destroyed with this
             // object.
             if (m_kIconImage != null)

@@ -256,6 +256,11 @@ namespace UI
             if (nextStage > Contexts.World.GetNightmareMaxLimitStage())
                 GetNightmareWeeklyReward(selectVal, clampNextStage, rewardFix, rewardRand);
 
+            // Buff-added rewards are appended without merging, so they may appear as separate
+            // entries.
+            var valuObjAddreward = Contexts.World.CalcRewardAddedByAddRewardValuBuff("NIGHTMARE_WEEK", new List<string>() { "MOON_STONE_RARE" });
+            rewardFix.AddRange(valuObjAddreward);
+
             var rewardCumulative = new List<ValuObj>(rewardFix);
             rewardCumulative.AddRange(rewardRand);
 
@@ -320,10 +325,6 @@ namespace UI
                 }
             }
 
-            // Buff-added rewards are appended without merging, so they may appear as separate
-            // entries.
-            var valuObjAddreward = Contexts.World.CalcRewardAddedByAddRewardValuBuff("NIGHTMARE_WEEK", new List<string>() { "MOON_STONE_RARE" });
-            fixedValuObjs.AddRange(valuObjAddreward);
         }
 
         private void UpdateChallengeButton(int nextStage)

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using UI.IconGrids;
 using UnityEngine;
 using UnityEngine.UI;
@@ -110,11 +111,11 @@ namespace UI
 
 
                 var size = Contexts.GetConstant<int>("NIGHTMARE_ROOM_COUNT_PER_GROUP");
-                // The first stage not yet cleared after the skip, used for the log entry.
-                var clampSkipStage = skipRes.nightmare.clearStage + 1;
+                var setJson = Contexts.GameData.Get<NightmareSet>(skipRes.nightmare.setID);
+                // The first stage not yet cleared after the skip, capped at the set's final stage, used for the log entry.
+                var clampSkipStage = Math.Min(skipRes.nightmare.clearStage + 1, setJson.Groups.Count() * size);
 
                 int skipGroupIdx = ((clampSkipStage - 1) / size) + 1;
-                var setJson = Contexts.GameData.Get<NightmareSet>(skipRes.nightmare.setID);
                 var skipGroup = setJson.Groups[skipGroupIdx- 1];
 
                 int roomIndex = ((clampSkipStage - 1) % size) + 1;

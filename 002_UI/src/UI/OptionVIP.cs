@@ -98,7 +98,7 @@ namespace UI {
 
         int GetShopVipPoint()
         {
-            var iShopVipLvel = Contexts.World.GetShopVipLevel();
+            var iShopVipLvel = Mathf.Max(0, Contexts.World.GetShopVipLevel());
             var iShopVipPoint = Contexts.World.GetShopVipPoint();
 
             // Never shows fewer points than the current level's threshold, so the gauge does not
@@ -108,7 +108,7 @@ namespace UI {
 
         public void Init()
         {
-            var iShopVipLevel = Contexts.World.GetShopVipLevel();
+            var iShopVipLevel = Mathf.Max(0, Contexts.World.GetShopVipLevel());
             var iShopVipPoint = GetShopVipPoint();
             var baseItem = FF.GameInst.GameObjectCacheBase.GetGameObjectCache(Utilities.ContentID.Common).Get(
                 "ui",

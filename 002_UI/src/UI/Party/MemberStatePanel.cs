@@ -101,7 +101,10 @@ namespace UI.Party
             {
                 JoinCooltimeCover.gameObject.SetActive(battleEntity.battleDeckUnitHP.Value > 0);
             }
-            SkillCooltimeCover.gameObject.SetActive(battleEntity.battleDeckUnitHP.Value > 0);
+            if (SkillCooltimeCover != null)
+            {
+                SkillCooltimeCover.gameObject.SetActive(battleEntity.battleDeckUnitHP.Value > 0);
+            }
         }
 
         /// <summary>
@@ -151,7 +154,10 @@ namespace UI.Party
             HPGaugePanel.SetActive(value > 0);
             SkillGaugePanel.SetActive(value > 0);
             SkillIconFrame.gameObject.SetActive(value > 0);
-            SkillCooltimeCover.gameObject.SetActive(value > 0);
+            if (SkillCooltimeCover != null)
+            {
+                SkillCooltimeCover.gameObject.SetActive(value > 0);
+            }
         }
     }
 }

@@ -124,6 +124,7 @@ namespace UI.Party
             // panel holds nine toggles at most.
             _filterIDs = new List<string> { "ALL" };
             _toggles[0].isOn = true;
+            _updateToggle = true;
             for (int i = _filterIDs.Count; i < 9; i++)
             {
                 _toggles[i].gameObject.SetActive(false);
@@ -276,12 +277,12 @@ namespace UI.Party
 
         void UpdateFilter(string rowFilterID)
         {
-            if (!_filterIDs.Contains(rowFilterID))
+            if (!_filterIDs.Contains(rowFilterID) && _filterIDs.Count < _toggles.Count)
             {
                 var newFilterIndex = _filterIDs.Count;
                 _filterIDs.Add(rowFilterID);
 
-                // A tenth distinct unit would go past the toggle list.
+                // Units beyond the toggle list get no toggle of their own.
                 _toggles[newFilterIndex].gameObject.SetActive(true);
 
                 var unit = Contexts.GameData.GetUnit(rowFilterID);

@@ -91,8 +91,7 @@ namespace UI {
         }
 
         /// <summary>
-        /// Listens to the enemy party, but the Update methods below read the user party of the same
-        /// type.
+        /// Listens to the enemy party, and the Update methods below read that same party.
         /// </summary>
         public void InitEnemy(GameEnums.PartyType partyType) {
             _partyType = partyType;
@@ -108,6 +107,12 @@ namespace UI {
             UpdatePartyPowerText();
         }
 
+        private WorldEntity GetParty() {
+            if (_partyEid >= 0)
+                return Contexts.World.GetEntityWithId(_partyEid);
+            return Contexts.WorldInstService.GetUserParty(_partyType.ToString());
+        }
+
         void UpdateIcons(){
             for (var i = 0; i < MemberIcons.Count; i++)
             {
@@ -116,7 +121,7 @@ namespace UI {
         }
 
         void UpdateReslicSetEffectIcon(){
-            var party = Contexts.WorldInstService.GetUserParty(_partyType.ToString());
+            var party = GetParty();
             var eids = party.worldPartyUnitEids.Value.Where( item => item >= 0 );
             
             RelicSetEffectIcon.SetSetEffectCount(Contexts.World.GetRelicSetEffectCount(eids));
@@ -132,7 +137,7 @@ namespace UI {
         }
 
         void UpdateMemberIcons() {
-            var party = Contexts.WorldInstService.GetUserParty(_partyType.ToString());
+            var party = GetParty();
             var worldPartyUnitEids = party.worldPartyUnitEids.Value;
             for (var i = 0; i < MemberIcons.Count; i++)
             {
@@ -166,14 +171,14 @@ namespace UI {
 
         private void UpdateRegionEffectBoard()
         {
-            var party = Contexts.WorldInstService.GetUserParty(_partyType.ToString());
+            var party = GetParty();
             var eids = party.worldPartyUnitEids.Value;
             RegionEffectBoard.Init(eids);
         }
 
         public void UpdatePartyPowerText()
         {
-            var party = Contexts.WorldInstService.GetUserParty(_partyType.ToString());
+            var party = GetParty();
             PartyPowerText.text = Utilities.FFInteger.FormattedStr(Contexts.WorldUnitHelperService.GetPartyPower(party), Utilities.FFInteger.FormatType.COMMA);
         }
 
@@ -183,7 +188,7 @@ namespace UI {
         /// </summary>
         public void OnWorldPartyUnitEids(WorldEntity entity, List<int> value) {
             UnsetMemberEids();
-            var party = Contexts.WorldInstService.GetUserParty(_partyType.ToString());
+            var party = GetParty();
             SetMemberEids(party.worldPartyUnitEids.Value);
             UpdateMemberIcons();
             UpdateReslicSetEffectIcon();

@@ -156,7 +156,6 @@ namespace UI.Shop.MarketTab_02
         /// </summary>
         private void Info_PurchaseCompletedEvent(object sender, System.EventArgs args)
         {
-            PopProductAnimation();
             if(stepIndex < _gdShopPrds.Count)
             {
                 if(_gdShopPrds[stepIndex].Display.Page.id == "DAILY")
@@ -174,6 +173,7 @@ namespace UI.Shop.MarketTab_02
                     }
                 }
            }
+           PopProductAnimation();
            // A single-product container refreshes the whole tab, since it has no next step to
            // show.
            if(_gdShopPrds.Count <= 1)
@@ -260,6 +260,7 @@ namespace UI.Shop.MarketTab_02
                     Destroy(_product.gameObject);
                     _product = null;
 
+                    stepIndex = Mathf.Min(stepIndex, _gdShopPrds.Count - 1);
                     PrefabAsset prefab = Contexts.Meta.AssetService.LoadAssetPrefab("ui_market", _gdShopPrds[stepIndex].prefabPath);
                     Transform t = Contents[Contents.Count - 1];
 

@@ -93,11 +93,15 @@ namespace UI.Shop.MarketTab_02
             // Upper-cased so event names match the upper-case keys in _timerPage.
             _pageID = TimeName.ToUpper();
 
-            // For an id outside _timerPage the old _coInst is kept, and it still takes precedence
-            // in Update.
+            // For an id outside _timerPage _coInst is cleared, so Update falls back to the close
+            // time.
             if (_timerPage.Contains(_pageID))
             {
                 _coInst = Contexts.World.GetShopPageRefreshInstForNow(_pageID);
+            }
+            else
+            {
+                _coInst = null;
             }
         }
         void OnDestroy()

@@ -85,13 +85,11 @@ namespace UI
 
         public void Add(List<string> synergyIDs)
         {
-            // Only the second entry is shown; lists with fewer than two entries add nothing.
-            if(synergyIDs.Count < 2)
+            // Every entry is shown, in list order.
+            foreach(var synergyID in synergyIDs)
             {
-                return;
+                Add(synergyID);
             }
-
-            Add(synergyIDs[1]);
         }
     }
 }

@@ -17,13 +17,13 @@ namespace UI
         public Action RemoveAllListener;
 
         /// <summary>
-        /// The eType argument is overwritten and never stored, so UnlockContentType keeps its
-        /// default. An empty sfx id keeps UI_TOUCH.
+        /// The eType argument is stored in UnlockContentType.
+        /// An empty sfx id keeps UI_TOUCH.
         /// </summary>
         public UISelectableComponent(Selectable kUIComponent, UnlockContentsType eType = UnlockContentsType.NONE, string strSfxID = "")
         {
             UIComponent = kUIComponent;
-            eType = UnlockContentsType.NONE;
+            UnlockContentType = eType;
             if(!string.IsNullOrEmpty(strSfxID))
             { 
                 ClickSfxID = strSfxID;

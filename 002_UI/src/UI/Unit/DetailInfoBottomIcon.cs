@@ -15,17 +15,23 @@ namespace UI.Unit
         public Text text;
         
         private Color _oriTextColor;
+        private bool _started;
 
         private void Start()
         {
             // The original colour is captured once so unlocking can bring it back after graying.
             _oriTextColor = text.color;
+            _started = true;
             UpdateIcon();
         }
 
         private void OnEnable()
         {
             Contexts.World.worldListenerUIEntity.AddWorldHeroGrowthAnyUILevelListener(this);
+            if (_started)
+            {
+                UpdateIcon();
+            }
         }
 
         private void OnDisable()

@@ -63,7 +63,8 @@ namespace UI.Unit
                 return;
 
             WorldEntity worldEntity = Contexts.World.GetEntityWithId(_unitEid);
-            worldEntity.RemoveWorldUnitFollowLevelListener(this);
+            if (worldEntity != null)
+                worldEntity.RemoveWorldUnitFollowLevelListener(this);
             Contexts.World.worldListenerUIEntity.RemoveWorldAnyVaultValueListener(this);
             _unitEid = -1;
         }

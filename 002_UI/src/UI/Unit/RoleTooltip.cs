@@ -76,8 +76,8 @@ namespace UI.Unit
         
         private void SetSpecialtyDescText(GameData.JsonObject.Unit gdUnit)
         {
-            // The key is built from the family value and passed to LocalizedText unresolved.
-            SpecialtyDescText.SetText($"BAD_{gdUnit.family_s}");
+            // The key is built from the specialty value and passed to LocalizedText unresolved.
+            SpecialtyDescText.SetText($"UNIT_SPECIALTY_DESC_{gdUnit.specialty_s}");
         }
     }
 }

@@ -143,12 +143,12 @@ namespace UI.Unit
         }
 
         /// <summary>
-        /// The level is looked up as a unit level through GetSkillByUnitLevel, while callers pass a
-        /// skill level.
+        /// The level is looked up as a skill level through GetSkillBySkillLevel, matching what
+        /// callers pass.
         /// </summary>
         private bool IsValidSkillLevel(int level)
         {
-            return GetSkillByUnitLevel(level) != null;
+            return GetSkillBySkillLevel(level) != null;
         }
 
         private bool IsSkillLevelMax(int level)

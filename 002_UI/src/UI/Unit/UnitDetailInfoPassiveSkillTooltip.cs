@@ -101,8 +101,7 @@ namespace UI.Unit
 		/// <summary>
 		/// Walks the unit's entries for this skill number in list order and stops at the first
 		/// entry whose open level is reached and whose next entry is not yet reached, or which is
-		/// the last one. The value returned is the skill level of _passiveSkillID, not of the
-		/// matched entry.
+		/// the last one. The value returned is the skill level of the matched entry.
 		/// </summary>
 		private int GetSkillLevel()
 		{
@@ -119,13 +118,13 @@ namespace UI.Unit
 				{
 					if (gdUnitPassiveSkillList.Count <= i + 1)
 					{
-						return gdPassiveSkill.skillLv_s;
+						return gdPsvSkill.skillLv_s;
 					}
 					PassiveSkill_V3 gdPsvSkill2 = gdUnitPassiveSkillList[i + 1];
 					int gdPsvSkillOpenLv2 = Contexts.GameData.GetPassiveSkillV3OpenLv(gdPsvSkill2.skillNo_s, gdPsvSkill2.skillLv_s);
 					if (worldEntity.worldUnitFollowLevel.Value < gdPsvSkillOpenLv2)
 					{
-						return gdPassiveSkill.skillLv_s;
+						return gdPsvSkill.skillLv_s;
 					}
 				}
 			}

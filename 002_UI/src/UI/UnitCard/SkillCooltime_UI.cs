@@ -224,7 +224,7 @@ namespace UI.UnitCard
 				BattleEntity entityWithBattleDeckUnit = Contexts.Battle(_battleName).GetEntityWithBattleDeckUnit(_entity.id.Value);
 				// A bench unit counts only if it is alive and has a running timer. Otherwise the
 				// frame is forced off and the effect is hidden.
-				if ((long)entityWithBattleDeckUnit.battleDeckUnitHP.Value > 0L && entityWithBattleDeckUnit.hasBattleDeckTimerSkillCooltime)
+				if (entityWithBattleDeckUnit != null && (long)entityWithBattleDeckUnit.battleDeckUnitHP.Value > 0L && entityWithBattleDeckUnit.hasBattleDeckTimerSkillCooltime)
 				{
 					UpdateUI(entityWithBattleDeckUnit.battleDeckTimerSkillCooltime.Value);
 				}

@@ -149,8 +149,8 @@ namespace UI.UnitCard
 		}
 
 		/// <summary>
-		/// Resets the bound id to -1 and returns the faction icon to its pool. Only the lock and
-		/// unit-data listeners are removed here.
+		/// Resets the bound id to -1 and returns the faction icon to its pool. The per-unit
+		/// listeners are removed here.
 		/// </summary>
 		public void CleanUp()
 		{
@@ -163,6 +163,12 @@ namespace UI.UnitCard
 					{
 						worldEntity.RemoveWorldConfLockedListener(this);
 						worldEntity.RemoveWorldGDUnitListener(this);
+						worldEntity.RemoveWorldUnitFollowLevelListener(this);
+						worldEntity.RemoveWorldUnitGearPartGABetterAvailListener(this);
+						worldEntity.RemoveWorldUnitGearPartGBBetterAvailListener(this);
+						worldEntity.RemoveWorldUnitGearPartGCBetterAvailListener(this);
+						worldEntity.RemoveWorldUnitUpperPassiveSkillLevelUpAvailListener(this);
+						worldEntity.RemoveWorldConfNewAddedListener(this);
 					}
 				}
 
@@ -224,7 +230,7 @@ namespace UI.UnitCard
 		{
 			//메인 캐릭터는 region을 변경할 수 있음.
 			if (_regionIcon != null)
-				UnityEngine.Object.Destroy(_regionIcon);
+				UnityEngine.Object.Destroy(_regionIcon.gameObject);
 			var prefabAsset = Contexts.Meta.AssetService.LoadAssetPrefabUI ($"Common/RegionIcon/{region}");
 			if (prefabAsset != null)
 			{
@@ -236,7 +242,7 @@ namespace UI.UnitCard
 		public void SetRegionIconNone()
 		{
 			if (_regionIcon != null)
-				UnityEngine.Object.Destroy(_regionIcon);
+				UnityEngine.Object.Destroy(_regionIcon.gameObject);
 			var prefabAsset = Contexts.Meta.AssetService.LoadAssetPrefabUI($"Common/RelicSetIcon/NONE");
 			if (prefabAsset != null)
 			{

@@ -47,13 +47,14 @@ namespace UI.UnitCard
 		}
 
 		/// <summary>
-		/// Ignored while the Animator object is inactive; OnEnable reapplies the stored state. All
+		/// Only stored while the Animator object is inactive; OnEnable reapplies the stored state. All
 		/// triggers are reset first so a stale one cannot fire later.
 		/// </summary>
 		public void SetState(State state)
 		{
 			if (!Animator.gameObject.activeSelf)
 			{
+				_state = state;
 				return;
 			}
 

@@ -76,6 +76,8 @@ namespace UI
 
             private void OnDisable()
             {
+                StopAllCoroutines();
+                _isOnSet = false;
                 Destroy(_unitRT);
                 _unitRT = null;
                 Camera.enabled = false;
@@ -106,7 +108,7 @@ namespace UI
 
                 // Repeated requests for the same units are ignored, which avoids reloading
                 // prefabs.
-                if (CheckEqual(gdUnits, _gdUnits))
+                if (gdUnits.Count == _gdUnits.Count && CheckEqual(gdUnits, _gdUnits))
                 {
                     return;
                 }
@@ -285,8 +287,8 @@ namespace UI
                     }
                 }
 
-                // Released only when the loop ends; an early yield break above also releases it so
-                // waiting coroutines can go on.
+                // Released when the loop ends, or by OnDisable, which stops the load; an early
+                // yield break above also releases it so waiting coroutines can go on.
                 _isOnSet = false;
             }
         }

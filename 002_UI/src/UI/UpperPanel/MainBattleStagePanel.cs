@@ -56,6 +56,10 @@ namespace UI.UpperPanel
         {
             _curZone = zone;
             _curStage = 1;
+            if (zone < 1)
+            {
+                return;
+            }
             // The last stage entry of the zone gives the total wave count, shown as "1/total".
             var areaDatas = Contexts.Meta.GD.GetList<GameData.JsonObject.FieldStage>(zone);
             var areaStgData = areaDatas[areaDatas.Count - 1];

@@ -14,6 +14,7 @@ namespace ui
         private event ValuDotHandler _checkValuDot;
         
         private long _currencyLimit;
+        private CrnType _crnType;
         private string _itemID;
         private int _itemLimit;
         private Image _dotImage;
@@ -65,6 +66,7 @@ namespace ui
 
         void AddCurrencyListeners(CrnType crnType)
         {
+            _crnType = crnType;
             var listenerE = Contexts.World.worldListenerUIEntity;
             listenerE.AddWorldAnyVaultValueListener(this);
         }
@@ -84,7 +86,7 @@ namespace ui
 
         public void OnWorldAnyVaultValue(WorldEntity entity, FF.Res.VaultCrn Value)
         {
-            UpdateByCurrency(Value.now);
+            UpdateByCurrency(Contexts.World.GetVaultCurrency(_crnType));
         }
 
         public void OnWorldInvenAnyItemCount(WorldEntity entity, int Value)

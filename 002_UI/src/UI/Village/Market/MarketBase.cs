@@ -288,6 +288,11 @@ namespace UI.Village.Market
                         UpdateRerollButton();
                     }
                 }
+                else if (this != null)
+                {
+                    m_eRequestRerollState = ERequestRerollState.REQUEST_FINISH;
+                    m_kLoadingCurtainObject.SetActive(false);
+                }
             }));
             reqGroup.AddReqToGroup( "market", "refreshSet", args );
             reqGroup.Send();

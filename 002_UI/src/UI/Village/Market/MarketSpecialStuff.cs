@@ -127,12 +127,12 @@ namespace UI.Village.Market
             }
 
 			var slotIndex = 0;
-			// Slots are locked by dictionary enumeration order, not by the ordered product list.
-			// With nSlot 2 and four products, the first two enumerated are unlocked and the rest
+			// Slots are locked by the ordered product list.
+			// With nSlot 2 and four products, the first two in order are unlocked and the rest
 			// are locked.
-			foreach(var product in m_dicMarketProducts)
+			foreach(var kEntity in lsMarketProducts)
 			{
-				kProductNow = product.Value.GetComponent<MarketProduct>();
+				kProductNow = m_dicMarketProducts[kEntity.worldMarketPrdGuid.Value].GetComponent<MarketProduct>();
 				if(slotIndex >= nSlot)
 				{
 					kProductNow.SetLocked(true);

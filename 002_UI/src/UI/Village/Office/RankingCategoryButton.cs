@@ -85,6 +85,7 @@ namespace UI.Village.Office
 			// A null ranker only greys the tile out; _ranker keeps its previous value.
 			if (ShowObject(ranker != null) == false) return;
 
+			CleanUpEntity();                 // 이전 랭커의 리스너 제거
 			_ranker = ranker;
 
 			Setting();                       // 보여주는 곳

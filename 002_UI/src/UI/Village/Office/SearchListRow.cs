@@ -76,6 +76,7 @@ namespace UI.Village.Office
             var searchMain = Contexts.GameData.Get<SearchMain>(_searchMainID);
             _slot = Contexts.World.GetOfficeSearchSlot(_searchMainID);
 
+            _region = searchMain.Region;
             // A missing Synergy entry leaves the title empty rather than throwing.
             var region = Contexts.GameData.Get<Synergy>(searchMain.Region.ToString());
             SearchTitle.SetText(region != null ? region.NameTextID : string.Empty);

@@ -110,7 +110,7 @@ namespace UI.Village.TrainStation
       // Remaining draws equal the limit minus plays so far, clamped at 0; for example a limit of
       // 10 with 12 plays gives 0.
       int nCurPickupCount = Mathf.Max(0, cmPlayCnt - coInstEntity.worldContOpenPlayCount.Value);
-      string.Format(Contexts.Meta.TextService.Get("GACHA_PICK_UP_COUNT"), (object) nCurPickupCount, (object) cmPlayCnt);
+      this.m_kPickupCountText.text = string.Format(Contexts.Meta.TextService.Get("GACHA_PICK_UP_COUNT"), (object) nCurPickupCount, (object) cmPlayCnt);
       this.m_nMaxPickupCount = cmPlayCnt;
       this.m_nCurPickupCount = nCurPickupCount;
     }
@@ -153,7 +153,7 @@ namespace UI.Village.TrainStation
     private void UpdateRemainTimeText()
     {
       double remainTime = this.m_kNowPickupInst.edT - Contexts.Start.startGameTime.Value;
-      TextFormatter.FormatTimeString(Math.Max(0.0, remainTime));
+      this.m_kRemainTimeText.text = TextFormatter.FormatTimeString(Math.Max(0.0, remainTime));
       // Once time runs out, the countdown stops and the train refreshes once, which picks up the
       // next pickup period and restarts the countdown.
       if (remainTime > 0.0)

@@ -75,7 +75,7 @@ namespace UI.Village.TrainStation
             eState = ERegionSelectState.INACTIVE;
         }
         else if (strMenuRegion == cmOpen.region)
-          eState = strMenuRegion != strSelectedRegion ? ERegionSelectState.CHANGE_TARGET : ERegionSelectState.ACTIVE_UNSELECT;
+          eState = strMenuRegion != strSelectedRegion ? ERegionSelectState.CHANGE_TARGET : ERegionSelectState.ACTIVE_SELECT;
         else if (bIsMenuOpen && strMenuRegion == strSelectedRegion)
           eState = ERegionSelectState.ACTIVE_SELECT;
         else if (bIsMenuOpen && strMenuRegion != strSelectedRegion)

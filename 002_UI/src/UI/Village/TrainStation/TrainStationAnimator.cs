@@ -104,7 +104,15 @@ namespace UI.Village.TrainStation
         public void OnArrivingTrainAnimationFinishedEvent()
         {
             // TrainStopped is set before listeners run, so they observe the stopped state.
-            SetState(TrainStationAnimatorState.TrainStopped);
+            ETrainType current = ETrainType.NONE;
+            foreach (var train in _trainDic)
+            {
+                if (train.Value.activeSelf)
+                {
+                    current = train.Key;
+                }
+            }
+            SetState(TrainStationAnimatorState.TrainStopped, current, true);
             ArrivingTrainAnimationFinishedEvent.Invoke();
         }
     }

@@ -69,12 +69,13 @@ namespace UI.Village.TrainStation
         }
 
         /// <summary>
-        /// A release is ignored unless at least one Update has turned the press into TOUCH_HOLD. A
-        /// press and release within a single frame therefore never reaches the up callback.
+        /// A release is ignored unless a press is in progress (TOUCH_DOWN or TOUCH_HOLD). A
+        /// press and release within a single frame still reaches the up callback.
         /// </summary>
         private void OnPointerUpEvent(PointerEventData kPointerEventData)
         {
-            if (this.TouchState != ETrainGachaCardTouchState.TOUCH_HOLD)
+            if (this.TouchState != ETrainGachaCardTouchState.TOUCH_HOLD &&
+                this.TouchState != ETrainGachaCardTouchState.TOUCH_DOWN)
                 return;
 
             this.SetTouchState(ETrainGachaCardTouchState.TOUCH_UP);

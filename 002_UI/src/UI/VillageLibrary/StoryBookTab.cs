@@ -38,7 +38,12 @@ namespace UI.VillageLibrary {
 			StoryBookCellGrid.SetAllStoryBookID(stringIDs);
 			// Forwards the grid's open requests to this tab's own event, which the library screen
 			// listens to.
-			StoryBookCellGrid.OpenStoryBookEvent += (object sender, OpenStoryBookEventArgs args) => { OpenStoryBookEvent(sender, args); };
+			StoryBookCellGrid.OpenStoryBookEvent -= ForwardOpenStoryBook;
+			StoryBookCellGrid.OpenStoryBookEvent += ForwardOpenStoryBook;
+		}
+
+		private void ForwardOpenStoryBook(object sender, OpenStoryBookEventArgs args) {
+			OpenStoryBookEvent(sender, args);
 		}
 
 		#endregion 메서드

@@ -44,11 +44,12 @@ namespace UI {
         /** Clear all actions
          * */
         public void ClearOnEntitySetEventHandler() {
-            // Removes every handler, including the empty one from Awake, so a later ReplaceEntity
-            // throws on the null event.
+            // Removes every handler, including the empty one from Awake, then restores an empty
+            // handler so a later ReplaceEntity can still invoke the event.
             foreach (System.Delegate d in OnEntityReplace.GetInvocationList()) {
                 OnEntityReplace -= (OnEntityReplaceEventHandler)d;
             }
+            OnEntityReplace += (entity) => { };
         }
     }
 }

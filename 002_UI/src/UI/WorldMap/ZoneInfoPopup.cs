@@ -83,7 +83,7 @@ namespace UI.WorldMap
             _unitViewWorld = FF.GameInst.UnitViewWorld;
             // This takes the render texture of the shared unit view camera each time the popup
             // opens.
-            LookUnitRTRawImage.texture = _unitViewWorld.Camera.activeTexture;
+            LookUnitRTRawImage.texture = _unitViewWorld.Camera.targetTexture;
 
             AudioController.PlaySFX("UI_POPUP");
         }

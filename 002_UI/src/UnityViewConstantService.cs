@@ -373,11 +373,11 @@ public class UnityViewConstantService : MonoBehaviour, IViewConstantService
      * "살바도르 문신 피격 ID 리스트" 가져오기 함수 
      */
     private List<string> _salvadorTatooHitEffIDs = null;
+    private string _salvadorTatooHitViewID = null;
     public List<string> Salvador_GetTatooHitEffIDs(string viewID)
     {
-        // The list is built on the first call only, so later calls return the IDs of the first
-        // viewID, whatever viewID they pass.
-        if (_salvadorTatooHitEffIDs == null)
+        // The list is rebuilt whenever the viewID differs from the one it was last built for.
+        if (_salvadorTatooHitEffIDs == null || _salvadorTatooHitViewID != viewID)
             _salvadorTatooHitEffIDs = new List<string>()
             {
                 SkinViewEffectSO.GetStatic("SALVADOR").GetEffectIDForSkin(viewID, "TATOO_HIT_1"),
@@ -387,6 +387,7 @@ public class UnityViewConstantService : MonoBehaviour, IViewConstantService
                 SkinViewEffectSO.GetStatic("SALVADOR").GetEffectIDForSkin(viewID, "TATOO_HIT_5")
             };
 
+        _salvadorTatooHitViewID = viewID;
         return _salvadorTatooHitEffIDs;
     }
 
@@ -394,16 +395,18 @@ public class UnityViewConstantService : MonoBehaviour, IViewConstantService
      * "살바도르 일반 피격 ID 리스트" 가져오기 함수
      */
     private List<string> _salvadorNormalHitEffIDs = null;
+    private string _salvadorNormalHitViewID = null;
     public List<string> Salvador_GetNormalHitEffIDs(string viewID)
     {
-        // The list is built once from the first viewID; later viewIDs are ignored.
-        if (_salvadorNormalHitEffIDs == null)
+        // The list is rebuilt whenever the viewID differs from the one it was last built for.
+        if (_salvadorNormalHitEffIDs == null || _salvadorNormalHitViewID != viewID)
             _salvadorNormalHitEffIDs = new List<string>()
             {
                 SkinViewEffectSO.GetStatic("SALVADOR").GetEffectIDForSkin(viewID, "NORMAL_HIT_1"),
                 SkinViewEffectSO.GetStatic("SALVADOR").GetEffectIDForSkin(viewID, "NORMAL_HIT_2"),
             };
 
+        _salvadorNormalHitViewID = viewID;
         return _salvadorNormalHitEffIDs;
     }
     
@@ -411,16 +414,18 @@ public class UnityViewConstantService : MonoBehaviour, IViewConstantService
      * "구시연 글자 이펙트 ID 리스트" 가져오기 함수
      */
     private List<string> _shiyanLetterEffIDs = null;
+    private string _shiyanLetterViewID = null;
     public List<string> Shi_Yan_GetLetterEffIDs(string viewID)
     {
-        // The list is built once from the first viewID; later viewIDs are ignored.
-        if (_shiyanLetterEffIDs == null)
+        // The list is rebuilt whenever the viewID differs from the one it was last built for.
+        if (_shiyanLetterEffIDs == null || _shiyanLetterViewID != viewID)
             _shiyanLetterEffIDs = new List<string>()
             {
                 SkinViewEffectSO.GetStatic("SHI_YAN").GetEffectIDForSkin(viewID, "BUFF_EFF_1"),
                 SkinViewEffectSO.GetStatic("SHI_YAN").GetEffectIDForSkin(viewID, "BUFF_EFF_2"),
             };
 
+        _shiyanLetterViewID = viewID;
         return _shiyanLetterEffIDs;
     }
 
@@ -428,15 +433,17 @@ public class UnityViewConstantService : MonoBehaviour, IViewConstantService
      * "구시연 디버프 이펙트 ID 리스트" 가져오기 함수 
      */
     private List<string> _shiyanDebuffEffIDs = null;
+    private string _shiyanDebuffViewID = null;
     public List<string> Shi_Yan_GetDebuffEffIDs(string viewID)
     {
-        // The list is built once from the first viewID; later viewIDs are ignored.
-        if (_shiyanDebuffEffIDs == null)
+        // The list is rebuilt whenever the viewID differs from the one it was last built for.
+        if (_shiyanDebuffEffIDs == null || _shiyanDebuffViewID != viewID)
             _shiyanDebuffEffIDs = new List<string>()
             {
                 SkinViewEffectSO.GetStatic("SHI_YAN").GetEffectIDForSkin(viewID, "DEBUFF_EFF")
             };
 
+        _shiyanDebuffViewID = viewID;
         return _shiyanDebuffEffIDs;
     }
     
@@ -444,16 +451,18 @@ public class UnityViewConstantService : MonoBehaviour, IViewConstantService
      * "우류 스킬 미사일 프리팹 경로" 가져오기 함수
      */
     private List<string> _uryuMissilePrefapPaths = null;
+    private string _uryuMissileViewID = null;
     public List<string> Uryu_GetSkillMissilePrefabPath(string viewID)
     {
-        // The list is built once from the first viewID; later viewIDs are ignored.
-        if (_uryuMissilePrefapPaths == null)
+        // The list is rebuilt whenever the viewID differs from the one it was last built for.
+        if (_uryuMissilePrefapPaths == null || _uryuMissileViewID != viewID)
             _uryuMissilePrefapPaths = new List<string>()
             {
                 SkinViewEffectSO.GetStatic("URYU").GetEffectIDForSkin(viewID, "MISSILE_1"),
                 SkinViewEffectSO.GetStatic("URYU").GetEffectIDForSkin(viewID, "MISSILE_2"),
             };
 
+        _uryuMissileViewID = viewID;
         return _uryuMissilePrefapPaths;
     }
     

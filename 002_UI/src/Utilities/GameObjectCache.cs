@@ -38,6 +38,7 @@ namespace Utilities
 			if (Instance.gameObject == gameObject)
 			{
 				Instance = null;
+				_objects.Clear();
 			}
 		}
 
@@ -75,9 +76,10 @@ namespace Utilities
 		{
 			GameObject obj;
 
-			if (_objects.ContainsKey(path) && _objects[path].Count > 0)
+			var key = assetbundleName + "#" + path;
+			if (_objects.ContainsKey(key) && _objects[key].Count > 0)
 			{
-				obj = _objects[path].Pop();
+				obj = _objects[key].Pop();
 
 				// With a parent, the object comes back inactive for the caller to activate.
 				// Without one, it is only activated.

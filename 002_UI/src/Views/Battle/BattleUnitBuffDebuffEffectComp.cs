@@ -101,9 +101,9 @@ namespace Views.Battle
             };
             effObj.transform.localPosition = center;
 
-            // Width is divided by the height constant and height by the width constant, and the
-            // smaller ratio wins. A body of 0.56 wide and 1.02 tall gives min(1.82, 0.55) = 0.55.
-            float scale = Math.Min(_bodyHeight / HUMAN_M_BODY_WIDTH, _bodyWidth / HUMAN_M_BODY_HEIGHT);
+            // Width is divided by the width constant and height by the height constant, and the
+            // smaller ratio wins. A body of 0.56 wide and 1.02 tall gives min(1, 1) = 1.
+            float scale = Math.Min(_bodyWidth / HUMAN_M_BODY_WIDTH, _bodyHeight / HUMAN_M_BODY_HEIGHT);
 
             var scaleXYZ = effObj.transform.localScale;
             // Scale multiplies the current local scale, so calling SetTransform again on the same

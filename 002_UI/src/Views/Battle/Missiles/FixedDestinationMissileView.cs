@@ -169,6 +169,7 @@ namespace Views.Battle.Missiles
             // Reset zeroes the speed vector, so a reused missile does not move before it is fired
             // again.
             _speedVec = Vector2.zero;
+            _accel = Vector2.zero;
         }
 
         public void OnDestroyEntity(IEntity entity)

@@ -107,9 +107,9 @@ namespace Views.Components
 			
 			//position
 			{
-				// The target comes from this transform's y, but it is applied to the uiCont, which
+				// The target is the rise alone, applied to the uiCont, which
 				// is reset to 0 first.
-				float targetY = transform.localPosition.y + offYSpeed * totalTime;
+				float targetY = offYSpeed * totalTime;
 				var tfCont = _goUICont.transform;
 				tfCont.localPosition = Vector3.zero;
 				Sequence seq = DOTween.Sequence();

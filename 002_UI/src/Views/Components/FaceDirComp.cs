@@ -102,13 +102,13 @@ namespace Views.Components
                 if (dirX == GameEnums.DirX.Right)
                 {
                     Vector3 scale = tf.localScale;
-                    scale = new Vector3(Mathf.Abs(scale.x), scale.y, scale.z);
+                    scale = new Vector3(Mathf.Abs(scale.x), scale.y, Mathf.Abs(scale.z));
                     tf.localScale = scale;
                 }
                 else
                 {
                     Vector3 scale = tf.localScale;
-                    scale = new Vector3(-Mathf.Abs(scale.x), scale.y, -scale.z);
+                    scale = new Vector3(-Mathf.Abs(scale.x), scale.y, -Mathf.Abs(scale.z));
                     tf.localScale = scale;
                 }
             }

@@ -68,8 +68,8 @@ namespace Views.Components {
                 return transform.InverseTransformPoint(follower.transform.position);
             }
 
-            // Fallback is the given transform's local position, not a point in its own space.
-            return transform.localPosition;
+            // Fallback is this object's position expressed in the given transform's space.
+            return transform.InverseTransformPoint(gameObject.transform.position);
         }
 
         // Absolute의 경우 Unit Lookup이 Field 하위로 외부로 umbrella에 있기 때문에 InField로 로케이션 받아옴.

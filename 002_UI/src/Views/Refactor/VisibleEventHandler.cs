@@ -18,10 +18,14 @@ namespace Views.Refactor
         }
 
         /// <summary>
-        /// The listener added in SetEntity is not removed here.
+        /// The listener added in SetEntity is removed here.
         /// </summary>
         public void UnsetEntity()
         {
+            if (_entity != null)
+            {
+                _entity.RemoveVisibleListener(this);
+            }
             _entity = null;
         }
 

@@ -520,10 +520,11 @@ namespace FENVOLIA.Backend
       var strCtrl = strCtrlFuncSplit[0];
       var strFunc = strCtrlFuncSplit[1];
 
-      var currSeqNo = ++_lastQueueSeqNo;
+      var currSeqNo = _lastQueueSeqNo + 1;
       var prmsForAPICmd = MakeParamsForSeqNoAPI(prmFunc, currSeqNo);
       if (prmsForAPICmd == null)
         return 0;
+      _lastQueueSeqNo = currSeqNo;
 
       var l2CBwithSeqNo = cbGood;
       // For these commands SeqNoCB also receives the result, after cbGood.

@@ -25,6 +25,7 @@ namespace FENVOLIA.Backend
             public readonly L1CBFunc cbFunc;
             public readonly int retryCountLeft;
             public float retryDelayLeft;
+            public bool isLogin;
 
             public L1Call(string url, string prmCmd, L1CBFunc cbFunc, int retryCountLeft, float retryDelayLeft)
             {
@@ -233,14 +234,14 @@ namespace FENVOLIA.Backend
                     {
                         // Each retry uses one count and waits DefaultRetryDelay seconds; with
                         // retryCountLeft 5 and delay 5 that is up to six sends about 25 s apart.
-                        l1Retries.Add(new L1Call(url, prmCmd, l1CBFunc, retryCountLeft - 1, DefaultRetryDelay));
+                        l1Retries.Add(new L1Call(url, prmCmd, l1CBFunc, retryCountLeft - 1, DefaultRetryDelay) { isLogin = true });
                         Debug.Log(string.Format("L1: SendRequest: retrying ... {0}", retryCountLeft));
                     }
                     else
                     {
                         // Parked with a fresh DefaultRetryCount and no delay, so it is sent on the
                         // next Update after the player dismisses the alert.
-                        l1PendRetries.Add(new L1Call(url, prmCmd, l1CBFunc, DefaultRetryCount, 0));
+                        l1PendRetries.Add(new L1Call(url, prmCmd, l1CBFunc, DefaultRetryCount, 0) { isLogin = true });
                         Debug.Log("L1: CMDERR_SERVER_NOT_READY: retry count exceeded");
                         TriggerL1Error("NO_RESP", "RETRY_COUNT_EXCEEDED", url);
                     }
@@ -397,7 +398,10 @@ namespace FENVOLIA.Backend
                 if (l1c.retryDelayLeft <= 0)
                 {
                     l1Retries.RemoveAt(i);
-                    SendCommand(l1c.url, l1c.prmCmd, l1c.cbFunc, l1c.retryCountLeft, true);
+                    if (l1c.isLogin)
+                        SendLoginServerCommand(l1c.url, l1c.prmCmd, l1c.cbFunc, l1c.retryCountLeft);
+                    else
+                        SendCommand(l1c.url, l1c.prmCmd, l1c.cbFunc, l1c.retryCountLeft, true);
                 }
             }
         }

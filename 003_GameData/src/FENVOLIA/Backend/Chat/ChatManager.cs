@@ -53,6 +53,10 @@ namespace FENVOLIA.Backend.Chat
                 // all channels on this server.
                 client.OnChatClientConnected += (sender, args) =>
                     args.ChatClient.SendMessage(Payload.NullChannel, "join", ci.Channel);
+                // A client that is already connected will not raise the connect event again, so
+                // the join is sent straight away.
+                if (client.IsChannelOpen)
+                    client.SendMessage(Payload.NullChannel, "join", ci.Channel);
                 client.StartClient();
 
                 // The channel is tracked here but stays closed until its join-ack arrives.

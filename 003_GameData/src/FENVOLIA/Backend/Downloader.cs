@@ -60,8 +60,7 @@ namespace FENVOLIA.Backend
         {
             ++_sendingCount;
             _requestBeginTime = Time.realtimeSinceStartup;
-            // Progress is reported at most once, after the request has completed, so this does not
-            // give a live progress bar.
+            // Progress is reported each frame while the request runs.
             StartCoroutine(HttpNetwork.SendGetBinary(url, (float progress) =>
             {
                 cbFuncDownloading?.Invoke(progress);

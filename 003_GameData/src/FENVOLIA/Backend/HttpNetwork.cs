@@ -84,10 +84,11 @@ namespace FENVOLIA.Backend
         {
             using (UnityWebRequest www = UnityWebRequest.Get(url))
             {
-                yield return www.SendWebRequest();
-                if (!www.isDone)
+                www.SendWebRequest();
+                while (!www.isDone)
                 {
                     cbFuncBinaryDownloading?.Invoke(www.downloadProgress);
+                    yield return null;
                 }
                 if (www.isNetworkError || www.isHttpError)
                 {

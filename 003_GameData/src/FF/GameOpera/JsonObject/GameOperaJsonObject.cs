@@ -179,9 +179,8 @@ namespace FF.GameOpera.JsonObject {
         /// <summary>
         /// Each window is pre, then start, then end, then post. Returns -1 with all outs set to 0
         /// when outside a window. Example: with start 1000, period 100, pre 10, duration 50 and
-        /// post 5, time 1195 gives index 1 and 1090/1100/1150/1155. The pre-window of the first
-        /// loop gives (int)(-0.x)=0, so it still maps to index 0. A pre-window of a later loop maps
-        /// to the previous index and falls outside it, returning -1.
+        /// post 5, time 1195 gives index 2 and 1190/1200/1250/1255. The index is counted from the
+        /// start of each pre-window, so a pre-window of any loop maps to that loop's index.
         /// </summary>
         public int GetSchedLoopIdx(double gameTime, out double prT, out double stT, out double edT, out double poT) {
             prT = 0;
@@ -190,7 +189,7 @@ namespace FF.GameOpera.JsonObject {
 
             var gameTimeLoopOrigin = schLoopStT - schLoopPreSec;
             if (gameTime < gameTimeLoopOrigin) return -1;
-            var loopIdx = (int)((gameTime - schLoopStT) / schLoopPeriodSec);
+            var loopIdx = (int)((gameTime - gameTimeLoopOrigin) / schLoopPeriodSec);
             // A schLoopCnt of 0 or less means the loop repeats without limit.
             if (schLoopCnt > 0 && loopIdx >= schLoopCnt) return -1;
 

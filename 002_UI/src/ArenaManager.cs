@@ -1,5 +1,6 @@
 using System;
 using System.Collections;
+using System.Linq;
 using UI;
 using UI.ManageParty;
 using UnityEngine;
@@ -83,7 +84,7 @@ public class ArenaManager : T2MenuUI, IArenaLobbyButton, IWorldProxyAnyServerRes
             // not from the response; any missing link leaves the party empty.
             if (EnemyPlGaUID.Contains("abyss#"))
             {
-                var waveSpawnRes = Contexts.World.GetSocialUserEntity(EnemyPlGaUID).worldSocialArenaLoopRecord?.Value.dfPartyInfo.waveSpawns?[0];
+                var waveSpawnRes = Contexts.World.GetSocialUserEntity(EnemyPlGaUID).worldSocialArenaLoopRecord?.Value.dfPartyInfo.waveSpawns?.FirstOrDefault();
                 if (waveSpawnRes != null)
                 {
                     foreach (var ws in waveSpawnRes.Groups)

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using FF.Res;
 using GameData.JsonObject;
 using Sound;
@@ -87,7 +88,7 @@ namespace UI
 			{
 				// For abyss opponents, the first wave of the recorded defending party replaces the
 				// enemy shown; this is null when there is no record or no waves.
-				var waveReplace = socialUserEntity.worldSocialArenaLoopRecord?.Value.dfPartyInfo.waveSpawns?[0];
+				var waveReplace = socialUserEntity.worldSocialArenaLoopRecord?.Value.dfPartyInfo.waveSpawns?.FirstOrDefault();
 				EnemyPartyMemberBoard.Init(enemyPartyID, waveReplace); //상대 파티도 업뎃해줘야쥬
 			}
 			else

@@ -1,5 +1,6 @@
 using FF;
 using FF.Res;
+using System.Linq;
 using UI;
 using UI.Icons;
 using UI.Village.Office;
@@ -61,7 +62,7 @@ public class ArenaReportCell : MonoBehaviour
             var enemyPartyID = Contexts.WorldInstService.GetEnemyPartyID("Arena", instID);
 
             // Only the first wave is read. With no waves, the party is created but stays empty.
-            var waveSpawn = report.othAlrMD.dfPartyInfo.waveSpawns?[0];
+            var waveSpawn = report.othAlrMD.dfPartyInfo.waveSpawns?.FirstOrDefault();
             if (waveSpawn != null)
             {
                 foreach (var group in waveSpawn.Groups)

@@ -41,7 +41,7 @@ namespace Battle
                 // speed system.
                 if (entity.battleGDUnit.GDUnit.LogicGroup == GameEnums.UnitLogicGroup.BATI)
                 {
-                    _battleContext.GetEntitiesWithBattleParentUnitDOPEEid(entity.id.Value).FirstOrDefault().ReplaceBattleUnitSkillSpeedRate(skillSpeedRate);
+                    _battleContext.GetEntitiesWithBattleParentUnitDOPEEid(entity.id.Value).FirstOrDefault()?.ReplaceBattleUnitSkillSpeedRate(skillSpeedRate);
                 }
             }
         }

@@ -82,6 +82,10 @@ namespace FFInput
                 Contexts.BattleManager("ArenaBattle").ReplaceBtlMgrArenaInfo(arenaBattleStart.startedBattleID, this.openID, this.othPlGaUID);
                 Contexts.World.CreateEntity().AddWorldProxyServerResp(this.apiCmd, arenaBattleStart);
             }
+            else
+            {
+                UIOpener.CloseLoadingUI("StartArenaBattle");
+            }
         }
         #endregion
 

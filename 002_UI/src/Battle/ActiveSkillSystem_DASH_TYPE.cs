@@ -33,7 +33,7 @@ namespace Battle
 
 					var battleEntity = _battleContext.GetEntityWithId (entity.battleActiveSkillTriggered.OwnerEID);
 					var targetEntity = _battleContext.GetEntityWithId (entity.battleTargetInfo.Eid);
-					if (_battleContext.LogicService.IsBtlUnitInCombat (targetEntity)) {
+					if (battleEntity != null && _battleContext.LogicService.IsBtlUnitInCombat (targetEntity)) {
 						var skillID = entity.battleActiveSkillTriggered.SkillID;
 						var gdActiveSkill = _gdSkillDic[skillID];
 						// Table values are percentages, so 150 becomes a 1.5 bonus.

@@ -21,7 +21,7 @@ namespace Battle
 					var battleEntity = _battleContext.GetEntityWithId (entity.battleActiveSkillTriggered.OwnerEID);
 					var targetEntity = _battleContext.GetEntityWithId (entity.battleTargetInfo.Eid);
 					// Depends on the target still fighting even though the buff goes on the owner.
-					if (_battleContext.LogicService.IsBtlUnitInCombat (targetEntity)) {
+					if (battleEntity != null && _battleContext.LogicService.IsBtlUnitInCombat (targetEntity)) {
 						var skillID = entity.battleActiveSkillTriggered.SkillID;
 						var srcActiveSkillData = _gdSkillDic[skillID];
 						var buffID = srcActiveSkillData.strValueA_s;

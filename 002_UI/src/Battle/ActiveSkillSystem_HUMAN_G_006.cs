@@ -23,7 +23,7 @@ namespace Battle
 				if (entity.isBattleDestroyed) {
 					var battleEntity = _battleContext.GetEntityWithId (entity.battleActiveSkillTriggered.OwnerEID);
 					var targetEntity = _battleContext.GetEntityWithId (entity.battleTargetInfo.Eid);
-					if (_battleContext.LogicService.IsBtlUnitInCombat (targetEntity)) {
+					if (battleEntity != null && _battleContext.LogicService.IsBtlUnitInCombat (targetEntity)) {
 						var skillID = entity.battleActiveSkillTriggered.SkillID;
 						var gdActiveSkill = _gdSkillDic[skillID];
 						// Damage ratio from valueA_s/100; 150 becomes 1.5.

@@ -20,7 +20,7 @@ namespace Battle
 
 					var battleEntity = _battleContext.GetEntityWithId (entity.battleActiveSkillTriggered.OwnerEID);
 					var targetEntity = _battleContext.GetEntityWithId (entity.battleTargetInfo.Eid);
-					if (_battleContext.LogicService.IsBtlUnitInCombat (targetEntity)) {
+					if (battleEntity != null && _battleContext.LogicService.IsBtlUnitInCombat (targetEntity)) {
 						var skillID = entity.battleActiveSkillTriggered.SkillID;
 						var gdActiveSkill = _gdSkillDic[skillID];
 						var dmg = (float)gdActiveSkill.valueA_s / 100f;

@@ -46,7 +46,7 @@ namespace Battle
                 var tgtUnitEntity = _battleContext.GetEntityWithId(battleSkillEntity.battleTargetInfo.Eid);
 
                 // If the chosen target has left combat, no attack is created for this trigger.
-                if (!_battleContext.LogicService.IsBtlUnitInCombat(tgtUnitEntity)) continue;
+                if (ownUnitEntity == null || !_battleContext.LogicService.IsBtlUnitInCombat(tgtUnitEntity)) continue;
 
                 var skillID = battleSkillEntity.battleActiveSkillTriggered.SkillID;
                 var jsonActiveSkill = _gdSkillDic[skillID];

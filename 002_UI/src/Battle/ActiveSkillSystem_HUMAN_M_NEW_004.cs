@@ -39,7 +39,7 @@ namespace Battle
                 var ownUnitEntity = _battleContext.GetEntityWithId(battleSkillEntity.battleActiveSkillTriggered.OwnerEID);
                 var tgtUnitEntity = _battleContext.GetEntityWithId(battleSkillEntity.battleTargetInfo.Eid);
 
-                if (!_battleContext.LogicService.IsBtlUnitInCombat(tgtUnitEntity)) continue;
+                if (ownUnitEntity == null || !_battleContext.LogicService.IsBtlUnitInCombat(tgtUnitEntity)) continue;
 
                 var skillID = battleSkillEntity.battleActiveSkillTriggered.SkillID;
                 var jsonActiveSkill = _gdSkillDic[skillID];

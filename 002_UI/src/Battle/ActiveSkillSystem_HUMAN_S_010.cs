@@ -40,7 +40,7 @@ namespace Battle
                 var ownUnitEntity = _battleContext.GetEntityWithId(battleSkillEntity.battleActiveSkillTriggered.OwnerEID);
                 var tgtUnitEntity = _battleContext.GetEntityWithId(battleSkillEntity.battleTargetInfo.Eid);
 
-                if (!_battleContext.LogicService.IsBtlUnitInCombat(tgtUnitEntity)) continue;
+                if (ownUnitEntity == null || !_battleContext.LogicService.IsBtlUnitInCombat(tgtUnitEntity)) continue;
 
                 // 建立攻擊群組
                 var atkGroupEntity = _battleContext.LogicService.CreateAttackGroupEntity(ownUnitEntity.id.Value, AttackSuspendFlag.SKILL | AttackSuspendFlag.SUCCEED);

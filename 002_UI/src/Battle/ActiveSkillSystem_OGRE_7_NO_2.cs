@@ -26,9 +26,9 @@ namespace Battle
                 {
                     BattleEntity owner = _battleContext.GetEntityWithId(entity.battleActiveSkillTriggered.OwnerEID);
                     BattleEntity target = _battleContext.GetEntityWithId(entity.battleTargetInfo.Eid);
-                    // The owner is used below without a check; only the target must still be in
+                    // The owner must exist and the target must still be in
                     // combat, otherwise the skill does nothing.
-                    if (_battleContext.LogicService.IsBtlUnitInCombat(target))
+                    if (owner != null && _battleContext.LogicService.IsBtlUnitInCombat(target))
                     {
                         var skillID = entity.battleActiveSkillTriggered.SkillID;
                         UnitActiveSkill skillJsonData = _gdSkillDic[skillID];

@@ -36,7 +36,7 @@ namespace Battle
                     var target = _battleContext.GetEntityWithId(e.battleTargetInfo.Eid);
 
                     // A target no longer in combat gets no hits, and the skill entity is skipped.
-                    if (!_battleContext.LogicService.IsBtlUnitInCombat(target))
+                    if (owner == null || !_battleContext.LogicService.IsBtlUnitInCombat(target))
                         continue;
 
 

@@ -27,7 +27,7 @@ namespace Battle
 
                     // A target no longer in combat gets no hit and no debuff, and the owner's
                     // attack sequence stays unchanged.
-                    if (!_battleContext.LogicService.IsBtlUnitInCombat(target))
+                    if (owner == null || !_battleContext.LogicService.IsBtlUnitInCombat(target))
                         continue;
 
 

@@ -30,8 +30,9 @@ namespace Battle
 				if (battleE.isBattleDestroyed)
 				{
 					// This skill never checks whether the target is in combat, so it always fires
-					// once the skill entity is destroyed.
+					// once the skill entity is destroyed and its owner still exists.
 					var ownerE = _battleContext.GetEntityWithId(battleE.battleActiveSkillTriggered.OwnerEID);
+					if (ownerE == null) continue;
 
 					var skillID = battleE.battleActiveSkillTriggered.SkillID;
 

@@ -22,7 +22,7 @@ namespace Battle
 					var ownerE = _battleContext.GetEntityWithId(battleE.battleActiveSkillTriggered.OwnerEID);
 					var targetE = _battleContext.GetEntityWithId(battleE.battleTargetInfo.Eid);
 
-					if (_battleContext.LogicService.IsBtlUnitInCombat(targetE))
+					if (ownerE != null && _battleContext.LogicService.IsBtlUnitInCombat(targetE))
 					{
 						var skillID = battleE.battleActiveSkillTriggered.SkillID;
 

@@ -30,7 +30,7 @@ namespace Battle
 
 					var target = _battleContext.GetEntityWithId(e.battleTargetInfo.Eid);
 
-					if (_battleContext.LogicService.IsBtlUnitInCombat(target))
+					if (owner != null && _battleContext.LogicService.IsBtlUnitInCombat(target))
 					{
 						// 필수 스킬 공유 데이터를 읽어온다.
 						String SKILL_KEY = e.battleActiveSkillTriggered.SkillID;

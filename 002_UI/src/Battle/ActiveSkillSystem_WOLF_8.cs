@@ -24,12 +24,12 @@ namespace Battle
 			{
 				if (e.isBattleDestroyed)
 				{
-					// The owner is not validated. Only the target being in combat gates the
+					// The owner is only checked to exist; beyond that only the target being in combat gates the
 					// attack.
 					var ownerEntity = _battleContext.GetEntityWithId(e.battleActiveSkillTriggered.OwnerEID);
 					var targetEntity = _battleContext.GetEntityWithId(e.battleTargetInfo.Eid);
 
-					if (_battleContext.LogicService.IsBtlUnitInCombat(targetEntity)) //타겟이 될 수 있는 상태
+					if (ownerEntity != null && _battleContext.LogicService.IsBtlUnitInCombat(targetEntity)) //타겟이 될 수 있는 상태
 					{
 						// 필수 스킬 공유 데이터를 읽어온다.
 						string SKILL_KEY = e.battleActiveSkillTriggered.SkillID;

@@ -29,7 +29,7 @@ namespace Battle
 
 					var target = _battleContext.GetEntityWithId(e.battleTargetInfo.Eid);
 
-					if (_battleContext.LogicService.IsBtlUnitInCombat(target))
+					if (owner != null && _battleContext.LogicService.IsBtlUnitInCombat(target))
 					{
 						String SKILL_KEY = e.battleActiveSkillTriggered.SkillID;
 						UnitActiveSkill skillData = _gdSkillDic[SKILL_KEY];

@@ -160,6 +160,13 @@ public class DungeonTests
         Assert.Null(Find<UI.OptionChangeNickname>());
         var matching = Find<ArenaMatching>();
         TestRun.Leave(matching, null, main);
+        // an entry the server refuses (the arena closed: CONTOPEN_INVALID) closes the lobby and leaves no loading screen
+        from = server.Calls.Count;
+        TestRun.Touch(Row("Rival"), "BattleButton");
+        TestRun.Touch(Find<UI.ArenaLobby2>(), "EnterButton");
+        Assert.True(Until(() => Sent(server, from).Contains("arena/startBattle") && Find<UI.ArenaLobby2>() == null), "arena/startBattle was not answered");
+        HostRun.RunFrames(3);
+        Assert.False(UIBattle.Instance.IsAnyLoadingWindowOpened(), "a loading screen stayed open");
         TestRun.Leave(main, () => TestRun.Touch(main, "BackButton"));
         Assert.True(Find<UI.Boutique.BoutiqueInventory>().GetComponent<Canvas>().enabled, "the manage tab is not shown");
         TestRun.Tab(ui.MainTabIndex.MAIN);

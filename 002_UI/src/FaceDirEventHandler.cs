@@ -20,6 +20,10 @@ public class FaceDirEventHandler : MonoBehaviour, IBattleFaceDirListener
 
     public void UnsetEntity()
     {
+        if (_entity != null && _entity.isEnabled)
+        {
+            _entity.RemoveBattleFaceDirListener(this);
+        }
         _entity = null;
     }
 

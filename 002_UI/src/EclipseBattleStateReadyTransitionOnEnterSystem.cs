@@ -115,7 +115,7 @@ RoomTypeBattleStateReadyTransitionOnEnterSystemBase
         {
             {
                 GameEnums.TeamType.User,
-                inFieldEntity.battleDeckInFieldUnits.WorldEids.Count(eid => eid >= 0 && _battleContext.GetEntityWithBattleDeckUnit(eid).battleDeckUnitHP.Value > 0)
+                inFieldEntity.battleDeckInFieldUnits.WorldEids.Count(eid => eid > 0 && _battleContext.GetEntityWithBattleDeckUnit(eid).battleDeckUnitHP.Value > 0)
             },
             {
                 GameEnums.TeamType.Enemy,

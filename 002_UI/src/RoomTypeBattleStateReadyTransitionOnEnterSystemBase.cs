@@ -112,11 +112,11 @@ public abstract class RoomTypeBattleStateReadyTransitionOnEnterSystemBase : Batt
         // wave 1 it creates that entity.
         ProcessDeckUnit(waveSpawnGen.Wave, userWorldPartyE);
         var inDeckE = _battleContext.LogicService.GetInFieldUnitsEntity(GameEnums.TeamType.User);
-        // User units are counted only if they are in a filled slot (eid >= 0) and have HP above
+        // User units are counted only if they are in a filled slot (eid > 0) and have HP above
         // zero. Enemy units are counted from the wave's unit list.
         battleManagerE.ReplaceBtlMgrUnitEnteredCount(new Dictionary<GameEnums.TeamType, ObscuredInt>
         {
-            { GameEnums.TeamType.User, inDeckE.battleDeckInFieldUnits.WorldEids.Count(eid => eid >= 0 && _battleContext.GetEntityWithBattleDeckUnit(eid).battleDeckUnitHP.Value > 0) },
+            { GameEnums.TeamType.User, inDeckE.battleDeckInFieldUnits.WorldEids.Count(eid => eid > 0 && _battleContext.GetEntityWithBattleDeckUnit(eid).battleDeckUnitHP.Value > 0) },
             { GameEnums.TeamType.Enemy, waveSpawnGen.GetAllUnitInfos().Count }
         });
         InitializeUnitDeadCount();

@@ -111,7 +111,7 @@ public class IncidentEssenceBattleStateReadyTransitionOnEnterSystem : RoomTypeBa
         // Only in-field deck units with a valid ID and HP above zero are counted as entered.
         // Enemies start at zero.
         _battleManagerContext.ReplaceBtlMgrUnitEnteredCount( new Dictionary< GameEnums.TeamType, ObscuredInt > {
-            { GameEnums.TeamType.User, battleDeckE.battleDeckInFieldUnits.WorldEids.Count( eid => eid >= 0 && _battleContext.GetEntityWithBattleDeckUnit( eid ).battleDeckUnitHP.Value > 0 ) },
+            { GameEnums.TeamType.User, battleDeckE.battleDeckInFieldUnits.WorldEids.Count( eid => eid > 0 && _battleContext.GetEntityWithBattleDeckUnit( eid ).battleDeckUnitHP.Value > 0 ) },
             { GameEnums.TeamType.Enemy, 0 }
         } );
         InitializeUnitDeadCount();

@@ -98,7 +98,7 @@ public class IncidentGoldBattleStateReadyTransitionOnEnterSystem : RoomTypeBattl
         // above 0. Enemy count: every unit listed in the wave.
         _battleManagerContext.ReplaceBtlMgrUnitEnteredCount(new Dictionary<GameEnums.TeamType, ObscuredInt>
         {
-            { GameEnums.TeamType.User, fieldUnitBattleE.battleDeckInFieldUnits.WorldEids.Count(eid => eid >= 0 && (long)_battleContext.GetEntityWithBattleDeckUnit(eid).battleDeckUnitHP.Value > 0)},
+            { GameEnums.TeamType.User, fieldUnitBattleE.battleDeckInFieldUnits.WorldEids.Count(eid => eid > 0 && (long)_battleContext.GetEntityWithBattleDeckUnit(eid).battleDeckUnitHP.Value > 0)},
             { GameEnums.TeamType.Enemy, waveSpawnGen.GetAllUnitInfos().Count }
         });
         

@@ -64,6 +64,7 @@ namespace UI.Abyss
             if(!typedResp.IsOK)
             {
                 UIOpener.OpenMessageBox("ErrorCode: " + typedResp.fec, MsgPopup.ButtonFlag.OK);
+                UIOpener.CloseLoadingUI("Room/AbyssBattleDefeatResult");
                 return;
             }
 

@@ -35,6 +35,8 @@ public class SocialTests
         HostRun.RunFrames(2);
         var console = lobby.chattingConsole.GetComponent<UI.Chat.ChatConsole>();
         Assert.Equal("server_1", console.Channel);
+        // the language tab's title names no channel while none of its own is open, whatever the server channel's number
+        Assert.Equal("-", console.LocalChannelToggleTitleText.text);
         // the input field touched takes the keyboard; the line typed, the keyboard's done ends the edit
         TestRun.Touch(console, "ChatInputField");
         HostRun.RunFrames(1);
@@ -54,6 +56,7 @@ public class SocialTests
         Assert.Equal(("", "-"), (console.Channel ?? "", console.LocalChannelToggleTitleText.text));
         TestRun.Touch(console, "ChannelToggles/GlobalChannelToggle");
         Assert.Equal("server_1", console.Channel);
+        Assert.Equal("-", console.LocalChannelToggleTitleText.text);
 
         // the console's close hides it and shows the chat button, which opens it again
         TestRun.Touch(console, "MainPanel/GameObject/ChetOpen/TalkBtn/Close");

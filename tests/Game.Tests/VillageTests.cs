@@ -237,9 +237,9 @@ public class VillageTests
     // (gear/putOnGearV2) is the unit's and leaves one fewer in the armory; the worn gear's detail, left once by its back
     // button, opens its upgrade, whose picked material and upgrade press send gear/upgradeGearV2, and the answer's step is
     // the gear's; its enchant, whose picked monster card and enchant press send gear/enchantGear (logged as
-    // equip_enchant); the worn gear's change puts the player's gear G1 in its place (gear/switchGear, a replacement: the
-    // popups close); the view, its unit wearing gear, is left with nothing logged (its gear icons cleaned up, their
-    // pooled parts returned)
+    // equip_enchant; pressed again, no card picked, it sends nothing); the worn gear's change puts the player's gear G1
+    // in its place (gear/switchGear, a replacement: the popups close); the view, its unit wearing gear, is left with
+    // nothing logged (its gear icons cleaned up, their pooled parts returned)
     [Fact]
     public void J22_GearIsEquippedAndUpgraded()
     {
@@ -297,6 +297,11 @@ public class VillageTests
             Wait(() => server.Logs.Any(l => l.Contains("\"name\":\"equip_enchant\"")), "equip_enchant was not logged");
             HostRun.RunFrames(40); // the enchant's animation, whose end rebuilds the window
             NoErrors();
+            // the rebuilt window has no card picked: its enchant pressed again asks for one, sending nothing
+            TestRun.Touch(enchant, "m_kEnchantButton");
+            HostRun.RunFrames(3);
+            Assert.Equal("GEAR_ENCHANT_SELECT_MONSTER_TO_USE", Toast);
+            Assert.Equal(enchants + 1, Sent(server, "gear/enchantGear").Length);
             TestRun.Leave(enchant, null, view);
             NoErrors();
 

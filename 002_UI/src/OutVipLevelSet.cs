@@ -77,7 +77,7 @@ public class OutVipLevelSet : MonoBehaviour
     /// </summary>
     public void Init()
     {
-        int vipLevel = Contexts.World.GetShopVipLevel();
+        int vipLevel = Mathf.Max(_minimumVipLevel, Contexts.World.GetShopVipLevel());
         int curVipPoint = GetShopVipPoint();
         m_kIconImage = FF.GameInst.GameObjectCacheBase.GetGameObjectCache(Utilities.ContentID.Common)
             .Get("ui", "UIImage/IconImage/BlessingIcon/" + GetVipIcon(vipLevel), BlessingIconSlot, false);
@@ -123,7 +123,7 @@ public class OutVipLevelSet : MonoBehaviour
     /// </summary>
     int GetShopVipPoint()
     {
-        var currentVipLevel = Contexts.World.GetShopVipLevel();
+        var currentVipLevel = Mathf.Max(_minimumVipLevel, Contexts.World.GetShopVipLevel());
         var currentVipPoint = Contexts.World.GetShopVipPoint();
         return Mathf.Max(Contexts.GameData.Get<GameData.JsonObject.VipLevel>(currentVipLevel).vipPoint, currentVipPoint);
     }

@@ -71,7 +71,7 @@ namespace FF
                 // space throws IndexOutOfRangeException.
                 string time = datas[1].Replace('-', ':');
                 server.open_time = datas[0] + " " + time;
-                TimeSpan t = DateTime.Parse(server.open_time).ToLocalTime() - startTime;
+                TimeSpan t = DateTime.Parse(server.open_time) - startTime;
                 server.iOpenTime = t.Ticks;
                 
                 sidArray.SetValue(server.server_id, i++);

@@ -302,7 +302,7 @@ namespace UI
             _abyssFloorView.Init(monsters);
 
             RawImage.gameObject.SetActive(true);
-            RawImage.texture = _abyssFloorView.Camera.activeTexture;
+            RawImage.texture = _abyssFloorView.Camera.targetTexture;
         }
 
         protected AbyssFloorView GetAbyssFloorView()

@@ -333,7 +333,8 @@ public class VillageTests
     // locked free train's tells so (the region train staying), a swipe on the board shows the train before, another the
     // region train again; its region change opens on its own region, another opened by its button and confirm
     // (shop/gachaOpenRegionMenu) shows open and selected, a third one short of the cost is refused (its toast, nothing sent), a
-    // confirm once closed, the popup left by its back (the train then on the region opened); the station is left by its back button
+    // confirm once closed, the popup left by its back (the train then on the region opened); the train's own region chosen
+    // again, the popup opened anew shows it alone selected; the station is left by its back button
     [Fact]
     public void J23_ARecruitBringsANewUnitAndARunWithoutThePriceIsRefused()
     {
@@ -445,6 +446,22 @@ public class VillageTests
             Assert.Equal(new[] { true, true, false }, Open());
             TestRun.Leave(regions, () => TestRun.Touch(regions, "BackButton"), station);
             Assert.Equal("UNIT_REGION_UNDERDOG", station.transform.Find("m_listTrains2/m_kNowSelectRegionText").GetComponent<LocalizedText>().text.text);
+            NoErrors();
+            // the train's own region chosen again by its toggle: the popup opened anew shows it, alone, selected
+            void Reopen()
+            {
+                TestRun.Touch(station, "m_listTrains2/RegionChangeButton");
+                Wait(() => Find<UI.Village.TrainStation.TrainRegionChangePopup>() != null, "the region change did not open");
+                regions = Find<UI.Village.TrainStation.TrainRegionChangePopup>();
+                HostRun.RunFrames(10);
+            }
+            Reopen();
+            TestRun.Touch(regions, "m_listRegionToggles0/m_kButton");
+            TestRun.Leave(regions, () => TestRun.Touch(regions, "BackButton"), station);
+            Assert.Equal("UNIT_REGION_ROYAL", station.transform.Find("m_listTrains2/m_kNowSelectRegionText").GetComponent<LocalizedText>().text.text);
+            Reopen();
+            Assert.Equal(new[] { true, false, false }, Enumerable.Range(0, 3).Select(i => regions.transform.Find($"m_listRegionToggles{i}/m_kSelectCoverObject").gameObject.activeSelf));
+            TestRun.Leave(regions, () => TestRun.Touch(regions, "BackButton"), station);
             NoErrors();
             TestRun.Leave(station, () => TestRun.Touch(station, "BackButton"));
             NoErrors();

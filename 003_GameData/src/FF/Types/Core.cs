@@ -30,7 +30,7 @@ namespace FF.Types
 
         public static ColdGearID FromGearID(string gearID)
         {
-            return new ColdGearID(gearID, 0, 0, "");
+            return new ColdGearID(gearID, 0, 0, null);
         }
 
         public static ColdGearID ParseColdGearID(string cgID)

@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using CodeStage.AntiCheat.ObscuredTypes;
 using UnityEngine;
 
@@ -32,7 +33,7 @@ public class Constant : Base, ISecureGameData
         // fails, that field keeps its default.
         if ( int.TryParse( value, out var intTmp ) )
             valInt_s = intTmp;
-        if ( float.TryParse( value, out var floatTmp ) )
+        if ( float.TryParse( value, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out var floatTmp ) )
             valFloat_s = floatTmp;
     }
 
@@ -81,7 +82,7 @@ public static class ConstantEx
     public static bool IsValueDouble(this Constant constant)
     {
         // Uses the obscured string, so SetupSecurity must have run.
-        return ( double.TryParse( constant.value_s, out var unused ) );
+        return ( double.TryParse( constant.value_s, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out var unused ) );
     }
 }
 }

@@ -111,9 +111,9 @@ namespace GameEnums
         private static readonly Dictionary<GradeName, int> GradeNameGearPoint = new Dictionary<GradeName, int>();
 
         /// <summary>
-        /// Example: Legendary becomes "GRADE_LEGENDARY". ToUpper uses the current culture.
+        /// Example: Legendary becomes "GRADE_LEGENDARY". ToUpperInvariant ignores the current culture.
         /// </summary>
-        public static string ToTextID(this GradeName gradeName) => "GRADE_" + gradeName.ToString().ToUpper();
+        public static string ToTextID(this GradeName gradeName) => "GRADE_" + gradeName.ToString().ToUpperInvariant();
 
         /// <summary>
         /// Fills rev once by swapping each key with its value. If two keys share one value, the

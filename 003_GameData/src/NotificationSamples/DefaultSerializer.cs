@@ -83,8 +83,8 @@ namespace NotificationSamples
 					if (reader.ReadBoolean())
 						notification.BadgeNumber = reader.ReadInt32();
 
-					// Ticks are always read back as UTC, whatever Kind was written.
-					notification.DeliveryTime = new DateTime(reader.ReadInt64(), DateTimeKind.Utc);
+					// The ticks are the local time written (the game schedules by DateTime.Now), read back as local.
+					notification.DeliveryTime = new DateTime(reader.ReadInt64(), DateTimeKind.Local);
 
 					notifications.Add(notification);
 				}

@@ -152,7 +152,7 @@ namespace Utilities
                     int hours = 0;
                     
                     if (timeSpan.Days > 0)
-                        hours = 24 * timeSpan.Days;
+                        hours = 24 * timeSpan.Days + timeSpan.Hours;
                     else
                         hours = timeSpan.Hours;
                     

@@ -38,10 +38,14 @@ public class EntitasSystem : MonoBehaviour, IStartAnyLaunchStateListener, IWorld
     WorldEntity _battleStatusCmdListenerE = null;
     void Awake()
     {
-        // A second instance created when the bootstrap scene is loaded again returns here and
-        // keeps no services, so only the first instance drives the game.
+        // A second instance created when the bootstrap scene is loaded again is destroyed here
+        // and keeps no services, so only the first instance drives the game.
         if (_created)
+        {
+            enabled = false;
+            Destroy(gameObject);
             return;
+        }
         _created = true;
 
         DontDestroyOnLoad(gameObject);

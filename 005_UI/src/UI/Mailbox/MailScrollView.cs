@@ -74,7 +74,7 @@ namespace UI.Mailbox
 
 					// The vertical position is shifted by the row's pivot, so rows with any pivot
 					// line up from the top.
-					row.transform.localPosition	= new Vector3(0, (-offset) - RowSize.y * pivot.y, 0);
+					row.transform.localPosition	= new Vector3(0, (-offset) - RowSize.y * (1 - pivot.y), 0);
 					_viewingRows.Add(row);
 				}
 			}

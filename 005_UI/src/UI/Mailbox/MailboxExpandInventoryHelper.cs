@@ -80,7 +80,7 @@ namespace UI.Mailbox
 
         /// <summary>
         /// Walks the message group in reverse and takes the first LOW message whose state is not
-        /// deleted. If none qualifies, null is passed on.
+        /// deleted. If none qualifies, nothing is shown.
         /// </summary>
         public void ShowExpandInventoryPopupByTopLowInMailBox()
         {
@@ -102,6 +102,11 @@ namespace UI.Mailbox
                 kReverseFirstLowMailEntity = kEntity;
 
                 break;
+            }
+
+            if(kReverseFirstLowMailEntity == null)
+            {
+                return;
             }
 
             ShowExpandInventoryPopup(kReverseFirstLowMailEntity);

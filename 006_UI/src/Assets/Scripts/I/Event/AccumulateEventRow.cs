@@ -54,7 +54,7 @@ namespace Assets.Scripts.I.Event
 
 			_gdConnTimeEventReward = Contexts.GameData.GetList<ConnTimeEventReward>().Find(item => item.id.Equals(_eventRewardID));
 
-			StepText.SetText("Event_Stayconnected_Step\t", step);
+			StepText.SetText("Event_Stayconnected_Step", step);
 			RequireTimeText.SetText("Event_Stayconnected_Time", _gdConnTimeEventReward.minute);
 			AccountLevelRangeText.SetText("Event_Stayconnected_Level", _gdConnTimeEventReward.minLevel, _gdConnTimeEventReward.maxLevel);
 

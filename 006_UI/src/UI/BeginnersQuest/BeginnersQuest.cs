@@ -74,8 +74,8 @@ namespace UI.BeginnersQuest
             var deE = Contexts.World.GetDailyEventEntity("NEWBIE");
             FF.Res.EventMgr.DailyEvent newbie = deE.worldEventMgrDailyEvent.Value;
             // Day number is 1-based. Ceiling means 1.5 days past the start counts as day 2. At
-            // exactly the start time this gives 0, which makes the Init index below -1.
-            var passedDay = Math.Ceiling((Contexts.Start.startGameTime.Value - newbie.startDayTime) / 86400);
+            // exactly the start time this gives 0, so it is held at day 1.
+            var passedDay = Math.Max(1, Math.Ceiling((Contexts.Start.startGameTime.Value - newbie.startDayTime) / 86400));
             _day = (int)passedDay;
             // Clamp to the number of day buttons so that a late login still selects the last tab.
             _day = DayButtonList.DayButtons.Count < _day ? DayButtonList.DayButtons.Count : _day; // _day 가 DayButtonList.DayButtons 넘을수도 있어서

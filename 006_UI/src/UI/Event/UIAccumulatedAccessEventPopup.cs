@@ -55,6 +55,7 @@ namespace UI.Event
             ConnTimeEvent gdConnTimeEvent = Contexts.GameData.GetList<ConnTimeEvent>().Find(item => item.id.Equals(eventID));
             if (gdConnTimeEvent == null)
             {
+                _isInitialized = false;
                 return;
             }
 
@@ -99,8 +100,11 @@ namespace UI.Event
             // a half-built popup.
             Contexts.World.worldListenerUIEntity.AddWorldEventMgrAnyConnTimeEventListener(this);
 
-            // FocusRow indexes _rows directly, so an empty reward list would throw here.
-            FocusRow(GetFocusTargetRowIndex());
+            // FocusRow indexes _rows directly, so it is called only when there is at least one row.
+            if (_rows.Count > 0)
+            {
+                FocusRow(GetFocusTargetRowIndex());
+            }
         }
 
         void FocusRow(int rowIndex)
@@ -251,7 +255,7 @@ namespace UI.Event
 
             // Hide the countdown once passedTime reaches the last reward's minute mark, since no
             // later reward is left to wait for.
-            NextRewardTimeTextPanel.SetActive(passedTime < (_gdConnTimeEventRewards[_gdConnTimeEventRewards.Count - 1].minute * 60f));
+            NextRewardTimeTextPanel.SetActive(_gdConnTimeEventRewards.Count > 0 && passedTime < (_gdConnTimeEventRewards[_gdConnTimeEventRewards.Count - 1].minute * 60f));
 
             // Walks down from the last tier. A tier whose time has not passed overwrites the text,
             // so the last write comes from the earliest pending tier. For example, with tiers at

@@ -243,6 +243,7 @@ namespace UI.MainLobby.Mission
         public void OnClickReceiveAllButton()
         {
             var asmtIDs = new List<string>();
+            var restoreRewardNos = new List<Action>();
             
             // The group list is fully built before the loop, so advancing reward numbers inside
             // the loop does not change which groups are included.
@@ -253,7 +254,16 @@ namespace UI.MainLobby.Mission
                 asmtIDs.Add($"{groupID}_{rewardNo}");
                 
                 // The reward number is advanced locally before the server responds, and the change
-                // is not undone when res.IsOK is false.
+                // is undone when res.IsOK is false, its state too (UpdateAchievementState keeps a
+                // finish state that it set meanwhile).
+                var prevRewardNo = achiCompE.worldAchieveLastRewardNo.Value;
+                var prev = achiCompE.worldAchieveAsmtState;
+                var (prevState, prevCurrCnt, prevMaxCnt) = (prev.AsmtState, prev.CurrCnt, prev.MaxCnt);
+                restoreRewardNos.Add(() =>
+                {
+                    achiCompE.ReplaceWorldAchieveLastRewardNo(prevRewardNo);
+                    achiCompE.ReplaceWorldAchieveAsmtState(prevState, prevCurrCnt, prevMaxCnt);
+                });
                 achiCompE.ReplaceWorldAchieveLastRewardNo(rewardNo);
             }
             
@@ -278,6 +288,13 @@ namespace UI.MainLobby.Mission
                         Contexts.World.ApplyChanges(res);
 
                         UIOpener.OpenCommonValuPopupUI(res.addValuResults);
+                    }
+                    else
+                    {
+                        foreach (var restore in restoreRewardNos)
+                        {
+                            restore();
+                        }
                     }
                 }, null
             );

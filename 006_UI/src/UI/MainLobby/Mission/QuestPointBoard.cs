@@ -388,7 +388,7 @@ namespace UI.MainLobby.Mission {
 
 			// A chest is claimable only if it is not yet received and is reached by the displayed
 			// value. Otherwise a tooltip opens at the press position.
-			if (!qp.pointRcvds.Contains (gdReward.point) && gdReward.point <= LastPoint) {
+			if ((qp.pointRcvds == null || !qp.pointRcvds.Contains (gdReward.point)) && gdReward.point <= LastPoint) {
 				var pointRewardLog = new FF.GameLog.LogData.quest.point_reward(gdReward.tab);
 				
 				UIOpener.OpenLoadingUI("FINISH_ASMT");
@@ -415,10 +415,11 @@ namespace UI.MainLobby.Mission {
 							if (chestIndex == gdRewards.Count - 1) {
 								SDKHelper.Instance.LogEvent("pub " + Type, Type + "_quest", false);
 							}
-						}
 
-						qp.pointRcvds.Add(gdReward.point);
-						qpE.ReplaceWorldContOpenQuestPoint(qp);
+							qp.pointRcvds ??= new List<int>();
+							qp.pointRcvds.Add(gdReward.point);
+							qpE.ReplaceWorldContOpenQuestPoint(qp);
+						}
 
 						// The response is posted as an entity so that any-server-response
 						// listeners also see it.

@@ -84,6 +84,7 @@ namespace UI.MainLobby.Mission
             }
 
 
+            int rowIndex = 0;
             for (int i = 0; i < coInsts.Count; ++i)
             {
                 var coInst = coInsts[i];
@@ -105,11 +106,11 @@ namespace UI.MainLobby.Mission
                 }
 
                 QuestRow questRow;
-                // An existing row at index i is reused and cleaned first, so its old listeners and
-                // icon go before Init.
-                if (i < _questRows.Count)
+                // An existing row at the next row index is reused and cleaned first, so its old
+                // listeners and icon go before Init.
+                if (rowIndex < _questRows.Count)
                 {
-                    questRow = _questRows[i];
+                    questRow = _questRows[rowIndex];
                     questRow.CleanUp();
                 }
                 else
@@ -122,6 +123,13 @@ namespace UI.MainLobby.Mission
                 // handlers are not added twice.
                 questRow.AsmtStateChangedEvent += OnAsmtStateChangedEvent;
                 questRow.AsmtCountChangedEvent += OnAsmtCountChangedEvent;
+                rowIndex++;
+            }
+
+            for (int i = _questRows.Count - 1; i >= rowIndex; i--)
+            {
+                _questRows[i].CleanUp();
+                _questRows.RemoveAt(i);
             }
         }
 

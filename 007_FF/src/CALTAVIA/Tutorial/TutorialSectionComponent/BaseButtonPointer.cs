@@ -39,10 +39,11 @@ namespace CALTAVIA.Tutorial.TutorialSectionComponent
             Pointer.transform.position = btn.transform.position;
 
             // This replaces any click handler the button already had while the tutorial is active.
+            var oldHandler = btn.ClickEventHandler;
             btn.ClickEventHandler = () =>
             {
-                // 클릭 완료 시점에 한 번만 호출되어야 하므로 핸들러를 지운다.
-                btn.ClickEventHandler = () => { return; };
+                // 클릭 완료 시점에 한 번만 호출되어야 하므로 원래 핸들러로 되돌린다.
+                btn.ClickEventHandler = oldHandler;
 
                 // 튜토리얼 컴포넌트 구조 변경을 되돌리기 위해 오브젝트 트랜스폼 변경 후 씬의 오브젝트 트랜스폼 위계를 원상복귀 시키는 코드 섹션.
                 btn.transform.SetParent(oldParent, true);

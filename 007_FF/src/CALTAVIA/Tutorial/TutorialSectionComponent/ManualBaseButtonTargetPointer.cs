@@ -27,12 +27,13 @@ namespace CALTAVIA.Tutorial.TutorialSectionComponent
             Pointer.SetActive(true);
             Pointer.transform.position = _target.transform.position;
 
-            // This overwrites the button's existing handler. After the one tutorial click, the
-            // button is left with a handler that does nothing.
+            // This replaces the button's existing handler for the one tutorial click, after which
+            // the original handler is put back.
+            var oldHandler = _target.ClickEventHandler;
             _target.ClickEventHandler = () =>
             {
-                // 클릭 완료 시점에 한 번만 호출되어야 하므로 핸들러를 지운다.
-                _target.ClickEventHandler = () => { return; };
+                // 클릭 완료 시점에 한 번만 호출되어야 하므로 원래 핸들러로 되돌린다.
+                _target.ClickEventHandler = oldHandler;
 
                 // 튜토리얼 컴포넌트 구조 변경을 되돌리기 위해 오브젝트 트랜스폼 변경 후 씬의 오브젝트 트랜스폼 위계를 원상복귀 시키는 코드 섹션.
                 _target.transform.SetParent(oldParent, true);

@@ -38,9 +38,10 @@ namespace CALTAVIA.Tutorial.TutorialSections.Tut004
                 // Hides both pages before the request, so a second click cannot ask again.
                 Subsections.ForEach(item => item.SetActive(false));
                 ReceiveOneTimeReward(oneTimeRewardID, res => {
-                    // On failure everything stays hidden and the section does not advance.
+                    // On failure the reward page is shown again so the request can be retried.
                     if(!res.IsOK)
                     {
+                        ActivateSubsection(1);
                         return;
                     }
                     // Advances only when the reward popup is closed.

@@ -36,6 +36,11 @@ namespace CALTAVIA.Tutorial.TutorialSections.Tut010
                 !item.worldConfLocked.Value &&
                 !defaultPartyE.worldPartyUnitEids.Value.Contains(item.id.Value)
             ).FirstOrDefault();
+            if(targetUnitE == null)
+            {
+                TriggerProceedNextTutorialSectionEvent(this, EventArgs.Empty);
+                return;
+            }
             var targetIndex = 0;
             // Maps the entity to its position in the grid; slot keys are these positions.
             for(int i = 0; i < unitEids.Count(); ++i)

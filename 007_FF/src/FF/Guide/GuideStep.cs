@@ -92,7 +92,13 @@ namespace FF.Guide
                 try
                 {
                     this.HideGuide();
+                }
+                catch (Exception)
+                {
+                }
 
+                try
+                {
                     Contexts.World.SetGuideStepDoneCallPre(this.Player.GetTutorialID(), this.GetStepID());
                 }
                 catch (Exception)

@@ -29,6 +29,6 @@ namespace FF.Guide.Market {
         /// <summary>
         /// The step name is passed in the exact form of this string.
         /// </summary>
-        protected override bool IsPlayerFinished() => Contexts.World.IsTutoGuideStepDone("MarketGuide", "TUTSC_05_08");
+        protected override bool IsPlayerFinished() => Contexts.World.IsTutoGuideStepDone("MarketGuide", nameof(Tutsc_05_08));
     }
 }

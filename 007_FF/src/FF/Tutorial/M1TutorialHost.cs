@@ -16,14 +16,14 @@ namespace FF.Tutorial
         public override bool IsStartedTutorialPlayerExist
         {
             get => _isStartedTutorialPlayerExist;
-            // In test builds the skip panel is hidden whenever play state changes.
+            // In test builds the skip panel is shown only while a tutorial plays.
             protected set
             {
                 _isStartedTutorialPlayerExist = value;
 
                 if (Build.IsTestBuild)
                 {
-                    TutorialSkipButtonPanel.SetActive(false);
+                    TutorialSkipButtonPanel.SetActive(value);
                 }
             }
         }

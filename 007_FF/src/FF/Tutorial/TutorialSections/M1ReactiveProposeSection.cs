@@ -38,8 +38,8 @@ namespace FF.Tutorial.TutorialSections
 
         protected override bool IsConditionSatisfied()
         {
-            // The condition holds while the Arena party has no such upgrade available.
-            return !IsReadyToProceed(GameEnums.PartyType.Arena);
+            // The condition holds while the Default party has no such upgrade available.
+            return !IsReadyToProceed(GameEnums.PartyType.Default);
         }
     }
 }

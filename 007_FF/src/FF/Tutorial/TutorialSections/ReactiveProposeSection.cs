@@ -18,6 +18,8 @@ namespace FF.Tutorial.TutorialSections
     {
         public GameObject Subsection;
 
+        private Action _unhookEnterButton;
+
         protected abstract bool IsReadyToProceed();
 
         protected abstract bool IsConditionSatisfied();
@@ -93,6 +95,12 @@ namespace FF.Tutorial.TutorialSections
                     ProceedNextTutorialSectionEvent += ProceedNextTutorialSectionEventHandler;
 
                     target.CloseEvent += OnClose;
+                    _unhookEnterButton = () =>
+                    {
+                        target.CloseEvent -= OnClose;
+                        TurnOnPersistentBaseButtonClickEventListener(enterButton);
+                        enterButton.onClick.RemoveListener(OnEnterButtonClick);
+                    };
                     break;
                 }
                 if (_toolkit.GetBattleSceneUI().IsWindowOfTypeVisible<ZoneEnterPopup>())
@@ -115,6 +123,7 @@ namespace FF.Tutorial.TutorialSections
                     void RestartProceed()
                     {
                         target.CloseEvent -= OnPopupClose;
+                        target.EditPartyButton.onClick.RemoveListener(OnEditPartyButtonClick);
 
                         TurnOnPersistentBaseButtonClickEventListener(enterButton);
                         enterButton.onClick.RemoveListener(OnPopupEnterButtonClick);
@@ -143,6 +152,13 @@ namespace FF.Tutorial.TutorialSections
                     ProceedNextTutorialSectionEvent += ProceedNextTutorialSectionEventHandler;
 
                     target.CloseEvent += OnPopupClose;
+                    _unhookEnterButton = () =>
+                    {
+                        target.CloseEvent -= OnPopupClose;
+                        target.EditPartyButton.onClick.RemoveListener(OnEditPartyButtonClick);
+                        TurnOnPersistentBaseButtonClickEventListener(enterButton);
+                        enterButton.onClick.RemoveListener(OnPopupEnterButtonClick);
+                    };
 
                     target.EditPartyButton.onClick.AddListener(OnEditPartyButtonClick);
                     break;
@@ -210,11 +226,14 @@ namespace FF.Tutorial.TutorialSections
         }
 
         /// <summary>
-        /// Removes itself on first call, acting as a one-shot subscription.
+        /// Removes itself on first call, acting as a one-shot subscription, and gives the hooked
+        /// window's buttons back their own listeners (a skip leaves them as they were).
         /// </summary>
         private void ProceedNextTutorialSectionEventHandler(object sender, EventArgs args)
         {
             ProceedNextTutorialSectionEvent -= ProceedNextTutorialSectionEventHandler;
+            _unhookEnterButton?.Invoke();
+            _unhookEnterButton = null;
         }
     }
 }

@@ -113,6 +113,10 @@ namespace FF.Tutorial.TutorialSections.Tut001B
 
                 yield return null;
             }
+
+            // The unit may have joined without the click, so the card is put back here as well.
+            target.GetUnitCard().ClickEvent.RemoveListener(OnUnitCardClicked);
+            target.transform.SetParent(oldParent.transform, true);
             
             Pointer.SetActive(false);
             

@@ -32,8 +32,8 @@ namespace FF.Tutorial.TutorialSections.Tut001B
                 return;
             }
             
-            // The query is lazy and is re-evaluated at restore time; if the set of filled slots
-            // changes meanwhile, indexes no longer match the saved parents.
+            // The filled slots are captured once here, so at restore time indexes still match
+            // the saved parents.
             var slots = ui.MemberUnitCardSlots.Where(item => {
                 var card = item.GetUnitCard();
                 if (card == null || card.GetUnitData() == null)
@@ -41,7 +41,7 @@ namespace FF.Tutorial.TutorialSections.Tut001B
                     return false;
                 }
                 return true;
-            });
+            }).ToList();
             var oldParents = new List<Transform>();
             for (var i = 0; i < slots.Count(); i++)
             {

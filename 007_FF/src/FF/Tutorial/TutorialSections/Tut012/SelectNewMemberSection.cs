@@ -75,6 +75,12 @@ namespace FF.Tutorial.TutorialSections.Tut012
                 break;
             }
 
+            if (targetUnitE == null)
+            {
+                this.TriggerProceedNextTutorialSectionEvent(this, EventArgs.Empty);
+                yield break;
+            }
+
             party.FocusUnitCard(targetUnitE.id.Value);
 
             // Waits one frame after focusing so the grid shows the focused card before its cells

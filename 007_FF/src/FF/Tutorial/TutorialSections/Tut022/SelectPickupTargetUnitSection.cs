@@ -45,6 +45,8 @@ namespace FF.Tutorial.TutorialSections.Tut022
                     handler.SetModalUIBackgroundTouchable(true);
                 });
                 
+                closeButton.TouchPanel.SetActive(true);
+
                 TriggerProceedNextTutorialSectionEvent(this, System.EventArgs.Empty);
             };
         }

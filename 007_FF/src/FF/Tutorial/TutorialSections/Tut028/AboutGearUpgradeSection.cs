@@ -41,9 +41,8 @@ namespace FF.Tutorial.TutorialSections.Tut028
             }
 
             var unitDetailInfo = unitDetailInfoTransform.GetComponent<UnitDetailInfo>();
-            // Only an equipment tab that is already active is accepted; any other tab aborts the
-            // step.
-            if (unitDetailInfo.ActiveTabType != UnitDetailInfo.TabType.Equipment)
+            // A missing component aborts the step; any tab is switched to equipment below.
+            if (unitDetailInfo == null)
             {
                 TriggerAbortedEvent("Failed to find unit detail info component.");
                 yield break;
@@ -65,8 +64,7 @@ namespace FF.Tutorial.TutorialSections.Tut028
 
             // 업그레이드 가능한 장비를 찾는다.
             Icon targetIcon = null;
-            // Weapon is only the starting value; if no gear qualifies, the weapon slot path is
-            // still used while targetIcon stays null.
+            // Weapon is only the starting value; if no gear qualifies, the step aborts.
             GameEnums.GearPart targetGearPart = GameEnums.GearPart.GA;
             foreach (var icon in unitDetailInfo.WornEquipInfo.GetGearIcons())
             {
@@ -92,6 +90,12 @@ namespace FF.Tutorial.TutorialSections.Tut028
                 targetIcon = gearIcon;
 
                 break;
+            }
+
+            if (targetIcon == null)
+            {
+                TriggerAbortedEvent("Failed to find gear of Rare grade or above.");
+                yield break;
             }
 
             // 장비 아이콘을 찾는다.

@@ -85,7 +85,12 @@ namespace FF.Tutorial.TutorialSections.Tut029
                     {GameEnums.GearPart.GC, equipParentPath + "CommonGear/GearAccessory"},
                 }
             ;
-            // If no icon qualified, gearPart stays at the enum default and targetIcon stays null.
+            // If no icon qualified, targetIcon stays null and the step aborts.
+            if (targetIcon == null)
+            {
+                TriggerAbortedEvent("Failed to find gear of grade B or above.");
+                yield break;
+            }
             var path = paths[gearPart];
             var target = _toolkit.GetUIRoot().transform.Find(path);
             var oldParent = target.transform.parent;

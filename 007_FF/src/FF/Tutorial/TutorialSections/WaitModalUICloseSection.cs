@@ -49,12 +49,15 @@ namespace FF.Tutorial.TutorialSections
             }
 
             yield return new WaitUntil(() => !target.IsPlayingOpeningAnimation);
-            // The handler is never removed, so every later close of this same modal raises the
-            // proceed event again.
-            target.CloseEvent += (sender, args) =>
+            // The handler removes itself on the first close, so a later close of this same modal
+            // does not raise the proceed event again.
+            EventHandler<CloseEventArgs> onClose = null;
+            onClose = (sender, args) =>
             {
+                target.CloseEvent -= onClose;
                 TriggerProceedNextTutorialSectionEvent(this, EventArgs.Empty);
             };
+            target.CloseEvent += onClose;
         }
 
         protected override TutorialSection GetNextTutorialSection()

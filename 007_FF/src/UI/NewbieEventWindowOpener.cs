@@ -76,20 +76,20 @@ namespace UI
                 Destroy(gameObject);
             }
 
-            // Disabling here also fires OnDisable, removing the listener OnEnable added, so it is
-            // registered only while enabled.
+            // The listener added in Awake stays registered while disabled, so a CRM change can
+            // re-enable this.
             enabled = false;
         }
 
-        private void OnEnable()
+        private void Awake()
         {
             Contexts.World.worldListenerUIEntity.AddWorldShopAnyCRMListener(this);
         }
 
-        private void OnDisable()
+        private void OnDestroy()
         {
-            // isSafeRemove is passed because disable can run more than once, including after
-            // Destroy.
+            // The has-check keeps removal on destroy safe even if the listener list is already
+            // gone.
             if (Contexts.World.worldListenerUIEntity.hasWorldShopAnyCRMListener) Contexts.World.worldListenerUIEntity.RemoveWorldShopAnyCRMListener(this);
         }
 

@@ -79,8 +79,7 @@ namespace World.Badge
                 }
 
                 // The else-if chain is evaluated in order. An entity with achieve state also gets
-                // the storybook badges, but it skips the quest badges even if it also has quest
-                // state.
+                // the storybook badges; the quest badges are checked separately below.
                 if (worldEntity.hasWorldAchieveAsmtState)
                 {
                     Contexts.World.SetContBadgeDirty("c#asmt#achieve#done");
@@ -102,7 +101,8 @@ namespace World.Badge
                     Contexts.World.SetContBadgeDirty("c#asmt#storybook#newbie#done");
                     Contexts.World.SetContBadgeDirty("c#asmt#storybook#areapass#done");
                 }
-                else if (worldEntity.hasWorldContOpenAsmtState)
+
+                if (worldEntity.hasWorldContOpenAsmtState)
                 {
                     Contexts.World.SetContBadgeDirty("c#asmt#quest#daily#done");
                     Contexts.World.SetContBadgeDirty("c#asmt#quest#weekly#done");

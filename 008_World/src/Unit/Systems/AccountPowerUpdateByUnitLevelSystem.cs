@@ -55,6 +55,8 @@ namespace World.Unit.Systems
                             else
                             {
                                 // 갱신 필요
+                                defaultUnits[family][faction] =
+                                    new System.Tuple<int, int>(entity.id.Value, unitLv);
                                 otherG.isWorldUnitDefaultPowerUpdateDirty = true;
                             }
                             Contexts.WorldUnitHelperService.AddUpdateAccountPowerProxy();

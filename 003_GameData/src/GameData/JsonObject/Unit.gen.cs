@@ -133,7 +133,7 @@ namespace GameData.JsonObject
 		/// <summary>
 		/// 유닛의 강화 재료의 등급+특성으로 지정할 문자를 반환합니다. ex) B_MAGIC
 		/// </summary>
-		public string GradeFactionUppercase => GradeFaction.ToUpper();
+		public string GradeFactionUppercase => GradeFaction.ToUpperInvariant();
 		
 		public string FamilyNameTextID { get { return "FAMN_" + family; } }
 		public string FamilyName { get { return GameData.GetTextResolve(FamilyNameTextID); } }

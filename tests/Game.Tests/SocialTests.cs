@@ -154,6 +154,34 @@ public class SocialTests
         Assert.Empty(TestRun.Errors());
     }
 
+    // J28: a search of more than a day (the tests' own data, data/longsearch) dispatched: its row counts down the
+    // hours of its days and of the day it is in (27 h 46 m 40 s shows 27:46:..)
+    [Fact]
+    public void J28_OfficeSearchOfMoreThanADayShowsItsHours()
+    {
+        TestRun.Lobby(TestRun.DataWith("longsearch"));
+        TestRun.Errors();
+        TestRun.Touch(OpenVillage(), "Office/Building");
+        HostRun.RunFrames(2);
+        var office = UnityEngine.Object.FindObjectOfType<UI.Village.Office.VillageOffice>();
+        TestRun.Touch(office, "SearchTabToggle");
+        HostRun.RunFrames(2);
+        var row = UnityEngine.Object.FindObjectOfType<UI.Village.Office.SearchListRow>();
+        TestRun.Touch(row, "DispatchButton");
+        var popup = UnityEngine.Object.FindObjectOfType<UI.Village.Office.SearchDispatchPopup>();
+        HostRun.RunFrames(2);
+        TestRun.Touch(popup.UnitIconGrid.GetIcon(0), "TouchPanel");
+        HostRun.RunFrames(10);
+        TestRun.Touch(popup, "DispatchButton");
+        Assert.True(TestRun.FramesUntil(() => row.GetAnimationState() == UI.Village.Office.ESearchAnimState.Dispatched, Wait), "office/beginSearch was not answered");
+        HostRun.RunFrames(2);
+        Assert.StartsWith("27:4", row.RemainTime.text);
+        TestRun.Touch(office, "BackButton");
+        TestRun.Tab(ui.MainTabIndex.MAIN);
+        HostRun.RunFrames(2);
+        Assert.Empty(TestRun.Errors());
+    }
+
     // J28: the office's ranking tab (rank/queryTopRanks, rank/queryTopOrders: ROYAL's order finished): the ROYAL
     // category opens its list (rank/queryRank), whose reward button lists the order rewards; the finished order's row
     // takes its reward by its button (rank/takeOrderReward: the diamonds, the reward popup touched away) and turns to

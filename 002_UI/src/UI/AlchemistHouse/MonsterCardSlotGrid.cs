@@ -170,7 +170,7 @@ namespace UI.AlchemistHouse
                     // but the content is pivoted at its centre.
                     MonsterCardSlot.transform.localPosition = new Vector3(
                         left + CellSize.x * beginCellPivot.x - (gridRect.sizeDelta.x - (Padding.left + Padding.right)) * gridRect.pivot.x - Padding.left,
-                        -top - CellSize.y * beginCellPivot.y,
+                        -top - CellSize.y * (1 - beginCellPivot.y),
                         0);
 
                     _cells[i] = MonsterCardSlot;

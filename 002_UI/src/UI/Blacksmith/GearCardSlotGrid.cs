@@ -158,7 +158,7 @@ namespace UI.Blacksmith
                     var targetPivot = targetCell.RectTransform.pivot;
                     // Turns the top-left cell position into a local position for the slot's pivot,
                     // offset by the content's centred pivot.
-                    targetCell.transform.localPosition = new Vector3(posX + (CellSize.x * targetPivot.x) - ((contentRectTransform.sizeDelta.x - (Padding.left + Padding.right)) * contentRectTransform.pivot.x) - Padding.left , -posY - (CellSize.y * targetPivot.y), 0);
+                    targetCell.transform.localPosition = new Vector3(posX + (CellSize.x * targetPivot.x) - ((contentRectTransform.sizeDelta.x - (Padding.left + Padding.right)) * contentRectTransform.pivot.x) - Padding.left , -posY - (CellSize.y * (1 - targetPivot.y)), 0);
 
                     updatedCells[cell] = targetCell;
                     _cells.Remove(cellEntry.Key);
@@ -197,7 +197,7 @@ namespace UI.Blacksmith
 
                 var cellGo = GetGearCardSlot();
                 var cellPivot = cellGo.RectTransform.pivot;
-                cellGo.transform.localPosition = new Vector3(posX + (CellSize.x * cellPivot.x) - ((contentRectTransform.sizeDelta.x - (Padding.left + Padding.right)) * contentRectTransform.pivot.x) - Padding.left, -posY - (CellSize.y * cellPivot.y), 0);
+                cellGo.transform.localPosition = new Vector3(posX + (CellSize.x * cellPivot.x) - ((contentRectTransform.sizeDelta.x - (Padding.left + Padding.right)) * contentRectTransform.pivot.x) - Padding.left, -posY - (CellSize.y * (1 - cellPivot.y)), 0);
                 
                 _cells[cell] = cellGo;
                 

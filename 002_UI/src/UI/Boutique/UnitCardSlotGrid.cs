@@ -864,7 +864,7 @@ namespace UI.Boutique
                 // because rows go downward from the top.
                 cell.transform.localPosition = new Vector3(
                     posX + CellSize.x * pivot.x - (rectTransform.sizeDelta.x - (Padding.left + Padding.right)) * rectTransform.pivot.x - Padding.left,
-                    -posY - CellSize.y * pivot.y,
+                    -posY - CellSize.y * (1 - pivot.y),
                     0);
 
                 _cells[n] = cell;

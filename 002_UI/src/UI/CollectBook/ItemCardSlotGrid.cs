@@ -134,7 +134,7 @@ namespace UI.CollectBook
             // 우선, position으로 위치가 잡힌 상태이다.
             // 이제는 이걸 프리팹의 피벗 크기만큼 움직여 준다.
             fSlotXPosition += vecCellSize.x * vecSlotPivot.x;
-            fSlotYPosition += vecCellSize.y * vecSlotPivot.y;
+            fSlotYPosition += vecCellSize.y * (1 - vecSlotPivot.y);
 
             // 여기서 생성되는 기준이 RectTransform의 가운데로 찍히고 있음에 유의!
             fSlotXPosition -= (kContentRectTransform.sizeDelta.x - (kPadding.left + kPadding.right)) * kContentRectTransform.pivot.x;

@@ -199,7 +199,7 @@ namespace UI.Market
 
                     Vector2 pivot = item.Value.RectTransform.pivot; // anchor is related to the rect transform's pivot. This assumes the anchors are the same.
                     anchoredPosX = 0;
-                    anchoredPosY = -posY - height * pivot.y;
+                    anchoredPosY = -posY - height * (1 - pivot.y);
 
                     item.Value.transform.localPosition = new Vector3(anchoredPosX, anchoredPosY, 0f);
                 }
@@ -225,7 +225,7 @@ namespace UI.Market
                     respectRow.Init(storyBook.id, chapterIndexes[i]);
                     Vector2 pivot = respectRow.RectTransform.pivot; // anchor is related to the rect transform's pivot. This assumes the anchors are the same.
                     anchoredPosX = 0;
-                    anchoredPosY = -posY - height * pivot.y;
+                    anchoredPosY = -posY - height * (1 - pivot.y);
 
                     respectRow.transform.localPosition = new Vector3(anchoredPosX, anchoredPosY, 0f);
 

@@ -93,7 +93,7 @@ namespace UI.Village.Office
 					var pivot = row.RectTransform.pivot;
 					// Rows are placed downwards from the top: index 2 of height 100, gap 10,
 					// padding 0 and pivot 0.5 ends at y = -270.
-					row.transform.localPosition = new Vector3(0f, -rowx - (rowHeight * pivot.y), 0f);
+					row.transform.localPosition = new Vector3(0f, -rowx - (rowHeight * (1 - pivot.y)), 0f);
 
 					_viewingRows.Add(row);
 				}

@@ -77,7 +77,7 @@ namespace UI.Village.Office
                         var pivot = row.RectTransform.pivot;
                         // Places the row's top edge at localY whatever the row pivot is; a centre
                         // pivot of 0.5 moves it down another half row.
-                        row.transform.localPosition = new Vector3(0, -localY - (rowSize.y * pivot.y), 0);
+                        row.transform.localPosition = new Vector3(0, -localY - (rowSize.y * (1 - pivot.y)), 0);
                         _viewingRows.Add(row);
                     }
                 }

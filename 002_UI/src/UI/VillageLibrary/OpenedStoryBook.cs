@@ -170,7 +170,7 @@ namespace UI.VillageLibrary
                     var pivot = row.RectTransform.pivot;
                     // This is offset by the row's own pivot. With pivot y 0.5, height 100, gap 10
                     // and padding 20, row 2 sits at -(20 + 220) - 50 = -290.
-                    row.transform.localPosition = new Vector3(0, -y - RowSize.y * pivot.y, 0);
+                    row.transform.localPosition = new Vector3(0, -y - RowSize.y * (1 - pivot.y), 0);
                     _allStoryBookChapterRow.Add(row);
                 }
             }

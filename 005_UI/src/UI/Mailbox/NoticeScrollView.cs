@@ -73,7 +73,7 @@ namespace UI.Mailbox
                     Vector2 pivot = row.RectTransform.pivot;
                     // Sets the y offset from the row's pivot, so the row's top edge sits at
                     // contentSpacing.
-                    row.transform.localPosition = new Vector3(0.0f, -contentSpacing - RowSize.y * pivot.y, 0.0f);
+                    row.transform.localPosition = new Vector3(0.0f, -contentSpacing - RowSize.y * (1 - pivot.y), 0.0f);
                     _viewingRows.Add(row);
                 }
             }

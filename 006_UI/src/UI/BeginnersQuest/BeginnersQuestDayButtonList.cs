@@ -75,8 +75,8 @@ namespace UI.BeginnersQuest
 
         /// <summary>
         /// Rounds elapsed time up to whole days, reading the times as seconds: 1 second after start
-        /// gives 1, exactly 86400 seconds gives 1, 86401 gives 2. At the start instant it gives 0,
-        /// so nothing unlocks.
+        /// gives 1, exactly 86400 seconds gives 1, 86401 gives 2. At the start instant it is held
+        /// at 1, so day 1 is unlocked.
         /// </summary>
         private int GetPassedDay()
         {
@@ -86,7 +86,7 @@ namespace UI.BeginnersQuest
             var currentTime = Contexts.Start.startGameTime.Value;
 
             // 흐른 일반 계산
-            var passedDay = (int)System.Math.Ceiling((currentTime - dailyEvent.startDayTime) / 60.0 / 60.0 / 24.0);
+            var passedDay = System.Math.Max(1, (int)System.Math.Ceiling((currentTime - dailyEvent.startDayTime) / 60.0 / 60.0 / 24.0));
             return passedDay;
         }
 

@@ -181,6 +181,26 @@ public class QuestTests
         Assert.Empty(TestRun.Errors());
     }
 
+    // a player (connection level 1) whom no connection-time tier's level band holds (data/conntime: the tiers from level 10):
+    // the event entry's popup shows no rows and no next step, throwing nothing, and goes by the back key
+    [Fact]
+    public void TheConnectionTimePopupOfAPlayerInNoTiersBandShowsNoRows()
+    {
+        TestRun.Lobby(TestRun.DataWith("conntime"));
+        TestRun.Errors();
+        TestRun.Touch(SideMenu, "Event");
+        HostRun.RunFrames(2);
+        var entry = Object.FindObjectOfType<UI.Event.UIEventEntryMenu>();
+        TestRun.Touch(entry, "Accumulate/Button");
+        HostRun.RunFrames(5);
+        var connTime = Object.FindObjectOfType<UI.Event.UIAccumulatedAccessEventPopup>();
+        Assert.Empty(connTime.ListPanel.GetComponentsInChildren<Assets.Scripts.I.Event.AccumulateEventRow>());
+        Assert.False(connTime.NextRewardTimeTextPanel.activeSelf);
+        Assert.Empty(TestRun.Errors());
+        TestRun.Leave(connTime, under: entry);
+        Assert.Empty(TestRun.Errors());
+    }
+
     // the new player (TutorialTests.NewPlayer) began today: once the opening lesson is over, the greeting on the main tab
     // opens the attendance window, which takes day 1's login reward, once
     [Fact]

@@ -117,6 +117,10 @@ namespace World.Unit.Systems
                             {
                                 Contexts.WorldUnitHelperService.UpdateDefaultPowerBaseUnit(family, faction);
                             }
+                            else
+                            {
+                                defaultUnits[family][faction] = new Tuple<int, int>(unitE.id.Value, unitLv);
+                            }
                             Contexts.WorldUnitHelperService.AddUpdateAccountPowerProxy();
                         }
                         //상대가 기본 스탯 기준 무기를 가진 대상이고 그 무기의 레벨이 자신보다 낮을 때

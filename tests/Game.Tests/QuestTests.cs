@@ -90,6 +90,15 @@ public class QuestTests
         TouchAway<CommonValuPopup>();
         Assert.Empty(TestRun.Errors());
 
+        // the weekly tab, with no points of its own in the login: its chest short of its points shows its tooltip
+        TestRun.Touch(mission, "WeeklyQuestTabButton");
+        var weekly = mission.GetComponentsInChildren<QuestRowManager>(true).Single(m => m.Type == "weekly").QuestPointBoard;
+        TestRun.Touch(weekly.RewardChestPanels[0].GameObject.transform);
+        HostRun.RunFrames(2);
+        Assert.True(tooltips.IsTooltipOpened());
+        Assert.Empty(TestRun.Errors());
+        TestRun.Touch(tooltips, "m_kTooltipCloseBackgroundObject");
+
         // the achievements' tab: the cleared achievement's reward is taken by its row (asmt/finishAchieve), its rewards
         // shown; the row shows the next step (ac1_2: hero level 5, under way) and offers no second take
         TestRun.Touch(mission, "AchievementTabButton");
@@ -109,6 +118,45 @@ public class QuestTests
         HostRun.RunFrames(2);
         Assert.Null(Object.FindObjectOfType<Mission>());
         Assert.Empty(TestRun.Errors());
+    }
+
+    // the missions' claims refused once (data/refused): a chest's claim refused leaves it takeable, taken by the next touch;
+    // the achievements' receive-all refused leaves the cleared achievement takeable, taken by the next receive-all
+    [Fact]
+    public void ARefusedChestOrAchievementClaimStaysTakeable()
+    {
+        var server = TestRun.Lobby(TestRun.DataWith("refused"));
+        TestRun.Touch(SideMenu, "Pub");
+        HostRun.RunFrames(2);
+        var mission = Object.FindObjectOfType<Mission>();
+        var daily = mission.GetComponentsInChildren<QuestRowManager>(true).Single(m => m.Type == "daily");
+        TestRun.Touch(daily.ListPanel.GetComponentsInChildren<QuestRow>(true).Single(r => r.id == "dq1"), "GetRewardButton");
+        Assert.True(Answered(server, "asmt/finishQuestV2", 1), "asmt/finishQuestV2");
+        TouchAway<CommonValuPopup>();
+        var chest = daily.QuestPointBoard.RewardChestPanels[0];
+        Assert.True(TestRun.FramesUntil(() => chest.RewardChestState == QuestPointBoard.RewardChestState.Obtainable, TimeSpan.FromSeconds(10)), "the chest reached");
+        TestRun.Touch(chest.GameObject.transform);
+        Assert.True(Answered(server, "asmt/takeQuestRewardV2", 1), "asmt/takeQuestRewardV2 (refused)");
+        HostRun.RunFrames(2);
+        Assert.Equal(QuestPointBoard.RewardChestState.Obtainable, chest.RewardChestState);
+        TestRun.Touch(chest.GameObject.transform);
+        Assert.True(Answered(server, "asmt/takeQuestRewardV2", 2), "asmt/takeQuestRewardV2");
+        HostRun.RunFrames(2);
+        Assert.Equal(QuestPointBoard.RewardChestState.Obtained, chest.RewardChestState);
+        TouchAway<CommonValuPopup>();
+
+        TestRun.Touch(mission, "AchievementTabButton");
+        var achievement = mission.GetComponentInChildren<AchievementRow>();
+        TestRun.Touch(mission, "AchievementRowManager/ReceiveAllButton");
+        Assert.True(Answered(server, "asmt/finishAchieves", 1), "asmt/finishAchieves (refused)");
+        HostRun.RunFrames(40); // the achievements' states are updated every 31 frames
+        Assert.Equal(GameEnums.AsmtState.done, achievement.CurrAsmtState);
+        Assert.True(achievement.transform.Find("ReceiveRewardButton").gameObject.activeSelf);
+        TestRun.Touch(mission, "AchievementRowManager/ReceiveAllButton");
+        Assert.True(Answered(server, "asmt/finishAchieves", 2), "asmt/finishAchieves");
+        Assert.Equal(new[] { "{\"asmtIDs\":[\"ac1_1\"]}", "{\"asmtIDs\":[\"ac1_1\"]}" }, server.Calls.Where(c => c.Cmd == "asmt/finishAchieves").Select(c => c.PrmFunc));
+        Assert.Empty(TestRun.Errors());
+        TestRun.Touch(mission, "BackButton");
     }
 
     [Fact]

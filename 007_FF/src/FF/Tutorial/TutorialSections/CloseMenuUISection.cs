@@ -93,9 +93,14 @@ namespace FF.Tutorial.TutorialSections
             // The close handler is attached only after the opening animation ends.
             yield return new WaitUntil(() => { return !target.IsPlayingOpeningAnimation; });
 
-            target.CloseEvent += delegate (object sender, UI.CloseEventArgs args) {
+            // The handler removes itself on the first close, so a later close of this same menu
+            // does not raise the proceed event again.
+            System.EventHandler<UI.CloseEventArgs> onClose = null;
+            onClose = delegate (object sender, UI.CloseEventArgs args) {
+                target.CloseEvent -= onClose;
                 TriggerProceedNextTutorialSectionEvent(this, System.EventArgs.Empty);
             };
+            target.CloseEvent += onClose;
 
             yield break;
         }

@@ -39,9 +39,12 @@ namespace FF.Tutorial.TutorialSections.Tut011
             this.Subsection.SetActive(false);
             this.ReceiveOneTimeReward(this._otrID, (res) =>
             {
-                // If the claim fails, the subsection stays hidden and the section does not
-                // proceed.
-                if (!res.IsOK) return;
+                // If the claim fails, the subsection is shown again so the claim can be retried.
+                if (!res.IsOK)
+                {
+                    this.Subsection.SetActive(true);
+                    return;
+                }
 
                 UIOpener.OpenCommonValuPopupUI(res.addValuResults, (go) =>
                 { 

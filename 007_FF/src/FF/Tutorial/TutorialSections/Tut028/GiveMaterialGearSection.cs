@@ -25,10 +25,10 @@ namespace FF.Tutorial.TutorialSections.Tut028 {
                 Subsections[0].SetActive(false);
                 Subsections[1].SetActive(false);
 
-                // A failed reward hides both panels and returns without raising any event, so the
-                // step just stays where it is.
+                // A failed reward shows the intro panel again, so its button can retry the claim.
                 if (!res.IsOK)
                 {
+                    Subsections[0].SetActive(true);
                     return;
                 }
 

@@ -34,9 +34,9 @@ namespace FF.Tutorial.TutorialSections.Tut029
         {
             var gameObjectName = "BattleSceneUI/MenuWinBase/UnitDetailInfo";
             var unitDetailInfo = GetComponent<UnitDetailInfo>(gameObjectName);
-            // Only runs while the equipment tab is open; on any other tab the coroutine ends and
-            // the section never proceeds.
-            if (unitDetailInfo.ActiveTabType != UnitDetailInfo.TabType.Equipment)
+            // A missing component aborts the step (GetComponent reports it); any tab is switched to
+            // equipment below.
+            if (unitDetailInfo == null)
             {
                 yield break;
             }

@@ -111,6 +111,17 @@ public class SocialTests
         Assert.Empty(TestRun.Errors());
     }
 
+    // the village's office opened by its building, on its search tab: the office and today's search row
+    static (UI.Village.Office.VillageOffice, UI.Village.Office.SearchListRow) OpenOfficeSearchTab()
+    {
+        TestRun.Touch(OpenVillage(), "Office/Building");
+        HostRun.RunFrames(2);
+        var office = UnityEngine.Object.FindObjectOfType<UI.Village.Office.VillageOffice>();
+        TestRun.Touch(office, "SearchTabToggle");
+        HostRun.RunFrames(2);
+        return (office, UnityEngine.Object.FindObjectOfType<UI.Village.Office.SearchListRow>());
+    }
+
     // J28: the village's office, search tab: today's search row dispatches through its popup; without a unit the
     // popup refuses (Office_SYS_String_14), with the first unit chosen it sends office/beginSearch for today; the
     // finished search's reward button sends office/finishSearch, the gold comes and the reward popup shows (touched away)
@@ -119,12 +130,7 @@ public class SocialTests
     {
         var server = TestRun.Lobby();
         TestRun.Errors();
-        TestRun.Touch(OpenVillage(), "Office/Building");
-        HostRun.RunFrames(2);
-        var office = UnityEngine.Object.FindObjectOfType<UI.Village.Office.VillageOffice>();
-        TestRun.Touch(office, "SearchTabToggle");
-        HostRun.RunFrames(2);
-        var row = UnityEngine.Object.FindObjectOfType<UI.Village.Office.SearchListRow>();
+        var (office, row) = OpenOfficeSearchTab();
         Assert.Equal(UI.Village.Office.ESearchAnimState.Dispatch, row.GetAnimationState());
 
         TestRun.Touch(row, "DispatchButton");
@@ -161,12 +167,7 @@ public class SocialTests
     {
         TestRun.Lobby(TestRun.DataWith("longsearch"));
         TestRun.Errors();
-        TestRun.Touch(OpenVillage(), "Office/Building");
-        HostRun.RunFrames(2);
-        var office = UnityEngine.Object.FindObjectOfType<UI.Village.Office.VillageOffice>();
-        TestRun.Touch(office, "SearchTabToggle");
-        HostRun.RunFrames(2);
-        var row = UnityEngine.Object.FindObjectOfType<UI.Village.Office.SearchListRow>();
+        var (office, row) = OpenOfficeSearchTab();
         TestRun.Touch(row, "DispatchButton");
         var popup = UnityEngine.Object.FindObjectOfType<UI.Village.Office.SearchDispatchPopup>();
         HostRun.RunFrames(2);

@@ -25,7 +25,7 @@ public class SocialTests
     // player's line shows beside it, each with the sender's profile (social/getPlayerInfos); its channel toggles switch
     // to the language channel and back; the console's close hides it, and the chat button opens it again
     [Fact]
-    public void J31_ChatInTheLobbysConsole()
+    public void ChatInTheLobbysConsole()
     {
         var server = TestRun.Lobby();
         TestRun.Errors();
@@ -73,7 +73,7 @@ public class SocialTests
     // then sends embassy/regionLevelUp for level 1, the region and the total take it, the level-up popup shows and goes
     // with the back key, and the embassy closes back to the village; opened again, it has no points to offer
     [Fact]
-    public void J27_EmbassyRegionPointsAndALevel()
+    public void EmbassyRegionPointsAndALevel()
     {
         var server = TestRun.Lobby();
         TestRun.Errors();
@@ -126,7 +126,7 @@ public class SocialTests
     // popup refuses (Office_SYS_String_14), with the first unit chosen it sends office/beginSearch for today; the
     // finished search's reward button sends office/finishSearch, the gold comes and the reward popup shows (touched away)
     [Fact]
-    public void J28_OfficeSearchDispatchedAndFinished()
+    public void OfficeSearchDispatchedAndFinished()
     {
         var server = TestRun.Lobby();
         TestRun.Errors();
@@ -163,7 +163,7 @@ public class SocialTests
     // J28: a search of more than a day (the tests' own data, data/longsearch) dispatched: its row counts down the
     // hours of its days and of the day it is in (27 h 46 m 40 s shows 27:46:..)
     [Fact]
-    public void J28_OfficeSearchOfMoreThanADayShowsItsHours()
+    public void OfficeSearchOfMoreThanADayShowsItsHours()
     {
         TestRun.Lobby(TestRun.DataWith("longsearch"));
         TestRun.Errors();
@@ -189,7 +189,7 @@ public class SocialTests
     // taken; a swipe up the list brings the second order's row (RO2, unfinished), whose Unable button only tells so
     // (Office_SYS_String_08) and sends nothing; the list goes with the back key, the office with its back button
     [Fact]
-    public void J28_RankingOrderRewardTaken()
+    public void RankingOrderRewardTaken()
     {
         var server = TestRun.Lobby();
         TestRun.Errors();
@@ -235,7 +235,7 @@ public class SocialTests
     // only tells so (nothing sent); the three show on the friends tab (its count, their levels); Pal's row opens his profile, whose unfriend,
     // confirmed in the message box, sends friend/unfriend and takes him off the friends tab
     [Fact]
-    public void J30_FriendRequestedAcceptedAndDeleted()
+    public void FriendRequestedAcceptedAndDeleted()
     {
         var server = TestRun.Lobby();
         TestRun.Errors();
@@ -305,7 +305,7 @@ public class SocialTests
     // relic's tap opens its detail, which its close button closes; the other's detail sells it by its sale's sell button
     // (gallery/sellRelicV2, the slider's one): the relic gone, its 50 gold added, the sale and the detail closed
     [Fact]
-    public void J26_InventoryBoxAndPiecesUsed()
+    public void InventoryBoxAndPiecesUsed()
     {
         var server = TestRun.Lobby();
         TestRun.Errors();
@@ -398,7 +398,7 @@ public class SocialTests
     // button sells their whole stacks (inven/sellItems): the cards gone, the price shown added to the gold, the button
     // dark and the price 0, a second touch sending nothing; nothing thrown
     [Fact]
-    public void J29_CollectionRewardAndARelicTakenFromTheVillage()
+    public void CollectionRewardAndARelicTakenFromTheVillage()
     {
         var server = TestRun.Lobby();
         TestRun.Errors();

@@ -67,7 +67,7 @@ public class VillageTests
     // left but not their sum, end at a level the player can't pay (a press there does nothing), are refused and the
     // unit goes back to the level they began at
     [Fact]
-    public void J20_APartyEditedAndSavedAndAUnitLevelledUpAreSent()
+    public void APartyEditedAndSavedAndAUnitLevelledUpAreSent()
     {
         var server = TestRun.Lobby();
         TestRun.Errors();
@@ -139,7 +139,7 @@ public class VillageTests
     // toast the unlock gives and the panel stays; the hall is left by its close button; the manage tab's disassembly
     // disassembles a picked unit (unit/disassemV2) and the answer takes it from the world
     [Fact]
-    public void J21_EachHallActionSendsItsCallAndALockedOneItsToast()
+    public void EachHallActionSendsItsCallAndALockedOneItsToast()
     {
         var server = TestRun.Lobby();
         TestRun.Errors();
@@ -241,7 +241,7 @@ public class VillageTests
     // in its place (gear/switchGear, a replacement: the popups close); the view, its unit wearing gear, is left with
     // nothing logged (its gear icons cleaned up, their pooled parts returned)
     [Fact]
-    public void J22_GearIsEquippedAndUpgraded()
+    public void GearIsEquippedAndUpgraded()
     {
         var server = TestRun.Lobby();
         TestRun.Errors();
@@ -336,7 +336,7 @@ public class VillageTests
     // confirm once closed, the popup left by its back (the train then on the region opened); the train's own region chosen
     // again, the popup opened anew shows it alone selected; the station is left by its back button
     [Fact]
-    public void J23_ARecruitBringsANewUnitAndARunWithoutThePriceIsRefused()
+    public void ARecruitBringsANewUnitAndARunWithoutThePriceIsRefused()
     {
         var server = TestRun.Lobby();
         TestRun.Errors();
@@ -478,7 +478,7 @@ public class VillageTests
     // blessing badge opens the blessing benefits, its refund button the refund page), whose back returns to the lobby's
     // main tab and its idle battle
     [Fact]
-    public void J24_AMarketProductIsBoughtAndOneRefusedForWantOfGold()
+    public void AMarketProductIsBoughtAndOneRefusedForWantOfGold()
     {
         var server = TestRun.Lobby();
         TestRun.Errors();
@@ -576,7 +576,7 @@ public class VillageTests
     // publisher's SDK, whose stand-in answers unpaid: the purchase's failure path closes its loading UI and grants
     // nothing (no order polled, no diamond)
     [Fact]
-    public void J25_APurchaseWithRealMoneyIsAnsweredUnpaidAndGrantsNothing()
+    public void APurchaseWithRealMoneyIsAnsweredUnpaidAndGrantsNothing()
     {
         var server = TestRun.Lobby();
         TestRun.Errors();

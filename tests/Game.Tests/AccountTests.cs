@@ -8,8 +8,8 @@ using GameData.JsonObject;
 using UnityEngine;
 using Xunit;
 
-// J41 test-build automation: the test menu's reset through the game's own input system. (J4, J5, J8: LaunchTests;
-// J25: VillageTests.)
+// Test-build automation: the test menu's reset through the game's own input system. (The consent, server choice and
+// logout: LaunchTests; the purchase: VillageTests.)
 [Collection("Engine")]
 public class AccountTests
 {
@@ -24,7 +24,7 @@ public class AccountTests
         return acc;
     }
 
-    // J41: the test menu's reset drops the saved account (the play bot: UpkeepLobbyTests)
+    // The test menu's reset drops the saved account (the play bot: UpkeepLobbyTests)
     [Fact]
     public void TheTestMenusResetDropsTheAccount()
     {

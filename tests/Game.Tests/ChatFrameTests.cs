@@ -10,7 +10,7 @@ using FF.GameOpera.JsonObject;
 using UnityEngine;
 using Xunit;
 
-// J31 chat through ChatManager (a MonoBehaviour on the frame loop) against a chat server on 127.0.0.1: on connect the
+// Chat through ChatManager (a MonoBehaviour on the frame loop) against a chat server on 127.0.0.1: on connect the
 // client logs in, then joins; the channel opens on login-ack and join-ack (however TCP cuts the frames); a sent
 // message and a received one cross the wire as 2-byte-length UTF-8 "channel/command:json" frames.
 [Collection("Engine")]

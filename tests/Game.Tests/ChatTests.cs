@@ -2,7 +2,7 @@ using FENVOLIA.Backend.Chat;
 using FENVOLIA.Backend.Chat.TcpFormat.Message;
 using Xunit;
 
-// J31 chat: received messages wait per channel, first in first out (the lobby's console: SocialTests).
+// Chat: received messages wait per channel, first in first out (the lobby's console: SocialTests).
 public class ChatTests
 {
     [Fact]

@@ -4,7 +4,7 @@ using GameData.JsonObject;
 using UnityEngine;
 using Xunit;
 
-// J6/Q2: a table file from the data host becomes a DataTable; its rows are secured (ObscuredTypes twins), then
+// A table file from the data host becomes a DataTable; its rows are secured (ObscuredTypes twins), then
 // cached into sub-lists. A sub-list stored under an obscured value is found with the plain value and with the
 // obscured one, since lookups by either are made across the game.
 public class DataTableTests

@@ -2,7 +2,7 @@ using FENVOLIA.Backend;
 using UnityEngine;
 using Xunit;
 
-// J2/J3: the player's country (Launch3Scene for JP, countryCode of a new account) comes from the CDN's CloudFront
+// The player's country (Launch3Scene for JP, countryCode of a new account) comes from the CDN's CloudFront
 // headers on the data host's answer, through the Downloader that EntitasSystem.Start adds; without them it is US.
 [Collection("Engine")]
 public class DownloaderTests

@@ -6,7 +6,7 @@ using System.Text.Json.Nodes;
 using UnityEngine;
 using Xunit;
 
-// J12-J17, J19: each battle mode from the README's start, in the lobby, as a player reaches it (stubs/GameServer/data/start):
+// Each battle mode from the README's start, in the lobby, as a player reaches it (stubs/GameServer/data/start):
 // the entry the league tab, the world map or the content test opens, the start request and its answer, the mode's
 // battle switched on in EntitasSystem and won, its finish request sent once, its result window closed and the idle
 // battle back; the arena's second opponent, the assault, the clash and the abyss's third floor are also lost, the loss
@@ -83,7 +83,7 @@ public class DungeonTests
         Assert.False((bool)JsonNode.Parse(server.Calls.Skip(from).Single(c => c.Cmd == finish).PrmFunc)["victory"]);
     }
 
-    [Fact] // J12
+    [Fact]
     public void ArenaFromTheLeagueTabIsWonAndLostAndAnEntryWithoutTicketIsRefused()
     {
         var server = TestRun.Lobby();
@@ -175,7 +175,7 @@ public class DungeonTests
         NoErrors();
     }
 
-    [Fact] // J13
+    [Fact]
     public void EachIncidentFromTheWorldMapIsPlayedToItsResult()
     {
         var (server, from) = WorldMap();
@@ -257,7 +257,7 @@ public class DungeonTests
         TestRun.Stop();
     }
 
-    [Fact] // J14
+    [Fact]
     public void AbyssFloorFromTheWorldMapIsPlayedToItsResult()
     {
         var (server, from) = WorldMap();
@@ -353,7 +353,7 @@ public class DungeonTests
         NoErrors();
     }
 
-    [Fact] // J15
+    [Fact]
     public void NightmareStageFromTheWorldMapIsPlayedToItsResult()
     {
         var (server, from) = WorldMap();
@@ -389,7 +389,7 @@ public class DungeonTests
         NoErrors();
     }
 
-    [Fact] // J16
+    [Fact]
     public void AssaultFromItsGateIsWonAndThenItsClashOpensAndIsWon()
     {
         var (server, from) = WorldMap(TestRun.DataWith("waves"));
@@ -452,7 +452,7 @@ public class DungeonTests
         NoErrors();
     }
 
-    [Fact] // J17
+    [Fact]
     public void EclipseFromTheWorldMapStartsInTheOperasSeasonAndIsPlayedToItsResult()
     {
         var (server, from) = WorldMap(TestRun.DataWith("waves"));
@@ -496,7 +496,7 @@ public class DungeonTests
     static readonly string[] NotPages = { "CloseButton", "MiscSkillTestBattle", "AccountResetButton", "BattleStatTestButton", "BattlePowerLimitOffButton",
         "ShowBattleEffectButton", "SystemLogoutButton", "SystemRebootButton", "SystemSceneOutButton", "SystemProfilerButton", "MiscTestLocalNotiButton", "MiscInvenExpireItems" };
 
-    [Fact] // J19; the content test's gear rows too: a row's cheat sends its gear (gear/cheat_fullGrowth), the answer's step is the gear's;
+    [Fact] // the content test's gear rows too: a row's cheat sends its gear (gear/cheat_fullGrowth), the answer's step is the gear's;
            // its enchant sends the card picked (gear/enchantGear)
     public void ContentTestOpensOnTheThirdMainTabTapItsPagesOpenAndItsSkillTestBattleFightsAnAddedHeroUntilGivenUp()
     {

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using Xunit;
 
-// J10 (the main field battle) and J18 (its story), from the lobby of the start data (stubs/GameServer/data/start; zone 3
+// The main field battle and its story, from the lobby of the start data (stubs/GameServer/data/start; zone 3
 // of two waves: tests/Game.Tests/data/waves): the lobby's enter button opens the zone popup, whose enter button sends
 // field/startBattle; the main battle starts in
 // Prepare, where a player who never played the field (play#field#try 0) gets the opening stories up to the battle story,
@@ -66,7 +66,7 @@ public class FieldBattleTests
         TestRun.Touch(chat.MsgPopup, "_okButtonPanel/Button");
     }
 
-    [Fact] // J10, J18
+    [Fact]
     public void ZoneBattlesAreLostAndWonFromTheLobby()
     {
         var server = TestRun.Lobby(TestRun.DataWith("waves"));

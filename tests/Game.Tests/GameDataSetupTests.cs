@@ -4,7 +4,7 @@ using Meta;
 using UnityEngine;
 using Xunit;
 
-// J6: UnityGameDataService.SetupGameData builds each table of the data host's files on the frame loop ("Gen {table}"),
+// UnityGameDataService.SetupGameData builds each table of the data host's files on the frame loop ("Gen {table}"),
 // then marks the download Succeed; the same hash and language again skips the work.
 [Collection("Engine")]
 public class GameDataSetupTests

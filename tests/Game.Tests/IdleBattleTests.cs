@@ -2,7 +2,7 @@ using System;
 using System.Linq;
 using Xunit;
 
-// J9 and J11 from the lobby of the start data (stubs/GameServer/data/start): the idle battle fights the zone's wave
+// The idle battle and its reward, from the lobby of the start data (stubs/GameServer/data/start): the idle battle fights the zone's wave
 // again and again (each wave won, or lost, restarts it: Restart, then Ready builds the wave anew); the lobby's reward
 // box opens the idle reward popup, which brings the stack up to date (field/updateIdleStack); its take button takes it
 // (field/takeIdleStack): gold lands in the vault (the value board's gold shows it in its info), and the hero experience
@@ -14,7 +14,7 @@ public class IdleBattleTests
     static readonly TimeSpan Limit = TimeSpan.FromMinutes(1);
     static T Find<T>() where T : UnityEngine.Object => UnityEngine.Object.FindObjectOfType<T>();
 
-    [Fact] // J9
+    [Fact]
     public void TheIdleBattleFightsWaveAfterWave()
     {
         TestRun.Lobby();
@@ -37,7 +37,7 @@ public class IdleBattleTests
         Assert.True(errors.Length == 0, string.Join("\n", errors.Distinct().Take(3)));
     }
 
-    [Fact] // J11
+    [Fact]
     public void TheIdleRewardIsTakenAndTheAccountLevelsUp()
     {
         var server = TestRun.Lobby();

@@ -9,7 +9,7 @@ using Xunit;
 using LaunchState = Start.LaunchState;
 using ButtonState = ButtonComponents.DarkableButtonComponents.ButtonState;
 
-// J4 consent, J5 server choice, J7 bundle download, J8 logout, J32 options: played from the program's start and lobby,
+// Consent, server choice, bundle download, logout, options: played from the program's start and lobby,
 // through what the player touches.
 [Collection("Engine")]
 public class LaunchTests
@@ -42,7 +42,7 @@ public class LaunchTests
 
     static string LoggedInServer => Contexts.sharedInstance.world.GetUserSelf().worldUserAccountInfo.ServerID;
 
-    // J4: a new player in Japan (the CDN's country header) passes Launch3Scene, then the consent step: the age check
+    // A new player in Japan (the CDN's country header) passes Launch3Scene, then the consent step: the age check
     // (12, by the + and - buttons), under 16 the guardian's e-mail check (an empty address is refused by the popup; the
     // mail is sent and checked), the service agreement; the account is created with the country, the agreements and the
     // e-mail key.
@@ -92,7 +92,7 @@ public class LaunchTests
         TestRun.Lobby(Jp);
     }
 
-    // J4: a player in Japan of 16 (the age the guardian's check stops at), chosen by the + button, goes from the age
+    // A player in Japan of 16 (the age the guardian's check stops at), chosen by the + button, goes from the age
     // check to the service agreement: the account is created with no e-mail key, and no mail is sent.
     [Fact]
     public void ANewPlayerInJapanOfSixteenHasNoGuardiansCheck()
@@ -112,7 +112,7 @@ public class LaunchTests
         TestRun.Lobby(Jp);
     }
 
-    // J5 at the title: the switch lists the login server's servers; one not working only shows its toast; picking
+    // The server choice at the title: the switch lists the login server's servers; one not working only shows its toast; picking
     // another makes it the account's server, whose player is created, and the touch logs in there.
     [Fact]
     public void TheTitlesServerSwitchPicksTheServerTheTouchLogsInTo()
@@ -141,7 +141,7 @@ public class LaunchTests
         Assert.Equal("2", LoggedInServer);
     }
 
-    // J5 in the lobby: once the inventory's item icons were shown, a server row of the option menu's server change logs
+    // The server choice in the lobby: once the inventory's item icons were shown, a server row of the option menu's server change logs
     // out (nothing of the pooled icons destroyed outside its pool); the title's join creates the account's player on that
     // server and the title starts on it; there the title's switch lists the servers (the title's own pool hands out its
     // rows) and picks the first server back, and the touch logs in there.
@@ -178,7 +178,7 @@ public class LaunchTests
         Assert.Equal(back, LoggedInServer);
     }
 
-    // J7: the start fetches the bundles of this build's platform that the game data's AssetBundleHash rows name
+    // The start fetches the bundles of this build's platform that the game data's AssetBundleHash rows name
     // (not the other platform's), keeps them with their hash, and the gauge reaches 100 %.
     [Fact]
     public void TheStartDownloadsThisPlatformsBundles()
@@ -194,7 +194,7 @@ public class LaunchTests
         Assert.True(File.Exists(Path.Combine(Application.persistentDataPath, "ab", "units.hash")));
     }
 
-    // J8: the option menu's logout (the publisher's SDK answers that the player signed out) clears the battles and
+    // The option menu's logout (the publisher's SDK answers that the player signed out) clears the battles and
     // reboots into Launch1Scene; the launch runs again, skips the bundles it has, and the touch logs in to the lobby.
     [Fact]
     public void LogoutRebootsToTheTitleAndTheTouchLogsInAgain()
@@ -216,7 +216,7 @@ public class LaunchTests
         Assert.Single(UnityEngine.Object.FindObjectsOfType<EntitasSystem>());
     }
 
-    // J32: the option menu opens from the account board; its nickname page's submit button lights for a new name typed
+    // The option menu opens from the account board; its nickname page's submit button lights for a new name typed
     // (a character other than a letter or digit is not taken) and darkens for the name it had (its touch sends nothing);
     // lit, it sends the name (player/setNickname), the account board's new nickname, and the page closes; the greeting
     // popup's change button sends the typed greeting (player/setGreeting), which the menu then shows; the volume sliders
@@ -314,7 +314,7 @@ public class LaunchTests
         Assert.Null(Find<UI.OptionMenu>()); // it went with the reboot
     }
 
-    // J32: the account stop: a phrase other than the one shown opens no last check; the last check's stop sends
+    // The account stop: a phrase other than the one shown opens no last check; the last check's stop sends
     // account/stopAccount, and the OK of its answer's message reboots the game; the touch logs in again.
     [Fact]
     public void TheAccountStopIsSentAndItsOKReboots()

@@ -6,7 +6,7 @@ using UnityEngine;
 using Xunit;
 using Object = UnityEngine.Object;
 
-// J33 mailbox, from the lobby of the start run: the returning player of stubs/GameServer/data/start has five mails
+// The mailbox, from the lobby of the start run: the returning player of stubs/GameServer/data/start has five mails
 // (Welcome without reward; One and All with an item each; Big over its item's limit; Done already received). The value
 // board's mailbox button opens the mailbox, a row's tap opens the mail (read), its "get" button receives it, the
 // mailbox's buttons receive all and delete all, against the server stand-in's message/* answers; its notice tab, none

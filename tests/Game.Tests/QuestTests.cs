@@ -8,7 +8,7 @@ using UnityEngine;
 using Xunit;
 using Object = UnityEngine.Object;
 
-// J34 missions and J35 the beginner quest, the event entry and the attendance greeting, from the lobby of the start run,
+// Missions and the beginner quest, the event entry and the attendance greeting, from the lobby of the start run,
 // through the lobby's side menu (stubs/GameServer/data/start: daily quests dq1 cleared and dq2 not; the beginner event
 // NEWBIE on its first day, its quest nb1 cleared and nb2 not; the login and connection-time events of the event entry),
 // and the greeting of a new player.

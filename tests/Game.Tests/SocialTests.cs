@@ -3,7 +3,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-// J26-J31 as a player reaches them from the lobby of the README's start (stubs/GameServer/data/start): the side
+// The social windows, as a player reaches them from the lobby of the README's start (stubs/GameServer/data/start): the side
 // menu's inventory and friends, the village's embassy, office, library and gallery, the lobby's chat console.
 [Collection("Engine")]
 public class SocialTests
@@ -20,7 +20,7 @@ public class SocialTests
         return village;
     }
 
-    // J31: the lobby's chat button shows the console on the server channel (chat set up at login against the chat
+    // The lobby's chat button shows the console on the server channel (chat set up at login against the chat
     // stand-in); a line typed there, cut to MAX_CHATTING_MESSAGE_LENGTH (40), comes back from the server, and another
     // player's line shows beside it, each with the sender's profile (social/getPlayerInfos); its channel toggles switch
     // to the language channel and back; the console's close hides it, and the chat button opens it again
@@ -68,7 +68,7 @@ public class SocialTests
         Assert.Empty(TestRun.Errors());
     }
 
-    // J27: the village's embassy opens on the region point popup for the unit waiting (the embassy tutorial done);
+    // The village's embassy opens on the region point popup for the unit waiting (the embassy tutorial done);
     // receiving sends embassy/updateRegionPoints and the region takes the points (and no level); the level-up button
     // then sends embassy/regionLevelUp for level 1, the region and the total take it, the level-up popup shows and goes
     // with the back key, and the embassy closes back to the village; opened again, it has no points to offer
@@ -122,7 +122,7 @@ public class SocialTests
         return (office, UnityEngine.Object.FindObjectOfType<UI.Village.Office.SearchListRow>());
     }
 
-    // J28: the village's office, search tab: today's search row dispatches through its popup; without a unit the
+    // The village's office, search tab: today's search row dispatches through its popup; without a unit the
     // popup refuses (Office_SYS_String_14), with the first unit chosen it sends office/beginSearch for today; the
     // finished search's reward button sends office/finishSearch, the gold comes and the reward popup shows (touched away)
     [Fact]
@@ -160,7 +160,7 @@ public class SocialTests
         Assert.Empty(TestRun.Errors());
     }
 
-    // J28: a search of more than a day (the tests' own data, data/longsearch) dispatched: its row counts down the
+    // A search of more than a day (the tests' own data, data/longsearch) dispatched: its row counts down the
     // hours of its days and of the day it is in (27 h 46 m 40 s shows 27:46:..)
     [Fact]
     public void OfficeSearchOfMoreThanADayShowsItsHours()
@@ -183,7 +183,7 @@ public class SocialTests
         Assert.Empty(TestRun.Errors());
     }
 
-    // J28: the office's ranking tab (rank/queryTopRanks, rank/queryTopOrders: ROYAL's order finished): the ROYAL
+    // The office's ranking tab (rank/queryTopRanks, rank/queryTopOrders: ROYAL's order finished): the ROYAL
     // category opens its list (rank/queryRank), whose reward button lists the order rewards; the finished order's row
     // takes its reward by its button (rank/takeOrderReward: the diamonds, the reward popup touched away) and turns to
     // taken; a swipe up the list brings the second order's row (RO2, unfinished), whose Unable button only tells so
@@ -228,7 +228,7 @@ public class SocialTests
         Assert.Empty(TestRun.Errors());
     }
 
-    // J30: the side menu's friend button queries the friends and opens the friend menu: the recommended player's
+    // The side menu's friend button queries the friends and opens the friend menu: the recommended player's
     // request (friend/sendFrReq) takes him off the recommendations onto the sent requests' sub tab; on the received
     // requests' sub tab (each shown by its toggle, with its count), the received request's accept (friend/acceptFrReq)
     // makes a friend; accept-all (friend/acceptAllFrReqs) makes friends of the two others waiting, and with none left it
@@ -298,7 +298,7 @@ public class SocialTests
         Assert.Empty(TestRun.Errors());
     }
 
-    // J26: the side menu's inventory lists the box, the unit pieces and the two stored relics; the box's popup, its amount
+    // The side menu's inventory lists the box, the unit pieces and the two stored relics; the box's popup, its amount
     // taken down by its minus button, uses two of the three boxes (inven/useValuBox: the gold they hold, the reward popup),
     // and refuses an amount of none (nothing sent); the pieces' popup uses two fives of the twelve
     // (inven/useUnitPiece), and a further use of the two left is refused by the popup itself (nothing sent); a stored
@@ -388,7 +388,7 @@ public class SocialTests
         Assert.Empty(TestRun.Errors());
     }
 
-    // J29: the village's library opens its collection book: the unit entry shows the owned unit's card, whose tap
+    // The village's library opens its collection book: the unit entry shows the owned unit's card, whose tap
     // opens its family's tree; the tree's card opens the unit's detail, whose take button asks for the open reward
     // (colbook/takeUnitOpenReward): refused, the loading closes and nothing is taken; pressed again, it is taken (10
     // diamonds, the unit marked taken, the button gone); the gallery's concert hall puts the stored

@@ -9,7 +9,7 @@ using Xunit;
 [CollectionDefinition("Engine", DisableParallelization = true)]
 public class EngineCollection { }
 
-// J1-J3: EntitasSystem through the host's frame loop, from Launch1Scene to the lobby, against the server stand-in.
+// EntitasSystem through the host's frame loop, from Launch1Scene to the lobby, against the server stand-in.
 [Collection("Engine")]
 public class StartFlowTests
 {

@@ -2,7 +2,7 @@ using Meta;
 using UnityEngine;
 using Xunit;
 
-// J6 (text part) and every UI text key: the language's text file from the data host goes into TextService, whose
+// The game data's text part and every UI text key: the language's text file from the data host goes into TextService, whose
 // Get follows an ID that names another ID, fills the placeholders, and hands back an unknown ID as it is.
 public class TextServiceTests
 {

@@ -8,7 +8,7 @@ using UnityEngine;
 using Xunit;
 using Object = UnityEngine.Object;
 
-// J36 the opening lesson of a new player and J37 a contextual guide, from the program's start. The new player
+// The opening lesson of a new player and a contextual guide, from the program's start. The new player
 // (stubs/GameServer/data/newplayer: the start's data with a player who began now in zone 1 and has passed no lesson)
 // gets the opening lesson, which plays its two stories; its end is recorded (hero/setTutoDone) and the idle battle starts.
 // The returning player of the start run is in zone 2, where incident_reset opens, and has spent the crystal incident's

@@ -4,7 +4,7 @@ using System.Text.Json.Nodes;
 using UnityEngine;
 using Xunit;
 
-// J38-J41 from the program's start: the world upkeep in the lobby, the game logs and the local pushes of a pause, the
+// From the program's start: the world upkeep in the lobby, the game logs and the local pushes of a pause, the
 // server clock and its errors (maintenance at the title and in the lobby, a server not ready), the play bot and the debug console of a
 // test build; and the rules they rest on (profile batches, the clock, sequenced calls).
 [Collection("Engine")]
@@ -18,7 +18,7 @@ public class UpkeepLobbyTests
 
     static bool Frames(Func<bool> condition) => TestRun.FramesUntil(condition, TimeSpan.FromSeconds(30));
 
-    // ---- J38: the world's upkeep ----
+    // ---- The world's upkeep ----
 
     [Fact]
     public void TheLobbysWorldAsksForPlayersProfilesInOneBatchEveryThirtyOneFrames()
@@ -37,7 +37,7 @@ public class UpkeepLobbyTests
         foreach (var id in new[] { "upkeepA", "upkeepB" }) C.world.GetSocialUserEntity(id).Destroy();
     }
 
-    // ---- J39: game logs and local pushes ----
+    // ---- Game logs and local pushes ----
 
     [Fact]
     public void TheLaunchLogsReachTheLogServerAndAPauseSchedulesTheLocalPushesThatTheResumeCancels()
@@ -75,7 +75,7 @@ public class UpkeepLobbyTests
         Assert.Empty(platform.ScheduledNotifications);
     }
 
-    // ---- J40: the server clock, maintenance, a server not ready ----
+    // ---- The server clock, maintenance, a server not ready ----
 
     [Fact]
     public void MaintenanceAtTheTitleRefusesItsTouchWithItsPopupWhoseCloseTakesThePlayerBackToTheTitle()
@@ -249,7 +249,7 @@ public class UpkeepLobbyTests
         Assert.Equal(new[] { "d ok" }, log);
     }
 
-    // ---- J41: the play bot and the debug console of a test build ----
+    // ---- The play bot and the debug console of a test build ----
 
     [Fact]
     public void ATestBuildsPlayBotTouchesThroughTheLaunchAndItsDebugConsoleHasTheGamesContexts()

@@ -5,7 +5,7 @@ using System.Text.Json.Nodes;
 using UnityEngine;
 using Xunit;
 
-// J20-J25 from the lobby of the README's start (stubs/GameServer/data/start): the manage tab's party editor and unit
+// From the lobby of the README's start (stubs/GameServer/data/start): the manage tab's party editor and unit
 // view (party, level, gear), the village's hall, station and market, the lobby's market button; each acts through
 // what a player touches (the buttons, toggles, cards and icons the host holds), and checks the requests the server
 // stand-in got, the world and the toasts.
@@ -61,7 +61,7 @@ public class VillageTests
         HostRun.RunFrames(3);
     }
 
-    // J20: the manage tab's hero map opens and is left by its back button; its party editor takes a unit touched in
+    // The manage tab's hero map opens and is left by its back button; its party editor takes a unit touched in
     // its grid (its revert puts the party back as it opened) and its save sends the party (party/setUnits); the unit view's level-up press raises the unit a level, and once the presses rest the change
     // is sent with its cost (unit/levelUp) and the answer's gold applied; then quick presses, each level within the gold
     // left but not their sum, end at a level the player can't pay (a press there does nothing), are refused and the
@@ -132,7 +132,7 @@ public class VillageTests
         NoErrors(); // nor as its windows were left
     }
 
-    // J21: the hall (the village's temple) ascends a picked base with its material (unit/ascendV2, logged as
+    // The hall (the village's temple) ascends a picked base with its material (unit/ascendV2, logged as
     // char_upgrade), converts a unit to the faction picked (unit/convert; its grid filtered by region, its popup once
     // cancelled: nothing sent), resets a grown unit after its confirm (unit/resetUnit; once cancelled), each tab's panel
     // shown alone as its toggle is touched (it opens on the ascension tab's); its locked soul extraction tab shows the
@@ -233,7 +233,7 @@ public class VillageTests
         NoErrors(); // nor as its windows were left
     }
 
-    // J22: the unit view's empty gear slot lists the gear the unit can wear; the armory's gear put on
+    // The unit view's empty gear slot lists the gear the unit can wear; the armory's gear put on
     // (gear/putOnGearV2) is the unit's and leaves one fewer in the armory; the worn gear's detail, left once by its back
     // button, opens its upgrade, whose picked material and upgrade press send gear/upgradeGearV2, and the answer's step is
     // the gear's; its enchant, whose picked monster card and enchant press send gear/enchantGear (logged as
@@ -323,7 +323,7 @@ public class VillageTests
         NoErrors(); // nor as its windows were left
     }
 
-    // J23: the station opens on its main tab (its express tab's panel hidden); its one-run press draws with a ticket the
+    // The station opens on its main tab (its express tab's panel hidden); its one-run press draws with a ticket the
     // player holds (gacha/gachaV4) and the drawn unit is in the world; once the train has arrived the result opens, whose
     // back waits for its card: once its silhouette's intro shows the card's button, the card's touch (pressed, held, released) opens it, and the back closes the result
     // to the station, its platform empty; before that, the result's recruit-again button draws again with the other
@@ -470,7 +470,7 @@ public class VillageTests
         NoErrors(); // nor as its windows were left
     }
 
-    // J24: the village market opens its four sets (market/openSet); a product within the player's gold is bought
+    // The village market opens its four sets (market/openSet); a product within the player's gold is bought
     // (market/buyPrd: the product counts the buy, the answer's gold is applied); one beyond it is refused by the
     // market's own check (no request, its popup stays, closed by its close button); the set's reroll, its popup closed
     // once, then confirmed, sends market/refreshSet and the answer's products replace the set's; the market is left by
@@ -572,7 +572,7 @@ public class VillageTests
         NoErrors(); // nor as its windows were left
     }
 
-    // J25: the market tab's in-app product has its order created (inApp/createPurchaseV3) and handed to the
+    // The market tab's in-app product has its order created (inApp/createPurchaseV3) and handed to the
     // publisher's SDK, whose stand-in answers unpaid: the purchase's failure path closes its loading UI and grants
     // nothing (no order polled, no diamond)
     [Fact]

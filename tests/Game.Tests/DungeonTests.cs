@@ -158,8 +158,7 @@ public class DungeonTests
         // nickname window opened), and the lobby shows the manage tab that the partner button selected; its main tab shows
         // the idle battle
         Assert.Null(Find<UI.OptionChangeNickname>());
-        var matching = Find<ArenaMatching>();
-        TestRun.Leave(matching, null, main);
+        TestRun.Leave(Find<ArenaMatching>(), null, main);
         // an entry the server refuses (the arena closed: CONTOPEN_INVALID) closes the lobby and leaves no loading screen
         from = server.Calls.Count;
         TestRun.Touch(Row("Rival"), "BattleButton");

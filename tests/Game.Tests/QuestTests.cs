@@ -24,8 +24,7 @@ public class QuestTests
     {
         HostRun.RunFrames(2);
         // a reward popup is touched; another window goes with the device's back key
-        var popup = Object.FindObjectOfType<T>();
-        if (popup is CommonValuPopup rewards) TestRun.Touch(rewards);
+        if (Object.FindObjectOfType<T>() is CommonValuPopup rewards) TestRun.Touch(rewards);
         else LaunchTests.Back<T>();
         HostRun.RunFrames(2);
     }
@@ -263,8 +262,7 @@ public class QuestTests
             window.CellRoot.GetComponentsInChildren<UI.AttendanceEventWindowComponents.AttendanceCell>(true).Select(c => c.State));
         Assert.True(TestRun.FramesUntil(() => server.Logs.Any(l => l.Contains("event_reward")), TimeSpan.FromSeconds(10)), "the event_reward game log");
         TouchAway<CommonValuPopup>();
-        var about = window.GetComponent<UI.AboutEventWindow>();
-        TestRun.Leave(about);
+        TestRun.Leave(window.GetComponent<UI.AboutEventWindow>());
         HostRun.RunFrames(30);
         Assert.Single(server.Calls.Where(c => c.Cmd == "event/takeLoginEventReward"));
         Assert.Null(Object.FindObjectOfType<FF.GreetingUIOpener>());

@@ -94,8 +94,7 @@ public class SocialTests
         Assert.True(TestRun.FramesUntil(() => region.worldEmbassyRegionGrowth.Level == 1, Wait), "embassy/regionLevelUp was not answered");
         Assert.Equal("{\"regionID\":\"Starlight\",\"nextLevel\":1}", server.Calls.Single(c => c.Cmd == "embassy/regionLevelUp").PrmFunc);
         Assert.Equal("1", embassy.TotalDevelopmentLevelText.text);
-        var developed = UnityEngine.Object.FindObjectOfType<UI.EmbassyDevelopedPopup>();
-        TestRun.Leave(developed, null, embassy);
+        TestRun.Leave(UnityEngine.Object.FindObjectOfType<UI.EmbassyDevelopedPopup>(), null, embassy);
         TestRun.Touch(embassy, "CloseButton");
         HostRun.RunFrames(2);
         Assert.True(UnityEngine.Object.FindObjectOfType<UI.Village.VillageUI>().GetComponent<Canvas>().enabled);

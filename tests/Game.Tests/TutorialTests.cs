@@ -20,8 +20,7 @@ public class TutorialTests
 
     static bool IdleBattleOn()
     {
-        var entitas = Object.FindObjectOfType<EntitasSystem>();
-        var on = (Dictionary<string, bool>)typeof(EntitasSystem).GetField("_battlePlaySystemActivated", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(entitas);
+        var on = (Dictionary<string, bool>)typeof(EntitasSystem).GetField("_battlePlaySystemActivated", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(Object.FindObjectOfType<EntitasSystem>());
         return on.TryGetValue("IdleBattle", out var b) && b;
     }
 
@@ -76,8 +75,7 @@ public class TutorialTests
         Assert.False(guides.IsPlayingGuideExists());
         Assert.Empty(TestRun.Errors());
 
-        var lobby = Object.FindObjectOfType<UI.IncidentDungeonLobby>();
-        TestRun.Leave(lobby, null, menu);
+        TestRun.Leave(Object.FindObjectOfType<UI.IncidentDungeonLobby>(), null, menu);
         TestRun.Leave(menu);
         TestRun.Tab(ui.MainTabIndex.MAIN);
         HostRun.RunFrames(2);

@@ -54,8 +54,7 @@ public class VillageTests
         var stack = UIBattle.Instance.GetMenuUIStack();
         while (stack.LastOrDefault() is GameObject top)
         {
-            var window = top.GetComponent<UI.MenuUI>();
-            TestRun.Leave(window, null, stack.Reverse().Skip(1).FirstOrDefault()?.GetComponent<UI.MenuUI>());
+            TestRun.Leave(top.GetComponent<UI.MenuUI>(), null, stack.Reverse().Skip(1).FirstOrDefault()?.GetComponent<UI.MenuUI>());
         }
         TestRun.Tab(ui.MainTabIndex.MAIN);
         HostRun.RunFrames(3);

@@ -13,9 +13,9 @@ namespace UI.Popup
 		{
 			// _params[0] is the download size in bytes, read through ToString, so any numeric type
 			// works; _params[1] is the OK callback.
-			long num = long.Parse(_params[0].ToString());
+			long downloadBytes = long.Parse(_params[0].ToString());
 			this.callback = (_params[1] as UnityAction);
-			this.textDesc.text = "[" + Utils.GetBytesReadable(num) + "]";
+			this.textDesc.text = "[" + Utils.GetBytesReadable(downloadBytes) + "]";
 		}
 
 		public void OnClickOk()

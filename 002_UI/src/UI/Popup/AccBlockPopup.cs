@@ -16,13 +16,13 @@ namespace UI.Popup
 		{
 			this.account = (_params[0] as Account);
 			this.textId.GetComponent<Text>().text = string.Format("用户 : <color=#FFB400>{0}</color> <color=#FF4040>已被封禁</color>", this.account.accountID);
-			string text = this.account.state.stopNickname;
+			string nickname = this.account.state.stopNickname;
 			// An invalid stop nickname is replaced with the localized "not set" text.
-			if (!GameConsts.Account.IsNicknameValid(text))
+			if (!GameConsts.Account.IsNicknameValid(nickname))
 			{
-				text = Contexts.Meta.TextService.Get("SYSTEM_NICKNAME_NOT_SET");
+				nickname = Contexts.Meta.TextService.Get("SYSTEM_NICKNAME_NOT_SET");
 			}
-			this.textNickname.SetText(text);
+			this.textNickname.SetText(nickname);
 			this.isUpdateTime = false;
 			string stateCode = this.account.state.stateCode;
 			// Only the USER_STOPPED state starts the per-frame check; other block states keep the
@@ -47,9 +47,9 @@ namespace UI.Popup
 		/// </summary>
 		private void RefreshTimeText()
 		{
-			double num = Utils.CurrentSystemTimeInSec();
-			double num2 = Math.Max(this.account.state.deleteTime - num, 0.0);
-			if (num2 <= 0.0)
+			double now = Utils.CurrentSystemTimeInSec();
+			double timeLeft = Math.Max(this.account.state.deleteTime - now, 0.0);
+			if (timeLeft <= 0.0)
 			{
 				this.OnClose();
 				Contexts.Start.ReplaceStartQueryAccountStatusState(Start.QueryAccountStatusState.RequestIdle);
@@ -63,16 +63,16 @@ namespace UI.Popup
 		private string FormatTime(double timeSec)
 		{
 			TimeSpan timeSpan = TimeSpan.FromSeconds(timeSec);
-			int num = 0;
+			int hours = 0;
 			if (timeSpan.Days > 0)
 			{
-				num = 24 * timeSpan.Days + timeSpan.Hours;
+				hours = 24 * timeSpan.Days + timeSpan.Hours;
 			}
 			else
 			{
-				num = timeSpan.Hours;
+				hours = timeSpan.Hours;
 			}
-			return string.Format("{0:D2}:{1:D2}:{2:D2}", num, timeSpan.Minutes, timeSpan.Seconds);
+			return string.Format("{0:D2}:{1:D2}:{2:D2}", hours, timeSpan.Minutes, timeSpan.Seconds);
 		}
 
 		public void OnClickButton()

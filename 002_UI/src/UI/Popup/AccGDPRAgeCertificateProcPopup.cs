@@ -40,10 +40,10 @@ namespace UI.Popup
 		/// </summary>
 		public void OnClickSendMail()
 		{
-			string text = Contexts.Meta.TextService.GetText("Popup_Base_Title");
+			string title = Contexts.Meta.TextService.GetText("Popup_Base_Title");
 			if (string.IsNullOrEmpty(this.ifEmail.text))
 			{
-				SystemPopup.Instance.Open(text, Contexts.Meta.TextService.GetText("PopUp_Age_Text_07"), MsgPopup.ButtonFlag.OK, null, false);
+				SystemPopup.Instance.Open(title, Contexts.Meta.TextService.GetText("PopUp_Age_Text_07"), MsgPopup.ButtonFlag.OK, null, false);
 				return;
 			}
 			this.loading.SetActive(true);
@@ -55,13 +55,13 @@ namespace UI.Popup
 				// start context's policy info.
 				this.randomKeyForCertificate = authKey;
 				Contexts.Start.ReplaceStartAccPolicyInfo(authKey, null);
-				SystemPopup.Instance.Open(text, Contexts.Meta.TextService.GetText("Send_Email_Success"), MsgPopup.ButtonFlag.OK, null, false);
+				SystemPopup.Instance.Open(title, Contexts.Meta.TextService.GetText("Send_Email_Success"), MsgPopup.ButtonFlag.OK, null, false);
 			}, delegate(string error)
 			{
 				this.loading.SetActive(false);
 				// The error string is added to a text key, so every error code the server can send
 				// needs its own Send_Email_Fail_ entry.
-				SystemPopup.Instance.Open(text, Contexts.Meta.TextService.GetText("Send_Email_Fail_" + error), MsgPopup.ButtonFlag.OK, null, false);
+				SystemPopup.Instance.Open(title, Contexts.Meta.TextService.GetText("Send_Email_Fail_" + error), MsgPopup.ButtonFlag.OK, null, false);
 			});
 		}
 

@@ -14,12 +14,12 @@ namespace UI.Popup
 		/// </summary>
 		public override void Build(params object[] _params)
 		{
-			string text = _params[0].ToString();
-			string text2 = _params[1].ToString();
+			string title = _params[0].ToString();
+			string desc = _params[1].ToString();
 			this.clickCB = (_params[2] as UnityAction);
 			this.endTime = (double)_params[3];
-			this.textTitle.SetText(text);
-			this.textDesc.SetText(text2);
+			this.textTitle.SetText(title);
+			this.textDesc.SetText(desc);
 			this.RefreshTimeText();
 		}
 
@@ -34,9 +34,9 @@ namespace UI.Popup
 
 		private void RefreshTimeText()
 		{
-			double num = Utils.CurrentSystemTimeInSec();
-			double num2 = Math.Max(this.endTime - num, 0.0);
-			this.textTimeLeft.SetText(this.FormatTime(num2));
+			double now = Utils.CurrentSystemTimeInSec();
+			double timeLeft = Math.Max(this.endTime - now, 0.0);
+			this.textTimeLeft.SetText(this.FormatTime(timeLeft));
 		}
 
 		/// <summary>
@@ -45,16 +45,16 @@ namespace UI.Popup
 		private string FormatTime(double timeSec)
 		{
 			TimeSpan timeSpan = TimeSpan.FromSeconds(timeSec);
-			int num = 0;
+			int hours = 0;
 			if (timeSpan.Days > 0)
 			{
-				num = 24 * timeSpan.Days + timeSpan.Hours;
+				hours = 24 * timeSpan.Days + timeSpan.Hours;
 			}
 			else
 			{
-				num = timeSpan.Hours;
+				hours = timeSpan.Hours;
 			}
-			return string.Format("{0:D2}:{1:D2}:{2:D2}", num, timeSpan.Minutes, timeSpan.Seconds);
+			return string.Format("{0:D2}:{1:D2}:{2:D2}", hours, timeSpan.Minutes, timeSpan.Seconds);
 		}
 
 		/// <summary>

@@ -9,11 +9,11 @@ namespace UI.Popup
 		{
 			// _params holds the title, description and button callback; the button does not close
 			// the popup itself.
-			string text = _params[0].ToString();
-			string text2 = _params[1].ToString();
+			string title = _params[0].ToString();
+			string desc = _params[1].ToString();
 			this.clickCB = (_params[2] as UnityAction);
-			this.textTitle.SetText(text);
-			this.textDesc.SetText(text2);
+			this.textTitle.SetText(title);
+			this.textDesc.SetText(desc);
 		}
 
 		public void OnClickBtn()

@@ -297,15 +297,15 @@ namespace UI.UnitCard
 
 		private void UpdateUI(float cooltime)
 		{
-			float num = Math.Max(0f, cooltime);
+			float remaining = Math.Max(0f, cooltime);
 			// The ready effect fires only on the transition from a nonzero remaining time to zero.
 			// A first update that is already zero does not fire it, because _remainSkillCooltime
 			// is reset to 0 on entity change.
-			if (!_remainSkillCooltime.Equals(0f) && num.Equals(0f))
+			if (!_remainSkillCooltime.Equals(0f) && remaining.Equals(0f))
 			{
 				SetActivateEffect(value: true);
 			}
-			_remainSkillCooltime = num;
+			_remainSkillCooltime = remaining;
 			// Here _isSKillOn flips only on a change, so SetState, and with it the Animator
 			// trigger, runs once per transition and not every frame.
 			if (!_isSKillOn && _remainSkillCooltime <= 0f)

@@ -79,10 +79,10 @@ namespace UI.Village.TrainStation
 			}
 			else
 			{
-				int num;
+				int nextIndex;
 				// Slots share indexes with the results, so a non-hero result at index 4 leaves
 				// slot 4 uninitialised and the next hero still goes to slot 5.
-				for (int nIndex = 0; nIndex < listValuResults.Count; nIndex = num)
+				for (int nIndex = 0; nIndex < listValuResults.Count; nIndex = nextIndex)
 				{
 					kValuResult = listValuResults[nIndex];
 					if (kValuResult.valuObj.Category == Category.HXP)
@@ -92,7 +92,7 @@ namespace UI.Village.TrainStation
 						// frames.
 						yield return null;
 					}
-					num = nIndex + 1;
+					nextIndex = nIndex + 1;
 				}
 			}
 			AddGetGachaRewards(listValuResults);
@@ -156,15 +156,15 @@ namespace UI.Village.TrainStation
 		}
 		private void SetStartAnimation()
 		{
-			bool flag = false;
+			bool isOneCard = false;
 			if (m_eGachaType == ETrainStationGachaButtonType.GACHA_ONE_TIME)
 			{
-				flag = true;
+				isOneCard = true;
 			}
 			// TEMP_RESET is fired before the card count and train type are set so the animator
 			// starts each draw from a known state.
 			m_kGachaAnimator.SetTrigger("TEMP_RESET");
-			m_kGachaAnimator.SetBool("1card", flag);
+			m_kGachaAnimator.SetBool("1card", isOneCard);
 			switch (m_eTrainType)
 			{
 			case GameEnums.ETrainType.PRODUCE:
@@ -197,33 +197,33 @@ namespace UI.Village.TrainStation
 			}
 			TrainStationGachaSlot trainStationGachaSlot = null;
 			GameEnums.GradeName gradeName = GameEnums.GradeName.UR_PLUS;
-			int num = -1;
+			int keepSoundIndex = -1;
 			// Only a card graded UR_PLUS or higher can keep its sound; if none is, the index stays
 			// -1 and every card is muted.
-			for (int num2 = m_ListOrderAnimationGachaCard.Count; num2 > 0; num2--)
+			for (int remaining = m_ListOrderAnimationGachaCard.Count; remaining > 0; remaining--)
 			{
-				int num3 = num2 - 1;
-				GameEnums.GradeName unitGradeName = m_ListOrderAnimationGachaCard[num3].GetUnitcard().GetUnitGradeName();
+				int index = remaining - 1;
+				GameEnums.GradeName unitGradeName = m_ListOrderAnimationGachaCard[index].GetUnitcard().GetUnitGradeName();
 				// Walking down with >= lets ties go to the lowest index, so with grades at indexes
 				// 2 and 7 both UR_PLUS, index 2 keeps its sound.
 				if (unitGradeName >= gradeName)
 				{
 					gradeName = unitGradeName;
-					num = num3;
+					keepSoundIndex = index;
 				}
 			}
 			// Removing from the end keeps the remaining indexes stable, so the saved index still
 			// points at the chosen card.
 			while (m_ListOrderAnimationGachaCard.Count > 0)
 			{
-				int num4 = m_ListOrderAnimationGachaCard.Count - 1;
-				trainStationGachaSlot = m_ListOrderAnimationGachaCard[num4];
-				if (num4 != num)
+				int lastIndex = m_ListOrderAnimationGachaCard.Count - 1;
+				trainStationGachaSlot = m_ListOrderAnimationGachaCard[lastIndex];
+				if (lastIndex != keepSoundIndex)
 				{
 					trainStationGachaSlot.IsMuteSfx(true);
 				}
 				trainStationGachaSlot.PlaySkipAnim();
-				m_ListOrderAnimationGachaCard.RemoveAt(num4);
+				m_ListOrderAnimationGachaCard.RemoveAt(lastIndex);
 			}
 			m_ListOrderAnimationGachaCard.Clear();
 			m_ListOrderAnimationGachaCard = null;
@@ -239,10 +239,10 @@ namespace UI.Village.TrainStation
 				m_kCenterGachaCard.PlayDirectAnim();
 				return;
 			}
-			List<TrainStationGachaSlot> list = (from kGachaCardSlot in m_listGachaCards
+			List<TrainStationGachaSlot> unopenedSlots = (from kGachaCardSlot in m_listGachaCards
 				where kGachaCardSlot.OpenAnimationState == ETrainGachaCardAnimState.NONE
 				select kGachaCardSlot).ToList();
-			if (list.Count == 0)
+			if (unopenedSlots.Count == 0)
 			{
 				return;
 			}
@@ -250,9 +250,9 @@ namespace UI.Village.TrainStation
 			// The list is stored reversed so its last element is the first unopened slot; each
 			// finished card is removed and the new last one is opened, which reveals cards in slot
 			// order.
-			for (int num = list.Count - 1; num >= 0; num--)
+			for (int i = unopenedSlots.Count - 1; i >= 0; i--)
 			{
-				m_ListOrderAnimationGachaCard.Add(list[num]);
+				m_ListOrderAnimationGachaCard.Add(unopenedSlots[i]);
 			}
 			// Only the first card is started here; the rest follow one at a time from
 			// OnFinishCardOpenAnimation.
@@ -347,17 +347,17 @@ namespace UI.Village.TrainStation
 		{
 			List<FF.Res.AddValuResult> c = m_dicGetGachaCurrencyRewards.Values.ToList();
 			List<FF.Res.AddValuResult> a = m_dicGetGachaItemRewards.Values.ToList();
-			List<FF.Res.AddValuResult> list = c.Concat(a).ToList();
+			List<FF.Res.AddValuResult> rewards = c.Concat(a).ToList();
 			// With no currency or item rewards no popup opens, so the touch panels are re-enabled
 			// here and the callback gets null.
-			if (list.Count() == 0)
+			if (rewards.Count() == 0)
 			{
 				SetActiveUnitCardTouchPanels(value: true);
 				callback(null);
 			}
 			else
 			{
-				UIOpener.OpenCommonValuPopupUI(list, callback);
+				UIOpener.OpenCommonValuPopupUI(rewards, callback);
 			}
 		}
 		public void OnClickRetryGachaButton()
@@ -425,8 +425,8 @@ namespace UI.Village.TrainStation
 				});
 				List<FF.Res.AddValuResult> c = m_dicGetGachaCurrencyRewards.Values.ToList();
 				List<FF.Res.AddValuResult> a = m_dicGetGachaItemRewards.Values.ToList();
-				List<FF.Res.AddValuResult> obj = c.Concat(a).ToList();
-				m_funcOnFinishGacha(obj);
+				List<FF.Res.AddValuResult> rewards = c.Concat(a).ToList();
+				m_funcOnFinishGacha(rewards);
 				Close();
 			}
 		}

@@ -64,13 +64,13 @@ namespace ui
         void Start()
         {
             // Slot 0 must be set to a MainTab carrying VillageUI before Start, or this throws.
-            _mainTabs[0].GetComponent<VillageUI>().ShowEntryBattleButtonPressed += delegate
+            _mainTabs[TAB_INDEX_VILLAGE].GetComponent<VillageUI>().ShowEntryBattleButtonPressed += delegate
             {
-                this.Toggles[5].isOn = true;     // 아레나 모드 강제로 이동
+                this.Toggles[TAB_INDEX_ARENA].isOn = true;     // 아레나 모드 강제로 이동
             };
             // Turning the toggle on fires OnFieldToggleValueChanged, so startup goes through the
             // normal field path.
-            this.Toggles[2].isOn = true;     // 메인 전투 모드 강제로 이동
+            this.Toggles[TAB_INDEX_FIELD].isOn = true;     // 메인 전투 모드 강제로 이동
         }
 
         void OnEnable()
@@ -111,7 +111,7 @@ namespace ui
             {
                 return;
             }
-            _mainTabs[0].GetComponent<VillageUI>().PlayBackSFXFromVillageButtonClicked();
+            _mainTabs[TAB_INDEX_VILLAGE].GetComponent<VillageUI>().PlayBackSFXFromVillageButtonClicked();
             ShowVillage();
             GameInst.EventManager.TriggerEvent<IBattleViewEventHandler>(delegate (IBattleViewEventHandler handler, BaseEventData data)
             {
@@ -119,7 +119,7 @@ namespace ui
             });
             // ShowTab runs after ShowBattleView, so on every tab except field the battle view just
             // shown is hidden again.
-            ShowTab(_mainTabs, 0);
+            ShowTab(_mainTabs, TAB_INDEX_VILLAGE);
             Sound.BGMPlayer.Instance.PlayBGM("bgm", EDefaultBGMType.VILLAGE);
         }
 
@@ -137,7 +137,7 @@ namespace ui
             {
                 handler.ShowBattleView("IdleBattle", true);
             });
-            ShowTab(_mainTabs, 2);
+            ShowTab(_mainTabs, TAB_INDEX_FIELD);
             Sound.BGMPlayer.Instance.PlayBattleBGM("IdleBattle");
 
             // _currentTabID has already been set to field by ShowTab, so the first press counts as
@@ -173,7 +173,7 @@ namespace ui
             {
                 handler.ShowBattleView("IdleBattle", true);
             });
-            ShowTab(_mainTabs, 5);
+            ShowTab(_mainTabs, TAB_INDEX_ARENA);
             Sound.BGMPlayer.Instance.PlayBGM("bgm", EDefaultBGMType.LEAGUE);
             Contexts.World.TurnOffAlert("a#feat#daily_dgn#new");
 
@@ -191,7 +191,7 @@ namespace ui
             {
                 handler.ShowBattleView("IdleBattle", true);
             });
-            ShowTab(_mainTabs, 4);
+            ShowTab(_mainTabs, TAB_INDEX_ROOM);
             Sound.BGMPlayer.Instance.PlayBGM("bgm", EDefaultBGMType.EXPEDITION);
             Contexts.World.RemoveInvenExpiredItems();
 
@@ -208,7 +208,7 @@ namespace ui
             {
                 handler.ShowBattleView("IdleBattle", true);
             });
-            ShowTab(_mainTabs, 1);
+            ShowTab(_mainTabs, TAB_INDEX_UNITS);
             Sound.BGMPlayer.Instance.PlayBGM("bgm", EDefaultBGMType.UNIT);
         }
 
@@ -223,7 +223,7 @@ namespace ui
             {
                 handler.ShowBattleView("IdleBattle", true);
             });
-            ShowTab(_mainTabs, 3);
+            ShowTab(_mainTabs, TAB_INDEX_MARKET);
             Sound.BGMPlayer.Instance.PlayBGM("bgm", EDefaultBGMType.IN_APP_SHOP);
 
             SDKHelper.Instance.LogEvent("market_visit", false);
@@ -279,7 +279,7 @@ namespace ui
 
         private void ShowVillage()
         {
-            _mainTabs[0].GetComponent<VillageUI>().HideAllBuildingUIs();
+            _mainTabs[TAB_INDEX_VILLAGE].GetComponent<VillageUI>().HideAllBuildingUIs();
         }
         #endregion
 
@@ -291,8 +291,8 @@ namespace ui
 
         public void ToggleBottomMenuVillageForceGoToTemple()
         {
-            this.Toggles[0].isOn = true;
-            _mainTabs[0].GetComponent<VillageUI>().ShowTemple(true);
+            this.Toggles[TAB_INDEX_VILLAGE].isOn = true;
+            _mainTabs[TAB_INDEX_VILLAGE].GetComponent<VillageUI>().ShowTemple(true);
         }
         #endregion
 
@@ -317,10 +317,10 @@ namespace ui
                 });
             }else if (_currentTabID == TAB_INDEX_VILLAGE)
             {
-                _mainTabs[0].GetComponent<VillageUI>().OnAndroidBackButton();
+                _mainTabs[TAB_INDEX_VILLAGE].GetComponent<VillageUI>().OnAndroidBackButton();
             }else if(_currentTabID == TAB_INDEX_MARKET)
             {
-                _mainTabs[3].GetComponent<UI.Market.Market>().OnAndroidBackButton();
+                _mainTabs[TAB_INDEX_MARKET].GetComponent<UI.Market.Market>().OnAndroidBackButton();
             }
             else if (_currentTabID == TAB_INDEX_UNITS || _currentTabID == TAB_INDEX_ROOM )
             {

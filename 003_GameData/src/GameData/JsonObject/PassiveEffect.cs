@@ -296,8 +296,7 @@ namespace GameData.JsonObject
         /// Returns the stored array itself, so callers that change it change this effect.
         /// </summary>
         public virtual double [] GetEffectValues() {
-            var a = this._valuesForText;
-            return a;
+            return this._valuesForText;
         }
 
         public string BasicTextID {  get {

@@ -21,7 +21,7 @@ namespace Battle
         /// One second plus four 60 fps frames, about 1.067 s.
         /// </summary>
         float FIRST_HIT_DELAY = 1f + 4f / 60f;
-        float NONTARGET_DURATION = (float)2.9f;
+        float NONTARGET_DURATION = 2.9f;
 
         public ActiveSkillSystem_HANNAH_TYPE_A(BattleContext battleContext)
             : base(battleContext, "HANNAH_TYPE_A_SKILL")

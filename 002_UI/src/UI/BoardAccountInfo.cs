@@ -133,7 +133,7 @@ namespace UI
                 var heroLevel = heroLevels.Where(item => item.level == level).FirstOrDefault();
 
                 // Only the first tween starts from the current XP; later levels start from 0.
-                var accountXp = _queuedAccountLevel == heroLevel.level ? (float)_queuedAccountXp : 0;
+                var accountXp = _queuedAccountLevel == heroLevel.level ? _queuedAccountXp : 0;
                 // Intermediate levels fill to their wxp, and the last level stops at newXp.
                 var newAccountXp = newLv == heroLevel.level ? newXp : heroLevel.wxp;
                 var accountMaxXp = heroLevel.wxp;

@@ -84,7 +84,7 @@ namespace UI
                     CostText.text = "-";
                     return;
                 }
-                CostText.text = GetFormattedCurrency(CostValuObj.CRN.Type, (long)CostValuObj.CRN.amount);
+                CostText.text = GetFormattedCurrency(CostValuObj.CRN.Type, CostValuObj.CRN.amount);
                 return;
             }
 

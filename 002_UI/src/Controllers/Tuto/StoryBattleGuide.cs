@@ -50,7 +50,7 @@ namespace Controllers.Tuto
 
 		public void ProcessNextStep()
 		{
-			var battleManagerEntity = (BattleManagerContext)Contexts.BattleManager("MainBattle");
+			var battleManagerEntity = Contexts.BattleManager("MainBattle");
 			var job = battleManagerEntity.CreateEntity();
 			// The highlighted unit id is sent with the unpause request before the field is reset
 			// to -1.

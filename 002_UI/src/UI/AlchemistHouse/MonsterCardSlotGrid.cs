@@ -160,7 +160,7 @@ namespace UI.AlchemistHouse
                     // Example with 4 columns: index 9 lands in column 1, row 2.
                     int xIndex = i % viewportCellXCount;
                     float left = Padding.left + xIndex * CellSize.x + xIndex * Spacing.x;
-                    int yIndex = (int)Mathf.FloorToInt(i / viewportCellXCount);
+                    int yIndex = Mathf.FloorToInt(i / viewportCellXCount);
                     float top = Padding.top + yIndex * CellSize.y + yIndex * Spacing.y;
 
                     MonsterCardSlot MonsterCardSlot = GetMonsterCardSlot();

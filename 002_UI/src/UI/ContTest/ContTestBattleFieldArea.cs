@@ -99,7 +99,7 @@ namespace UI.ContTest
 
         private void OnClearZoneButtonPressed(ContTestButtonParams prms)
         {
-            var zoneToClear = (int)prms.Ints["zoneToClear"];
+            var zoneToClear = prms.Ints["zoneToClear"];
             var dZone = Contexts.GameData.Get<FieldZoneV2>(zoneToClear);
             var dZoneNext = Contexts.GameData.Get<FieldZoneV2>(zoneToClear + 1);
 

@@ -39,30 +39,30 @@ namespace UI.ContTest
             switch (parentType)
             {
                 case UPEC.NEW_PASSIVE_SKILL:
-                    var psvSkill = Contexts.GameData.Get<PassiveSkill_V3>((string)psvEffInstE.worldPassiveEffectInst.ParentID);
+                    var psvSkill = Contexts.GameData.Get<PassiveSkill_V3>(psvEffInstE.worldPassiveEffectInst.ParentID);
                     var psvSkillConcept = Contexts.GameData.Get<UnitPassiveSkillConcept>(psvSkill.conceptID);
 
                     parentName.text = $"{Contexts.Meta.TextService.Get(psvSkillConcept.NameTextID)} No.{psvSkill.skillNo_s} Lv.{psvSkill.skillLv_s}";
                     break;
                 case UPEC.UPPER_PASSIVE_SKILL:
-                    var uppSkill = Contexts.GameData.Get<UpperPassiveSkill_V3>((string)psvEffInstE.worldPassiveEffectInst.ParentID);
+                    var uppSkill = Contexts.GameData.Get<UpperPassiveSkill_V3>(psvEffInstE.worldPassiveEffectInst.ParentID);
                     var uppSkillConcept = Contexts.GameData.Get<UnitPassiveSkillConcept>(uppSkill.conceptID);
 
                     parentName.text = $"{Contexts.Meta.TextService.Get(uppSkillConcept.NameTextID)} Lv.{uppSkill.skillLv_s}";
                     break;
                 case UPEC.SYNERGY:
-                    var psvSetEffect = Contexts.GameData.Get<SynergyEffect>((string)psvEffInstE.worldPassiveEffectInst.ParentID);
+                    var psvSetEffect = Contexts.GameData.Get<SynergyEffect>(psvEffInstE.worldPassiveEffectInst.ParentID);
                     var psvSet = Contexts.GameData.Get<Synergy>(psvSetEffect.synergyID_s);
 
                     parentName.text = Contexts.Meta.TextService.Get(psvSet.NameTextID);
                     break;
                 case UPEC.HASHTAG:
-                    var hashTag = Contexts.GameData.Get<Hashtag>((string)psvEffInstE.worldPassiveEffectInst.ParentID);
+                    var hashTag = Contexts.GameData.Get<Hashtag>(psvEffInstE.worldPassiveEffectInst.ParentID);
 
                     parentName.text = hashTag.NameText;
                     break;
                 case UPEC.GEAR:
-                    var gear = Contexts.GameData.Get<Gear>((string)psvEffInstE.worldPassiveEffectInst.ParentID);
+                    var gear = Contexts.GameData.Get<Gear>(psvEffInstE.worldPassiveEffectInst.ParentID);
 
                     // The gear text key is built from specialty, part and nameID joined by
                     // underscores, for example "A_B_C".
@@ -70,12 +70,12 @@ namespace UI.ContTest
                     parentName.text = Contexts.Meta.TextService.Get(gearNamekey);
                     break;
                 case UPEC.RELIC:
-                    var relic = Contexts.GameData.Get<Relic>((string)psvEffInstE.worldPassiveEffectInst.ParentID);
+                    var relic = Contexts.GameData.Get<Relic>(psvEffInstE.worldPassiveEffectInst.ParentID);
 
                     parentName.text = Contexts.Meta.TextService.Get(relic.NameTextID);
                     break;
                 case UPEC.RELIC_SET:
-                    var set = Contexts.GameData.Get<RelicSet>((string)psvEffInstE.worldPassiveEffectInst.ParentID);
+                    var set = Contexts.GameData.Get<RelicSet>(psvEffInstE.worldPassiveEffectInst.ParentID);
                     parentName.text = Contexts.Meta.TextService.Get(set.NameTextID);
                     break;
                 // These parent types have no name lookup. The row shows a type label plus the

@@ -36,7 +36,7 @@ namespace UI.UnitCard
             // card is never left without a portrait.
             var prefab = Contexts.Meta.AssetService.LoadAssetPrefab("ui_unitcardthumbnail", actorName)
                             ?? Contexts.Meta.AssetService.LoadAssetPrefab("ui_unitcardthumbnail","shirley_classic");
-            _thumbnail = (GameObject) prefab.CreateInst(transform, false);
+            _thumbnail = prefab.CreateInst(transform, false);
             
             return _thumbnail;
         }

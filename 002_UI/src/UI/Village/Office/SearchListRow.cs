@@ -54,7 +54,7 @@ namespace UI.Village.Office
 
             // The slot state enum is cast through int into ESearchAnimState, so the two enums must
             // keep matching numeric values.
-            var state = (int)Contexts.World.GetOfficeSearchSlotState(_searchMainID);
+            var state = Contexts.World.GetOfficeSearchSlotState(_searchMainID);
             Init(_searchMainID, (ESearchAnimState)state);
 
             if (beforeState != ESearchAnimState.None && beforeState != ESearchAnimState.Dispatch)

@@ -50,7 +50,7 @@ namespace UI.Village.Office
 
                 var item = obj.GetComponent<SearchListRow>();
                 
-                var state = (int)Contexts.World.GetOfficeSearchSlotState(searchMain.id);
+                var state = Contexts.World.GetOfficeSearchSlotState(searchMain.id);
                 // Init on each row triggers a bundle button refresh while the list is still partly
                 // filled, so the final update below is the one that counts.
                 item.Init(searchMain.id, (ESearchAnimState)state);

@@ -327,9 +327,9 @@ namespace UI.MainLobby.Mission {
 			
 			var cd = c - 1;
 			
-			var d = lp - (int) gdReward1.point;
+			var d = lp - gdReward1.point;
 			
-			var dd = (int) gdReward2.point - (int) gdReward1.point;
+			var dd = gdReward2.point - gdReward1.point;
 			
 			ProgressBarAnimator.SetFloat("Gauge", (((float) ind1) / (cd) + (((float) d) / dd) * (1.0f / (c - 1))));
 		}

@@ -80,7 +80,7 @@ namespace UI.Market.PassComponent.GrowUpPassComponent
                     var asset = Contexts.Meta.AssetService.LoadAssetPrefab("ui", assetPath + itemSetObject.CRN.type);
                     if (asset != null)
                     {
-                        _rewardIcon = (GameObject)asset.CreateInst(RewardIconSlot.transform, false);
+                        _rewardIcon = asset.CreateInst(RewardIconSlot.transform, false);
                     }
                     return;
                 }
@@ -91,7 +91,7 @@ namespace UI.Market.PassComponent.GrowUpPassComponent
                     var asset = Contexts.Meta.AssetService.LoadAssetPrefab("ui", assetPath);
                     if (asset != null)
                     {
-                        _rewardIcon = (GameObject)asset.CreateInst(RewardIconSlot.transform, false);
+                        _rewardIcon = asset.CreateInst(RewardIconSlot.transform, false);
                     }
                 }
             }

@@ -9,7 +9,7 @@ namespace FFInput {
         /// </summary>
         static void CallPartySetUnits(WorldEntity partyEntity, List<int> unitEids) {
             var unitGuids = unitEids
-                .Select(eid => eid >= 0 ? (string)Contexts.World.GetEntityWithId(eid).worldUnitGuid.Value : string.Empty)
+                .Select(eid => eid >= 0 ? Contexts.World.GetEntityWithId(eid).worldUnitGuid.Value : string.Empty)
                 .ToList();
             Contexts.World.CallPartySetUnits(partyEntity.worldPartyID.Value, unitGuids);
         }

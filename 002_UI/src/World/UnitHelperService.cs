@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using CodeStage.AntiCheat.ObscuredTypes;
 using Entitas;
 using GameData.JsonObject;
 using GameEnums;
@@ -490,7 +489,7 @@ namespace World {
                 .Select(guid => _world.GetEntityWithWorldRelicGuid(guid)).Where(r => r != null).Select(r => (string)r.worldGDRelic.Value.id_s));
             var setIDs = Contexts.GameData.GetList<RelicSet>()
                 .Where(set => set.RelicsInSet != null && set.RelicsInSet.Count > 0 && set.RelicsInSet.All(r => typeIDs.Contains(r.id_s)))
-                .Select(set => (ObscuredString)set.id_s).ToList();
+                .Select(set => set.id_s).ToList();
             _world.ReplaceWorldRelicUserSetEffect(setIDs);
         }
 

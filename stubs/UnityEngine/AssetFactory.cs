@@ -92,8 +92,7 @@ namespace UnityEngine
                 var go = MakePrefab(name, compType);
                 if (typeof(Component).IsAssignableFrom(type))
                 {
-                    var c = go.GetComponent(type) ?? (type.IsAbstract ? null : go.AddComponent(type));
-                    return c;
+                    return go.GetComponent(type) ?? (type.IsAbstract ? null : go.AddComponent(type));
                 }
                 return go;
             }

@@ -123,8 +123,7 @@ namespace UnityEngine.Networking
         }
         public static UnityWebRequest Post(string uri, WWWForm formData)
         {
-            var r = new UnityWebRequest(uri, kHttpVerbPOST, new DownloadHandlerBuffer(), new UploadHandlerRaw(formData?.data ?? new byte[0]) { contentType = "application/x-www-form-urlencoded" });
-            return r;
+            return new UnityWebRequest(uri, kHttpVerbPOST, new DownloadHandlerBuffer(), new UploadHandlerRaw(formData?.data ?? new byte[0]) { contentType = "application/x-www-form-urlencoded" });
         }
         public static UnityWebRequest Post(string uri, Dictionary<string, string> formFields)
         {

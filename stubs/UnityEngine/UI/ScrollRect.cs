@@ -62,8 +62,7 @@ namespace UnityEngine.UI
             if (hidden <= 0f) return 0f;
             // Content pinned at its start (left/bottom edge with the viewport) reads 0; moved fully, 1.
             float offset = axis == 0 ? -content.anchoredPosition.x : content.anchoredPosition.y;
-            float n = axis == 0 ? offset / hidden : 1f - offset / hidden;
-            return n;
+            return axis == 0 ? offset / hidden : 1f - offset / hidden;
         }
 
         void SetNormalized(float value, int axis)

@@ -140,7 +140,7 @@ namespace FF.GameLog.Server
         }
 
         /// <summary>
-        /// Name-Data 셋으로 데이터를 모아서 보낸다. (#757)
+        /// Name-Data 셋으로 데이터를 모아서 보낸다.
         /// </summary>
         public void EnqueueCommonLog(string logName, LogData.BaseData logData)
         {

@@ -122,4 +122,4 @@ public sealed partial class WorldContext
     } // GetRoomIncidentAddCost
     #endregion Incident
 
-} // WorldContextXicident
+} // WorldContext.RoomIncidentFunctions

@@ -330,19 +330,19 @@ namespace Battle
                                 effE.battleUnitPassiveEffectData.GDPsvEff, attackerInfo.Team, attackerInfo.Eid,
                                 attackerInfo.LastPosition.X, attackerInfo.LastFaceDir, targetE.id.Value, targetE.position.Value.X))
                             {
-                                // Rolls stun resistance per target and feeds the result back into
-                                // totalChance, so each later target starts from the chance already
-                                // reduced and scaled by the earlier targets.
+                                // Each target's stun resistance and the delay scaling apply to
+                                // the passive's own chance, not to the previous target's result.
+                                var chance = totalChance;
                                 if (ccType == GameEnums.CCType.STUN)
                                 {
-                                    totalChance = Math.Max(0, totalChance - GetStunDecreasePct(eff2Target.id.Value));
+                                    chance = Math.Max(0, chance - GetStunDecreasePct(eff2Target.id.Value));
                                 }
-                                totalChance = GetAtkTypePassivePct(totalChance, attackerInfo.GDUnit.atkDelay_s);
+                                chance = GetAtkTypePassivePct(chance, attackerInfo.GDUnit.atkDelay_s);
 
                                 // GenerateCCProxy receives the chance and does the roll itself;
                                 // the attacker's AD, AP and rates are passed along for any damage
                                 // the crowd control deals.
-                                GenerateCCProxy(ccType, totalChance, duration, eff2Target, attackerInfo.Eid,
+                                GenerateCCProxy(ccType, chance, duration, eff2Target, attackerInfo.Eid,
                                     new Tuple<float, float, float, float>(attackerInfo.FinalAD, attackerInfo.FinalAP,
                                         attackerInfo.ADRate, attackerInfo.APRate));
                             }

@@ -751,15 +751,16 @@ namespace Battle
                                         targetE.id.Value, targetE.position.Value.X, targetE.battleFaceDir.Value,
                                         attackerInfo.Eid, attackerInfo.LastPosition.X))
                                     {
-                                        // As with the attacker's crowd control, the reduced chance
-                                        // carries over from one target to the next.
+                                        // As with the attacker's crowd control, each target's stun
+                                        // resistance applies to the passive's own chance.
+                                        var chance = totalChance;
                                         if (ccType == GameEnums.CCType.STUN)
                                         {
-                                            totalChance = Math.Max(0, totalChance - GetStunDecreasePct(eff2Target.id.Value));
+                                            chance = Math.Max(0, chance - GetStunDecreasePct(eff2Target.id.Value));
                                         }
                                         var duration = effE.battleUnitPassiveEffectHitCC.Duration;
                                         if (eff2Target != null)
-                                            GenerateCCProxy(ccType, totalChance, duration, eff2Target,
+                                            GenerateCCProxy(ccType, chance, duration, eff2Target,
                                                 targetE.id.Value,
                                                 new Tuple<float, float, float, float>(targetE.battleFinalStatAD.Value,
                                                     targetE.battleFinalStatAP.Value,

@@ -721,9 +721,9 @@ namespace Battle
                                 totalChance = GetAtkTypePassivePct(totalChance, attackerInfo.GDUnit.atkDelay_s);
                                 if (Contexts.Meta.RandomService.Bool(rngName, totalChance / 100f))
                                 {
-                                    // This removes effects from the primary target with the false
-                                    // flag, which is the same flag the debuff case uses above.
-                                    DispelUnit(targetE, false);
+                                    // This removes the primary target's buffs (good effects), as
+                                    // the dispel-buff case does above.
+                                    DispelUnit(targetE, true);
                                 }
                             }
                         }

@@ -196,8 +196,8 @@ namespace Battle
                     }
                     else
                     {
-                        distance = Math.Abs(targetE.position.Value.X - attackE.battleAttackerInfo.LastPosition.X);
-                        targetPos = attackE.battleAttackerInfo.LastPosition;
+                        distance = Math.Abs(targetE.position.Value.X - attackE.battleTargetInfo.LastPosition.X);
+                        targetPos = attackE.battleTargetInfo.LastPosition;
                     }
 
                     if (distance > 0)

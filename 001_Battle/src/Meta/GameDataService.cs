@@ -966,13 +966,12 @@ public class GameDataService
                                                 var compareGear = Contexts.GameData.Get<Gear>(valuObj_candi.GER.gearID);
                                                 var existGear = Contexts.GameData.Get<Gear>(valuObj_dropGC.GER.gearID);
 
-                                                // A candidate that is not better is still added
-                                                // below as a new entry, since obtainedObj stays
-                                                // false.
+                                                // A candidate that is not better is dropped; it
+                                                // replaces the entry only when it is better.
                                                 if (compareGear.IsBetterGear(existGear)) {
                                                         dropGCObj_bestObjs[k] = valuObj_candi;
-                                                        obtainedObj = true;
                                                 }
+                                                obtainedObj = true;
                                                 break;
                                         }
                                         default:

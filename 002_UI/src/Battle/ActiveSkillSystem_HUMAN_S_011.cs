@@ -57,8 +57,8 @@ namespace Battle
                 //定位在目標位置還是施法者位置
                 var viewConstant = Contexts.Meta.ViewConstantService.GenerateEffectGroupData(ownUnitEntity.battleGDUnit.GDUnit);
                 // X always follows the caster. Y uses the caster's Y only when the effect base is
-                // CENTER, and otherwise uses the spawner Y.
-                var center = new Vector2(ownUnitEntity.position.Value.X, (viewConstant.yPosBaseType == EffectPosBaseType.CENTER) ? ownUnitEntity.position.Value.Y : Contexts.Meta.ViewConstantService.GetSpawnerYPos(_battleContext));
+                // OBJ_POS, and otherwise uses the spawner Y.
+                var center = new Vector2(ownUnitEntity.position.Value.X, (viewConstant.yPosBaseType == EffectPosBaseType.OBJ_POS) ? ownUnitEntity.position.Value.Y : Contexts.Meta.ViewConstantService.GetSpawnerYPos(_battleContext));
 
                 var atkGroupEntity = _battleContext.LogicService.CreateAttackGroupEntity(ownUnitEntity.id.Value, AttackSuspendFlag.NONE);
 

@@ -117,8 +117,7 @@ namespace Battle
                         break;
                     case AttackActionType.PENETRATION:
                         var speed = data.peneSpeed_s; //速度
-                        // Both speed and distance are read from peneSpeed_s.
-                        var distance = data.peneSpeed_s; //距离（穿透及根据速度来飞行一定时间，时间到后销毁）
+                        var distance = data.peneDist_s; //距离（穿透及根据速度来飞行一定时间，时间到后销毁）
                         // The new group entity gives the spawned penetration projectile a group id
                         // tied to the original attacker.
                         var attackGroupE = _battleContext.LogicService.CreateAttackGroupEntity(e.battleAttackerInfo.Eid, AttackSuspendFlag.None);

@@ -5,8 +5,8 @@ namespace Battle
     using UnityEngine;
 
     /// <summary>
-    /// Skill cooldowns count down only for deck entries that are out on the field, and only during
-    /// the combat state.
+    /// Skill cooldowns count down only for deck entries that are out of the field (on the bench),
+    /// and only during the combat state.
     /// </summary>
     public class TimerDeckSkillCooltimeSystem : IExecuteSystem
     {
@@ -34,8 +34,8 @@ namespace Battle
             {
                 if (sender.battleDeckTimerSkillCooltime.Value > 0)
                 {
-                    // A deck entry that is not on the field keeps its remaining cooldown unchanged
-                    // until it is fielded again.
+                    // A fielded unit counts its own cooldown (the drop moves this timer onto the
+                    // unit), so only a benched deck entry counts down here.
                     if (sender.isBattleDeckOutField && _battleManagerContext.btlMgrStateEntity.isBtlMgrStateCombat)
                     {
                         sender.ReplaceBattleDeckTimerSkillCooltime(sender.battleDeckTimerSkillCooltime.Value - di);

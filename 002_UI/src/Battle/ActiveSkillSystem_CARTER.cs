@@ -49,17 +49,16 @@ namespace Battle
                     var atkEntity = _battleContext.LogicService.CreateArealEffectByPos(skillOwnerE, 
                         attackGroupE.id.Value, skillOwnerE.position.Value, EffectTarget.ENEMY, 
                         atkBonus, delay, AttackMode.Order);
-                    // The enemy-side pulse is flagged as a heal and carries the per-pulse heal
-                    // bonus.
-                    atkEntity.isBattleHeal = true;
-                    atkEntity.AddBattleActiveSkillBonus(hpBonus);
                     _battleContext.LogicService.AddAttackAction(atkEntity, skillData.attackActionA_s);
                     
                     // The self pulse shares the delay and attack group with the enemy pulse, so
-                    // both fire together.
+                    // both fire together. It is flagged as a heal and carries the per-pulse heal
+                    // bonus.
                     var hpEntity = _battleContext.LogicService.CreateArealEffectByPos(skillOwnerE, 
                         attackGroupE.id.Value, skillOwnerE.position.Value, EffectTarget.SELF,
                         atkBonus, delay, AttackMode.Order);
+                    hpEntity.isBattleHeal = true;
+                    hpEntity.AddBattleActiveSkillBonus(hpBonus);
                     _battleContext.LogicService.AddAttackAction(hpEntity, skillData.attackActionB_s);
                 }
             }

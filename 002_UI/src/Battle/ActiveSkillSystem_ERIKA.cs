@@ -6,7 +6,7 @@ using Views.Effect;
 namespace Battle
 {
     /// <summary>
-    /// Base class shared by ERIKA types A and B. It holds the effect timings and the common visual
+    /// Base class shared by ERIKA types A, B and C. It holds the effect timings and the common visual
     /// sequence.
     /// </summary>
     public class ActiveSkillSystem_ERIKA : ActiveSkillSystemBase

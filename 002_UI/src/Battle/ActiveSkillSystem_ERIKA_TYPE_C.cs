@@ -87,6 +87,8 @@ namespace Battle
 
                         var recoverE2 = _battleContext.LogicService.CreateArealEffectByPos(skillOwnerE, attackGroupId, effectPos, GameEnums.EffectTarget.ALLY, (float)range, CLEAN_EFF_TIME, AttackMode.Hard, true);
                         recoverE2.AddBattleAttackRecovery(healBonus2);
+
+                        ShowEffect(effGroupData, effectPos, skillOwnerE);
                     }
                 }
             }

@@ -96,13 +96,13 @@ namespace Views.Battle
         public float GetTargetHeight()
         {
             Vector2 vExtents = _boundingBoxFollowerComp.GetBoundingBoxExtentsInWS(BoundingBoxFollowerComp.BOX_BOUND) * 2;
-            return vExtents.x;
+            return vExtents.y;
         }
 
         public float GetTargetWidth()
         {
             Vector2 vExtents = _boundingBoxFollowerComp.GetBoundingBoxExtentsInWS(BoundingBoxFollowerComp.BOX_BOUND) * 2;
-            return vExtents.y;
+            return vExtents.x;
         }
 
         public bool IsTargetActive()

@@ -110,7 +110,10 @@ namespace UI.Eclipse
                 }
                 else
                 {
-                    UIOpener.OpenMenuUI( "ui_eclipse", "EclipseBattleResult" );
+                    UIOpener.OpenMenuUI( "ui_eclipse", "EclipseBattleResult", ( GameObject go ) =>
+                    {
+                        go.GetComponent<EclipseBattleResult>().Init( Contexts.GameData.Get<GameData.JsonObject.RoomEclipse>( resEclisep.eclipseGrade ).GradeName );
+                    } );
                 }
             } );
         }

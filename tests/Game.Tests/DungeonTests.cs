@@ -52,15 +52,17 @@ public class DungeonTests
     }
 
     /// <summary>The battle the last tap asked the server for (start): it is switched on, won, finished once (finish), and
-    /// its result window opens; closing it by its button (close: its path, once shown) leaves the battle off and the idle
-    /// battle fighting again.</summary>
-    static void PlaysToResult<TResult>(GameServer.GameServerStandIn server, int from, string battle, string start, string finish, string close)
+    /// its result window opens (and shows what shown checks); closing it by its button (close: its path, once shown) leaves the
+    /// battle off and the idle battle fighting again.</summary>
+    static void PlaysToResult<TResult>(GameServer.GameServerStandIn server, int from, string battle, string start, string finish, string close,
+        Action<TResult> shown = null)
         where TResult : Component
     {
         Assert.True(Until(() => On(battle)), battle + " was not switched on");
         Assert.Equal(1, Sent(server, from).Count(c => c == start));
         Assert.True(Until(() => Find<TResult>()?.transform.Find(close).gameObject.activeInHierarchy == true), "no " + typeof(TResult).Name + " with its " + close + " shown");
         Assert.Equal(1, Sent(server, from).Count(c => c == finish));
+        shown?.Invoke(Find<TResult>());
         TestRun.Touch(Find<TResult>(), close);
         var idle = Contexts.BattleManager("IdleBattle");
         Assert.True(Until(() => Find<TResult>() == null && !On(battle) && On("IdleBattle") && idle.btlMgrStateEntity.isBtlMgrStateCombat), "the idle battle did not come back");
@@ -456,8 +458,12 @@ public class DungeonTests
     {
         var (server, from) = WorldMap(TestRun.DataWith("waves"));
         Entry(EExpectaionType.ECLIPSE);
+        // the popup's difficulty (its grade's name), which the result shows again (the grade the finish names)
+        var difficulty = Find<UI.Eclipse.EclipseDungeonPopup>().EclipseDifficulty.text.text;
+        Assert.Contains("Eclipse Base", difficulty);
         TestRun.Touch(Find<UI.Eclipse.EclipseDungeonPopup>(), "EnterButton");
-        PlaysToResult<UI.Eclipse.EclipseBattleResult>(server, from, "EclipseBattle", "tdEclipse/startEclipse", "tdEclipse/finishEclipse", "CloseButton");
+        PlaysToResult<UI.Eclipse.EclipseBattleResult>(server, from, "EclipseBattle", "tdEclipse/startEclipse", "tdEclipse/finishEclipse", "CloseButton",
+            result => Assert.Equal(difficulty, result.EclipseDifficulty.text.text));
         Assert.Contains(server.Calls, c => c.Cmd == "tdEclipse/startEclipse" && c.PrmFunc.Contains("\"seasonOpenID\":\"GDEclipseSeason@ecl_s1\""));
 
         // the auto-clear: the popup's clear ticket icon turns it on, the enter sends it, and the answer (data/waves' second,

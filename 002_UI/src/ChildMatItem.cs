@@ -36,7 +36,9 @@ public class ChildMatItem : MonoBehaviour
         {
             case "outlineReward":
                 // Each case finds its target by a fixed scene path. Renaming or moving any object
-                // in that hierarchy makes Find return null and the click throw.
+                // in that hierarchy makes Find return null and the click throw. The lobby's main tab is
+                // shown first: under another tab its object is inactive, and Find skips it.
+                GameObject.Find("UIMainRoot/BattleSceneUI/MainBase/SafeAreaPanel2/BottomMenu_02").GetComponentInChildren<MainTabToggleBar>().SelectMainToggle();
                 mainBar = GameObject.Find("UIMainRoot/BattleSceneUI/MainBase/SafeAreaPanel1/Contents/Tabs/MainLobby/Main/ProgressMap");
                 mainBar.GetComponentInChildren<UI.MainLobby.ProgressMapManager>().OnClickRewardBox();
                 break;
@@ -45,6 +47,7 @@ public class ChildMatItem : MonoBehaviour
                 mainBar.GetComponentInChildren<MainTabToggleBar>().SelectWorldToggle();
                 break;
             case "gemShop":
+                GameObject.Find("UIMainRoot/BattleSceneUI/MainBase/SafeAreaPanel2/BottomMenu_02").GetComponentInChildren<MainTabToggleBar>().SelectMainToggle();
                 mainBar = GameObject.Find("UIMainRoot/BattleSceneUI/MainBase/SafeAreaPanel1/Contents/Tabs/MainLobby/Main");
                 UI.MarketButton market = mainBar.GetComponentInChildren<UI.MarketButton>();
                 

@@ -36,6 +36,7 @@ namespace UI.NightmareDungeon
             {
                 var group = groups[i];
                 var t = nightmareEffectIconAsset.CreateInst(Contents).GetComponent<NightmareEffectIcon>();
+                t.Init(group.RoomEffGroups, roomCountPerGrup * i + 1);
             }
         }
     }

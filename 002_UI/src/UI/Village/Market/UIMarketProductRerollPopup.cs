@@ -87,8 +87,8 @@ namespace UI.Village.Market
 
 		private void SetPriceText(bool bHasConsumable, ValuObj kPriceValuObj)
 		{
-			// Shown as diamonds with the amount taken from the cost value.
-			m_kCostBoard.SetCost(CrnType.diamond, kPriceValuObj.CRN.amount);
+			// Shown in the cost value's currency with its amount.
+			m_kCostBoard.SetCost(kPriceValuObj.CRN.Type, kPriceValuObj.CRN.amount);
 		}
 		#endregion methods
 

@@ -471,7 +471,7 @@ public class VillageTests
 
     // The village market opens its four sets (market/openSet); a product within the player's gold is bought
     // (market/buyPrd: the product counts the buy, the answer's gold is applied); one beyond it is refused by the
-    // market's own check (no request, its popup stays, closed by its close button); the set's reroll, its popup closed
+    // market's own check (no request, its popup stays, closed by its close button); the set's reroll, its popup (its price in gold) closed
     // once, then confirmed, sends market/refreshSet and the answer's products replace the set's; the market is left by
     // its back button; the lobby's market button opens the market tab (its main and sub tabs switch its pages, its
     // blessing badge opens the blessing benefits, its refund button the refund page), whose back returns to the lobby's
@@ -520,6 +520,10 @@ public class VillageTests
                 return Find<UI.Village.Market.UIMarketProductRerollPopup>();
             }
             var reroll = Reroll();
+            // its price is shown in the set's reroll currency, gold, held beside it
+            var price = reroll.GetComponentsInChildren<UI.CostPanel>(true).Single(p => p.CostValuObj != null);
+            Assert.Equal((CrnType.gold, 10L), (price.CostValuObj.CRN.Type, price.CostValuObj.CRN.amount));
+            Assert.Equal(W.GetVaultCurrency(CrnType.gold).ToString(), price.ValuText.text);
             TestRun.Leave(reroll, () => TestRun.Touch(reroll, "CloseButton"), market);
             Assert.Empty(Sent(server, "market/refreshSet"));
             NoErrors();

@@ -92,8 +92,8 @@ namespace FF.GameOpera.JsonObject {
 
         /// <summary>
         /// Format: feature@instID or feature@instID#n. An unknown feature becomes NULL_VAL instead
-        /// of failing. With no "#n" part, LoopIdx is -1. The number is stored as written, while
-        /// OpenIDFor writes loopIdx+1, so a round trip comes back one higher.
+        /// of failing. With no "#n" part, LoopIdx is -1. OpenIDFor writes loopIdx+1, so n-1 is
+        /// stored and a round trip gives the same index back.
         /// </summary>
         public static OpenID ParseOpenID(string openID) {
             var ff_bb = openID.Split('@');
@@ -114,7 +114,7 @@ namespace FF.GameOpera.JsonObject {
             return new OpenID() {
                 Feature = feat,
                 InstID = instID,
-                LoopIdx = loopIdx,
+                LoopIdx = (ii_ll.Length > 1) ? loopIdx - 1 : loopIdx,
             };
         }
 

@@ -11,8 +11,8 @@ namespace UI
 	public class TextTooltipTouchListener : TooltipTouchListener
 	{
 		/// <summary>
-		/// A text ID, looked up when the tooltip opens. It is passed as the third argument with an
-		/// empty second one.
+		/// A text ID, looked up when the tooltip opens. Its text is passed as the third argument with
+		/// an empty second one.
 		/// </summary>
 		[SerializeField]
 		public string m_strTooltipTextID = string.Empty;
@@ -20,7 +20,7 @@ namespace UI
 
 		protected override void OpenTooltip(Vector3 vecInputPosition)
 		{
-			FF.UIOpener.OpenTextTooltip(vecInputPosition, string.Empty, m_strTooltipTextID);
+			FF.UIOpener.OpenTextTooltip(vecInputPosition, string.Empty, Contexts.Meta.TextService.Get(m_strTooltipTextID));
 		}
 
 		protected override void OnDestroy()

@@ -9,15 +9,32 @@ namespace FF.Tutorial
     /// </summary>
     public class CutoutMask : Image
     {
+        private Material _baseMaterial;
+        private Material _material;
+
         public override Material materialForRendering 
         {
             get
             {
-                // A new Material is built on each get and is never destroyed here.
-                var material = new Material(base.materialForRendering);
-                material.SetInt("_StencilComp", (int) UnityEngine.Rendering.CompareFunction.NotEqual);
-                return material;
+                // The copy is made again only when the base material changes; the old copy is destroyed.
+                var baseMaterial = base.materialForRendering;
+                if (_material == null || _baseMaterial != baseMaterial)
+                {
+                    if (_material != null) Destroy(_material);
+                    _baseMaterial = baseMaterial;
+                    _material = new Material(baseMaterial);
+                    _material.SetInt("_StencilComp", (int) UnityEngine.Rendering.CompareFunction.NotEqual);
+                }
+                return _material;
             }
+        }
+
+        // Released while disabled; the next rebuild after enabling makes it again.
+        protected override void OnDisable()
+        {
+            base.OnDisable();
+            if (_material != null) Destroy(_material);
+            _material = null;
         }
     }
 }

@@ -24,7 +24,8 @@ namespace CALTAVIA.Tutorial.TutorialSectionComponent
 			var lockPanel = target.Find("LockPanel");
 
 			// All four children are moved onto the board, and each one's parent and sibling index
-			// is saved first. The click handler below puts them back in the same order.
+			// is saved first. The click handler below puts them back in the reverse order, so each
+			// saved index holds again.
 			var buildingOldParent = building.transform.parent;
 			var buildingOldSiblingIndex = building.transform.GetSiblingIndex();
 			building.transform.SetParent(TargetBoard.transform, true);
@@ -53,17 +54,17 @@ namespace CALTAVIA.Tutorial.TutorialSectionComponent
 				btn.onClick.RemoveListener(onClicked);
 
 				// 튜토리얼 컴포넌트 구조 변경을 되돌리기 위해 오브젝트 트랜스폼 변경 후 씬의 오브젝트 트랜스폼 위계를 원상복귀 시키는 코드 섹션.
-				building.transform.SetParent(buildingOldParent, true);
-				building.transform.SetSiblingIndex(buildingOldSiblingIndex);
-
-				title.transform.SetParent(titleOldParent, true);
-				title.transform.SetSiblingIndex(titleOldSiblingIndex);
+				lockPanel.transform.SetParent(lockPanelOldParent, true);
+				lockPanel.transform.SetSiblingIndex(lockPanelOldSiblingIndex);
 
 				lockObj.transform.SetParent(lockObjOldParent, true);
 				lockObj.transform.SetSiblingIndex(lockObjOldSiblingIndex);
 
-				lockPanel.transform.SetParent(lockPanelOldParent, true);
-				lockPanel.transform.SetSiblingIndex(lockPanelOldSiblingIndex);
+				title.transform.SetParent(titleOldParent, true);
+				title.transform.SetSiblingIndex(titleOldSiblingIndex);
+
+				building.transform.SetParent(buildingOldParent, true);
+				building.transform.SetSiblingIndex(buildingOldSiblingIndex);
 
 				Pointer.SetActive(false);
 				TriggerTargetClickedEvent(this, System.EventArgs.Empty);

@@ -35,6 +35,19 @@ namespace FF.Tutorial.TutorialSections.Tut012
             slotMax.GetWorldCorners(corners2);
             var pMax = corners2[3];
 
+            //--- 横幅いっぱいに大きい正方形を作る -> これで inputmask を作る
+            this.HolePanelRectTransform.anchorMin = new Vector2(0.5f, 0.5f);
+            this.HolePanelRectTransform.anchorMax = new Vector2(0.5f, 0.5f);
+            this.HolePanelRectTransform.pivot = new Vector2(0, 0);
+
+            var baseRect = this.GetComponent<RectTransform>();
+            this.HolePanelRectTransform.SetSizeWithCurrentAnchors(RectTransform.Axis.Horizontal, baseRect.rect.width);
+            this.HolePanelRectTransform.SetSizeWithCurrentAnchors(RectTransform.Axis.Vertical, baseRect.rect.height);
+            // Pivot (0,0) with world position zero puts the panel's bottom-left corner at the
+            // world origin. The panel is placed before the hole, whose position is taken in the
+            // panel's frame.
+            this.HolePanelRectTransform.transform.position = Vector3.zero;
+
             //--- 対象セルを囲む正方形を作る
             pMin = this.HolePanelRectTransform.transform.InverseTransformPoint(pMin);
             pMax = this.HolePanelRectTransform.transform.InverseTransformPoint(pMax);
@@ -50,18 +63,6 @@ namespace FF.Tutorial.TutorialSections.Tut012
             // With centred anchors and pivot, localPosition is the hole's centre, so it must be
             // set after pivot and anchors.
             rectForHole.localPosition = center;
-
-            //--- 横幅いっぱいに大きい正方形を作る -> これで inputmask を作る
-            this.HolePanelRectTransform.anchorMin = new Vector2(0.5f, 0.5f);
-            this.HolePanelRectTransform.anchorMax = new Vector2(0.5f, 0.5f);
-            this.HolePanelRectTransform.pivot = new Vector2(0, 0);
-
-            var baseRect = this.GetComponent<RectTransform>();
-            this.HolePanelRectTransform.SetSizeWithCurrentAnchors(RectTransform.Axis.Horizontal, baseRect.rect.width);
-            this.HolePanelRectTransform.SetSizeWithCurrentAnchors(RectTransform.Axis.Vertical, baseRect.rect.height);
-            // Pivot (0,0) with world position zero puts the panel's bottom-left corner at the
-            // world origin.
-            this.HolePanelRectTransform.transform.position = Vector3.zero;
 
         }
 

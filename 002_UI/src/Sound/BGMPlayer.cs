@@ -92,11 +92,11 @@ namespace Sound
 				strSoundTrackId = Contexts.GameData.Get<GameData.JsonObject.Background>(kBtlMgrContext.btlMgrBackgroundID.Value).soundtrackID;
 			}
 
-			// Get removes the track from the cache's pool when it is found there. This null check
-			// followed by a second Get therefore takes two pooled entries for the same ID.
-			if(FF.GameInst.GOPC.SoundtrackCache.Get("bgm_battle", strSoundTrackId) == null) {Debug.LogWarning("Sound Track is Null"); return;}
-			
+			// Get removes the track from the cache's pool when it is found there, so it is taken
+			// once and checked for null.
 			SoundTrack kPlayTrack = FF.GameInst.GOPC.SoundtrackCache.Get("bgm_battle", strSoundTrackId);
+
+			if(kPlayTrack == null) {Debug.LogWarning("Sound Track is Null"); return;}
 			
 			EBGMTrackState eState = GetCurrentSoundTrackState(strSoundTrackId);
 

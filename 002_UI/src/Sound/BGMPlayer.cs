@@ -116,6 +116,7 @@ namespace Sound
 				break;
 				default:
 				{
+					FF.GameInst.GOPC.SoundtrackCache.Return(kPlayTrack);
 					return;
 				}
 			}

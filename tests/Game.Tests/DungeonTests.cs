@@ -170,9 +170,14 @@ public class DungeonTests
         Assert.False(UIBattle.Instance.IsAnyLoadingWindowOpened(), "a loading screen stayed open");
         TestRun.Leave(main, () => TestRun.Touch(main, "BackButton"));
         Assert.True(Find<UI.Boutique.BoutiqueInventory>().GetComponent<Canvas>().enabled, "the manage tab is not shown");
+        // the main tab's music is the idle battle's track that the sound cache kept since the league tab put it back
+        var cached = ((List<Sound.SoundTrack>)typeof(Sound.SoundtrackCache).GetField("_soundtracks", BindingFlags.NonPublic | BindingFlags.Instance)
+            .GetValue(FF.GameInst.GOPC.SoundtrackCache)).ToList();
         TestRun.Tab(ui.MainTabIndex.MAIN);
         HostRun.RunFrames(3);
         Assert.True(FF.GameInst.BattleRoot.GetIdleBattleCamera().enabled, "the idle battle is not shown");
+        var playing = Find<Sound.JukeBox>().GetSoundTrack();
+        Assert.True(ReferenceEquals(cached.FirstOrDefault(t => t.ID == playing.ID), playing), "the idle battle's music is not its cached track " + playing.ID);
         NoErrors();
     }
 

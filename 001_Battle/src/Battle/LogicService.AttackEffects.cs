@@ -501,6 +501,9 @@ namespace Battle
                 actionIDs.Add(protectorID);
             }
 
+            // Each call below applies every action of the target type, so a unit gets them once
+            // per target type, however many IDs share it.
+            var appliedTargets = new HashSet<(AATargetType, BattleEntity)>();
             foreach (var actionID in actionIDs)
             {
                 // Each ID is looked up in all four tables. The kind is decided in the order CC,
@@ -562,7 +565,7 @@ namespace Battle
                     // RandomTarget applies only to the attack's current target, and only if that
                     // target is still in combat.
                     var target = _currentBattleContext.GetEntityWithId(attackE.battleTargetInfo.Eid);
-                    if (IsBtlUnitInCombat(target))
+                    if (IsBtlUnitInCombat(target) && appliedTargets.Add((aTargetType, target)))
                     {
                         ProcessAttackActionFeaturesToTarget(attackE, target, false, skillBonusValue, aTargetType);
                     }
@@ -635,12 +638,12 @@ namespace Battle
 
                     //在範圍中的單位
                     if (target.position.Value.X + target.battleUnitPropertyRadius.Value >= startPosX &&
-                        target.position.Value.X - target.battleUnitPropertyRadius.Value <= endPosX
+                        target.position.Value.X - target.battleUnitPropertyRadius.Value <= endPosX &&
+                        appliedTargets.Add((aTargetType, target))
                     )
                     {
                         // Each unit hit gets all the actions of this target type, not just the
-                        // current ID, so an action with several matching IDs can apply them more
-                        // than once.
+                        // current ID, once even when several IDs share the type.
                         ProcessAttackActionFeaturesToTarget(attackE, target, false, skillBonusValue, aTargetType);
                     }
                 }

@@ -122,4 +122,25 @@ public class IdleBattleTests
         HostRun.RunFrames(10);
         Assert.Empty(TestRun.Errors());
     }
+
+    // the hero's skill of an area around it carries an attack action of two area effects of one target type
+    // (tests/Game.Tests/data/attackaction: AE1 and AE2, each lowering an enemy's AD by 1): each monster it reaches gets
+    // each effect once, its AD of 10 down to 8
+    [Fact]
+    public void AnAttackActionsEffectsOfOneTargetTypeLandOnceEach()
+    {
+        TestRun.Lobby(TestRun.DataWith("attackaction"));
+        TestRun.Errors();
+        var battle = Contexts.Battle("IdleBattle");
+        var debuffs = battle.GetGroup(BattleMatcher.BattleActiveSkillBuffDebuffInst);
+        Assert.True(TestRun.FramesUntil(() => debuffs.count > 0, Limit), "the hero's skill lowered no monster's AD");
+        foreach (var ownerEid in debuffs.GetEntities().Select(d => d.battleActiveSkillBuffDebuffInst.OwnerEID).Distinct())
+        {
+            var monster = battle.GetEntityWithId(ownerEid);
+            Assert.Equal(GameEnums.TeamType.Enemy, monster.battleTeam.Value);
+            Assert.Equal(8f, (float)monster.battleFinalStatAD.Value);
+        }
+        var errors = TestRun.Errors();
+        Assert.True(errors.Length == 0, string.Join("\n", errors.Distinct().Take(3)));
+    }
 }

@@ -67,11 +67,11 @@ public class DayAndSeasonReward : T2MenuUI
 
     private ValuObj GetValuObj(System.Collections.Generic.List<ArenaTierReward> tiers, int myRank, string rewType)
     {
-        // A rank of zero or less falls back to the last tier in the list. If no tier matches a
-        // positive rank, FirstOrDefault returns null.
+        // A rank of zero or less falls back to the last tier of the reward type. If no tier matches
+        // a positive rank, FirstOrDefault returns null.
         var tierReward = myRank > 0
             ? tiers.Where(e => e.left <= myRank && myRank < e.right && e.id.Contains(rewType)).FirstOrDefault()
-            : tiers[tiers.Count - 1];
+            : tiers.LastOrDefault(e => e.id.Contains(rewType));
         return tierReward.arrValus.FirstOrDefault();
     }
 

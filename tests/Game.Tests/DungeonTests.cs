@@ -12,7 +12,7 @@ using Xunit;
 // battle back; the arena's second opponent, the assault, the clash and the abyss's third floor are also lost, the loss
 // reported and the defeat window left by its home button (the arena's second loss by its partner button, for the manage
 // tab); the lobbies and menus are left by their back or close button
-// or the phone's back key, back to the lobby.
+// or the phone's back key, back to the lobby; the league's reward window shows the unranked player's daily and season rewards.
 [Collection("Engine")]
 public class DungeonTests
 {
@@ -100,6 +100,17 @@ public class DungeonTests
             Assert.True(Until(() => Find<ArenaMatching>()?.Content.GetComponentsInChildren<ArenaMatchCell>().Length == 2), "no opponent rows");
             return Find<ArenaMatching>().Content.GetComponentsInChildren<ArenaMatchCell>().Single(r => r.Nickname.text == nickname);
         }
+        // the reward button shows the unranked player's (arena/queryRank's meRank 0) daily and season rewards, each the last
+        // tier of its type (ArenaTierReward's daily_2, 10 gold, and weekly_2, 50 diamonds); its close button closes it
+        Assert.True(Until(() => !UIBattle.Instance.IsAnyLoadingWindowOpened()), "arena/queryRank was not answered");
+        TestRun.Touch(main, "RewardButton");
+        HostRun.RunFrames(3);
+        var rewards = Find<DayAndSeasonReward>();
+        (string, long) Shown(Transform slot) { var icon = slot.GetComponentInChildren<UI.Icons.CurrencyIcon>(); return (icon.Type, icon.Amount); }
+        Assert.Equal(("gold", 10L), Shown(rewards.DayIconSolt));
+        Assert.Equal(("diamond", 50L), Shown(rewards.SeasonIconSolt));
+        TestRun.Touch(rewards, "CloseButton");
+        Assert.True(Until(() => Find<DayAndSeasonReward>() == null), "the reward window did not close");
         TestRun.Touch(Row("Rival"), "BattleButton");
         TestRun.Touch(Find<UI.ArenaLobby2>(), "EnterButton");
         PlaysToResult<ArenaBattleVictoryResult>(server, from, "ArenaBattle", "arena/startBattle", "arena/finishBattle", "buttonPanel/HomeButton");
